@@ -1,0 +1,22 @@
+using UnityEngine;
+using Cmd;
+//接受每日奖励
+public class CP_ARENA_DAYAWARD_Handler : IBaseMsgHandler
+{
+    public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
+	{
+        if (_usErrorcode == 0)
+        {
+            if (_MsgBuffer != null)
+            {
+                ItemList_Response items = ProtoBuf.SerializerFunc.Deserialize<ItemList_Response>(_MsgBuffer);
+				Singleton<GlobalMG>.Ins.m_AwardController.ShowAwardFromSrv(items);
+
+                // A value of 0 marks the daily reward as claimed, set only after the award is
+                // shown.
+                Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.dayaward = 0;
+            }
+        }
+	}
+
+}

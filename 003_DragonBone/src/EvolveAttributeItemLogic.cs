@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EvolveAttributeItemLogic : MonoBehaviour 
+{
+
+	void Start () {}
+
+	void Update () {}
+}

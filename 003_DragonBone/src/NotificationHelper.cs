@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public sealed class NotificationHelper : MonoBehaviour
+{
+	void Awake() { }
+	public void OnDisable() { }
+}

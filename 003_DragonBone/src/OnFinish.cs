@@ -1,0 +1,4 @@
+/// <summary>
+/// 使用任意参数的回调
+/// </summary>
+public delegate void OnFinish();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the server's guild list.
+/// </summary>
+public delegate void OnReceiveGuildListDataDelegate(Cmd.GuildList gr);

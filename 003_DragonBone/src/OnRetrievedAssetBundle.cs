@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Receives the loaded asset bundle.
+/// </summary>
+public delegate void OnRetrievedAssetBundle(AssetBundle bundle);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlateformResult  {
+	public bool isDown;
+	public object msg;
+}

@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+/// <summary>
+/// One row of Recharge_Vietnam_android; it carries the full eighteen-column layout, unlike
+/// Recharge_VietnamConfig.
+/// </summary>
+public class Recharge_Vietnam_androidConfig
+{		
+    public int ID;
+    public string RechargeIconAtlas;
+    public string RechargeIconName;
+    public string RechargeName;
+    public string RechargeDesc;
+    public string CurrencyAtlas;
+    public string CurrencyIcon;
+    public string ShowPrice;
+    public int RMBPrice;
+    public int TokenNum;
+    public int PurchaseTimes;
+    public int GoldNumber;
+    public string IDString;
+    public int MonthCardDay;
+    public int FirstMin;
+    public int FirstMax;
+    public int SwitchRate;
+    public int IsFirstCharge;
+}

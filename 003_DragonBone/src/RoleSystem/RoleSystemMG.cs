@@ -1,0 +1,7 @@
+using UnityEngine;
+namespace RoleSystem
+{
+    public class RoleSystemMg
+    {
+    }
+}

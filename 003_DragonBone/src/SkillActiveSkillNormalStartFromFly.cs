@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SkillActiveSkillNormalStartFromFly : SkillActiveSkillNormal
+{
+    public SkillActiveSkillNormalStartFromFly()
+        : base()
+    {
+
+    }
+
+    void Start()
+    {
+        Init();
+        OnStartFly();
+    }
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// 退出地图广播消息回应
+/// </summary>
+public class TP_EXIT_LOCAL_BC_Handler : IBaseMsgHandler 
+{
+    /// <summary>
+    /// Broadcasts are taken and ignored.
+    /// </summary>
+    public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using Vectrosity;
+using Cmd;
+using SDK;
+using libx;
+using Mogo.Util;
+
+
+public class YuanzhengRulePanelLogic : ChallengeRulePanelLogic
+{
+    public YuanzhengRulePanelLogic()
+    {
+    }
+    public override void Init()
+    {
+        TitleLabel.text = Localization.Localize("prefabs_34_01");
+        rule.text = Localization.instance.Get("prefabs_Expedition_07");
+    }
+}
