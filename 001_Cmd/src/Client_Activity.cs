@@ -258,7 +258,10 @@ namespace Cmd {
       DOING = 1,
             
       [global::ProtoBuf.ProtoEnum(Name=@"DONE", Value=2)]
-      DONE = 2
+      DONE = 2,
+      // The serializer's names for the same two values.
+      NOT_BEGIN = DOING,
+      BEGIN = DONE
     }
   
     #endregion

@@ -46,6 +46,22 @@ namespace Cmd
         [ProtoEnum(Name = @"TEAM_TYPE_PROVING", Value = 3)]
         TEAM_TYPE_PROVING = 3,
 
+        // The names the serializer and the game code use for the same four teams: the main team,
+        // the expedition (Yuanzheng) team, the challenge/arena team and the arcade (ProGrd) team.
+        Tower = TEAM_TYPE_NORMAL, TEAM_REPORT = TEAM_TYPE_NORMAL, TeamType_Normal = TEAM_TYPE_NORMAL,
+        TT_NORMAL = TEAM_TYPE_NORMAL, TT_Main = TEAM_TYPE_NORMAL, CT_MAIN = TEAM_TYPE_NORMAL,
+        TEAM_NORMAL = TEAM_TYPE_NORMAL, kTeamTypeDefault = TEAM_TYPE_NORMAL, TP_TEST3 = TEAM_TYPE_NORMAL,
+        tTypeUnknown = TEAM_TYPE_NORMAL, tOutTeamHero = TEAM_TYPE_NORMAL, TEAM_TYPE_INFO = TEAM_TYPE_NORMAL,
+        FRIEND = TEAM_TYPE_NORMAL, Friend = TEAM_TYPE_NORMAL, Firend_Team = TEAM_TYPE_NORMAL,
+        FRIEND_TEAM = TEAM_TYPE_NORMAL, Offensive = TEAM_TYPE_NORMAL,
+        Evil = TEAM_TYPE_EXPEDITION, TEAM_ARENA = TEAM_TYPE_EXPEDITION, TeamType_Yuanzheng = TEAM_TYPE_EXPEDITION,
+        CT_YUANZHENG = TEAM_TYPE_EXPEDITION, TEAM_WAR = TEAM_TYPE_EXPEDITION, kTeamTypeLegion = TEAM_TYPE_EXPEDITION,
+        Trials = TEAM_TYPE_DEFEND, TEAM_CHALLENGE = TEAM_TYPE_DEFEND, TeamType_Challenge = TEAM_TYPE_DEFEND,
+        CT_TOWERPVP = TEAM_TYPE_DEFEND, kTeamTypeChallenge = TEAM_TYPE_DEFEND, ARENA = TEAM_TYPE_DEFEND,
+        TT_ARENA = TEAM_TYPE_DEFEND, ArenaGroup = TEAM_TYPE_DEFEND, DefenseTeam = TEAM_TYPE_DEFEND,
+        Fairyland = TEAM_TYPE_PROVING, TEAM_OTHER_SINGLE = TEAM_TYPE_PROVING, TeamType_ARCADE = TEAM_TYPE_PROVING,
+        CT_PETARENA = TEAM_TYPE_PROVING,
+
     }
 }
 
@@ -59,6 +75,11 @@ namespace ClientProtocol
     public enum RedPointType
     {
         [ProtoEnum(Name = @"RED_POINT_TYPE_BLESSING", Value = 1)]
-        RED_POINT_TYPE_BLESSING = 1
+        RED_POINT_TYPE_BLESSING = 1,
+        // The serializer's and the game code's names for it (the prayer button's dot).
+        CHONGBAI = RED_POINT_TYPE_BLESSING,
+        RPT_LIFE = RED_POINT_TYPE_BLESSING,
+        // Raised inside the client only (MainSceneNotice); the serializer writes no other value.
+        NewActivity = 2
     } 
 }

@@ -792,7 +792,11 @@ namespace Cmd {
             [global::ProtoBuf.ProtoEnum(Name=@"SUB", Value=2)]
             SUB = 2,
             [global::ProtoBuf.ProtoEnum(Name=@"DEC", Value=3)]
-            DEC = 3
+            DEC = 3,
+            // The serializer writes NONE as 0, ADD as 1, SUB as 2 and MUL as 3; NONE and MUL have no
+            // member above, so they take numbers of their own here.
+            NONE = 4,
+            MUL = 5
         }
 
         /// <summary>
@@ -812,7 +816,14 @@ namespace Cmd {
             [global::ProtoBuf.ProtoEnum(Name=@"EQ", Value=4)]
             EQ = 4,
             [global::ProtoBuf.ProtoEnum(Name=@"NE", Value=5)]
-            NE = 5
+            NE = 5,
+            // The serializer's names for the same six values.
+            EQULE = GE,
+            GRE = GT,
+            GRD = LE,
+            LES = LT,
+            LED = EQ,
+            NON = NE
         }
 
         /// <summary>
@@ -824,7 +835,10 @@ namespace Cmd {
             [global::ProtoBuf.ProtoEnum(Name=@"CONST_VAL", Value=0)]
             CONST_VAL = 0,
             [global::ProtoBuf.ProtoEnum(Name=@"DEFAULT_VAL", Value=1)]
-            DEFAULT_VAL = 1
+            DEFAULT_VAL = 1,
+            // The serializer's names for the same two values.
+            VALUE = CONST_VAL,
+            SUM = DEFAULT_VAL
         }
     }
 }

@@ -236,7 +236,7 @@ public sealed partial class SerializeInterface : TypeModel {
     /// </summary>
     private static void Write(Cmd.FriendLog.FriendLogType instance, ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Wire numbers start at 1 and follow the member order QQ, KAIXIN, MBLOG. Example: MBLOG is
         // sent as the varint 3.
         switch (instance)
@@ -298,7 +298,7 @@ public sealed partial class SerializeInterface : TypeModel {
         // makes 0 and "not sent" indistinguishable.
         if (rewardIdx != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(rewardIdx, dest);
         }
         else
@@ -307,7 +307,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int itemId = instance.itemid;
         if (itemId != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(itemId, dest);
         }
         else
@@ -316,7 +316,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int itemNum = instance.itemnum;
         if (itemNum != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(itemNum, dest);
         }
         else
@@ -488,7 +488,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int targetUid = instance.targetuid;
         if (targetUid != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(targetUid, dest);
         }
         else
@@ -551,7 +551,7 @@ public sealed partial class SerializeInterface : TypeModel {
         // from a missing result.
         if (result != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(result, dest);
         }
         else
@@ -560,7 +560,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int targetUid = instance.targetuid;
         if (targetUid != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(targetUid, dest);
         }
         else
@@ -569,7 +569,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int appraise = instance.appraise;
         if (appraise != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(appraise, dest);
         }
         else
@@ -578,7 +578,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int costTime = instance.costtime;
         if (costTime != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(costTime, dest);
         }
         else
@@ -669,7 +669,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int ftCap = instance.ftcap;
         if (ftCap != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(ftCap, dest);
         }
         else
@@ -728,7 +728,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int uid = instance.uid;
         if (uid != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(uid, dest);
         }
         else
@@ -739,7 +739,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int x = instance.x;
         if (x != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             // Negative coordinates are accepted. WriteInt32 encodes a negative value as a ten-byte
             // varint rather than zigzag, so they cost more space on the wire.
             global::ProtoBuf.ProtoWriter.WriteInt32(x, dest);
@@ -750,7 +750,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int y = instance.y;
         if (y != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(y, dest);
         }
         else
@@ -861,7 +861,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int uid = instance.uid;
         if (uid != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(uid, dest);
         }
         else
@@ -872,7 +872,7 @@ public sealed partial class SerializeInterface : TypeModel {
         // underlying value is zero is never sent, and the reader falls back to the default.
         if (type != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             // Each member is mapped to a fixed wire number from 0 to 3 in the order REPORT, ARENA,
             // CHALLENGE, OTHER_SINGLE. The bytes therefore do not depend on the enum's numeric
             // values in code.
@@ -990,7 +990,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int guildIdx = instance.guildidx;
         if (guildIdx != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(guildIdx, dest);
         }
         else
@@ -1013,7 +1013,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int chairmanUid = instance.chairmanuid;
         if (chairmanUid != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(chairmanUid, dest);
         }
         else
@@ -1036,7 +1036,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int memNum = instance.memnum;
         if (memNum != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(memNum, dest);
         }
         else
@@ -1045,7 +1045,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int guildLv = instance.guildlv;
         if (guildLv != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(guildLv, dest);
         }
         else
@@ -1066,7 +1066,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int guildRank = instance.guildrank;
         if (guildRank != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(guildRank, dest);
         }
         else
@@ -1075,7 +1075,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int guildExp = instance.guildexp;
         if (guildExp != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(guildExp, dest);
         }
         else
@@ -1084,7 +1084,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int viceChairmanNum = instance.vicechairmannum;
         if (viceChairmanNum != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(viceChairmanNum, dest);
         }
         else
@@ -1093,7 +1093,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int elitistNum = instance.elitistnum;
         if (elitistNum != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(elitistNum, dest);
         }
         else
@@ -1102,7 +1102,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int convFbLv = instance.convfblv;
         if (convFbLv != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(convFbLv, dest);
         }
         else
@@ -1111,7 +1111,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int bossLv = instance.bosslv;
         if (bossLv != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(bossLv, dest);
         }
         else
@@ -1120,7 +1120,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int bossExp = instance.bossexp;
         if (bossExp != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(bossExp, dest);
         }
         else
@@ -1129,7 +1129,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int shopLv = instance.shoplv;
         if (shopLv != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(shopLv, dest);
         }
         else
@@ -1138,7 +1138,7 @@ public sealed partial class SerializeInterface : TypeModel {
         int shopExp = instance.shopexp;
         if (shopExp != 0)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(shopExp, dest);
         }
         else

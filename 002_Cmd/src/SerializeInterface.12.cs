@@ -519,7 +519,7 @@ static Cmd.GuildApplyList Read(Cmd.GuildApplyList instance, ProtoReader protoRea
                         // field 1 reaches this case again through the outer loop.
                         do { val1_outer = null; SubItemToken directField_1_token;
  // Passing null makes each element a new object, never a merge into a previous element.
- directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read(null, protoReader);
+ directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read((Cmd.GuildApplyData)null, protoReader);
  
   // EndSubItem checks that the element's reader stopped exactly at the length boundary. It fails
   // on a truncated or overlong item, and the element is added only after that check.
@@ -702,7 +702,7 @@ static Cmd.GuildDonate_List Read(Cmd.GuildDonate_List instance, ProtoReader prot
  Cmd.GuildDonate_Request val1_outer;
  int directField_1 = protoReader.FieldNumber;
                         do { val1_outer = null; SubItemToken directField_1_token;
- directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read(null, protoReader);
+ directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read((Cmd.GuildDonate_Request)null, protoReader);
  
   ProtoReader.EndSubItem(directField_1_token, protoReader); val1.Add(val1_outer);
                         }
@@ -849,7 +849,7 @@ static Cmd.GuildList Read(Cmd.GuildList instance, ProtoReader protoReader)
  Cmd.Guild_Response val1_outer;
  int directField_1 = protoReader.FieldNumber;
                         do { val1_outer = null; SubItemToken directField_1_token;
- directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read(null, protoReader);
+ directField_1_token = ProtoReader.StartSubItem(protoReader); val1_outer = Read((Cmd.Guild_Response)null, protoReader);
  
   ProtoReader.EndSubItem(directField_1_token, protoReader); val1.Add(val1_outer);
                         }

@@ -13,7 +13,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize tid:
           if(obj.tid != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
               // Int32 goes out as a plain varint. 300 takes two bytes, but any negative value such
               // as -1 takes ten bytes because it is sign-extended to 64 bits.
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.tid, dest);
@@ -22,28 +22,28 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize title_type:
           if(obj.title_type != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.title_type, dest);
             }
       
           // serialize repeat:
           if(obj.repeat != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.repeat, dest);
             }
       
           // serialize cycle:
           if(obj.cycle != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.cycle, dest);
             }
       
           // serialize show_type:
           if(obj.show_type != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.show_type, dest);
             }
       
@@ -57,14 +57,14 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize begin_time:
           if(obj.begin_time != default(ulong))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteUInt64(obj.begin_time, dest);
             }
       
           // serialize end_time:
           if(obj.end_time != default(ulong))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteUInt64(obj.end_time, dest);
             }
       
@@ -111,7 +111,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize jump_ui:
           if(obj.jump_ui != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.jump_ui, dest);
             }
       
@@ -145,7 +145,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize server:
           if(obj.server != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.server, dest);
             }
       // Unknown fields captured by Read are written back after the known ones, so a message passes
@@ -361,14 +361,14 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize item_idx:
           if(obj.item_idx != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.item_idx, dest);
             }
       
           // serialize item_num:
           if(obj.item_num != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.item_num, dest);
             }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
@@ -423,21 +423,21 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize tid:
           if(obj.tid != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.tid, dest);
             }
       
           // serialize state:
           if(obj.state != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.state, dest);
             }
       
           // serialize time:
           if(obj.time != default(ulong))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteUInt64(obj.time, dest);
             }
       
@@ -457,7 +457,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize repeat_count:
           if(obj.repeat_count != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.repeat_count, dest);
             }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
@@ -534,7 +534,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
       /// </summary>
       private static void Write(global::Cmd.NewActivityState.STATE obj,global::ProtoBuf.ProtoWriter dest)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       switch(obj)
       {
           case global::Cmd.NewActivityState.STATE.NOT_BEGIN:
@@ -583,7 +583,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize value:
           if(obj.value != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.value, dest);
             }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
@@ -693,7 +693,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize templateidx:
           if(obj.templateidx != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.templateidx, dest);
             }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
@@ -736,7 +736,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
           // serialize difftime:
           if(obj.difftime != default(int))
             {
-              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+              global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
               global::ProtoBuf.ProtoWriter.WriteInt32(obj.difftime, dest);
             }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);

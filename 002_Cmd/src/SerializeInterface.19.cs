@@ -58,7 +58,7 @@ public sealed partial class SerializeInterface : TypeModel {
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 						// Each entry is always read into a fresh instance, because null is passed,
 						// rather than merged into an existing element.
-						Cmd.RankingData item = Read(null, source);
+						Cmd.RankingData item = Read((Cmd.RankingData)null, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						target.Add(item);
 					} while (source.TryReadFieldHeader(fieldNumber));
@@ -154,7 +154,7 @@ public sealed partial class SerializeInterface : TypeModel {
 					do {
 						List<Cmd.RealSkill_Data> target = list;
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-						Cmd.RealSkill_Data item = Read(null, source);
+						Cmd.RealSkill_Data item = Read((Cmd.RealSkill_Data)null, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						target.Add(item);
 					} while (source.TryReadFieldHeader(fieldNumber));

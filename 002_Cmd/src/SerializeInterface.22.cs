@@ -17,25 +17,25 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         // varints they take 10 bytes each (e.g. -1), while 1 takes one byte.
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.type;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         int num3 = a.value;
         if (num3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(num3, b);
         }
         int num4 = a.hitstate;
         if (num4 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(num4, b);
         }
         List<Cmd.Skill_Response.Target> triggerlist = a.triggerlist;
@@ -131,7 +131,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                     // Passing null makes the nested Read build a fresh Target for each entry.
                     // Between StartSubItem and EndSubItem, the nested ReadFieldHeader returns 0 at
                     // the end of this entry's length prefix, not at the end of the outer message.
-                    Cmd.Skill_Response.Target item = Read(null, b); // Cmd.Skill_Response.Target
+                    Cmd.Skill_Response.Target item = Read((Cmd.Skill_Response.Target)null, b); // Cmd.Skill_Response.Target
                     ProtoReader.EndSubItem(token, b);
                     list.Add(item);
                 }
@@ -168,43 +168,43 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.herotid;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.skill_1;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         int num3 = a.skill_2;
         if (num3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(num3, b);
         }
         int num4 = a.skill_3;
         if (num4 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(num4, b);
         }
         int num5 = a.skill_4;
         if (num5 != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteInt32(num5, b);
         }
         int num6 = a.skill_5;
         if (num6 != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             ProtoWriter.WriteInt32(num6, b);
         }
         int num7 = a.skill_6;
         if (num7 != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt32(num7, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -311,13 +311,13 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.levelidx;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.index;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -374,19 +374,19 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.type;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.herotid;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         int num3 = a.bcampindex;
         if (num3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(num3, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -453,13 +453,13 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.templateidx;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.itemnum;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -557,7 +557,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                 SubItemToken token = ProtoReader.StartSubItem(b);
                 // Each entry is read by the StoreItem_Request overload with null, so every entry
                 // is a new object even if a caller passed an instance in.
-                Cmd.StoreItem_Request item = Read(null, b); // Cmd.StoreItem_Request
+                Cmd.StoreItem_Request item = Read((Cmd.StoreItem_Request)null, b); // Cmd.StoreItem_Request
                 ProtoReader.EndSubItem(token, b);
                 list.Add(item);
             }
@@ -582,25 +582,25 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.taskidx;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         int num2 = a.type;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteInt32(num2, b);
         }
         int num3 = a.target;
         if (num3 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
             ProtoWriter.WriteInt32(num3, b);
         }
         int num4 = a.value;
         if (num4 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(num4, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -673,7 +673,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         int num = a.taskid;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(num, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -758,7 +758,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
             {
                 List<Cmd.TaskIdx> list = obj3;
                 SubItemToken token = ProtoReader.StartSubItem(b);
-                Cmd.TaskIdx item = Read(null, b); // Cmd.TaskIdx
+                Cmd.TaskIdx item = Read((Cmd.TaskIdx)null, b); // Cmd.TaskIdx
                 ProtoReader.EndSubItem(token, b);
                 list.Add(item);
             }
@@ -794,7 +794,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
         {
             foreach (int current2 in finishs)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                 ProtoWriter.WriteInt32(current2, b);
             }
         }
@@ -820,7 +820,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                 {
                     List<Cmd.Task> list = obj3;
                     SubItemToken token = ProtoReader.StartSubItem(b);
-                    Cmd.Task item2 = Read(null, b); // Cmd.Task
+                    Cmd.Task item2 = Read((Cmd.Task)null, b); // Cmd.Task
                     ProtoReader.EndSubItem(token, b);
                     list.Add(item2);
                 }
@@ -856,7 +856,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                     SubItemToken token2 = ProtoReader.StartSubItem(b);
                     // HasSubValue stays true until the packed block's length is used up. An empty
                     // block adds nothing.
-                    while (ProtoReader.HasSubValue(WireType.Varint, b))
+                    while (ProtoReader.HasSubValue(WireType.Variant, b))
                     {
                         int item = b.ReadInt32();
                         finishs.Add(item);

@@ -13,7 +13,7 @@ public sealed partial class SerializeInterface : TypeModel
     /// A key outside the range matches no case and returns without touching the writer, so the
     /// caller gets no bytes for obj and no error.
     /// </summary>
-    protected internal void Serialize(int key, object obj, ProtoWriter writer)
+    protected override void Serialize(int key, object obj, ProtoWriter writer)
     {
         // The key is copied into a local only to be switched on. Its value is never changed or
         // checked before the switch.
@@ -250,7 +250,7 @@ public sealed partial class SerializeInterface : TypeModel
                 Write((Challenge_list)obj, writer);
                 break;
             case 71:
-                Write((ChallengeData)obj, writer);
+                Write((Cmd.ChallengeData)obj, writer);
                 break;
             case 72:
                 Write((ChallengeLock_Request)obj, writer);
@@ -582,34 +582,34 @@ public sealed partial class SerializeInterface : TypeModel
                 Write((MshopItem)obj, writer);
                 break;
             case 181:
-                Write((NewActivityCondition)obj, writer);
+                Write((Cmd.NewActivityCondition)obj, writer);
                 break;
             case 182:
                 // The nested types of NewActivityCondition take keys 182 to 184, each apart from
                 // the outer type at key 181. CAL_TYPE, COMPARE_TYPE and INIT_TYPE cannot be told
                 // apart by the object alone, so the key alone decides which of them obj is cast
                 // to.
-                Write((NewActivityCondition.CAL_TYPE)obj, writer);
+                Write((Cmd.NewActivityCondition.CAL_TYPE)obj, writer);
                 break;
             case 183:
-                Write((NewActivityCondition.COMPARE_TYPE)obj, writer);
+                Write((Cmd.NewActivityCondition.COMPARE_TYPE)obj, writer);
                 break;
             case 184:
-                Write((NewActivityCondition.INIT_TYPE)obj, writer);
+                Write((Cmd.NewActivityCondition.INIT_TYPE)obj, writer);
                 break;
             case 185:
-                Write((NewActivityConf)obj, writer);
+                Write((Cmd.NewActivityConf)obj, writer);
                 break;
             case 186:
                 Write((NewActivityReward)obj, writer);
                 break;
             case 187:
-                Write((NewActivityState)obj, writer);
+                Write((Cmd.NewActivityState)obj, writer);
                 break;
             case 188:
                 // NewActivityState.STATE is nested in NewActivityState and has its own key,
                 // separate from its outer type at key 187.
-                Write((NewActivityState.STATE)obj, writer);
+                Write((Cmd.NewActivityState.STATE)obj, writer);
                 break;
             case 189:
                 Write((NewbieGuideData)obj, writer);

@@ -6,7 +6,7 @@ public sealed partial class SerializeInterface : global::ProtoBuf.Meta.TypeModel
     /// message types, a null value passes through the cast unchanged. A value of any other type
     /// than the one the key names throws InvalidCastException before any bytes are read.
     /// </summary>
-    protected internal object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
     {
         // Each key is fixed to one type by its position in this list, and the wire data carries no
         // type name to check it against. Inserting, removing or reordering a case shifts every

@@ -440,7 +440,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
             {
                 while (enumerator.MoveNext())
                 {
-                    NewActivityConf current = enumerator.Current;
+                    Cmd.NewActivityConf current = enumerator.Current;
                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                     // StartSubItem reserves a length prefix for the nested message, and EndSubItem
                     // fills it in. Both calls must wrap the nested Write.
@@ -457,7 +457,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
             {
                 while (enumerator.MoveNext())
                 {
-                    NewActivityState current = enumerator.Current;
+                    Cmd.NewActivityState current = enumerator.Current;
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current, writer);
                     SerializeInterface.Write(current, writer);
@@ -566,7 +566,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                     {
                         List<Cmd.NewActivityState> target = list;
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        NewActivityState item = SerializeInterface.Read((Cmd.NewActivityState)null, reader);
+                        Cmd.NewActivityState item = SerializeInterface.Read((Cmd.NewActivityState)null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         target.Add(item);
                     }
@@ -592,7 +592,7 @@ public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
                 {
                     List<Cmd.NewActivityConf> target = list;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                    NewActivityConf item = SerializeInterface.Read((Cmd.NewActivityConf)null, reader);
+                    Cmd.NewActivityConf item = SerializeInterface.Read((Cmd.NewActivityConf)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     target.Add(item);
                 }

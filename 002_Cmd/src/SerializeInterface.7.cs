@@ -19,7 +19,7 @@ public sealed partial class SerializeInterface : TypeModel
 		// at zero, so round trips still match.
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			// WriteInt32 with the Varint wire type encodes negative values as ten bytes, so a
 			// negative field costs much more than a small positive one.
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
@@ -30,7 +30,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.herotid;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -39,7 +39,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num3 = obj.bcamptype;
 		if (num3 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 		}
 		else
@@ -48,7 +48,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num4 = obj.bcampindex;
 		if (num4 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 		}
 		else
@@ -57,7 +57,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num5 = obj.bcamptime;
 		if (num5 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
 		}
 		else
@@ -289,7 +289,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num = obj.templateidx;
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
 		}
 		else
@@ -298,7 +298,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.count;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -307,7 +307,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num3 = obj.total;
 		if (num3 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 		}
 		else
@@ -316,7 +316,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num4 = obj.timestamp;
 		if (num4 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 		}
 		else
@@ -325,7 +325,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num5 = obj.paycount;
 		if (num5 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
 		}
 		else
@@ -421,7 +421,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num = obj.templateidx;
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
 		}
 		else
@@ -430,7 +430,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.subclassidx;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -439,7 +439,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num3 = obj.ischeck;
 		if (num3 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 		}
 		else
@@ -448,7 +448,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num4 = obj.ispay;
 		if (num4 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 		}
 		else
@@ -631,7 +631,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num = obj.templateidx;
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
 		}
 		else
@@ -640,7 +640,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.totaldamage;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -706,7 +706,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num = obj.index;
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
 		}
 		else
@@ -715,7 +715,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.uid;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -724,7 +724,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num3 = obj.totaldamage;
 		if (num3 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 		}
 		else
@@ -745,7 +745,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num4 = obj.avatar;
 		if (num4 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 		}
 		else
@@ -1003,7 +1003,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num = obj.token;
 		if (num != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num, dest);
 		}
 		else
@@ -1012,7 +1012,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num2 = obj.tokennum;
 		if (num2 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
 		}
 		else
@@ -1021,7 +1021,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num3 = obj.viplevel;
 		if (num3 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
 		}
 		else
@@ -1030,7 +1030,7 @@ public sealed partial class SerializeInterface : TypeModel
 		int num4 = obj.vipexp;
 		if (num4 != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
 		}
 		else
@@ -1050,7 +1050,7 @@ public sealed partial class SerializeInterface : TypeModel
 				while (enumerator.MoveNext())
 				{
 					int current = enumerator.Current;
-					global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+					global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 					global::ProtoBuf.ProtoWriter.WriteInt32(current, dest);
 				}
 			}

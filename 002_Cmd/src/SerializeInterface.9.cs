@@ -14,13 +14,13 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.chgeid;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         int valueToWrite_1 = obj.flag;
         if(valueToWrite_1 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_1, writer);
         }
         // Fields kept from an earlier read under unknown numbers are written back after the known
@@ -276,7 +276,7 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.avatar;
         if (valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -334,25 +334,25 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.itemidx;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         int valueToWrite_1 = obj.templateidx;
         if(valueToWrite_1 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_1, writer);
         }
         int valueToWrite_2 = obj.itemnum;
         if(valueToWrite_2 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_2, writer);
         }
         int valueToWrite_3 = obj.heroid;
         if(valueToWrite_3 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_3, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -453,7 +453,7 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.num;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -557,7 +557,7 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.templateidx;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -664,19 +664,19 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.count;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         int valueToWrite_1 = obj.total;
         if(valueToWrite_1 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_1, writer);
         }
         int valueToWrite_2 = obj.reset;
         if(valueToWrite_2 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_2, writer);
         }
         // A null task list writes nothing; each non-null entry becomes one length-prefixed record
@@ -804,7 +804,7 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.uid;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -854,7 +854,7 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.uid;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         // result is written only when true; false is the default, so a reader cannot tell a false
@@ -862,7 +862,7 @@ public sealed partial class SerializeInterface : TypeModel
         bool valueToWrite_1 = obj.result;
         if(valueToWrite_1)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(valueToWrite_1, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -939,13 +939,13 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite = obj.uid;
         if(valueToWrite != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite, writer);
         }
         int valueToWrite_1 = obj.suid;
         if(valueToWrite_1 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_1, writer);
         }
         string str2 = obj.sname;
@@ -971,13 +971,13 @@ public sealed partial class SerializeInterface : TypeModel
         int valueToWrite_2 = obj.timestamp;
         if(valueToWrite_2 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_2, writer);
         }
         int valueToWrite_3 = obj.type;
         if(valueToWrite_3 != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(valueToWrite_3, writer);
         }
         // Each EmailItem_Response is written in list order as its own sub-record under field 9,

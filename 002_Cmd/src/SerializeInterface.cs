@@ -5,21 +5,6 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 public sealed partial class SerializeInterface : TypeModel {
-	/// <summary>
-	/// Maps each message type this model handles to its index. The capacity of 9 matches the entry
-	/// count, so adding a type means adding an entry here and a Write/Read pair below.
-	/// </summary>
-	private static readonly Dictionary<System.Type, int> knownTypes = new Dictionary<Type, int>(9) {
-	{typeof(ChatProtocol.BillboardList), 0},
-	{typeof(ChatProtocol.Chat_RoleInfo), 1},
-	{typeof(ChatProtocol.Chat_RoleInfo_List), 2},
-	{typeof(ChatProtocol.ChatLocal_Request), 3},
-	{typeof(ChatProtocol.ChatRecord_List), 4},
-	{typeof(ChatProtocol.ChatToLocal_Request), 5},
-	{typeof(ChatProtocol.ChatToLocal_Response), 6},
-	{typeof(ChatProtocol.ChatToRole_Request), 7},
-	{typeof(ChatProtocol.ChatToRole_Response), 8},
-	};
 	private static void Write(ChatProtocol.BillboardList message, ProtoWriter writer) {
 		// Only the exact type is accepted. A derived instance throws here rather than being
 		// written with only the base fields.

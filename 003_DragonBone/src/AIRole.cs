@@ -1,6 +1,4 @@
-using GameLogic;
 using log4net;
-using NetworkProtocol;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System;
 
 
 
-using Config = ConfigPool.LuaConfigFile;
 
 using UnityEngine;
 

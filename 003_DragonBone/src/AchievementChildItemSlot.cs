@@ -1,4 +1,3 @@
-using Config = ConfigPool.LuaConfigFile;
 
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Cmd;
-using Config;
 using Net;
 using System;
 using System.Collections.Generic;

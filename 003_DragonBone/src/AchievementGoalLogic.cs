@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Config = ConfigPool.LuaConfigFile;
 
 using UnityEngine;
 

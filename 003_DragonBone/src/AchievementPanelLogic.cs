@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PureMVC.Interfaces;
 
 /// <summary>
 /// 成就主面板
@@ -692,7 +691,7 @@ public class AchievementPanelLogic : MonoBehaviour
     {
         // Stops the request when the bag check fails; that call shows its own pop-up.
         if (!Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox
-          (PureMVC.Interfaces.ResourceType.BAG, 0))
+          (ResourceType.BAG, 0))
             return;
         Cmd.Achieve_Request askReq = new Cmd.Achieve_Request();
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Common;
 
 /// <summary>
 /// Per-skill cooldown state. The units follow the float time values that callers use.

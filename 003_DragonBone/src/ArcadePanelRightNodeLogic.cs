@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Renvoro;
-using Renvoro.Client;
 using UnityEngine;
 
 public class ArcadePanelRightNodeLogic : MonoBehaviour
@@ -127,7 +125,7 @@ public class ArcadePanelRightNodeLogic : MonoBehaviour
         if(Singleton<ArcadeMG>.Ins._ArcadeData.resetcount<=0&&Singleton<ArcadeMG>.Ins._ArcadeData.buyreset>0)
         {
             //buy reset
-            ConfigSetting s = Singleton<ConfigMG>.Ins.m_Setting1Table.GetConfigByKey("DungeonResetGold");
+            Setting1Config s = Singleton<ConfigMG>.Ins.m_Setting1Table.GetConfigByKey("DungeonResetGold");
             int gold = s.Value;
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopWithCombatEventData, 
                                                          MsgAlertType.kMsgSecondAlert, new CombatEventData(210000123,gold.ToString(),false,false), 
@@ -194,14 +192,14 @@ public class ArcadePanelRightNodeLogic : MonoBehaviour
     void RefreshArcadeWipeOutCD(){
         // The cooldown lasts 30 seconds past sweeptime. For example, a sweeptime 10 seconds ago
         // leaves 20. Zero or less clears the label.
-        int leftTime = Singleton<ArcadeMG>.Ins._ArcadeData.sweeptime - (int)Renvoro.Client.UnityUtility.ConvertToUnixTimestamp(System.DateTime.Now) + 30;
+        int leftTime = Singleton<ArcadeMG>.Ins._ArcadeData.sweeptime - (int)UnityUtility.ConvertToUnixTimestamp(System.DateTime.Now) + 30;
         if(leftTime <= 0)
         {
             leftTime = 0;
             WipeOutTimeLabel.text = string.Empty;
         }
         else{
-            WipeOutTimeLabel.text = Renvoro.Client.UnityUtility.GetFormatedTimeCountStringNoHour(leftTime);
+            WipeOutTimeLabel.text = UnityUtility.GetFormatedTimeCountStringNoHour(leftTime);
         }
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using Cmd;
 using System.Collections.Generic;
 using ProtoBuf;

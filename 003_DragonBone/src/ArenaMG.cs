@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using Cmd;
 using Net;
-using Logic;
-using Stage;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using DataCenter;
 
 public class BagItemSolt : ClickableSlotLogic {
 
@@ -67,8 +66,8 @@ public class BagItemSolt : ClickableSlotLogic {
     }
 
     public override void SetSpriteFromQuality(int itemId) {
-        if (_Ssprite != null && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
-            int quality = (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId])._quality;
+        if (_Ssprite != null && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
+            int quality = (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId])._quality;
             // Quality 0 is drawn with the quality 1 frame, so the sprite name is always slot_N_1
             // with N at least 1.
             if (quality == 0) {
@@ -81,20 +80,20 @@ public class BagItemSolt : ClickableSlotLogic {
     }
 
     public override void AddLaber(int itemId) {
-        if (_Laber != null && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
+        if (_Laber != null && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
             _Laber.transform.gameObject.SetActive(true);
             // Shows the count one higher than the stored itemnum, as a preview, without changing
             // the data. It applies only to stackable items (_overlay == 1).
-            _Laber.text = (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId].itemnum + 1).ToString();
+            _Laber.text = (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId].itemnum + 1).ToString();
         }
     }
 
     public override void ReduceLaber(int itemId) {
-        if (_Laber != null && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
+        if (_Laber != null && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
             _Laber.transform.gameObject.SetActive(true);
             // Shows the count one lower than the stored itemnum, as a preview; the stored data is
             // not touched.
-            _Laber.text = (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId].itemnum - 1).ToString();
+            _Laber.text = (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId].itemnum - 1).ToString();
         }
     }
 
@@ -104,7 +103,7 @@ public class BagItemSolt : ClickableSlotLogic {
         }
         // Only stackable items show a count; for all others the label is hidden, and ItemNum is
         // not updated here.
-        if (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
+        if (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId) && Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId]._overlay == 1) {
             ItemNum = num;
             _Laber.transform.gameObject.SetActive(true);
             _Laber.text = num.ToString();
@@ -130,7 +129,7 @@ public class BagItemSolt : ClickableSlotLogic {
         }
         SetSpriteFromQuality(itemId);
         // Reads itemnum straight from player data; the id must exist in m_ItemDatas.
-        int num = (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[itemId].itemnum);
+        int num = (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[itemId].itemnum);
         SetLaber(itemId, num);
         // Called last, after the item data is set, because it matches against ItemId.
         GetGemConfigId();
@@ -338,7 +337,7 @@ public class BagItemSolt : ClickableSlotLogic {
             // broadcasting 0.
             Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Bag_Item_Future_Equip, ItemId);
             SendMessage("OnSlotShine", true);
-            _itemStaticGO = UiFactory.Ins.ShowUI(UiPrefabName.ItemStaticsInfo, false, false, DataCenter.UIEffectType.None, true);
+            _itemStaticGO = UiFactory.Ins.ShowUI(UiPrefabName.ItemStaticsInfo, false, false, UIEffectType.None, true);
             // Clicking outside the popup clears the slot highlight and the equip preview.
             _itemStaticGO.GetComponentInChildren<CloseUIWhenClickOutside>().delOnclickOutside = CloseSlotShine;
 
@@ -348,8 +347,8 @@ public class BagItemSolt : ClickableSlotLogic {
             SetButtonFromSystem(_itemStaticGO);
 
             ItemData temItem = null;
-            if (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
-                temItem = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId];
+            if (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
+                temItem = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId];
             }
             // Types 7 and 8 get a use button here even if the tab logic set something else for the
             // first button; types below 6 lose it when the item cannot be equipped.
@@ -406,8 +405,8 @@ public class BagItemSolt : ClickableSlotLogic {
         void OnSell(ClickableSlotLogic solt) {
 
             ItemData temItem = null;
-            if (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
-                temItem = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId];
+            if (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.ContainsKey(ItemId)) {
+                temItem = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ItemId];
             }
             // Selling subtype 6 of types 7 and 8 first needs free bag space; when there is none,
             // the sell is aborted before the shine is closed.
@@ -427,10 +426,10 @@ public class BagItemSolt : ClickableSlotLogic {
             // instead.
             if (temItem.itemnum > 1) {
                 GameObject g = UiFactory.Ins.ShowModalUI(UiPrefabName.BuyAndSellBoxSecondConfirm);
-                string itemname = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
+                string itemname = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
                 g.GetComponent<BuyAndSellBoxSecondConfirm>().SetBuyAndSellBoxData(solt.ItemNum, itemname, Localization.instance.Get("Shop_ItemSell"), SellSecondConfirm);
             } else {
-                string itemname = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
+                string itemname = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
                 string colorName = "[00FF00]" + itemname + "[-]";
                 // Any socketed gem (id > 0) switches to a different warning message; the sale
                 // still goes through the same confirm.
@@ -481,7 +480,7 @@ public class BagItemSolt : ClickableSlotLogic {
             CloseSlotShine();
             useItemId = solt.ItemId;
             ItemData itemData;
-            if(!Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas.TryGetValue(useItemId,out itemData)){
+            if(!Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.TryGetValue(useItemId,out itemData)){
                 return;
             }
             // Type 7, subtype 8 opens its own panel and sends no consume request from here.
@@ -489,7 +488,7 @@ public class BagItemSolt : ClickableSlotLogic {
                 UiFactory.Ins.ShowModalUI(UiPrefabName.HeroExpDrugPanel,true,UIEffectType.None);
                 return;
             }
-            string itemname = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
+            string itemname = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[solt.ItemId]._name;
             // Stacks larger than one ask for a count first, and the request is sent from
             // UseSecondConfirm. A single item is used at once.
             if (solt.ItemNum > 1) {
@@ -509,7 +508,7 @@ public class BagItemSolt : ClickableSlotLogic {
             Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(useItemId, num);
             ConsumeItem_Request consumeItem = new ConsumeItem_Request();
             consumeItem.itemidx = useItemId;
-            consumeItem.templateidx = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[useItemId]._ConfigId;
+            consumeItem.templateidx = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[useItemId]._ConfigId;
             consumeItem.itemnum = num;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(Net.NetProtocol.CP_CONSUME_ITEM, consumeItem);
             EventMG.GameEvent.PostEvent(GameEventType.UseAppointItem,new EventData(useItemId,num),null,EventHandleType.InUpdate);
@@ -523,7 +522,7 @@ public class BagItemSolt : ClickableSlotLogic {
             Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(itemID, num);
             ConsumeItem_Request consumeItem = new ConsumeItem_Request();
             consumeItem.itemidx = itemID;
-            consumeItem.templateidx = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.m_ItemDatas[itemID]._ConfigId;
+            consumeItem.templateidx = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[itemID]._ConfigId;
             consumeItem.itemnum = num;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(Net.NetProtocol.CP_CONSUME_ITEM, consumeItem);
             EventMG.GameEvent.PostEvent(GameEventType.UseAppointItem, new EventData(itemID, num), null, EventHandleType.InUpdate);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Net;
 using Cmd;
-using Table;
 using ProtoBuf;
 using System.Collections.Generic;
 
@@ -1313,7 +1312,7 @@ public class BagUiScript : DataUpdatePanel
 		// The server reply is one item record for the combined gem. Its item id and count drive
 		// both the cost and the materials consumed below.
 		Cmd.ItemData_Response response = SerializerFunc.Deserialize<Cmd.ItemData_Response>(netData);
-		foreach(KeyValuePair<int, Table.GemConfig> kvp in ConfigMG.Ins.m_GemTable.GetConfig())
+		foreach(KeyValuePair<int, GemConfig> kvp in ConfigMG.Ins.m_GemTable.GetConfig())
 		{
 			if(kvp.Value.CombineOutID == response.itemidx)
 			{

@@ -1,6 +1,5 @@
 using ProtoBuf;
 using Cmd;
-using BehaviorLibrary;
 using Net;
 
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
-using Protocol;
 using Cmd;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// Replaces the stored sign-in list wholesale; an error reply or empty body leaves the previous

@@ -1,7 +1,5 @@
 using ProtoBuf;
-using Protocol;
 using Cmd;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// The reply to removing a log carries nothing the client acts on.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Net;
 
 public class CP_PLATFORM_LOGIN_Handler : IBaseMsgHandler 
 {

@@ -13,7 +13,7 @@ public class CP_ROLE_SKILL_BC_Handler : IBaseMsgHandler
       }
       Cmd.Skill_Response responseDesObj = _MsgBuffer.Deserialize<Cmd.Skill_Response>();
       // The uid must already be a key in the combat actor table, or the lookup throws.
-      CombatActorMark mark = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[responseDesObj.uid]._Mark;
+      ActorMark mark = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[responseDesObj.uid]._Mark;
       // Only the main player's actor and other players' actors get the direct combat cast event.
       if (mark.IsMajor() || mark.IsOtherPlayer())
       {

@@ -8,7 +8,7 @@ public class CP_UPDATE_ENERGY_Handler : IBaseMsgHandler
            byte[] _MsgSend = null)
     {
         // A null body is skipped, so an empty reply leaves energy unchanged.
-        if (_usErrorcode == (ushort)ProtoBuf.NetErrorCode.GS_SUCCESSED && _MsgBuffer != null)
+        if (_usErrorcode == (ushort)NetErrorCode.GS_SUCCESSED && _MsgBuffer != null)
         {
             Energy_Response energy_response = _MsgBuffer.Deserialize<Energy_Response>();
             // The count and the recovery time remaining are both taken from the server.

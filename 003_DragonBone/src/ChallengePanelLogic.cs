@@ -217,7 +217,7 @@ public class ChallengePanelLogic : DataUpdatePanel
     void setCDLeftTime()
     {
         Setting1Table setting1Table = Singleton<ConfigMG>.Ins.m_Setting1Table;
-        SoloPVPArenaInfo arenaInfo = Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo;
+        ArenaInfo arenaInfo = Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo;
         int currentTime = Singleton<GlobalMG>.Ins.m_TimeMG.getCurrentTime();
         // cdtime is the moment of the last challenge, in the same seconds scale as getCurrentTime.
         // For example, cdtime 1000, now 1030 and ChallengeCD 60 leave 30 seconds of cooldown.
@@ -642,7 +642,7 @@ public class ChallengePanelLogic : DataUpdatePanel
     public static int GetBuyCdCost()
     {
         Setting1Table setting1Table = Singleton<ConfigMG>.Ins.m_Setting1Table;
-        SoloPVPArenaInfo arenaInfo = Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo;
+        ArenaInfo arenaInfo = Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo;
         int tokenBase = setting1Table.GetConfigByKey("BuyArenaTimeTokenBase").Value;
         int tokenAdd = setting1Table.GetConfigByKey("BuyArenaTimeTokenAdd").Value;
         int tokenMax = setting1Table.GetConfigByKey("BuyArenaTimeTokenMax").Value;

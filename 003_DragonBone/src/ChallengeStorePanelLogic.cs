@@ -1,11 +1,9 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Module.Log;
 using ProtoBuf;
 using Cmd;
 using log4net;
-using Logger = Module.Log.Logger;
 using Net;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleFramework;
 using Net;
 using Cmd;
-using Platform;
 
 /// <summary>
 /// Drives one purchase at a time: create an order on the server, pay through the platform store,

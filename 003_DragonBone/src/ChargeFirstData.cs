@@ -1,4 +1,3 @@
-using Utils;
 
 /// <summary>
 /// Price and gold are kept as strings, as read from config.

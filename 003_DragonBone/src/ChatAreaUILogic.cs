@@ -1,5 +1,4 @@
 using UnityEngine;
-using Wave;
 using ChatProtocol;
 using Net;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Wave;
-using Wave.Event;
 using Cmd;
 using Net;
 

@@ -693,7 +693,7 @@ public class CombatUICreator : iCombatMG
 		UIFollowTarget follow = newGo.GetComponent<UIFollowTarget>();
         Singleton<UIMG>.Ins.checkCurrentUIRoot();
 		// The HUD follows the actor's GameObject, lifted by the actor's height.
-		follow.target = ((CombatInstance)actorIns).gameObject;
+		follow.target = ((iCombatInstance)actorIns).gameObject;
 		follow.uiCamera = Singleton<UIMG>.Ins._UICamera;
         follow.offY = cpdata._Height;
 

@@ -1,8 +1,6 @@
 using System;
 using ProtoBuf;
-using Protocol;
 using Cmd;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// Appends loaded logs to the existing list and re-sorts oldest first by timestamp.

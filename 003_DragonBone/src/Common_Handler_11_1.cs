@@ -1,8 +1,6 @@
 using System;
 using ProtoBuf;
-using Protocol;
 using Cmd;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// Appends loaded mail to the existing list, sorts oldest first, then flags the menu notice.

@@ -1,10 +1,8 @@
 using System;
 using System.Text;
 using ProtoBuf;
-using Protocol;
 using Cmd;
 using UnityEngine;
-using Local.Plugins.Engine.Notification;
 
 
 /// <summary>

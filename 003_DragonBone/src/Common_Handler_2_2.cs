@@ -1,9 +1,7 @@
 using System;
 using ProtoBuf;
-using Protocol;
 using Cmd;
 using UnityEngine;
-using Local.Plugins.Engine.Notification;
 /// <summary>
 /// Stores the server list, closes every login panel and refreshes the selected server.
 /// </summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
-using Protocol;
 using Cmd;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// Handles the reply to a mine dig request, adding each returned item to the inventory and the
@@ -13,7 +11,7 @@ public class CP_EXTRACT_MINE_Handler : IBaseMsgHandler
     #region IUiMsgHandler implementations
     public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
     {
-        Local.Plugins.Engine.Notification.NotificationMG notification = Singleton<NotificationMG>.Ins;
+        NotificationMG notification = Singleton<NotificationMG>.Ins;
         
         Mine_Request _mineInfo = null;
         if (_MsgSend != null)
@@ -59,7 +57,7 @@ public class CP_AWARD_MINE_Handler : IBaseMsgHandler
     #region IUiMsgHandler implementations
     public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
     {
-        Local.Plugins.Engine.Notification.NotificationMG notification = Singleton<NotificationMG>.Ins;
+        NotificationMG notification = Singleton<NotificationMG>.Ins;
 
         if (_usErrorcode == 0 && _MsgBuffer != null)
         {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using ProtoBuf;
-using Protocol;
 using Cmd;
 using UnityEngine;
-using Local.Plugins.Engine.Notification;
 
 /// <summary>
 /// Builds lobby info keyed 0 to 3, but the dictionary is local and is not passed on after it is

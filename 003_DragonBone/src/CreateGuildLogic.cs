@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 
 using Cmd;
-using Protocol;
+using Net;
 
 public class CreateGuildLogic: MonoBehaviour 
 {

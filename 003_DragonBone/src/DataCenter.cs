@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ClientProtocol;
-using Protocol;
 using UnityEngine;
 
 /// <summary>

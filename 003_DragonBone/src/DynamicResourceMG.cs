@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using DragonBone;
 using UnityEngine;
-using ZLink;
 using MiniJSON;
 
 public class DynamicResourceMG : MonoBehaviour

@@ -110,7 +110,7 @@ public class EmitterParticleResource : EmitterResourceBase
     {
         // A particle resource marked as a track uses TrackEmitter. Every other particle emitter
         // type falls through to EmitterParticle.
-        if (EmitterType == (int)enumEmitterType.ET_Track)
+        if (EmitterType == (int)EEmitterType.Track)
             return new TrackEmitter();
         return new EmitterParticle();
     }
@@ -167,9 +167,9 @@ public class RibbonResource : EffectBaseResource
     public override EmitterBaseInstance CreateEmitter()
     {
         // Any EmitterType other than ribbon or lightning yields no emitter.
-        if (EmitterType == (int)enumEmitterType.ET_Ribbon)
+        if (EmitterType == (int)EEmitterType.Ribbon)
             return new RibbonEmitter();
-        if (EmitterType == (int)enumEmitterType.ET_Lightning)
+        if (EmitterType == (int)EEmitterType.Lightning)
             return new RibbonLightning();
         return null;
     }

@@ -42,11 +42,11 @@ public class EmitterParticle : EmitterBaseInstance
         // Only rectangle and column emitters have their own plane normal; every other shape uses
         // world up.
         m_vPlaneNormal = Vector3.up;
-        if (m_ParticleRes.EmitterType == (int)DefEmitterType.emRectangle)
+        if (m_ParticleRes.EmitterType == (int)EEmitterType.Directional)
         {
             m_vPlaneNormal = m_ParticleRes.vDirectionDir;
         }
-        else if (m_ParticleRes.EmitterType == (int)DefEmitterType.emColumn)
+        else if (m_ParticleRes.EmitterType == (int)EEmitterType.Column)
         {
             m_vPlaneNormal = m_ParticleRes.vColumnDir;
         }
@@ -235,7 +235,7 @@ public class EmitterParticle : EmitterBaseInstance
 
         // Column particles are placed again around the column axis every frame; all other shapes
         // move by velocity and gravity.
-        if (m_ParticleRes.EmitterType == (int)DefEmitterType.emColumn)
+        if (m_ParticleRes.EmitterType == (int)EEmitterType.Column)
             UpdateColumnParticle(iActionIndex, dwTime, fDeltaTime);
         else
             UpdateParticle(iActionIndex, dwTime, fDeltaTime);
@@ -248,12 +248,12 @@ public class EmitterParticle : EmitterBaseInstance
     protected void InitParticle(stParticleDef pParticle, int iActionIndex, int dwTime)
     {
         {//! color
-            if ((m_ParticleRes.dwKeyframeFlag & (byte)(DefKeyframeMask.ekmColorRandom | DefKeyframeMask.ekmAlphaRandom)) != 0)
+            if ((m_ParticleRes.dwKeyframeFlag & (byte)(EKeyframeFlag.ColorRandom | EKeyframeFlag.AlphaRandom)) != 0)
             {//! Color Change
                 // In random mode the channels that are not drawn stay at 255. The int overload of
                 // Random.Range excludes its upper bound, so Colorkeys[1] itself is never reached.
                 pParticle.dwColor = new Color32(255, 255, 255, 255);
-                if ((m_ParticleRes.dwKeyframeFlag & (byte)DefKeyframeMask.ekmColorRandom) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & (byte)EKeyframeFlag.ColorRandom) != 0)
                 {
                     pParticle.dwColor.r = (Byte)UnityEngine.Random.Range(m_ParticleRes.Colorkeys[0].r, m_ParticleRes.Colorkeys[1].r);
                     pParticle.dwColor.g = (Byte)UnityEngine.Random.Range(m_ParticleRes.Colorkeys[0].g, m_ParticleRes.Colorkeys[1].g);
@@ -271,7 +271,7 @@ public class EmitterParticle : EmitterBaseInstance
         }
 
         {//! angle
-            if ((m_ParticleRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmRotateAxis) != 0)
+            if ((m_ParticleRes.dwKeyframeFlag & (int)EKeyframeFlag.RotatorInterpolate) != 0)
             {
                 pParticle.fCurrentAngle = UnityEngine.Random.Range(0f, 360f);
             }
@@ -291,7 +291,7 @@ public class EmitterParticle : EmitterBaseInstance
         //! velocity
         float fVelocity = UnityEngine.Random.Range(m_ParticleRes.fParticleVelocityMin, m_ParticleRes.fParticleVelocityMax);
         Vector3 vVelocity = Vector3.zero;
-        if (m_ParticleRes.EmitterType == (int)DefEmitterType.emSphere)
+        if (m_ParticleRes.EmitterType == (int)EEmitterType.Sphere)
         {
             Vector3 vRandDir = RandSphereDirection();
             // With no fixed direction, particles fly outward from the centre, or inward when the
@@ -313,7 +313,7 @@ public class EmitterParticle : EmitterBaseInstance
             // the same random direction.
             pParticle.vCurrentPosition = fDelta * vRandDir;
         }
-        else if (m_ParticleRes.EmitterType == (int)DefEmitterType.emBox)
+        else if (m_ParticleRes.EmitterType == (int)EEmitterType.Box)
         {
             vVelocity = m_ParticleRes.vBoxVelocityDir;
             pParticle.vCurrentPosition.x = UnityEngine.Random.Range(-m_ParticleRes.vBoxExtent.x, m_ParticleRes.vBoxExtent.x);
@@ -342,7 +342,7 @@ public class EmitterParticle : EmitterBaseInstance
                     vVelocity = Vector3.up;
             }
         }
-        else if (m_ParticleRes.EmitterType == (int)DefEmitterType.emRectangle)
+        else if (m_ParticleRes.EmitterType == (int)EEmitterType.Directional)
         {
             // Cone emission: a radius r in the plane leaves sqrt(1 - r*r) for world Y, so the
             // vector is unit length only while fDirectionRadius is at most 1. Example: r 0.6 gives
@@ -362,7 +362,7 @@ public class EmitterParticle : EmitterBaseInstance
             
             pParticle.vCurrentPosition = Vector3.zero;
         }
-        else if (m_ParticleRes.EmitterType == (int)DefEmitterType.emColumn)
+        else if (m_ParticleRes.EmitterType == (int)EEmitterType.Column)
         {
             // For columns the random angle replaces any angle set above; x holds the radius and y
             // the height along the column, and both are mapped to world space each frame.
@@ -413,12 +413,12 @@ public class EmitterParticle : EmitterBaseInstance
                 float fDeltaPos = 0f;
                 GetKeyframePosition(dwOffsetTime, ref iOldIndex, ref iNewIndex, ref fDeltaPos);
 
-                if ((m_ParticleRes.dwKeyframeFlag & ((int)DefKeyframeMask.ekmUseColorRange | (int)DefKeyframeMask.ekmColor)) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & ((int)EKeyframeFlag.AlphaInterpolate | (int)EKeyframeFlag.ColorInterpolate)) != 0)
                 {//! Color Change
                     pParticle.dwColor = GetKeyframeColor(iOldIndex, iNewIndex, fDeltaPos, pParticle.dwColor);
                 }
 
-                if ((m_ParticleRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmRotateAxis) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & (int)EKeyframeFlag.RotatorInterpolate) != 0)
                 {
                     float fRotateVelocity = Mathf.Lerp(m_ParticleRes.fRotateVelocity[iOldIndex], m_ParticleRes.fRotateVelocity[iNewIndex], fDeltaPos);
                     pParticle.fCurrentAngle += fRotateVelocity * fDeltaTime;
@@ -439,7 +439,7 @@ public class EmitterParticle : EmitterBaseInstance
                     }
                 }
 
-                if ((m_ParticleRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmSize) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & (int)EKeyframeFlag.SizeInterpolate) != 0)
                 {
                     pParticle.fWidth = pParticle.fOriginSize * Mathf.Lerp(m_ParticleRes.vSize[iOldIndex].x, m_ParticleRes.vSize[iNewIndex].x, fDeltaPos);
                     pParticle.fHeight = pParticle.fOriginSize * Mathf.Lerp(m_ParticleRes.vSize[iOldIndex].y, m_ParticleRes.vSize[iNewIndex].y, fDeltaPos);
@@ -527,12 +527,12 @@ public class EmitterParticle : EmitterBaseInstance
                 float fDeltaPos = 0f;
                 GetKeyframePosition(dwOffsetTime, ref iOldIndex, ref iNewIndex, ref fDeltaPos);
 
-                if ((m_ParticleRes.dwKeyframeFlag & ((int)DefKeyframeMask.ekmUseColorRange | (int)DefKeyframeMask.ekmColor)) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & ((int)EKeyframeFlag.AlphaInterpolate | (int)EKeyframeFlag.ColorInterpolate)) != 0)
                 {//! Color Change
                     pParticle.dwColor = GetKeyframeColor(iOldIndex, iNewIndex, fDeltaPos, pParticle.dwColor);
                 }
 
-                if ((m_ParticleRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmRotateAxis) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & (int)EKeyframeFlag.RotatorInterpolate) != 0)
                 {
                     //! rotate
                     float fRotateVelocity = Mathf.Lerp(m_ParticleRes.fRotateVelocity[iOldIndex], m_ParticleRes.fRotateVelocity[iNewIndex], fDeltaPos);
@@ -547,7 +547,7 @@ public class EmitterParticle : EmitterBaseInstance
                     }
                 }
 
-                if ((m_ParticleRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmSize) != 0)
+                if ((m_ParticleRes.dwKeyframeFlag & (int)EKeyframeFlag.SizeInterpolate) != 0)
                 {//! Scale
                     pParticle.fWidth = pParticle.fOriginSize *  Mathf.Lerp(m_ParticleRes.vSize[iOldIndex].x, m_ParticleRes.vSize[iNewIndex].x, fDeltaPos);
                     pParticle.fHeight = pParticle.fOriginSize * Mathf.Lerp(m_ParticleRes.vSize[iOldIndex].y, m_ParticleRes.vSize[iNewIndex].y, fDeltaPos);
@@ -665,7 +665,7 @@ public class EmitterParticle : EmitterBaseInstance
                     v3BillboardAxisX.Normalize();
 
                 }
-                else if ((m_ParticleRes.dwKeyframeFlag & ((int)DefKeyframeMask.ekmRotateAxis | (int)DefKeyframeMask.ekmRotateAngle)) != 0)
+                else if ((m_ParticleRes.dwKeyframeFlag & ((int)EKeyframeFlag.RotatorInterpolate | (int)EKeyframeFlag.RotateRandom)) != 0)
                 {
                     EffectManager.Instance.GetAxis(pParticle.fCurrentAngle, ref v3BillboardAxisX, ref v3BillboardAxisY);
                 }

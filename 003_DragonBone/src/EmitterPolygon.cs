@@ -63,7 +63,7 @@ public class EmitterPolygon : EmitterBaseInstance
 
         Vector3 vRotate = Vector3.zero;
 
-        if (m_PolygonRes.EmitterType == (int)DefEmitterType.emPolygonCone)
+        if (m_PolygonRes.EmitterType == (int)EEmitterType.PolygonCone)
         {
             m_PolygonMesh = MeshFactory.Instance.CreateColumnMesh
                 (
@@ -74,7 +74,7 @@ public class EmitterPolygon : EmitterBaseInstance
                 m_PolygonRes.bPolygonConeClose > 0
                 );
         }
-        else if (m_PolygonRes.EmitterType == (int)DefEmitterType.emPolygonSphere)
+        else if (m_PolygonRes.EmitterType == (int)EEmitterType.PolygonSphere)
         {
             m_PolygonMesh = MeshFactory.Instance.CreateSphereMesh
                 (
@@ -201,7 +201,7 @@ public class EmitterPolygon : EmitterBaseInstance
                     GetKeyframePosition(dwFrameTime, ref iOldIndex, ref iNewIndex, ref fDeltaPos);
 
                     {//! 旋转
-                        if ((m_PolygonRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmRotateAxis) != 0)
+                        if ((m_PolygonRes.dwKeyframeFlag & (int)EKeyframeFlag.RotatorInterpolate) != 0)
                         {
                             float fRotateVelocity = Mathf.Lerp(m_PolygonRes.fRotateVelocity[iOldIndex], m_PolygonRes.fRotateVelocity[iNewIndex], fDeltaPos);
                             pPolygon.fAngle += fRotateVelocity * fDeltaTime;
@@ -221,7 +221,7 @@ public class EmitterPolygon : EmitterBaseInstance
                     }
 
                     {//! 缩放
-                        if ((m_PolygonRes.dwKeyframeFlag & (int)DefKeyframeMask.ekmSize) != 0)
+                        if ((m_PolygonRes.dwKeyframeFlag & (int)EKeyframeFlag.SizeInterpolate) != 0)
                         {
                             pPolygon.vScale = Vector3.Lerp(m_PolygonRes.vSize[iOldIndex], m_PolygonRes.vSize[iNewIndex], fDeltaPos);
                         }
@@ -229,7 +229,7 @@ public class EmitterPolygon : EmitterBaseInstance
 
                     {//! Color动画
                         // The colour flag is read from m_EmitterRes, not m_PolygonRes.
-                        if ((m_EmitterRes.dwKeyframeFlag & ((int)DefKeyframeMask.ekmUseColorRange | (int)DefKeyframeMask.ekmColor)) != 0)
+                        if ((m_EmitterRes.dwKeyframeFlag & ((int)EKeyframeFlag.AlphaInterpolate | (int)EKeyframeFlag.ColorInterpolate)) != 0)
                         {//! Color 切换
                             pPolygon.dwColor = GetKeyframeColor(iOldIndex, iNewIndex, fDeltaPos, pPolygon.dwColor);
                         }

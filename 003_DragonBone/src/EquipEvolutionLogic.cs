@@ -1,6 +1,5 @@
 using Net;
 using Cmd;
-using DataStruct;
 using ProtoBuf;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using LitJson;
-using Protocol;
 using System;
 using UnityEngine;
 

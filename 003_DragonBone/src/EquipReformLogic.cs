@@ -34,8 +34,8 @@ public class EquipReformLogic : DataUpdatePanel {
     ItemData lastAttributeItem;
     void Start () {
         EventMG.ProtocolEvent.AddFunc(NetProtocol.CP_EQUIP_WASH, OnEquipReformFinishedSrvResponse);
-        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Role_Equip_Item_Selected, OnEquipAdded);
-        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Select_Hero, OnEquipRemoved);
+        Singleton<NotificationMG>.Ins.AddListener<ClickableSlotLogic>(AllEvent.Role_Equip_Item_Selected, OnEquipAdded);
+        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Select_Hero, OnEquipRemoved);
         FindResources();
         _EquipSlot = EquipSlotGO.GetComponent<ClickableSlotLogic>();
         _EquipSlot.IsSmallIcon = true;
@@ -50,8 +50,8 @@ public class EquipReformLogic : DataUpdatePanel {
     void OnDestroy()
     {
         EventMG.ProtocolEvent.DelFunc(NetProtocol.CP_EQUIP_WASH, OnEquipReformFinishedSrvResponse);
-        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Role_Equip_Item_Selected, OnEquipAdded);
-        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Select_Hero, OnEquipRemoved);
+        Singleton<NotificationMG>.Ins.RemoveListener<ClickableSlotLogic>(AllEvent.Role_Equip_Item_Selected, OnEquipAdded);
+        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Select_Hero, OnEquipRemoved);
     }
 
     void OnDisable()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic.Config;
 
 public class FinalSkillCastBtn : MonoBehaviour {
 	public GameObject m_AddCD;

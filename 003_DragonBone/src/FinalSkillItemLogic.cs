@@ -1,5 +1,4 @@
 using UnityEngine;
-using Logic.Config;
 
 public class FinalSkillItemLogic : MonoBehaviour {
 	public UITexture SkillIcon;

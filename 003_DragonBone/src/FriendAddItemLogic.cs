@@ -1,6 +1,5 @@
 using System;
 using Cmd;
-using Logic;
 
 /// <summary>
 /// One row in the recommended-friends list.

@@ -5,7 +5,6 @@ using ProtoBuf;
 using Cmd;
 using Net;
 using System.Net.Sockets;
-using UI;
 
 /// <summary>
 /// 好友系统数据控制器

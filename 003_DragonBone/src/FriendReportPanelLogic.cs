@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Cmd;
-using Protocol;
 
 public class FriendReportPanelLogic : BattleReportPanelLogic {
 	

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cmd;
-using IxdanexUI;
 using UnityEngine;
 
 public class HeroInfoUIData

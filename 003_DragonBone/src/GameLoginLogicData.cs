@@ -2,11 +2,6 @@ using System.Collections.Generic;
 using Cmd;
 using UnityEngine;
 
-
-public class SrvUiUtems
-{
-    public List<SrvUiItem> SrvUiUtemList = new List<SrvUiItem>();
-}
 //登录逻辑所需数据
 public class GameLoginLogicData
 {

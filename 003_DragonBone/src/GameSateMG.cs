@@ -172,7 +172,7 @@ public class GameStateMG : Singleton<GameStateMG>
 		 }
 		 catch( Exception e)
 		 {
-		 	DyDebug.LogError("Error when add game state " + e.Message + e.StackTrace);
+		 	DebugEx.Error("Error when add game state " + e.Message + e.StackTrace);
 			return false;
 		 }
 	}
@@ -190,7 +190,7 @@ public class GameStateMG : Singleton<GameStateMG>
 		 }
 		 catch( Exception e)
 		 {
-		 	DyDebug.LogError("Error when remove game state " + e.Message + e.StackTrace);
+		 	DebugEx.Error("Error when remove game state " + e.Message + e.StackTrace);
 			return false;
 		 }
 	}
@@ -221,7 +221,7 @@ public class GameStateMG : Singleton<GameStateMG>
 		}
 		catch( Exception e)
 		{
-			DyDebug.LogError("Error when switch game state " + e.Message + e.StackTrace);
+			DebugEx.Error("Error when switch game state " + e.Message + e.StackTrace);
 			return false;
 		}	
     }
@@ -242,7 +242,7 @@ public class GameStateMG : Singleton<GameStateMG>
 		}
 		catch( Exception e)
 		{
-			DyDebug.LogError("Error when push game state " + e.Message + e.StackTrace);
+			DebugEx.Error("Error when push game state " + e.Message + e.StackTrace);
 			return false;
 		}
     }
@@ -257,7 +257,7 @@ public class GameStateMG : Singleton<GameStateMG>
 		}
 		catch( Exception e)
 		{
-			DyDebug.LogError("Error when pop up game state " + e.Message + e.StackTrace);
+			DebugEx.Error("Error when pop up game state " + e.Message + e.StackTrace);
 			return false;
 		}
     }

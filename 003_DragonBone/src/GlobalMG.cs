@@ -1,6 +1,4 @@
 using UnityEngine;
-using Msg;
-using Att;
 using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -1,17 +1,9 @@
 using UnityEngine;
 using ProtoBuf;
 using Cmd;
-using Module.Log;
-using MobaHeros;
-using MobaHeros.Proto;
 using System;
 using System.Collections.Generic;
-using MobaProtocol.Data;
-using MobaHeros.Pathway;
-using MobaHeros.Cache;
 using Net;
-using MobaGame;
-using MobaProtocol;
 
 public class CP_LOAD_GUILDLOG_Handler : IBaseMsgHandler
 {
@@ -569,30 +561,30 @@ public class GuildPowerLogic : MonoBehaviour {
         // calling it again would duplicate the list.
         m_Commands.Add(EGuildPowerCommand.WatchMember);
         m_Commands.Add(EGuildPowerCommand.AddFriend);
-        if (myPost == (int)GuildPost.Chairman)
+        if (myPost == (int)EGuildPost.ChairMan)
         {
-            if (destPost == (int)GuildPost.SecondaryChairman)
+            if (destPost == (int)EGuildPost.SecondaryChairMan)
             {
                 m_Commands.Add(EGuildPowerCommand.DownElite);
             }
-            else if (destPost == (int)GuildPost.Elite)
+            else if (destPost == (int)EGuildPost.Elite)
             {
                 m_Commands.Add(EGuildPowerCommand.UpSecondaryChairMan);
                 m_Commands.Add(EGuildPowerCommand.DownMember);
             }
-            else if (destPost == (int)GuildPost.Member)
+            else if (destPost == (int)EGuildPost.Member)
             {
                 m_Commands.Add(EGuildPowerCommand.UpElite);
             }
             m_Commands.Add(EGuildPowerCommand.Remove);
         }
-        else if (myPost == (int)GuildPost.SecondaryChairman)
+        else if (myPost == (int)EGuildPost.SecondaryChairMan)
         {
-            if (destPost == (int)GuildPost.Elite)
+            if (destPost == (int)EGuildPost.Elite)
             {
                 m_Commands.Add(EGuildPowerCommand.DownMember);
             }
-            else if (destPost == (int)GuildPost.Member)
+            else if (destPost == (int)EGuildPost.Member)
             {
                 m_Commands.Add(EGuildPowerCommand.UpElite);
             }
@@ -692,7 +684,7 @@ public class GuildPowerLogic : MonoBehaviour {
     }
 }
 
-public class CP_RELEGATE_GUILDMEMBER_Handler : MobaHeros.IBaseMsgHandler
+public class CP_RELEGATE_GUILDMEMBER_Handler : IBaseMsgHandler
 {
     public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
     {
@@ -710,7 +702,7 @@ public class CP_RELEGATE_GUILDMEMBER_Handler : MobaHeros.IBaseMsgHandler
     }
 }
 
-public class CP_ELEVATE_GUILDMEMBER_Handler : MobaHeros.IBaseMsgHandler
+public class CP_ELEVATE_GUILDMEMBER_Handler : IBaseMsgHandler
 {
     public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
     {
@@ -727,7 +719,7 @@ public class CP_ELEVATE_GUILDMEMBER_Handler : MobaHeros.IBaseMsgHandler
     }
 }
 
-public class CP_DISMISS_GUILDMEMBER_Handler : MobaHeros.IBaseMsgHandler
+public class CP_DISMISS_GUILDMEMBER_Handler : IBaseMsgHandler
 {
     public void HandleMsg(ushort _usErrorcode, byte[] _MsgBuffer, byte[] _MsgSend = null)
     {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Newbie;
-using GameConfigData;
 
 /// <summary>
 /// Combine panel: holds a breadcrumb of recipes (m_lstItemCombineCfgCache) walked from the

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Newbie;
 
-using GameConfigData;
 
 /// <summary>
 /// Hero info header: portrait, name, class icon, star row and skill icons for the selected hero.

@@ -4,10 +4,7 @@ using System.Linq;
 using UnityEngine;
 using ProtoBuf;
 using Cmd;
-using Data;
-using Config;
 using Net;
-using EventSystem;
 
 /// <summary>
 /// Hero roster panel. It keeps one sorted list per role filter, and the scroll view shows the

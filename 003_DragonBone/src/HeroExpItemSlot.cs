@@ -3,14 +3,6 @@ using System;
 using System.Collections.Generic;
 using Holoville.HOTween;
 
-public enum EHeroExpDrugIconBtnState
-{
-	EN_HEDIBS_NONE,			//初始状态
-	EN_HEDIBS_START_PRESS,	//开始按住
-	EN_HEDIBS_PRESSING,		//按住中
-	EN_HEDIBS_DRAG,			//按住之后拖动
-}
-
 public class HeroExpItemSlot : MonoBehaviour
 {
     public UITexture Texture; //显示头像icon

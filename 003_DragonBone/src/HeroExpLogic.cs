@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Cmd;
-using EventMG;
+using static EventMG;
 
 /// <summary>
 /// Screen for picking an experience potion and viewing owned heroes two per scroll row. The

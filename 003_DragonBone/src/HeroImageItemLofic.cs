@@ -1,7 +1,4 @@
 using UnityEngine;
-using EventMG;
-using Config;
-using Helper;
 using Cmd;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Cmd;
-using Protocol.Constant;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 using ProtoBuf;
 using Cmd;
-using Protocol.Constant;
 using Net;
-using DataTable;
 
 /// <summary>
 /// Owns the shop hero list and its unlock state, which is kept in sync with the server as a

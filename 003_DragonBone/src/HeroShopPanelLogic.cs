@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Invoke.Character.Control;
-using Invoke.Character;
 /// <summary>
 /// Shop panel: keeps one hero list per role filter and a current selection that drives the large
 /// preview and the highlighted slot.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Invoke.Character.Control;
-using Invoke.Character;
 
 /// <summary>
 /// Hire result popup: hero name by quality, star row, a spawned 3D model and the actions after

@@ -57,7 +57,7 @@ public class InputOutputMG : Singleton<InputOutputMG>
         GameObject lgameobject = LoadResource(fileName);
         if (lgameobject == null)
         {
-			DyDebug.Log("Cannot found prefab" + fileName);
+			DebugEx.Info("Cannot found prefab" + fileName);
             return null;
         }
         return UnityEngine.Object.Instantiate(lgameobject, pos, rot) as GameObject;
@@ -72,7 +72,7 @@ public class InputOutputMG : Singleton<InputOutputMG>
         GameObject lgameobject = LoadResource(fileName);
         if (lgameobject == null)
         {
-			DyDebug.Log("Cannot found prefab" + fileName);
+			DebugEx.Info("Cannot found prefab" + fileName);
             return null;
         }
         return UnityEngine.Object.Instantiate(lgameobject) as GameObject;
@@ -253,7 +253,7 @@ public class InputOutputMG : Singleton<InputOutputMG>
         string localAbsoluteFilePath = localPath + filename + ".bytes";
         if (File.Exists(localAbsoluteFilePath))
         {
-            DyDebug.Log("------>> LoadConfig: " + filename);
+            DebugEx.Info("------>> LoadConfig: " + filename);
             byte[] bytes = ReadBytes(localAbsoluteFilePath);
             if (bytes != null)
             {
@@ -285,8 +285,8 @@ public class InputOutputMG : Singleton<InputOutputMG>
         }
         catch (Exception e)
         {
-            DyDebug.LogError(fileName);
-            DyDebug.LogError(e.StackTrace);
+            DebugEx.Error(fileName);
+            DebugEx.Error(e.StackTrace);
             return false;
         }
 
@@ -309,15 +309,15 @@ public class InputOutputMG : Singleton<InputOutputMG>
             }
             // A missing file and a read error both return an empty string, so callers cannot tell
             // them apart from an empty file.
-            DyDebug.LogError("not " + file);
+            DebugEx.Error("not " + file);
             return string.Empty;
 
 
         }
         catch (Exception e)
         {
-            DyDebug.LogError(file);
-            DyDebug.LogError(e.StackTrace);
+            DebugEx.Error(file);
+            DebugEx.Error(e.StackTrace);
             return string.Empty;
         }
 
@@ -336,8 +336,8 @@ public class InputOutputMG : Singleton<InputOutputMG>
         catch (Exception e)
         {
 
-            DyDebug.LogError(fileName);
-            DyDebug.LogError(e.StackTrace);
+            DebugEx.Error(fileName);
+            DebugEx.Error(e.StackTrace);
             return false;
         }
 
@@ -353,14 +353,14 @@ public class InputOutputMG : Singleton<InputOutputMG>
             }
             // Returns null for a missing file or a read error; LoadText and LoadConfig treat null
             // as a signal to use the bundled asset.
-            DyDebug.LogError("not " + file);
+            DebugEx.Error("not " + file);
             return null;
 
         }
         catch (Exception e)
         {
-             DyDebug.LogError(file);
-            DyDebug.LogError(e.StackTrace);
+             DebugEx.Error(file);
+            DebugEx.Error(e.StackTrace);
             return null;
         }
 

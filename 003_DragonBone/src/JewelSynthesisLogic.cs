@@ -516,7 +516,7 @@ public class JewelSynthesisLogic : MonoBehaviour
 		// Success and ENERR_CP_GEM_COMBINE_FAILED both go on to consume materials; any other code
 		// leaves the slots as they are.
 		ushort Error_flag = (ushort)EventData.First( _Data );
-		if ( Error_flag == (ushort)Math.enErrorCode.ENERR_SUCCESS )
+		if ( Error_flag == (ushort)enErrorCode.ENERR_SUCCESS )
 		{
 			byte[] responseDatas = ( byte[] )EventData.Second( _Data );
 			Cmd.ItemData_Response response = ProtoBuf.SerializerFunc.Deserialize< Cmd.ItemData_Response >( responseDatas );
@@ -525,7 +525,7 @@ public class JewelSynthesisLogic : MonoBehaviour
 
 			itemid = response.itemidx;
 		}
-		else if ( Error_flag == (ushort)Msg.ErrorCode_CP.ENERR_CP_GEM_COMBINE_FAILED )
+		else if ( Error_flag == (ushort)ErrorCode_CP.ENERR_CP_GEM_COMBINE_FAILED )
 		{
 			itemid = 0;
 		}

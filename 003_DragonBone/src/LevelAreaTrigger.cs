@@ -13,8 +13,8 @@ public class LevelAreaTrigger : MonoBehaviour
     // For Triggers / copy from level placer
     ///////////////////////////////////////////////////////////////////////////////////////////
 
-    public ETriggerType m_TriggerType = ETriggerType.ETT_NONE;
-    public ETriggerActiveMode m_ActiveMode = ETriggerActiveMode.ETAM_IMMEDIATE;
+    public ELevelTriggerType m_TriggerType = ELevelTriggerType.ETT_NONE;
+    public ELevelTriggerActiveMode m_ActiveMode = ELevelTriggerActiveMode.ETAM_IMMEDIATE;
     /// <summary>
     /// Time fields other than the seconds countdown have no shown unit; interpretation is left to
     /// the consumer.

@@ -1,7 +1,5 @@
 using System;
-using ExitGames.Client.Photon;
 using UnityEngine;
-using Protocol;
 
 public class LevelStatGoblinLogic : LevelStatLogic
 {

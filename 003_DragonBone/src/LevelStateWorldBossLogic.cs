@@ -1,7 +1,5 @@
 using System;
-using ExitGames.Client.Photon;
 using UnityEngine;
-using Protocol;
 using System.Collections.Generic;
 
 public class LevelStateWorldBossLogic : LevelStatLogic

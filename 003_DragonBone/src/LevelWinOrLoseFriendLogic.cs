@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Cmd;
-using Protocol;
 using Net;
 
 public class LevelWinOrLoseFriendLogic: LevelWinOrLoseLogic 

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Engine;
-using Engine.Utility;
-using Device;
 using Cmd;
 using Net;
 

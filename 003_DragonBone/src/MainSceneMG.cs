@@ -1,6 +1,4 @@
 using ClientProtocol;
-using Games;
-using Games.Message;
 using Net;
 using System;
 using UnityEngine;

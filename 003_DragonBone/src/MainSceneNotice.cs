@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ClientProtocol;
-using Games;
 
 /// <summary>
 /// Counts heroes that can be hired or improved and broadcasts menu red-dot updates whenever player

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games;
 
 /// <summary>
 /// Only isEnlarge holds logic; Start, Update and OnScroll are empty.

@@ -614,7 +614,7 @@ public class MainSceneUiScript : MonoBehaviour
     private void findHorizontalMenuItem()
     {
         GameObject menuitemGrid = null;
-        UnityUtility.FindChildTraversing(transform, "GridLayer", out menuitemGrid);
+        UnityUtility.FindChildTraversing(transform, "GridLayer", ref menuitemGrid);
         // Children are looked up as "menuItem1", "menuItem2" and so on under the first "GridLayer"
         // found. A missing child throws and stops Start.
         for (int i = 0; i < HorizontalmenuItems.Length; i++)
@@ -634,7 +634,7 @@ public class MainSceneUiScript : MonoBehaviour
     private void findVerticalMenuItem()
     {
         GameObject menuitemGrid = null;
-        UnityUtility.FindChildTraversing(transform, "GridLayer", out menuitemGrid);
+        UnityUtility.FindChildTraversing(transform, "GridLayer", ref menuitemGrid);
         for (int i = 0; i < VerticalmenuItems.Length; i++)
         {
             string MenuitemName = "menuItem" + (i + 1);

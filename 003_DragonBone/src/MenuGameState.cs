@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
-using Net = Protocol;
+using Net;
 
 /// <summary>
 /// Game state for the main menu. The first entry waits for the startup loads and then builds the

@@ -1,7 +1,5 @@
-using GameLogic;
 using log4net;
 using UnityEngine;
-using NetworkProtocol;
 
 /// <summary>
 /// Casts StartAction on enter and again on exit. StartRule 2 also restarts the monster skill

@@ -1,7 +1,5 @@
-using GameLogic;
 using log4net;
 using UnityEngine;
-using NetworkProtocol;
 
 /// <summary>
 /// Waits the dialogue's Delay and then removes itself. The born line is shown from Exit, so it

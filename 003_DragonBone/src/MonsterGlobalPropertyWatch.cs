@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using GameLogic;
 using log4net;
 using UnityEngine;
-using NetworkProtocol;
 
 /// <summary>
 /// Runs paired condition and action Lua rules from the AI config once per second. Each rule fires

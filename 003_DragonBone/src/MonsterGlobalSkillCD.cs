@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using GameLogic;
 using log4net;
 using UnityEngine;
-using NetworkProtocol;
 
 /// <summary>
 /// Global state that casts the monster's configured auto skills. It waits the start delay, then

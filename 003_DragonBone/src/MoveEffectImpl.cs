@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-//定义一个回调方法
-public delegate void CallBack();
-
 //MoveEffect各个动画接口API
 public class MoveEffectImpl : MonoBehaviour {
 

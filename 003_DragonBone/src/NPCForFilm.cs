@@ -1,6 +1,5 @@
 using UnityEngine;
 using Cmd;
-using Stage;
 
 /// <summary>
 /// 副本中玩家实例

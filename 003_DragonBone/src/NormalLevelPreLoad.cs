@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Cmd;
 
-using U3D_Render.Common;
 
 using UnityEngine;
 

@@ -146,7 +146,7 @@ public class RibbonEmitter : RibbonEmitterBase
         }
 
         // Key frame color
-        if ((m_EmitterRes.dwKeyframeFlag & (EUserResourceKFF.Color | EUserResourceKFF.Alpha)) != 0)
+        if ((m_EmitterRes.dwKeyframeFlag & (int)(EKeyframeFlag.ColorInterpolate | EKeyframeFlag.AlphaInterpolate)) != 0)
         {
             int dwKeyframeBegin = 0, dwKeyframeEnd = 1;
             float fKeyframeLerp = 0.0f;

@@ -125,7 +125,7 @@ public class RibbonEmitterBase : EmitterBaseInstance
         base.Create(emitterRes, parent);
 
         m_RibbonRes = emitterRes as RibbonResource;
-        if (m_RibbonRes.EmitterType == EEmitterType.Lightning)
+        if (m_RibbonRes.EmitterType == (int)EEmitterType.Lightning)
         {
             // A plain lightning emitter is forced to a single bolt before the segment array is
             // sized.

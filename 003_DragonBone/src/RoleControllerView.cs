@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Draws a line from this unit to a point or a target, a start marker under the unit and an end

@@ -1,9 +1,7 @@
-using GameLogic;
 using log4net;
 using System.Collections.Generic;
 using UnityEngine;
 
-using NetworkProtocol;
 
 
 /// <summary>

@@ -1,4 +1,3 @@
-using NetworkProtocol;
 using UnityEngine;
 
 public class RoleMoveBackToScreen : AIActorState

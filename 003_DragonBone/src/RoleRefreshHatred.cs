@@ -1,5 +1,3 @@
-using GameLogic;
-using NetworkProtocol;
 
 public class RoleRefreshHatred : AIActorState
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Net;
 using System.Collections;
 using Holoville.HOTween;
 using Cmd;

@@ -8,7 +8,7 @@ public class Role_Dead_Response_Handler : IBaseMsgHandler
         byte[]        _MsgBuffer,
         byte[]        _MsgSend = null)
   {
-      if(_usErrorcode!=(ushort)ProtoBuf.NetErrorCode.GS_SUCCESSED)
+      if(_usErrorcode!=(ushort)NetErrorCode.GS_SUCCESSED)
       {
           return;
       }

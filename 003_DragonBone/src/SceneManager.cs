@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Config = ConfigPool.LuaConfigFile;
 
 /// <summary>
 /// One-use star effect: tweens from "from" to "to" in 0.5 s, then destroys itself.

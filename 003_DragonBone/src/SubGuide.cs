@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DataCenter;
 
 /// <summary>
 /// 新版新手引导，也叫步骤，每个主引导（某个功能引导），都包含多个步骤，理论上步骤随着每一步开启
@@ -46,10 +45,10 @@ public class SubGuide
     public static SubGuide CreateSubGuide(int _iID)
     {
         //如果存在引导信息
-        if (Singleton<DataCenter.DataCenter>.Ins.m_GuideData._SubGuides.ContainsKey(_iID))
+        if (Singleton<DataCenter>.Ins.m_GuideData._SubGuides.ContainsKey(_iID))
         {
             //获取引导表现内容对象
-            SubGuide ThisSubGuide = Singleton<DataCenter.DataCenter>.Ins.m_GuideData._SubGuides[_iID];
+            SubGuide ThisSubGuide = Singleton<DataCenter>.Ins.m_GuideData._SubGuides[_iID];
             //如果存在此对象
             if (ThisSubGuide.m_bFinishMark == true)
             {
@@ -70,13 +69,13 @@ public class SubGuide
             // below, so the instance is cached with m_bFinishMark already true.
             Guide.Init(_iID);
             //添加引导信息
-            Singleton<DataCenter.DataCenter>.Ins.m_GuideData._SubGuides.Add(_iID, Guide);
+            Singleton<DataCenter>.Ins.m_GuideData._SubGuides.Add(_iID, Guide);
             return Guide;
         }
 
         // A cached step that is still running is returned as is; a second request for the same ID
         // does not restart it.
-        return Singleton<DataCenter.DataCenter>.Ins.m_GuideData._SubGuides[_iID];
+        return Singleton<DataCenter>.Ins.m_GuideData._SubGuides[_iID];
     }
 
     //--------------------------------------------------------------------------------------------

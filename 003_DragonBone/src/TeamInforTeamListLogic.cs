@@ -1,4 +1,5 @@
 using UnityEngine;
+using Net;
 using System.Collections.Generic;
 
 /// <summary>

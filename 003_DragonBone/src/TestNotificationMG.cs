@@ -30,7 +30,7 @@ class TestObject : MonoBehaviour
 	public void OnNoParameterCallBackCalled ()
 	{
 		this.cbCalledCount += 1;
-		DyDebug.Log ("OnNoParameterCallBackCalled   ID : " + this.id);
+		DebugEx.Info("OnNoParameterCallBackCalled   ID : " + this.id);
 		return;
 	}
 
@@ -38,7 +38,7 @@ class TestObject : MonoBehaviour
 	{
 		this.cbCalledCount += 1;
 		this.par1 = aPar;
-		DyDebug.Log ("OnSingleParameterCallBackCalled ID : " + this.id + "  " + aPar);
+		DebugEx.Info("OnSingleParameterCallBackCalled ID : " + this.id + "  " + aPar);
 		return;
 	}
 
@@ -47,7 +47,7 @@ class TestObject : MonoBehaviour
 		this.cbCalledCount += 1;
 		this.par1 = aPar;
 		this.par2 = bPar;
-		DyDebug.Log ("OnTwoParameterCallBackBalled ID : " + this.id );
+		DebugEx.Info("OnTwoParameterCallBackBalled ID : " + this.id );
 		return;
 	}
 
@@ -57,7 +57,7 @@ class TestObject : MonoBehaviour
 		this.par1 = aPar;
 		this.par2 = bPar;
 		this.par3 = cPar;
-		DyDebug.Log ("OnThreeParameterCallBackBalled ID : " + this.id  );
+		DebugEx.Info("OnThreeParameterCallBackBalled ID : " + this.id  );
 		return;
 	}
 
@@ -68,7 +68,7 @@ class TestObject : MonoBehaviour
 		this.par2 = bPar;
 		this.par3 = cPar;
 		this.par4 = dPar;
-		DyDebug.Log ("OnFourParameterCallBackBalled ID : " + this.id );
+		DebugEx.Info("OnFourParameterCallBackBalled ID : " + this.id );
 		return;
 	}
 }
@@ -244,7 +244,7 @@ public class TestNotificationMG : TestCase
 		}
 		catch (Exception exception)
 		{
-			DyDebug.Log (exception.ToString());
+			DebugEx.Info(exception.ToString());
 		}
 		Singleton<NotificationMG>.Ins.Broadcast( "added twice" );
 		Assert.Equal (1, testObj[0].cbCalledCount);
@@ -263,7 +263,7 @@ public class TestNotificationMG : TestCase
 		}
 		catch( Exception exception )
 		{
-			DyDebug.Log (exception.ToString());
+			DebugEx.Info(exception.ToString());
 		}
 		float test = 1.22f;
 		Singleton< NotificationMG >.Ins.Broadcast( "multi test" );

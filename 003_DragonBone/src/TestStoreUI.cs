@@ -1,9 +1,5 @@
 using UnityEngine;
-using Config;
 using Cmd;
-using Data.MsgBoxDataDefine;
-using Data;
-using Data.MercenaryDataDefine;
 
 public class TestStoreUI : MonoBehaviour 
 {

@@ -44,7 +44,7 @@ public class TextureAtlasMG : Singleton<TextureAtlasMG>
         {
             // Nothing is cached on failure, so later calls retry the load, and lookups for this
             // sheet return null.
-            DyDebug.LogError("Can't find path for texture " + relativePath);
+            DebugEx.Error("Can't find path for texture " + relativePath);
             return;
         }
 

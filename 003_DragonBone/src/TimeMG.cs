@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using ClientProtocol;
 using ProtoBuf;
 using System;
@@ -70,7 +69,7 @@ public class TimeMG : MonoBehaviour
     void Start()
     {
         Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, saveSrvTime);
-        ConfigTable _configcontent = Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("ChatRefreshCD");
+        SettingConfig _configcontent = Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("ChatRefreshCD");
         float _time = float.Parse(_configcontent.Value);
         InvokeRepeating("repeatGetTime", 0f, _time);
     }

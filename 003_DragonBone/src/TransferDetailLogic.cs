@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Holoville.HOTween;
-using Protocol;
 using Cmd;
 using ProtoBuf;
 
@@ -76,18 +75,18 @@ public class TransferDetailLogic : MonoBehaviour
 	{
 		s_Instance = this;
 		
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"LeftPanel",out m_LeftNode);
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"RightPanel",out m_RightNode);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"LeftPanel",ref m_LeftNode);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"RightPanel",ref m_RightNode);
 		
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"IntroPanel",out m_IntroPanelGo);
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"TransferDescNode",out m_TransferDescNode);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"IntroPanel",ref m_IntroPanelGo);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"TransferDescNode",ref m_TransferDescNode);
 		
-		UnityUtility.FindChildTraversing(m_TransferDescNode.transform,"SkillDetailNode",out m_SkillDetailNode);
+		UnityUtility.FindChildTraversing(m_TransferDescNode.transform,"SkillDetailNode",ref m_SkillDetailNode);
 		m_SkillDetailNode.SetActive(false);
 		
 		m_TransferDescNode.SetActive(false);
 		
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"TransferOKNode",out m_TransferOKNode);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"TransferOKNode",ref m_TransferOKNode);
 		m_TransferOKNode.SetActive(false);
 		
 		UIEventListener.Get(m_TransferOKNode.gameObject).onClick = this.OnBackBtnClicked;
@@ -121,7 +120,7 @@ public class TransferDetailLogic : MonoBehaviour
 		}
 		
 		GameObject go = null;
-		UnityUtility.FindChildTraversing(this.gameObject.transform,"BackButton",out go);
+		UnityUtility.FindChildTraversing(this.gameObject.transform,"BackButton",ref go);
 		if (go != null)
 		{
 			UIEventListener.Get(go).onClick = this.OnBackBtnClicked;

@@ -1,10 +1,9 @@
 using UnityEngine;
-using Protocol;
 using System;
 using System.Xml.Serialization;
 
 
-public enum ETriggerType    //触发器类型
+public enum ELevelTriggerType    //触发器类型
 {
     ETT_NONE,
     ETT_PRODUCEMONSTER,     //怪物产生
@@ -18,7 +17,7 @@ public enum ETriggerType    //触发器类型
     ETT_EVENTORDER,         //管理事件触发序列
 };
 
-public enum ETriggerActiveMode  //触发器激活模式
+public enum ELevelTriggerActiveMode  //触发器激活模式
 {
     /// <summary>
     /// A trigger with ETAM_LOOP stays active, ETAM_ONCE fires once, and ETAM_TOGGLE is switched on
@@ -27,6 +26,7 @@ public enum ETriggerActiveMode  //触发器激活模式
     ETAM_LOOP,      //始终开启
     ETAM_ONCE,      //只启用一次
     ETAM_TOGGLE,    //由事件开关
+    ETAM_IMMEDIATE,
 };
 
 // 关卡触发器属性

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataCenter.Bag;
 using Cmd;
 
 /// <summary>
@@ -41,7 +40,7 @@ public class VIPPanelLogic : MonoBehaviour {
 		// Opens on the first level whose activity config is still rewardable; the key adds the
 		// level, so level 3 reads 170001003. With none, level 1 is shown.
 		for (int i=1; i<=10; i++) {
-				if (haventReward(Singleton<DataCenter.ConfigMG>.Ins.m_ActivityTable.GetConfigByKey(170001000+i))){
+				if (haventReward(Singleton<ConfigMG>.Ins.m_ActivityTable.GetConfigByKey(170001000+i))){
 					hasSetVipLevel = true;
 					currentSelectVipLevel = i;
 					SendGetVIPDataRequest();
@@ -74,15 +73,15 @@ public class VIPPanelLogic : MonoBehaviour {
 	
 	private void SetData () {
 		ChargeBtn.GetComponentInChildren<UILabel>().text = Localization.instance.Get("prefabs_14_01");
-		VIPLabel.text = "VIP" + Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VIPLevel;
+		VIPLabel.text = "VIP" + Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel;
 		// Target is one rank above the current, capped at 10; at VIP 10 the bar is full and 0 is
 		// shown as remaining.
-		int reachVipLevel = Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VIPLevel + 1;
+		int reachVipLevel = Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel + 1;
 		if (reachVipLevel > 10) {
 			reachVipLevel = 10;
 			ChargeProgressSlider.sliderValue = 1;
 			ChargeProgressSlilerLabel.text = string.Empty;
-			string currentVIP = "VIP" + Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VIPLevel.ToString();
+			string currentVIP = "VIP" + Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel.ToString();
 			currentVIP = "[ffb108]" + currentVIP + "[-]";
 			string reachVIP = "VIP" + reachVipLevel.ToString();
 			reachVIP = "[ffb108]" + reachVIP + "[-]";
@@ -93,7 +92,7 @@ public class VIPPanelLogic : MonoBehaviour {
 			ChargeProgressSlilerLabel.text = curIndex.ToString() + "/" + (nextIndex).ToString();
 			// Fraction of the way to the next rank: 300 of 1000 gives 0.3.
 			ChargeProgressSlider.sliderValue = curIndex * (1.0f / nextIndex);
-			string currentVIP = "VIP" + Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VIPLevel.ToString();
+			string currentVIP = "VIP" + Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel.ToString();
 			currentVIP = "[ffb108]" + currentVIP + "[-]";
 			string reachVIP = "VIP" + reachVipLevel.ToString();
 			reachVIP = "[ffb108]" + reachVIP + "[-]";
@@ -106,17 +105,17 @@ public class VIPPanelLogic : MonoBehaviour {
 	private void SendGetVIPDataRequest () {
 		// Only asks the server when nothing is cached; the reply comes back through
 		// VIP_Recieve_VIP_Data, which rebuilds the item.
-		if (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VipData == null) {
+		if (Singleton<DataCenter>.Ins.m_PlayerData.VipData == null) {
 			BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(Net.NetProtocol.CP_LOAD_VIP, null);
 
 
 		}
 		else 
-			OnRecieveVIPData (Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VipData);
+			OnRecieveVIPData (Singleton<DataCenter>.Ins.m_PlayerData.VipData);
 	}
 
 	private void OnRecieveVIPData (VIPData data) {
-		Singleton<DataCenter.DataCenter>.Ins.m_PlayerData.VipData = data;
+		Singleton<DataCenter>.Ins.m_PlayerData.VipData = data;
 		// Keeps a single benefit item in the grid; each level change replaces it.
 		Destroy(m_descPanel);
 		GameObject descPanel = (GameObject)(Instantiate(DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/Charge/VIPDescItem")));

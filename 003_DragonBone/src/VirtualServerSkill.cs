@@ -5,11 +5,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Runtime.InteropServices;
-using LuaInterface;
 using System.Collections.Specialized;
 using UnityEngine;
-using UNBridgeLib.LitJson;
-using Protocol;
 using ProtoBuf;
 
 /// <summary>
@@ -336,7 +333,7 @@ public class VirtualServerSkill : MonoBehaviour
     public void TriggerBuff(Cmd.Skill_Response.Target _Target)
     {
         //直接调用单刀影响单个buff
-        BuffMainConfig keyconfig = Singleton<ConfigMG>.Ins.m_MonomerBuffTable.GetConfigByKey(_Target.value);
+        MonomerBuffConfig keyconfig = Singleton<ConfigMG>.Ins.m_MonomerBuffTable.GetConfigByKey(_Target.value);
         string affdata = keyconfig.AffectData;
         List<Cmd.Skill_Response.Target> cmptgt = new List<Cmd.Skill_Response.Target>();
         AffectOneActor(affdata, _Target.uid, cmptgt);

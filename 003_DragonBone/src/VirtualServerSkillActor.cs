@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LuaInterface;
 using UnityEngine;
-using UNBridgeLib.LitJson;
-using Protocol;
 using ProtoBuf;
 
 /************************************************************************/

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using UnityEngine;
-using LuaInterface;
-using Protocol;
 
 /// <summary>
 /// Each instance lives on its own GameObject and drives the timer for one skill.

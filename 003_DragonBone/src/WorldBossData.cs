@@ -1,4 +1,3 @@
-using Protocol;
 
 /// <summary>
 /// Container for world boss fight state and responses.

@@ -1,4 +1,3 @@
-using Ping_Error_29;
 using System;
 using Net;
 using Cmd;

@@ -89,7 +89,7 @@ public class YuanzhengPanelLogic : MonoBehaviour
 	private void setJiantou(int currentTowerIdx)
 	{
 		GameObject showObj = null;
-		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + (currentTowerIdx), out showObj);
+		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + (currentTowerIdx), ref showObj);
 		
 		if (showObj == null)
 			return;
@@ -278,10 +278,10 @@ public class YuanzhengPanelLogic : MonoBehaviour
 		oldLevelPos = new Vector3(LevelNode.transform.localPosition.x,LevelNode.transform.localPosition.y,LevelNode.transform.localPosition.z);
 
 		GameObject oldNode = null;
-		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + oldNodeIndex, out oldNode);
+		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + oldNodeIndex, ref oldNode);
 
 		GameObject currentNode = null;
-		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + currentNodeIndex, out currentNode);
+		UnityUtility.FindChildTraversing(LevelNode.transform, "Node " + currentNodeIndex, ref currentNode);
 		
 		float move_x = oldLevelPos.x - (currentNode.transform.localPosition.x - oldNode.transform.localPosition.x) ;
 		HOTween.To(LevelNode.transform, 1, new TweenParms().Prop("localPosition", new Vector3(10f, 20f, 30f)).OnComplete( HotweenComplete,currentTowerIdx ));
@@ -305,7 +305,7 @@ public class YuanzhengPanelLogic : MonoBehaviour
 		}
 		
 		GameObject showObj = null;
-		UnityUtility.FindChildTraversing (LevelNode.transform, "Node " + currentNodeIdx, out showObj);
+		UnityUtility.FindChildTraversing (LevelNode.transform, "Node " + currentNodeIdx, ref showObj);
 		
 		// Without a matching node the marker is hidden rather than left on an old floor.
 		if (showObj == null)
@@ -336,7 +336,7 @@ public class YuanzhengPanelLogic : MonoBehaviour
 	private void playChestAnimation(int _currentTowerIdx)
 	{
 		GameObject showObj = null;
-		UnityUtility.FindChildTraversing (LevelNode.transform, "Node " + _currentTowerIdx, out showObj);
+		UnityUtility.FindChildTraversing (LevelNode.transform, "Node " + _currentTowerIdx, ref showObj);
 		
 		if (showObj == null)
 			return;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Vectrosity;
 using Cmd;
-using SDK;
-using libx;
-using Mogo.Util;
 
 
 public class YuanzhengRulePanelLogic : ChallengeRulePanelLogic

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-using Config;
-using Data;
-using Data.MsgBoxDataDefine;
-using Data.UIDataDefine;
 using Cmd;
 
 public class test_combat__ : MonoBehaviour

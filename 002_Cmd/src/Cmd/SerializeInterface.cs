@@ -5,8 +5,7 @@ using System.Runtime.CompilerServices;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace Cmd
-{
+using Cmd;
     public sealed partial class SerializeInterface : TypeModel
     {
         /// <summary>
@@ -113,7 +112,7 @@ namespace Cmd
             {
                 // The header byte is (field << 3) | wire type. For field 1 as a varint that is (1
                 // << 3) | 0 = 0x08.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
@@ -316,7 +315,7 @@ namespace Cmd
             int num = msg.uid;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
@@ -399,21 +398,21 @@ namespace Cmd
             int num = msg.uid;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
             int num2 = msg.templateidx;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num2, dest);
             }
 
             int num3 = msg.targetuid;
             if (num3 != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num3, dest);
             }
 
@@ -422,7 +421,7 @@ namespace Cmd
             int num4 = msg.timestamp;
             if (num4 != 0)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num4, dest);
             }
 
@@ -638,14 +637,14 @@ namespace Cmd
             int num = msg.uid;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
             int num2 = msg.ticket;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num2, dest);
             }
 
@@ -727,7 +726,7 @@ namespace Cmd
             int num = msg.tz_minuteswest;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // A negative int32 is sign-extended to 64 bits before varint encoding. For
                 // example, -60 takes 10 bytes instead of 1.
                 ProtoWriter.WriteInt32(num, dest);
@@ -895,7 +894,7 @@ namespace Cmd
             int num = msg.uid;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
@@ -988,14 +987,14 @@ namespace Cmd
             int num = msg.ticket;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
             int num2 = msg.port;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num2, dest);
             }
 
@@ -1102,14 +1101,14 @@ namespace Cmd
             int num = msg.uid;
             if (num != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num, dest);
             }
 
             int num2 = msg.srvidx;
             if (num2 != 0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num2, dest);
             }
 
@@ -1274,4 +1273,3 @@ namespace Cmd
             return obj;
         }
     }
-}

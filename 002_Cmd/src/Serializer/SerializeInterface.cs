@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-namespace Serializer
-{
 	public sealed partial class SerializeInterface : ProtoBuf.Meta.TypeModel
 	{
 		private static void Write(Cmd.LoginPlatform obj, global::ProtoBuf.ProtoWriter dest)
@@ -157,7 +155,7 @@ namespace Serializer
 			// num in place. On a fresh object the result is 0 either way.
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				// Varint encoding keeps small positive counts short, for example 5 takes one byte.
 				// A negative int32 is sign-extended and always takes ten bytes.
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
@@ -227,56 +225,56 @@ namespace Serializer
 			val = ((int)obj.logincontinuous);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.reward_1);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			var val2 = default(int);
 			val2 = ((int)obj.reward_2);
 			if (val2 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 			var val3 = default(int);
 			val3 = ((int)obj.reward_3);
 			if (val3 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
 			}
 			var val4 = default(int);
 			val4 = ((int)obj.reward_4);
 			if (val4 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
 			}
 			var val5 = default(int);
 			val5 = ((int)obj.reward_5);
 			if (val5 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
 			}
 			var val6 = default(int);
 			val6 = ((int)obj.reward_6);
 			if (val6 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
 			}
 			var val7 = default(int);
 			val7 = ((int)obj.reward_7);
 			if (val7 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
 			}
 			var val8 = default(int);
@@ -285,7 +283,7 @@ namespace Serializer
 			val8 = ((int)obj.updatetime);
 			if (val8 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val8, dest);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -603,14 +601,14 @@ namespace Serializer
 			val = ((int)obj.count);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.updatetime);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -687,35 +685,35 @@ namespace Serializer
 			val = ((int)obj.itemidx_1);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.itemidx_2);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			var val2 = default(int);
 			val2 = ((int)obj.itemidx_3);
 			if (val2 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 			var val3 = default(int);
 			val3 = ((int)obj.itemidx_4);
 			if (val3 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
 			}
 			var val4 = default(int);
 			val4 = ((int)obj.itemidx_5);
 			if (val4 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -822,42 +820,42 @@ namespace Serializer
 			val = ((int)obj.ruleidx);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.gemitemidx);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			var val2 = default(int);
 			val2 = ((int)obj.itemidx_1);
 			if (val2 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 			var val3 = default(int);
 			val3 = ((int)obj.itemidx_2);
 			if (val3 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
 			}
 			var val4 = default(int);
 			val4 = ((int)obj.itemidx_3);
 			if (val4 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
 			}
 			var val5 = default(int);
 			val5 = ((int)obj.itemidx_4);
 			if (val5 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -975,14 +973,14 @@ namespace Serializer
 			val = ((int)obj.count1);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.count2);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -1059,21 +1057,21 @@ namespace Serializer
 			val = ((int)obj.count1);
 			if (val != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
 			}
 			var val1 = default(int);
 			val1 = ((int)obj.count2);
 			if (val1 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val1, dest);
 			}
 			var val2 = default(int);
 			val2 = ((int)obj.element);
 			if (val2 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 			}
 			var val3 = default(int);
@@ -1082,28 +1080,28 @@ namespace Serializer
 			val3 = ((int)obj.gold1time);
 			if (val3 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
 			}
 			var val4 = default(int);
 			val4 = ((int)obj.gold10time);
 			if (val4 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
 			}
 			var val5 = default(int);
 			val5 = ((int)obj.tokentime);
 			if (val5 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
 			}
 			var val6 = default(int);
 			val6 = ((int)obj.updatetime);
 			if (val6 != 0)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
 			}
 			// Extension data comes last, after tag 7, so extra fields kept from an earlier read
@@ -1113,4 +1111,3 @@ namespace Serializer
 	}
 
 
-}

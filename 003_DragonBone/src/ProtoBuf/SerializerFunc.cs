@@ -8,12 +8,8 @@ namespace ProtoBuf
     /// <summary>
     /// Static helpers around one shared protobuf-net serializer instance.
     /// </summary>
-    public class SerializerFunc
+    public static class SerializerFunc
     {
-        public SerializerFunc()
-        {
-        }
-
         static private SerializeInterface s_Serializer = new SerializeInterface();
 
         static public T Deserialize<T>(Stream _Source)
@@ -24,7 +20,7 @@ namespace ProtoBuf
         /// <summary>
         /// A null array makes the MemoryStream constructor throw ArgumentNullException.
         /// </summary>
-        static public T Deserialize<T>(byte[] _bySource)
+        static public T Deserialize<T>(this byte[] _bySource)
         {
             MemoryStream mStream = new MemoryStream(_bySource);
             mStream.Seek(0, SeekOrigin.Begin);

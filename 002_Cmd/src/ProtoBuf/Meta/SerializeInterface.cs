@@ -1,4 +1,4 @@
-namespace ProtoBuf.Meta {
+using ProtoBuf.Meta;
     public sealed partial class SerializeInterface : TypeModel {
         #region Read/Write Cmd.Email_Response
         /// <summary>
@@ -87,11 +87,11 @@ namespace ProtoBuf.Meta {
             // finds no field leaves the member at whatever it already holds, which is zero for a
             // freshly created object.
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.itemnum;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -153,11 +153,11 @@ namespace ProtoBuf.Meta {
             // left off the wire.
             int colIntval1 = obj.energynum;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.energytime;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -187,11 +187,11 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.type;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.value;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -224,7 +224,7 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.itemidx;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -252,7 +252,7 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.templateidx;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -281,11 +281,11 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.itemidx;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.templateidx;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -315,15 +315,15 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.equipidx;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.holeid;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             int colIntval3 = obj.gemidx;
             if(colIntval3!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval3,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval3,writer);}}
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -353,17 +353,17 @@ namespace ProtoBuf.Meta {
 
             int colIntval1 = obj.type;
             if(colIntval1!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(1,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval1,writer);}}
 
             int colIntval2 = obj.itemidx;
             if(colIntval2!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(2,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval2,writer);}}
 
             var colVal31 = obj.locks;
             // Each lock value gets its own field-3 header (the unpacked form), and zero values are
             // written too, so a list of [0, 5] yields two entries. A null list writes nothing, so
             // the reader cannot tell a null list from an empty one.
-            if(colVal31 != null) { foreach (int item in colVal31) { {global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(item,writer);} } }
+            if(colVal31 != null) { foreach (int item in colVal31) { {global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(item,writer);} } }
 
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
@@ -377,7 +377,7 @@ namespace ProtoBuf.Meta {
                     // or as one length-delimited packed block whose varints are read until the
                     // block ends. Dropping either branch would reject input from a writer using
                     // the other encoding. The writer only emits the unpacked form.
-                    case 3: if (obj == null) { obj = new global::Cmd.EquipWash_Request(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); } var col6 = obj.locks; if (col6 == null) col6 = new global::System.Collections.Generic.List<int>(); if (reader.WireType != global::ProtoBuf.WireType.String) { int num6; num6 = reader.FieldNumber; do { col6.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num6)); } else { global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) col6.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token6, reader); } break;
+                    case 3: if (obj == null) { obj = new global::Cmd.EquipWash_Request(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); } var col6 = obj.locks; if (col6 == null) col6 = new global::System.Collections.Generic.List<int>(); if (reader.WireType != global::ProtoBuf.WireType.String) { int num6; num6 = reader.FieldNumber; do { col6.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num6)); } else { global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) col6.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token6, reader); } break;
 
                     default:
                         if (obj == null) { obj = new global::Cmd.EquipWash_Request(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); } reader.AppendExtensionData(obj); break;
@@ -404,30 +404,29 @@ namespace ProtoBuf.Meta {
 
             int colIntval3 = obj.curr_toweridx;
             if(colIntval3!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval3,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(3,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval3,writer);}}
 
             var colVal41 = obj.enemy_player_list;
             // The enemy_player_list ints are written unpacked, one header per value, including
             // zeros.
-            if(colVal41 != null) { foreach (int item in colVal41) { {global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(item,writer);} } }
+            if(colVal41 != null) { foreach (int item in colVal41) { {global::ProtoBuf.ProtoWriter.WriteFieldHeader(4,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(item,writer);} } }
 
             int colIntval5 = obj.reset_count;
             if(colIntval5!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(5,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval5,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(5,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval5,writer);}}
 
             long colLongval6 = obj.update_time;
             // update_time is 64-bit and uses WriteInt64, so values beyond the int32 range keep
             // their full width; zero is skipped.
             if(colLongval6 != 0L)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(6,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt64(colLongval6,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(6,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt64(colLongval6,writer);}}
 
             int colIntval7 = obj.diamond_open_count;
             if(colIntval7!=0)
-            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(7,global::ProtoBuf.WireType.Varint,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval7,writer);}}
+            {{global::ProtoBuf.ProtoWriter.WriteFieldHeader(7,global::ProtoBuf.WireType.Variant,writer);global::ProtoBuf.ProtoWriter.WriteInt32(colIntval7,writer);}}
 
             // Unknown fields go last, after field 7.
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         #endregion
     }
-}

@@ -1,0 +1,171 @@
+// Stand-in for the Unity engine (UnityEngine): Resources, loading from the project's Resources folder. Text files
+// come back as TextAsset, images as Texture2D; a missing prefab, texture or atlas comes back as a blank placeholder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        internal static string s_Root = "";
+        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        static readonly string[] s_TextExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", ".fnt" };
+        static readonly string[] s_ImageExtensions = { ".png", ".jpg", ".jpeg" };
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null)
+                return null;
+            string key = systemTypeInstance.FullName + ":" + path;
+            Object found;
+            if (s_Loaded.TryGetValue(key, out found) && found != null)
+                return found;
+            found = LoadFile(Path.Combine(s_Root, path), path, systemTypeInstance);
+            if (found == null)
+                found = Placeholder(Path.GetFileName(path), systemTypeInstance);
+            if (found != null)
+                s_Loaded[key] = found;
+            return found;
+        }
+
+        public static Object[] LoadAll(string path)
+        {
+            return LoadAll(path, typeof(Object));
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            Object[] all = LoadAll(path, typeof(T));
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++)
+                result[i] = (T)all[i];
+            return result;
+        }
+
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            List<Object> list = new List<Object>();
+            string full = Path.Combine(s_Root, path);
+            List<string> files = new List<string>();
+            if (Directory.Exists(full))
+                files.AddRange(Directory.GetFiles(full));
+            string dir = Path.GetDirectoryName(full);
+            if (Directory.Exists(dir))
+            {
+                foreach (string f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
+                    files.Add(f);
+            }
+            files.Sort(StringComparer.Ordinal);
+            foreach (string f in files)
+            {
+                Object o = LoadFile(Path.ChangeExtension(f, null), Path.GetFileNameWithoutExtension(f), systemTypeInstance);
+                if (o != null)
+                    list.Add(o);
+            }
+            return list.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            AsyncOperation op = new AsyncOperation();
+            op.m_Done = true;
+            return op;
+        }
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+        }
+
+        static string FindFile(string pathWithoutExtension, string[] extensions)
+        {
+            foreach (string ext in extensions)
+            {
+                if (File.Exists(pathWithoutExtension + ext))
+                    return pathWithoutExtension + ext;
+            }
+            return null;
+        }
+
+        /// <summary>Makes an asset of the wanted type from a file; null if there is no such file.</summary>
+        internal static Object LoadFile(string pathWithoutExtension, string name, Type type)
+        {
+            name = Path.GetFileName(name);
+            if (type == typeof(Object) || type == typeof(TextAsset))
+            {
+                string file = FindFile(pathWithoutExtension, s_TextExtensions);
+                if (file != null)
+                    return new TextAsset(name, File.ReadAllBytes(file));
+            }
+            if (type == typeof(Object) || type == typeof(Texture) || type == typeof(Texture2D) || type == typeof(Sprite))
+            {
+                string file = FindFile(pathWithoutExtension, s_ImageExtensions);
+                if (file != null)
+                {
+                    Texture2D tex = new Texture2D(2, 2);
+                    tex.name = name;
+                    tex.LoadImage(File.ReadAllBytes(file));
+                    if (type == typeof(Sprite))
+                        return NamedSprite(tex, name);
+                    return tex;
+                }
+            }
+            return null;
+        }
+
+        static Sprite NamedSprite(Texture2D tex, string name)
+        {
+            Sprite s = new Sprite(tex, new Rect(0f, 0f, tex.width, tex.height));
+            s.name = name;
+            return s;
+        }
+
+        /// <summary>Engine content that is not here (prefabs, textures, atlases): a blank object of the wanted type.</summary>
+        internal static Object Placeholder(string name, Type type)
+        {
+            if (type == typeof(Object) || type == typeof(GameObject))
+                return new GameObject(name, true);
+            if (type == typeof(Texture) || type == typeof(Texture2D))
+            {
+                Texture2D tex = new Texture2D(2, 2);
+                tex.name = name;
+                return tex;
+            }
+            if (type == typeof(Sprite))
+                return NamedSprite(new Texture2D(2, 2), name);
+            if (type == typeof(Material))
+            {
+                Material m = new Material(Shader.Find("Diffuse"));
+                m.name = name;
+                return m;
+            }
+            if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                GameObject go = new GameObject(name, true);
+                return go.AddComponent(type);
+            }
+            if (type == typeof(TextAsset) || type.IsAbstract || !typeof(Object).IsAssignableFrom(type))
+                return null;
+            try
+            {
+                Object o = (Object)Activator.CreateInstance(type, true);
+                o.name = name;
+                return o;
+            }
+            catch (MissingMethodException)
+            {
+                return null;
+            }
+        }
+    }
+}
