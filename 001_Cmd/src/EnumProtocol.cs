@@ -63,6 +63,27 @@ namespace Cmd
         CT_PETARENA = TEAM_TYPE_PROVING,
 
     }
+    /// <summary>
+    /// Ranking lists, by the client's 0-based slot; the request sends the slot plus one.
+    /// </summary>
+    public enum AllRankingType
+    {
+        _ERT_Arena = 0,
+        _ERT_VIP = 1,
+        _ERT_Power = 2,
+        _ERT_Level = 3,
+        _ERT_MAX = 4,
+    }
+
+    /// <summary>
+    /// Ids of the system messages that the client shows as popups.
+    /// </summary>
+    public enum SystemMessageId
+    {
+        BATTLE_TEAM_NUM_FULL = 1,
+        BATTLE_TEAM_SAME_HERO_IN_TEAM = 2,
+        BATTLE_SELECT_HERO_ATLEAST = 3,
+    }
 }
 
 namespace ClientProtocol

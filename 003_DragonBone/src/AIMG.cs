@@ -350,7 +350,7 @@ public class AIMG : Singleton<AIMG>
             // match.
             if (ai.Value.UID == targetId && ai.Value.IsAlive && PreDecitionLogic.CanMove(targetId))
             {
-                ((AIRole)ai.Value).MoveRequestFromClient(0, dest);
+                ((AIRole)ai.Value).MoveRequestFromClient(0, dest, 0);
                 break;
             }
         }

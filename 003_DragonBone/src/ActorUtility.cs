@@ -75,6 +75,15 @@ public static partial class ActorUtility
         return vTragetPos;
     }
 
+    /// <summary>
+    /// 对Z值进行修正：z follows y, so an actor lower on the screen is nearer the camera (small z is
+    /// near); the uid parts actors on the same line. The rule is linear, so it also holds for offsets.
+    /// </summary>
+    static public void AdjustZValue(ref Vector3 vPos, int iuid = 0)
+    {
+        vPos.z = vPos.y + iuid * 0.001f;
+    }
+
     #region 待使用函数
     /// <summary>
     /// 对层级进行调整，由于原有资源包含层次需要进行调整
@@ -82,7 +91,7 @@ public static partial class ActorUtility
     /// <param name="_EffectObj"></param>
     /// <param name="_ActorObject"></param>
     /// <param name="IsBeforeActor"></param>
-    static public void AdjustEffectPos(GameObject _EffectObj, GameObject _ActorObject, int IsBeforeActor)
+    static public void AdjustEffectPos(GameObject _EffectObj, GameObject _ActorObject, int IsBeforeActor = 1)
     {
         // A value of 2 means no sorting adjustment.
         if (IsBeforeActor == 2)

@@ -283,8 +283,8 @@ public class ActorViewFunc:iCombatInstance
         {
             return;
         }
-        // Only a Signal event installs a finish callback; any other event type is ignored.
-        if( (int)CombatEvent.Signal == (int)EventData.First( callback ) )
+        // Only a Play_Animation event installs a finish callback (the clip end calls it); any other event type is ignored.
+        if( (int)CombatEvent.Actor_View_Play_Animation == (int)EventData.First( callback ) )
         {
             OnEventFinished = (delEventFinished)EventData.Second( callback );
         }

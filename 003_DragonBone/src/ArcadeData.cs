@@ -16,12 +16,12 @@ public class ArcadeData
     /// <summary>
     /// 我方hp数据
     /// </summary>
-    public List<Cmd.HeroHPInfo> myHeroData = new List<Cmd.HeroHPInfo>();
+    public List<HeroHpInfo> myHeroData = new List<HeroHpInfo>();
 
     /// <summary>
     /// 敌方hp数据
     /// </summary>
-    public List<Cmd.HeroHPInfo> enemyHeroData = new List<Cmd.HeroHPInfo>();
+    public List<HeroHpInfo> enemyHeroData = new List<HeroHpInfo>();
 
     /// <summary>
     /// 出征前选中的role信息

@@ -489,7 +489,7 @@ public class ArcadeMG : Singleton<ArcadeMG>
     {
         int HP = 0;
 
-        foreach (HeroHPInfo heroHp in m_ArcadeData.myHeroData)
+        foreach (HeroHpInfo heroHp in m_ArcadeData.myHeroData)
         {
             if (heroHp.heroId == HeroId)
             {
@@ -507,7 +507,7 @@ public class ArcadeMG : Singleton<ArcadeMG>
     //获取敌人的真实HP
     private int getEnemyRealTimeHP(int HeroId)
     {
-        foreach (HeroHPInfo heroHp in m_ArcadeData.enemyHeroData)
+        foreach (HeroHpInfo heroHp in m_ArcadeData.enemyHeroData)
         {
             if (heroHp.heroId == HeroId)
             {
@@ -539,7 +539,7 @@ public class ArcadeMG : Singleton<ArcadeMG>
         clearArcadeHPData();
         foreach (Cmd.HeroHPInfo hero in response.my_hero_state)
         {
-            HeroHPInfo myHero = new HeroHPInfo();
+            HeroHpInfo myHero = new HeroHpInfo();
             myHero.heroId = hero.hero_id;
             myHero.heroHp = hero.hero_hp;
             m_ArcadeData.myHeroData.Add(myHero);
@@ -547,7 +547,7 @@ public class ArcadeMG : Singleton<ArcadeMG>
 
         foreach (Cmd.HeroHPInfo hero in response.enemy_hero_state)
         {
-            HeroHPInfo enemyHero = new HeroHPInfo();
+            HeroHpInfo enemyHero = new HeroHpInfo();
             enemyHero.heroId = hero.hero_id;
             enemyHero.heroHp = hero.hero_hp;
             m_ArcadeData.enemyHeroData.Add(enemyHero);

@@ -465,7 +465,7 @@ public class AttackQueueEditPanelLogic : MonoBehaviour
         {
             if (hero.heroShopConfig.ActorHeroID == heroId)
             {
-                obj.GetComponent<HeroAvatarSlot>().SetHeroItemData(hero, false);
+                obj.GetComponent<HeroAvatarSlot>().SetHeroItemData(hero, false, false);
                 break;
             }
         }

@@ -782,7 +782,7 @@ public class BagUiScript : DataUpdatePanel
 		{
 			return false;
 		}
-		if (_type == (int)ItemType.WeaponEquip)
+		if (_type == (int)ItemType.Weapon)
 		{
 			if ((_subtype == DataCenter.Ins.m_PlayerData.choosedRole[heroIndex]._ActorData.WeaponEquip1)
 				||(_subtype == DataCenter.Ins.m_PlayerData.choosedRole[heroIndex]._ActorData.WeaponEquip2))
@@ -794,8 +794,8 @@ public class BagUiScript : DataUpdatePanel
 				return false;
 			}
 		}
-		else if((_type >= (int)ItemType.HelmetEquip)
-			&&(_type <= (int)ItemType.BootseEquip))
+		else if((_type >= (int)ItemType.Hat)
+			&&(_type <= (int)ItemType.Shoes))
 		{
 			// Armor with subtype 0 fits any hero. Any other subtype must equal the hero's
 			// EquipType.
@@ -808,7 +808,7 @@ public class BagUiScript : DataUpdatePanel
 			}
 				
 		}
-		else if(_type == (int)ItemType.FashionEquip)
+		else if(_type == (int)ItemType.Fashion)
 		{			
 			if(_subtype != DataCenter.Ins.m_PlayerData.choosedRole[heroIndex]._ActorData.FashionType)
 			{

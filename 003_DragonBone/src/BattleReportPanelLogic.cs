@@ -75,7 +75,7 @@ public class BattleReportPanelLogic : MonoBehaviour
             TimeLabel.gameObject.SetActive(false);
             TimeLabel.text = string.Empty;
         }
-        else if (m_reportType == BATTLE_REPORT_TYPE.ARENA_REPORT)
+        else if (m_reportType == BATTLE_REPORT_TYPE.ARNEA_REPORT)
         {
             string descText = GetArenaReportText(data.attackid, data.result, data.newrank);
             go.GetComponent<BattleReportItemLogic>().DescLabel.text = string.Format(descText, data.chgename, data.newrank.ToString());

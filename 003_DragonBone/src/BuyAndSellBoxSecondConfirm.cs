@@ -189,7 +189,7 @@ public class BuyAndSellBoxSecondConfirm : MonoBehaviour {
      * 设置面板初始化信息
      */
     public void SetBuyAndSellBoxData(int maxnum, string itemName, string desc,
-        BuyAndSellBoxBtnDelegate confirmDelegate, BuyAndSellBoxBtnDelegate cancelDelegate)
+        BuyAndSellBoxBtnDelegate confirmDelegate, BuyAndSellBoxBtnDelegate cancelDelegate = null)
     {
         MaxNum = maxnum;
         // desc must contain a {0} placeholder; the item name goes there in green NGUI colour

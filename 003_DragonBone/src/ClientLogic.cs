@@ -144,12 +144,12 @@ public class ClientLogic : MonoBehaviour
 
         #region net fake
 
-        public void SendEventToLogic(CombatEvent eventName, int targetid, object data, delEventFinished delOnFinish = null)
+        public void SendEventToLogic(CombatEvent eventName, int targetid = 0, object data = null, delEventFinished delOnFinish = null)
         {
             DealWithEvent(eventName, targetid, data, delOnFinish);
         }
 
-        public void SendEventToCombat(CombatEvent eventName, int targetid, object data, delEventFinished delOnFinish = null)
+        public void SendEventToCombat(CombatEvent eventName, int targetid = 0, object data = null, delEventFinished delOnFinish = null)
         {
             CombatSystem.Ins.BroadcastEvent(eventName, targetid, data, delOnFinish);
         }

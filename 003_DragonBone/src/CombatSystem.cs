@@ -76,7 +76,7 @@ public class CombatSystem : MonoBehaviour
     {
         ClientLogic.Ins.SendEventToLogic(eventName, targetid, data, null);
     }
-    public void BroadcastEvent(CombatEvent eventName, object data, delEventFinished onFinish = null)
+    public void BroadcastEvent(CombatEvent eventName, object data = null, delEventFinished onFinish = null)
     {
         dealWithReceivedEvent(eventName, null, data, onFinish);
     }

@@ -712,7 +712,7 @@ public class CombatUICreator : iCombatMG
 
         hd.hudUi.gameObject.SetActive(true);
         CombatEventData temp = new CombatEventData(text, hd.hudUi.gameObject, pref, textType);
-        Singleton<GlobalMG>.Ins.m_PopBoxController.PopMsg(PopGameobjectType.PopCombatUI, temp);
+        Singleton<GlobalMG>.Ins.m_PopBoxController.PopMsg(PopGameobjectType.PopCombatUI, temp, null, null);
     }
 
     GameObject createOneCombatTextPrefab(CombatTextType textType, EHeroAttackCombatTextType eHeroAttackCombatTextType)

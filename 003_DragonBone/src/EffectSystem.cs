@@ -79,6 +79,33 @@ public class MathSystem
         m.m33 = 1.0f;
     }
 
+    /// <summary>
+    /// Gives two unit axes at right angles to vNormal and to each other. The first starts from the
+    /// world axis least along the normal, so a normal of up gives the X and Z axes. vNormal is read
+    /// only and may have any non-zero length.
+    /// </summary>
+    public static void FindBestAxisVectors(ref Vector3 vNormal, ref Vector3 vAxis1, ref Vector3 vAxis2)
+    {
+        Vector3 vN = vNormal.normalized;
+        float fX = Mathf.Abs(vN.x);
+        float fY = Mathf.Abs(vN.y);
+        float fZ = Mathf.Abs(vN.z);
+        if (fX <= fY && fX <= fZ)
+        {
+            vAxis1 = Vector3.right;
+        }
+        else if (fZ <= fY)
+        {
+            vAxis1 = Vector3.forward;
+        }
+        else
+        {
+            vAxis1 = Vector3.up;
+        }
+        vAxis1 = (vAxis1 - vN * Vector3.Dot(vAxis1, vN)).normalized;
+        vAxis2 = Vector3.Cross(vAxis1, vN);
+    }
+
     public static Bounds MultiplyBounds(Bounds srcBounds, Matrix4x4 mat)
     {
         // Transforms all eight corner offsets by the matrix and keeps the largest absolute

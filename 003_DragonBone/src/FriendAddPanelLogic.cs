@@ -34,7 +34,7 @@ public class FriendAddPanelLogic : UnityEngine.MonoBehaviour {
     {
         foreach (SimpleRole role in rolesData.list)
         {
-            UnityEngine.GameObject newItem = NGUITools.AddChild(FrendGrid.gameObject, DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/FriendPanel/FriendAddItem"));
+            UnityEngine.GameObject newItem = NGUITools.AddChild(FrendGrid.gameObject, DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/FriendPanel/FriendAddItem") as UnityEngine.GameObject);
             newItem.GetComponent<FriendAddItemLogic>().SetData(role);
         }
         FrendGrid.Reposition();

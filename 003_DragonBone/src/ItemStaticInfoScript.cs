@@ -109,7 +109,7 @@ public class ItemStaticInfoScript : MonoBehaviour
     /// Looks the item up by config id. A button whose callback is null is hidden, and the other
     /// button is moved to the centre.
     /// </summary>
-    public void SetItemInfo(int configId, int currentLevel, _FirstBtnClick firstBtn_Click, _SecondBtnClick secondBtn_Click, string laber1, string laber2)
+    public void SetItemInfo(int configId, int currentLevel, _FirstBtnClick firstBtn_Click = null, _SecondBtnClick secondBtn_Click = null, string laber1 = "", string laber2 = "")
     {
         // A config id of 0 is logged as an error and nothing is shown.
         if (configId == 0)
@@ -143,7 +143,7 @@ public class ItemStaticInfoScript : MonoBehaviour
         }
     }
 
-    public void SetItemInfo(ItemData data, int currentLevel, _FirstBtnClick firstBtn_Click, _SecondBtnClick secondBtn_Click, string laber1, string laber2)
+    public void SetItemInfo(ItemData data, int currentLevel, _FirstBtnClick firstBtn_Click, _SecondBtnClick secondBtn_Click, string laber1 = "", string laber2 = "")
     {
         if (data == null)
         {

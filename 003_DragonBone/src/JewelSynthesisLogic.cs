@@ -194,7 +194,7 @@ public class JewelSynthesisLogic : MonoBehaviour
 	/// </summary>
 	bool GetGemCombineConfig( int itemId )
 	{
-		if ( Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ itemId ]._type != (int)ItemBigType.Gem )
+		if ( Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[ itemId ]._type != (int)ItemType.Gem )
 		{
 			return false;
 		}
@@ -455,7 +455,7 @@ public class JewelSynthesisLogic : MonoBehaviour
 	{
 		// Only props of the rate-up subtype are accepted; anything else shows an alert and changes
 		// nothing.
-		if (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[slot.ItemId]._type != (int)ItemBigType.Props ||
+		if (Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[slot.ItemId]._type != (int)ItemType.Consumables ||
 			Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[slot.ItemId]._Subtype != (int)ItemSmallType.Prop_SyntheseRateUp)
         {
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100031), null);

@@ -250,12 +250,12 @@ public class LevelLogic
 
         if (status == 0)
         {
-            // Only the three wave and boss modes below the topmost level are remembered as last
+            // Only story levels (normal, elite, legend) below the topmost level are remembered as last
             // entered; all other cases reset it to 0.
             if (currentLvSel.ConfigId != Singleton<DataCenter>.Ins.m_LevelData.topestLevelConfigId &&
-                (Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Mode_SingleBoss ||
-                Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Mode_MutiWave ||
-                Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Mode_BossWithMonster))
+                (Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Normal ||
+                Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Elite ||
+                Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(currentLvSel.ConfigId).Type == (int)LevelMode.Legend))
             {
                 Singleton<DataCenter>.Ins.m_LevelData.LastEnteredLevelID = currentLvSel.ConfigId;
             }
@@ -327,13 +327,13 @@ public class LevelLogic
         // The team source depends on the level mode; each mode keeps its own chosen roles.
         switch (lvConfig.Type)
         {
-            case (int)LevelMode.Mode_YuanzhengBoss:
+            case (int)LevelMode.Yuanzheng:
                 choosedRoleData = Singleton<DataCenter>.Ins.m_YuanzhengData.choosedRole;
                 break;
-            case (int)LevelMode.Mode_Arena:
+            case (int)LevelMode.Arena:
                 choosedRoleData = Singleton<DataCenter>.Ins.m_ChallengeData.choosedRole;
                 break;
-            case (int)LevelMode.Mode_Arcade:
+            case (int)LevelMode.Arcade:
                 choosedRoleData = Singleton<ArcadeMG>.Ins.m_ArcadeData.choosedRole;
                 break;
             default:

@@ -82,7 +82,7 @@ public class LevelMG : MonoBehaviour
 	/// <summary>
 	/// currentState is set before the switch, so states with no case here are still recorded.
 	/// </summary>
-	public void SwitchToLevelState(LevelState onelevel, object oneData)
+	public void SwitchToLevelState(LevelState onelevel, object oneData = null)
 	{
 		currentState = onelevel;
 

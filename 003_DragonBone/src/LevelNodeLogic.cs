@@ -95,7 +95,7 @@ public class LevelNodeLogic : MonoBehaviour
     bool canOpenChest()
     {
         int nodeType = Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(CurrentLevelConfigId).Type;
-        if ( nodeType == (int)NodeTypeResource.resChest)
+        if ( nodeType == (int)LevelType.YuanZheng_BOSS)
         {
             // Passed or locked chest nodes swallow the click without opening the info panel.
             if (_levelInfo.isPassed || _levelInfo.isLocked)
@@ -118,7 +118,7 @@ public class LevelNodeLogic : MonoBehaviour
     bool canGoToLevel()
     {
         int nodeType = Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(CurrentLevelConfigId).Type;
-        if (nodeType == (int)NodeTypeResource.resHero)
+        if (nodeType == (int)LevelType.YuanZheng)
         {
             // Passed or locked hero nodes also swallow the click, so a finished expedition node is
             // never re-entered.
@@ -631,7 +631,7 @@ public class LevelNodeLogic : MonoBehaviour
         int nodeType = Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(CurrentLevelConfigId).Type;
         // Hero nodes show both the normal and legend backgrounds; chest nodes show only the legend
         // one.
-        if (nodeType == (int)NodeTypeResource.resHero)
+        if (nodeType == (int)LevelType.YuanZheng)
         {
             if (BGLegend != null)
             {
@@ -642,7 +642,7 @@ public class LevelNodeLogic : MonoBehaviour
                 BGNormal.gameObject.SetActive(true);
             }
         }
-        else if (nodeType == (int)NodeTypeResource.resChest)
+        else if (nodeType == (int)LevelType.YuanZheng_BOSS)
         {
             if (BGLegend != null)
             {

@@ -52,7 +52,7 @@ public class LevelPanelLogic : MonoBehaviour
 	
 	public GameObject FloorSelectEffect;
 	public GameObject FloorSelectBtnScrollView;
-	private GameObject[] MainSceneMenus = new GameObject[42];
+	private GameObject[] MainSceneMenus = new GameObject[(int)MaimSceneMenuType.count];
 	public GameObject m_QuestBox;
 	public GameObject NextOpenSystem;
 
@@ -925,12 +925,12 @@ public class LevelPanelLogic : MonoBehaviour
 	{
 		// Menu slots are mapped by enum value; unmapped entries stay null and are skipped below.
 		MainSceneMenus[(int)MaimSceneMenuType.Beauty] = HorizontalmenuItems[0];
-		MainSceneMenus[(int)MaimSceneMenuType.Stove] = HorizontalmenuItems[1];
-		MainSceneMenus[(int)MaimSceneMenuType.Mercenary] = HorizontalmenuItems[2];
+		MainSceneMenus[(int)MaimSceneMenuType.RongLu] = HorizontalmenuItems[1];
+		MainSceneMenus[(int)MaimSceneMenuType.JiuGuan] = HorizontalmenuItems[2];
 		MainSceneMenus[(int)MaimSceneMenuType.Treasure] = HorizontalmenuItems[3];
-		MainSceneMenus[(int)MaimSceneMenuType.ActiveCenter] = HorizontalmenuItems[4];
-		MainSceneMenus[(int)MaimSceneMenuType.Email] = HorizontalmenuItems[5];
-		MainSceneMenus[(int)MaimSceneMenuType.Settings] = HorizontalmenuItems[6];
+		MainSceneMenus[(int)MaimSceneMenuType.Huodong] = HorizontalmenuItems[4];
+		MainSceneMenus[(int)MaimSceneMenuType.Log] = HorizontalmenuItems[5];
+		MainSceneMenus[(int)MaimSceneMenuType.Settting] = HorizontalmenuItems[6];
 		MainSceneMenus[(int)MaimSceneMenuType.FinalSkill] = HorizontalmenuItems[7];
 		for (int i = 0, n = MainSceneMenus.Length; i < n; i++)
 		{

@@ -9,5 +9,6 @@ public enum LevelState
     PrepareLevel = 0,
     EnterLevel,
     ExitLevel,
-    FinishOneLevel
+    FinishOneLevel,
+    Idle,               // no level started yet
 }

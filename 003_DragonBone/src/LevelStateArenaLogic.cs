@@ -34,7 +34,7 @@ public class LevelStateArenaLogic : LevelStatLogic
             case CombatEvent.Actor_Action_Die:
                 {
                     // The arena manager decides the outcome of every death.
-                    bool isPlayerActor = Singleton<ArenaMG>.Ins.OnActorDie(targetid);              
+                    Singleton<ArenaMG>.Ins.OnActorDie(targetid);              
                     break;
                 }
             case CombatEvent.Level_Arena_Start_Next_Combat:

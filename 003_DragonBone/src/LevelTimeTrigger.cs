@@ -133,7 +133,7 @@ public class LevelTimeTrigger : MonoBehaviour
             {
                 if(item.EventName == trig.name)
                 {
-                    if(trig.m_TriggerType == TriggerType.AreaTrigger)
+                    if(trig.m_TriggerType == ELevelTriggerType.ETT_TRIGGER)
                     {
                         m_TimeEventsEx.Add(new TimeEventPair(item.EventName,item.iEventID));
                         break;

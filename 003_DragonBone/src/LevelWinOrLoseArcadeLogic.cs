@@ -65,7 +65,7 @@ public class LevelWinOrLoseArcadeLogic:LevelWinOrLoseLogic
         NotificationMG.Ins.Broadcast<bool>(AllEvent.PostEffect_OnBlur, true);
 		// The result request goes out only after the wait, so the end-of-fight slow time plays
 		// first.
-		ArcadeMG.Ins.RequestArcadeResult (isWin);
+		ArcadeMG.Ins.RequestArcadeResult (isWin, false);
 	}
     
 }

@@ -33,7 +33,7 @@ public class MainStorePanelLogic : MonoBehaviour
     /// Indexed by MaimSceneMenuType, so the length must exceed every value used. Unused slots stay
     /// null and are skipped.
     /// </summary>
-    private GameObject[] MaimSceneMenus = new GameObject[42];
+    private GameObject[] MaimSceneMenus = new GameObject[(int)MaimSceneMenuType.count];
     void Awake()
     {
 
@@ -98,11 +98,11 @@ public class MainStorePanelLogic : MonoBehaviour
 
     void setInitialState()
     {
-        MaimSceneMenus[(int)MaimSceneMenuType.BTN_STORE] = StoreItem;
-        MaimSceneMenus[(int)MaimSceneMenuType.BTN_FIGHT] = ChallengeItem;
-        MaimSceneMenus[(int)MaimSceneMenuType.BTN_ARTCADE] = ArcadeItem;
-        MaimSceneMenus[(int)MaimSceneMenuType.BTN_Yuanzheng] = YuanzhengItem;
-        MaimSceneMenus[(int)MaimSceneMenuType.BTN_COLISEUM] = ColiseumItem;
+        MaimSceneMenus[(int)MaimSceneMenuType.Store] = StoreItem;
+        MaimSceneMenus[(int)MaimSceneMenuType.Jinjichang] = ChallengeItem;
+        MaimSceneMenus[(int)MaimSceneMenuType.Shilianchang] = ArcadeItem;
+        MaimSceneMenus[(int)MaimSceneMenuType.Yuanzheng] = YuanzhengItem;
+        MaimSceneMenus[(int)MaimSceneMenuType.Coliseum] = ColiseumItem;
        
         
         // A tab shows only if its system is open for the player, e.g. a closed coliseum system

@@ -42,7 +42,7 @@ public class NPCForFilmCreator : ActorCreator
         // A failed load is logged, but the next line still runs.
         if (null == prefab)
             DebugEx.Error("Can't Load Actor Perfeb.");
-        GameObject obj = Instantiate(prefab) as GameObject;
+        GameObject obj = UnityEngine.Object.Instantiate(prefab) as GameObject;
         m_Ins = obj.GetComponent<ActorView>();
         m_Ins.uid = m_iID;
         SendEventToCombat(CombatEvent.Actor_Create, 0, new CombatEventData(m_iID, m_Ins));
@@ -87,7 +87,7 @@ public class NPCForFilmCreator : ActorCreator
         {
             DebugEx.Error("Super Error : " + config.BirthEffect + " not exist.");
         }
-        GameObject eff = Instantiate(obj, vPos, Quaternion.identity) as GameObject;
+        GameObject eff = UnityEngine.Object.Instantiate(obj, vPos, Quaternion.identity) as GameObject;
         // Effect placement is based on the actor's game object.
         ActorUtility.AdjustEffectPos(eff, m_Ins.gameObject, 1); //调整特效位置
     }

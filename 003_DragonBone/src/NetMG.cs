@@ -52,6 +52,11 @@ public class NetMG : BaseMonoMG<NetMG>
         m_MainNet.SendMsg<T>(_NetCmd, _MsgPack);
     }
 
+    public void SendToMainSrv(NetProtocol _NetCmd)
+    {
+        SendToMainSrv<object>(_NetCmd, null);
+    }
+
     public void SendToMainSrvOnSlient<T>(NetProtocol _NetCmd, T _MsgPack)
     {
         m_MainNet.SendMsg<T>(_NetCmd, _MsgPack);

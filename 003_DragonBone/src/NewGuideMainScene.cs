@@ -55,7 +55,7 @@ public class NewGuideMainScene : MonoBehaviour
     /// Indexed by MaimSceneMenuType; entries with no assigned object stay null and are skipped
     /// everywhere.
     /// </summary>
-    GameObject[] MaimSceneMenus = new GameObject[(int)MaimSceneMenuType.kMaimSceneMenu_All_Num];
+    GameObject[] MaimSceneMenus = new GameObject[(int)MaimSceneMenuType.count];
     /// <summary>
     /// 调用程序： //初始化全部标志
     /// </summary>
@@ -63,32 +63,32 @@ public class NewGuideMainScene : MonoBehaviour
     {
         // Fills the type-to-button table, then syncs each button's lock, effect and slot lock with
         // SystemMG. Also re-run on every On_System_Opened event.
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_WuJinZhita] = Wujinzhita;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_KuangKeng] = Kuangkeng;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_JinJiChang] = Jinjichang;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_ShiLianChang] = Shilianchang;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Chat] = Chat;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_BuildTower] = BraveMaze;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Huodong] = BenefitActivity;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Store] = Store;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Charge] = Charge;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Prayer] = Prayer;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_MysteryStore] = MysteryShop;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_WorldBoss] = WorldBoss;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Coliseum] = Coliseum;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Yuanzheng] = Yuanzheng;
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Rong] = RongLu;
+        MaimSceneMenus[(int)MaimSceneMenuType.Wujinzhita] = Wujinzhita;
+        MaimSceneMenus[(int)MaimSceneMenuType.Kuangkeng] = Kuangkeng;
+        MaimSceneMenus[(int)MaimSceneMenuType.Jinjichang] = Jinjichang;
+        MaimSceneMenus[(int)MaimSceneMenuType.Shilianchang] = Shilianchang;
+        MaimSceneMenus[(int)MaimSceneMenuType.Chat] = Chat;
+        MaimSceneMenus[(int)MaimSceneMenuType.BraveMaze] = BraveMaze;
+        MaimSceneMenus[(int)MaimSceneMenuType.Huodong] = BenefitActivity;
+        MaimSceneMenus[(int)MaimSceneMenuType.Store] = Store;
+        MaimSceneMenus[(int)MaimSceneMenuType.Charge] = Charge;
+        MaimSceneMenus[(int)MaimSceneMenuType.Prayer] = Prayer;
+        MaimSceneMenus[(int)MaimSceneMenuType.MysteryStore] = MysteryShop;
+        MaimSceneMenus[(int)MaimSceneMenuType.WorldBoss] = WorldBoss;
+        MaimSceneMenus[(int)MaimSceneMenuType.Coliseum] = Coliseum;
+        MaimSceneMenus[(int)MaimSceneMenuType.Yuanzheng] = Yuanzheng;
+        MaimSceneMenus[(int)MaimSceneMenuType.RongLu] = RongLu;
 
         // Horizontal items are found in Awake, so they are already set when Initialize runs later.
         // Only the first eight of the nine are mapped.
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_First] = HorizontalmenuItems[0];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Develop] = HorizontalmenuItems[1];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Enhance] = HorizontalmenuItems[2];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Rank] = HorizontalmenuItems[3];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Gacha] = HorizontalmenuItems[4];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Friend] = HorizontalmenuItems[5];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Book] = HorizontalmenuItems[6];
-        MaimSceneMenus[(int)MaimSceneMenuType.kMaimSceneMenu_Achievement] = HorizontalmenuItems[7];
+        MaimSceneMenus[(int)MaimSceneMenuType.Role] = HorizontalmenuItems[0];
+        MaimSceneMenus[(int)MaimSceneMenuType.Develop] = HorizontalmenuItems[1];
+        MaimSceneMenus[(int)MaimSceneMenuType.Blacksmith] = HorizontalmenuItems[2];
+        MaimSceneMenus[(int)MaimSceneMenuType.Rank] = HorizontalmenuItems[3];
+        MaimSceneMenus[(int)MaimSceneMenuType.JiuGuan] = HorizontalmenuItems[4];
+        MaimSceneMenus[(int)MaimSceneMenuType.Friend] = HorizontalmenuItems[5];
+        MaimSceneMenus[(int)MaimSceneMenuType.Book] = HorizontalmenuItems[6];
+        MaimSceneMenus[(int)MaimSceneMenuType.Achievement] = HorizontalmenuItems[7];
 
 
         for (int i = 0, length = MaimSceneMenus.Length; i < length; i++)

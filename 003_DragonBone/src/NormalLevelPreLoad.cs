@@ -238,7 +238,7 @@ public class NormalLevelPreLoad : MonoBehaviour
         }
 
         //主动
-        if (_SkillType >= SkillType.SkillActiveStart && _SkillType <= SkillType.SkillActiveEnd)
+        if (_SkillType >= SkillType.ActiveSkillNormal && _SkillType <= SkillType.ActiveSkillStrength140056001)
         {
             ActiveSkillConfig _NormalConfig = Singleton<ConfigMG>.Ins.m_ActiveSkillTable.GetConfigByKey(_SubID);
 

@@ -48,7 +48,7 @@ public class PlatformMG : MonoBehaviour
         }
     }
 
-    public IEnumerator LoginToPlatform(LoginMode mode = LoginMode.GameTee)
+    public IEnumerator LoginToPlatform(LoginMode mode = LoginMode.Game)
     {
         DebugEx.Info("PlatformMG LoginToPlatform!");
 

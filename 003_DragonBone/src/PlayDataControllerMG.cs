@@ -441,7 +441,7 @@ public class PlayDataControllerMG : IPlayDataController
         Items.Clear();
         foreach (KeyValuePair<int, ItemData> current in DataCenter.Ins.m_PlayerData.m_ItemDatas)
         {
-            if (_ItemType == ItenMainType.Equip && current.Value._type > 5)
+            if (_ItemType == ItenMainType.Equipment && current.Value._type > 5)
             {
                 continue;
             }

@@ -386,7 +386,7 @@ public static class PreDecitionLogic
                 continue;
             }
 
-            if (ActorUtility.IsSameTeamActor(fromId, _keyPair.Value._Uid) == false)
+            if (ActorUtility.IsSameTeamActor(fromId, _keyPair.Value._Uid) == 0)
             {
                 Vector3 vTarActorLocalPos = _keyPair.Value._Transform.localPosition;
                 vTarActorLocalPos.z = 0;
@@ -428,7 +428,7 @@ public static class PreDecitionLogic
             {
                 continue;
             }
-            if (ActorUtility.IsSameTeamActor(fromId, _keyPair.Value._Uid) == true)// has same camp
+            if (ActorUtility.IsSameTeamActor(fromId, _keyPair.Value._Uid) == 1)// has same camp
             {
                 // A zero _MaxHP makes this NaN or infinity; NaN fails both comparisons and is
                 // never picked.

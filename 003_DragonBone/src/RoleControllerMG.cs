@@ -182,12 +182,12 @@ public class RoleControllerMG : iCombatMG
 					if (_touchTime[i] >= minPressAndHoldTime && dis.sqrMagnitude >= _minDragDistanceSquared)
 					{
 						Ray touchRay = touchPad.mainCamera.ScreenPointToRay(new Vector3(screenPosition.x, screenPosition.y, 0));
-						RaycastHit[] raycastHits = Physics.RaycastAll(touchRay);
-						Array.Sort(raycastHits, (hitA, hitB) => { return hitA.distance.CompareTo(hitB.distance); });
-						if (raycastHits.Length == 0)
+						RaycastHit[] dragHits = Physics.RaycastAll(touchRay);
+						Array.Sort(dragHits, (hitA, hitB) => { return hitA.distance.CompareTo(hitB.distance); });
+						if (dragHits.Length == 0)
 							_myRole[i].OnDrag(worldPosition, fingerId, null);
 						else
-							_myRole[i].OnDrag(worldPosition, fingerId, raycastHits);
+							_myRole[i].OnDrag(worldPosition, fingerId, dragHits);
 					}
 				}
 				break;

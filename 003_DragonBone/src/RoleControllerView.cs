@@ -125,7 +125,7 @@ public class RoleControllerView : MonoBehaviour
             {
                 _pathLineColor = Color.Lerp(Color.red, new Color(1, 0.7f, 0.7f), _currentLightColor);
             }
-            else if (_dragLinetype == DragLineType.Friend)
+            else if (_dragLinetype == DragLineType.TeamMenber)
             {
                 _pathLineColor = Color.Lerp(Color.green, new Color(0.7f, 1, 0.7f), _currentLightColor);
 
@@ -249,7 +249,7 @@ public class RoleControllerView : MonoBehaviour
                 // throw here.
                 ClientLogic.Ins.SendEventToCombat(CombatEvent.Actor_View_Change_Color, _pathLineDestTransform.GetComponent<iCombatInstance>().uid, AnimColorState.EnemyTargeted, null);
             }
-            else if (dragLineType == DragLineType.Friend)
+            else if (dragLineType == DragLineType.TeamMenber)
             {
                 ClientLogic.Ins.SendEventToCombat(CombatEvent.Actor_View_Change_Color, _pathLineDestTransform.GetComponent<iCombatInstance>().uid, AnimColorState.Healed, null);
             }
@@ -280,7 +280,7 @@ public class RoleControllerView : MonoBehaviour
             Vector.SetColor(_pathLine, _pathLineColor);
             Vector.SetColor(_endPoint, _pathLineColor);
         }
-        else if (dragLineType == DragLineType.Friend)
+        else if (dragLineType == DragLineType.TeamMenber)
         {
             _pathLineColor = Color.green;
             Vector.SetColor(_pathLine, _pathLineColor);

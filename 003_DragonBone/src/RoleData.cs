@@ -134,8 +134,8 @@ public class RoleData
         ActorCommonConfig common = Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey(_ConfigId);
         if (common == null)
             return;
-        ActorAttributeConfig attr = Singleton<ConfigMG>.Ins.m_ActorAttributeTable.GetConfigByKey(common.AttributeID);
-        if (attr == null)
+        ActorAttributeConfig attr;
+        if (!Singleton<ConfigMG>.Ins.m_ActorAttributeTable.GetConfig().TryGetValue(common.AttributeID, out attr))
             return;
 
         int grow = _Level > 1 ? _Level - 1 : 0;
@@ -193,9 +193,10 @@ public class RoleData
     private int CalculateHeroAttribute(List<ItemData> _Items)
     {
         AttributeData evolve = new AttributeData();
-        ActorAdvancedConfig adv = Singleton<ConfigMG>.Ins.m_ActorAdvancedTable.GetConfigByKey(
-            RoleDataMG.GetActorAdvancedIdByEvolveStar(_ConfigId, m_EvoloveStar));
-        if (adv != null)
+        // Only heroes have evolve rows; an NPC finds none.
+        ActorAdvancedConfig adv;
+        if (Singleton<ConfigMG>.Ins.m_ActorAdvancedTable.GetConfig().TryGetValue(
+            RoleDataMG.GetActorAdvancedIdByEvolveStar(_ConfigId, m_EvoloveStar), out adv))
         {
             int[] e = evolve._PropertiesChangeByValue;
             e[(int)AllAttributeType.POWER] = adv.Power;

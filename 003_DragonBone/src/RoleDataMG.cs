@@ -45,8 +45,9 @@ public class RoleDataMG
     /// </summary>
     public static HeroUnderHaloColour GetEffectUnderHaloColour(RoleData role)
     {
-        AdvancedNewConfig config = Singleton<ConfigMG>.Ins.m_AdvancedNewTable.GetConfigByKey(role.GetQuality());
-        if (config == null || config.QualityCol < 2 || config.QualityCol > 4)
+        AdvancedNewConfig config;
+        if (!Singleton<ConfigMG>.Ins.m_AdvancedNewTable.GetConfig().TryGetValue(role.GetQuality(), out config)
+            || config.QualityCol < 2 || config.QualityCol > 4)
             return HeroUnderHaloColour.Default;
         return (HeroUnderHaloColour)(config.QualityCol - 1);
     }

@@ -155,7 +155,7 @@ public class RoleEquipmentUiScript : DataUpdatePanel
             }
             _resouceSlots[i].IsEnableDrag = false;
             _resouceSlots[i].CloseAllSlotShine();
-            if(RolePanelTagType.EquipInit == RolePanelScript.m_CurrentTagType || RolePanelTagType.EquipReform == RolePanelScript.m_CurrentTagType
+            if(RolePanelTagType.EquipStrengthen == RolePanelScript.m_CurrentTagType || RolePanelTagType.EquipReform == RolePanelScript.m_CurrentTagType
                 || RolePanelTagType.EquipEvolve == RolePanelScript.m_CurrentTagType)
             {
                 _resouceSlots[i].IsNeedTips = false;
@@ -174,14 +174,14 @@ public class RoleEquipmentUiScript : DataUpdatePanel
     /// </summary>
     public void OnSelectEquip()
     {
-        if(RolePanelTagType.EquipInit == RolePanelScript.m_CurrentTagType
+        if(RolePanelTagType.EquipStrengthen == RolePanelScript.m_CurrentTagType
                 || RolePanelTagType.EquipEvolve == RolePanelScript.m_CurrentTagType)
         {
             if (RolePanelTagType.EquipEvolve == RolePanelScript.m_CurrentTagType)
             {
                 m_defaultEquipSelectIndex = GetDefaultEquipSelectIndexCanEvolve();
             }
-            else if(RolePanelTagType.EquipInit == RolePanelScript.m_CurrentTagType)
+            else if(RolePanelTagType.EquipStrengthen == RolePanelScript.m_CurrentTagType)
             {
                 m_defaultEquipSelectIndex = GetDefaultEquipSelectIndexCanStrength();
             }
@@ -290,7 +290,7 @@ public class RoleEquipmentUiScript : DataUpdatePanel
             {
                 int itemId = role._equipments[i];
                 _resouceSlots[i].IsEnableDrag = false;
-                if (RolePanelTagType.EquipInit == RolePanelScript.m_CurrentTagType
+                if (RolePanelTagType.EquipStrengthen == RolePanelScript.m_CurrentTagType
                 || RolePanelTagType.EquipReform == RolePanelScript.m_CurrentTagType
                 || RolePanelTagType.EquipEvolve == RolePanelScript.m_CurrentTagType)
                 {

@@ -11,14 +11,14 @@ public class SkillActiveSkillTriggerBuff : SkillActiveSkillNormal
 
     protected override void OnAffect()
     {
-        // Dead targets are skipped; only BuffCategory entries are expanded into buffs.
+        // Dead targets are skipped; only TriggerBuff entries are expanded into buffs.
         foreach (Cmd.Skill_Response.Target buff in _SkillData.list)
         {
             if (!ActorUtility.IsActorAlive(buff.uid))
             {
                 continue;
             }
-            if(buff.type == (int)AllAttributeType.BuffCategory)
+            if(buff.type == (int)AllAttributeType.TriggerBuff)
             {
                 TriggerBuff(buff.value, buff.triggerlist);
             }
@@ -33,7 +33,7 @@ public class SkillActiveSkillTriggerBuff : SkillActiveSkillNormal
 
 
     /// <summary>
-    /// Walks the nested trigger lists recursively; nested BuffCategory entries use their own value
+    /// Walks the nested trigger lists recursively; nested TriggerBuff entries use their own value
     /// as the buff ID.
     /// </summary>
     private void TriggerBuff(int iBuffID, List<Cmd.Skill_Response.Target> _List)
@@ -43,7 +43,7 @@ public class SkillActiveSkillTriggerBuff : SkillActiveSkillNormal
 
         foreach (Cmd.Skill_Response.Target buff in _List)
         {
-            if (buff.type == (int)AllAttributeType.BuffCategory)
+            if (buff.type == (int)AllAttributeType.TriggerBuff)
             {
                 TriggerBuff(buff.value, buff.triggerlist);
             }

@@ -16,7 +16,7 @@ public class SkillActiveSkillTriggerSceneBuff : SkillActiveSkillNormal
             {
                 continue;
             }
-            if (buff.type == (int)AllAttributeType.BuffSceneID)
+            if (buff.type == (int)AllAttributeType.TriggerSceneBuff)
             {
                 TriggerBuff(buff.value, buff.uid);
             }

@@ -41,7 +41,7 @@ public class SkillTrigger
         // PassiveSkill counts as active. Types outside these branches are not registered.
         if (_MainConfig.SkillType >= (int)SkillType.ActiveSkillNormal && _MainConfig.SkillType < (int)SkillType.PassiveSkill) //主动常规技能
         {
-            _TriggerList[(int)SkillTriggerType.Active].Add(iSkillID);
+            _TriggerList[(int)SkillTriggerType.Active_Skill].Add(iSkillID);
         }
         else if (_MainConfig.SkillType == (int)SkillType.PassiveSkill)
         {
@@ -75,12 +75,12 @@ public class SkillTrigger
 
 	public List<int> GetActiveSkill()
 	{
-        return _TriggerList[(int)SkillTriggerType.Active];
+        return _TriggerList[(int)SkillTriggerType.Active_Skill];
 	}
 
     public List<int> GetPassiveSkill()
     {
-        return _TriggerList != null ? _TriggerList[(int)SkillTriggerType.Passive] : null;
+        return _TriggerList != null ? _TriggerList[(int)SkillTriggerType.Special_Passive_Skill] : null;
     }
 
     public void TriggerSkill(int _Type, int _CastUserID, int _TriggerUserID)

@@ -7,10 +7,11 @@ public enum StoreItemType
     Gold,   //金币
     Consume,    //钻石
     Gem,    //宝石
+    Weapon,     //武器
     Dress = 5,  //（词典）时装
     ColisumeCurrencyExchenge,  //竞技场货币兑换
     /// <summary>
-    /// Dress is fixed at 5, so value 4 is unused; ColisumeCurrencyExchenge becomes 6 and Count 7.
+    /// Dress is fixed at 5 (Weapon takes 4); ColisumeCurrencyExchenge becomes 6 and Count 7.
     /// </summary>
     Count   //计数
 };

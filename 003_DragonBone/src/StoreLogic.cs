@@ -114,7 +114,7 @@ public class StoreLogic : MonoBehaviour
     public void SetInitItemType()
     {
         string SelectTabName = string.Empty;
-        for (StoreItemType i = StoreItemType.Gold; i < StoreItemType.Max; i++)
+        for (StoreItemType i = StoreItemType.Gold; i < StoreItemType.Count; i++)
         {
             if (m_iItemType == (int)i)
             {
@@ -209,7 +209,7 @@ public class StoreLogic : MonoBehaviour
                 break;
             }
         }
-        for (StoreItemType i = StoreItemType.Gold; i < StoreItemType.Max; i++)
+        for (StoreItemType i = StoreItemType.Gold; i < StoreItemType.Count; i++)
         {
             if (selectTabName == i.ToString())
             {

@@ -4,9 +4,9 @@ public class SystemMG : Singleton<SystemMG>
 {
     /// <summary>
     /// Open flags indexed by MaimSceneMenuType values, so every SystemID in the mercenary table and
-    /// every type passed in must be below 42.
+    /// every type passed in must be below MaimSceneMenuType.count.
     /// </summary>
-    bool[] SystemIfOpen = new bool[42];
+    bool[] SystemIfOpen = new bool[(int)MaimSceneMenuType.count];
     private System.Action<MaimSceneMenuType> m_delegate;
     private int configId;
     private bool HasNotPop = false;

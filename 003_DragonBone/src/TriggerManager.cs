@@ -308,7 +308,7 @@ public class TriggerManager : iCombatLogic {
             string eventName = ParseEventNameAndDelay(m_TimeEvents[i].EventName, ref iDelay);
 
             stAreaTrigger trigger = FindMainlineTrigger(eventName);
-            if ( trigger != null && trigger.iRoomIndex == m_iCurrentRoomIndex && trigger.TriggerType == ETriggerType.Player ) {
+            if ( trigger != null && trigger.iRoomIndex == m_iCurrentRoomIndex && trigger.TriggerType == ETriggerType.ProduceMonster ) {
                 m_iProduceMonsterIndexs.Add(i);
             }
         }
@@ -363,7 +363,7 @@ public class TriggerManager : iCombatLogic {
             // In random order, another Player event from the current room replaces the one at
             // m_iEventIndex, and that index is removed from the pool. m_iEventIndex itself still
             // moves one step at a time.
-            if (trigger.TriggerType == ETriggerType.Player && m_bRandOrderProduceMonster && m_iProduceMonsterIndexs.Count > 0) {
+            if (trigger.TriggerType == ETriggerType.ProduceMonster && m_bRandOrderProduceMonster && m_iProduceMonsterIndexs.Count > 0) {
                 int iIndex = 0;
                 if (m_iProduceMonsterIndexs.Count > 1) {
                     iIndex = UnityEngine.Random.Range(0, m_iProduceMonsterIndexs.Count);
@@ -397,7 +397,7 @@ public class TriggerManager : iCombatLogic {
             // iTime is the smallest iTimeDelay among active Player triggers. Int32.MaxValue means
             // there is none, and then no countdown is sent.
             for (int index = 0; index < m_ActiveTriggers.Count; ++index) {
-                if (m_ActiveTriggers[index].trigger.TriggerType == ETriggerType.Player) {
+                if (m_ActiveTriggers[index].trigger.TriggerType == ETriggerType.ProduceMonster) {
                     iTime = Mathf.Min(iTime, m_ActiveTriggers[index].trigger.iTimeDelay);
                 }
             }
@@ -425,7 +425,7 @@ public class TriggerManager : iCombatLogic {
             // Matches a Player trigger whose name is a case-insensitive prefix of str. A trailing
             // digit then selects the monster slot: name "Wave" with str "Wave3" gives slot 3. A
             // digit outside 0..4 falls back to slot 0.
-            if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.Player &&
+            if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.ProduceMonster &&
                 string.Compare(str , 0 , trigger_name , 0 , trigger_name.Length , true) == 0 ) {
                 int iIndex = 0;
                 if ( str.Length > trigger_name.Length ) {
@@ -442,7 +442,7 @@ public class TriggerManager : iCombatLogic {
 
     public void OnFinishedPlayAnimation () {
         for ( int i = 0 ; i < m_ActiveTriggers.Count ; ++i ) {
-            if ( IsEventTrigger(m_ActiveTriggers[i].trigger.TriggerType) && m_ActiveTriggers[i].iSubTypeType == (int)ETriggerEventType.Animation ) {
+            if ( IsEventTrigger(m_ActiveTriggers[i].trigger.TriggerType) && m_ActiveTriggers[i].iSubTypeType == (int)ETriggerEventType.PlayAnimation ) {
                 m_ActiveTriggers[i].fActiveTime = Time.time;
                 break;
             }
@@ -518,7 +518,7 @@ public class TriggerManager : iCombatLogic {
             float.TryParse(strs[2] , out vPos.x);
             float.TryParse(strs[3] , out vPos.y);
             ClientLogic.Ins.SendEventToLogic(CombatEvent.Actor_Action_Move_To_Pos, m_ActiveTriggers[i].iSubParameter, vPos, OnFinishedEnterOneRole);
-        } else if ( type == ETriggerEventType.Animation ) {
+        } else if ( type == ETriggerEventType.PlayAnimation ) {
             m_ActiveTriggers[i].iSubParameter = GetCharacterID(strs[1]);
             float fAnimationLen = 1.0f;
             DBAnimator animator = null;
@@ -614,7 +614,7 @@ public class TriggerManager : iCombatLogic {
 
     void GetProduceMonsterIDTrigger ( string triggerName, ref List<int> ids ) {
         for ( int i = 0 ; i < m_AreaTriggers.Length ; ++i ) {
-            if ( m_AreaTriggers[i].TriggerType == ETriggerType.Player && string.Compare(m_AreaTriggers[i].TriggerName , triggerName) == 0 ) {
+            if ( m_AreaTriggers[i].TriggerType == ETriggerType.ProduceMonster && string.Compare(m_AreaTriggers[i].TriggerName , triggerName) == 0 ) {
                 if ( ValidateMainLineTrigger(m_AreaTriggers[i]) ) {
                     for ( int j = 0 ; j < 5 ; ++j ) {
                         int monsterID = GetMonsterID(m_AreaTriggers[i] , j);
@@ -639,7 +639,7 @@ public class TriggerManager : iCombatLogic {
             iStart = m_TimeEvents.Length;
             for ( int i = 0 ; i < m_TimeEvents.Length ; ++i ) {
                 stAreaTrigger trigger = FindMainlineTrigger(m_TimeEvents[i].EventName);
-                if ( trigger != null && trigger.TriggerType == ETriggerType.Player ) {
+                if ( trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster ) {
                     ++iCurrentWave;
                     if ( ( iCurrentWave + 1 ) >= iStartWave ) {
                         iStart = i + 1;
@@ -657,7 +657,7 @@ public class TriggerManager : iCombatLogic {
         iCurrentWave = 0;
         for ( int i = iStart ; i < m_TimeEvents.Length ; ++i ) {
             stAreaTrigger trigger = FindMainlineTrigger(m_TimeEvents[i].EventName);
-            if ( trigger != null && trigger.TriggerType == ETriggerType.Player ) {
+            if ( trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster ) {
                 GetProduceMonsterIDTrigger(trigger.TriggerName , ref arr2);
                 ++iCurrentWave;
                 if ( iCurrentWave == iWaveCount ) {
@@ -700,7 +700,7 @@ public class TriggerManager : iCombatLogic {
 
         m_ActiveTriggers[i].fActiveTime = Time.time + m_ActiveTriggers[i].trigger.iInterval;
 
-        if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.Player ) {
+        if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.ProduceMonster ) {
             // A Player trigger spawns one monster per iInterval, from slot iTriggerIDIndex 0..4. A
             // zero ID, or index 5, marks the wave as fully spawned.
             int iMonsterID = GetMonsterID(m_ActiveTriggers[i].trigger , m_ActiveTriggers[i].iTriggerIDIndex);
@@ -869,10 +869,10 @@ public class TriggerManager : iCombatLogic {
     }
 
     void IsAllMonsterKilled ( int i ) {
-        if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.Player ) {
+        if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.ProduceMonster ) {
             bool bIsAllKilled = true;
             for ( int j = 0 ; j < m_ActiveTriggers.Count ; ++j ) {
-                if ( j != i && m_ActiveTriggers[j].trigger.TriggerType == ETriggerType.Player ) {
+                if ( j != i && m_ActiveTriggers[j].trigger.TriggerType == ETriggerType.ProduceMonster ) {
                     bIsAllKilled = false;
                     break;
                 }
@@ -891,7 +891,7 @@ public class TriggerManager : iCombatLogic {
                     // current event.
                     for (int j = m_iEventIndex + 1; j < m_TimeEvents.Length; ++j) {
                         stAreaTrigger trigger = FindTriggerFromName(m_TimeEvents[j].EventName, ETriggerActiveMode.MainLine);
-                        if (trigger != null && trigger.TriggerType == ETriggerType.Player) {
+                        if (trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster) {
                             bIsAllRemain = false;
                             break;
                         }
@@ -927,7 +927,7 @@ public class TriggerManager : iCombatLogic {
         // advancing.
         int iCount = 0;
         for ( int j = m_ActiveTriggers.Count - 1 ; j >= 0 ; --j ) {
-            if ( m_ActiveTriggers[j].trigger.TriggerType == ETriggerType.Player &&
+            if ( m_ActiveTriggers[j].trigger.TriggerType == ETriggerType.ProduceMonster &&
                 m_ActiveTriggers[j].trigger.iTeam == 1 ) {
                     continue;
             }
@@ -996,7 +996,7 @@ public class TriggerManager : iCombatLogic {
         }
         if ( eventName == CombatEvent.Actor_Action_Die ) {
             for ( int i = m_ActiveTriggers.Count - 1 ; i >= 0 ; --i ) {
-                if ( m_ActiveTriggers[i].trigger.TriggerType != ETriggerType.Player ) {
+                if ( m_ActiveTriggers[i].trigger.TriggerType != ETriggerType.ProduceMonster ) {
                     continue;
                 }
                 // A team 1 wave that has finished spawning ends on any actor death, not just the

@@ -99,14 +99,11 @@ public class UIDraggablePanelEx : UIDraggablePanel
     }
 
     /// <summary>
-    /// Fills every item again from the data; resetPosition scrolls back to the first item first.
+    /// Fills every item again from the data, at the current scroll (ResetPosition scrolls back to
+    /// the first item); the items are put in place in either case.
     /// </summary>
     public void UpdateAllItems(bool resetPosition = false)
     {
-        if (resetPosition)
-        {
-            ResetPosition();
-        }
         LayoutItems(true);
     }
 

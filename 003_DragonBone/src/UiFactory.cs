@@ -460,7 +460,7 @@ public class UiFactory : MonoBehaviour
         Singleton<NotificationMG>.Ins.Broadcast<UiPrefabName, GameObject>(AllEvent.UiFactory_Displayed_Prefab, uiprefabpath, go);
         return go;
     }
-    public GameObject ShowUI(UiPrefabName uiprefabpath, bool bmutex, bool bmodal, UIEffectType effectType = UIEffectType.None, bool updateZValue = true)
+    public GameObject ShowUI(UiPrefabName uiprefabpath, bool bmutex = false, bool bmodal = false, UIEffectType effectType = UIEffectType.None, bool updateZValue = true)
     {
         // Same as the full overload at position (0, 0, 0).
         return ShowUI(uiprefabpath, bmutex, bmodal, new Vector3(0, 0, 0), effectType,updateZValue);
@@ -486,7 +486,7 @@ public class UiFactory : MonoBehaviour
         Singleton<NotificationMG>.Ins.Broadcast<UiPrefabName, GameObject>(AllEvent.UiFactory_Displayed_Prefab, uiprefabname, go);
         return go;
     }
-    public GameObject ShowModelessUI(UiPrefabName uiprefabname, bool bmutex, UIEffectType effectType = UIEffectType.None)
+    public GameObject ShowModelessUI(UiPrefabName uiprefabname, bool bmutex = false, UIEffectType effectType = UIEffectType.None)
     {
         return ShowModelessUI(uiprefabname, bmutex, new Vector3(0, 0, 0), effectType);
     }
@@ -513,7 +513,7 @@ public class UiFactory : MonoBehaviour
         Singleton<NotificationMG>.Ins.Broadcast<UiPrefabName, GameObject>(AllEvent.UiFactory_Displayed_Prefab, uiprefabname, go);
         return go;
     }
-    public GameObject ShowModalUI(UiPrefabName uiprefabname, bool bmutex, UIEffectType effectType = UIEffectType.None)
+    public GameObject ShowModalUI(UiPrefabName uiprefabname, bool bmutex = false, UIEffectType effectType = UIEffectType.None)
     {
         return ShowModalUI(uiprefabname, bmutex, new Vector3(0, 0, 0), effectType);
     }

@@ -86,7 +86,7 @@ public class UserResourceManager
             Vector3[] fVal = new Vector3[iArrayCount];
             for (int i = 0; i < iArrayCount; ++i)
             {
-                rs.Serialize<Vector3>(ref fVal[i]);
+                rs.Serialize(ref fVal[i]);
             }
             fi.SetValue(res, fVal);
         }
@@ -95,7 +95,7 @@ public class UserResourceManager
             int[] fVal = new int[iArrayCount];
             for (int i = 0; i < iArrayCount; ++i)
             {
-                rs.Serialize<int>(ref fVal[i]);
+                rs.Serialize(ref fVal[i]);
             }
             fi.SetValue(res, fVal);
         }
@@ -104,7 +104,7 @@ public class UserResourceManager
             float[] fVal = new float[iArrayCount];
             for (int i = 0; i < iArrayCount; ++i)
             {
-                rs.Serialize<float>(ref fVal[i]);
+                rs.Serialize(ref fVal[i]);
             }
             fi.SetValue(res, fVal);
         }
@@ -113,7 +113,7 @@ public class UserResourceManager
             Color32[] fVal = new Color32[iArrayCount];
             for (int i = 0; i < iArrayCount; ++i)
             {
-                rs.Serialize<Color32>(ref fVal[i]);
+                rs.Serialize(ref fVal[i]);
             }
             fi.SetValue(res, fVal);
         }
@@ -122,7 +122,7 @@ public class UserResourceManager
             Vector2[] fVal = new Vector2[iArrayCount];
             for (int i = 0; i < iArrayCount; ++i)
             {
-                rs.Serialize<Vector2>(ref fVal[i]);
+                rs.Serialize(ref fVal[i]);
             }
             fi.SetValue(res, fVal);
         }
@@ -175,7 +175,7 @@ public class UserResourceManager
                 if (fi.FieldType.IsArray)
                 {
                     int iCount = 0;
-                    rs.Serialize<int>(ref iCount);
+                    rs.Serialize(ref iCount);
                     ReadArrayFields(res, fi, iCount, fi.FieldType, rs);
                 }
                 else

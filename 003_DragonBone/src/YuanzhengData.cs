@@ -38,10 +38,10 @@ public class YuanzhengData
     /// <summary>
     /// 我方hp数据
     /// </summary>
-    public List<HeroHPInfo> myHeroData = new List<HeroHPInfo>();
+    public List<HeroHpInfo> myHeroData = new List<HeroHpInfo>();
 
     /// <summary>
     /// 敌方hp数据
     /// </summary>
-    public List<HeroHPInfo> enemyHeroData = new List<HeroHPInfo>();
+    public List<HeroHpInfo> enemyHeroData = new List<HeroHpInfo>();
 }

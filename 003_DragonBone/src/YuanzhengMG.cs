@@ -129,7 +129,7 @@ public class YuanzhengMG : Singleton<YuanzhengMG>
     {
         // Saved health is taken first. With no entry, the maximum health attribute is used, read
         // from slot 5 of _PropertiesChangeByValue.
-        foreach (HeroHPInfo hpInfo in DataCenter.Ins.m_YuanzhengData.myHeroData)
+        foreach (HeroHpInfo hpInfo in DataCenter.Ins.m_YuanzhengData.myHeroData)
         {
             if(_id == hpInfo.heroId)
             {
@@ -147,7 +147,7 @@ public class YuanzhengMG : Singleton<YuanzhengMG>
     }
     public int getEnemyHeroHpById(int _id)
     {
-        foreach (HeroHPInfo hpInfo in DataCenter.Ins.m_YuanzhengData.enemyHeroData)
+        foreach (HeroHpInfo hpInfo in DataCenter.Ins.m_YuanzhengData.enemyHeroData)
         {
             if (_id == hpInfo.heroId)
             {
@@ -170,14 +170,14 @@ public class YuanzhengMG : Singleton<YuanzhengMG>
     public void setHeroHp(int _id, int hp)
     {
         // Updates every matching entry in both lists, since own and enemy ids may coincide.
-        foreach (HeroHPInfo hpInfo in DataCenter.Ins.m_YuanzhengData.myHeroData)
+        foreach (HeroHpInfo hpInfo in DataCenter.Ins.m_YuanzhengData.myHeroData)
         {
             if(_id == hpInfo.heroId)
             {
                 hpInfo.heroHp = hp;
             }
         }
-        foreach (HeroHPInfo hpInfo in DataCenter.Ins.m_YuanzhengData.enemyHeroData)
+        foreach (HeroHpInfo hpInfo in DataCenter.Ins.m_YuanzhengData.enemyHeroData)
         {
             if (_id == hpInfo.heroId)
             {
@@ -225,14 +225,14 @@ public class YuanzhengMG : Singleton<YuanzhengMG>
         newData();
         foreach (HeroHPInfo hpInfo in response.my_hero_state)
         {
-            HeroHPInfo info = new HeroHPInfo();
+            HeroHpInfo info = new HeroHpInfo();
             info.heroId = hpInfo.hero_id;
             info.heroHp = hpInfo.hero_hp;
             Singleton<DataCenter>.Ins.m_YuanzhengData.myHeroData.Add(info);
         }
         foreach (HeroHPInfo hpInfo in response.enemy_hero_state)
         {
-            HeroHPInfo info = new HeroHPInfo();
+            HeroHpInfo info = new HeroHpInfo();
             info.heroId = hpInfo.hero_id;
             info.heroHp = hpInfo.hero_hp;
             Singleton<DataCenter>.Ins.m_YuanzhengData.enemyHeroData.Add(info);
@@ -265,11 +265,11 @@ public class YuanzhengMG : Singleton<YuanzhengMG>
         // Lists are created if null and otherwise cleared in place, so existing references stay
         // valid.
         if (DataCenter.Ins.m_YuanzhengData.myHeroData == null)
-            DataCenter.Ins.m_YuanzhengData.myHeroData = new List<HeroHPInfo>();
+            DataCenter.Ins.m_YuanzhengData.myHeroData = new List<HeroHpInfo>();
         else
             DataCenter.Ins.m_YuanzhengData.myHeroData.Clear();
         if (DataCenter.Ins.m_YuanzhengData.enemyHeroData == null)
-            DataCenter.Ins.m_YuanzhengData.enemyHeroData = new List<HeroHPInfo>();
+            DataCenter.Ins.m_YuanzhengData.enemyHeroData = new List<HeroHpInfo>();
         else
             DataCenter.Ins.m_YuanzhengData.enemyHeroData.Clear();
         if (DataCenter.Ins.m_YuanzhengData.enemyPlayList == null)

@@ -7,7 +7,7 @@ using Cmd;
 /// </summary>
 public class iCombatLogic : MonoBehaviour
 {
-    public void SendEventToLogic(CombatEvent eventName, int targetid, object data, delEventFinished onfinish = null)
+    public void SendEventToLogic(CombatEvent eventName, int targetid = 0, object data = null, delEventFinished onfinish = null)
     {
         ClientLogic.Ins.SendEventToLogic(eventName, targetid, data, onfinish);
     }
@@ -16,7 +16,7 @@ public class iCombatLogic : MonoBehaviour
         return false;
     }
 
-    public virtual void SendEventToCombat(CombatEvent eventName, int targetid, object data, delEventFinished onfinish = null)
+    public virtual void SendEventToCombat(CombatEvent eventName, int targetid = 0, object data = null, delEventFinished onfinish = null)
     {
         ClientLogic.Ins.SendEventToCombat(eventName, targetid, data, onfinish);
     }

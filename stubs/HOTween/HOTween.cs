@@ -59,7 +59,7 @@ namespace Holoville.HOTween
     }
 
     /// <summary>The engine calls its Update every frame; HOTween.Init puts it on a kept GameObject.</summary>
-    public class HOTweenUpdater : MonoBehaviour
+    class HOTweenUpdater : MonoBehaviour
     {
         void Update()
         {

@@ -1,15 +1,15 @@
-// Stand-in for the Tapjoy ad SDK: the event types its callbacks carry, and the tutorial-finished report, which goes nowhere.
+// Stand-in for the Tapjoy ad SDK (TapjoyEvent, TapjoyEventRequest): events are made and sent nowhere.
 public class TapjoyEvent
 {
+    public TapjoyEvent(string eventName, string eventParameter)
+    {
+    }
+
+    public void Send()
+    {
+    }
 }
 
 public class TapjoyEventRequest
 {
-}
-
-public static class TapjoyMg
-{
-    public static void FinishTutorial()
-    {
-    }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the parts of UniLua that 003_DragonBone/src/UniLua lacks (ILuaState, LuaAPI, NameFuncPair, LuaDebug, LogDelegate, LuaType, ThreadStatus), run by the native Lua 5.4 of KeraLua.
 using System;
 using System.Collections.Generic;
-using UniLua.Tools;
 
 namespace UniLua
 {
@@ -70,22 +69,16 @@ namespace UniLua
         void PushNumber(double n);
         void PushInteger(int n);
         void PushString(string s);
-        void PushCSharpFunction(CSharpFunctionDelegate f);
         void NewTable();
 
         void GetGlobal(string name);
         void SetGlobal(string name);
         void GetField(int idx, string key);
-        void SetField(int idx, string key);
-        void GetTable(int idx);
         void SetTable(int idx);
-        void RawGetI(int idx, int n);
-        void RawSetI(int idx, int n);
         bool Next(int idx);
 
         bool ToBoolean(int idx);
         double ToNumber(int idx);
-        int ToInteger(int idx);
         string ToString(int idx);
     }
 
@@ -111,7 +104,7 @@ namespace UniLua
 
         /// <summary>
         /// A C# function as Lua calls it. An exception cannot cross the native Lua frames, so it is
-        /// logged through ULDebug.LogError and the call returns nothing.
+        /// logged, as the engine logs a script's exception, and the call returns nothing.
         /// </summary>
         KeraLua.LuaFunction Wrap(CSharpFunctionDelegate f)
         {
@@ -124,7 +117,7 @@ namespace UniLua
                 }
                 catch (Exception e)
                 {
-                    ULDebug.LogError(e.ToString());
+                    UnityEngine.Debug.LogException(e);
                     return 0;
                 }
             };
@@ -180,22 +173,17 @@ namespace UniLua
         public void PushNumber(double n) { lua.PushNumber(n); }
         public void PushInteger(int n) { lua.PushInteger(n); }
         public void PushString(string s) { lua.PushString(s); }
-        public void PushCSharpFunction(CSharpFunctionDelegate f) { lua.PushCFunction(Wrap(f)); }
+        void PushCSharpFunction(CSharpFunctionDelegate f) { lua.PushCFunction(Wrap(f)); }
         public void NewTable() { lua.NewTable(); }
 
         public void GetGlobal(string name) { lua.GetGlobal(name); }
         public void SetGlobal(string name) { lua.SetGlobal(name); }
         public void GetField(int idx, string key) { lua.GetField(idx, key); }
-        public void SetField(int idx, string key) { lua.SetField(idx, key); }
-        public void GetTable(int idx) { lua.GetTable(idx); }
         public void SetTable(int idx) { lua.SetTable(idx); }
-        public void RawGetI(int idx, int n) { lua.RawGetInteger(idx, n); }
-        public void RawSetI(int idx, int n) { lua.RawSetInteger(idx, n); }
         public bool Next(int idx) { return lua.Next(idx); }
 
         public bool ToBoolean(int idx) { return lua.ToBoolean(idx); }
         public double ToNumber(int idx) { return lua.ToNumber(idx); }
-        public int ToInteger(int idx) { return (int)(lua.IsInteger(idx) ? lua.ToInteger(idx) : (long)lua.ToNumber(idx)); }
         public string ToString(int idx) { return lua.ToString(idx, false); }
     }
 }

@@ -28,11 +28,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T Get<T>(string fieldName)
-        {
-            return default(T);
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             return default(T);
@@ -41,6 +36,7 @@ namespace UnityEngine
         public void Dispose()
         {
         }
+
     }
 
     public class AndroidJavaClass : AndroidJavaObject

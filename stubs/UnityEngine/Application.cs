@@ -14,17 +14,12 @@ namespace UnityEngine
         public static string dataPath { get { return s_DataPath; } }
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
-        public static string temporaryCachePath { get { return s_PersistentDataPath; } }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string loadedLevelName { get { return s_LoadedLevelName; } }
-        public static bool isLoadingLevel { get { return false; } }
-        public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
 
         /// <summary>Scenes are not written: the load destroys what DontDestroyOnLoad does not keep, at the end of the frame.</summary>
         public static void LoadLevel(string name)
@@ -78,7 +73,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class QualitySettings
@@ -109,13 +103,8 @@ namespace UnityEngine
         public static bool ready { get { return true; } }
     }
 
-    public struct LayerMask
+    public static class LayerMask
     {
-        public int value;
-
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int intVal) { LayerMask m; m.value = intVal; return m; }
-
         static readonly string[] s_Builtin = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
         static readonly System.Collections.Generic.List<string> s_Layers = new System.Collections.Generic.List<string>(s_Builtin);
 
@@ -131,11 +120,6 @@ namespace UnityEngine
                 return -1;
             s_Layers.Add(layerName);
             return s_Layers.Count - 1;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < s_Layers.Count ? s_Layers[layer] ?? "" : "";
         }
     }
 }

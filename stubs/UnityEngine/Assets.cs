@@ -13,15 +13,10 @@ namespace UnityEngine
 
         public virtual int width { get { return m_Width; } set { m_Width = value; } }
         public virtual int height { get { return m_Height; } set { m_Height = value; } }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; }
     }
 
     public class Texture2D : Texture
     {
-        internal byte[] m_Data;
-
         public Texture2D(int width, int height)
         {
             m_Width = width;
@@ -40,7 +35,6 @@ namespace UnityEngine
         {
             if (data == null || data.Length < 24)
                 return false;
-            m_Data = data;
             if (data[0] == 0x89 && data[1] == (byte)'P' && data[2] == (byte)'N' && data[3] == (byte)'G')
             {
                 m_Width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
@@ -71,54 +65,15 @@ namespace UnityEngine
             return false;
         }
 
-        public byte[] EncodeToPNG()
-        {
-            return m_Data;
-        }
-
-        public void Apply()
-        {
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            return Color.white;
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-        }
     }
 
     public class RenderTexture : Texture
     {
-        public RenderTexture(int width, int height, int depth)
-        {
-            m_Width = width;
-            m_Height = height;
-        }
     }
 
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5
-    }
-
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1
+        RGBA32 = 4
     }
 
     public sealed class Shader : Object
@@ -177,12 +132,6 @@ namespace UnityEngine
             set { SetTextureScale("_MainTex", value); }
         }
 
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
         public Texture GetTexture(string propertyName)
         {
             Texture t;
@@ -205,32 +154,11 @@ namespace UnityEngine
             m_Scales[propertyName] = scale;
         }
 
-        public Color GetColor(string propertyName)
-        {
-            Color c;
-            return m_Colors.TryGetValue(propertyName, out c) ? c : Color.white;
-        }
-
         public void SetColor(string propertyName, Color color)
         {
             m_Colors[propertyName] = color;
         }
 
-        public float GetFloat(string propertyName)
-        {
-            float f;
-            return m_Floats.TryGetValue(propertyName, out f) ? f : 0f;
-        }
-
-        public void SetFloat(string propertyName, float value)
-        {
-            m_Floats[propertyName] = value;
-        }
-
-        public bool HasProperty(string propertyName)
-        {
-            return true;
-        }
     }
 
     public class TextAsset : Object
@@ -274,11 +202,6 @@ namespace UnityEngine
             m_Rect = rect;
         }
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return new Sprite(texture, rect);
-        }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsToUnits)
         {
             return new Sprite(texture, rect);
@@ -286,8 +209,6 @@ namespace UnityEngine
 
         public Texture2D texture { get { return m_Texture; } }
         public Rect textureRect { get { return m_Rect; } }
-        public Rect rect { get { return m_Rect; } }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(m_Rect.width / 100f, m_Rect.height / 100f, 0f)); } }
     }
 
     public sealed class Mesh : Object
@@ -296,9 +217,6 @@ namespace UnityEngine
 
         public Vector3[] vertices = new Vector3[0];
         public Vector2[] uv = new Vector2[0];
-        public Vector2[] uv2 = new Vector2[0];
-        public Vector3[] normals = new Vector3[0];
-        public Color[] colors = new Color[0];
         public Color32[] colors32 = new Color32[0];
         public Bounds bounds;
 
@@ -308,8 +226,6 @@ namespace UnityEngine
             set { m_Indices = value; }
         }
 
-        public int vertexCount { get { return vertices.Length; } }
-
         public void MarkDynamic()
         {
         }
@@ -317,14 +233,6 @@ namespace UnityEngine
         public void SetIndices(int[] indices, MeshTopology topology, int submesh)
         {
             m_Indices = indices;
-        }
-
-        public void Clear()
-        {
-            vertices = new Vector3[0];
-            uv = new Vector2[0];
-            colors32 = new Color32[0];
-            m_Indices = new int[0];
         }
 
         public void RecalculateBounds()
@@ -347,30 +255,15 @@ namespace UnityEngine
 
     public enum MeshTopology
     {
-        Triangles = 0,
-        Quads = 2,
-        Lines = 3,
-        LineStrip = 4,
-        Points = 5
+        Triangles = 0
     }
 
     public sealed class AnimationClip : Object
     {
         public float length;
-        public WrapMode wrapMode;
     }
 
     public sealed class AudioClip : Object
     {
-        public float length;
-    }
-
-    public enum WrapMode
-    {
-        Once = 1,
-        Loop = 2,
-        PingPong = 4,
-        Default = 0,
-        ClampForever = 8
     }
 }

@@ -23,12 +23,6 @@ namespace UnityEngine
             set { m_GameObject.tag = value; }
         }
 
-        public new string name
-        {
-            get { return m_GameObject == null ? base.name : m_GameObject.name; }
-            set { if (m_GameObject == null) base.name = value; else m_GameObject.name = value; }
-        }
-
         public Renderer renderer
         {
             get { return m_GameObject.renderer; }
@@ -49,29 +43,9 @@ namespace UnityEngine
             get { return m_GameObject.animation; }
         }
 
-        public AudioSource audio
-        {
-            get { return m_GameObject.audio; }
-        }
-
-        public ParticleSystem particleSystem
-        {
-            get { return m_GameObject.particleSystem; }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return m_GameObject.tag == tag;
-        }
-
         public T GetComponent<T>()
         {
             return m_GameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
         }
 
         public Component GetComponent(string type)
@@ -79,24 +53,9 @@ namespace UnityEngine
             return m_GameObject.GetComponent(type);
         }
 
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            return m_GameObject.GetComponents(type);
-        }
-
         public T GetComponentInChildren<T>()
         {
             return m_GameObject.GetComponentInChildren<T>();
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return m_GameObject.GetComponentInChildren(type);
         }
 
         public T[] GetComponentsInChildren<T>()
@@ -107,11 +66,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public Component[] GetComponentsInChildren(Type t, bool includeInactive)
-        {
-            return m_GameObject.GetComponentsInChildren(t, includeInactive);
         }
 
         public void SendMessage(string methodName)
@@ -129,20 +83,6 @@ namespace UnityEngine
             m_GameObject.SendMessage(methodName, value, options);
         }
 
-        public void BroadcastMessage(string methodName)
-        {
-            m_GameObject.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            m_GameObject.BroadcastMessage(methodName, parameter, options);
-        }
     }
 
     public class Behaviour : Component

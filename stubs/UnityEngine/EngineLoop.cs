@@ -44,11 +44,22 @@ namespace UnityEngine
             PlayerPrefs.s_Loaded = false;
         }
 
-        /// <summary>Runs frames until Application.Quit or until maxFrames frames have run (0: no limit), then quits.</summary>
-        public static void Run(int maxFrames)
+        /// <summary>Runs frames until Application.Quit or until maxFrames frames have run (0: no limit), then quits.
+        /// With realTime, each frame takes at least FrameTime of wall-clock time, as on a device, so replies from
+        /// other threads (sockets, downloads) arrive after as many frames as they would there.</summary>
+        public static void Run(int maxFrames, bool realTime)
         {
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
             for (int i = 0; (maxFrames <= 0 || i < maxFrames) && !QuitRequested; i++)
+            {
                 Step();
+                if (realTime)
+                {
+                    int wait = (int)((i + 1) * FrameTime * 1000 - clock.ElapsedMilliseconds);
+                    if (wait > 0)
+                        System.Threading.Thread.Sleep(wait);
+                }
+            }
             Quit();
         }
 
@@ -197,11 +208,38 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        static bool s_AllLoaded;
+
+        /// <summary>A component class by name, from any loaded assembly; the assemblies beside the program are
+        /// loaded the first time a name is not found (the scripts' assembly may not be loaded yet).</summary>
         internal static Type FindType(string className)
         {
             Type found;
             if (s_Types.TryGetValue(className, out found))
                 return found;
+            found = SearchLoaded(className);
+            if (found == null && !s_AllLoaded)
+            {
+                s_AllLoaded = true;
+                foreach (string dll in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+                {
+                    try
+                    {
+                        Assembly.Load(AssemblyName.GetAssemblyName(dll));
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                found = SearchLoaded(className);
+            }
+            if (found != null)
+                s_Types[className] = found;
+            return found;
+        }
+
+        static Type SearchLoaded(string className)
+        {
             foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -216,17 +254,10 @@ namespace UnityEngine
                 foreach (Type t in types)
                 {
                     if (t != null && (t.Name == className || t.FullName == className) && typeof(Component).IsAssignableFrom(t))
-                    {
-                        found = t;
-                        break;
-                    }
+                        return t;
                 }
-                if (found != null)
-                    break;
             }
-            if (found != null)
-                s_Types[className] = found;
-            return found;
+            return null;
         }
 
         internal static Component AddComponent(GameObject go, Type type)
@@ -240,12 +271,9 @@ namespace UnityEngine
                 return go.m_Transform;
             foreach (object attr in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                RequireComponent req = (RequireComponent)attr;
-                foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                {
-                    if (t != null && go.GetComponent(t) == null)
-                        AddComponent(go, t);
-                }
+                Type t = ((RequireComponent)attr).m_Type0;
+                if (t != null && go.GetComponent(t) == null)
+                    AddComponent(go, t);
             }
             Component c = Attach(go, type);
             if (c is Behaviour)
@@ -436,10 +464,8 @@ namespace UnityEngine
                     DestroyNow(go);
             }
             Application.s_LoadedLevelName = level;
-            Time.LevelLoaded();
             if (op != null)
                 op.m_Done = true;
-            SendToAll("OnLevelWasLoaded", 0);
         }
 
         static bool KeptOnLoad(GameObject go)

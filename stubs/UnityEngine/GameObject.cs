@@ -24,12 +24,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components)
-                AddComponent(t);
-        }
-
         internal GameObject(string name, bool asset)
         {
             this.name = name;
@@ -50,11 +44,6 @@ namespace UnityEngine
             get { return m_Transform; }
         }
 
-        public bool activeSelf
-        {
-            get { return m_Active; }
-        }
-
         public bool activeInHierarchy
         {
             get
@@ -66,10 +55,9 @@ namespace UnityEngine
             }
         }
 
-        public bool active
+        public bool activeSelf
         {
-            get { return activeInHierarchy; }
-            set { SetActive(value); }
+            get { return m_Active; }
         }
 
         public void SetActive(bool value)
@@ -86,11 +74,6 @@ namespace UnityEngine
             foreach (Transform t in m_Transform.m_Children.ToArray())
                 t.m_GameObject.SetActiveRecursively(state);
             EngineLoop.ActivationChanged(this);
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         public Renderer renderer
@@ -111,16 +94,6 @@ namespace UnityEngine
         public Animation animation
         {
             get { return GetComponent<Animation>(); }
-        }
-
-        public AudioSource audio
-        {
-            get { return GetComponent<AudioSource>(); }
-        }
-
-        public ParticleSystem particleSystem
-        {
-            get { return GetComponent<ParticleSystem>(); }
         }
 
         public T AddComponent<T>() where T : Component
@@ -169,17 +142,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in m_Components)
-            {
-                if (!c.m_Destroyed && c is T)
-                    list.Add((T)(object)c);
-            }
-            return list.ToArray();
-        }
-
         public Component[] GetComponents(Type type)
         {
             List<Component> list = new List<Component>();
@@ -226,11 +188,6 @@ namespace UnityEngine
             return result;
         }
 
-        public Component[] GetComponentsInChildren(Type t)
-        {
-            return GetComponentsInChildren(t, false);
-        }
-
         public Component[] GetComponentsInChildren(Type t, bool includeInactive)
         {
             List<Component> list = new List<Component>();
@@ -261,11 +218,6 @@ namespace UnityEngine
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -276,25 +228,6 @@ namespace UnityEngine
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!activeInHierarchy)
-                return;
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in m_Transform.m_Children.ToArray())
-                child.m_GameObject.BroadcastMessage(methodName, parameter, options);
         }
 
         public static GameObject Find(string name)

@@ -17,10 +17,6 @@ namespace UnityEngine
         {
         }
 
-        public static bool Button(string text, params GUILayoutOption[] options)
-        {
-            return false;
-        }
     }
 
     public sealed class GUILayoutOption
@@ -52,11 +48,6 @@ namespace UnityEngine
             return false;
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            hitInfo = new RaycastHit();
-            return false;
-        }
     }
 
     public static class Network
@@ -73,11 +64,4 @@ namespace UnityEngine
         ConnectionFailed = 15
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T();
-        }
-    }
 }

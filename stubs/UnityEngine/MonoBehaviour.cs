@@ -9,8 +9,6 @@ namespace UnityEngine
         internal bool m_Started;
         internal bool m_Live;
 
-        public bool useGUILayout = true;
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return EngineLoop.StartCoroutine(this, routine, null);
@@ -32,25 +30,9 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine, methodName);
         }
 
-        public Coroutine StartCoroutine_Auto(IEnumerator routine)
-        {
-            return StartCoroutine(routine);
-        }
-
         public void StopCoroutine(string methodName)
         {
             EngineLoop.StopCoroutines(this, methodName, null);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            EngineLoop.StopCoroutines(this, null, routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-                routine.Stop();
         }
 
         public void StopAllCoroutines()
@@ -78,20 +60,11 @@ namespace UnityEngine
             EngineLoop.CancelInvoke(this, methodName);
         }
 
-        public bool IsInvoking()
-        {
-            return EngineLoop.IsInvoking(this, null);
-        }
-
         public bool IsInvoking(string methodName)
         {
             return EngineLoop.IsInvoking(this, methodName);
         }
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     public class YieldInstruction
@@ -111,11 +84,6 @@ namespace UnityEngine
         internal Coroutine()
         {
         }
-
-        internal void Stop()
-        {
-            m_Done = true;
-        }
     }
 
     public sealed class WaitForSeconds : YieldInstruction
@@ -128,14 +96,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_Done;
@@ -144,14 +104,5 @@ namespace UnityEngine
         {
             get { return m_Done; }
         }
-
-        public float progress
-        {
-            get { return m_Done ? 1f : 0f; }
-        }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 }

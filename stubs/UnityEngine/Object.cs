@@ -10,17 +10,22 @@ namespace UnityEngine
         string m_Name = "";
         internal bool m_Destroyed;
 
+        // A component's name is its GameObject's name.
         public string name
         {
-            get { return m_Name; }
-            set { m_Name = value; }
-        }
-
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID()
-        {
-            return m_InstanceID;
+            get
+            {
+                Component c = this as Component;
+                return c != null && c.m_GameObject != null ? c.m_GameObject.name : m_Name;
+            }
+            set
+            {
+                Component c = this as Component;
+                if (c != null && c.m_GameObject != null)
+                    c.m_GameObject.name = value;
+                else
+                    m_Name = value;
+            }
         }
 
         internal Object CloneObject()
@@ -74,7 +79,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return m_Name + " (" + GetType().FullName + ")";
+            return name + " (" + GetType().FullName + ")";
         }
 
         public static Object Instantiate(Object original)
@@ -107,19 +112,9 @@ namespace UnityEngine
             EngineLoop.DestroyNow(obj);
         }
 
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            EngineLoop.DestroyNow(obj);
-        }
-
         public static void DestroyObject(Object obj)
         {
             EngineLoop.QueueDestroy(obj, 0f);
-        }
-
-        public static void DestroyObject(Object obj, float t)
-        {
-            EngineLoop.QueueDestroy(obj, t);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -129,11 +124,6 @@ namespace UnityEngine
                 go = ((Component)target).gameObject;
             if ((object)go != null)
                 go.m_KeepOnLoad = true;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
         }
 
         public static Object FindObjectOfType(Type type)
@@ -146,25 +136,5 @@ namespace UnityEngine
         {
             return EngineLoop.FindObjectsOfType(type);
         }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++)
-                result[i] = (T)all[i];
-            return result;
-        }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSave = 4,
-        NotEditable = 8,
-        HideAndDontSave = 13
     }
 }

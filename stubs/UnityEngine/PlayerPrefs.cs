@@ -33,8 +33,6 @@ namespace UnityEngine
                 string value = Unescape(parts[2]);
                 if (parts[0] == "i")
                     s_Values[key] = int.Parse(value, CultureInfo.InvariantCulture);
-                else if (parts[0] == "f")
-                    s_Values[key] = float.Parse(value, CultureInfo.InvariantCulture);
                 else
                     s_Values[key] = value;
             }
@@ -46,8 +44,8 @@ namespace UnityEngine
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in s_Values)
             {
-                string kind = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string value = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture) : System.Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
+                string kind = kv.Value is int ? "i" : "s";
+                string value = System.Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
                 sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(value)).Append('\n');
             }
             if (Application.persistentDataPath.Length > 0)
@@ -108,11 +106,9 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static string GetString(string key) { return GetString(key, ""); }
 
         public static int GetInt(string key, int defaultValue)
@@ -120,13 +116,6 @@ namespace UnityEngine
             Load();
             object v;
             return s_Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            Load();
-            object v;
-            return s_Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
         }
 
         public static string GetString(string key, string defaultValue)

@@ -18,11 +18,6 @@ namespace UnityEngine
             return Load(path, typeof(Object));
         }
 
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path, typeof(T)) as T;
-        }
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (path == null)
@@ -37,11 +32,6 @@ namespace UnityEngine
             if (found != null)
                 s_Loaded[key] = found;
             return found;
-        }
-
-        public static Object[] LoadAll(string path)
-        {
-            return LoadAll(path, typeof(Object));
         }
 
         public static T[] LoadAll<T>(string path) where T : Object
@@ -81,10 +71,6 @@ namespace UnityEngine
             AsyncOperation op = new AsyncOperation();
             op.m_Done = true;
             return op;
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
         }
 
         static string FindFile(string pathWithoutExtension, string[] extensions)

@@ -69,7 +69,6 @@ namespace UnityEngine
             return new WWW(url);
         }
 
-        public string url { get { return m_Url; } }
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Done ? 1f : 0f; } }
         public string error { get { return m_Done ? m_Error : null; } }
@@ -168,11 +167,6 @@ namespace UnityEngine
             return bundle;
         }
 
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
-        {
-            return FromBytes(binary);
-        }
-
         byte[] Find(string name, out string entryName)
         {
             foreach (KeyValuePair<string, byte[]> kv in m_Entries)
@@ -188,11 +182,6 @@ namespace UnityEngine
             }
             entryName = null;
             return null;
-        }
-
-        public Object Load(string name)
-        {
-            return Load(name, typeof(Object));
         }
 
         public Object Load(string name, Type type)
@@ -235,12 +224,6 @@ namespace UnityEngine
             foreach (string n in new List<string>(m_Entries.Keys))
                 list.Add(Load(n, typeof(Object)));
             return list.ToArray();
-        }
-
-        public bool Contains(string name)
-        {
-            string entryName;
-            return Find(name, out entryName) != null;
         }
 
         public void Unload(bool unloadAllLoadedObjects)

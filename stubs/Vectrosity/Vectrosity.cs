@@ -9,13 +9,13 @@ public enum LineType
 
 public class VectorLine
 {
-    public Vector3[] points3;
-    public Color color;
-    public Material material;
-    public float[] lineWidths;
-    public LineType lineType;
+    internal Vector3[] points3;
+    internal Color color;
+    internal Material material;
+    internal float[] lineWidths;
+    internal LineType lineType;
     /// <summary>The points as last drawn.</summary>
-    public Vector3[] drawnPoints;
+    internal Vector3[] drawnPoints;
 
     GameObject _vectorObject;
     int _depth;

@@ -1,25 +1,52 @@
-// Stand-in for zlib.net (ComponentAce.Compression.Libs.zlib): ZOutputStream, whose one-argument form inflates zlib data written to it into the wrapped stream; runs on SharpZipLib's Inflater.
+// Stand-in for zlib.net (ComponentAce.Compression.Libs.zlib): ZOutputStream deflates (built with a level) or inflates (built without) zlib data written to it into the wrapped stream; runs on SharpZipLib.
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 
 namespace ComponentAce.Compression.Libs.zlib
 {
-    /// <summary>Each Write inflates what it can at once, so the output stream holds it before Flush.</summary>
+    public static class zlibConst
+    {
+        public const int Z_DEFAULT_COMPRESSION = -1;
+    }
+
+    /// <summary>Each Write passes on what it can at once, so the wrapped stream holds it before Flush.</summary>
     public class ZOutputStream : Stream
     {
         readonly Stream output;
-        readonly Inflater inflater = new Inflater(false);
+        readonly Inflater inflater;
+        readonly Deflater deflater;
         readonly byte[] buffer = new byte[4096];
 
         public ZOutputStream(Stream output)
         {
             this.output = output;
+            inflater = new Inflater(false);
+        }
+
+        public ZOutputStream(Stream output, int level)
+        {
+            this.output = output;
+            deflater = new Deflater(level, false);
         }
 
         public override void Write(byte[] b, int o, int c)
         {
+            if (deflater != null)
+            {
+                deflater.SetInput(b, o, c);
+                Deflate(false);
+                return;
+            }
             inflater.SetInput(b, o, c);
             Drain();
+        }
+
+        /// <summary>Writes what the deflater gives: until it wants more input, or with all set until it gives nothing more.</summary>
+        void Deflate(bool all)
+        {
+            int n;
+            while ((all || !deflater.IsNeedingInput) && (n = deflater.Deflate(buffer)) > 0)
+                output.Write(buffer, 0, n);
         }
 
         void Drain()
@@ -31,19 +58,37 @@ namespace ComponentAce.Compression.Libs.zlib
 
         public override void Flush()
         {
-            Drain();
+            if (deflater != null)
+            {
+                deflater.Flush();
+                Deflate(true);
+            }
+            else
+            {
+                Drain();
+            }
             output.Flush();
         }
 
-        /// <summary>Writes out whatever inflated data is left.</summary>
+        /// <summary>Writes out what is left: the deflated end of the stream, or the rest of the inflated data.</summary>
         public void finish()
         {
-            Drain();
+            if (deflater == null)
+            {
+                Drain();
+                return;
+            }
+            deflater.Finish();
+            Deflate(true);
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing) output.Close();
+            if (disposing)
+            {
+                finish();
+                output.Close();
+            }
             base.Dispose(disposing);
         }
 

@@ -1,0 +1,114 @@
+// Stand-in for the Unity player (the host): does what the player does at launch. It sets the Application folders,
+// builds the boot scene's objects that the scripts expect (Main, VersionNsLogic with its inspector values,
+// "UI Root (2D)" with its Camera), then runs frames at a fixed step until Application.Quit or a frame count.
+//
+//   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
+//          [--platform NAME] [--version VERSION] [--subversion N]
+// Frames keep to the wall clock (one step each) unless --fast is given.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        int frames = 0;
+        string root = null;
+        string persistent = null;
+        string platform = "Android";
+        string version = "1.0";
+        int subVersion = 0;
+        bool realTime = true;
+        for (int i = 0; i < args.Length; i++)
+        {
+            string a = args[i];
+            string next = i + 1 < args.Length ? args[i + 1] : null;
+            switch (a)
+            {
+                case "--root": root = next; i++; break;
+                case "--persistent": persistent = next; i++; break;
+                case "--step": EngineLoop.FrameTime = float.Parse(next, System.Globalization.CultureInfo.InvariantCulture); i++; break;
+                case "--fast": realTime = false; break;
+                case "--platform": platform = next; i++; break;
+                case "--version": version = next; i++; break;
+                case "--subversion": subVersion = int.Parse(next); i++; break;
+                default:
+                    if (!int.TryParse(a, out frames))
+                    {
+                        Console.Error.WriteLine("usage: Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast] [--platform NAME] [--version VERSION] [--subversion N]");
+                        return 2;
+                    }
+                    break;
+            }
+        }
+
+        root = root ?? FindRoot();
+        string assets = Path.Combine(root, "003_DragonBone");
+        persistent = persistent ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GamePlayer");
+        Directory.CreateDirectory(persistent);
+        EngineLoop.SetPaths(assets, persistent, Path.Combine(assets, "StreamingAssets"), Path.Combine(assets, "Resources"));
+
+        BuildBootScene(platform, version, subVersion);
+        EngineLoop.Run(frames, realTime);
+        return 0;
+    }
+
+    /// <summary>The checkout's root: the first folder upwards from here or from the program that holds Game.sln.</summary>
+    static string FindRoot()
+    {
+        foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+        {
+            for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+            {
+                if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
+                    return d.FullName;
+            }
+        }
+        return Directory.GetCurrentDirectory();
+    }
+
+    /// <summary>
+    /// The boot scene: objects are built inactive, given their inspector values, then activated together,
+    /// so every Awake sees its values, as when Unity loads a scene.
+    /// </summary>
+    static void BuildBootScene(string platform, string version, int subVersion)
+    {
+        GameObject uiRoot = new GameObject("UI Root (2D)");
+        uiRoot.SetActive(false);
+        uiRoot.layer = LayerMask.NameToLayer("UI");
+        uiRoot.AddComponent("UIRoot");
+        GameObject cameraGo = new GameObject("Camera");
+        cameraGo.layer = uiRoot.layer;
+        cameraGo.transform.parent = uiRoot.transform;
+        Camera camera = cameraGo.AddComponent<Camera>();
+        camera.orthographic = true;
+        camera.orthographicSize = 1f;
+        cameraGo.AddComponent("UICamera");
+
+        GameObject versionGo = new GameObject("VersionNsLogic");
+        versionGo.SetActive(false);
+        Component versionNs = versionGo.AddComponent("VersionNsLogic");
+        SetField(versionNs, "platform", platform);
+        SetField(versionNs, "Version", version);
+        SetField(versionNs, "SubVersion", subVersion);
+
+        GameObject mainGo = new GameObject("Main");
+        mainGo.SetActive(false);
+        mainGo.AddComponent("Main");
+
+        uiRoot.SetActive(true);
+        versionGo.SetActive(true);
+        mainGo.SetActive(true);
+    }
+
+    static void SetField(Component target, string field, object value)
+    {
+        if (target == null)
+            return;
+        FieldInfo f = target.GetType().GetField(field);
+        if (f != null)
+            f.SetValue(target, value);
+    }
+}
