@@ -3,9 +3,11 @@
 // "UI Root (2D)" with its Camera), then runs frames at a fixed step until Application.Quit or a frame count.
 //
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
-//          [--platform NAME] [--version VERSION] [--subversion N]
-// Frames keep to the wall clock (one step each) unless --fast is given.
+//          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]...
+// Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
+// GameObject of that name, in the given order, once it is shown (e.g. --click VisitBtn --click StartGameBtn).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -34,21 +36,25 @@ static class Program
                 case "--platform": platform = next; i++; break;
                 case "--version": version = next; i++; break;
                 case "--subversion": subVersion = int.Parse(next); i++; break;
+                case "--click": HostInput.s_Taps.Enqueue(next); i++; break;
                 default:
                     if (!int.TryParse(a, out frames))
                     {
-                        Console.Error.WriteLine("usage: Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast] [--platform NAME] [--version VERSION] [--subversion N]");
+                        Console.Error.WriteLine("usage: Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast] [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]...");
                         return 2;
                     }
                     break;
             }
         }
 
-        root = root ?? FindRoot();
+        root = Path.GetFullPath(root ?? FindRoot());
         string assets = Path.Combine(root, "003_DragonBone");
-        persistent = persistent ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GamePlayer");
+        persistent = Path.GetFullPath(persistent ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GamePlayer"));
         Directory.CreateDirectory(persistent);
-        EngineLoop.SetPaths(assets, persistent, Path.Combine(assets, "StreamingAssets"), Path.Combine(assets, "Resources"));
+        // As on a device, the program runs from its install folder, which holds the built StreamingAssets
+        // (relative resource URLs such as platformStr's are read from there).
+        Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+        EngineLoop.SetPaths(assets, persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
 
         BuildBootScene(platform, version, subVersion);
         EngineLoop.Run(frames, realTime);
@@ -97,6 +103,8 @@ static class Program
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
         mainGo.AddComponent("Main");
+        if (HostInput.s_Taps.Count > 0)
+            UnityEngine.Object.DontDestroyOnLoad(new GameObject("HostInput").AddComponent<HostInput>());
 
         uiRoot.SetActive(true);
         versionGo.SetActive(true);
@@ -110,5 +118,28 @@ static class Program
         FieldInfo f = target.GetType().GetField(field);
         if (f != null)
             f.SetValue(target, value);
+    }
+}
+
+/// <summary>The player's taps (the touch screen): each named GameObject is tapped, in order, once it has been shown
+/// for a second of wall-clock time (a person's pace, so replies to the last tap have come in).</summary>
+class HostInput : MonoBehaviour
+{
+    internal static readonly Queue<string> s_Taps = new Queue<string>();
+    readonly System.Diagnostics.Stopwatch m_Shown = new System.Diagnostics.Stopwatch();
+
+    void Update()
+    {
+        GameObject target = s_Taps.Count > 0 ? GameObject.Find(s_Taps.Peek()) : null;
+        if (target == null)
+            m_Shown.Reset();
+        else if (!m_Shown.IsRunning)
+            m_Shown.Start();
+        else if (m_Shown.ElapsedMilliseconds >= 1000)
+        {
+            Debug.Log("HostInput: tap " + s_Taps.Dequeue());
+            UICamera.Click(target);
+            m_Shown.Reset();
+        }
     }
 }

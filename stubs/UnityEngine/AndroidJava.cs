@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the Java bridge. There is no Java here: calls do nothing and return
-// defaults, so no platform SDK answers and no purchase completes.
+// defaults (a Java object such as the current activity comes back as an object with nothing behind it), so no
+// platform SDK answers and no purchase completes.
 using System;
 
 namespace UnityEngine
@@ -16,7 +17,7 @@ namespace UnityEngine
 
         public T Call<T>(string methodName, params object[] args)
         {
-            return default(T);
+            return Default<T>(methodName);
         }
 
         public void CallStatic(string methodName, params object[] args)
@@ -25,12 +26,17 @@ namespace UnityEngine
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            return default(T);
+            return Default<T>(methodName);
         }
 
         public T GetStatic<T>(string fieldName)
         {
-            return default(T);
+            return Default<T>(fieldName);
+        }
+
+        static T Default<T>(string name)
+        {
+            return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(name) : default(T);
         }
 
         public void Dispose()

@@ -14,7 +14,8 @@ namespace UnityEngine
         static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_DestroyQueue = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<string, MethodInfo[]> s_Methods = new Dictionary<string, MethodInfo[]>();
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo[]> s_Methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo[]>();
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
         static string s_PendingLevel;
         static AsyncOperation s_PendingLoad;
@@ -484,7 +485,7 @@ namespace UnityEngine
 
         static MethodInfo[] Methods(Type type, string name)
         {
-            string key = type.AssemblyQualifiedName + ":" + name;
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
             MethodInfo[] found;
             if (s_Methods.TryGetValue(key, out found))
                 return found;
@@ -522,12 +523,21 @@ namespace UnityEngine
         /// <summary>Calls a parameterless message such as Update; returns what it returned.</summary>
         internal static object CallMessage(MonoBehaviour mb, string name)
         {
-            foreach (MethodInfo m in Methods(mb.GetType(), name))
+            KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(mb.GetType(), name);
+            MethodInfo found;
+            if (!s_Messages.TryGetValue(key, out found))
             {
-                if (m.GetParameters().Length == 0)
-                    return Invoke(mb, m, null);
+                foreach (MethodInfo m in Methods(mb.GetType(), name))
+                {
+                    if (m.GetParameters().Length == 0)
+                    {
+                        found = m;
+                        break;
+                    }
+                }
+                s_Messages[key] = found;
             }
-            return null;
+            return found == null ? null : Invoke(mb, found, null);
         }
 
         /// <summary>Calls a method by name with an optional argument, as SendMessage does; false if there is none.</summary>
@@ -538,11 +548,10 @@ namespace UnityEngine
             return found;
         }
 
-        internal static object CallByName(Component target, string name, object value, bool logMissing)
+        internal static object CallByName(Component target, string name, object value)
         {
             bool found;
-            object result = CallByName(target, name, value, out found);
-            return result;
+            return CallByName(target, name, value, out found);
         }
 
         static object CallByName(Component target, string name, object value, out bool found)

@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            IEnumerator routine = EngineLoop.CallByName(this, methodName, value, true) as IEnumerator;
+            IEnumerator routine = EngineLoop.CallByName(this, methodName, value) as IEnumerator;
             if (routine == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");

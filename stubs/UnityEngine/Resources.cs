@@ -1,5 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine): Resources, loading from the project's Resources folder. Text files
-// come back as TextAsset, images as Texture2D; a missing prefab, texture or atlas comes back as a blank placeholder.
+// come back as TextAsset, images as Texture2D, a plain prefab file (<path>.prefab) as a GameObject template; a
+// missing prefab, texture or atlas comes back as a blank placeholder.
+//
+// A plain prefab file holds one line per GameObject, its indentation giving its depth under the first line:
+//   Name: ComponentType, ComponentType; field=value, field=value
+// Components are added by type name, as AddComponent(string) does. A field of one of them is set to the GameObject
+// or component at a path under the root ("." the root itself), or to a plain value. "#" starts a comment line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,6 +93,11 @@ namespace UnityEngine
         internal static Object LoadFile(string pathWithoutExtension, string name, Type type)
         {
             name = Path.GetFileName(name);
+            if ((type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) && File.Exists(pathWithoutExtension + ".prefab"))
+            {
+                GameObject prefab = LoadPrefab(pathWithoutExtension + ".prefab");
+                return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : prefab;
+            }
             if (type == typeof(Object) || type == typeof(TextAsset))
             {
                 string file = FindFile(pathWithoutExtension, s_TextExtensions);
@@ -107,6 +118,75 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        /// <summary>A plain prefab file as a template GameObject: an asset, outside the scene, that Instantiate copies.</summary>
+        static GameObject LoadPrefab(string file)
+        {
+            GameObject root = null;
+            List<KeyValuePair<int, GameObject>> parents = new List<KeyValuePair<int, GameObject>>();
+            List<KeyValuePair<GameObject, string>> settings = new List<KeyValuePair<GameObject, string>>();
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string text = line.Trim();
+                if (text.Length == 0 || text.StartsWith("#"))
+                    continue;
+                int indent = line.Length - line.TrimStart().Length;
+                string[] parts = text.Split(new[] { ';' }, 2);
+                string[] head = parts[0].Split(new[] { ':' }, 2);
+                GameObject go = new GameObject(head[0].Trim(), true);
+                while (parents.Count > 0 && parents[parents.Count - 1].Key >= indent)
+                    parents.RemoveAt(parents.Count - 1);
+                if (parents.Count > 0)
+                    go.transform.parent = parents[parents.Count - 1].Value.transform;
+                else if (root == null)
+                    root = go;
+                parents.Add(new KeyValuePair<int, GameObject>(indent, go));
+                foreach (string component in head.Length > 1 ? head[1].Split(',') : new string[0])
+                {
+                    if (component.Trim().Length > 0)
+                        go.AddComponent(component.Trim());
+                }
+                foreach (string setting in parts.Length > 1 ? parts[1].Split(',') : new string[0])
+                    settings.Add(new KeyValuePair<GameObject, string>(go, setting));
+            }
+            foreach (KeyValuePair<GameObject, string> setting in settings)
+                SetField(root, setting.Key, setting.Value.Split('=')[0].Trim(), setting.Value.Split('=')[1].Trim());
+            return root;
+        }
+
+        /// <summary>An inspector value: a GameObject or component by its path under the prefab's root ("." the root),
+        /// a plain value, or an array of them joined by "|".</summary>
+        static void SetField(GameObject root, GameObject go, string field, string value)
+        {
+            foreach (Component c in go.m_Components)
+            {
+                System.Reflection.FieldInfo f = c.GetType().GetField(field);
+                if (f != null)
+                {
+                    f.SetValue(c, Value(root, f.FieldType, value));
+                    return;
+                }
+            }
+            Debug.LogError("Prefab: no field " + field + " on " + go.name);
+        }
+
+        static object Value(GameObject root, Type t, string value)
+        {
+            if (t.IsArray)
+            {
+                string[] items = value.Split('|');
+                Array array = Array.CreateInstance(t.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++)
+                    array.SetValue(Value(root, t.GetElementType(), items[i]), i);
+                return array;
+            }
+            if (!typeof(Object).IsAssignableFrom(t))
+                return t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+            Transform found = value == "." ? root.transform : root.transform.Find(value);
+            if (found == null)
+                return null;
+            return t == typeof(GameObject) ? (object)found.gameObject : found.gameObject.GetComponent(t);
         }
 
         static Sprite NamedSprite(Texture2D tex, string name)

@@ -1,0 +1,76 @@
+// Stand-in for the game server's store: the accounts, roles, heroes and line-ups it holds, in memory.
+using System.Collections.Generic;
+using Cmd;
+
+namespace GameServer
+{
+    /// <summary>One account and, once created, its role with what it owns.</summary>
+    public class Player
+    {
+        public int Uid;
+        public string UserName;
+        public string Password;
+        public int Ticket;
+        public Role_Reponse Role;
+        public List<Hero_Response> Heroes = new List<Hero_Response>();
+        public Dictionary<TeamType, Team_Response> Teams = new Dictionary<TeamType, Team_Response>();
+    }
+
+    public class World
+    {
+        /// <summary>The servers offered in the server list; CP_READY_LOGIN sends the client to Host:Port.</summary>
+        public List<Balance_Reponse.Server> Servers = new List<Balance_Reponse.Server>();
+        public string Host = "127.0.0.1";
+        public int Port;
+        /// <summary>Minutes west of UTC, sent at logic-server login.</summary>
+        public int TimeZoneMinutesWest;
+        /// <summary>The hero a new role starts with (the front hero of the first level).</summary>
+        public int StartHeroTid = 5001;
+
+        public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
+        int m_NextUid = 10001;
+        int m_NextTicket = 1;
+
+        public Player FindByName(string userName)
+        {
+            foreach (Player p in Players.Values)
+            {
+                if (p.UserName == userName)
+                    return p;
+            }
+            return null;
+        }
+
+        public Player Add(string userName, string password)
+        {
+            Player p = new Player();
+            p.Uid = m_NextUid++;
+            p.UserName = userName;
+            p.Password = password;
+            Players.Add(p.Uid, p);
+            return p;
+        }
+
+        public int NewTicket()
+        {
+            return m_NextTicket++;
+        }
+
+        /// <summary>A new role: level 1, newbie step 0, and the start hero alone in the normal line-up.</summary>
+        public void CreateRole(Player p, string name)
+        {
+            p.Role = new Role_Reponse();
+            p.Role.rolename = name;
+            p.Role.mclevel = 1;
+            Hero_Response hero = new Hero_Response();
+            hero.uid = p.Uid;
+            hero.herotid = StartHeroTid;
+            hero.herolv = 1;
+            hero.quality = 1;
+            p.Heroes.Add(hero);
+            Team_Response team = new Team_Response();
+            team.sit_1 = StartHeroTid;
+            p.Teams[TeamType.TEAM_TYPE_NORMAL] = team;
+        }
+    }
+}

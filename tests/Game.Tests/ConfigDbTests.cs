@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Config database and tables (job I3): the databases that the build makes from the SQL beside the
+/// code (StreamingAssets of this test's output, see Game.Tests.csproj), opened as the start opens them
+/// (DataBaseMG.initialize), read by the program's table loaders (the ones ConfigMG holds), and the
+/// user database written and read back through PlayerDataLocal.
+/// </summary>
+public class ConfigDbTests : IDisposable
+{
+    readonly string m_Persistent;
+
+    public ConfigDbTests()
+    {
+        string root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "Game.sln")))
+            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+        string assets = Path.Combine(root, "003_DragonBone");
+        m_Persistent = Path.Combine(Path.GetTempPath(), "configdbtest-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_Persistent);
+        EngineLoop.SetPaths(assets, m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
+
+        // As SplashGameState opens them.
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.ConfigDB);
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.UserDB);
+        DataBaseMG.Ins.initialize();
+    }
+
+    public void Dispose()
+    {
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.ConfigDB);
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.UserDB);
+        Directory.Delete(m_Persistent, true);
+    }
+
+    [Fact]
+    public void StartFindsTheServersOfItsPlatformAndTheTablesReadTheirRows()
+    {
+        // Step 10 of the start: the platform string of Resources/platformStr picks the IPConfig row.
+        ThirdPlatformLoginMG login = ThirdPlatformLoginMG.Initialize();
+        login.SetPidAndSrvAdressInit(PlatformMG.ReadPlatformStr());
+
+        Assert.Equal("PlatformBaseInterface", login.GetPlatformType());
+        Assert.Equal("127.0.0.1", login.GetCurrentPidLoginSrv().logicServIP);
+        Assert.Equal(9301, login.GetCurrentPidLoginSrv().logicServPort);
+        Assert.Equal("127.0.0.1", login.GetCurrentPidChatSrv().logicServIP);
+        Assert.Equal(9302, login.GetCurrentPidChatSrv().logicServPort);
+
+        // An int-keyed table and a string-keyed one; the hero's rows agree with each other.
+        ActorAttributeTable attributes = new ActorAttributeTable();
+        ActorCommonConfig hero = new ActorCommonTable().GetConfigByKey(new Setting1Table().GetConfigByKey("DefaultHeroID").Value);
+        ActorAttributeConfig attribute = attributes.GetConfigByKey(hero.AttributeID);
+        Assert.Equal(1000, attribute.HP);
+        Assert.Equal(100, attribute.AttackSpeed);
+        Assert.Equal("10", new SettingTable().GetConfigByKey("SendAndRecvTime").Value);
+        Assert.Null(attributes.GetConfigByKey(999));
+    }
+
+    [Fact]
+    public void PlayerDataWrittenToTheUserDatabaseIsReadBackFromItsFile()
+    {
+        PlayerDataLocal local = new PlayerDataLocal();
+        Assert.Empty(local.GetConfig());
+
+        local.InsertIntoDB(new string[] { "7", "1" });
+        // As EquipData.Serialization writes a piece's level.
+        local.UpdateIntoDB(new string[] { "currentLevel" }, new string[] { "5" }, "listId", "7");
+
+        // Closed, the user database is opened again from GameData/UserDB.db (DES, then zlib).
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.UserDB);
+        PlayerDataConfig row = new PlayerDataLocal().GetConfigByKey("7");
+
+        Assert.Equal("5", row.Value);
+        Assert.True(File.Exists(Path.Combine(m_Persistent, "GameData", "UserDB.db")));
+    }
+}
