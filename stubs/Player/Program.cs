@@ -12,7 +12,7 @@ using System.IO;
 using System.Reflection;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
     static int Main(string[] args)
     {
@@ -79,7 +79,7 @@ static class Program
     /// The boot scene: objects are built inactive, given their inspector values, then activated together,
     /// so every Awake sees its values, as when Unity loads a scene.
     /// </summary>
-    static void BuildBootScene(string platform, string version, int subVersion)
+    public static void BuildBootScene(string platform, string version, int subVersion)
     {
         GameObject uiRoot = new GameObject("UI Root (2D)");
         uiRoot.SetActive(false);

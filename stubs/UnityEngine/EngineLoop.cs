@@ -42,6 +42,7 @@ namespace UnityEngine
             Application.s_PersistentDataPath = persistentDataPath;
             Application.s_StreamingAssetsPath = streamingAssetsPath;
             Resources.s_Root = resourcesPath;
+            Resources.s_Loaded.Clear();
             PlayerPrefs.s_Loaded = false;
         }
 

@@ -15,7 +15,7 @@ namespace UnityEngine
     public static class Resources
     {
         internal static string s_Root = "";
-        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+        internal static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
         static readonly string[] s_TextExtensions = { ".txt", ".xml", ".bytes", ".json", ".csv", ".html", ".htm", ".yaml", ".fnt" };
         static readonly string[] s_ImageExtensions = { ".png", ".jpg", ".jpeg" };
 

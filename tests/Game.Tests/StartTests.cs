@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Start and game states (job I1), resource update check and asset loading (job I2): the boot scene's
+/// objects as the host builds them, frames driven by the engine loop, the data folder a temp folder; the
+/// resources and databases are the ones beside the code (StreamingAssets of this test's output, built
+/// from the SQL, see Game.Tests.csproj).
+/// </summary>
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+    readonly string m_Root;
+    readonly string m_Persistent;
+
+    public StartTests()
+    {
+        m_Root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(m_Root, "Game.sln")))
+            m_Root = Path.GetDirectoryName(m_Root.TrimEnd(Path.DirectorySeparatorChar));
+        m_Persistent = Path.Combine(Path.GetTempPath(), "starttest-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_Persistent);
+        // platformStr names the update folder relative to the program's folder; without it the update
+        // check would fail over to the addresses written in the code, so the test stops here instead.
+        Assert.True(File.Exists(Path.Combine("StreamingAssets", "Version.txt")), "StreamingAssets/Version.txt beside the tests");
+        EngineLoop.Reset();
+        SetPaths(Path.Combine(m_Root, "003_DragonBone", "Resources"));
+    }
+
+    void SetPaths(string resources)
+    {
+        string assets = Path.Combine(m_Root, "003_DragonBone");
+        EngineLoop.SetPaths(assets, m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), resources);
+    }
+
+    /// <summary>As the player closes: OnApplicationQuit (GlobalMG.Release, cleanAllGameState), then a fresh process.</summary>
+    public void Dispose()
+    {
+        EngineLoop.Quit();
+        EngineLoop.Reset();
+        Singleton<GameStateMG>.Depose();
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.ConfigDB);
+        DataBaseMG.Ins.closeSqlConnection(DatabaseType.UserDB);
+        Directory.Delete(m_Persistent, true);
+    }
+
+    static GameObject BootUiRoot()
+    {
+        GameObject uiRoot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ReservedResource/Prefab/UI Root (2D)"));
+        uiRoot.name = "UI Root (2D)";
+        return uiRoot;
+    }
+
+    static void Run(Func<bool> until, int maxFrames)
+    {
+        for (int i = 0; i < maxFrames && !until(); i++)
+            EngineLoop.Step();
+    }
+
+    [Fact]
+    public void MainStartsTheSplashAndReachesTheLoginState()
+    {
+        BootUiRoot();
+        GameObject versionGo = new GameObject("VersionNsLogic");
+        versionGo.SetActive(false);
+        VersionNsLogic version = versionGo.AddComponent<VersionNsLogic>();
+        version.platform = "Android";
+        version.Version = "1.0";
+        version.SubVersion = 0;
+        versionGo.SetActive(true);
+        new GameObject("Main").AddComponent<Main>();
+
+        Run(() => GameObject.Find("StartGamePanel(Clone)") != null, 300);
+
+        Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+        Assert.Equal("SC_Login", Application.loadedLevelName);
+        Assert.NotNull(GameObject.Find("StartGamePanel(Clone)").GetComponent<StartGamePanelLogic>());
+        // No saved user: the login state offers the first-login choices.
+        Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
+        Assert.True(File.Exists(Path.Combine(m_Persistent, "GameData", "Database.bytes")));
+    }
+
+    [Fact]
+    public void UpdateCheckWithTheLocalVersionFinishesAndPrefabsComeFromResources()
+    {
+        BootUiRoot();
+        // As SplashGameState does first: the platform parts, whose platformStr names the update folder.
+        PlatformMG.Ins.IntializePlatformMG();
+        Assert.Equal("StreamingAssets/", PlatformMG.Ins.GetUpdataResourceUrl());
+        DynamicResourceMG.Ins.SetVersionNs("Android", "1.0", 0);
+        DynamicResourceMG.Ins.StartCoroutine("CheckVersionNeedDownLoad");
+        Run(() => DynamicResourceMG.Ins.DownLoadFinished, 30);
+
+        Assert.True(DynamicResourceMG.Ins.DownLoadFinished);
+        Assert.Equal("1.0", PlayerPrefs.GetString("Version"));
+        Assert.Equal(0, PlayerPrefs.GetInt("SubVersion"));
+        // Nothing was downloaded, so a prefab comes from Resources (a plain prefab file there).
+        GameObject prefab = DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/LoadPanel/MoreMsgPanel") as GameObject;
+        Assert.NotNull(prefab.GetComponent<MoreMessageSpin>());
+    }
+
+    [Fact]
+    public void NewerSubVersionIsDownloadedFromTheUpdateFolder()
+    {
+        // An update folder on this machine, named by a platformStr of a Resources folder of the test's own.
+        string update = Path.Combine(m_Persistent, "update") + "/";
+        string resources = Path.Combine(m_Persistent, "Resources");
+        Directory.CreateDirectory(Path.Combine(update, "1.0.1"));
+        Directory.CreateDirectory(Path.Combine(resources, "ReservedResource", "Prefab", "Update"));
+        File.WriteAllText(Path.Combine(resources, "platformStr.txt"), "PlatformBaseInterface|" + update + "|" + update);
+        File.Copy(Path.Combine(m_Root, "003_DragonBone", "Resources", "ReservedResource", "Prefab", "Update", "UpdatePanel.prefab"),
+            Path.Combine(resources, "ReservedResource", "Prefab", "Update", "UpdatePanel.prefab"));
+        File.WriteAllText(Path.Combine(update, "Version.txt"), "[\"1.0.0\",\"1.0.1\"]");
+        byte[] content = ZlibCompression.CompressByteArray(System.Text.Encoding.UTF8.GetBytes("{\"Prefab/UI/X\":\"ui\"}"));
+        File.WriteAllBytes(Path.Combine(update, "1.0.1", "BundleContent.unity3d"), content);
+        File.WriteAllText(Path.Combine(update, "1.0.1", "NewAssetBundleInfo.txt"), "[\"BundleContent#" + content.Length + "\"]");
+        SetPaths(resources);
+        new GameObject("UI Root (2D)");
+        PlatformMG.Ins.IntializePlatformMG();
+        Assert.Equal(update, PlatformMG.Ins.GetUpdataResourceUrl());
+
+        DynamicResourceMG.Ins.SetVersionNs("Android", "1.0", 0);
+        DynamicResourceMG.Ins.StartCoroutine("CheckVersionNeedDownLoad");
+        Run(() => DynamicResourceMG.Ins.DownLoadFinished, 60);
+
+        Assert.True(DynamicResourceMG.Ins.DownLoadFinished);
+        Assert.Equal(1, PlayerPrefs.GetInt("SubVersion"));
+        Assert.Equal("1.0.1", PlayerPrefs.GetString("BundleContent"));
+        Assert.Equal("{\"Prefab/UI/X\":\"ui\"}", File.ReadAllText(Path.Combine(m_Persistent, "BundleContent.unity3d")));
+    }
+}
