@@ -77,7 +77,7 @@ public class ArcadePanelRightNodeLogic : MonoBehaviour
     }
     void OnEnterBtnClick(GameObject go)
     {
-        Singleton<ArcadeMG>.Ins.RequestArcadeEnter(Singleton<ArcadeMG>.Ins._ArcadeData.templateidx,true,OnGetEnterResponse);
+        Singleton<ArcadeMG>.Ins.RequestArcadeEnter(Singleton<ArcadeMG>.Ins._ArcadeData.templateidx,false,OnGetEnterResponse);
     }
 
     void OnGetEnterResponse(bool isSuccess)

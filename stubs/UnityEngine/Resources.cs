@@ -123,54 +123,42 @@ namespace UnityEngine
         /// <summary>A plain prefab file as a template GameObject: an asset, outside the scene, that Instantiate copies.</summary>
         static GameObject LoadPrefab(string file)
         {
-            GameObject root = null;
             List<KeyValuePair<int, GameObject>> parents = new List<KeyValuePair<int, GameObject>>();
-            List<KeyValuePair<GameObject, string>> settings = new List<KeyValuePair<GameObject, string>>();
+            List<KeyValuePair<Component, string>> settings = new List<KeyValuePair<Component, string>>();
             foreach (string line in File.ReadAllLines(file))
             {
-                string text = line.Trim();
-                if (text.Length == 0 || text.StartsWith("#"))
+                if (line.Trim().Length == 0 || line.Trim().StartsWith("#"))
                     continue;
                 int indent = line.Length - line.TrimStart().Length;
-                string[] parts = text.Split(new[] { ';' }, 2);
-                string[] head = parts[0].Split(new[] { ':' }, 2);
+                string[] parts = (line.Trim() + ";").Split(';');
+                string[] head = (parts[0] + ":").Split(':');
                 GameObject go = new GameObject(head[0].Trim(), true);
                 while (parents.Count > 0 && parents[parents.Count - 1].Key >= indent)
                     parents.RemoveAt(parents.Count - 1);
                 if (parents.Count > 0)
                     go.transform.parent = parents[parents.Count - 1].Value.transform;
-                else if (root == null)
-                    root = go;
                 parents.Add(new KeyValuePair<int, GameObject>(indent, go));
-                foreach (string component in head.Length > 1 ? head[1].Split(',') : new string[0])
-                {
-                    if (component.Trim().Length > 0)
-                        go.AddComponent(component.Trim());
-                }
-                foreach (string setting in parts.Length > 1 ? parts[1].Split(',') : new string[0])
-                    settings.Add(new KeyValuePair<GameObject, string>(go, setting));
+                foreach (string component in head[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    go.AddComponent(component.Trim());
+                foreach (string setting in parts[1].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    settings.Add(new KeyValuePair<Component, string>(go.transform, setting));
             }
-            foreach (KeyValuePair<GameObject, string> setting in settings)
-                SetField(root, setting.Key, setting.Value.Split('=')[0].Trim(), setting.Value.Split('=')[1].Trim());
+            GameObject root = parents[0].Value;
+            foreach (KeyValuePair<Component, string> setting in settings)
+            {
+                string name = setting.Value.Split('=')[0].Trim();
+                Component owner = setting.Key.gameObject.m_Components.Find(c => c.GetType().GetField(name) != null);
+                System.Reflection.FieldInfo field = owner == null ? null : owner.GetType().GetField(name);
+                if (field == null)
+                    Debug.LogError("Prefab " + file + ": no field " + name + " on " + setting.Key.name);
+                else
+                    field.SetValue(owner, Value(root, field.FieldType, setting.Value.Split('=')[1].Trim()));
+            }
             return root;
         }
 
         /// <summary>An inspector value: a GameObject or component by its path under the prefab's root ("." the root),
         /// a plain value, or an array of them joined by "|".</summary>
-        static void SetField(GameObject root, GameObject go, string field, string value)
-        {
-            foreach (Component c in go.m_Components)
-            {
-                System.Reflection.FieldInfo f = c.GetType().GetField(field);
-                if (f != null)
-                {
-                    f.SetValue(c, Value(root, f.FieldType, value));
-                    return;
-                }
-            }
-            Debug.LogError("Prefab: no field " + field + " on " + go.name);
-        }
-
         static object Value(GameObject root, Type t, string value)
         {
             if (t.IsArray)
@@ -184,9 +172,7 @@ namespace UnityEngine
             if (!typeof(Object).IsAssignableFrom(t))
                 return t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             Transform found = value == "." ? root.transform : root.transform.Find(value);
-            if (found == null)
-                return null;
-            return t == typeof(GameObject) ? (object)found.gameObject : found.gameObject.GetComponent(t);
+            return found == null ? null : t == typeof(GameObject) ? (object)found.gameObject : found.gameObject.GetComponent(t);
         }
 
         static Sprite NamedSprite(Texture2D tex, string name)

@@ -21,6 +21,7 @@ public class ConfigDbTests : IDisposable
         string assets = Path.Combine(root, "003_DragonBone");
         m_Persistent = Path.Combine(Path.GetTempPath(), "configdbtest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_Persistent);
+        GameHost.Reset();
         EngineLoop.SetPaths(assets, m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
 
         // As SplashGameState opens them.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -17,10 +18,7 @@ public static class GameHost
 
     public static Server Boot(Func<bool> until = null, int maxFrames = 3000)
     {
-        if (s_Server != null)
-            s_Server.Stop();
-        EngineLoop.Reset();
-        ResetStatics();
+        Reset();
         string folder = Path.Combine(Path.GetTempPath(), "gamehost-" + Guid.NewGuid().ToString("N"));
         string persistent = Path.Combine(folder, "persistent");
         Directory.CreateDirectory(persistent);
@@ -34,6 +32,16 @@ public static class GameHost
         Program.BuildBootScene("Android", "1.0", 0);
         Frames(until ?? (() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE), maxFrames);
         return s_Server;
+    }
+
+    /// <summary>A new process's state: no scene objects, no scheduled work, the game's statics as first loaded.</summary>
+    public static void Reset()
+    {
+        if (s_Server != null)
+            s_Server.Stop();
+        s_Server = null;
+        EngineLoop.Reset();
+        ResetStatics();
     }
 
     /// <summary>Steps frames until the condition holds or the frames run out; returns the condition.</summary>
@@ -51,29 +59,42 @@ public static class GameHost
     }
 
     /// <summary>
-    /// What a new process would hold: every static field of the game's and the stand-ins' classes back to its
-    /// initial value (class constructors run again), and every Singleton's instance dropped.
+    /// What a new process would hold: every static field of the game's and the stand-ins' classes (and of the
+    /// generic classes as the code closes them, e.g. EventCenter&lt;NetProtocol&gt;) back to its initial value (class
+    /// constructors run again), and every Singleton's instance dropped.
     /// </summary>
     static void ResetStatics()
     {
-        foreach (Assembly assembly in new[] { typeof(Main).Assembly, typeof(UICamera).Assembly, typeof(Holoville.HOTween.HOTween).Assembly })
+        Assembly[] assemblies = { typeof(Main).Assembly, typeof(UICamera).Assembly, typeof(Holoville.HOTween.HOTween).Assembly };
+        HashSet<Type> types = new HashSet<Type>();
+        foreach (Assembly assembly in assemblies)
         {
             foreach (Type type in assembly.GetTypes())
             {
-                if (type.ContainsGenericParameters)
-                    continue;
-                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                types.Add(type);
+                foreach (MemberInfo member in type.GetMembers(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!field.IsLiteral && !field.IsInitOnly)
-                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                    Type used = member is FieldInfo f ? f.FieldType : member is PropertyInfo p ? p.PropertyType : member is MethodInfo m ? m.ReturnType : null;
+                    if (used != null && used.IsConstructedGenericType && !used.ContainsGenericParameters && Array.IndexOf(assemblies, used.Assembly) >= 0)
+                        types.Add(used);
                 }
-                if (type.TypeInitializer != null)
-                    RunClassConstructor(type);
-                if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
-                    typeof(Singleton<>).MakeGenericType(type).GetMethod("Depose").Invoke(null, null);
-                if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(BaseMonoMG<>))
-                    type.BaseType.GetField("m_Ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             }
+        }
+        foreach (Type type in types)
+        {
+            if (type.ContainsGenericParameters)
+                continue;
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!field.IsLiteral && !field.IsInitOnly)
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            }
+            if (type.TypeInitializer != null)
+                RunClassConstructor(type);
+            if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+                typeof(Singleton<>).MakeGenericType(type).GetMethod("Depose").Invoke(null, null);
+            if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(BaseMonoMG<>))
+                type.BaseType.GetField("m_Ins", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
     }
 

@@ -21,7 +21,7 @@ public class NetworkTests : IDisposable
         m_Dir = Path.Combine(Path.GetTempPath(), "nettest-" + Guid.NewGuid().ToString("N"));
         string persistent = Path.Combine(m_Dir, "persistent");
         Directory.CreateDirectory(Path.Combine(persistent, "GameData"));
-        EngineLoop.Reset();
+        GameHost.Reset();
         EngineLoop.SetPaths(m_Dir, persistent, Path.Combine(m_Dir, "StreamingAssets"), Path.Combine(m_Dir, "Resources"));
 
         // The config database as DataBaseMG opens it (SQLite, zlib, DES), holding the settings the

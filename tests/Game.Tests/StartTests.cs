@@ -22,8 +22,10 @@ public class StartTests : IDisposable
             m_Root = Path.GetDirectoryName(m_Root.TrimEnd(Path.DirectorySeparatorChar));
         m_Persistent = Path.Combine(Path.GetTempPath(), "starttest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_Persistent);
-        // platformStr names the update folder relative to the program's folder; without it the update
-        // check would fail over to the addresses written in the code, so the test stops here instead.
+        // platformStr names the update folder relative to the program's folder (the host runs from there);
+        // without it the update check would fail over to the addresses written in the code, so the test
+        // stops here instead.
+        Directory.SetCurrentDirectory(AppContext.BaseDirectory);
         Assert.True(File.Exists(Path.Combine("StreamingAssets", "Version.txt")), "StreamingAssets/Version.txt beside the tests");
         EngineLoop.Reset();
         SetPaths(Path.Combine(m_Root, "003_DragonBone", "Resources"));
@@ -53,33 +55,17 @@ public class StartTests : IDisposable
         return uiRoot;
     }
 
-    static void Run(Func<bool> until, int maxFrames)
-    {
-        for (int i = 0; i < maxFrames && !until(); i++)
-            EngineLoop.Step();
-    }
-
     [Fact]
     public void MainStartsTheSplashAndReachesTheLoginState()
     {
-        BootUiRoot();
-        GameObject versionGo = new GameObject("VersionNsLogic");
-        versionGo.SetActive(false);
-        VersionNsLogic version = versionGo.AddComponent<VersionNsLogic>();
-        version.platform = "Android";
-        version.Version = "1.0";
-        version.SubVersion = 0;
-        versionGo.SetActive(true);
-        new GameObject("Main").AddComponent<Main>();
-
-        Run(() => GameObject.Find("StartGamePanel(Clone)") != null, 300);
+        GameHost.Boot(() => GameObject.Find("StartGamePanel(Clone)") != null, 600);
 
         Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
         Assert.Equal("SC_Login", Application.loadedLevelName);
         Assert.NotNull(GameObject.Find("StartGamePanel(Clone)").GetComponent<StartGamePanelLogic>());
         // No saved user: the login state offers the first-login choices.
         Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
-        Assert.True(File.Exists(Path.Combine(m_Persistent, "GameData", "Database.bytes")));
+        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "GameData", "Database.bytes")));
     }
 
     [Fact]
@@ -91,7 +77,7 @@ public class StartTests : IDisposable
         Assert.Equal("StreamingAssets/", PlatformMG.Ins.GetUpdataResourceUrl());
         DynamicResourceMG.Ins.SetVersionNs("Android", "1.0", 0);
         DynamicResourceMG.Ins.StartCoroutine("CheckVersionNeedDownLoad");
-        Run(() => DynamicResourceMG.Ins.DownLoadFinished, 30);
+        GameHost.Frames(() => DynamicResourceMG.Ins.DownLoadFinished, 30);
 
         Assert.True(DynamicResourceMG.Ins.DownLoadFinished);
         Assert.Equal("1.0", PlayerPrefs.GetString("Version"));
@@ -123,7 +109,7 @@ public class StartTests : IDisposable
 
         DynamicResourceMG.Ins.SetVersionNs("Android", "1.0", 0);
         DynamicResourceMG.Ins.StartCoroutine("CheckVersionNeedDownLoad");
-        Run(() => DynamicResourceMG.Ins.DownLoadFinished, 60);
+        GameHost.Frames(() => DynamicResourceMG.Ins.DownLoadFinished, 60);
 
         Assert.True(DynamicResourceMG.Ins.DownLoadFinished);
         Assert.Equal(1, PlayerPrefs.GetInt("SubVersion"));

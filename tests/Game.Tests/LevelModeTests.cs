@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cmd;
+using GameServer;
+using Net;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Area d1, the level modes (jobs F15-F21): each mode's manager or logic as its panel or button calls it, the
+/// stand-in server's reply, and the state the program keeps; the level start is handed to the level state.
+/// </summary>
+static class LevelModeHost
+{
+    public static Server Boot()
+    {
+        return GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+    }
+
+    /// <summary>The player's energy, loaded as the main menu loads the items (CP_LOAD_ITEM).</summary>
+    public static void GiveEnergy(Server server, int energy)
+    {
+        ItemList_Response items = new ItemList_Response();
+        items.list.Add(new ItemData_Response { itemidx = 1, templateidx = 9301, itemnum = energy });
+        server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(items));
+        Singleton<GlobalMG>.Ins.m_MainScene.LoadAllItemsWithSrv(0);
+        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == energy));
+    }
+
+    public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
+    {
+        Assert.True(GameHost.Frames(() => server.Received.Any(r => r.Key == cmd)), cmd + " not sent");
+        return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
+    }
+}
+
+/// <summary>One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
+public static class LevelModeTests
+{
+    [Collection("Engine")]
+    public class StoryLevelTests
+    {
+        LevelData Levels { get { return Singleton<DataCenter>.Ins.m_LevelData; } }
+
+        [Fact]
+        public void ProgressFromTheServerPassesLevelsAndOpensTheNext()
+        {
+            Server server = LevelModeHost.Boot();
+            TowerList_Response towers = new TowerList_Response();
+            towers.list.Add(new Tower_Response { toweridx = 130000001, appraise = 3, passnum = 1 });
+            server.Register(NetProtocol.CP_GET_TOWERS, (body, session) => Server.Reply(towers));
+
+            Singleton<GlobalMG>.Ins.m_LevelControl.synchronizeWithServer();
+
+            Assert.True(GameHost.Frames(() => Levels.levelInfos[130000001].isPassed));
+            Assert.Equal(3, Levels.levelInfos[130000001].Rank);
+            Assert.False(Levels.levelInfos[130000002].isLocked);
+            Assert.True(Levels.levelInfos[130000003].isLocked);
+            Assert.Equal(130000001, Levels.topestLevelConfigId);
+
+            // A lost level opens nothing; a won one is passed with its rank and opens the next.
+            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
+            Assert.True(Levels.levelInfos[130000003].isLocked);
+            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 2, true);
+            Assert.False(Levels.levelInfos[130000003].isLocked);
+            Assert.True(Levels.levelInfos[130000003].ShouldUnlockAnim);
+            Assert.Equal(130000002, Levels.topestLevelConfigId);
+        }
+
+        [Fact]
+        public void FloorStarRewardsLoadAndAClaimIsKeptOnlyWhenTheServerAgrees()
+        {
+            Server server = LevelModeHost.Boot();
+            server.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
+                Server.Reply(new TowerReward { levelidx = Server.Read<TowerLevel>(body).levelidx, rewardlist = { 1 } }));
+            List<int> loaded = null;
+            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardData(130100001, (list, floor) => loaded = list);
+            Assert.True(GameHost.Frames(() => loaded != null));
+            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
+
+            // A refused claim (the stars are short) adds nothing; a granted one is kept with the floor's rewards.
+            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Error(1));
+            bool answered = false;
+            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
+            Assert.Equal(2, LevelModeHost.Sent<TowerReward>(server, NetProtocol.CP_REWARD_STAR).starnum);
+            GameHost.Frames(() => false, 30);
+            Assert.False(answered);
+            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
+
+            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Reply(new ItemList_Response()));
+            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
+            Assert.True(GameHost.Frames(() => answered));
+            Assert.Equal(new[] { 1, 2 }, Levels.StarRewardData[1]);
+        }
+
+        [Fact]
+        public void ALevelResetIsCountedOnlyWhenTheServerGrantsIt()
+        {
+            Server server = LevelModeHost.Boot();
+            LevelInfo level = Levels.levelInfos[130000001];
+            level.TriedTime = 3;
+            List<bool> results = new List<bool>();
+            // The level panel's reset; the player confirms the cost, and the confirm button sends the reset.
+            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Error(2));
+            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
+            Assert.True(GameHost.Frames(() => results.Count == 1));
+            Assert.Equal(3, level.TriedTime);
+
+            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Reply(null));
+            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
+            Assert.True(GameHost.Frames(() => results.Count == 2));
+            Assert.Equal(new[] { false, true }, results);
+            Assert.Equal(0, level.TriedTime);
+            Assert.Equal(1, level.ResetTime);
+        }
+
+        [Fact]
+        public void StartingALevelEntersTheTowerAndHandsTheLevelToTheLevelState()
+        {
+            Server server = LevelModeHost.Boot();
+            LevelInfo level = Levels.levelInfos[130000001];
+            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, level, null);
+
+            // No energy: nothing goes out.
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            GameHost.Frames(() => false, 30);
+            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_TOWER);
+
+            // The server refuses (11081, energy short): the game stays where it is.
+            LevelModeHost.GiveEnergy(server, 10);
+            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Error(11081));
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            Assert.Equal(130000001, LevelModeHost.Sent<TowerIdx_Request>(server, NetProtocol.CP_ENTER_TOWER).toweridx);
+            GameHost.Frames(() => false, 30);
+            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+
+            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Reply(null));
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            Assert.Equal(130000001, Levels.LastEnteredLevelID);
+        }
+    }
+
+    [Collection("Engine")]
+    public class ArcadeTests
+    {
+        [Fact]
+        public void ArcadeDataLoadsAndTheEnterReplyReachesTheCaller()
+        {
+            Server server = LevelModeHost.Boot();
+            server.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(new ProGrd_Response { templateidx = 130004001, score = 120 }));
+            Singleton<ArcadeMG>.Ins.RequestArcadeData();
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.OwnArcadePoint == 120));
+
+            // Refused entry and accepted entry both come back to the caller, with the level asked for.
+            List<bool> entered = new List<bool>();
+            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Error(5));
+            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, false, ok => entered.Add(ok));
+            Assert.True(GameHost.Frames(() => entered.Count == 1));
+            ProGrd_Request request = LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD);
+            Assert.Equal(1, request.type);
+            Assert.Equal(130000001, request.templateidx);
+            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Reply(null));
+            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, true, ok => entered.Add(ok));
+            Assert.True(GameHost.Frames(() => entered.Count == 2));
+            Assert.Equal(new[] { false, true }, entered);
+            Assert.Equal(2, LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+
+            // A reset bought without the tokens for it is not asked for.
+            Singleton<ArcadeMG>.Ins.RequestBuyArcadeResetTime();
+            GameHost.Frames(() => false, 30);
+            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_BUY_RESET);
+
+            // The team chosen, the level loaded last is handed to the level state.
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Select_Arcade_Level, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
+            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+        }
+    }
+
+    [Collection("Engine")]
+    public class BraveMazeTests
+    {
+        [Fact]
+        public void MazeCountsComeFromTheServerAndFinishedLevelsCountAgainstTheirMaze()
+        {
+            Server server = LevelModeHost.Boot();
+            // As the maze panel opens: fresh maze data, then the counts from the server.
+            Singleton<DataCenter>.Ins.m_BraveMazeData = new BraveMazeData();
+            Singleton<DataCenter>.Ins.m_BraveMazeData.initialize();
+            OtherTower_List towers = new OtherTower_List();
+            towers.list.Add(new OtherTower_Response { toweridx = 130200001, enter = 2, reset = 1, cdtime = 50 });
+            server.Register(NetProtocol.CP_LOAD_OTHERTOWER, (body, session) => Server.Reply(towers));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_OTHERTOWER, null);
+            Dictionary<int, BraveMazeInfo> mazes = Singleton<DataCenter>.Ins.m_BraveMazeData.barveInfos;
+            Assert.True(GameHost.Frames(() => mazes[130200001].TriedTime == 2));
+            Assert.Equal(1, mazes[130200001].ResetTime);
+            Assert.Equal(50, mazes[130200001].EnterCDStamp);
+
+            // Any finish counts in the first maze; only a win in the third.
+            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
+            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 0, false);
+            Assert.Equal(3, mazes[130200001].TriedTime);
+            Assert.Equal(0, mazes[130200003].TriedTime);
+            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 3, true);
+            Assert.Equal(1, mazes[130200003].TriedTime);
+        }
+    }
+
+    [Collection("Engine")]
+    public class ExpeditionTests
+    {
+        [Fact]
+        public void ExpeditionStateLoadsWithTheResetsTheVipLevelLeaves()
+        {
+            Server server = LevelModeHost.Boot();
+            ExpeditionTowerInfo info = new ExpeditionTowerInfo { curr_toweridx = 4, reset_count = 1 };
+            info.my_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 300 });
+            info.enemy_player_list.Add(77);
+            server.Register(NetProtocol.CP_TOWER_LOAD_EXPEDITION, (body, session) => Server.Reply(info));
+            bool loaded = false;
+            Singleton<NotificationMG>.Ins.AddListener(AllEvent.On_Load_Yuan_Zheng, () => loaded = true);
+
+            // As the main scene's expedition button does.
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
+
+            Assert.True(GameHost.Frames(() => loaded));
+            YuanzhengData data = Singleton<DataCenter>.Ins.m_YuanzhengData;
+            Assert.Equal(4, data.currentTowerIdx);
+            Assert.Equal(300, Singleton<YuanzhengMG>.Ins.getHeroHpById(100100001));
+            Assert.Equal(new[] { 77 }, data.enemyPlayList);
+            // VIP 0 allows one reset (Vip.Expedition), and one is used.
+            Assert.Equal(0, data.leftResetCount);
+
+            // The tower's opponent (as the expedition panel keeps him): only his heroes still alive fight, with the
+            // health they have left.
+            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 40 });
+            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 999, hero_hp = 0 });
+            loaded = false;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
+            Assert.True(GameHost.Frames(() => loaded));
+            data.m_ChallengePlayer = new PlayerData();
+            data.m_ChallengePlayer.choosedRole.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
+            RoleData dead = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
+            dead._ConfigId = 999;
+            data.m_ChallengePlayer.choosedRole.Add(dead);
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Yuan_Zheng_Level_Btn, 130019001);
+            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+            RoleData enemy = Assert.Single(Singleton<YuanzhengMG>.Ins.m_EnemyTeam);
+            Assert.Equal(100100001, enemy._ConfigId);
+            Assert.Equal(40, enemy.HeroHp);
+        }
+    }
+
+    [Collection("Engine")]
+    public class WorldBossTests
+    {
+        [Fact]
+        public void TheBossLoadsAndAnEntryGrantedStartsItsLevel()
+        {
+            Server server = LevelModeHost.Boot();
+            WorldBossInfo boss = new WorldBossInfo { templateidx = 9, toweridx = 130016001, starttime = 1, endtime = int.MaxValue, defaulthp = 1000 };
+            server.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) => Server.Reply(boss));
+            Singleton<WorldBossMG>.Ins.QueryStartTime();
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo != null));
+
+            // All challenges used (11092): no level.
+            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Error(11092));
+            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
+            Assert.Equal(9, LevelModeHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_ENTER_WORLDBOSS).templateidx);
+            GameHost.Frames(() => false, 30);
+            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+
+            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Reply(boss));
+            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
+            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+        }
+    }
+
+    [Collection("Engine")]
+    public class ChallengeTests
+    {
+        [Fact]
+        public void LadderInfoLoadsAndTheOpponentsGearLeadsToTheFight()
+        {
+            Server server = LevelModeHost.Boot();
+            server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 3 }));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ARENA, null);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo != null));
+            Assert.Equal(5, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.rank);
+            LevelModeHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
+
+            // The opponent as the CP_TEAM_HEROS reply leaves him; his gear (CP_ARENA_ITEMS) sends the challenge.
+            Singleton<DataCenter>.Ins.m_ChallengeData.m_ChallengePlayer = new PlayerData { PlayerId = 77 };
+            server.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) => Server.Reply(new ItemList_Response()));
+            server.Register(NetProtocol.CP_ARENA_ENTER, (body, session) => Server.Reply(new ArenaEnter_Response { count = 2 }));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_ARENA_ITEMS, new HeroIdxList_Request());
+
+            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            ArenaEnter_Request enter = LevelModeHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER);
+            Assert.Equal(77, enter.targetuid);
+            Assert.Equal(1, enter.agreement);
+        }
+    }
+
+    [Collection("Engine")]
+    public class ColiseumTests
+    {
+        [Fact]
+        public void ColiseumDataLoadsAndTheOpponentsGearLeadsToTheFightOnlyWhenGranted()
+        {
+            Server server = LevelModeHost.Boot();
+            ColiseumData coliseum = Singleton<DataCenter>.Ins.m_ColiseumData;
+            server.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) => Server.Reply(new ArenaPlayerData { uid = 1, rank = 12, victory = 4 }));
+            ATeamData_list attack = new ATeamData_list();
+            for (int i = 0; i < 3; i++)
+                attack.list.Add(new TeamData());
+            server.Register(NetProtocol.CP_LOAD_ATTACKTEAM, (body, session) => Server.Reply(attack));
+            ColiseumPanelLogic.LoadDataFromSrv();
+            Assert.True(GameHost.Frames(() => coliseum.m_ArenaPlayerData != null && coliseum.m_AttackQueues[2] != null));
+            Assert.Equal(12, coliseum.m_ArenaPlayerData.rank);
+            foreach (NetProtocol cmd in new[] { NetProtocol.CP_LOAD_ARENAROLETEAM, NetProtocol.CP_LOAD_CHALLENGEOBJ })
+                LevelModeHost.Sent<object>(server, cmd);
+
+            // The opponent chosen and his defence teams loaded (as the coliseum panels leave them); his gear
+            // (CP_LOAD_ARENAITEMS) sends the fight, and only a granted one starts the level.
+            coliseum.currentTargetId = 77;
+            TargetColiseumData target = new TargetColiseumData();
+            for (int i = 0; i < 3; i++)
+            {
+                target.m_defenseQueues[i] = new ColiseumQueue();
+                target.m_defenseQueues[i].list.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
+            }
+            coliseum.m_TargetColiseumDataDic[77] = target;
+            ItemList_Response gear = new ItemList_Response();
+            gear.list.Add(new ItemData_Response { itemidx = 5, templateidx = 1001, itemnum = 1, herotid = 100100001 });
+            server.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) => Server.Reply(gear));
+            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Error(3));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
+            Assert.Equal(77, LevelModeHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
+            GameHost.Frames(() => false, 30);
+            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+
+            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Reply(null));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
+            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            Assert.Equal(3, Singleton<ArenaMG>.Ins.m_EnemyTeam.Count);
+            Assert.Same(target.m_defenseQueues[0].list, Singleton<ArenaMG>.Ins.m_EnemyTeam[0]);
+        }
+    }
+}
