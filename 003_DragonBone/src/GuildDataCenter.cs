@@ -434,9 +434,9 @@ public class GuildDataCenter
 
     public void LoadMyGuildDataFromSrv()
     {
-        // This only resets the flag. The request itself is not sent here, and the flag becomes
-        // true once the reply handler runs.
+        // The flag becomes true once the reply handler (CP_LOAD_ROLEGUILD_Handler) runs.
         m_bHasReceiveMyGuildData = false;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ROLEGUILD, null);
     }
 
     /// <summary>

@@ -14,11 +14,17 @@ public class HeroShopMG : Singleton<HeroShopMG>
 
     private List<int> unLockHeroList = new List<int>();
 
+    public HeroShopMG()
+    {
+        EventMG.ProtocolEvent.AddFunc(NetProtocol.CP_LOAD_HEROLOCK, OnLoadHeroLockSrvResponse);
+        EventMG.ProtocolEvent.AddFunc(NetProtocol.CP_SYNC_HEROLOCK, OnSetHeroLockSrvResponse);
+    }
     /// <summary>
     /// Rebuilds entries from config; unlock flags stay false until the server lock data arrives.
     /// </summary>
     public void Init()
     {
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_HEROLOCK, null);
         shopHerosList.Clear();
 
         foreach (HeroShopConfig heroShopconfig in Singleton<ConfigMG>.Ins.m_HeroShopTable.GetConfig().Values)
@@ -32,7 +38,7 @@ public class HeroShopMG : Singleton<HeroShopMG>
 
 
     /// <summary>
-    /// Removes the two protocol handlers; registering them is not done in this class.
+    /// Removes the two protocol handlers that the constructor registers.
     /// </summary>
     public void Release()
     {

@@ -203,7 +203,7 @@ public class LevelWinOrLoseLogic : iCombatLogic
         }
         foreach (int actorUId in new List<int>(_expBarActors))
         {
-            CombatSystem.Ins.BroadcastEvent(CombatEvent.UI_Show_Exp_Bar, actorUId, null);
+            CombatSystem.Ins.BroadcastEvent(CombatEvent.UI_Show_Exp_Bar, actorUId, null, null);
         }
     }
 

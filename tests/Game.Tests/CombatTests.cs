@@ -26,7 +26,8 @@ public class CombatTests
         GameObject ui = new GameObject("CombatUISystem");
         ui.SetActive(false);
         CombatUICreator uiCreator = ui.AddComponent<CombatUICreator>();
-        uiCreator.uiroot = GameObject.Find("UI Root (2D)");
+        uiCreator.uiroot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ReservedResource/Prefab/UI Root (2D)"));
+        uiCreator.uiroot.name = "UI Root (2D)";
         uiCreator.ActorUIRoot = new GameObject("ActorUIRoot");
         uiCreator.ActorUIRoot.transform.parent = uiCreator.uiroot.transform;
         ui.SetActive(true);
@@ -58,18 +59,80 @@ public class CombatTests
         Singleton<GameStateMG>.Ins.switchToGameState(GameState.LEVEL_STATE, param);
         Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_Combat", 60));
         BuildCombatScene();
-        Assert.NotNull(CameraControl.Instance); //PROBE
     }
 
-    [Fact]
-    public void C1_LevelStatePreparesTheLevelAndEntersItsFirstRoom()
+    /// <summary>Boots to the login state and enters story level 130000001 with the hero 100100001 as uid 1.</summary>
+    static Server BootIntoLevel()
     {
         Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
         Debug.logged += (a, b, c) => System.IO.File.AppendAllText("/tmp/teamb/log.txt", c + ": " + a + "\n" + b + "\n"); //PROBE
+        AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (!(e.Exception is System.Reflection.TargetInvocationException)) System.IO.File.AppendAllText("/tmp/teamb/fce.txt", e.Exception.ToString() + "\n"); }; //PROBE
         RoleData hero = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
         hero.heroID = 1;
         EnterLevel(130000001, LevelMode.Normal, hero);
-        GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 300);
-        Assert.Equal(LevelState.EnterLevel, LevelMG.Ins.currentState);
+        Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 300));
+        return server;
+    }
+
+    [Fact]
+    public void C1_LevelStatePreparesTheLevelCreatesTheHeroAndItsHudAndEntersTheRoom()
+    {
+        BootIntoLevel();
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        Assert.Equal(130000001, combat.m_LevelConfig.ID);
+        Assert.Equal(1, SceneManager.Ins.GetRoomCount());
+        Assert.True(BaseMonoMG<NetMG>.Ins._IsVirtualNetWork);
+        Assert.Equal(new List<int> { 1 }, combat.m_PlayerActorIds);
+        // C2: the hero's actor, its view dressed from the Knight skeleton (I8), and its HUD (C5).
+        ActorData actor = combat.m_CombatActorDatas[1];
+        Assert.Equal(100100001, actor._OriginDatas._ConfigId);
+        Assert.NotNull(GameObject.Find("ActorHUD(Clone)").GetComponent<ActorBloodUIScript>());
+        Assert.IsType<LevelWinOrLoseLogic>(ClientLogic.Ins._levelWinOrLoss);
+    }
+
+    [Fact]
+    public void C6_AWonLevelIsReportedAndTheServersResultStartsTheReward()
+    {
+        Server server = BootIntoLevel();
+        server.Register(NetProtocol.CP_TOWER_RESULT, (body, session) =>
+        {
+            Cmd.Tower_Result_Response reply = new Cmd.Tower_Result_Response();
+            reply.mclevel = 2;
+            reply.mctub = 30;
+            Cmd.Tower_Hero_Response hero = new Cmd.Tower_Hero_Response();
+            hero.herotid = Server.Read<Cmd.TowerResult_Request>(body).list[0];
+            hero.level = 1;
+            hero.exp = 25;
+            reply.heros.Add(hero);
+            return Server.Reply(reply);
+        });
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        combat.secondUsed = 10;
+        // As the trigger manager reports the end of the last wave.
+        ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
+        Assert.True(GameHost.Frames(() => combat.m_CorpsLevel == 2, 600));
+
+        Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
+        Assert.Equal(3, sent.appraise);
+        Assert.Equal(10, sent.passtime);
+        Assert.Equal(new List<int> { 1 }, sent.list);
+        Assert.True(combat.isWon);
+        Assert.Equal(25, combat.m_CombatActorDatas[1]._expToAdd);
+        // The reward: the hero's experience bar fills, then the victory panel is asked for.
+        Assert.Equal("XP + 25", GameObject.Find("prefabExpBar(Clone)").GetComponent<ActorExpBarScript>().xpLabel.text);
+    }
+
+
+    [Fact]
+    public void C6_WhenTheLastHeroDiesTheLevelFailsWithNoResultSent()
+    {
+        Server server = BootIntoLevel();
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        // A lethal hit as a skill's result hands it on (property 1 = HP, value, from, hit state).
+        ClientLogic.Ins.SendEventToLogic(CombatEvent.Actor_Data_Property_Change, 1, new CombatEventData(1, -combat.m_CombatActorDatas[1]._HP, 1, 0));
+        Assert.True(GameHost.Frames(() => combat.isEnd && combat.rank == 3, 300));
+        Assert.False(combat.isWon);
+        Assert.True(combat.m_CombatActorDatas[1]._State.IsState(ActorStateType.Dead));
+        Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_TOWER_RESULT);
     }
 }

@@ -53,6 +53,18 @@ static class CoreJobs
         return p;
     }
 
+    /// <summary>A guest whose account has a role past the first level logs in and enters the main scene.</summary>
+    public static Server EnterWithRole()
+    {
+        Server server = BootToLogin();
+        GuestLogin(server);
+        GiveRole(server, "Oldhand");
+        Tap("StartGamePanel(Clone)/StartGameBtn");
+        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE));
+        Assert.True(GameHost.Frames(() => Count(server, NetProtocol.CP_LOAD_TASK) == 1));
+        return server;
+    }
+
     /// <summary>Collects the message ids of the one-message popups that the alert queue shows.</summary>
     public static List<int> ListenAlerts()
     {
@@ -64,7 +76,7 @@ static class CoreJobs
 
 /// <summary>F1: guest and account login, registration, server list and selection.</summary>
 [Collection("Engine")]
-public class LoginJobTests
+public class CoreLoginTests
 {
     [Fact]
     public void GuestLoginListsTheServersAndStartLogsIntoTheLogicServer()
@@ -83,6 +95,27 @@ public class LoginJobTests
         Assert.Equal(guest.Ticket, CoreJobs.Login.loginInfo.ticket);
         Assert.Equal(server.Port, CoreJobs.Login.logicSrvInfo.logicServPort);
         Assert.Equal("1", LoginDataMG.getValue("srv_sid"));
+    }
+
+    [Fact]
+    public void TheSavedServerIsChosenWhenListedElseTheFirstOpenOne()
+    {
+        Server server = CoreJobs.BootToLogin();
+        server.World.Servers.Clear();
+        foreach (int[] s in new[] { new[] { 1, 0 }, new[] { 2, 1 }, new[] { 3, 2 } })
+        {
+            Balance_Reponse.Server srv = new Balance_Reponse.Server();
+            srv.sid = s[0];
+            srv.state = s[1];
+            srv.name = "S" + s[0];
+            server.World.Servers.Add(srv);
+        }
+        LoginDataMG.setValue("srv_sid", "9");
+
+        CoreJobs.GuestLogin(server);
+        Assert.Equal(2, CoreJobs.Login.logicSrvInfo.logicServId);
+        LoginDataMG.setValue("srv_sid", "3");
+        Assert.Equal(3, StartGamePanelLogic.GetCurrentSrvId());
     }
 
     [Fact]
@@ -125,7 +158,7 @@ public class LoginJobTests
 
 /// <summary>F2: a new account gets its role, named at random, and its first hero.</summary>
 [Collection("Engine")]
-public class RoleJobTests
+public class CoreRoleTests
 {
     [Fact]
     public void AnAccountWithoutARoleCreatesOneWithARandomNameAndGetsItsHero()
@@ -141,6 +174,15 @@ public class RoleJobTests
         Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mAllheroList.list.Count == 1));
         Assert.Equal(sent.name, Singleton<DataCenter>.Ins.m_PlayerData.PlayerName);
         Assert.Equal(100100001, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mAllheroList.list[0].herotid);
+
+        // The first level over, the new role's award shows; its closing counts the newbie step and enters the main scene.
+        LoginMG.FirstLevelFinished(null);
+        Assert.False(CoreJobs.Login.IsFirstCreateHero);
+        Assert.NotNull(GameObject.Find("CreateRoleSuccessAward(Clone)"));
+        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_SET_NEWBIES));
+        LoginMG.FirstLevelFinished(null);
+        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE));
+        Assert.Equal(1, server.World.Players.Values.Single().Role.newbies);
     }
 
     [Fact]
@@ -159,5 +201,243 @@ public class RoleJobTests
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("ab"));
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("no spaces"));
         Assert.Equal(CreateNameResult.TextKeyWord, LoginMG.hasCrossScriptRisk("mybadword1"));
+    }
+}
+
+/// <summary>I5: the platform parts, the login server's address from IPConfig, sign-in services that never sign in.</summary>
+[Collection("Engine")]
+public class CorePlatformTests
+{
+    [Fact]
+    public void TheLoginServerComesFromIPConfigAndFacebookNeverSignsIn()
+    {
+        Server server = CoreJobs.BootToLogin();
+        ThirdPlatformLoginMG platform = (ThirdPlatformLoginMG)Singleton<GlobalMG>.Ins.m_IThirdPlatformLoginMG;
+
+        Assert.Equal("PlatformBaseInterface", platform.GetPlatformType());
+        Assert.Equal("origin", platform.GetCurrentPid());
+        Assert.Equal("127.0.0.1", platform.GetCurrentPidLoginSrv().logicServIP);
+        Assert.Equal(server.Port, platform.GetCurrentPidLoginSrv().logicServPort);
+        Assert.Equal("StreamingAssets/Notice/", platform.GetUrlByStringType(StringType.NoticeURL));
+
+        CoreJobs.Tap("FirstLoginPanel(Clone)/FacebookLoginBtn");
+        GameHost.Frames(() => false, 60);
+        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_PLATFORM_LOGIN));
+        Assert.Equal(0, CoreJobs.Login.loginInfo.u_id);
+        Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
+    }
+}
+
+/// <summary>I6: screens through the UI factory, and the alert queue's rules.</summary>
+[Collection("Engine")]
+public class CoreUiTests
+{
+    [Fact]
+    public void AlertsWaitForAScreenThatAllowsThemAndForTheOneShownToClose()
+    {
+        CoreJobs.BootToLogin();
+        List<int> shown = CoreJobs.ListenAlerts();
+        AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
+
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
+        Assert.Equal(new[] { 210000084 }, shown);
+
+        // One second-kind alert at a time: the next waits for the one shown to close.
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210100121));
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000084));
+        Assert.Equal(new[] { 210000084, 210100121 }, shown);
+        alerts.CloseSecondAlert();
+        Assert.Equal(new[] { 210000084, 210100121, 210000084 }, shown);
+
+        // The login screen allows no second-proviso alert: it waits until a screen that does is announced.
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoTwoAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgFristAlert, new CombatEventData(210100121));
+        GameHost.Frames(() => false, 5);
+        Assert.Equal(3, shown.Count);
+        EventMG.SysEvent.PostEvent(SysEventType.UISys_EnableUI, PanelType.MainScene, null, EventHandleType.InUpdate);
+        Assert.True(GameHost.Frames(() => shown.Count == 4, 200));
+
+        // After a logout alert nothing else is shown.
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoLogoutAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000043));
+        alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
+        Assert.Equal(210000043, shown.Last());
+        Assert.Equal(5, shown.Count);
+    }
+
+    [Fact]
+    public void TheFactoryShowsAPrefabUnderTheUiRootAndTakesItAway()
+    {
+        CoreJobs.BootToLogin();
+        GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.AnnouncementPanel, false, UIEffectType.None);
+        Assert.Equal("AnnouncementPanel(Clone)", panel.name);
+        Assert.Same(GameObject.Find("UI Root (2D)").transform, panel.transform.root);
+
+        UiFactory.Ins.UnshowUI(panel, UIEffectType.None);
+        GameHost.Frames(() => false, 2);
+        Assert.Null(GameObject.Find("AnnouncementPanel(Clone)"));
+    }
+}
+
+/// <summary>I7: the player's currencies and energy from the server, and the server time.</summary>
+[Collection("Engine")]
+public class CorePlayerDataTests
+{
+    [Fact]
+    public void ServerTimeFollowsTheHeartBeatAndTheServersTimeZone()
+    {
+        Server server = CoreJobs.BootToLogin();
+        server.World.TimeZoneMinutesWest = 480;
+        server.Register(NetProtocol.CP_HEART_BEAT, (body, session) =>
+        {
+            HeartBeat_Response beat = new HeartBeat_Response();
+            beat.srv_time = 1000000;
+            return Server.Reply(beat);
+        });
+        CoreJobs.GuestLogin(server);
+        CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
+
+        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_GET_ROLE) == 1));
+        Assert.True(GameHost.Frames(() => TimeMG.Instance().getCurrentTime() >= 1000000));
+        Assert.InRange(TimeMG.Instance().getCurrentTime(), 1000000, 1000002);
+        Assert.Equal(480 * 60, TimeMG.Instance().getCurrentServerTime() - TimeMG.Instance().getCurrentTime());
+    }
+
+    [Fact]
+    public void CurrenciesComeFromTheItemListAndEnergyFromItsUpdate()
+    {
+        Server server = CoreJobs.BootToLogin();
+        server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) =>
+        {
+            ItemList_Response items = new ItemList_Response();
+            foreach (int[] it in new[] { new[] { 1, 120600001, 500 }, new[] { 2, 120602001, 10 } })
+            {
+                ItemData_Response item = new ItemData_Response();
+                item.itemidx = it[0];
+                item.templateidx = it[1];
+                item.itemnum = it[2];
+                items.list.Add(item);
+            }
+            return Server.Reply(items);
+        });
+        ushort energyErrno = 0;
+        server.Register(NetProtocol.CP_UPDATE_ENERGY, (body, session) =>
+        {
+            Energy_Response energy = new Energy_Response();
+            energy.energynum = energyErrno == 0 ? 42 : 7;
+            energy.energytime = 120;
+            return new KeyValuePair<ushort, object>(energyErrno, energy);
+        });
+        PlayDataControllerMG player = (PlayDataControllerMG)Singleton<GlobalMG>.Ins.m_PlayDataController;
+
+        MainSceneMG.Initialize().LoadAllItemsWithSrv(2);
+        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.GOLD) == 500));
+        Assert.Equal(0, player.GetCurrencyNum(ResourceType.TOKEN));
+        Assert.True(player.GetResourceIsEnoughOrNot(ResourceType.GOLD, 500));
+        Assert.False(player.GetResourceIsEnoughOrNot(ResourceType.GOLD, 501));
+        Assert.False(player.GetResourceIsEnoughOrNot(ResourceType.TOKEN, 1));
+
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
+        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.ENERGY) == 42));
+        Assert.Equal(120, Singleton<DataCenter>.Ins.m_PlayerData.energyRecverResidualtime);
+        // 1602 (energy full) still carries the count.
+        energyErrno = 1602;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
+        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.ENERGY) == 7));
+    }
+}
+
+/// <summary>F3: corps level and role rename.</summary>
+[Collection("Engine")]
+public class CoreProfileTests
+{
+    [Fact]
+    public void ACorpsLevelUpRaisesTheLevelAndOpensTheSystemsOfTheNewLevel()
+    {
+        Server server = CoreJobs.EnterWithRole();
+        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
+        Assert.Equal(9101, DataCenter.Ins.m_NextOpendSystemData.ID);
+
+        // As the level's victory screen reports the server's new corps level, experience and energy.
+        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 5, 30, 80);
+        Assert.True(GameHost.Frames(() => Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild), 10));
+        Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
+        Assert.Equal(30, DataCenter.Ins.m_PlayerData._CorpsExp);
+        Assert.Null(DataCenter.Ins.m_NextOpendSystemData);
+
+        // A report of a lower level keeps the level.
+        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 3, 10, 80);
+        Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
+        Assert.Equal(10, DataCenter.Ins.m_PlayerData._CorpsExp);
+    }
+
+    [Fact]
+    public void ARenameIsRefusedForATakenNameAndLogsOutWhenDone()
+    {
+        Server server = CoreJobs.EnterWithRole();
+        List<int> shown = CoreJobs.ListenAlerts();
+        ushort errno = 1053;
+        server.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
+        {
+            if (errno != 0)
+                return Server.Error(errno);
+            session.Player.Role.rolename = Server.Read<RoleRename_Request>(body).name;
+            return Server.Reply(null);
+        });
+        RoleRename_Request rename = new RoleRename_Request();
+        rename.name = "Newname";
+
+        // As the rename panel sends it once the player confirms.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ROLE_RENAME, rename);
+        Assert.True(GameHost.Frames(() => shown.Contains(210000027)));
+        Assert.Equal(GameState.MENU_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+
+        errno = 0;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ROLE_RENAME, rename);
+        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE));
+        Assert.Equal("Newname", server.World.Players.Values.Single().Role.rolename);
+    }
+}
+
+/// <summary>F4: entering the main scene, and the systems it opens by corps level.</summary>
+[Collection("Engine")]
+public class CoreMainSceneTests
+{
+    [Fact]
+    public void TheMainSceneLoadsThePlayersDataAndKeepsClosedSystemsShut()
+    {
+        Server server = CoreJobs.EnterWithRole();
+        foreach (NetProtocol load in new[] { NetProtocol.CP_GET_TEAM, NetProtocol.CP_LOAD_ITEM, NetProtocol.CP_LOAD_EMAIL, NetProtocol.CP_LOAD_TASK })
+            Assert.True(CoreJobs.Count(server, load) >= 1, load.ToString());
+        Assert.Equal("Oldhand", DataCenter.Ins.m_PlayerData.PlayerName);
+
+        List<int> shown = CoreJobs.ListenAlerts();
+        Assert.True(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Wujinzhita, true));
+        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild, true));
+        Assert.True(GameHost.Frames(() => shown.Contains(210000084), 10));
+    }
+}
+
+/// <summary>F38: the sound switch, kept across a logout.</summary>
+[Collection("Engine")]
+public class CoreSettingsTests
+{
+    [Fact]
+    public void TheSoundSwitchIsSavedAndReadAgainAfterALogout()
+    {
+        CoreJobs.BootToLogin();
+        ISetController before = Singleton<GlobalMG>.Ins.m_SetController;
+        Assert.Equal("on", before.GetSoundString());
+        Assert.False(SoundManager.Ins.IsPause);
+
+        // As the settings panel's sound switch does.
+        SoundManager.Ins.IsPause = true;
+        before.SetSoundString("off");
+        before.SaveSetInfo();
+        SoundManager.Ins.IsPause = false;
+
+        SetPanelLogic.Logout(2);
+        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE
+            && Singleton<GlobalMG>.Ins.m_SetController != before));
+        Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
+        Assert.True(SoundManager.Ins.IsPause);
     }
 }

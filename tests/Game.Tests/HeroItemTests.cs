@@ -157,8 +157,13 @@ public class HeroRecruitTests
         hired.herotid = HeroItemHost.Hero2;
         hired.herolv = 1;
         hired.quality = 1;
-        Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired)),
-            HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
+        ItemList_Response gear = new ItemList_Response();
+        gear.list.Add(HeroItemHost.Item(1002, 1, HeroItemHost.Hero2));
+        Server server = HeroItemHost.LogIn((s, p) =>
+        {
+            s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
+            s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
+        }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
         // The card of the hero already owned sent nothing; the other one asked for its hero.
         HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
         Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
@@ -166,7 +171,199 @@ public class HeroRecruitTests
         Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 100));
         Assert.False(HeroItemHost.Bag.ContainsKey(6002));
         Assert.True(HeroItemHost.Bag.ContainsKey(6001));
-        // The new hero's equipment is asked for next.
+        // The new hero's equipment is asked for next and comes into the bag on it.
         Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
+        Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
+    }
+}
+
+/// <summary>F9 hero shop: the heroes unlocked so far come from the server at each entry of the main menu (HeroShopMG.Init).</summary>
+[Collection("Engine")]
+public class HeroShopTests
+{
+    [Fact]
+    public void UnlockListFromTheServerOpensItsShopHeroes()
+    {
+        HeroLock_Data locks = new HeroLock_Data();
+        locks.herolock = "2";
+        HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) => Server.Reply(locks)));
+
+        Assert.True(GameHost.Frames(() => Singleton<HeroShopMG>.Ins.shopHerosList.All(h => h.HasOpened), 300));
+    }
+}
+
+/// <summary>F12 talents: the hero list gives each hero's talent levels; a talent above level 0 enables its skill.</summary>
+[Collection("Engine")]
+public class HeroSkillTests
+{
+    [Fact]
+    public void TalentLevelsFromTheHeroListEnableTheirSkill()
+    {
+        HeroItemHost.LogIn((s, p) => { p.Heroes[0].tid_1 = 1; p.Heroes[0].lev_1 = 2; });
+        RoleSkillDatas skills = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero]._skillDatas;
+
+        Assert.Equal(2, skills.GetAllTalentSkills()[1].CurrentLevel);
+        Assert.Single(skills.GetEnabledActiveSkills());
+        skills.SetTalentSkillLevel(1, 0);
+        Assert.Empty(skills.GetEnabledActiveSkills());
+    }
+}
+
+/// <summary>F13 line-up: a saved line-up is fetched again (CP_SET_TEAM_Handler) and replaces the one shown.</summary>
+[Collection("Engine")]
+public class TeamTests
+{
+    [Fact]
+    public void SavedLineUpIsFetchedAgainAndARefusedOneChangesNothing()
+    {
+        ushort refuse = 0;
+        Server server = HeroItemHost.LogIn((s, p) =>
+        {
+            Hero_Response second = new Hero_Response();
+            second.herotid = HeroItemHost.Hero2;
+            second.herolv = 1;
+            second.quality = 1;
+            p.Heroes.Add(second);
+            s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
+            {
+                if (refuse != 0)
+                    return Server.Error(refuse);
+                Team_Response team = Server.Read<Team_Response>(body);
+                p.Teams[team.type] = team;
+                return Server.Reply(null);
+            });
+        });
+        Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+
+        // HeroAvatarSlot.sendHeroQueueToSrv: four seats, the normal line-up.
+        Team_Response lineUp = new Team_Response();
+        lineUp.sit_1 = HeroItemHost.Hero2;
+        lineUp.sit_2 = HeroItemHost.Hero;
+        lineUp.type = TeamType.CT_MAIN;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+        HeroItemHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 300));
+        Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
+
+        refuse = 1;
+        int asked = server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM);
+        lineUp.sit_1 = HeroItemHost.Hero;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+        Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_SET_TEAM) == 2, 300));
+        GameHost.Frames(() => false, 30);
+        Assert.Equal(asked, server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM));
+        Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+    }
+}
+
+/// <summary>F35 abyss mine: the mine's state loads, and what a dig brings goes into the bag and the mine's list.</summary>
+[Collection("Engine")]
+public class MineTests
+{
+    [Fact]
+    public void DigBringsItsItemsAndAnEmptyMineBringsNothing()
+    {
+        ushort errno = 0;
+        Server server = HeroItemHost.LogIn();
+        Mine_Response mine = new Mine_Response();
+        mine.element = 450;
+        server.Register(NetProtocol.CP_LOAD_MINES, (body, session) => Server.Reply(mine));
+        ItemList_Response found = new ItemList_Response();
+        found.list.Add(HeroItemHost.Item(3001, 2));
+        server.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) => errno == 0 ? Server.Reply(found) : Server.Error(errno));
+
+        // AbyssMineLogic: the load as the panel starts, then a gold dig of one.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_MINES, null);
+        Mine_Request dig = new Mine_Request();
+        dig.count1 = 1;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
+        HeroItemHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
+
+        AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
+        Assert.Equal(450, data.digElementNum);
+        Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
+        Assert.Single(data.mItemIdList);
+
+        errno = 1137;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
+        Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_EXTRACT_MINE) == 2, 300));
+        GameHost.Frames(() => false, 20);
+        Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
+        Assert.Single(data.mItemIdList);
+    }
+}
+
+/// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
+[Collection("Engine")]
+public class HeroGrowthTests
+{
+    [Fact]
+    public void EvolveStarAddsItsRowToTheAttributes()
+    {
+        HeroItemHost.LogIn((s, p) => p.Heroes[0].advlv = 1);
+        RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
+
+        Assert.Equal(1, role.GetEvoloveStar());
+        int[] evolve = role.m_AttributeDatas[RoleData.ATTRIBUTE_EVOLVE]._PropertiesChangeByValue;
+        Assert.Equal(10, evolve[(int)AllAttributeType.ATK]);
+        Assert.Equal(100, evolve[(int)AllAttributeType.MaxHP]);
+        int starred = role.fightingCapacity;
+        role.SetEvoloveStar(0);
+        Assert.True(role.fightingCapacity < starred);
+    }
+}
+
+/// <summary>F8 jewels: a gem taken out of its equipment (JewelMountingLogic, holes counted from 1) comes back into the bag.</summary>
+[Collection("Engine")]
+public class JewelTests
+{
+    [Fact]
+    public void UnmountedGemComesBackIntoTheBagAndARefusalKeepsTheBag()
+    {
+        ushort errno = 0;
+        Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero));
+        server.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) => errno == 0 ? Server.Reply(HeroItemHost.Item(3001, 1)) : Server.Error(errno));
+
+        EquipGem_Request req = new EquipGem_Request();
+        req.equipidx = 1001;
+        req.holeid = 1;
+        errno = 5;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
+        HeroItemHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
+        Assert.False(HeroItemHost.Bag.ContainsKey(3001));
+
+        errno = 0;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
+        Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 300));
+    }
+}
+
+/// <summary>F33 shops: spending is checked against the gold in the bag; the bought items come in with the reply (CP_BUY_ITEM_Handler).</summary>
+[Collection("Engine")]
+public class StoreTests
+{
+    [Fact]
+    public void GoldShortOfThePriceIsRefusedAndBoughtItemsComeIntoTheBag()
+    {
+        // The arcade's data (CP_LOAD_PROGRD) is loaded at the menu too: a buy with no currency remembered charges its score.
+        ProGrd_Response arcade = new ProGrd_Response();
+        arcade.score = 10;
+        Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(arcade)),
+            HeroItemHost.Item(HeroItemHost.Gold, 50));
+        ItemList_Response bought = new ItemList_Response();
+        bought.list.Add(HeroItemHost.Item(1001, 1));
+        server.Register(NetProtocol.CP_BUY_ITEM, (body, session) => Server.Reply(bought));
+
+        // As StoreBuyAndSellBox.BuyConfirm and the shop panels check before they send.
+        IPlayDataController player = Singleton<GlobalMG>.Ins.m_PlayDataController;
+        Assert.False(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 100, true));
+        Assert.True(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 50, true));
+
+        StoreItem_Request buy = new StoreItem_Request();
+        buy.templateidx = 1;
+        buy.itemnum = 1;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
+        HeroItemHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
+        Assert.True(HeroItemHost.Bag.ContainsKey(1001));
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cmd;
@@ -169,6 +168,18 @@ public static class LevelModeTests
             Assert.Equal(new[] { false, true }, entered);
             Assert.Equal(2, LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
 
+            // The sweep's result: its rewards go into the bag, and the arcade is loaded again.
+            ItemList_Response rewards = new ItemList_Response();
+            rewards.list.Add(new ItemData_Response { itemidx = 40, templateidx = 2001, itemnum = 3 });
+            server.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) => Server.Reply(rewards));
+            int loads = server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_PROGRD);
+            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, true);
+            Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_PROGRD) == loads + 1));
+            Assert.Equal(3, Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[40].itemnum);
+            ProGrd_Request result = LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD);
+            Assert.Equal(1, result.result);
+            Assert.Equal(2, result.type);
+
             // A reset bought without the tokens for it is not asked for.
             Singleton<ArcadeMG>.Ins.RequestBuyArcadeResetTime();
             GameHost.Frames(() => false, 30);
@@ -213,7 +224,7 @@ public static class LevelModeTests
     public class ExpeditionTests
     {
         [Fact]
-        public void ExpeditionStateLoadsWithTheResetsTheVipLevelLeaves()
+        public void ExpeditionLoadsAndResetsAndItsFightTakesOnlyTheEnemiesAlive()
         {
             Server server = LevelModeHost.Boot();
             ExpeditionTowerInfo info = new ExpeditionTowerInfo { curr_toweridx = 4, reset_count = 1 };
@@ -233,6 +244,14 @@ public static class LevelModeTests
             Assert.Equal(new[] { 77 }, data.enemyPlayList);
             // VIP 0 allows one reset (Vip.Expedition), and one is used.
             Assert.Equal(0, data.leftResetCount);
+
+            // A reset granted reloads the expedition, reported as a reset.
+            bool reset = false;
+            Singleton<NotificationMG>.Ins.AddListener<bool>(AllEvent.On_Reset_Yuan_Zheng, ok => reset = ok);
+            info.curr_toweridx = 1;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_RESET_EXPEDITON, null);
+            Assert.True(GameHost.Frames(() => reset));
+            Assert.Equal(1, data.currentTowerIdx);
 
             // The tower's opponent (as the expedition panel keeps him): only his heroes still alive fight, with the
             // health they have left.
@@ -286,11 +305,21 @@ public static class LevelModeTests
         public void LadderInfoLoadsAndTheOpponentsGearLeadsToTheFight()
         {
             Server server = LevelModeHost.Boot();
-            server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 3 }));
+            server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 0, buycount = 3 }));
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ARENA, null);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo != null));
             Assert.Equal(5, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.rank);
             LevelModeHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
+
+            // One more challenge bought: the count the server gives, and the price of the fourth purchase
+            // (10 + 5 x 3 tokens) taken.
+            List<int> tokens = new List<int>();
+            Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Player_Token_Change, change => tokens.Add(change));
+            server.Register(NetProtocol.CP_ARENA_COUNT, (body, session) => Server.Reply(new ArenaEnter_Response { count = 1 }));
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ARENA_COUNT, null);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.count == 1));
+            Assert.Equal(4, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.buycount);
+            Assert.Equal(new[] { -25 }, tokens);
 
             // The opponent as the CP_TEAM_HEROS reply leaves him; his gear (CP_ARENA_ITEMS) sends the challenge.
             Singleton<DataCenter>.Ins.m_ChallengeData.m_ChallengePlayer = new PlayerData { PlayerId = 77 };

@@ -293,4 +293,130 @@ public class SocialQuestTests
         GameHost.Frames(() => false, 5);
         Assert.False(Sent(server, NetProtocol.TP_USER_KEEPALIVE));
     }
+
+    [Fact]
+    public void OwnGuildIsLoadedFromTheServerAndAMemberCannotApplyElsewhere()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_LOAD_ROLEGUILD, (body, session) =>
+        {
+            RoleGuild_Response mine = new RoleGuild_Response();
+            mine.guildidx = 3;
+            mine.guildpost = 1;
+            mine.contribution = 50;
+            return Server.Reply(mine);
+        });
+        server.Register(NetProtocol.CP_LOAD_GUILDLIST, (body, session) =>
+        {
+            GuildList guilds = new GuildList();
+            for (int i = 0; i < Server.Read<GuildList_Request>(body).num; i++)
+                guilds.list.Add(new Guild_Response());
+            return Server.Reply(guilds);
+        });
+        GuildDataCenter guild = Singleton<DataCenter>.Ins.m_GuildData;
+        Assert.True(guild.EnableApplyJoinGuild(8));
+
+        // As MenuGameState and RuningdaysData.ShowGuildPanel ask for it.
+        guild.LoadMyGuildDataFromSrv();
+        Assert.True(GameHost.Frames(() => guild.HasReceiveMyGuildData));
+        Assert.True(guild.IsJoinGuild());
+        Assert.Equal(3, guild.GetGuildID());
+        Assert.Equal(50, guild.Contribution);
+        Assert.False(guild.EnableApplyJoinGuild(8));
+        Assert.Equal(20, guild.GetMemberLimit(1));
+
+        // GuildRankingLogic pages the guild list ten at a time.
+        GuildList page = null;
+        guild.LoadGuildListData(0, 10, list => page = list);
+        Assert.True(GameHost.Frames(() => page != null));
+        Assert.Equal(10, page.list.Count);
+    }
+
+    [Fact]
+    public void SignListIsKeptAndALoginRewardClaimPaysAndNamesItsDay()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_LOAD_SIGN, (body, session) =>
+        {
+            SignList signs = new SignList();
+            Sign day = new Sign();
+            day.templateidx = 1;
+            signs.list.Add(day);
+            return Server.Reply(signs);
+        });
+        server.Register(NetProtocol.CP_EXTRACT_LOGINREWARD, (body, session) =>
+            Server.Read<int>(body) == 3 ? Server.Reply(Items(1, 120600001, 20)) : Server.Error(1));
+        int claimed = 0;
+        Callback<int> onClaimed = day => claimed = day;
+        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.On_Get_Running_Login_Reward, onClaimed);
+
+        // As MenuGameState asks for the sign-in list on entering the menu.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_SignListData != null));
+        Assert.Equal(1, Singleton<DataCenter>.Ins.m_SignListData.list[0].templateidx);
+
+        // RunningDaysLoginItemLogic sends the day number; a refused day pays nothing.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 2);
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 3);
+        Assert.True(GameHost.Frames(() => claimed != 0));
+        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.On_Get_Running_Login_Reward, onClaimed);
+        Assert.Equal(3, claimed);
+        Assert.Equal(20, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+    }
+
+    static Cmd.NewActivityCondition Condition(int count)
+    {
+        Cmd.NewActivityCondition c = new Cmd.NewActivityCondition();
+        c.type = 22;
+        c.target.Add(0);
+        c.finish_value = 10;
+        c.count = count;
+        return c;
+    }
+
+    [Fact]
+    public void NewActivityLoadsInProgressTheServerPushCompletesItAndItsRewardPays()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_LOAD_NEW_ACTIVITY, (body, session) =>
+        {
+            ActivityInfo_Response info = new ActivityInfo_Response();
+            Cmd.NewActivityConf conf = new Cmd.NewActivityConf();
+            conf.tid = 7;
+            conf.title_type = 1;
+            conf.condition_list.Add(Condition(0));
+            info.activity_conf_list.Add(conf);
+            Cmd.NewActivityState doing = new Cmd.NewActivityState();
+            doing.tid = 7;
+            doing.state = 1;
+            doing.condition_list.Add(Condition(4));
+            info.activity_list.Add(doing);
+            return Server.Reply(info);
+        });
+        server.Register(NetProtocol.CP_RECV_NEW_ACTIVITY_REWARD, (body, session) => Server.Reply(Items(1, 120600001, 40)));
+        int rewarded = 0;
+        Callback<int> onReward = tid => rewarded = tid;
+        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
+
+        // As MenuGameState asks on entering the menu (no body: no panel is opened).
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_NEW_ACTIVITY);
+        Assert.True(GameHost.Frames(() => Singleton<NewActivityMG>.Ins.getConfigById(7) != null));
+        Assert.False(Singleton<NewActivityMG>.Ins.isActivityCompletely(7));
+        Assert.Equal(4, Singleton<NewActivityMG>.Ins.getConfigById(7).ConditionList[0].currentValue);
+
+        // The server's push of the new state, as the network hands it on.
+        Cmd.NewActivityState done = new Cmd.NewActivityState();
+        done.tid = 7;
+        done.state = 2;
+        done.condition_list.Add(Condition(10));
+        byte[] push = null;
+        ProtoBuf.SerializerFunc.Serialize<object>(ref push, done);
+        new CP_SYNC_NEW_ACTIVITY_STATE_Handler().HandleMsg(0, push);
+        Assert.True(Singleton<NewActivityMG>.Ins.hasCompletelyNewActivity());
+
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_RECV_NEW_ACTIVITY_REWARD, 7);
+        Assert.True(GameHost.Frames(() => rewarded == 7));
+        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
+        Assert.Equal(40, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+    }
 }

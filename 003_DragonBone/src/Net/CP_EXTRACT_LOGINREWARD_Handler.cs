@@ -1,7 +1,5 @@
 using UnityEngine;
 using Cmd;
-namespace Net
-{
     /// <summary>
     /// Claim reply: announces each item, shows the award popup, then broadcasts the day that was
     /// claimed.
@@ -33,4 +31,3 @@ namespace Net
             }
         }
     }
-}

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 
 
-namespace Net
-{
     /// <summary>
     /// Handles the login-reward load response; on an error code or an empty buffer it neither
     /// forwards data nor broadcasts.
@@ -33,4 +31,3 @@ namespace Net
             return;
         }
     }
-}

@@ -11,3 +11,7 @@ INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', '', '', '130016001,130011
 -- A level of the trial ground (LevelMode.Arcade = 4) and one of the expedition (LevelMode.Yuanzheng = 19).
 INSERT INTO "level" VALUES (130004001, 'Level_Name_Arcade', 'Battle', 4, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130019001, 'Level_Name_Expedition', 'Battle', 19, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+-- The price of one more ladder challenge (ChallengePanelLogic.GetBuyCdCost): base + add x bought, at most max.
+INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenBase', 10);
+INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenAdd', 5);
+INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenMax', 30);
