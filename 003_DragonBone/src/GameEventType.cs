@@ -122,7 +122,7 @@ public enum GameEventType
     /// 新手引导事件
 
     //充值钻石 钻石数量 the timestamp
-    RechargeRokenToady = 101,
+    RechargeTokenToday = 101,
 
     /// 杯具类
 

@@ -7,7 +7,7 @@ public class RechargeTokenTodayLogic : EventLogic {
 	}
 	protected override void InterestingEvent()
 	{
-		_InterestingEvent = GameEventType.RechargeRokenToady;
+		_InterestingEvent = GameEventType.RechargeTokenToday;
 	}
 	protected override void Init()
 	{

@@ -24,8 +24,8 @@ namespace GameServer
         public int Port;
         /// <summary>Minutes west of UTC, sent at logic-server login.</summary>
         public int TimeZoneMinutesWest;
-        /// <summary>The hero a new role starts with (the front hero of the first level).</summary>
-        public int StartHeroTid = 5001;
+        /// <summary>The hero a new role starts with (DefaultHeroID of the shipped config data).</summary>
+        public int StartHeroTid = 100100001;
 
         public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
         int m_NextUid = 10001;

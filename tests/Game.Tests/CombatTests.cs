@@ -135,4 +135,16 @@ public class CombatTests
         Assert.True(combat.m_CombatActorDatas[1]._State.IsState(ActorStateType.Dead));
         Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_TOWER_RESULT);
     }
+
+    [Fact]
+    public void C3_ProbeFight()
+    {
+        Server server = BootIntoLevel();
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        int monster = ClientLogic.Ins._actorLogic.CreateMonster(100200001, new Vector3(100, 0, 0), 1, 0, 0, 0);
+        Singleton<AIMG>.Ins.EnableAI(true);
+        Singleton<AIMG>.Ins.ClientRoleAttackTarget(1, monster);
+        GameHost.Frames(() => false, 600);
+        System.IO.File.AppendAllText("/tmp/teamb/log.txt", "aimgr " + (GameObject.Find("AI Manager") != null) + " ai " + AIMG.ListOfAI.Count + " keys " + string.Join(",", AIMG.ListOfAI.Keys) + " pos " + combat.m_CombatActorDatas[1]._Transform.position + " monster " + monster + " hp " + combat.m_CombatActorDatas[monster]._HP + " hero hp " + combat.m_CombatActorDatas[1]._HP + "\n");
+    }
 }

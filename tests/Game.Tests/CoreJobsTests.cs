@@ -17,13 +17,12 @@ static class CoreJobs
 {
     public static GameLoginLogicData Login { get { return Singleton<DataCenter>.Ins.mGameLoginLogicData; } }
 
-    /// <summary>The login screen of a first start, its connection to the login server made.</summary>
+    /// <summary>The login screen of a first start, its buttons live.</summary>
     public static Server BootToLogin()
     {
-        Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE
-            && GameObject.Find("FirstLoginPanel(Clone)") != null);
-        GameHost.Frames(() => false, 30);
-        return server;
+        return GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE
+            && GameObject.Find("FirstLoginPanel(Clone)/VisitBtn") != null
+            && UIEventListener.Get(GameObject.Find("FirstLoginPanel(Clone)/VisitBtn")).onClick != null);
     }
 
     public static void Tap(string path)
@@ -43,11 +42,10 @@ static class CoreJobs
         Assert.True(GameHost.Frames(() => Login.srvList.Count > 0));
     }
 
-    /// <summary>Gives the logged-in account a role past the first level, with the configured start hero.</summary>
+    /// <summary>Gives the logged-in account a role past the first level, with the start hero.</summary>
     public static GameServer.Player GiveRole(Server server, string name)
     {
         GameServer.Player p = server.World.Players[Login.loginInfo.u_id];
-        server.World.StartHeroTid = 100100001;
         server.World.CreateRole(p, name);
         p.Role.newbies = 2;
         return p;
@@ -164,7 +162,6 @@ public class CoreRoleTests
     public void AnAccountWithoutARoleCreatesOneWithARandomNameAndGetsItsHero()
     {
         Server server = CoreJobs.BootToLogin();
-        server.World.StartHeroTid = 100100001;
         CoreJobs.GuestLogin(server);
         CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
 
@@ -362,6 +359,8 @@ public class CoreProfileTests
         Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(30, DataCenter.Ins.m_PlayerData._CorpsExp);
         Assert.Null(DataCenter.Ins.m_NextOpendSystemData);
+        Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
+        Assert.NotNull(GameObject.Find("GuildRankingPanel(Clone)"));
 
         // A report of a lower level keeps the level.
         NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 3, 10, 80);
@@ -411,8 +410,11 @@ public class CoreMainSceneTests
 
         List<int> shown = CoreJobs.ListenAlerts();
         Assert.True(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Wujinzhita, true));
-        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild, true));
+        // The guild's shortcut is refused below its corps level, with the system's message.
+        Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
         Assert.True(GameHost.Frames(() => shown.Contains(210000084), 10));
+        Assert.Null(GameObject.Find("GuildRankingPanel(Clone)"));
+        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
     }
 }
 

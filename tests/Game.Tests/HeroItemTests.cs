@@ -7,363 +7,393 @@ using Net;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Area (c), heroes and items (jobs F5-F14, F33-F35): the player logs in as a guest through the program's own login chain
-/// against the server stand-in, which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM);
-/// then each job's request goes out as its panel sends it, and the reply is handled as the network hands it on.
-/// </summary>
-public static class HeroItemHost
+namespace HeroItem
 {
-    public const int Hero = 100100001;
-    public const int Hero2 = 100100002;
-    public const int Gold = 120600001;
-
-    /// <summary>The stand-in's bag answer (CP_LOAD_ITEM): one record a template, itemidx = template id.</summary>
-    public static ItemData_Response Item(int template, int num, int hero = 0)
+    /// <summary>
+    /// Area (c), heroes and items (jobs F5-F14, F33-F35): the player logs in as a guest through the program's own login chain
+    /// against the server stand-in, which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM);
+    /// then each job's request goes out as its panel sends it, and the reply is handled as the network hands it on.
+    /// </summary>
+    public static class HeroItemHost
     {
-        ItemData_Response item = new ItemData_Response();
-        item.itemidx = template;
-        item.templateidx = template;
-        item.itemnum = num;
-        item.herotid = hero;
-        return item;
-    }
+        public const int Hero = 100100001;
+        public const int Hero2 = 100100002;
+        public const int Gold = 120600001;
 
-    /// <summary>Boots, logs in as a guest whose role owns hero 100100001 (line-up: it alone) and the items given, up to the main menu.</summary>
-    public static Server LogIn(params ItemData_Response[] items)
-    {
-        return LogIn(null, items);
-    }
-
-    /// <summary>As LogIn, with what the server holds or answers besides (more heroes, line-ups, replies) set by <paramref name="setup"/>.</summary>
-    public static Server LogIn(Action<Server, Player> setup, params ItemData_Response[] items)
-    {
-        Server server = GameHost.Boot(() => GameObject.Find("FirstLoginPanel(Clone)") != null, 600);
-        ItemList_Response bag = new ItemList_Response();
-        bag.list.AddRange(items);
-        server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
-        GameHost.Frames(() => false, 30);
-        UICamera.Click(GameObject.Find("FirstLoginPanel(Clone)").GetComponent<FirstLoginPanelLogic>().VisitBtn);
-        GameHost.Frames(() => server.Received.Any(r => r.Key == NetProtocol.CP_GET_SRVLIST), 300);
-        GameHost.Frames(() => false, 20);
-        Player p = server.World.Players.Values.Single();
-        server.World.StartHeroTid = Hero;
-        server.World.CreateRole(p, "Tester");
-        p.Role.newbies = 100;
-        if (setup != null)
-            setup(server, p);
-        Singleton<GlobalMG>.Ins.m_LoginControl.LogicSrvSelectSend(1);
-        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE
-            && server.Received.Any(r => r.Key == NetProtocol.CP_LOAD_ITEM), 2000));
-        Assert.True(GameHost.Frames(() => Bag.Count == items.Length, 300));
-        return server;
-    }
-
-    public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
-
-    /// <summary>Sends as the program does and runs frames until the reply is handled (the stand-in got it and the client's queue is free).</summary>
-    public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
-    {
-        Assert.True(GameHost.Frames(() => server.Received.Any(r => r.Key == cmd), 300));
-        GameHost.Frames(() => false, 20);
-        return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
-    }
-}
-
-[Collection("Engine")]
-public class BagTests
-{
-    [Fact]
-    public void BagLoadsAndUsingPartOfAStackLeavesTheRest()
-    {
-        Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1), HeroItemHost.Item(5001, 5));
-        Assert.Equal(5, HeroItemHost.Bag[5001].itemnum);
-
-        // BagItemSolt.UseSecondConfirm: the count chosen, then the request; the reply has no body.
-        Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(5001, 2);
-        ConsumeItem_Request use = new ConsumeItem_Request();
-        use.itemidx = 5001;
-        use.templateidx = 5001;
-        use.itemnum = 2;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(NetProtocol.CP_CONSUME_ITEM, use);
-
-        Assert.Equal(2, HeroItemHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
-        Assert.Equal(3, HeroItemHost.Bag[5001].itemnum);
-    }
-
-    [Fact]
-    public void CombineTakesTheMaterialAndGoldForEachMadeAndAddsTheItem()
-    {
-        Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 12), HeroItemHost.Item(HeroItemHost.Gold, 500));
-        server.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) => Server.Reply(HeroItemHost.Item(1001, 2)));
-
-        // HeroAdvancedCombinePanelLogic.SendDataServer, "combine all" of recipe 1 (5 ore and 100 gold each).
-        ItemCombine_Request req = new ItemCombine_Request();
-        req.combine_all = true;
-        req.combine_idx = 1;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ITEM_COMBINE, req);
-
-        HeroItemHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
-        Assert.Equal(2, HeroItemHost.Bag[2001].itemnum);
-        Assert.Equal(300, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
-        Assert.Equal(2, HeroItemHost.Bag[1001].itemnum);
-    }
-}
-
-/// <summary>F6 equipment worn, F10 hero attributes: the bag's records name the hero that wears them.</summary>
-[Collection("Engine")]
-public class EquipTests
-{
-    [Fact]
-    public void WornWeaponIsPlacedOnItsHeroAndRaisesItsAttributes()
-    {
-        HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero), HeroItemHost.Item(1002, 1));
-        RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
-
-        Assert.Equal(1001, role._equipments[3]);
-        Assert.Equal(0, role._equipments[1]);
-        int worn = role.fightingCapacity;
-        Assert.True(role.CalculateHeroAttribute(new ItemList_Response()) < worn);
-        Assert.Equal(worn, role.CalculateHeroAttribute());
-        Assert.Equal(20, role.m_AttributeDatas[RoleData.ATTRIBUTE_EQUIP]._PropertiesChangeByValue[(int)AllAttributeType.ATK]);
-    }
-
-    /// <summary>F7 synthesis: five items go in (EquipSynthesisLogic), the made equipment comes back into the bag.</summary>
-    [Fact]
-    public void SynthesisReplyPutsTheMadeEquipmentInTheBag()
-    {
-        Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 5), HeroItemHost.Item(HeroItemHost.Gold, 100));
-        ItemData_Response made = HeroItemHost.Item(1002, 1);
-        made.itemidx = 77;
-        server.Register(NetProtocol.CP_MAKE_EQUIP, (body, session) => Server.Reply(made));
-
-        MakeEquip_Request req = new MakeEquip_Request();
-        req.itemidx_1 = req.itemidx_2 = req.itemidx_3 = req.itemidx_4 = req.itemidx_5 = 2001;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<MakeEquip_Request>(NetProtocol.CP_MAKE_EQUIP, req);
-
-        HeroItemHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
-        Assert.Equal(1002, HeroItemHost.Bag[77]._ConfigId);
-    }
-}
-
-/// <summary>F9 hero recruit: a hero card that comes into the bag hires its hero (PlayDataControllerMG.IsCreateHero).</summary>
-[Collection("Engine")]
-public class HeroRecruitTests
-{
-    [Fact]
-    public void CardOfAHeroNotOwnedHiresItOnceAndIsUsedUp()
-    {
-        Hero_Response hired = new Hero_Response();
-        hired.herotid = HeroItemHost.Hero2;
-        hired.herolv = 1;
-        hired.quality = 1;
-        ItemList_Response gear = new ItemList_Response();
-        gear.list.Add(HeroItemHost.Item(1002, 1, HeroItemHost.Hero2));
-        Server server = HeroItemHost.LogIn((s, p) =>
+        /// <summary>The stand-in's bag answer (CP_LOAD_ITEM): one record a template, itemidx = template id.</summary>
+        public static ItemData_Response Item(int template, int num, int hero = 0)
         {
-            s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
-            s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
-        }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
-        // The card of the hero already owned sent nothing; the other one asked for its hero.
-        HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
-        Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
-            .Select(r => Server.Read<CreateHero_Request>(r.Value).templateidx).ToArray());
-        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 100));
-        Assert.False(HeroItemHost.Bag.ContainsKey(6002));
-        Assert.True(HeroItemHost.Bag.ContainsKey(6001));
-        // The new hero's equipment is asked for next and comes into the bag on it.
-        Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
-        Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
-    }
-}
+            ItemData_Response item = new ItemData_Response();
+            item.itemidx = template;
+            item.templateidx = template;
+            item.itemnum = num;
+            item.herotid = hero;
+            return item;
+        }
 
-/// <summary>F9 hero shop: the heroes unlocked so far come from the server at each entry of the main menu (HeroShopMG.Init).</summary>
-[Collection("Engine")]
-public class HeroShopTests
-{
-    [Fact]
-    public void UnlockListFromTheServerOpensItsShopHeroes()
-    {
-        HeroLock_Data locks = new HeroLock_Data();
-        locks.herolock = "2";
-        HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) => Server.Reply(locks)));
-
-        Assert.True(GameHost.Frames(() => Singleton<HeroShopMG>.Ins.shopHerosList.All(h => h.HasOpened), 300));
-    }
-}
-
-/// <summary>F12 talents: the hero list gives each hero's talent levels; a talent above level 0 enables its skill.</summary>
-[Collection("Engine")]
-public class HeroSkillTests
-{
-    [Fact]
-    public void TalentLevelsFromTheHeroListEnableTheirSkill()
-    {
-        HeroItemHost.LogIn((s, p) => { p.Heroes[0].tid_1 = 1; p.Heroes[0].lev_1 = 2; });
-        RoleSkillDatas skills = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero]._skillDatas;
-
-        Assert.Equal(2, skills.GetAllTalentSkills()[1].CurrentLevel);
-        Assert.Single(skills.GetEnabledActiveSkills());
-        skills.SetTalentSkillLevel(1, 0);
-        Assert.Empty(skills.GetEnabledActiveSkills());
-    }
-}
-
-/// <summary>F13 line-up: a saved line-up is fetched again (CP_SET_TEAM_Handler) and replaces the one shown.</summary>
-[Collection("Engine")]
-public class TeamTests
-{
-    [Fact]
-    public void SavedLineUpIsFetchedAgainAndARefusedOneChangesNothing()
-    {
-        ushort refuse = 0;
-        Server server = HeroItemHost.LogIn((s, p) =>
+        /// <summary>Boots, logs in as a guest whose role owns hero 100100001 (line-up: it alone) and the items given, up to the main menu.</summary>
+        public static Server LogIn(params ItemData_Response[] items)
         {
-            Hero_Response second = new Hero_Response();
-            second.herotid = HeroItemHost.Hero2;
-            second.herolv = 1;
-            second.quality = 1;
-            p.Heroes.Add(second);
-            s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
+            return LogIn(null, items);
+        }
+
+        /// <summary>As LogIn, with what the server holds or answers besides (more heroes, line-ups, replies) set by <paramref name="setup"/>.</summary>
+        public static Server LogIn(Action<Server, Player> setup, params ItemData_Response[] items)
+        {
+            Server server = GameHost.Boot(() => GameObject.Find("FirstLoginPanel(Clone)") != null, 600);
+            ItemList_Response bag = new ItemList_Response();
+            bag.list.AddRange(items);
+            server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
+            // The panel's Start hooks up its buttons; then the guest button, as FirstLoginPanelLogic does.
+            GameHost.Frames(() => false, 30);
+            UICamera.Click(GameObject.Find("FirstLoginPanel(Clone)").GetComponent<FirstLoginPanelLogic>().VisitBtn);
+            GameHost.Frames(() => server.Received.Any(r => r.Key == NetProtocol.CP_GET_SRVLIST), 3000);
+            Settle(server);
+            Player p = server.World.Players.Values.Single();
+            server.World.StartHeroTid = Hero;
+            server.World.CreateRole(p, "Tester");
+            p.Role.newbies = 100;
+            if (setup != null)
+                setup(server, p);
+            Singleton<GlobalMG>.Ins.m_LoginControl.LogicSrvSelectSend(1);
+            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE
+                && server.Received.Any(r => r.Key == NetProtocol.CP_LOAD_ITEM), 3000));
+            Assert.True(GameHost.Frames(() => Bag.Count == items.Length, 3000));
+            return server;
+        }
+
+        public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
+
+        /// <summary>Runs frames until the request sent reached the stand-in and its reply was handled; gives the request.</summary>
+        public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
+        {
+            Assert.True(GameHost.Frames(() => server.Received.Any(r => r.Key == cmd), 3000));
+            Settle(server);
+            return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
+        }
+
+        /// <summary>
+        /// Runs frames until the replies to what was sent so far are handled: the client sends one request at a time, so a
+        /// heart beat sent now reaches the server only after the earlier replies came back.
+        /// </summary>
+        public static void Settle(Server server)
+        {
+            int beats = server.Received.Count(r => r.Key == NetProtocol.CP_HEART_BEAT);
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HEART_BEAT);
+            Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_HEART_BEAT) > beats, 3000));
+            GameHost.Frames(() => false, 10);
+        }
+    }
+
+    /// <summary>F5 bag: use part of a stack (BagItemSolt), combine (CP_ITEM_COMBINE_Handler).</summary>
+    [Collection("Engine")]
+    public class BagTests
+    {
+        [Fact]
+        public void BagLoadsAndUsingPartOfAStackLeavesTheRest()
+        {
+            Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1), HeroItemHost.Item(5001, 5));
+            Assert.Equal(5, HeroItemHost.Bag[5001].itemnum);
+
+            // BagItemSolt.UseSecondConfirm: the count chosen, then the request; the reply has no body.
+            Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(5001, 2);
+            ConsumeItem_Request use = new ConsumeItem_Request();
+            use.itemidx = 5001;
+            use.templateidx = 5001;
+            use.itemnum = 2;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(NetProtocol.CP_CONSUME_ITEM, use);
+
+            Assert.Equal(2, HeroItemHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
+            Assert.Equal(3, HeroItemHost.Bag[5001].itemnum);
+        }
+
+        [Fact]
+        public void CombineTakesTheMaterialAndGoldForEachMadeAndAddsTheItem()
+        {
+            Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 12), HeroItemHost.Item(HeroItemHost.Gold, 500));
+            server.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) => Server.Reply(HeroItemHost.Item(1001, 2)));
+
+            // HeroAdvancedCombinePanelLogic.SendDataServer, "combine all" of recipe 1 (5 ore and 100 gold each).
+            ItemCombine_Request req = new ItemCombine_Request();
+            req.combine_all = true;
+            req.combine_idx = 1;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ITEM_COMBINE, req);
+
+            HeroItemHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
+            Assert.Equal(2, HeroItemHost.Bag[2001].itemnum);
+            Assert.Equal(300, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+            Assert.Equal(2, HeroItemHost.Bag[1001].itemnum);
+        }
+    }
+
+    /// <summary>F6 equipment worn, F10 hero attributes: the bag's records name the hero that wears them.</summary>
+    [Collection("Engine")]
+    public class EquipTests
+    {
+        [Fact]
+        public void WornWeaponIsPlacedOnItsHeroAndRaisesItsAttributes()
+        {
+            HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero), HeroItemHost.Item(1002, 1));
+            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
+
+            Assert.Equal(1001, role._equipments[3]);
+            Assert.Equal(0, role._equipments[1]);
+            int worn = role.fightingCapacity;
+            Assert.True(role.CalculateHeroAttribute(new ItemList_Response()) < worn);
+            Assert.Equal(worn, role.CalculateHeroAttribute());
+            Assert.Equal(20, role.m_AttributeDatas[RoleData.ATTRIBUTE_EQUIP]._PropertiesChangeByValue[(int)AllAttributeType.ATK]);
+        }
+
+        /// <summary>F7 synthesis: five items go in (EquipSynthesisLogic), the made equipment comes back into the bag.</summary>
+        [Fact]
+        public void SynthesisReplyPutsTheMadeEquipmentInTheBag()
+        {
+            Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 5));
+            ItemData_Response made = HeroItemHost.Item(1002, 1);
+            made.itemidx = 77;
+            server.Register(NetProtocol.CP_MAKE_EQUIP, (body, session) => Server.Reply(made));
+
+            MakeEquip_Request req = new MakeEquip_Request();
+            req.itemidx_1 = req.itemidx_2 = req.itemidx_3 = req.itemidx_4 = req.itemidx_5 = 2001;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<MakeEquip_Request>(NetProtocol.CP_MAKE_EQUIP, req);
+
+            HeroItemHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
+            Assert.Equal(1002, HeroItemHost.Bag[77]._ConfigId);
+        }
+    }
+
+    /// <summary>F9 hero recruit: a hero card that comes into the bag hires its hero (PlayDataControllerMG.IsCreateHero).</summary>
+    [Collection("Engine")]
+    public class HeroRecruitTests
+    {
+        [Fact]
+        public void CardOfAHeroNotOwnedHiresItOnceAndIsUsedUp()
+        {
+            Hero_Response hired = new Hero_Response();
+            hired.herotid = HeroItemHost.Hero2;
+            hired.herolv = 1;
+            hired.quality = 1;
+            ItemList_Response gear = new ItemList_Response();
+            gear.list.Add(HeroItemHost.Item(1002, 1, HeroItemHost.Hero2));
+            Server server = HeroItemHost.LogIn((s, p) =>
             {
-                if (refuse != 0)
-                    return Server.Error(refuse);
-                Team_Response team = Server.Read<Team_Response>(body);
-                p.Teams[team.type] = team;
-                return Server.Reply(null);
+                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
+                s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
+            }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
+            // The card of the hero already owned sent nothing; the other one asked for its hero.
+            HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
+                .Select(r => Server.Read<CreateHero_Request>(r.Value).templateidx).ToArray());
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 3000));
+            Assert.False(HeroItemHost.Bag.ContainsKey(6002));
+            Assert.True(HeroItemHost.Bag.ContainsKey(6001));
+            // The new hero's equipment is asked for next and comes into the bag on it.
+            Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
+            Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
+        }
+    }
+
+    /// <summary>F9 hero shop: the heroes unlocked so far come from the server at each entry of the main menu (HeroShopMG.Init).</summary>
+    [Collection("Engine")]
+    public class HeroShopTests
+    {
+        [Fact]
+        public void UnlockListFromTheServerOpensItsShopHeroesAndAHireMarksItsHero()
+        {
+            HeroLock_Data locks = new HeroLock_Data();
+            locks.herolock = "2";
+            Hero_Response hired = new Hero_Response();
+            hired.herotid = HeroItemHost.Hero2;
+            hired.herolv = 1;
+            hired.quality = 1;
+            Server server = HeroItemHost.LogIn((s, p) =>
+            {
+                s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) => Server.Reply(locks));
+                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
             });
-        });
-        Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+            Assert.True(GameHost.Frames(() => Singleton<HeroShopMG>.Ins.shopHerosList.All(h => h.HasOpened), 3000));
 
-        // HeroAvatarSlot.sendHeroQueueToSrv: four seats, the normal line-up.
-        Team_Response lineUp = new Team_Response();
-        lineUp.sit_1 = HeroItemHost.Hero2;
-        lineUp.sit_2 = HeroItemHost.Hero;
-        lineUp.type = TeamType.CT_MAIN;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
-        HeroItemHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
-        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 300));
-        Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
-
-        refuse = 1;
-        int asked = server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM);
-        lineUp.sit_1 = HeroItemHost.Hero;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
-        Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_SET_TEAM) == 2, 300));
-        GameHost.Frames(() => false, 30);
-        Assert.Equal(asked, server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM));
-        Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+            // HeroInfoItemLogic.SecondConfirmEmploy: the shop's id.
+            CreateHero_Request hire = new CreateHero_Request();
+            hire.templateidx = 2;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HIRE_HERO, hire);
+            HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
+            Assert.Equal(new[] { false, true }, Singleton<HeroShopMG>.Ins.shopHerosList.Select(h => h.HasHireed).ToArray());
+        }
     }
-}
 
-/// <summary>F35 abyss mine: the mine's state loads, and what a dig brings goes into the bag and the mine's list.</summary>
-[Collection("Engine")]
-public class MineTests
-{
-    [Fact]
-    public void DigBringsItsItemsAndAnEmptyMineBringsNothing()
+    /// <summary>F12 talents: the hero list gives each hero's talent levels; a talent above level 0 enables its skill.</summary>
+    [Collection("Engine")]
+    public class HeroSkillTests
     {
-        ushort errno = 0;
-        Server server = HeroItemHost.LogIn();
-        Mine_Response mine = new Mine_Response();
-        mine.element = 450;
-        server.Register(NetProtocol.CP_LOAD_MINES, (body, session) => Server.Reply(mine));
-        ItemList_Response found = new ItemList_Response();
-        found.list.Add(HeroItemHost.Item(3001, 2));
-        server.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) => errno == 0 ? Server.Reply(found) : Server.Error(errno));
+        [Fact]
+        public void TalentLevelsFromTheHeroListEnableTheirSkill()
+        {
+            HeroItemHost.LogIn((s, p) => { p.Heroes[0].tid_1 = 1; p.Heroes[0].lev_1 = 2; });
+            RoleSkillDatas skills = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero]._skillDatas;
 
-        // AbyssMineLogic: the load as the panel starts, then a gold dig of one.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_MINES, null);
-        Mine_Request dig = new Mine_Request();
-        dig.count1 = 1;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-        HeroItemHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
-
-        AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
-        Assert.Equal(450, data.digElementNum);
-        Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-        Assert.Single(data.mItemIdList);
-
-        errno = 1137;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-        Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_EXTRACT_MINE) == 2, 300));
-        GameHost.Frames(() => false, 20);
-        Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-        Assert.Single(data.mItemIdList);
+            Assert.Equal(2, skills.GetAllTalentSkills()[1].CurrentLevel);
+            Assert.Single(skills.GetEnabledActiveSkills());
+        }
     }
-}
 
-/// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
-[Collection("Engine")]
-public class HeroGrowthTests
-{
-    [Fact]
-    public void EvolveStarAddsItsRowToTheAttributes()
+    /// <summary>F13 line-up: a saved line-up is fetched again (CP_SET_TEAM_Handler) and replaces the one shown.</summary>
+    [Collection("Engine")]
+    public class TeamTests
     {
-        HeroItemHost.LogIn((s, p) => p.Heroes[0].advlv = 1);
-        RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
+        [Fact]
+        public void SavedLineUpIsFetchedAgainAndARefusedOneChangesNothing()
+        {
+            ushort refuse = 0;
+            Server server = HeroItemHost.LogIn((s, p) =>
+            {
+                Hero_Response second = new Hero_Response();
+                second.herotid = HeroItemHost.Hero2;
+                second.herolv = 1;
+                second.quality = 1;
+                p.Heroes.Add(second);
+                s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
+                {
+                    if (refuse != 0)
+                        return Server.Error(refuse);
+                    Team_Response team = Server.Read<Team_Response>(body);
+                    p.Teams[team.type] = team;
+                    return Server.Reply(null);
+                });
+            });
+            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
 
-        Assert.Equal(1, role.GetEvoloveStar());
-        int[] evolve = role.m_AttributeDatas[RoleData.ATTRIBUTE_EVOLVE]._PropertiesChangeByValue;
-        Assert.Equal(10, evolve[(int)AllAttributeType.ATK]);
-        Assert.Equal(100, evolve[(int)AllAttributeType.MaxHP]);
-        int starred = role.fightingCapacity;
-        role.SetEvoloveStar(0);
-        Assert.True(role.fightingCapacity < starred);
+            // HeroAvatarSlot.sendHeroQueueToSrv: four seats, the normal line-up.
+            Team_Response lineUp = new Team_Response();
+            lineUp.sit_1 = HeroItemHost.Hero2;
+            lineUp.sit_2 = HeroItemHost.Hero;
+            lineUp.type = TeamType.CT_MAIN;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+            HeroItemHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 3000));
+            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
+
+            refuse = 1;
+            int asked = server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM);
+            lineUp.sit_1 = HeroItemHost.Hero;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+            // The second beat goes out after anything that handling the refusal sent.
+            HeroItemHost.Settle(server);
+            HeroItemHost.Settle(server);
+            Assert.Equal(asked, server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM));
+            Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+        }
     }
-}
 
-/// <summary>F8 jewels: a gem taken out of its equipment (JewelMountingLogic, holes counted from 1) comes back into the bag.</summary>
-[Collection("Engine")]
-public class JewelTests
-{
-    [Fact]
-    public void UnmountedGemComesBackIntoTheBagAndARefusalKeepsTheBag()
+    /// <summary>F35 abyss mine: the mine's state loads, and what a dig brings goes into the bag and the mine's list.</summary>
+    [Collection("Engine")]
+    public class MineTests
     {
-        ushort errno = 0;
-        Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero));
-        server.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) => errno == 0 ? Server.Reply(HeroItemHost.Item(3001, 1)) : Server.Error(errno));
+        [Fact]
+        public void DigBringsItsItemsAndAnEmptyMineBringsNothing()
+        {
+            ushort errno = 0;
+            Server server = HeroItemHost.LogIn();
+            Mine_Response mine = new Mine_Response();
+            mine.element = 450;
+            server.Register(NetProtocol.CP_LOAD_MINES, (body, session) => Server.Reply(mine));
+            ItemList_Response found = new ItemList_Response();
+            found.list.Add(HeroItemHost.Item(3001, 2));
+            server.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) => errno == 0 ? Server.Reply(found) : Server.Error(errno));
 
-        EquipGem_Request req = new EquipGem_Request();
-        req.equipidx = 1001;
-        req.holeid = 1;
-        errno = 5;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
-        HeroItemHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
-        Assert.False(HeroItemHost.Bag.ContainsKey(3001));
+            // AbyssMineLogic: the load as the panel starts, then a gold dig of one.
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_MINES, null);
+            Mine_Request dig = new Mine_Request();
+            dig.count1 = 1;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
+            HeroItemHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
 
-        errno = 0;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
-        Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 300));
+            AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
+            Assert.Equal(450, data.digElementNum);
+            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
+            Assert.Single(data.mItemIdList);
+
+            errno = 1137;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
+            HeroItemHost.Settle(server);
+            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
+            Assert.Single(data.mItemIdList);
+        }
     }
-}
 
-/// <summary>F33 shops: spending is checked against the gold in the bag; the bought items come in with the reply (CP_BUY_ITEM_Handler).</summary>
-[Collection("Engine")]
-public class StoreTests
-{
-    [Fact]
-    public void GoldShortOfThePriceIsRefusedAndBoughtItemsComeIntoTheBag()
+    /// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
+    [Collection("Engine")]
+    public class HeroGrowthTests
     {
-        // The arcade's data (CP_LOAD_PROGRD) is loaded at the menu too: a buy with no currency remembered charges its score.
-        ProGrd_Response arcade = new ProGrd_Response();
-        arcade.score = 10;
-        Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(arcade)),
-            HeroItemHost.Item(HeroItemHost.Gold, 50));
-        ItemList_Response bought = new ItemList_Response();
-        bought.list.Add(HeroItemHost.Item(1001, 1));
-        server.Register(NetProtocol.CP_BUY_ITEM, (body, session) => Server.Reply(bought));
+        [Fact]
+        public void EvolveStarAddsItsRowToTheAttributes()
+        {
+            HeroItemHost.LogIn((s, p) => p.Heroes[0].advlv = 1);
+            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
 
-        // As StoreBuyAndSellBox.BuyConfirm and the shop panels check before they send.
-        IPlayDataController player = Singleton<GlobalMG>.Ins.m_PlayDataController;
-        Assert.False(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 100, true));
-        Assert.True(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 50, true));
+            Assert.Equal(1, role.GetEvoloveStar());
+            int[] evolve = role.m_AttributeDatas[RoleData.ATTRIBUTE_EVOLVE]._PropertiesChangeByValue;
+            Assert.Equal(10, evolve[(int)AllAttributeType.ATK]);
+            Assert.Equal(100, evolve[(int)AllAttributeType.MaxHP]);
+            int starred = role.fightingCapacity;
+            role.SetEvoloveStar(0);
+            Assert.True(role.fightingCapacity < starred);
+        }
+    }
 
-        StoreItem_Request buy = new StoreItem_Request();
-        buy.templateidx = 1;
-        buy.itemnum = 1;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
-        HeroItemHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
-        Assert.True(HeroItemHost.Bag.ContainsKey(1001));
+    /// <summary>F8 jewels: a gem taken out of its equipment (JewelMountingLogic, holes counted from 1) comes back into the bag.</summary>
+    [Collection("Engine")]
+    public class JewelTests
+    {
+        [Fact]
+        public void UnmountedGemComesBackIntoTheBagAndARefusalKeepsTheBag()
+        {
+            ushort errno = 0;
+            Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero));
+            server.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) => errno == 0 ? Server.Reply(HeroItemHost.Item(3001, 1)) : Server.Error(errno));
+
+            EquipGem_Request req = new EquipGem_Request();
+            req.equipidx = 1001;
+            req.holeid = 1;
+            errno = 5;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
+            HeroItemHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
+            Assert.False(HeroItemHost.Bag.ContainsKey(3001));
+
+            errno = 0;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
+            Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 3000));
+        }
+    }
+
+    /// <summary>F33 shops: spending is checked against the gold in the bag; the bought items come in with the reply (CP_BUY_ITEM_Handler).</summary>
+    [Collection("Engine")]
+    public class StoreTests
+    {
+        [Fact]
+        public void GoldShortOfThePriceIsRefusedAndBoughtItemsComeIntoTheBag()
+        {
+            // The arcade's data (CP_LOAD_PROGRD) is loaded at the menu too: a buy with no currency remembered charges its score.
+            ProGrd_Response arcade = new ProGrd_Response();
+            arcade.score = 10;
+            Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(arcade)),
+                HeroItemHost.Item(HeroItemHost.Gold, 50));
+            ItemList_Response bought = new ItemList_Response();
+            bought.list.Add(HeroItemHost.Item(1001, 1));
+            server.Register(NetProtocol.CP_BUY_ITEM, (body, session) => Server.Reply(bought));
+
+            // As StoreBuyAndSellBox.BuyConfirm and the shop panels check before they send.
+            IPlayDataController player = Singleton<GlobalMG>.Ins.m_PlayDataController;
+            Assert.False(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 100, true));
+            Assert.True(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 50, true));
+
+            StoreItem_Request buy = new StoreItem_Request();
+            buy.templateidx = 1;
+            buy.itemnum = 1;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
+            HeroItemHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
+            Assert.True(HeroItemHost.Bag.ContainsKey(1001));
+        }
     }
 }

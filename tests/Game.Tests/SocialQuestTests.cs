@@ -81,7 +81,7 @@ public class SocialQuestTests
             if (req.isself == 2)
                 list.list.Add(Ranked(7, 5));
             else
-                for (int i = 1; i <= 3; i++)
+                for (int i = 1; i <= (req.type == 3 ? 3 : 2); i++)
                     list.list.Add(Ranked(i, i));
             return Server.Reply(list);
         });
@@ -96,6 +96,17 @@ public class SocialQuestTests
         Assert.Equal(5, data.MyselfRankList[2].ranking);
         Assert.Equal(new[] { 1, 2, 3 }, data.mRankList[2].Select(d => d.uid));
         Assert.Equal(2, server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_RANKING));
+
+        // A board of fewer than three cannot fill the top three: the load is reported failed.
+        bool failed = false;
+        Callback onFail = () => failed = true;
+        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Ranking_Load_All_Fail, onFail);
+        first.type = 4;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<AllRanking_Request>(NetProtocol.CP_LOAD_RANKING, first);
+        Assert.True(GameHost.Frames(() => failed));
+        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Ranking_Load_All_Fail, onFail);
+        Assert.Equal(2, data.mRankList[3].Count);
+        Assert.Equal(1, server.Received.Count(r => r.Key == NetProtocol.CP_HEROS_ITEMS));
     }
 
     [Fact]
@@ -127,6 +138,38 @@ public class SocialQuestTests
         Singleton<DataCenter>.Ins.m_PlayerData._CorpsLevel = 5;
         EventMG.GameEvent.PostEvent(GameEventType.LevelUpCorps);
         Assert.True(GameHost.Frames(() => quest._QuestState == QuestState.Achieve, 10));
+
+        // Its reward: the reply's items are added and the daily quest is dropped.
+        server.Register(NetProtocol.CP_REWARD_TASK, (body, session) => Server.Reply(Items(1, 120600001, 100)));
+        Singleton<QuestMG>.Ins.QueryRewardQuest(3001);
+        Assert.True(GameHost.Frames(() => Singleton<QuestMG>.Ins.GetQuestData(3001) == null));
+        Assert.Equal(100, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+    }
+
+    [Fact]
+    public void LoadedVitalityQuestIsTrackedAndAchievingItAddsItsPoints()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_LOAD_TASK, (body, session) =>
+        {
+            TaskList list = new TaskList();
+            Task task = new Task();
+            task.taskidx = 5001;
+            task.value = 2;
+            list.tasks.Add(task);
+            return Server.Reply(list);
+        });
+        // As MenuGameState does: the quest load at menu entry, then the list is set up.
+        Singleton<QuestMG>.Ins.QueryQuest();
+        Assert.True(GameHost.Frames(() => Singleton<QuestMG>.Ins.GetQuestData(3001) != null));
+        Singleton<QuestMG>.Ins.InitQuestList();
+        QuestData vitality = Singleton<QuestMG>.Ins.GetQuestData(5001);
+        Assert.Equal(QuestState.Process, vitality._QuestState);
+
+        Singleton<DataCenter>.Ins.m_PlayerData._CorpsLevel = 5;
+        EventMG.GameEvent.PostEvent(GameEventType.LevelUpCorps);
+        Assert.True(GameHost.Frames(() => vitality._QuestState == QuestState.Rewarded, 10));
+        Assert.Equal(10, Singleton<DataCenter>.Ins.m_QuestRelevantData._DailyVitalityNum);
     }
 
     [Fact]
@@ -418,5 +461,116 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => rewarded == 7));
         Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
         Assert.Equal(40, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+    }
+
+    [Fact]
+    public void RechargeOrderGoesToTheStoreWhichNeverAnswersSoNothingIsCredited()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_PLATFORM_ORDER, (body, session) =>
+        {
+            BusinessOrder_Request req = Server.Read<BusinessOrder_Request>(body);
+            BusinessOrder_Response order = new BusinessOrder_Response();
+            order.order = "order-1";
+            order.productidx = req.productidx;
+            order.goodsidx = req.goodsidx;
+            order.goodscount = req.goodscount;
+            return Server.Reply(order);
+        });
+        bool charged = false;
+        Callback onCharged = () => charged = true;
+        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Charge_Token_Success, onCharged);
+        // The recharge item's data as the charge panel sets it (its prefab's parts are engine content: kept inactive).
+        GameObject item = new GameObject("ChargeItem");
+        item.SetActive(false);
+        ChargeItemSlot slot = item.AddComponent<ChargeItemSlot>();
+        slot.mChargeData = new ChargeData();
+        slot.mChargeData.ID = 1;
+        slot.mChargeData.IDString = "token_60";
+        slot.mChargeData.RechargeName = "token_60";
+        slot.mChargeData.Currency = "USD";
+
+        // A tap on a recharge item of the charge panel: the order is made, then the purchase goes to Google Play.
+        Singleton<GlobalMG>.Ins.m_ChargeController.ChargeSelectItem(slot);
+        Assert.True(GameHost.Frames(() => Sent(server, NetProtocol.CP_PLATFORM_ORDER)));
+        GameHost.Frames(() => false, 100);
+        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Charge_Token_Success, onCharged);
+
+        Assert.False(Sent(server, NetProtocol.CP_PLATFORM_CHECK));
+        Assert.False(charged);
+        Assert.Equal(0, Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel);
+        Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.TOKEN));
+    }
+
+    [Fact]
+    public void EnergyBoughtWithTokensIsConfirmedOnlyOnSuccessAndItsCapFollowsTheVipLevel()
+    {
+        Server server = Boot();
+        server.Register(NetProtocol.CP_LOAD_VIP, (body, session) =>
+        {
+            VIPData vip = new VIPData();
+            vip.energycount = 1;
+            return Server.Reply(vip);
+        });
+        server.Register(NetProtocol.CP_BUY_VIPENERGY, (body, session) => Server.Error(1));
+        VIPData loaded = null;
+        int bought = 0;
+        Callback<VIPData> onVip = v => loaded = v;
+        Callback onBought = () => bought++;
+        Singleton<NotificationMG>.Ins.AddListener<VIPData>(AllEvent.VIP_Recieve_VIP_Data, onVip);
+        Singleton<NotificationMG>.Ins.AddListener(AllEvent.VIP_Buy_Energy_Success, onBought);
+
+        // As EnergyChargePanelLogic asks: the VIP data, then the purchase (refused, then granted).
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_VIP, null);
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_VIPENERGY, null);
+        Assert.True(GameHost.Frames(() => loaded != null && server.Received.Count(r => r.Key == NetProtocol.CP_BUY_VIPENERGY) == 1));
+        GameHost.Frames(() => false, 10);
+        Assert.Equal(0, bought);
+        server.Register(NetProtocol.CP_BUY_VIPENERGY, (body, session) => Server.Reply(null));
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_VIPENERGY, null);
+        Assert.True(GameHost.Frames(() => bought == 1));
+        Singleton<NotificationMG>.Ins.RemoveListener<VIPData>(AllEvent.VIP_Recieve_VIP_Data, onVip);
+        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.VIP_Buy_Energy_Success, onBought);
+        Assert.Equal(1, loaded.energycount);
+
+        // The number of purchases a day comes from the Vip row of the player's level.
+        Assert.Equal(2, Singleton<GlobalMG>.Ins.m_VIPController.GetVIPData(VIPDataType.BuyPhysicalTimes));
+        Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel = 1;
+        Assert.Equal(3, Singleton<GlobalMG>.Ins.m_VIPController.GetVIPData(VIPDataType.BuyPhysicalTimes));
+    }
+
+    [Fact]
+    public void EveryEventTypeWithAFactoryBuildsAStartedTrackerWatchingAGameEvent()
+    {
+        Boot();
+        int built = 0;
+        foreach (GameEventType type in Enum.GetValues(typeof(GameEventType)))
+        {
+            if (Type.GetType(type + "LogicFactory, Assembly-CSharp") == null)
+                continue;
+            // As UnLockMG/QuestMG/NewActivityMG do: build from the type, start with no progress, unregistered.
+            EventLogic logic = Singleton<GameEventMG>.Ins.GetEventLogicByType((int)type, 0, int.MaxValue);
+            logic.Accept(0, type, null, null, false);
+            // A tracker watches its own event unless it names a related one (OwnFriends watches AddFriends).
+            Assert.NotEqual(GameEventType.Default, logic._InterestingEvent);
+            Assert.True(Enum.IsDefined(typeof(GameEventType), logic._InterestingEvent));
+            Assert.False(logic._DeleteMark);
+            built++;
+        }
+        Assert.Equal(46, built);
+    }
+
+    [Fact]
+    public void TrainingCampIsDormantAndItsLoadReplyKeepsNothing()
+    {
+        Server server = Boot();
+        // Nothing in the program sends CP_LOAD_BCAMP or opens the camp panel; its reply, as the network hands it on:
+        Bcamp_Response camp = new Bcamp_Response();
+        camp.bcampnum = 3;
+        byte[] body = null;
+        ProtoBuf.SerializerFunc.Serialize<object>(ref body, camp);
+        new CP_LOAD_BCAMP_Handler().HandleMsg(0, body);
+        Assert.Null(Singleton<DataCenter>.Ins.m_NewbieTrainingLogicData);
+        Assert.False(Sent(server, NetProtocol.CP_LOAD_BCAMP));
     }
 }

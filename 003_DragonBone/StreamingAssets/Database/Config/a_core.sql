@@ -4,3 +4,5 @@ INSERT INTO "Item" VALUES (120602001, 'Item_Name_9004', '', 'Item', 'Energy', 0,
 -- The guild (MaimSceneMenuType 10) opens at corps level 5: game event LevelUpCorps (EventMode 1) with condition 5.
 INSERT INTO "GameEvent" VALUES (9101, 1, 0, 5);
 INSERT INTO "Mercenary" VALUES (9101, 5, 9101, 10, 0, 'Quest_Name_1', '', 210000084, 'Quest_Name_1', '', '', '', '', 1);
+-- A shortcut to the guild (JumpSystem = PanelType.Guild 10), gated by that Mercenary row.
+INSERT INTO "JumpInterface" VALUES (9101, 10, 0, 0, 0, 9101);

@@ -7,3 +7,5 @@ INSERT INTO "HeroReword" VALUES (319499001, 1, 100100001, 1, 1, 1, 4001, 10, 0, 
 INSERT INTO "HeroReword" VALUES (319499002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
 -- The second hero in the hero shop, locked behind game event 1 until the server's unlock list names it.
 INSERT INTO "HeroShop" VALUES (2, 1, 100100002, 1, 1, 1, 5, 'Hero_Desc_2', 1, '', 4001, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1000, 100, 50, 1);
+-- What hiring from the hero shop gives (HeroReword keyed by the shop id + 319493000).
+INSERT INTO "HeroReword" VALUES (319493002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
