@@ -22,6 +22,7 @@ public class CombatTests
         GameObject cameraGo = new GameObject("Main Camera");
         cameraGo.tag = "MainCamera";
         Camera camera = cameraGo.AddComponent<Camera>();
+        camera.orthographic = true;
         cameraGo.AddComponent<CameraControl>();
         GameObject ui = new GameObject("CombatUISystem");
         ui.SetActive(false);
@@ -137,14 +138,27 @@ public class CombatTests
     }
 
     [Fact]
-    public void C3_ProbeFight()
+    public void C3_TheVirtualServersSkillResultHitsAndKillsTheMonster()
     {
-        Server server = BootIntoLevel();
+        BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        // A monster of the level's wave, as the trigger manager produces it.
         int monster = ClientLogic.Ins._actorLogic.CreateMonster(100200001, new Vector3(100, 0, 0), 1, 0, 0, 0);
-        Singleton<AIMG>.Ins.EnableAI(true);
-        Singleton<AIMG>.Ins.ClientRoleAttackTarget(1, monster);
-        GameHost.Frames(() => false, 600);
-        System.IO.File.AppendAllText("/tmp/teamb/log.txt", "aimgr " + (GameObject.Find("AI Manager") != null) + " ai " + AIMG.ListOfAI.Count + " keys " + string.Join(",", AIMG.ListOfAI.Keys) + " pos " + combat.m_CombatActorDatas[1]._Transform.position + " monster " + monster + " hp " + combat.m_CombatActorDatas[monster]._HP + " hero hp " + combat.m_CombatActorDatas[1]._HP + "\n");
+        Assert.True(combat.m_CombatActorDatas[monster]._Mark.IsMonster());
+        // The hero's normal attack as the virtual server answers CP_ROLE_SKILL (Lua scripts choose and
+        // weigh the targets; they are not in the tree): the whole HP off the monster.
+        Cmd.Skill_Response result = new Cmd.Skill_Response();
+        result.uid = 1;
+        result.skillIdx = 1;
+        result.targetUid = monster;
+        Cmd.Skill_Response.Target hit = new Cmd.Skill_Response.Target();
+        hit.uid = monster;
+        hit.type = (int)AllAttributeType.HP;
+        hit.value = -combat.m_CombatActorDatas[monster]._HP;
+        result.list.Add(hit);
+        VirtualServer.sendMsg(NetProtocol.CP_ROLE_SKILL_BC, result);
+        Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 300));
+        Assert.Equal(0, combat.m_CombatActorDatas[monster]._HP);
+        Assert.Equal(1, combat.killed);
     }
 }

@@ -96,6 +96,8 @@ public class SocialQuestTests
         Assert.Equal(5, data.MyselfRankList[2].ranking);
         Assert.Equal(new[] { 1, 2, 3 }, data.mRankList[2].Select(d => d.uid));
         Assert.Equal(2, server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_RANKING));
+        // The stand-in has no equipment to give: the board keeps an empty list for the top three.
+        Assert.True(GameHost.Frames(() => data.mEquipItemList[2] != null));
 
         // A board of fewer than three cannot fill the top three: the load is reported failed.
         bool failed = false;
