@@ -50,6 +50,7 @@ namespace GameServer
         {
             Port = port;
             LoginChain.Register(this);
+            MainMenu.Register(this);
         }
 
         /// <summary>Sets (or replaces) how a command is answered.</summary>

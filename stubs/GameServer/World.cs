@@ -1,4 +1,5 @@
 // Stand-in for the game server's store: the accounts, roles, heroes and line-ups it holds, in memory.
+using System;
 using System.Collections.Generic;
 using Cmd;
 
@@ -14,6 +15,14 @@ namespace GameServer
         public Role_Reponse Role;
         public List<Hero_Response> Heroes = new List<Hero_Response>();
         public Dictionary<TeamType, Team_Response> Teams = new Dictionary<TeamType, Team_Response>();
+        /// <summary>The bag: every item the role owns, worn ones with the wearer's herotid.</summary>
+        public List<ItemData_Response> Items = new List<ItemData_Response>();
+        /// <summary>The quests taken and not yet rewarded, and the ids of those finished.</summary>
+        public TaskList Tasks = new TaskList();
+        /// <summary>The counters the achievements are judged by (days logged in a row, ...).</summary>
+        public AchieveDetailData Achieve = new AchieveDetailData();
+        /// <summary>The challenge (arcade) progress.</summary>
+        public ProGrd_Response Arcade = new ProGrd_Response();
     }
 
     public class World
@@ -26,10 +35,13 @@ namespace GameServer
         public int TimeZoneMinutesWest;
         /// <summary>The hero a new role starts with (DefaultHeroID of the shipped config data).</summary>
         public int StartHeroTid = 100100001;
+        /// <summary>The weapon the start hero wears in a new role (a type-1 item of the shipped config data).</summary>
+        public int StartWeaponTid = 1001;
 
         public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
         int m_NextUid = 10001;
         int m_NextTicket = 1;
+        int m_NextItem = 1;
 
         public Player FindByName(string userName)
         {
@@ -56,7 +68,23 @@ namespace GameServer
             return m_NextTicket++;
         }
 
-        /// <summary>A new role: level 1, newbie step 0, and the start hero alone in the normal line-up.</summary>
+        /// <summary>A new item in the role's bag (worn by hero <paramref name="herotid"/>, 0: none).</summary>
+        public ItemData_Response AddItem(Player p, int templateidx, int num, int herotid)
+        {
+            ItemData_Response item = new ItemData_Response();
+            item.itemidx = m_NextItem++;
+            item.templateidx = templateidx;
+            item.itemnum = num;
+            item.uid = p.Uid;
+            item.herotid = herotid;
+            p.Items.Add(item);
+            return item;
+        }
+
+        /// <summary>
+        /// A new role: level 1, newbie step 0, the start hero alone in the normal line-up wearing the start weapon,
+        /// and the challenge progress stamped now.
+        /// </summary>
         public void CreateRole(Player p, string name)
         {
             p.Role = new Role_Reponse();
@@ -71,6 +99,8 @@ namespace GameServer
             Team_Response team = new Team_Response();
             team.sit_1 = StartHeroTid;
             p.Teams[TeamType.TEAM_TYPE_NORMAL] = team;
+            AddItem(p, StartWeaponTid, 1, StartHeroTid);
+            p.Arcade.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
     }
 }

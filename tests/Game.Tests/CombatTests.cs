@@ -32,6 +32,7 @@ public class CombatTests
         uiCreator.ActorUIRoot = new GameObject("ActorUIRoot");
         uiCreator.ActorUIRoot.transform.parent = uiCreator.uiroot.transform;
         ui.SetActive(true);
+        // The boss bar is saved hidden in LevelInfoPanel (the plain prefab form has no inactive mark yet).
         uiCreator.BossBloodBar.gameObject.SetActive(false);
         GameObject input = new GameObject("ActorInputSystem");
         input.SetActive(false);
@@ -41,20 +42,11 @@ public class CombatTests
         input.SetActive(true);
     }
 
-    /// <summary>A row of a config table (ConfigMG is internal to the game's assembly).</summary>
-    static object Config(string table, int id)
-    {
-        Type configMG = typeof(Main).Assembly.GetType("ConfigMG");
-        object ins = configMG.BaseType.GetProperty("Ins").GetValue(null);
-        object t = configMG.GetField(table).GetValue(ins);
-        return t.GetType().GetMethod("GetConfigByKey", new[] { typeof(int) }).Invoke(t, new object[] { id });
-    }
-
     /// <summary>Enters a level as the level list does: LEVEL_STATE with the level, the heroes and the mode.</summary>
     static void EnterLevel(int levelId, LevelMode mode, params RoleData[] heroes)
     {
         Dictionary<int, object> param = new Dictionary<int, object>();
-        param.Add(0, Config("m_LevelTable", levelId));
+        param.Add(0, Singleton<ConfigMG>.Ins.m_LevelTable.GetConfigByKey(levelId));
         param.Add(1, heroes);
         param.Add(5, mode);
         Singleton<GameStateMG>.Ins.switchToGameState(GameState.LEVEL_STATE, param);
@@ -66,8 +58,6 @@ public class CombatTests
     static Server BootIntoLevel()
     {
         Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
-        Debug.logged += (a, b, c) => System.IO.File.AppendAllText("/tmp/teamb/log.txt", c + ": " + a + "\n" + b + "\n"); //PROBE
-        AppDomain.CurrentDomain.FirstChanceException += (o, e) => { if (!(e.Exception is System.Reflection.TargetInvocationException)) System.IO.File.AppendAllText("/tmp/teamb/fce.txt", e.Exception.ToString() + "\n"); }; //PROBE
         RoleData hero = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
         hero.heroID = 1;
         EnterLevel(130000001, LevelMode.Normal, hero);
@@ -84,7 +74,7 @@ public class CombatTests
         Assert.Equal(1, SceneManager.Ins.GetRoomCount());
         Assert.True(BaseMonoMG<NetMG>.Ins._IsVirtualNetWork);
         Assert.Equal(new List<int> { 1 }, combat.m_PlayerActorIds);
-        // C2: the hero's actor, its view dressed from the Knight skeleton (I8), and its HUD (C5).
+        // C2: the hero's actor (its view dressed from the Knight skeleton) and its HUD (C5).
         ActorData actor = combat.m_CombatActorDatas[1];
         Assert.Equal(100100001, actor._OriginDatas._ConfigId);
         Assert.NotNull(GameObject.Find("ActorHUD(Clone)").GetComponent<ActorBloodUIScript>());
@@ -119,10 +109,22 @@ public class CombatTests
         Assert.Equal(new List<int> { 1 }, sent.list);
         Assert.True(combat.isWon);
         Assert.Equal(25, combat.m_CombatActorDatas[1]._expToAdd);
-        // The reward: the hero's experience bar fills, then the victory panel is asked for.
+        // The reward: the living hero's experience bar shows what it gained.
         Assert.Equal("XP + 25", GameObject.Find("prefabExpBar(Clone)").GetComponent<ActorExpBarScript>().xpLabel.text);
     }
 
+    [Fact]
+    public void C6_AnErrorReplyToTheResultStartsNoReward()
+    {
+        Server server = BootIntoLevel();
+        server.Register(NetProtocol.CP_TOWER_RESULT, (body, session) => Server.Error(5));
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
+        Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_TOWER_RESULT), 600));
+        GameHost.Frames(() => false, 30);
+        Assert.Equal(0, combat.m_CorpsLevel);
+        Assert.Null(GameObject.Find("prefabExpBar(Clone)"));
+    }
 
     [Fact]
     public void C6_WhenTheLastHeroDiesTheLevelFailsWithNoResultSent()
@@ -140,7 +142,7 @@ public class CombatTests
     [Fact]
     public void C3_TheVirtualServersSkillResultHitsAndKillsTheMonster()
     {
-        BootIntoLevel();
+        Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
         // A monster of the level's wave, as the trigger manager produces it.
         int monster = ClientLogic.Ins._actorLogic.CreateMonster(100200001, new Vector3(100, 0, 0), 1, 0, 0, 0);
@@ -157,8 +159,62 @@ public class CombatTests
         hit.value = -combat.m_CombatActorDatas[monster]._HP;
         result.list.Add(hit);
         VirtualServer.sendMsg(NetProtocol.CP_ROLE_SKILL_BC, result);
+        // C4: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
+        Assert.True(GameHost.Frames(() => GameObject.Find("EffectSlash") != null, 300));
+        Assert.NotNull(GameObject.Find("EffectSlash").GetComponent<destroyThisTimed>());
         Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 300));
         Assert.Equal(0, combat.m_CombatActorDatas[monster]._HP);
         Assert.Equal(1, combat.killed);
+        // C6: the monster's drop (MonsterDropID 1) lies in the scene.
+        Assert.NotNull(GameObject.Find("DropItemObject1").GetComponent<ImageRenderElement>());
+
+        // Leaving the level (as the result panel does) reports the kills and the anti-cheat log.
+        LevelMG.Ins.CommitQuitLevel();
+        Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_TOWER_ORDER)));
+        Cmd.KillAction kill = Server.Read<Cmd.KillAction_List>(server.Received.Find(r => r.Key == NetProtocol.CP_KILL_ACTION).Value).list[0];
+        Assert.Equal(100200001, kill.target);
+        Assert.Equal(1, kill.count);
+    }
+
+    [Fact]
+    public void I8_AnAnimatorIsBuiltFromTheSkeletonXmlAndAMissingSkeletonGivesNone()
+    {
+        GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+        DBAnimator animator = DBAnimationMG.Instance.createOneAnimator("Knight", "Knight");
+        DBBoneInfo body = animator.animatorInfo.boneInfos["body"];
+        Assert.Equal("body", body.boneData.displayDatas[0].name);
+        Assert.Equal("body", animator.animatorInfo.boneRoot.transform.GetChild(0).name);
+        Assert.Null(DBAnimationMG.Instance.createOneAnimator("NoSuchSkeleton", "Knight"));
+    }
+
+    [Fact]
+    public void I9_TheLuaVmCallsAFunctionAndOneNoScriptDefinesReportsFailure()
+    {
+        // SplashGameState started the VM; the Lua table's script (Skill) is not in the tree.
+        GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+        CsLua.PreloadLuaScript();
+        bool succeeded;
+        object[] results = CsLua.CallLuaFun("select", out succeeded, "#", 7, "x");
+        Assert.True(succeeded);
+        Assert.Equal(2.0, results[0]);
+        Assert.Null(CsLua.CallLuaFun("Skill_Slash", out succeeded, 1, 2));
+        Assert.False(succeeded);
+        // The virtual server's range step takes that failure as "no targets found".
+        Assert.Null(ChainedVirtualServer.Ins.getAffectActors(1, "Circle", new[] { 1 }, "100"));
+    }
+
+    [Fact]
+    public void F37_TheFirstBattlesEndReportsTheNewbieStepUnlessTheRoleIsNew()
+    {
+        Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+        // A new role: the award panel comes first, nothing is reported yet.
+        Singleton<DataCenter>.Ins.mGameLoginLogicData.IsFirstCreateHero = true;
+        LoginMG.FirstLevelFinished(null);
+        Assert.False(Singleton<DataCenter>.Ins.mGameLoginLogicData.IsFirstCreateHero);
+
+        LoginMG.FirstLevelFinished(null);
+        Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_GET_TEAM)));
+        Assert.Equal(1, Server.Read<Cmd.Count_Request>(server.Received.Find(r => r.Key == NetProtocol.CP_SET_NEWBIES).Value).num);
+        Assert.Single(server.Received.FindAll(r => r.Key == NetProtocol.CP_SET_NEWBIES));
     }
 }

@@ -15,10 +15,7 @@ public class ConfigDbTests : IDisposable
 
     public ConfigDbTests()
     {
-        string root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "Game.sln")))
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        string assets = Path.Combine(root, "003_DragonBone");
+        string assets = Path.Combine(GameHost.FindRoot(), "003_DragonBone");
         m_Persistent = Path.Combine(Path.GetTempPath(), "configdbtest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_Persistent);
         GameHost.Reset();

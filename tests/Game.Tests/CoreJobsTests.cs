@@ -15,54 +15,6 @@ using Xunit;
 /// </summary>
 static class CoreJobs
 {
-    public static GameLoginLogicData Login { get { return Singleton<DataCenter>.Ins.mGameLoginLogicData; } }
-
-    /// <summary>The login screen of a first start, its buttons live.</summary>
-    public static Server BootToLogin()
-    {
-        return GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE
-            && GameObject.Find("FirstLoginPanel(Clone)/VisitBtn") != null
-            && UIEventListener.Get(GameObject.Find("FirstLoginPanel(Clone)/VisitBtn")).onClick != null);
-    }
-
-    public static void Tap(string path)
-    {
-        UICamera.Click(GameObject.Find(path));
-    }
-
-    public static int Count(Server server, NetProtocol cmd)
-    {
-        return server.Received.Count(r => r.Key == cmd);
-    }
-
-    /// <summary>Guest login as the player taps it, until the server list has come.</summary>
-    public static void GuestLogin(Server server)
-    {
-        Tap("FirstLoginPanel(Clone)/VisitBtn");
-        Assert.True(GameHost.Frames(() => Login.srvList.Count > 0));
-    }
-
-    /// <summary>Gives the logged-in account a role past the first level, with the start hero.</summary>
-    public static GameServer.Player GiveRole(Server server, string name)
-    {
-        GameServer.Player p = server.World.Players[Login.loginInfo.u_id];
-        server.World.CreateRole(p, name);
-        p.Role.newbies = 2;
-        return p;
-    }
-
-    /// <summary>A guest whose account has a role past the first level logs in and enters the main scene.</summary>
-    public static Server EnterWithRole()
-    {
-        Server server = BootToLogin();
-        GuestLogin(server);
-        GiveRole(server, "Oldhand");
-        Tap("StartGamePanel(Clone)/StartGameBtn");
-        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE));
-        Assert.True(GameHost.Frames(() => Count(server, NetProtocol.CP_LOAD_TASK) == 1));
-        return server;
-    }
-
     /// <summary>Collects the message ids of the one-message popups that the alert queue shows.</summary>
     public static List<int> ListenAlerts()
     {
@@ -79,26 +31,26 @@ public class CoreLoginTests
     [Fact]
     public void GuestLoginListsTheServersAndStartLogsIntoTheLogicServer()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
 
-        CoreJobs.GuestLogin(server);
+        GameHost.GuestLogin();
         GameServer.Player guest = server.World.Players.Values.Single();
-        Assert.Equal(guest.Uid, CoreJobs.Login.loginInfo.u_id);
+        Assert.Equal(guest.Uid, GameHost.Login.loginInfo.u_id);
         Assert.Equal("Visitor", LoginDataMG.getValue("LoginMode"));
         Assert.True(GameHost.Frames(() => GameObject.Find("FirstLoginPanel(Clone)") == null, 10));
-        Assert.Equal(1, CoreJobs.Login.logicSrvInfo.logicServId);
+        Assert.Equal(1, GameHost.Login.logicSrvInfo.logicServId);
 
-        CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_GET_ROLE) == 1));
-        Assert.Equal(guest.Ticket, CoreJobs.Login.loginInfo.ticket);
-        Assert.Equal(server.Port, CoreJobs.Login.logicSrvInfo.logicServPort);
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_ROLE) == 1));
+        Assert.Equal(guest.Ticket, GameHost.Login.loginInfo.ticket);
+        Assert.Equal(server.Port, GameHost.Login.logicSrvInfo.logicServPort);
         Assert.Equal("1", LoginDataMG.getValue("srv_sid"));
     }
 
     [Fact]
     public void TheSavedServerIsChosenWhenListedElseTheFirstOpenOne()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         server.World.Servers.Clear();
         foreach (int[] s in new[] { new[] { 1, 0 }, new[] { 2, 1 }, new[] { 3, 2 } })
         {
@@ -110,8 +62,8 @@ public class CoreLoginTests
         }
         LoginDataMG.setValue("srv_sid", "9");
 
-        CoreJobs.GuestLogin(server);
-        Assert.Equal(2, CoreJobs.Login.logicSrvInfo.logicServId);
+        GameHost.GuestLogin();
+        Assert.Equal(2, GameHost.Login.logicSrvInfo.logicServId);
         LoginDataMG.setValue("srv_sid", "3");
         Assert.Equal(3, StartGamePanelLogic.GetCurrentSrvId());
     }
@@ -119,36 +71,36 @@ public class CoreLoginTests
     [Fact]
     public void AccountLoginStopsOnAWrongPasswordAndRegistrationOnATakenName()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         GameServer.Player alice = server.World.Add("alice", "secret");
-        CoreJobs.Login.loginInfo.useName = "alice";
-        CoreJobs.Login.loginInfo.password = "wrong";
+        GameHost.Login.loginInfo.useName = "alice";
+        GameHost.Login.loginInfo.password = "wrong";
 
         Singleton<GlobalMG>.Ins.m_LoginControl.AccountLogin();
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_LOGIN_AC) == 1));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOGIN_AC) == 1));
         GameHost.Frames(() => false, 30);
-        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_GET_SRVLIST));
-        Assert.Equal(0, CoreJobs.Login.loginInfo.u_id);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_GET_SRVLIST));
+        Assert.Equal(0, GameHost.Login.loginInfo.u_id);
 
         // As the registration panel sends it: the name is taken, so no login follows.
         Register_Request taken = new Register_Request();
         taken.username = "alice";
         taken.password = "other";
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_REGISTER_AC, taken);
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_REGISTER_AC) == 1));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_REGISTER_AC) == 1));
         GameHost.Frames(() => false, 30);
-        Assert.Equal(1, CoreJobs.Count(server, NetProtocol.CP_LOGIN_AC));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_LOGIN_AC));
 
         // A free name registers and logs straight in, and the account is saved for the next start.
-        CoreJobs.Login.loginInfo.useName = "bob";
-        CoreJobs.Login.loginInfo.password = "secret2";
+        GameHost.Login.loginInfo.useName = "bob";
+        GameHost.Login.loginInfo.password = "secret2";
         Register_Request free = new Register_Request();
         free.username = "bob";
         free.password = "secret2";
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_REGISTER_AC, free);
-        Assert.True(GameHost.Frames(() => CoreJobs.Login.srvList.Count > 0));
-        Assert.Equal(server.World.FindByName("bob").Uid, CoreJobs.Login.loginInfo.u_id);
-        Assert.NotEqual(alice.Uid, CoreJobs.Login.loginInfo.u_id);
+        Assert.True(GameHost.Frames(() => GameHost.Login.srvList.Count > 0));
+        Assert.Equal(server.World.FindByName("bob").Uid, GameHost.Login.loginInfo.u_id);
+        Assert.NotEqual(alice.Uid, GameHost.Login.loginInfo.u_id);
         Assert.Equal("Game", LoginDataMG.getValue("LoginMode"));
         Assert.True(GameHost.Frames(() => LoginDataMG.getValue("usename") == "bob", 10));
     }
@@ -161,11 +113,11 @@ public class CoreRoleTests
     [Fact]
     public void AnAccountWithoutARoleCreatesOneWithARandomNameAndGetsItsHero()
     {
-        Server server = CoreJobs.BootToLogin();
-        CoreJobs.GuestLogin(server);
-        CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
+        Server server = GameHost.BootToLogin();
+        GameHost.GuestLogin();
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
 
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_GET_HEROS) == 1));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_HEROS) == 1));
         CreateRole_Request sent = Server.Read<CreateRole_Request>(server.Received.First(r => r.Key == NetProtocol.CP_CREATE_ROLE).Value);
         Assert.Equal(CreateNameResult.OK, LoginMG.hasCrossScriptRisk(sent.name));
         Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mAllheroList.list.Count == 1));
@@ -174,26 +126,26 @@ public class CoreRoleTests
 
         // The first level over, the new role's award shows; its closing counts the newbie step and enters the main scene.
         LoginMG.FirstLevelFinished(null);
-        Assert.False(CoreJobs.Login.IsFirstCreateHero);
+        Assert.False(GameHost.Login.IsFirstCreateHero);
         Assert.NotNull(GameObject.Find("CreateRoleSuccessAward(Clone)"));
-        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_SET_NEWBIES));
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_SET_NEWBIES));
         LoginMG.FirstLevelFinished(null);
-        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE));
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE)));
         Assert.Equal(1, server.World.Players.Values.Single().Role.newbies);
     }
 
     [Fact]
     public void ARefusedRoleNameGetsNoHeroesAndNamesAreChecked()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_CREATE_ROLE, (body, session) => Server.Error(1053));
-        CoreJobs.GuestLogin(server);
-        CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
+        GameHost.GuestLogin();
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
 
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_CREATE_ROLE) == 1));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_CREATE_ROLE) == 1));
         GameHost.Frames(() => false, 30);
-        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_GET_HEROS));
-        Assert.False(CoreJobs.Login.IsFirstCreateHero);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_GET_HEROS));
+        Assert.False(GameHost.Login.IsFirstCreateHero);
 
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("ab"));
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("no spaces"));
@@ -208,7 +160,7 @@ public class CorePlatformTests
     [Fact]
     public void TheLoginServerComesFromIPConfigAndFacebookNeverSignsIn()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         ThirdPlatformLoginMG platform = (ThirdPlatformLoginMG)Singleton<GlobalMG>.Ins.m_IThirdPlatformLoginMG;
 
         Assert.Equal("PlatformBaseInterface", platform.GetPlatformType());
@@ -217,10 +169,10 @@ public class CorePlatformTests
         Assert.Equal(server.Port, platform.GetCurrentPidLoginSrv().logicServPort);
         Assert.Equal("StreamingAssets/Notice/", platform.GetUrlByStringType(StringType.NoticeURL));
 
-        CoreJobs.Tap("FirstLoginPanel(Clone)/FacebookLoginBtn");
+        GameHost.Tap("FirstLoginPanel(Clone)/FacebookLoginBtn");
         GameHost.Frames(() => false, 60);
-        Assert.Equal(0, CoreJobs.Count(server, NetProtocol.CP_PLATFORM_LOGIN));
-        Assert.Equal(0, CoreJobs.Login.loginInfo.u_id);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_PLATFORM_LOGIN));
+        Assert.Equal(0, GameHost.Login.loginInfo.u_id);
         Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
     }
 }
@@ -232,7 +184,7 @@ public class CoreUiTests
     [Fact]
     public void AlertsWaitForAScreenThatAllowsThemAndForTheOneShownToClose()
     {
-        CoreJobs.BootToLogin();
+        GameHost.BootToLogin();
         List<int> shown = CoreJobs.ListenAlerts();
         AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
 
@@ -263,7 +215,7 @@ public class CoreUiTests
     [Fact]
     public void TheFactoryShowsAPrefabUnderTheUiRootAndTakesItAway()
     {
-        CoreJobs.BootToLogin();
+        GameHost.BootToLogin();
         GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.AnnouncementPanel, false, UIEffectType.None);
         Assert.Equal("AnnouncementPanel(Clone)", panel.name);
         Assert.Same(GameObject.Find("UI Root (2D)").transform, panel.transform.root);
@@ -281,7 +233,7 @@ public class CorePlayerDataTests
     [Fact]
     public void ServerTimeFollowsTheHeartBeatAndTheServersTimeZone()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         server.World.TimeZoneMinutesWest = 480;
         server.Register(NetProtocol.CP_HEART_BEAT, (body, session) =>
         {
@@ -289,10 +241,10 @@ public class CorePlayerDataTests
             beat.srv_time = 1000000;
             return Server.Reply(beat);
         });
-        CoreJobs.GuestLogin(server);
-        CoreJobs.Tap("StartGamePanel(Clone)/StartGameBtn");
+        GameHost.GuestLogin();
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
 
-        Assert.True(GameHost.Frames(() => CoreJobs.Count(server, NetProtocol.CP_GET_ROLE) == 1));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_ROLE) == 1));
         Assert.True(GameHost.Frames(() => TimeMG.Instance().getCurrentTime() >= 1000000));
         Assert.InRange(TimeMG.Instance().getCurrentTime(), 1000000, 1000002);
         Assert.Equal(480 * 60, TimeMG.Instance().getCurrentServerTime() - TimeMG.Instance().getCurrentTime());
@@ -301,7 +253,7 @@ public class CorePlayerDataTests
     [Fact]
     public void CurrenciesComeFromTheItemListAndEnergyFromItsUpdate()
     {
-        Server server = CoreJobs.BootToLogin();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) =>
         {
             ItemList_Response items = new ItemList_Response();
@@ -349,7 +301,7 @@ public class CoreProfileTests
     [Fact]
     public void ACorpsLevelUpRaisesTheLevelAndOpensTheSystemsOfTheNewLevel()
     {
-        Server server = CoreJobs.EnterWithRole();
+        Server server = GameHost.Boot();
         Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
         Assert.Equal(9101, DataCenter.Ins.m_NextOpendSystemData.ID);
 
@@ -371,7 +323,7 @@ public class CoreProfileTests
     [Fact]
     public void ARenameIsRefusedForATakenNameAndLogsOutWhenDone()
     {
-        Server server = CoreJobs.EnterWithRole();
+        Server server = GameHost.Boot();
         List<int> shown = CoreJobs.ListenAlerts();
         ushort errno = 1053;
         server.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
@@ -391,7 +343,7 @@ public class CoreProfileTests
 
         errno = 0;
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ROLE_RENAME, rename);
-        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE));
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE)));
         Assert.Equal("Newname", server.World.Players.Values.Single().Role.rolename);
     }
 }
@@ -403,9 +355,9 @@ public class CoreMainSceneTests
     [Fact]
     public void TheMainSceneLoadsThePlayersDataAndKeepsClosedSystemsShut()
     {
-        Server server = CoreJobs.EnterWithRole();
+        Server server = GameHost.Boot();
         foreach (NetProtocol load in new[] { NetProtocol.CP_GET_TEAM, NetProtocol.CP_LOAD_ITEM, NetProtocol.CP_LOAD_EMAIL, NetProtocol.CP_LOAD_TASK })
-            Assert.True(CoreJobs.Count(server, load) >= 1, load.ToString());
+            Assert.True(GameHost.Count(server, load) >= 1, load.ToString());
         Assert.Equal("Oldhand", DataCenter.Ins.m_PlayerData.PlayerName);
 
         List<int> shown = CoreJobs.ListenAlerts();
@@ -425,7 +377,7 @@ public class CoreSettingsTests
     [Fact]
     public void TheSoundSwitchIsSavedAndReadAgainAfterALogout()
     {
-        CoreJobs.BootToLogin();
+        GameHost.BootToLogin();
         ISetController before = Singleton<GlobalMG>.Ins.m_SetController;
         Assert.Equal("on", before.GetSoundString());
         Assert.False(SoundManager.Ins.IsPause);
@@ -437,7 +389,7 @@ public class CoreSettingsTests
         SoundManager.Ins.IsPause = false;
 
         SetPanelLogic.Logout(2);
-        Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE)
             && Singleton<GlobalMG>.Ins.m_SetController != before));
         Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
         Assert.True(SoundManager.Ins.IsPause);

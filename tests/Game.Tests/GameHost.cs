@@ -1,23 +1,29 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using GameServer;
 using Microsoft.Data.Sqlite;
+using Net;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// Starts the program for a test as the host does: a fresh process's state, the Application folders on a new
 /// temp folder and the built StreamingAssets, the game server's stand-in on 127.0.0.1 where IPConfig points, the boot
-/// scene, then Main's start run frame by frame.
+/// scene, then Main's start run frame by frame; and the player's steps of the login chain that the tests share.
 /// </summary>
 public static class GameHost
 {
     static Server s_Server;
 
+    /// <summary>Boots until <paramref name="until"/> holds; with none, as a player reaches the main menu (EnterWithRole).</summary>
     public static Server Boot(Func<bool> until = null, int maxFrames = 3000)
     {
+        if (until == null)
+            return EnterWithRole();
         Reset();
         string folder = Path.Combine(Path.GetTempPath(), "gamehost-" + Guid.NewGuid().ToString("N"));
         string persistent = Path.Combine(folder, "persistent");
@@ -30,8 +36,85 @@ public static class GameHost
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
         EngineLoop.SetPaths(assets, persistent, streaming, Path.Combine(assets, "Resources"));
         Program.BuildBootScene("Android", "1.0", 0);
-        Frames(until ?? (() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE), maxFrames);
+        Frames(until, maxFrames);
         return s_Server;
+    }
+
+    public static GameLoginLogicData Login { get { return Singleton<DataCenter>.Ins.mGameLoginLogicData; } }
+
+    public static bool InState(GameState state)
+    {
+        return Singleton<GameStateMG>.Ins.getCurrentGameState() == state;
+    }
+
+    /// <summary>The login screen of a first start, its buttons live.</summary>
+    public static Server BootToLogin()
+    {
+        return Boot(() => InState(GameState.LOGIN_STATE) && GameObject.Find("FirstLoginPanel(Clone)/VisitBtn") != null
+            && UIEventListener.Get(GameObject.Find("FirstLoginPanel(Clone)/VisitBtn")).onClick != null);
+    }
+
+    public static void Tap(string path)
+    {
+        UICamera.Click(GameObject.Find(path));
+    }
+
+    /// <summary>Guest login as the player taps it, until the server list has come.</summary>
+    public static void GuestLogin()
+    {
+        Tap("FirstLoginPanel(Clone)/VisitBtn");
+        Assert.True(Frames(() => Login.srvList.Count > 0));
+    }
+
+    /// <summary>Gives the logged-in account a role past the first level, with the start hero.</summary>
+    public static GameServer.Player GiveRole(Server server, string name)
+    {
+        GameServer.Player p = server.World.Players[Login.loginInfo.u_id];
+        server.World.CreateRole(p, name);
+        p.Role.newbies = 2;
+        return p;
+    }
+
+    /// <summary>
+    /// A guest whose account has a role past the first level (and what <paramref name="setup"/> adds on the server) logs
+    /// in and enters the main menu, until its first loads went out.
+    /// </summary>
+    public static Server EnterWithRole(Action<Server, GameServer.Player> setup = null)
+    {
+        Server server = BootToLogin();
+        GuestLogin();
+        GameServer.Player p = GiveRole(server, "Oldhand");
+        if (setup != null)
+            setup(server, p);
+        Tap("StartGamePanel(Clone)/StartGameBtn");
+        Assert.True(Frames(() => InState(GameState.MENU_STATE)));
+        Assert.True(Frames(() => Count(server, NetProtocol.CP_LOAD_TASK) == 1));
+        return server;
+    }
+
+    public static int Count(Server server, NetProtocol cmd)
+    {
+        return server.Received.Count(r => r.Key == cmd);
+    }
+
+    /// <summary>Runs frames until the request reached the stand-in and the replies so far are handled; gives the last one sent.</summary>
+    public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
+    {
+        Assert.True(Frames(() => Count(server, cmd) > 0, 3000), cmd + " not sent");
+        Settle(server);
+        return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
+    }
+
+    /// <summary>
+    /// Runs frames until the replies to what was sent so far are handled: the client sends one request at a time, so a
+    /// heart beat sent now reaches the server only after the earlier replies came back.
+    /// </summary>
+    public static void Settle(Server server)
+    {
+        int beats = Count(server, NetProtocol.CP_HEART_BEAT);
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HEART_BEAT);
+        Assert.True(Frames(() => Count(server, NetProtocol.CP_HEART_BEAT) > beats, 3000));
+        Frames(() => false, 10);
     }
 
     /// <summary>A new process's state: no scene objects, no scheduled work, the game's statics as first loaded.</summary>
@@ -135,7 +218,7 @@ public static class GameHost
         File.Delete(temp);
     }
 
-    static string FindRoot()
+    public static string FindRoot()
     {
         for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
         {

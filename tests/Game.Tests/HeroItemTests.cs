@@ -40,49 +40,20 @@ namespace HeroItem
         /// <summary>As LogIn, with what the server holds or answers besides (more heroes, line-ups, replies) set by <paramref name="setup"/>.</summary>
         public static Server LogIn(Action<Server, Player> setup, params ItemData_Response[] items)
         {
-            Server server = GameHost.Boot(() => GameObject.Find("FirstLoginPanel(Clone)") != null, 600);
             ItemList_Response bag = new ItemList_Response();
             bag.list.AddRange(items);
-            server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
-            // The panel's Start hooks up its buttons; then the guest button, as FirstLoginPanelLogic does.
-            GameHost.Frames(() => false, 30);
-            UICamera.Click(GameObject.Find("FirstLoginPanel(Clone)").GetComponent<FirstLoginPanelLogic>().VisitBtn);
-            GameHost.Frames(() => server.Received.Any(r => r.Key == NetProtocol.CP_GET_SRVLIST), 3000);
-            Settle(server);
-            Player p = server.World.Players.Values.Single();
-            server.World.StartHeroTid = Hero;
-            server.World.CreateRole(p, "Tester");
-            p.Role.newbies = 100;
-            if (setup != null)
-                setup(server, p);
-            Singleton<GlobalMG>.Ins.m_LoginControl.LogicSrvSelectSend(1);
-            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.MENU_STATE
-                && server.Received.Any(r => r.Key == NetProtocol.CP_LOAD_ITEM), 3000));
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                s.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
+                p.Role.newbies = 100;
+                if (setup != null)
+                    setup(s, p);
+            });
             Assert.True(GameHost.Frames(() => Bag.Count == items.Length, 3000));
             return server;
         }
 
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
-
-        /// <summary>Runs frames until the request sent reached the stand-in and its reply was handled; gives the request.</summary>
-        public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
-        {
-            Assert.True(GameHost.Frames(() => server.Received.Any(r => r.Key == cmd), 3000));
-            Settle(server);
-            return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
-        }
-
-        /// <summary>
-        /// Runs frames until the replies to what was sent so far are handled: the client sends one request at a time, so a
-        /// heart beat sent now reaches the server only after the earlier replies came back.
-        /// </summary>
-        public static void Settle(Server server)
-        {
-            int beats = server.Received.Count(r => r.Key == NetProtocol.CP_HEART_BEAT);
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HEART_BEAT);
-            Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_HEART_BEAT) > beats, 3000));
-            GameHost.Frames(() => false, 10);
-        }
     }
 
     /// <summary>F5 bag: use part of a stack (BagItemSolt), combine (CP_ITEM_COMBINE_Handler).</summary>
@@ -103,7 +74,7 @@ namespace HeroItem
             use.itemnum = 2;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(NetProtocol.CP_CONSUME_ITEM, use);
 
-            Assert.Equal(2, HeroItemHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
+            Assert.Equal(2, GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
             Assert.Equal(3, HeroItemHost.Bag[5001].itemnum);
         }
 
@@ -119,7 +90,7 @@ namespace HeroItem
             req.combine_idx = 1;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ITEM_COMBINE, req);
 
-            HeroItemHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
+            GameHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
             Assert.Equal(2, HeroItemHost.Bag[2001].itemnum);
             Assert.Equal(300, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
             Assert.Equal(2, HeroItemHost.Bag[1001].itemnum);
@@ -157,7 +128,7 @@ namespace HeroItem
             req.itemidx_1 = req.itemidx_2 = req.itemidx_3 = req.itemidx_4 = req.itemidx_5 = 2001;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<MakeEquip_Request>(NetProtocol.CP_MAKE_EQUIP, req);
 
-            HeroItemHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
+            GameHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
             Assert.Equal(1002, HeroItemHost.Bag[77]._ConfigId);
         }
     }
@@ -181,14 +152,14 @@ namespace HeroItem
                 s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
             }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
             // The card of the hero already owned sent nothing; the other one asked for its hero.
-            HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
             Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
                 .Select(r => Server.Read<CreateHero_Request>(r.Value).templateidx).ToArray());
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 3000));
             Assert.False(HeroItemHost.Bag.ContainsKey(6002));
             Assert.True(HeroItemHost.Bag.ContainsKey(6001));
             // The new hero's equipment is asked for next and comes into the bag on it.
-            Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
+            Assert.Equal(HeroItemHost.Hero2, GameHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
             Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
         }
     }
@@ -217,7 +188,7 @@ namespace HeroItem
             CreateHero_Request hire = new CreateHero_Request();
             hire.templateidx = 2;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HIRE_HERO, hire);
-            HeroItemHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
             Assert.Equal(new[] { false, true }, Singleton<HeroShopMG>.Ins.shopHerosList.Select(h => h.HasHireed).ToArray());
         }
@@ -270,18 +241,18 @@ namespace HeroItem
             lineUp.sit_2 = HeroItemHost.Hero;
             lineUp.type = TeamType.CT_MAIN;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
-            HeroItemHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
+            GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 3000));
             Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
 
             refuse = 1;
-            int asked = server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM);
+            int asked = GameHost.Count(server, NetProtocol.CP_GET_TEAM);
             lineUp.sit_1 = HeroItemHost.Hero;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
             // The second beat goes out after anything that handling the refusal sent.
-            HeroItemHost.Settle(server);
-            HeroItemHost.Settle(server);
-            Assert.Equal(asked, server.Received.Count(r => r.Key == NetProtocol.CP_GET_TEAM));
+            GameHost.Settle(server);
+            GameHost.Settle(server);
+            Assert.Equal(asked, GameHost.Count(server, NetProtocol.CP_GET_TEAM));
             Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
         }
     }
@@ -307,7 +278,7 @@ namespace HeroItem
             Mine_Request dig = new Mine_Request();
             dig.count1 = 1;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            HeroItemHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
+            GameHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
 
             AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
             Assert.Equal(450, data.digElementNum);
@@ -316,7 +287,7 @@ namespace HeroItem
 
             errno = 1137;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            HeroItemHost.Settle(server);
+            GameHost.Settle(server);
             Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
             Assert.Single(data.mItemIdList);
         }
@@ -358,7 +329,7 @@ namespace HeroItem
             req.holeid = 1;
             errno = 5;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
-            HeroItemHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
+            GameHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
             Assert.False(HeroItemHost.Bag.ContainsKey(3001));
 
             errno = 0;
@@ -392,7 +363,7 @@ namespace HeroItem
             buy.templateidx = 1;
             buy.itemnum = 1;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
-            HeroItemHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
+            GameHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
             Assert.True(HeroItemHost.Bag.ContainsKey(1001));
         }
     }

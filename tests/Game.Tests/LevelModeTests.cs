@@ -9,32 +9,7 @@ using Xunit;
 /// <summary>
 /// Area d1, the level modes (jobs F15-F21): each mode's manager or logic as its panel or button calls it, the
 /// stand-in server's reply, and the state the program keeps; the level start is handed to the level state.
-/// </summary>
-static class LevelModeHost
-{
-    public static Server Boot()
-    {
-        return GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
-    }
-
-    /// <summary>The player's energy, loaded as the main menu loads the items (CP_LOAD_ITEM).</summary>
-    public static void GiveEnergy(Server server, int energy)
-    {
-        ItemList_Response items = new ItemList_Response();
-        items.list.Add(new ItemData_Response { itemidx = 1, templateidx = 9301, itemnum = energy });
-        server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(items));
-        Singleton<GlobalMG>.Ins.m_MainScene.LoadAllItemsWithSrv(0);
-        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == energy));
-    }
-
-    public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
-    {
-        Assert.True(GameHost.Frames(() => server.Received.Any(r => r.Key == cmd)), cmd + " not sent");
-        return Server.Read<T>(server.Received.Last(r => r.Key == cmd).Value);
-    }
-}
-
-/// <summary>One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
+/// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
 public static class LevelModeTests
 {
     [Collection("Engine")]
@@ -45,7 +20,7 @@ public static class LevelModeTests
         [Fact]
         public void ProgressFromTheServerPassesLevelsAndOpensTheNext()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             TowerList_Response towers = new TowerList_Response();
             towers.list.Add(new Tower_Response { toweridx = 130000001, appraise = 3, passnum = 1 });
             server.Register(NetProtocol.CP_GET_TOWERS, (body, session) => Server.Reply(towers));
@@ -70,7 +45,7 @@ public static class LevelModeTests
         [Fact]
         public void FloorStarRewardsLoadAndAClaimIsKeptOnlyWhenTheServerAgrees()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             server.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
                 Server.Reply(new TowerReward { levelidx = Server.Read<TowerLevel>(body).levelidx, rewardlist = { 1 } }));
             List<int> loaded = null;
@@ -82,7 +57,7 @@ public static class LevelModeTests
             server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Error(1));
             bool answered = false;
             Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
-            Assert.Equal(2, LevelModeHost.Sent<TowerReward>(server, NetProtocol.CP_REWARD_STAR).starnum);
+            Assert.Equal(2, GameHost.Sent<TowerReward>(server, NetProtocol.CP_REWARD_STAR).starnum);
             GameHost.Frames(() => false, 30);
             Assert.False(answered);
             Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
@@ -96,7 +71,7 @@ public static class LevelModeTests
         [Fact]
         public void ALevelResetIsCountedOnlyWhenTheServerGrantsIt()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             LevelInfo level = Levels.levelInfos[130000001];
             level.TriedTime = 3;
             List<bool> results = new List<bool>();
@@ -119,7 +94,7 @@ public static class LevelModeTests
         [Fact]
         public void StartingALevelEntersTheTowerAndHandsTheLevelToTheLevelState()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             LevelInfo level = Levels.levelInfos[130000001];
             Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, level, null);
 
@@ -128,17 +103,22 @@ public static class LevelModeTests
             GameHost.Frames(() => false, 30);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_TOWER);
 
-            // The server refuses (11081, energy short): the game stays where it is.
-            LevelModeHost.GiveEnergy(server, 10);
+            // The player's energy, loaded as the main menu loads the items (CP_LOAD_ITEM); the server refuses (11081,
+            // energy short): the game stays where it is.
+            ItemList_Response items = new ItemList_Response();
+            items.list.Add(new ItemData_Response { itemidx = 1, templateidx = 9301, itemnum = 10 });
+            server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(items));
+            Singleton<GlobalMG>.Ins.m_MainScene.LoadAllItemsWithSrv(0);
+            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 10));
             server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Error(11081));
             Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.Equal(130000001, LevelModeHost.Sent<TowerIdx_Request>(server, NetProtocol.CP_ENTER_TOWER).toweridx);
+            Assert.Equal(130000001, GameHost.Sent<TowerIdx_Request>(server, NetProtocol.CP_ENTER_TOWER).toweridx);
             GameHost.Frames(() => false, 30);
             Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
 
             server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Reply(null));
             Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(130000001, Levels.LastEnteredLevelID);
         }
     }
@@ -149,7 +129,7 @@ public static class LevelModeTests
         [Fact]
         public void ArcadeDataLoadsAndTheEnterReplyReachesTheCaller()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             server.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(new ProGrd_Response { templateidx = 130004001, score = 120 }));
             Singleton<ArcadeMG>.Ins.RequestArcadeData();
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.OwnArcadePoint == 120));
@@ -159,24 +139,24 @@ public static class LevelModeTests
             server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Error(5));
             Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, false, ok => entered.Add(ok));
             Assert.True(GameHost.Frames(() => entered.Count == 1));
-            ProGrd_Request request = LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD);
+            ProGrd_Request request = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD);
             Assert.Equal(1, request.type);
             Assert.Equal(130000001, request.templateidx);
             server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Reply(null));
             Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, true, ok => entered.Add(ok));
             Assert.True(GameHost.Frames(() => entered.Count == 2));
             Assert.Equal(new[] { false, true }, entered);
-            Assert.Equal(2, LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+            Assert.Equal(2, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
 
             // The sweep's result: its rewards go into the bag, and the arcade is loaded again.
             ItemList_Response rewards = new ItemList_Response();
             rewards.list.Add(new ItemData_Response { itemidx = 40, templateidx = 2001, itemnum = 3 });
             server.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) => Server.Reply(rewards));
-            int loads = server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_PROGRD);
+            int loads = GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD);
             Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, true);
-            Assert.True(GameHost.Frames(() => server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_PROGRD) == loads + 1));
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD) == loads + 1));
             Assert.Equal(3, Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[40].itemnum);
-            ProGrd_Request result = LevelModeHost.Sent<ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD);
+            ProGrd_Request result = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD);
             Assert.Equal(1, result.result);
             Assert.Equal(2, result.type);
 
@@ -197,7 +177,7 @@ public static class LevelModeTests
         [Fact]
         public void MazeCountsComeFromTheServerAndFinishedLevelsCountAgainstTheirMaze()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             // As the maze panel opens: fresh maze data, then the counts from the server.
             Singleton<DataCenter>.Ins.m_BraveMazeData = new BraveMazeData();
             Singleton<DataCenter>.Ins.m_BraveMazeData.initialize();
@@ -226,7 +206,7 @@ public static class LevelModeTests
         [Fact]
         public void ExpeditionLoadsAndResetsAndItsFightTakesOnlyTheEnemiesAlive()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             ExpeditionTowerInfo info = new ExpeditionTowerInfo { curr_toweridx = 4, reset_count = 1 };
             info.my_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 300 });
             info.enemy_player_list.Add(77);
@@ -279,7 +259,7 @@ public static class LevelModeTests
         [Fact]
         public void TheBossLoadsAndAnEntryGrantedStartsItsLevel()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             WorldBossInfo boss = new WorldBossInfo { templateidx = 9, toweridx = 130016001, starttime = 1, endtime = int.MaxValue, defaulthp = 1000 };
             server.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) => Server.Reply(boss));
             Singleton<WorldBossMG>.Ins.QueryStartTime();
@@ -288,13 +268,13 @@ public static class LevelModeTests
             // All challenges used (11092): no level.
             server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Error(11092));
             Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
-            Assert.Equal(9, LevelModeHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_ENTER_WORLDBOSS).templateidx);
+            Assert.Equal(9, GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_ENTER_WORLDBOSS).templateidx);
             GameHost.Frames(() => false, 30);
             Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
 
             server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Reply(boss));
             Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
-            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
         }
     }
 
@@ -304,12 +284,12 @@ public static class LevelModeTests
         [Fact]
         public void LadderInfoLoadsAndTheOpponentsGearLeadsToTheFight()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 0, buycount = 3 }));
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ARENA, null);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo != null));
             Assert.Equal(5, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.rank);
-            LevelModeHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
+            GameHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
 
             // One more challenge bought: the count the server gives, and the price of the fourth purchase
             // (10 + 5 x 3 tokens) taken.
@@ -327,8 +307,8 @@ public static class LevelModeTests
             server.Register(NetProtocol.CP_ARENA_ENTER, (body, session) => Server.Reply(new ArenaEnter_Response { count = 2 }));
             BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_ARENA_ITEMS, new HeroIdxList_Request());
 
-            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
-            ArenaEnter_Request enter = LevelModeHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER);
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            ArenaEnter_Request enter = GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER);
             Assert.Equal(77, enter.targetuid);
             Assert.Equal(1, enter.agreement);
         }
@@ -340,7 +320,7 @@ public static class LevelModeTests
         [Fact]
         public void ColiseumDataLoadsAndTheOpponentsGearLeadsToTheFightOnlyWhenGranted()
         {
-            Server server = LevelModeHost.Boot();
+            Server server = GameHost.BootToLogin();
             ColiseumData coliseum = Singleton<DataCenter>.Ins.m_ColiseumData;
             server.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) => Server.Reply(new ArenaPlayerData { uid = 1, rank = 12, victory = 4 }));
             ATeamData_list attack = new ATeamData_list();
@@ -351,7 +331,7 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => coliseum.m_ArenaPlayerData != null && coliseum.m_AttackQueues[2] != null));
             Assert.Equal(12, coliseum.m_ArenaPlayerData.rank);
             foreach (NetProtocol cmd in new[] { NetProtocol.CP_LOAD_ARENAROLETEAM, NetProtocol.CP_LOAD_CHALLENGEOBJ })
-                LevelModeHost.Sent<object>(server, cmd);
+                GameHost.Sent<object>(server, cmd);
 
             // The opponent chosen and his defence teams loaded (as the coliseum panels leave them); his gear
             // (CP_LOAD_ARENAITEMS) sends the fight, and only a granted one starts the level.
@@ -368,13 +348,13 @@ public static class LevelModeTests
             server.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) => Server.Reply(gear));
             server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Error(3));
             BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.Equal(77, LevelModeHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
+            Assert.Equal(77, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
             GameHost.Frames(() => false, 30);
             Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
 
             server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Reply(null));
             BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.True(GameHost.Frames(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE));
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(3, Singleton<ArenaMG>.Ins.m_EnemyTeam.Count);
             Assert.Same(target.m_defenseQueues[0].list, Singleton<ArenaMG>.Ins.m_EnemyTeam[0]);
         }

@@ -12,7 +12,7 @@ using Xunit;
 public class NetworkTests : IDisposable
 {
     // The start's login state connects the main link to the stand-in (IPConfig points at it).
-    readonly Server m_Server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+    readonly Server m_Server = GameHost.BootToLogin();
 
     public void Dispose()
     {
@@ -26,7 +26,7 @@ public class NetworkTests : IDisposable
 
         // TimeMG sends CP_HEART_BEAT on its first frame; CP_HEART_BEAT_Handler hands the reply to it.
         TimeMG clock = TimeMG.Instance();
-        RunUntil(() => clock.getCurrentTime() >= before);
+        Assert.True(GameHost.Frames(() => clock.getCurrentTime() >= before));
 
         Assert.Contains(m_Server.Received, r => r.Key == NetProtocol.CP_HEART_BEAT && r.Value == null);
         Assert.InRange(clock.getCurrentTime(), before, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2);
@@ -40,28 +40,15 @@ public class NetworkTests : IDisposable
         Callback<HeartBeat_Response> onUpdate = r => updates++;
         Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onUpdate);
 
-        int sent = m_Server.Received.FindAll(r => r.Key == NetProtocol.CP_HEART_BEAT).Count;
+        int sent = GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT);
         // The main link sends one request at a time: the second waits for the reply to the first.
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_HEART_BEAT, null);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_HEART_BEAT, null);
-        RunUntil(() => m_Server.Received.FindAll(r => r.Key == NetProtocol.CP_HEART_BEAT).Count == sent + 2);
-        for (int i = 0; i < 10; i++)
-            EngineLoop.Step();
+        Assert.True(GameHost.Frames(() => GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT) == sent + 2));
+        GameHost.Frames(() => false, 10);
         Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onUpdate);
 
-        Assert.Equal(sent + 2, m_Server.Received.FindAll(r => r.Key == NetProtocol.CP_HEART_BEAT).Count);
+        Assert.Equal(sent + 2, GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT));
         Assert.Equal(0, updates);
-    }
-
-    /// <summary>Runs frames until the condition holds, giving the socket threads time between frames.</summary>
-    static void RunUntil(Func<bool> done)
-    {
-        DateTime end = DateTime.UtcNow.AddSeconds(10);
-        while (!done() && DateTime.UtcNow < end)
-        {
-            EngineLoop.Step();
-            System.Threading.Thread.Sleep(5);
-        }
-        Assert.True(done(), "timed out");
     }
 }

@@ -14,28 +14,10 @@ using Xunit;
 [Collection("Engine")]
 public class SocialQuestTests
 {
-    static Server Boot()
-    {
-        // Until GameHost drops them (requested): the event centres are generic, so their listeners of earlier boots stay.
-        foreach (Type t in new[] { typeof(Net.NetProtocol), typeof(GameEventType), typeof(SysEventType), typeof(NetEventType), typeof(AllEventType) })
-            typeof(EventCenter<>).MakeGenericType(t).GetField("m_Ins", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-        Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
-        return server;
-    }
-
-    static bool Sent(Server server, NetProtocol cmd)
-    {
-        return server.Received.Any(r => r.Key == cmd);
-    }
-
     /// <summary>The player's currency as the server hands it out (an ItemData_Response per item, as after CP_LOAD_ITEM).</summary>
     static void Give(int itemidx, int templateidx, int num)
     {
-        ItemData_Response item = new ItemData_Response();
-        item.itemidx = itemidx;
-        item.templateidx = templateidx;
-        item.itemnum = num;
-        Singleton<NotificationMG>.Ins.Broadcast<ItemData_Response>(AllEvent.Items_Load_One_With_Srv, item);
+        Singleton<NotificationMG>.Ins.Broadcast<ItemData_Response>(AllEvent.Items_Load_One_With_Srv, Items(itemidx, templateidx, num).list[0]);
     }
 
     static ItemList_Response Items(int itemidx, int templateidx, int num)
@@ -73,7 +55,7 @@ public class SocialQuestTests
     [Fact]
     public void RankingLoadsOwnRankThenTheListThenTheTopThreeHeroes()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_RANKING, (body, session) =>
         {
             AllRankingList list = new AllRankingList();
@@ -90,12 +72,12 @@ public class SocialQuestTests
         first.type = 3;
         first.isself = 2;
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<AllRanking_Request>(NetProtocol.CP_LOAD_RANKING, first);
-        Assert.True(GameHost.Frames(() => Sent(server, NetProtocol.CP_HEROS_ITEMS)));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_HEROS_ITEMS) > 0));
 
         RankingUiData data = Singleton<DataCenter>.Ins.mRankingData;
         Assert.Equal(5, data.MyselfRankList[2].ranking);
         Assert.Equal(new[] { 1, 2, 3 }, data.mRankList[2].Select(d => d.uid));
-        Assert.Equal(2, server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_RANKING));
+        Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_LOAD_RANKING));
         // The stand-in has no equipment to give: the board keeps an empty list for the top three.
         Assert.True(GameHost.Frames(() => data.mEquipItemList[2] != null));
 
@@ -108,13 +90,13 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => failed));
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Ranking_Load_All_Fail, onFail);
         Assert.Equal(2, data.mRankList[3].Count);
-        Assert.Equal(1, server.Received.Count(r => r.Key == NetProtocol.CP_HEROS_ITEMS));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HEROS_ITEMS));
     }
 
     [Fact]
     public void DailyQuestIsTakenAndItsCorpsLevelConditionAchievesIt()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_DAILY, (body, session) =>
         {
             DailyTask daily = new DailyTask();
@@ -126,7 +108,7 @@ public class SocialQuestTests
         });
         Singleton<QuestMG>.Ins.QueryDailyQuest();
         // No unlock condition: the quest is asked for at once, and the reply to CP_TAKE_TASK starts its tracker.
-        Assert.True(GameHost.Frames(() => Sent(server, NetProtocol.CP_TAKE_TASK)));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_TAKE_TASK) > 0));
         Assert.True(GameHost.Frames(() => Singleton<QuestMG>.Ins.GetQuestData(3001)._QuestState == QuestState.Process));
         Assert.Equal(2, Singleton<DataCenter>.Ins.m_QuestRelevantData._RefreshDailyQuestLeftTimes);
 
@@ -151,7 +133,7 @@ public class SocialQuestTests
     [Fact]
     public void LoadedVitalityQuestIsTrackedAndAchievingItAddsItsPoints()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_TASK, (body, session) =>
         {
             TaskList list = new TaskList();
@@ -177,7 +159,7 @@ public class SocialQuestTests
     [Fact]
     public void KillsPastTheAchievementGoalAskTheServerWhoseReplyFinishesIt()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_EXTRACT_ACHIEVE, (body, session) =>
         {
             AchieveList finished = new AchieveList();
@@ -195,7 +177,7 @@ public class SocialQuestTests
         Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 1);
         Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
 
-        Assert.Equal(1, server.Received.Count(r => r.Key == NetProtocol.CP_EXTRACT_ACHIEVE));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
         Assert.Equal(11, achievements.GetAchieveConditionDataStore().killedMonsterNum);
         Assert.Contains(achievements.GetCurrentShowAchievementData(), a => a.id == 2 && a.hasFinished);
     }
@@ -203,7 +185,7 @@ public class SocialQuestTests
     [Fact]
     public void FriendFoundByNameIsAddedUpToTheVipCap()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_FIND_ROLE, (body, session) =>
         {
             SimpleRole_List found = new SimpleRole_List();
@@ -229,13 +211,13 @@ public class SocialQuestTests
             Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Add(uid, new SimpleRole());
         friends.AddNewFriend(7, null);
         GameHost.Frames(() => false, 10);
-        Assert.Equal(1, server.Received.Count(r => r.Key == NetProtocol.CP_ADD_FRIEND));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ADD_FRIEND));
     }
 
     [Fact]
     public void PraiseNeedsGoldAndNamesTheFriendAndTheEnergyGiftPaysOut()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_ROLE_PRAISE, (body, session) => Server.Reply(Items(1, 120600001, 10)));
         server.Register(NetProtocol.CP_AWARD_FRIENDSENERGY, (body, session) => Server.Reply(Items(1, 120600001, 50)));
         Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Add(42, new SimpleRole());
@@ -248,7 +230,7 @@ public class SocialQuestTests
         Give(1, 120600001, 99);
         friends.PraiseFriend(42);
         GameHost.Frames(() => false, 10);
-        Assert.False(Sent(server, NetProtocol.CP_ROLE_PRAISE));
+        Assert.False(GameHost.Count(server, NetProtocol.CP_ROLE_PRAISE) > 0);
         Give(1, 120600001, 1);
         friends.PraiseFriend(42);
         Assert.True(GameHost.Frames(() => praised == 42));
@@ -262,7 +244,7 @@ public class SocialQuestTests
     [Fact]
     public void MailLoadsOldestFirstAndItsClaimAddsTheAttachment()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_EMAIL, (body, session) =>
         {
             EmailList_Response mails = new EmailList_Response();
@@ -290,13 +272,13 @@ public class SocialQuestTests
         claim.emailidx = "m100";
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_EMAIL_ITEMS, claim);
         Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD) == 30));
-        Assert.Equal(2, server.Received.Count(r => r.Key == NetProtocol.CP_EMAIL_ITEMS));
+        Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_EMAIL_ITEMS));
     }
 
     [Fact]
     public void ChatPollOverTheMainLinkFilesWorldPublicAndPrivateLinesButNotOwn()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         Singleton<DataCenter>.Ins.m_PlayerData.PlayerId = 9;
         server.Register(NetProtocol.CP_LOAD_TALK, (body, session) =>
         {
@@ -318,7 +300,7 @@ public class SocialQuestTests
         // MainSceneUiScript.getNewMessage polls with the time of the last line read.
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_TALK, ChatMsgController.instance.lastTimeMsgYouRead());
         Assert.True(GameHost.Frames(() => ChatMsgController.instance.lastTimeMsgYouRead() == 300));
-        Assert.Equal(1, server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_TALK));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_LOAD_TALK));
         Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_World));
         Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_Public));
         Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_None));
@@ -336,13 +318,13 @@ public class SocialQuestTests
         // The chat server's own link is never opened: the keep-alive goes nowhere.
         BaseMonoMG<NetMG>.Ins.SendToChatSrv<object>(NetProtocol.TP_USER_KEEPALIVE, null);
         GameHost.Frames(() => false, 5);
-        Assert.False(Sent(server, NetProtocol.TP_USER_KEEPALIVE));
+        Assert.False(GameHost.Count(server, NetProtocol.TP_USER_KEEPALIVE) > 0);
     }
 
     [Fact]
     public void OwnGuildIsLoadedFromTheServerAndAMemberCannotApplyElsewhere()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_ROLEGUILD, (body, session) =>
         {
             RoleGuild_Response mine = new RoleGuild_Response();
@@ -380,7 +362,7 @@ public class SocialQuestTests
     [Fact]
     public void SignListIsKeptAndALoginRewardClaimPaysAndNamesItsDay()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_SIGN, (body, session) =>
         {
             SignList signs = new SignList();
@@ -422,7 +404,7 @@ public class SocialQuestTests
     [Fact]
     public void NewActivityLoadsInProgressTheServerPushCompletesItAndItsRewardPays()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_NEW_ACTIVITY, (body, session) =>
         {
             ActivityInfo_Response info = new ActivityInfo_Response();
@@ -468,7 +450,7 @@ public class SocialQuestTests
     [Fact]
     public void RechargeOrderGoesToTheStoreWhichNeverAnswersSoNothingIsCredited()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_PLATFORM_ORDER, (body, session) =>
         {
             BusinessOrder_Request req = Server.Read<BusinessOrder_Request>(body);
@@ -494,11 +476,11 @@ public class SocialQuestTests
 
         // A tap on a recharge item of the charge panel: the order is made, then the purchase goes to Google Play.
         Singleton<GlobalMG>.Ins.m_ChargeController.ChargeSelectItem(slot);
-        Assert.True(GameHost.Frames(() => Sent(server, NetProtocol.CP_PLATFORM_ORDER)));
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_PLATFORM_ORDER) > 0));
         GameHost.Frames(() => false, 100);
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Charge_Token_Success, onCharged);
 
-        Assert.False(Sent(server, NetProtocol.CP_PLATFORM_CHECK));
+        Assert.False(GameHost.Count(server, NetProtocol.CP_PLATFORM_CHECK) > 0);
         Assert.False(charged);
         Assert.Equal(0, Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel);
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.TOKEN));
@@ -507,7 +489,7 @@ public class SocialQuestTests
     [Fact]
     public void EnergyBoughtWithTokensIsConfirmedOnlyOnSuccessAndItsCapFollowsTheVipLevel()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         server.Register(NetProtocol.CP_LOAD_VIP, (body, session) =>
         {
             VIPData vip = new VIPData();
@@ -525,7 +507,7 @@ public class SocialQuestTests
         // As EnergyChargePanelLogic asks: the VIP data, then the purchase (refused, then granted).
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_VIP, null);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_VIPENERGY, null);
-        Assert.True(GameHost.Frames(() => loaded != null && server.Received.Count(r => r.Key == NetProtocol.CP_BUY_VIPENERGY) == 1));
+        Assert.True(GameHost.Frames(() => loaded != null && GameHost.Count(server, NetProtocol.CP_BUY_VIPENERGY) == 1));
         GameHost.Frames(() => false, 10);
         Assert.Equal(0, bought);
         server.Register(NetProtocol.CP_BUY_VIPENERGY, (body, session) => Server.Reply(null));
@@ -544,7 +526,7 @@ public class SocialQuestTests
     [Fact]
     public void EveryEventTypeWithAFactoryBuildsAStartedTrackerWatchingAGameEvent()
     {
-        Boot();
+        GameHost.BootToLogin();
         int built = 0;
         foreach (GameEventType type in Enum.GetValues(typeof(GameEventType)))
         {
@@ -565,7 +547,7 @@ public class SocialQuestTests
     [Fact]
     public void TrainingCampIsDormantAndItsLoadReplyKeepsNothing()
     {
-        Server server = Boot();
+        Server server = GameHost.BootToLogin();
         // Nothing in the program sends CP_LOAD_BCAMP or opens the camp panel; its reply, as the network hands it on:
         Bcamp_Response camp = new Bcamp_Response();
         camp.bcampnum = 3;
@@ -573,6 +555,6 @@ public class SocialQuestTests
         ProtoBuf.SerializerFunc.Serialize<object>(ref body, camp);
         new CP_LOAD_BCAMP_Handler().HandleMsg(0, body);
         Assert.Null(Singleton<DataCenter>.Ins.m_NewbieTrainingLogicData);
-        Assert.False(Sent(server, NetProtocol.CP_LOAD_BCAMP));
+        Assert.False(GameHost.Count(server, NetProtocol.CP_LOAD_BCAMP) > 0);
     }
 }

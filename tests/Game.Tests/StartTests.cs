@@ -17,9 +17,7 @@ public class StartTests : IDisposable
 
     public StartTests()
     {
-        m_Root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(m_Root, "Game.sln")))
-            m_Root = Path.GetDirectoryName(m_Root.TrimEnd(Path.DirectorySeparatorChar));
+        m_Root = GameHost.FindRoot();
         m_Persistent = Path.Combine(Path.GetTempPath(), "starttest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_Persistent);
         // platformStr names the update folder relative to the program's folder (the host runs from there);
@@ -27,7 +25,7 @@ public class StartTests : IDisposable
         // stops here instead.
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
         Assert.True(File.Exists(Path.Combine("StreamingAssets", "Version.txt")), "StreamingAssets/Version.txt beside the tests");
-        EngineLoop.Reset();
+        GameHost.Reset();
         SetPaths(Path.Combine(m_Root, "003_DragonBone", "Resources"));
     }
 

@@ -18,3 +18,5 @@ INSERT INTO "SkillMain" VALUES (2, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill
 UPDATE "Setting" SET "Value" = '0.05' WHERE "Key" = 'Edge_LeftRight';
 UPDATE "Setting" SET "Value" = '0.1' WHERE "Key" = 'Edge_Down';
 UPDATE "Setting" SET "Value" = '0.2' WHERE "Key" = 'Edge_Up';
+-- Skill effects are lists of SkillBindEffect/SkillFlyEffect ids, 0 for none (EffectMG.PlayEffectArray); the hit plays bind effect 1.
+UPDATE "NormalAttack" SET "StartEffect" = '0', "FlyEffect" = '0', "HitEffect" = '1' WHERE "ID" = 1;
