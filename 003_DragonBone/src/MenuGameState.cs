@@ -260,6 +260,7 @@ public class MenuGameState : iGameState
         Singleton<HeroShopMG>.Ins.Init();
         Singleton<WorldBossMG>.Ins.QueryStartTime();
         Singleton<QuestMG>.Ins.QueryQuest();
+        Singleton<QuestMG>.Ins.QueryDailyQuest();
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_BLESSING);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_ROLE_LOAD_AVATAR);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_NEW_ACTIVITY);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player (the host): does what the player does at launch. It sets the Application folders,
 // builds the boot scene's objects that the scripts expect (Main, VersionNsLogic with its inspector values,
-// "UI Root (2D)" with its Camera), then runs frames at a fixed step until Application.Quit or a frame count.
+// "UI Root (2D)" with its Camera) and those of the scenes loaded later (SC_Combat's), then runs frames at a fixed
+// step until Application.Quit or a frame count.
 //
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
 //          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]...
@@ -109,6 +110,56 @@ public static class Program
         uiRoot.SetActive(true);
         versionGo.SetActive(true);
         mainGo.SetActive(true);
+        EngineLoop.SceneLoaded = BuildLoadedScene;
+    }
+
+    /// <summary>A loaded scene's objects that the scripts find by name, built as BuildBootScene builds the boot scene's.</summary>
+    static void BuildLoadedScene(string scene)
+    {
+        if (scene == "SC_Combat")
+            BuildCombatScene();
+    }
+
+    /// <summary>
+    /// SC_Combat: the objects that ClientLogic.Ins, CombatSystem.Ins and CombatSystem.initializeAllSystem find by name,
+    /// the main camera, the combat UI under its UI root and the actors' touch input.
+    /// </summary>
+    static void BuildCombatScene()
+    {
+        GameObject clientLogic = new GameObject("ClientLogic");
+        clientLogic.SetActive(false);
+        clientLogic.AddComponent<ClientLogic>();
+        GameObject combatSystem = new GameObject("CombatSystem");
+        combatSystem.SetActive(false);
+        combatSystem.AddComponent<CombatSystem>();
+        GameObject cameraGo = new GameObject("Main Camera");
+        cameraGo.SetActive(false);
+        cameraGo.tag = "MainCamera";
+        Camera camera = cameraGo.AddComponent<Camera>();
+        camera.orthographic = true;
+        cameraGo.AddComponent<CameraControl>();
+
+        GameObject uiRoot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ReservedResource/Prefab/UI Root (2D)"));
+        uiRoot.name = "UI Root (2D)";
+        GameObject actorUiRoot = new GameObject("ActorUIRoot");
+        actorUiRoot.transform.parent = uiRoot.transform;
+        GameObject ui = new GameObject("CombatUISystem");
+        ui.SetActive(false);
+        CombatUICreator uiCreator = ui.AddComponent<CombatUICreator>();
+        uiCreator.uiroot = uiRoot;
+        uiCreator.ActorUIRoot = actorUiRoot;
+
+        GameObject input = new GameObject("ActorInputSystem");
+        input.SetActive(false);
+        TouchManager touchPad = input.AddComponent<TouchManager>();
+        touchPad.mainCamera = camera;
+        input.AddComponent<RoleControllerMG>().touchPad = touchPad;
+
+        clientLogic.SetActive(true);
+        combatSystem.SetActive(true);
+        cameraGo.SetActive(true);
+        ui.SetActive(true);
+        input.SetActive(true);
     }
 
     static void SetField(Component target, string field, object value)

@@ -32,6 +32,10 @@ namespace UnityEngine
         /// <summary>Length of one frame in seconds (before Time.timeScale).</summary>
         public static float FrameTime = 1f / 30f;
 
+        /// <summary>The host's part: builds a loaded scene's objects (scenes are engine content); called with the
+        /// scene's name when a level load completes.</summary>
+        public static Action<string> SceneLoaded;
+
         /// <summary>Set by Application.Quit.</summary>
         public static bool QuitRequested { get; internal set; }
 
@@ -466,6 +470,8 @@ namespace UnityEngine
                     DestroyNow(go);
             }
             Application.s_LoadedLevelName = level;
+            if (SceneLoaded != null)
+                SceneLoaded(level);
             if (op != null)
                 op.m_Done = true;
         }

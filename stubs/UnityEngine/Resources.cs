@@ -6,6 +6,7 @@
 //   Name: ComponentType, ComponentType; field=value, field=value
 // Components are added by type name, as AddComponent(string) does. A field of one of them is set to the GameObject
 // or component at a path under the root ("." the root itself), or to a plain value. "#" starts a comment line.
+// A leading "!" before a name saves that GameObject inactive.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,7 +133,8 @@ namespace UnityEngine
                 int indent = line.Length - line.TrimStart().Length;
                 string[] parts = (line.Trim() + ";").Split(';');
                 string[] head = (parts[0] + ":").Split(':');
-                GameObject go = new GameObject(head[0].Trim(), true);
+                GameObject go = new GameObject(head[0].Trim().TrimStart('!'), true);
+                go.m_Active = !head[0].Trim().StartsWith("!");
                 while (parents.Count > 0 && parents[parents.Count - 1].Key >= indent)
                     parents.RemoveAt(parents.Count - 1);
                 if (parents.Count > 0)

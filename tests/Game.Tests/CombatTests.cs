@@ -11,37 +11,6 @@ using Xunit;
 [Collection("Engine")]
 public class CombatTests
 {
-    /// <summary>
-    /// What SC_Combat holds (the scene is engine content): the objects that ClientLogic.Ins, CombatSystem.Ins and
-    /// CombatSystem.initializeAllSystem find by name. Built once the scene load has happened, as the scene would.
-    /// </summary>
-    static void BuildCombatScene()
-    {
-        new GameObject("ClientLogic").AddComponent<ClientLogic>();
-        new GameObject("CombatSystem").AddComponent<CombatSystem>();
-        GameObject cameraGo = new GameObject("Main Camera");
-        cameraGo.tag = "MainCamera";
-        Camera camera = cameraGo.AddComponent<Camera>();
-        camera.orthographic = true;
-        cameraGo.AddComponent<CameraControl>();
-        GameObject ui = new GameObject("CombatUISystem");
-        ui.SetActive(false);
-        CombatUICreator uiCreator = ui.AddComponent<CombatUICreator>();
-        uiCreator.uiroot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ReservedResource/Prefab/UI Root (2D)"));
-        uiCreator.uiroot.name = "UI Root (2D)";
-        uiCreator.ActorUIRoot = new GameObject("ActorUIRoot");
-        uiCreator.ActorUIRoot.transform.parent = uiCreator.uiroot.transform;
-        ui.SetActive(true);
-        // The boss bar is saved hidden in LevelInfoPanel (the plain prefab form has no inactive mark yet).
-        uiCreator.BossBloodBar.gameObject.SetActive(false);
-        GameObject input = new GameObject("ActorInputSystem");
-        input.SetActive(false);
-        TouchManager touchPad = input.AddComponent<TouchManager>();
-        touchPad.mainCamera = camera;
-        input.AddComponent<RoleControllerMG>().touchPad = touchPad;
-        input.SetActive(true);
-    }
-
     /// <summary>Enters a level as the level list does: LEVEL_STATE with the level, the heroes and the mode.</summary>
     static void EnterLevel(int levelId, LevelMode mode, params RoleData[] heroes)
     {
@@ -51,7 +20,6 @@ public class CombatTests
         param.Add(5, mode);
         Singleton<GameStateMG>.Ins.switchToGameState(GameState.LEVEL_STATE, param);
         Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_Combat", 60));
-        BuildCombatScene();
     }
 
     /// <summary>Boots to the login state and enters story level 130000001 with the hero 100100001 as uid 1.</summary>
