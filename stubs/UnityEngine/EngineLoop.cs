@@ -476,16 +476,10 @@ namespace UnityEngine
                 op.m_Done = true;
         }
 
+        /// <summary>DontDestroyOnLoad keeps a root object with its children; marking a child keeps nothing.</summary>
         static bool KeptOnLoad(GameObject go)
         {
-            if (go.m_KeepOnLoad)
-                return true;
-            foreach (Transform child in go.m_Transform.m_Children)
-            {
-                if (KeptOnLoad(child.m_GameObject))
-                    return true;
-            }
-            return false;
+            return go.m_KeepOnLoad;
         }
 
         // ---- messages by name ----

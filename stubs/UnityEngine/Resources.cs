@@ -160,7 +160,7 @@ namespace UnityEngine
         }
 
         /// <summary>An inspector value: a GameObject or component by its path under the prefab's root ("." the root),
-        /// a plain value, or an array of them joined by "|".</summary>
+        /// a plain value, or an array or List of them joined by "|".</summary>
         static object Value(GameObject root, Type t, string value)
         {
             if (t.IsArray)
@@ -171,6 +171,8 @@ namespace UnityEngine
                     array.SetValue(Value(root, t.GetElementType(), items[i]), i);
                 return array;
             }
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                return Activator.CreateInstance(t, Value(root, t.GetGenericArguments()[0].MakeArrayType(), value));
             if (!typeof(Object).IsAssignableFrom(t))
                 return t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             Transform found = value == "." ? root.transform : root.transform.Find(value);

@@ -22,10 +22,10 @@ public class CombatTests
         Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_Combat", 60));
     }
 
-    /// <summary>Boots to the login state and enters story level 130000001 with the hero 100100001 as uid 1.</summary>
+    /// <summary>A logged-in player at the main menu enters story level 130000001 with the hero 100100001 as uid 1.</summary>
     static Server BootIntoLevel()
     {
-        Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
+        Server server = GameHost.Boot();
         RoleData hero = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
         hero.heroID = 1;
         EnterLevel(130000001, LevelMode.Normal, hero);
@@ -117,16 +117,7 @@ public class CombatTests
         Assert.True(combat.m_CombatActorDatas[monster]._Mark.IsMonster());
         // The hero's normal attack as the virtual server answers CP_ROLE_SKILL (Lua scripts choose and
         // weigh the targets; they are not in the tree): the whole HP off the monster.
-        Cmd.Skill_Response result = new Cmd.Skill_Response();
-        result.uid = 1;
-        result.skillIdx = 1;
-        result.targetUid = monster;
-        Cmd.Skill_Response.Target hit = new Cmd.Skill_Response.Target();
-        hit.uid = monster;
-        hit.type = (int)AllAttributeType.HP;
-        hit.value = -combat.m_CombatActorDatas[monster]._HP;
-        result.list.Add(hit);
-        VirtualServer.sendMsg(NetProtocol.CP_ROLE_SKILL_BC, result);
+        SkillResult(1, 1, monster, -combat.m_CombatActorDatas[monster]._HP);
         // C4: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
         Assert.True(GameHost.Frames(() => GameObject.Find("EffectSlash") != null, 300));
         Assert.NotNull(GameObject.Find("EffectSlash").GetComponent<destroyThisTimed>());
@@ -171,18 +162,71 @@ public class CombatTests
         Assert.Null(ChainedVirtualServer.Ins.getAffectActors(1, "Circle", new[] { 1 }, "100"));
     }
 
-    [Fact]
-    public void F37_TheFirstBattlesEndReportsTheNewbieStepUnlessTheRoleIsNew()
+    /// <summary>A skill's result as the virtual server answers its cast (CP_ROLE_SKILL_BC): the target's HP changes by
+    /// <paramref name="value"/>.</summary>
+    static void SkillResult(int from, int skill, int target, int value)
     {
-        Server server = GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
-        // A new role: the award panel comes first, nothing is reported yet.
-        Singleton<DataCenter>.Ins.mGameLoginLogicData.IsFirstCreateHero = true;
-        LoginMG.FirstLevelFinished(null);
-        Assert.False(Singleton<DataCenter>.Ins.mGameLoginLogicData.IsFirstCreateHero);
+        Cmd.Skill_Response result = new Cmd.Skill_Response();
+        result.uid = from;
+        result.skillIdx = skill;
+        result.targetUid = target;
+        Cmd.Skill_Response.Target hit = new Cmd.Skill_Response.Target();
+        hit.uid = target;
+        hit.type = (int)AllAttributeType.HP;
+        hit.value = value;
+        result.list.Add(hit);
+        VirtualServer.sendMsg(NetProtocol.CP_ROLE_SKILL_BC, result);
+    }
 
-        LoginMG.FirstLevelFinished(null);
-        Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_GET_TEAM)));
-        Assert.Equal(1, Server.Read<Cmd.Count_Request>(server.Received.Find(r => r.Key == NetProtocol.CP_SET_NEWBIES).Value).num);
-        Assert.Single(server.Received.FindAll(r => r.Key == NetProtocol.CP_SET_NEWBIES));
+    [Fact]
+    public void F37_ANewGuestPlaysTheFirstBattleToItsEndAndReachesTheMainMenu()
+    {
+        Server server = GameHost.BootToLogin();
+        GameHost.GuestLogin();
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
+        // The new role plays the tutorial level with the guide's four heroes before anything is reported.
+        Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 3000));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_CREATE_ROLE));
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        Assert.Equal(130010008, combat.m_LevelConfig.ID);
+        Assert.Equal(LevelMode.Experience, combat.m_Mode);
+        Assert.Equal(new List<int> { 5001, 5013, 5018, 5017 }, combat.m_PlayerActorIds);
+        Assert.Equal(100100022, combat.m_CombatActorDatas[5001]._OriginDatas._ConfigId);
+
+        // The guide walks the heroes in, calls the monsters and the boss (44), and asks for a hit on the boss.
+        Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null, 600));
+        Assert.Equal(100200036, combat.m_CombatActorDatas[44]._OriginDatas._ConfigId);
+        SkillResult(5001, 1, 44, -10);
+        // The boss's skill held, the player drags the hero out of its way to the marked spot.
+        Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null && GameObject.Find("MoveToPosTuto(Clone)").GetComponent<MoveToPosTutoScript>()._ActionFinished != null, 600));
+        CombatSystem.Ins.getInstanceFromUid(5001).GetComponent<RoleControllerLogic>().SendMoveToPositionEvent(GameObject.Find("MoveToPosTuto(Clone)/LocaNode").transform.localPosition);
+        // Each guided skill: the player taps the hero's skill button, the virtual server's result comes back.
+        string[] buttons = { "RightNode/RoleControllerNode3", "RightNode/RoleControllerNode4", "LeftNode/RoleControllerNode2" };
+        int[,] casts = { { 5018, 140061001, 39 }, { 5017, 140072001, 40 }, { 5013, 140024072, 5001 } };
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null, 900));
+            GameHost.Tap("RoleControllerUIRoot(Clone)/" + buttons[i] + "/SkillNode/SkillBtnRoot/Slot1/SkillBtn");
+            SkillResult(casts[i, 0], casts[i, 1], casts[i, 2], casts[i, 2] == 5001 ? 10 : -10);
+            Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") == null, 300));
+            // The first guided skill's target falls to the hero's next attack.
+            if (i == 0)
+                SkillResult(5018, 1, 39, -combat.m_CombatActorDatas[39]._HP);
+        }
+        // Then the player's heroes finish the boss's wave.
+        foreach (int monster in new[] { 41, 42, 43, 40, 44 })
+        {
+            SkillResult(5001, 1, monster, -combat.m_CombatActorDatas[monster]._HP);
+            GameHost.Frames(() => false, 10);
+        }
+        // The guide's end: the new role's award; its confirmation reports the newbie step and the main menu opens.
+        Assert.True(GameHost.Frames(() => GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn") != null
+            && UIEventListener.Get(GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn")).onClick != null, 900));
+        Assert.Null(GameObject.Find("TutoLevelGuid"));
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_SET_NEWBIES));
+        GameHost.Tap("CreateRoleSuccessAward(Clone)/ConfirmBtn");
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE), 900));
+        Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Role.newbies);
+        Assert.True(GameHost.Count(server, NetProtocol.CP_GET_TEAM) > 0);
     }
 }

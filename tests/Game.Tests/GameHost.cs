@@ -19,11 +19,18 @@ public static class GameHost
 {
     static Server s_Server;
 
-    /// <summary>Boots until <paramref name="until"/> holds; with none, as a player reaches the main menu (EnterWithRole).</summary>
+    /// <summary>
+    /// Boots until <paramref name="until"/> holds; with none, as a player reaches the main menu (EnterWithRole), until
+    /// the menu's loads are answered and its main scene shows.
+    /// </summary>
     public static Server Boot(Func<bool> until = null, int maxFrames = 3000)
     {
         if (until == null)
-            return EnterWithRole();
+        {
+            Server menu = EnterWithRole();
+            Assert.True(Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            return menu;
+        }
         Reset();
         string folder = Path.Combine(Path.GetTempPath(), "gamehost-" + Guid.NewGuid().ToString("N"));
         string persistent = Path.Combine(folder, "persistent");
@@ -66,12 +73,12 @@ public static class GameHost
         Assert.True(Frames(() => Login.srvList.Count > 0));
     }
 
-    /// <summary>Gives the logged-in account a role past the first level, with the start hero.</summary>
+    /// <summary>Gives the logged-in account a role past the first level (newbies 1, as its end sets it), with the start hero.</summary>
     public static GameServer.Player GiveRole(Server server, string name)
     {
         GameServer.Player p = server.World.Players[Login.loginInfo.u_id];
         server.World.CreateRole(p, name);
-        p.Role.newbies = 2;
+        p.Role.newbies = 1;
         return p;
     }
 
@@ -87,8 +94,7 @@ public static class GameHost
         if (setup != null)
             setup(server, p);
         Tap("StartGamePanel(Clone)/StartGameBtn");
-        Assert.True(Frames(() => InState(GameState.MENU_STATE)));
-        Assert.True(Frames(() => Count(server, NetProtocol.CP_LOAD_TASK) == 1));
+        Assert.True(Frames(() => InState(GameState.MENU_STATE) && Count(server, NetProtocol.CP_LOAD_TASK) == 1));
         return server;
     }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Cmd;
 using GameServer;
 using Net;
-using UnityEngine;
 using Xunit;
 
 namespace HeroItem
@@ -45,7 +44,6 @@ namespace HeroItem
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 s.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
-                p.Role.newbies = 100;
                 if (setup != null)
                     setup(s, p);
             });

@@ -2,7 +2,6 @@ using System;
 using ClientProtocol;
 using GameServer;
 using Net;
-using UnityEngine;
 using Xunit;
 
 /// <summary>

@@ -1,0 +1,32 @@
+-- Area (b), the first battle (F37): the tutorial level that TutorialExperienceGuide.PrepareLevelData enters (level
+-- 130010008, layout Resources/Level/Xml/130010008), its four heroes as the guide builds them (ActorCommon, Actor, their
+-- active skills and weapons) and the boss its guide makes cast skill 140036004. Placeholders: the heroes wear the
+-- Knight, the monsters the Goblin (AvatarEquipment 1 and 2); the weapons put no part on them ('0').
+INSERT INTO "level" VALUES (130010008, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 4, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "ActorCommon" VALUES (100100022, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+-- The boss (ActorCommon.Type 1), in the skeleton the guide preloads as m36_akasi: the guide pauses its skill's clip.
+INSERT INTO "ActorCommon" VALUES (100200036, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 2, 3, 2, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
+INSERT INTO "AvatarEquipment" VALUES (3, 'm36_akasi', 'm36_akasi', 'm36_akasi', 60, 120);
+INSERT INTO "Actor" VALUES (100100022, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100100025, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100100016, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100100028, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100200036, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+-- The guided skills: plain active skills (SkillType 10) on ActiveSkill 102, which plays no effects (EffectMG reads
+-- its effect lists as ids, '0' for none).
+INSERT INTO "ActiveSkill" VALUES (102, 'prepare', '0', 'attack', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'hit', 1, 3000);
+INSERT INTO "SkillMain" VALUES (140066014, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+INSERT INTO "SkillMain" VALUES (140024072, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+INSERT INTO "SkillMain" VALUES (140061001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+INSERT INTO "SkillMain" VALUES (140072001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+INSERT INTO "SkillMain" VALUES (140036004, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+INSERT INTO "Weapon" VALUES (200119004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
+INSERT INTO "Weapon" VALUES (200122004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
+INSERT INTO "Weapon" VALUES (200114004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
+INSERT INTO "Weapon" VALUES (200125004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
+-- Actors move MoveSpeed / MoveSpeedTransformRate scene units a second (ActionMoveToPos.GetSpeed): 300 a second, so the
+-- guide's heroes reach their marks across the screen.
+UPDATE "Setting" SET "Value" = '1' WHERE "Key" = 'MoveSpeedTransformRate';
