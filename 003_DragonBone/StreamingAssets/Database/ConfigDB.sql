@@ -29,11 +29,11 @@ INSERT INTO "ActorAttribute" VALUES (1, 10, 10, 10, 10, 100, 50, 1000, 10, 100, 
 INSERT INTO "ActorAttribute" VALUES (2, 5, 5, 5, 5, 40, 20, 400, 0, 80, 200, 0, 90, 0, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "ActorCommon" ("ID" INTEGER, "Name" TEXT, "Describe" TEXT, "Type" INTEGER, "ImageAtlas" TEXT, "ImageIcon" TEXT, "InsetAtlas" TEXT, "Inset" TEXT, "AttackType" INTEGER, "ArmorType" INTEGER, "DefaultAttackID" INTEGER, "DefaultAvatarID" INTEGER, "AttributeID" INTEGER, "SkillID" INTEGER, "AiID" INTEGER, "Title" TEXT, "HatredWeight" INTEGER, "DeathStatus" INTEGER, "RelateActor" INTEGER, "BirthEffect" TEXT, "MonsterDropID" TEXT, "HeroRate" INTEGER, "StartLvAtlas" TEXT, "StartLv1" TEXT, "StartLv2" TEXT, "AdvancedLevelMax" INTEGER);
-INSERT INTO "ActorCommon" VALUES (100100001, 'Hero_Name_1', 'Hero_Desc_1', 1, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 1, 1, 1, 1, 1, 1, 0, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 2, 1, 1, 1, 1, 1, 0, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100003, 'Hero_Name_3', 'Hero_Desc_3', 1, 'HeroHead', 'Archer', 'HeroInset', 'Archer', 2, 1, 1, 1, 1, 1, 0, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100004, 'Hero_Name_4', 'Hero_Desc_4', 1, 'HeroHead', 'Priest', 'HeroInset', 'Priest', 2, 1, 1, 1, 1, 1, 0, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100200001, 'Monster_Name_1', 'Monster_Name_1', 2, 'MonsterHead', 'Goblin', '', '', 1, 1, 1, 2, 2, 0, 1, '', 1, 0, 0, '', '1', 0, '', '', '', 0);
+INSERT INTO "ActorCommon" VALUES (100100001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100003, 'Hero_Name_3', 'Hero_Desc_3', 1, 'HeroHead', 'Archer', 'HeroInset', 'Archer', 21, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100004, 'Hero_Name_4', 'Hero_Desc_4', 1, 'HeroHead', 'Priest', 'HeroInset', 'Priest', 21, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100200001, 'Monster_Name_1', 'Monster_Name_1', 2, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 2, 0, 1, '', 1, 0, 0, '', '1', 0, '', '', '', 0);
 
 CREATE TABLE "ActorExp" ("ID" INTEGER, "Level" INTEGER, "LevelExp" INTEGER);
 INSERT INTO "ActorExp" VALUES (1, 1, 100);
@@ -176,12 +176,12 @@ CREATE TABLE "IPConfig" ("Platform" TEXT, "PID" TEXT, "IPAddressLogin" TEXT, "Pl
 INSERT INTO "IPConfig" VALUES ('PlatformBaseInterface', 'origin', '127.0.0.1', 9301, '127.0.0.1', 9302, 'StreamingAssets/', 'StreamingAssets/', 'StreamingAssets/Notice/', 'support@localhost');
 
 CREATE TABLE "Item" ("ID" INTEGER, "NameKey" TEXT, "Remark" TEXT, "IconAtlas" TEXT, "IconName" TEXT, "AvatarID" INTEGER, "Occupation" TEXT, "Type" INTEGER, "SubType" INTEGER, "PackType" INTEGER, "Level" INTEGER, "Quality" INTEGER, "IfSell" INTEGER, "SellPrice" INTEGER, "Overlay" INTEGER, "Value" INTEGER, "BasicAttribute" INTEGER, "BasicValue" INTEGER, "BasicValueChange" INTEGER, "RandomMagicNum" INTEGER, "RandomMagicRule" INTEGER, "RandomMagicValue" INTEGER, "Hole1" INTEGER, "Hole2" INTEGER, "Hole3" INTEGER, "RelateID" INTEGER, "RelateSkillID" INTEGER, "SetType" TEXT, "ItemJumpID" TEXT, "ShopId" INTEGER, "CombineId" INTEGER, "Sort" INTEGER);
-INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 1, 1, 1, 1, 10, 1, 0, 1, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
-INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 1, 1, 1, 1, 10, 1, 0, 2, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
-INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 1, 1, 99, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
-INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 3, 1, 2, 1, 5, 99, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
-INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 999, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
-INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 1, 1, 99, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
+INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 1, 1, 1, 1, 10, 0, 0, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
+INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 1, 1, 1, 1, 10, 0, 0, 4, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
+INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
+INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 3, 1, 2, 1, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
+INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
+INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 1, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
 INSERT INTO "Item" VALUES (9001, 'Item_Name_9001', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 7);
 
 CREATE TABLE "ItemCombine" ("ID" INTEGER, "CombineOutID" INTEGER, "ItemID1" INTEGER, "ItemNum1" INTEGER, "ItemID2" INTEGER, "ItemNum2" INTEGER, "ItemID3" INTEGER, "ItemNum3" INTEGER, "CombineGold" INTEGER, "NeedMclevel" INTEGER);
@@ -326,7 +326,7 @@ CREATE TABLE "NewActivity_Russia" ("ID" INTEGER, "Server" INTEGER, "TitleType" I
 CREATE TABLE "NewActivity_Test" ("ID" INTEGER, "Server" INTEGER, "TitleType" INTEGER, "Repeat" INTEGER, "Cycle" INTEGER, "ShowType" INTEGER, "Title" TEXT, "BeginTime" TEXT, "EndTime" TEXT, "TimeShow" TEXT, "Message" TEXT, "ConditionWord" TEXT, "EventType1" INTEGER, "Target1" INTEGER, "InitType1" INTEGER, "InitValue1" INTEGER, "FinishValue1" INTEGER, "CompareType1" INTEGER, "CalType1" INTEGER, "EventType2" INTEGER, "Target2" INTEGER, "InitType2" INTEGER, "InitValue2" INTEGER, "FinishValue2" INTEGER, "CompareType2" INTEGER, "CalType2" INTEGER, "JumpUI" INTEGER, "BeforeText" TEXT, "AfterText" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
 
 CREATE TABLE "NormalAttack" ("ID" INTEGER, "StartEffect" TEXT, "StartSound" INTEGER, "StartDelay" INTEGER, "FlyEffect" TEXT, "FlySpeed" INTEGER, "CameraShake" INTEGER, "HitEffect" TEXT, "HitSound" INTEGER, "HitAction" TEXT, "SelectObject" INTEGER);
-INSERT INTO "NormalAttack" VALUES (1, '', 0, 0, '', 0, 0, 'Hit', 0, 'hit', 1);
+INSERT INTO "NormalAttack" VALUES (1, '0', 0, 0, '0', 0, 0, '1', 0, 'hit', 1);
 
 CREATE TABLE "OnlineRewards" ("ID" INTEGER, "Condition" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER);
 INSERT INTO "OnlineRewards" VALUES (1, 600, 9001, 50, 0, 0, 0, 0);
@@ -440,7 +440,7 @@ INSERT INTO "Setting" VALUES ('ArenaStartTime', '3');
 INSERT INTO "Setting" VALUES ('AttackPosAngle', '30');
 INSERT INTO "Setting" VALUES ('AttackPosDistance', '20');
 INSERT INTO "Setting" VALUES ('AttackSpeedTransformRate', '100');
-INSERT INTO "Setting" VALUES ('MoveSpeedTransformRate', '100');
+INSERT INTO "Setting" VALUES ('MoveSpeedTransformRate', '1');
 INSERT INTO "Setting" VALUES ('AutoCombatEnterNextRoomDelay', '2');
 INSERT INTO "Setting" VALUES ('LastActorDieTimeScaleDuration', '1');
 INSERT INTO "Setting" VALUES ('HitProtectInterval', '500');
@@ -461,9 +461,9 @@ INSERT INTO "Setting" VALUES ('LevelSpeedUpLevel', '1');
 INSERT INTO "Setting" VALUES ('LevelSpeedUpVipLevel', '0');
 INSERT INTO "Setting" VALUES ('ReviveDisableLevelType', '3,4');
 INSERT INTO "Setting" VALUES ('EnetgyMenu', '1/2');
-INSERT INTO "Setting" VALUES ('Edge_Down', '80');
-INSERT INTO "Setting" VALUES ('Edge_Up', '80');
-INSERT INTO "Setting" VALUES ('Edge_LeftRight', '60');
+INSERT INTO "Setting" VALUES ('Edge_Down', '0.1');
+INSERT INTO "Setting" VALUES ('Edge_Up', '0.2');
+INSERT INTO "Setting" VALUES ('Edge_LeftRight', '0.05');
 INSERT INTO "Setting" VALUES ('MainSceneActorHeadIcon', '1');
 INSERT INTO "Setting" VALUES ('MainSceneActorHeadPosY', '120');
 INSERT INTO "Setting" VALUES ('HeroStorageActorHeadPosY', '120');

@@ -27,6 +27,3 @@ INSERT INTO "Weapon" VALUES (200119004, 'Sword', 'Knight', '0', '0', '0', '0', '
 INSERT INTO "Weapon" VALUES (200122004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200114004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200125004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
--- Actors move MoveSpeed / MoveSpeedTransformRate scene units a second (ActionMoveToPos.GetSpeed): 300 a second, so the
--- guide's heroes reach their marks across the screen.
-UPDATE "Setting" SET "Value" = '1' WHERE "Key" = 'MoveSpeedTransformRate';
