@@ -47,9 +47,10 @@ public class DBAnimationMG
 	}
 
 	/// <summary>
-	/// Reads skeleton and atlas once; later calls with the same names do nothing.
+	/// Reads atlas and skeleton once; later calls with the same names do nothing. Its callers pass
+	/// the atlas name first.
 	/// </summary>
-	public void preloadSkeletonAndAtlas(string skeletonName, string atlasName)
+	public void preloadSkeletonAndAtlas(string atlasName, string skeletonName)
 	{
 		getSkeleton(skeletonName);
 		getAtlas(atlasName);

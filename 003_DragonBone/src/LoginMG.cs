@@ -208,7 +208,7 @@ public class LoginMG : MonoBehaviour, ILoginControl
 				int _iAvatarID = Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey(_FirstID).DefaultAvatarID;
 				string _AnimationName = Singleton<ConfigMG>.Ins.m_AvatarEquipmentTable.GetConfigByKey(_iAvatarID).AnimationName;
 				string _AtlasName = Singleton<ConfigMG>.Ins.m_AvatarEquipmentTable.GetConfigByKey(_iAvatarID).ResAtalasName;
-				DBAnimationMG.Instance.preloadSkeletonAndAtlas(_AnimationName, _AtlasName);
+				DBAnimationMG.Instance.preloadSkeletonAndAtlas(_AtlasName, _AnimationName);
 				yield return null;
 			}
 			

@@ -171,7 +171,7 @@ public class NormalLevelPreLoad : MonoBehaviour
 
         m_AlreadyResList.Add(_PlistStr);
         string _PngStr = Singleton<ConfigMG>.Ins.m_AvatarEquipmentTable.GetConfigByKey(_ConfigID).ResAtalasName;
-        DBAnimationMG.Instance.preloadSkeletonAndAtlas(_PlistStr, _PngStr);
+        DBAnimationMG.Instance.preloadSkeletonAndAtlas(_PngStr, _PlistStr);
     }
 
     //预加载出生特效
