@@ -138,23 +138,14 @@ public static class UnityUtility
     }
 
     /// <summary>
-    /// 先销毁之前的: destroys the children of _ListRoot (the items of a scroll list) except _Keep,
-    /// so the list can be built again.
+    /// Scrolls the list view holding _ListRoot back to its start. The items under _ListRoot are the
+    /// draggable panel's pooled items, added before this call, and stay; _Keep is not used.
     /// </summary>
     static public void ResetScrollListView(GameObject _ListRoot, GameObject _Keep)
     {
-        if (_ListRoot == null)
-            return;
-        Transform root = _ListRoot.transform;
-        for (int i = root.childCount - 1; i >= 0; i--)
-        {
-            Transform child = root.GetChild(i);
-            if (_Keep != null && child.gameObject == _Keep)
-                continue;
-            // Detached at once so a grid repositioned in this frame no longer counts it.
-            child.parent = null;
-            UnityEngine.Object.Destroy(child.gameObject);
-        }
+        UIDraggablePanel view = NGUITools.FindInParents<UIDraggablePanel>(_ListRoot);
+        if (view != null)
+            view.ResetPosition();
     }
 
     static public void SetGameObjectLocalX(GameObject _Go, float _X)
