@@ -118,6 +118,9 @@ public static class Program
     {
         if (scene == "SC_Combat")
             BuildCombatScene();
+        // The camera that draws the effects on actors shown in the menu's panels and in combat (ActorViewFunc).
+        if (scene == "SC_Combat" || scene == "SC_MainMenu")
+            new GameObject("EffectCamera").AddComponent<Camera>();
     }
 
     /// <summary>
