@@ -57,6 +57,10 @@ public class ChargeController : MonoBehaviour, IChargeController
 
     public void setChargeFirstInfo(List<int> _noFirstChargeIdList)
     {
+        foreach (ChargeData iter in Singleton<DataCenter>.Ins.m_ChargeList)
+        {
+            iter.IsFirstCharge = !_noFirstChargeIdList.Contains(iter.ID);
+        }
     }
 
     /// <summary>

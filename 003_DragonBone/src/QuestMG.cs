@@ -84,6 +84,7 @@ public class QuestMG : Singleton<QuestMG>
 
     public void QueryRefreshQuest()
     {
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(Net.NetProtocol.CP_REFRESH_DAILY, null);
     }
 
     public void QueryGiveUpQuest(int _iID)

@@ -128,6 +128,11 @@ public class SocialQuestTests
         Singleton<QuestMG>.Ins.QueryRewardQuest(3001);
         Assert.True(GameHost.Frames(() => Singleton<QuestMG>.Ins.GetQuestData(3001) == null));
         Assert.Equal(100, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+
+        // A refresh asks the server, whose new daily list sets the free refreshes left.
+        server.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) => { DailyTask d = new DailyTask(); d.reset = 2; return Server.Reply(d); });
+        Singleton<QuestMG>.Ins.QueryRefreshQuest();
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_QuestRelevantData._RefreshDailyQuestLeftTimes == 1));
     }
 
     [Fact]
@@ -484,6 +489,10 @@ public class SocialQuestTests
         Assert.False(charged);
         Assert.Equal(0, Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel);
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.TOKEN));
+
+        // The role's first-recharge list names the packs already bought once.
+        Singleton<GlobalMG>.Ins.m_ChargeController.setChargeFirstInfo(new System.Collections.Generic.List<int> { 1 });
+        Assert.False(Singleton<DataCenter>.Ins.m_ChargeList[0].IsFirstCharge);
     }
 
     [Fact]
