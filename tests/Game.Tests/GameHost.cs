@@ -141,8 +141,8 @@ public static class GameHost
             if (until())
                 return true;
             EngineLoop.Step();
-            if (i % 10 == 0)
-                System.Threading.Thread.Sleep(1);
+            // The socket threads get their turn between frames.
+            System.Threading.Thread.Sleep(1);
         }
         return until();
     }
