@@ -108,8 +108,9 @@ namespace GameServer
             {
                 // Stop closed the listener.
             }
-            catch (ObjectDisposedException)
+            catch (InvalidOperationException)
             {
+                // Stop closed the listener before it was waited on (or disposed it).
             }
         }
 
@@ -139,6 +140,11 @@ namespace GameServer
             }
             catch (ObjectDisposedException)
             {
+            }
+            catch (Exception e)
+            {
+                // An answer that failed ends this connection, as a server's crashed session would.
+                Console.WriteLine("GameServer: " + e);
             }
             client.Close();
         }
