@@ -1,6 +1,6 @@
 // Stand-in for the game server's login and logic answers: the commands the client sends from login to
 // the main scene (account/guest/platform login, server list, logic-server login, role, heroes, team)
-// and the heart beat, each answered from the session and the World.
+// and the heart beat, each answered from the session and the World; payments are refused (unpaid).
 using System;
 using System.Collections.Generic;
 using ClientProtocol;
@@ -18,6 +18,9 @@ namespace GameServer
 
         public static void Register(Server s)
         {
+            // Billing: the stand-in never confirms a payment, so a purchase stays unpaid.
+            s.Register(NetProtocol.CP_PLATFORM_PAY, (body, session) => Server.Error(Failed));
+            s.Register(NetProtocol.CP_PLATFORM_CHECK, (body, session) => Server.Error(Failed));
             World w = s.World;
             Balance_Reponse.Server srv = new Balance_Reponse.Server();
             srv.sid = 1;
