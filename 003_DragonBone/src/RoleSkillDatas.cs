@@ -16,8 +16,8 @@ public class RoleSkillDatas
     }
 
     /// <summary>
-    /// The talents of an actor: the entries of its ActorSkill row (ActorCommon.SkillID) that are
-    /// talents, or whose skill a talent gives.
+    /// The talents of an actor: those that give a skill of its ActorSkill row (ActorCommon.SkillID),
+    /// whose entries are SkillMain ids.
     /// </summary>
     public static Dictionary<int, TalentSkillConfig> GetTalentSkillsByActorConfigId(int actorConfigId)
     {
@@ -37,12 +37,6 @@ public class RoleSkillDatas
         {
             if (id == 0 || talents.ContainsKey(id))
                 continue;
-            TalentSkillConfig talent;
-            if (table.TryGetValue(id, out talent))
-            {
-                talents.Add(id, talent);
-                continue;
-            }
             foreach (KeyValuePair<int, TalentSkillConfig> kv in table)
             {
                 if (kv.Value.Skill == id && !talents.ContainsKey(kv.Key))

@@ -41,7 +41,7 @@ INSERT INTO "ActorExp" VALUES (2, 2, 200);
 INSERT INTO "ActorExp" VALUES (3, 3, 400);
 
 CREATE TABLE "ActorSkill" ("ID" INTEGER, "Skill1ID" INTEGER, "SkillLevel1" INTEGER, "Skill2ID" INTEGER, "SkillLevel2" INTEGER, "Skill3ID" INTEGER, "SkillLevel3" INTEGER, "Skill4ID" INTEGER, "SkillLevel4" INTEGER, "Skill5ID" INTEGER, "SkillLevel5" INTEGER, "Skill6ID" INTEGER, "SkillLevel6" INTEGER, "Skill7ID" INTEGER, "SkillLevel7" INTEGER, "Skill8ID" INTEGER, "SkillLevel8" INTEGER, "Skill9ID" INTEGER, "SkillLevel9" INTEGER, "Skill10ID" INTEGER, "SkillLevel10" INTEGER, "Skill11ID" INTEGER, "SkillLevel11" INTEGER);
-INSERT INTO "ActorSkill" VALUES (1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "ActorSkill" VALUES (1, 101, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "Advanced" ("ID" INTEGER, "AdvancedNewID1" INTEGER, "AdvancedNewID2" INTEGER, "AdvancedNewID3" INTEGER, "AdvancedNewID4" INTEGER, "AdvancedNewID5" INTEGER, "Quality1" INTEGER, "Quality2" INTEGER, "Quality3" INTEGER, "Quality4" INTEGER, "Quality5" INTEGER, "UpgradeItemNum1" INTEGER, "UpgradeItemNum2" INTEGER, "UpgradeItemNum3" INTEGER, "UpgradeItemNum4" INTEGER, "Prop1" INTEGER);
 
