@@ -7,7 +7,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using ComponentAce.Compression.Libs.zlib;
 using Net;
 using ProtoBuf;
 
@@ -197,15 +196,12 @@ namespace GameServer
             byte com = 0;
             if (body != null && body.Length > CompressAbove)
             {
-                MemoryStream zipped = new MemoryStream();
-                ZOutputStream z = new ZOutputStream(zipped, zlibConst.Z_DEFAULT_COMPRESSION);
-                z.Write(body, 0, body.Length);
-                z.finish();
+                byte[] zipped = ZlibCompression.CompressByteArray(body);
                 // The client takes an inflated body shorter than the header's length for a packet
                 // still incomplete, so only a body that zlib shortens is sent compressed.
                 if (zipped.Length < body.Length)
                 {
-                    body = zipped.ToArray();
+                    body = zipped;
                     com = 1;
                 }
             }
