@@ -117,11 +117,10 @@ public class LevelControlMG : ILevelControl
     {
         ushort code = (ushort)EventData.First(_Obj);
         byte[] data = (byte[])EventData.Second(_Obj);
-        if (code != 0 || data == null)
-        {
+        if (code != 0)
             DebugEx.Error("CP_GET_TOWERS server return error: " + code);
+        if (code != 0 || data == null)
             return;
-        }
 
         LevelData levelData = Singleton<DataCenter>.Ins.m_LevelData;
         TowerList_Response response = ProtoBuf.SerializerFunc.Deserialize<TowerList_Response>(data);

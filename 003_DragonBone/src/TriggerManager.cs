@@ -360,7 +360,7 @@ public class TriggerManager : iCombatLogic {
             GenProduceMonsterIndexs();
             SendEventToLogic(CombatEvent.Player_Leave_Room, m_iCurrentRoomIndex - 1);
         } else {
-            // In random order, another Player event from the current room replaces the one at
+            // In random order, another ProduceMonster event from the current room replaces the one at
             // m_iEventIndex, and that index is removed from the pool. m_iEventIndex itself still
             // moves one step at a time.
             if (trigger.TriggerType == ETriggerType.ProduceMonster && m_bRandOrderProduceMonster && m_iProduceMonsterIndexs.Count > 0) {
@@ -394,7 +394,7 @@ public class TriggerManager : iCombatLogic {
             // 如果事件驱动中包含了Player类型的触发器，需要给玩家传下去一个游戏结束所需要的时间的信息
             int iTime = Int32.MaxValue;
 
-            // iTime is the smallest iTimeDelay among active Player triggers. Int32.MaxValue means
+            // iTime is the smallest iTimeDelay among active ProduceMonster triggers. Int32.MaxValue means
             // there is none, and then no countdown is sent.
             for (int index = 0; index < m_ActiveTriggers.Count; ++index) {
                 if (m_ActiveTriggers[index].trigger.TriggerType == ETriggerType.ProduceMonster) {
@@ -422,7 +422,7 @@ public class TriggerManager : iCombatLogic {
         }
         for ( int i = 0 ; i < m_ActiveTriggers.Count ; ++i ) {
             string trigger_name = m_ActiveTriggers[i].trigger.TriggerName;
-            // Matches a Player trigger whose name is a case-insensitive prefix of str. A trailing
+            // Matches a ProduceMonster trigger whose name is a case-insensitive prefix of str. A trailing
             // digit then selects the monster slot: name "Wave" with str "Wave3" gives slot 3. A
             // digit outside 0..4 falls back to slot 0.
             if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.ProduceMonster &&
@@ -701,7 +701,7 @@ public class TriggerManager : iCombatLogic {
         m_ActiveTriggers[i].fActiveTime = Time.time + m_ActiveTriggers[i].trigger.iInterval;
 
         if ( m_ActiveTriggers[i].trigger.TriggerType == ETriggerType.ProduceMonster ) {
-            // A Player trigger spawns one monster per iInterval, from slot iTriggerIDIndex 0..4. A
+            // A ProduceMonster trigger spawns one monster per iInterval, from slot iTriggerIDIndex 0..4. A
             // zero ID, or index 5, marks the wave as fully spawned.
             int iMonsterID = GetMonsterID(m_ActiveTriggers[i].trigger , m_ActiveTriggers[i].iTriggerIDIndex);
             if ( iMonsterID != 0 ) {
@@ -923,7 +923,7 @@ public class TriggerManager : iCombatLogic {
 
         m_ActiveTriggers.RemoveAt(i);
 
-        // Team 1 Player triggers are not counted, so they never hold back the level from
+        // Team 1 ProduceMonster triggers are not counted, so they never hold back the level from
         // advancing.
         int iCount = 0;
         for ( int j = m_ActiveTriggers.Count - 1 ; j >= 0 ; --j ) {

@@ -99,11 +99,13 @@ public class UIDraggablePanelEx : UIDraggablePanel
     }
 
     /// <summary>
-    /// Fills every item again from the data, at the current scroll (ResetPosition scrolls back to
-    /// the first item); the items are put in place in either case.
+    /// Fills every item again from the data, scrolled back to the first item when asked, else at
+    /// the current scroll.
     /// </summary>
     public void UpdateAllItems(bool resetPosition = false)
     {
+        if (resetPosition)
+            ResetPosition();
         LayoutItems(true);
     }
 
