@@ -47,8 +47,7 @@ public class DBAnimationMG
 	}
 
 	/// <summary>
-	/// Reads atlas and skeleton once; later calls with the same names do nothing. Its callers pass
-	/// the atlas name first.
+	/// Reads atlas and skeleton once; later calls with the same names do nothing.
 	/// </summary>
 	public void preloadSkeletonAndAtlas(string atlasName, string skeletonName)
 	{

@@ -301,7 +301,7 @@ public class TriggerManager : iCombatLogic {
             return;
         }
 
-        // The pool holds only Player events in the current room, from the current event onward. It
+        // The pool holds only ProduceMonster events in the current room, from the current event onward. It
         // is empty unless random order is on.
         for ( int i = m_iEventIndex ; i < m_TimeEvents.Length ; ++i ) {
             int iDelay = 0;

@@ -22,11 +22,6 @@ namespace UnityEngine
         public static string loadedLevelName { get { return s_LoadedLevelName; } }
 
         /// <summary>Scenes are not written: the load destroys what DontDestroyOnLoad does not keep, at the end of the frame.</summary>
-        public static void LoadLevel(string name)
-        {
-            EngineLoop.QueueLevel(name, null);
-        }
-
         public static AsyncOperation LoadLevelAsync(string levelName)
         {
             AsyncOperation op = new AsyncOperation();

@@ -152,7 +152,9 @@ public static class GameHost
     /// generic classes as the code closes them, e.g. EventCenter&lt;NetProtocol&gt;) back to its initial value (class
     /// constructors run again), and every Singleton's instance dropped.
     /// </summary>
-    static void ResetStatics()
+    static readonly HashSet<Type> s_Types = StaticTypes();
+
+    static HashSet<Type> StaticTypes()
     {
         Assembly[] assemblies = { typeof(Main).Assembly, typeof(UICamera).Assembly, typeof(Holoville.HOTween.HOTween).Assembly };
         HashSet<Type> types = new HashSet<Type>();
@@ -169,7 +171,12 @@ public static class GameHost
                 }
             }
         }
-        foreach (Type type in types)
+        return types;
+    }
+
+    static void ResetStatics()
+    {
+        foreach (Type type in s_Types)
         {
             if (type.ContainsGenericParameters)
                 continue;
