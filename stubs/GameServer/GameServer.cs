@@ -50,6 +50,10 @@ namespace GameServer
             Port = port;
             LoginChain.Register(this);
             MainMenu.Register(this);
+            Combat.Register(this);
+            HeroesItems.Register(this);
+            LevelModes.Register(this);
+            SocialQuests.Register(this);
         }
 
         /// <summary>Sets (or replaces) how a command is answered.</summary>

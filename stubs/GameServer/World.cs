@@ -6,7 +6,7 @@ using Cmd;
 namespace GameServer
 {
     /// <summary>One account and, once created, its role with what it owns.</summary>
-    public class Player
+    public partial class Player
     {
         public int Uid;
         public string UserName;
@@ -25,7 +25,7 @@ namespace GameServer
         public ProGrd_Response Arcade = new ProGrd_Response();
     }
 
-    public class World
+    public partial class World
     {
         /// <summary>The servers offered in the server list; CP_READY_LOGIN sends the client to Host:Port.</summary>
         public List<Balance_Reponse.Server> Servers = new List<Balance_Reponse.Server>();
