@@ -51,9 +51,11 @@ namespace GameServer
             LoginChain.Register(this);
             MainMenu.Register(this);
             Combat.Register(this);
-            HeroesItems.Register(this);
+            Heroes.Register(this);
+            Items.Register(this);
             LevelModes.Register(this);
-            SocialQuests.Register(this);
+            Social.Register(this);
+            Quests.Register(this);
         }
 
         /// <summary>Sets (or replaces) how a command is answered.</summary>

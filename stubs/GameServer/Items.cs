@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the heroes, items and shops (F3, F5-F14, F33, F35),
+// Stand-in for the game server's answers to the profile, bag, forge, jewels, shops and mine (F3, F5, F7, F8, F33, F35),
 // each computed from the request and the role's state in the World.
 using System;
 using Cmd;
@@ -6,7 +6,7 @@ using Net;
 
 namespace GameServer
 {
-    public static class HeroesItems
+    public static class Items
     {
         public static void Register(Server s)
         {
