@@ -247,37 +247,20 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void MailLoadsOldestFirstAndItsClaimAddsTheAttachment()
+    public void F25_MailOpensOnTheWelcomeMailWhoseTakingPaysItsGoldAndRemovesIt()
     {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_EMAIL, (body, session) =>
-        {
-            EmailList_Response mails = new EmailList_Response();
-            foreach (int t in new[] { 300, 100, 200 })
-            {
-                Email_Response mail = new Email_Response();
-                mail.emailidx = "m" + t;
-                mail.timestamp = t;
-                mails.list.Add(mail);
-            }
-            return Server.Reply(mails);
-        });
-        server.Register(NetProtocol.CP_EMAIL_ITEMS, (body, session) =>
-            Server.Read<EmailIdx_Request>(body).emailidx == "m100" ? Server.Reply(Items(5, 120600001, 30)) : Server.Error(1));
-        // As MenuGameState.updateInformation does on entering the menu.
-        Singleton<GlobalMG>.Ins.m_MainScene.LoadEmailMessageWithSrv();
-        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mEmailItemList.Count == 3));
-        Assert.Equal(new[] { "m100", "m200", "m300" }, Singleton<DataCenter>.Ins.mEmailItemList.Select(m => m.emailidx));
+        Server server = GameHost.Boot();
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mEmailItemList.Count == 1));
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Log_Clicked();
+        Assert.True(GameHost.Frames(() => GameObject.Find("MailPanel(Clone)/MailList/Grid/MailLogItem(Clone)") != null));
+        Assert.Equal("Aldric", GameObject.Find("MailPanel(Clone)/InfoArea/Sender").GetComponent<UILabel>().text);
 
-        // MailUiLogic.awardClick; a refused claim adds nothing.
-        EmailIdx_Request claim = new EmailIdx_Request();
-        claim.emailidx = "m999";
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_EMAIL_ITEMS, claim);
-        claim = new EmailIdx_Request();
-        claim.emailidx = "m100";
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_EMAIL_ITEMS, claim);
-        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD) == 30));
-        Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_EMAIL_ITEMS));
+        GameHost.Tap("MailPanel(Clone)/InfoArea/AwardBtn");
+        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD) == 100));
+        Assert.True(GameHost.Frames(() => GameObject.Find("AwardPopBox(Clone)") != null));
+        Assert.Null(GameObject.Find("MailPanel(Clone)/MailList/Grid/MailLogItem(Clone)"));
+        Assert.True(GameObject.Find("MailPanel(Clone)/NoMailLabel").GetComponent<UILabel>().enabled);
+        Assert.Empty(server.World.Players[GameHost.Login.loginInfo.u_id].Mails);
     }
 
     [Fact]
