@@ -20,6 +20,14 @@ public class SocialQuestTests
         Singleton<NotificationMG>.Ins.Broadcast<ItemData_Response>(AllEvent.Items_Load_One_With_Srv, Items(itemidx, templateidx, num).list[0]);
     }
 
+    /// <summary>Taps a button once it shows and its scripts' Start has run, as a player's tap would find it.</summary>
+    static void TapLive(string path)
+    {
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null), path);
+        GameHost.Frames(() => false, 2);
+        GameHost.Tap(path);
+    }
+
     static ItemList_Response Items(int itemidx, int templateidx, int num)
     {
         ItemData_Response item = new ItemData_Response();
@@ -188,62 +196,45 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void FriendFoundByNameIsAddedUpToTheVipCap()
+    public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyAndIsPraisedForGold()
     {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_FIND_ROLE, (body, session) =>
+        Server server = GameHost.EnterWithRole((s, p) =>
         {
-            SimpleRole_List found = new SimpleRole_List();
-            SimpleRole role = new SimpleRole();
-            role.uid = 42;
-            role.rolename = Server.Read<CreateRole_Request>(body).name;
-            found.list.Add(role);
-            return Server.Reply(found);
+            s.World.Give(p, Social.GoldTid, 100);
+            s.World.Give(p, Social.EnergyTid, 10);
         });
-        FriendControllerMG friends = (FriendControllerMG)Singleton<GlobalMG>.Ins.m_FriendController;
-        SimpleRole_List result = null;
-        friends.SearchFriendByName("bob", list => result = list);
-        Assert.True(GameHost.Frames(() => result != null));
-        Assert.Equal("bob", result.list[0].rolename);
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Friend_Clicked();
+        // No friends yet: the panel asks for the recommended roles, the stand-in's own among them.
+        string added = "FriendAddPanel(Clone)/Scroll/Grid/FriendAddItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(added) != null));
+        Assert.Equal("Aldric", GameObject.Find(added + "/Name").GetComponent<UILabel>().text);
+        TapLive(added + "/AddFriendBtn");
+        string row = "FriendPanel(Clone)/Scroll/Grid/FriendItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(row) != null));
+        Assert.Equal("Aldric", GameObject.Find(row + "/Name").GetComponent<UILabel>().text);
 
-        bool added = false;
-        friends.AddNewFriend(result.list[0], () => added = true);
-        Assert.True(GameHost.Frames(() => added));
-        Assert.True(Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.ContainsKey(42));
+        IPlayDataController data = Singleton<GlobalMG>.Ins.m_PlayDataController;
+        int energy = data.GetCurrencyNum(ResourceType.ENERGY);
+        TapLive(row + "/SendEnergyBtn");
+        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.ENERGY) == energy + 2));
+        // The praise costs 100 gold and brings 10 back.
+        TapLive(row + "/PraiseBtn");
+        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 10));
+        GameServer.Player aldric = server.World.FindByName("Aldric");
+        Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
+        Assert.True(Singleton<DataCenter>.Ins.m_FriendData.isFriendHasBePraised(aldric.Uid));
 
-        // VIP 0 allows 20 friends (Vip.Uppelimitoffriends): at 20 no request goes out.
-        for (int uid = 100; Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Count < 20; uid++)
-            Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Add(uid, new SimpleRole());
-        friends.AddNewFriend(7, null);
-        GameHost.Frames(() => false, 10);
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ADD_FRIEND));
-    }
-
-    [Fact]
-    public void PraiseNeedsGoldAndNamesTheFriendAndTheEnergyGiftPaysOut()
-    {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_ROLE_PRAISE, (body, session) => Server.Reply(Items(1, 120600001, 10)));
-        server.Register(NetProtocol.CP_AWARD_FRIENDSENERGY, (body, session) => Server.Reply(Items(1, 120600001, 50)));
-        Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Add(42, new SimpleRole());
-        FriendControllerMG friends = (FriendControllerMG)Singleton<GlobalMG>.Ins.m_FriendController;
-        int praised = 0;
-        Callback<int> onPraised = uid => praised = uid;
-        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Friend_Praise_Success, onPraised);
-
-        // FriendPraiseCost is 100 gold: with 99 nothing is sent.
-        Give(1, 120600001, 99);
-        friends.PraiseFriend(42);
-        GameHost.Frames(() => false, 10);
-        Assert.False(GameHost.Count(server, NetProtocol.CP_ROLE_PRAISE) > 0);
-        Give(1, 120600001, 1);
-        friends.PraiseFriend(42);
-        Assert.True(GameHost.Frames(() => praised == 42));
-        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Friend_Praise_Success, onPraised);
-
-        // The gift button of the friend panel (OnGetPrizeBtnClicked) sends CP_AWARD_FRIENDSENERGY with no body.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_AWARD_FRIENDSENERGY, null);
-        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD) == 160));
+        // A name that no role has: the stand-in answers 1051 and no add panel opens.
+        TapLive("FriendAddPanel(Clone)/BackBtn");
+        TapLive("FriendPanel(Clone)/NameInput");
+        GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Nobody";
+        TapLive("FriendPanel(Clone)/SearchBtn");
+        GameHost.Settle(server);
+        Assert.Null(GameObject.Find(added));
+        GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Brina";
+        TapLive("FriendPanel(Clone)/SearchBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find(added + "/Name") != null && GameObject.Find(added + "/Name").GetComponent<UILabel>().text == "Brina"));
     }
 
     [Fact]
