@@ -21,6 +21,8 @@ namespace GameServer
         public uint Id;
         public int Uid;
         public Player Player;
+        /// <summary>The connection, for pushes to this client from another's request.</summary>
+        public NetworkStream Stream;
     }
 
     /// <summary>
@@ -42,6 +44,8 @@ namespace GameServer
         readonly Dictionary<NetProtocol, Answer> m_Answers = new Dictionary<NetProtocol, Answer>();
         readonly List<KeyValuePair<NetProtocol, byte[]>> m_Received = new List<KeyValuePair<NetProtocol, byte[]>>();
         readonly List<TcpClient> m_Clients = new List<TcpClient>();
+        /// <summary>The connections open now.</summary>
+        public readonly List<Session> Sessions = new List<Session>();
         TcpListener m_Listener;
         uint m_NextSession = 1;
 
@@ -122,6 +126,9 @@ namespace GameServer
         void Serve(TcpClient client, Session session)
         {
             NetworkStream stream = client.GetStream();
+            session.Stream = stream;
+            lock (Sessions)
+                Sessions.Add(session);
             byte[] head = new byte[HeadLength];
             try
             {
@@ -151,6 +158,8 @@ namespace GameServer
                 // An answer that failed ends this connection, as a server's crashed session would.
                 Console.WriteLine("GameServer: " + e);
             }
+            lock (Sessions)
+                Sessions.Remove(session);
             client.Close();
         }
 

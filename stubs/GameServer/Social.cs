@@ -24,6 +24,10 @@ namespace GameServer
         public List<int> PraiseRewardsTaken = new List<int>();
         /// <summary>The friend log (FriendReportPanel): energy taken (1) and praise (3), either way.</summary>
         public List<FriendLog> FriendLogs = new List<FriendLog>();
+        /// <summary>How many of the world's billboard lines the role was given.</summary>
+        public int BillboardSeen;
+        /// <summary>The guild the role belongs to (0: none).</summary>
+        public int GuildIdx;
     }
 
     public partial class World
@@ -33,6 +37,8 @@ namespace GameServer
         /// <summary>The gold that the welcome mail carries.</summary>
         public int WelcomeGold = 100;
         int m_NextMail = 1;
+        /// <summary>The billboard (the world broadcast marquee): the items shown off to the world (CP_WORLD_FLAUNT).</summary>
+        public List<string> Billboard = new List<string>();
 
         public static int Now()
         {
@@ -110,6 +116,7 @@ namespace GameServer
                 w.CreateRole(w.Add(name, Guid.NewGuid().ToString()), name);
 
             RegisterFriends(s, w);
+            RegisterChat(s, w);
 
             // Mail: the list of mails not taken; taking one gives its attachment and removes it.
             s.Register(NetProtocol.CP_LOAD_EMAIL, (body, session) =>
@@ -156,6 +163,109 @@ namespace GameServer
         {
             Player p;
             return w.Players.TryGetValue(uid, out p) && p.Role != null ? p : null;
+        }
+
+        /// <summary>The horn that a world line uses up (ChatMsgListLogic).</summary>
+        public const int HornTid = 120609001;
+        /// <summary>TP_TALK_ROLE to a role not connected: the client takes it as sent.</summary>
+        public const ushort OffLine = 108;
+
+        /// <summary>Sends a push (index 0) to every other connected role that <paramref name="to"/> accepts.</summary>
+        static void Push(Server s, Session from, NetProtocol cmd, object message, Predicate<Player> to)
+        {
+            List<Session> sessions;
+            lock (s.Sessions)
+                sessions = new List<Session>(s.Sessions);
+            foreach (Session other in sessions)
+            {
+                if (other == from || other.Player == null || other.Player.Role == null || !to(other.Player))
+                    continue;
+                try
+                {
+                    s.Send(other.Stream, other, cmd, 0, message, 0);
+                }
+                catch (System.IO.IOException)
+                {
+                    // That client went away; its connection ends on its own thread.
+                }
+            }
+        }
+
+        static ChatProtocol.ChatToLocal_Response Line(Player p, int local, string message)
+        {
+            ChatProtocol.ChatToLocal_Response line = new ChatProtocol.ChatToLocal_Response();
+            line.local = local;
+            line.uid = p.Uid;
+            line.rolename = p.Role.rolename;
+            line.message = message;
+            line.updatetime = World.Now();
+            line.mclv = p.Role.mclevel;
+            return line;
+        }
+
+        // Chat, all over the main connection: a line is answered to its sender and pushed to the other connected roles
+        // as the client's handlers read them (TP_TALK_LOCAL_BC for world, public and guild lines, TP_TALK_ROLE_BC for
+        // a private one). An empty line is refused.
+        static void RegisterChat(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_TALK_WORLD, (body, session) =>
+            {
+                Player p = session.Player;
+                ChatProtocol.ChatToLocal_Request req = Server.Read<ChatProtocol.ChatToLocal_Request>(body);
+                ItemData_Response horn = p == null ? null : p.Items.Find(i => i.templateidx == HornTid && i.itemnum > 0);
+                if (horn == null || p.Role == null || string.IsNullOrEmpty(req.message))
+                    return Server.Error(LoginChain.Failed);
+                horn.itemnum--;
+                Push(s, session, NetProtocol.TP_TALK_LOCAL_BC, Line(p, (int)TalkLocalType.Talk_Local_World, req.message), other => true);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.TP_TALK_LOCAL, (body, session) =>
+            {
+                Player p = session.Player;
+                ChatProtocol.ChatToLocal_Request req = Server.Read<ChatProtocol.ChatToLocal_Request>(body);
+                bool guild = req.local == (int)TalkLocalType.Talk_Local_Guild;
+                if (p == null || p.Role == null || string.IsNullOrEmpty(req.message) || guild && p.GuildIdx == 0)
+                    return Server.Error(LoginChain.Failed);
+                Push(s, session, NetProtocol.TP_TALK_LOCAL_BC, Line(p, req.local, req.message), other => !guild || other.GuildIdx == p.GuildIdx);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.TP_TALK_ROLE, (body, session) =>
+            {
+                Player p = session.Player;
+                ChatProtocol.ChatToRole_Request req = Server.Read<ChatProtocol.ChatToRole_Request>(body);
+                if (p == null || p.Role == null || Role(w, req.uid) == null || string.IsNullOrEmpty(req.message))
+                    return Server.Error(LoginChain.Failed);
+                ChatProtocol.ChatToRole_Response line = new ChatProtocol.ChatToRole_Response();
+                line.uid = p.Uid;
+                line.targetuid = req.uid;
+                line.rolename = p.Role.rolename;
+                line.message = req.message;
+                line.updatetime = World.Now();
+                line.mclv = p.Role.mclevel;
+                bool online;
+                lock (s.Sessions)
+                    online = s.Sessions.Exists(o => o.Player != null && o.Player.Uid == req.uid);
+                Push(s, session, NetProtocol.TP_TALK_ROLE_BC, line, other => other.Uid == req.uid);
+                return online ? Server.Reply(null) : Server.Error(OffLine);
+            });
+            s.Register(NetProtocol.CP_WORLD_FLAUNT, (body, session) =>
+            {
+                ChatProtocol.ChatToLocal_Request req = Server.Read<ChatProtocol.ChatToLocal_Request>(body);
+                if (session.Player == null || session.Player.Role == null || string.IsNullOrEmpty(req.message))
+                    return Server.Error(LoginChain.Failed);
+                w.Billboard.Add(session.Player.Role.rolename + ": " + req.message);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_LOAD_BILLBOARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                ChatProtocol.BillboardList list = new ChatProtocol.BillboardList();
+                list.list.AddRange(w.Billboard.GetRange(p.BillboardSeen, w.Billboard.Count - p.BillboardSeen));
+                p.BillboardSeen = w.Billboard.Count;
+                return Server.Reply(list);
+            });
         }
 
         static void RegisterFriends(Server s, World w)

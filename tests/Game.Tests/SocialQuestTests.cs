@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net.Sockets;
 using Cmd;
 using GameServer;
 using Net;
@@ -254,50 +255,56 @@ public class SocialQuestTests
         Assert.Empty(server.World.Players[GameHost.Login.loginInfo.u_id].Mails);
     }
 
-    [Fact]
-    public void ChatPollOverTheMainLinkFilesWorldPublicAndPrivateLinesButNotOwn()
+    /// <summary>A second player beside the tested one: a guest connected to the stand-in, logged in and given a role.</summary>
+    static NetworkStream Neighbour(Server server, string name)
     {
-        Server server = GameHost.BootToLogin();
-        Singleton<DataCenter>.Ins.m_PlayerData.PlayerId = 9;
-        server.Register(NetProtocol.CP_LOAD_TALK, (body, session) =>
-        {
-            ChatProtocol.ChatRecord_List record = new ChatProtocol.ChatRecord_List();
-            record.locallist.Add(Said(TalkLocalType.Talk_Local_World, 5, 300));
-            record.locallist.Add(Said(TalkLocalType.Talk_Local_Public, 6, 100));
-            record.locallist.Add(Said(TalkLocalType.Talk_Local_Public, 9, 200));
-            ChatProtocol.ChatToRole_Response whisper = new ChatProtocol.ChatToRole_Response();
-            whisper.uid = 7;
-            whisper.rolename = "r7";
-            whisper.message = "psst";
-            record.rolelist.Add(whisper);
-            return Server.Reply(record);
-        });
-        bool? worldSent = null;
-        Callback<bool> onTalk = ok => worldSent = ok;
-        Singleton<NotificationMG>.Ins.AddListener<bool>(AllEvent.Chat_Talk_Local_Success, onTalk);
+        NetworkStream link = new TcpClient("127.0.0.1", server.Port).GetStream();
+        LoginVisitor_Request login = new LoginVisitor_Request();
+        login.deviceid = name;
+        Send(link, NetProtocol.CP_LOGIN_VISITOR, login);
+        Assert.True(GameHost.Frames(() => { lock (server.World) return server.World.FindByName(name) != null; }));
+        lock (server.World)
+            server.World.CreateRole(server.World.FindByName(name), name);
+        return link;
+    }
 
-        // MainSceneUiScript.getNewMessage polls with the time of the last line read.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_TALK, ChatMsgController.instance.lastTimeMsgYouRead());
-        Assert.True(GameHost.Frames(() => ChatMsgController.instance.lastTimeMsgYouRead() == 300));
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_LOAD_TALK));
-        Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_World));
-        Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_Public));
-        Assert.Single(ChatMsgController.instance.GetMsgRecord(TalkLocalType.Talk_Local_None));
-        Assert.Equal(1, ChatMsgController.instance.GetPrivateMsgNum());
+    static void Send(NetworkStream link, NetProtocol cmd, object message)
+    {
+        byte[] body = null;
+        ProtoBuf.SerializerFunc.Serialize<object>(ref body, message);
+        byte[] packet = new byte[Server.HeadLength + body.Length];
+        BitConverter.GetBytes((ushort)body.Length).CopyTo(packet, 0);
+        BitConverter.GetBytes((ushort)cmd).CopyTo(packet, 2);
+        BitConverter.GetBytes(1u).CopyTo(packet, 12);
+        body.CopyTo(packet, Server.HeadLength);
+        link.Write(packet, 0, packet.Length);
+    }
 
-        // ChatAreaUILogic sends a world line on CP_TALK_WORLD; a refusal reports failure.
-        server.Register(NetProtocol.CP_TALK_WORLD, (body, session) => Server.Error(1));
+    [Fact]
+    public void F24_ChatShowsTheLinesOfAPlayerBesideAndSendsOwnButNotAForbiddenWord()
+    {
+        Server server = GameHost.Boot();
+        NetworkStream neighbour = Neighbour(server, "Nell");
+        UiFactory.Ins.ShowModalUI(UiPrefabName.JiuGuanPanel, true, UIEffectType.None);
+        Assert.True(GameHost.Frames(() => GameObject.Find("ChatPanelPro(Clone)/Chat/SubmitBtn") != null));
+
         ChatProtocol.ChatToLocal_Request line = new ChatProtocol.ChatToLocal_Request();
-        line.message = "hi";
-        line.local = (int)TalkLocalType.Talk_Local_World;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<ChatProtocol.ChatToLocal_Request>(NetProtocol.CP_TALK_WORLD, line);
-        Assert.True(GameHost.Frames(() => worldSent.HasValue));
-        Singleton<NotificationMG>.Ins.RemoveListener<bool>(AllEvent.Chat_Talk_Local_Success, onTalk);
-        Assert.False(worldSent.Value);
-        // The chat server's own link is never opened: the keep-alive goes nowhere.
-        BaseMonoMG<NetMG>.Ins.SendToChatSrv<object>(NetProtocol.TP_USER_KEEPALIVE, null);
-        GameHost.Frames(() => false, 5);
-        Assert.False(GameHost.Count(server, NetProtocol.TP_USER_KEEPALIVE) > 0);
+        line.local = (int)TalkLocalType.Talk_Local_Public;
+        line.message = "hello from next door";
+        Send(neighbour, NetProtocol.TP_TALK_LOCAL, line);
+        string html = "ChatPanelPro(Clone)/Chat/Scroll/Html";
+        Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hello from next door")));
+        Assert.NotNull(GameObject.Find(html + "/name"));
+
+        // A line with a word of the KeyWord table is stopped with its message; a good one goes and shows.
+        UIInput input = GameObject.Find("ChatPanelPro(Clone)/Chat/Input").GetComponent<UIInput>();
+        input.text = "you badword";
+        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        input.text = "hi Nell";
+        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hi Nell")));
+        Assert.Equal("hi Nell", GameHost.Sent<ChatProtocol.ChatToLocal_Request>(server, NetProtocol.TP_TALK_LOCAL).message);
+        Assert.DoesNotContain("badword", GameObject.Find(html).GetComponent<NGUIHTML>().html);
     }
 
     [Fact]
