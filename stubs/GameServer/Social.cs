@@ -26,6 +26,11 @@ namespace GameServer
         public List<FriendLog> FriendLogs = new List<FriendLog>();
         /// <summary>How many of the world's billboard lines the role was given.</summary>
         public int BillboardSeen;
+        /// <summary>
+        /// The level board's value: the top level passed, 130399999 + it being its LevelContent id (0: none, unranked).
+        /// The stand-in's own roles have one; the level modes can set a player's.
+        /// </summary>
+        public int TopLevelNum;
         /// <summary>The guild the role belongs to (0: none).</summary>
         public int GuildIdx;
     }
@@ -112,11 +117,21 @@ namespace GameServer
         public static void Register(Server s)
         {
             World w = s.World;
-            foreach (string name in World.Others)
-                w.CreateRole(w.Add(name, Guid.NewGuid().ToString()), name);
+            // The stand-in's own roles, as far along as the rank boards show them: gold, tokens used, fighting capacity, top level.
+            for (int i = 0; i < World.Others.Length; i++)
+            {
+                Player other = w.Add(World.Others[i], Guid.NewGuid().ToString());
+                w.CreateRole(other, World.Others[i]);
+                other.Role.mclevel = 10 - 3 * i;
+                other.Role.ftcapacity = 1200 - 300 * i;
+                other.Achieve.consumetoken = 300 - 100 * i;
+                other.TopLevelNum = 4 - i;
+                w.Give(other, GoldTid, 5000 - 2000 * i);
+            }
 
             RegisterFriends(s, w);
             RegisterChat(s, w);
+            RegisterRanking(s, w);
 
             // Mail: the list of mails not taken; taking one gives its attachment and removes it.
             s.Register(NetProtocol.CP_LOAD_EMAIL, (body, session) =>
@@ -265,6 +280,90 @@ namespace GameServer
                 list.list.AddRange(w.Billboard.GetRange(p.BillboardSeen, w.Billboard.Count - p.BillboardSeen));
                 p.BillboardSeen = w.Billboard.Count;
                 return Server.Reply(list);
+            });
+        }
+
+        /// <summary>The rank boards (AllRanking_Request.type): 1 gold, 2 tokens used, 3 fighting capacity, 4 top level.</summary>
+        static int BoardValue(Player p, int type)
+        {
+            switch (type)
+            {
+                case 1:
+                    ItemData_Response gold = p.Items.Find(i => i.templateidx == GoldTid);
+                    return gold == null ? 0 : gold.itemnum;
+                case 2:
+                    return p.Achieve.consumetoken;
+                case 3:
+                    return p.Role.ftcapacity;
+                case 4:
+                    return p.TopLevelNum;
+            }
+            return 0;
+        }
+
+        /// <summary>The roles on a board, best first: those with a value above zero.</summary>
+        static List<AllRankingData> Board(World w, int type)
+        {
+            List<Player> ranked = new List<Player>();
+            foreach (Player p in w.Players.Values)
+            {
+                if (p.Role != null && BoardValue(p, type) > 0)
+                    ranked.Add(p);
+            }
+            ranked.Sort((a, b) => BoardValue(b, type).CompareTo(BoardValue(a, type)));
+            List<AllRankingData> board = new List<AllRankingData>();
+            for (int i = 0; i < ranked.Count && i < RankLength; i++)
+                board.Add(Ranked(ranked[i], type, i + 1));
+            return board;
+        }
+
+        static AllRankingData Ranked(Player p, int type, int ranking)
+        {
+            AllRankingData d = new AllRankingData();
+            d.ranking = ranking;
+            d.uid = p.Uid;
+            d.herotid = p.Heroes.Count > 0 ? p.Heroes[0].herotid : 0;
+            d.num = BoardValue(p, type);
+            d.rolename = p.Role.rolename;
+            d.avatar = 1;
+            d.mclv = p.Role.mclevel;
+            return d;
+        }
+
+        /// <summary>How many roles a board lists.</summary>
+        public const int RankLength = 50;
+
+        // Ranking: a board (isself 1), the role's own place on it (isself 2; ranking 0 when not on it), and the items
+        // that the heroes of its first three wear.
+        static void RegisterRanking(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_RANKING, (body, session) =>
+            {
+                AllRanking_Request req = Server.Read<AllRanking_Request>(body);
+                Player p = session.Player;
+                if (p == null || p.Role == null || req.type < 1 || req.type > 4)
+                    return Server.Error(LoginChain.Failed);
+                List<AllRankingData> board = Board(w, req.type);
+                AllRankingList list = new AllRankingList();
+                if (req.isself == 2)
+                {
+                    AllRankingData mine = board.Find(d => d.uid == p.Uid);
+                    list.list.Add(mine ?? Ranked(p, req.type, 0));
+                }
+                else
+                    list.list.AddRange(board);
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_HEROS_ITEMS, (body, session) =>
+            {
+                ItemList_Response worn = new ItemList_Response();
+                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
+                {
+                    Player p = Role(w, hero.uid);
+                    if (p != null)
+                        worn.list.AddRange(p.Items.FindAll(i => i.herotid == hero.herotid));
+                }
+                return Server.Reply(worn);
             });
         }
 

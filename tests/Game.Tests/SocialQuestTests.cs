@@ -51,55 +51,22 @@ public class SocialQuestTests
         return line;
     }
 
-    static AllRankingData Ranked(int uid, int rank)
-    {
-        AllRankingData d = new AllRankingData();
-        d.uid = uid;
-        d.herotid = 100100001;
-        d.ranking = rank;
-        d.rolename = "r" + uid;
-        return d;
-    }
-
     [Fact]
-    public void RankingLoadsOwnRankThenTheListThenTheTopThreeHeroes()
+    public void F26_RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_RANKING, (body, session) =>
-        {
-            AllRankingList list = new AllRankingList();
-            AllRanking_Request req = Server.Read<AllRanking_Request>(body);
-            if (req.isself == 2)
-                list.list.Add(Ranked(7, 5));
-            else
-                for (int i = 1; i <= (req.type == 3 ? 3 : 2); i++)
-                    list.list.Add(Ranked(i, i));
-            return Server.Reply(list);
-        });
-        // As RankPanelLogic.SelectType(2) asks for the power board.
-        AllRanking_Request first = new AllRanking_Request();
-        first.type = 3;
-        first.isself = 2;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<AllRanking_Request>(NetProtocol.CP_LOAD_RANKING, first);
-        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_HEROS_ITEMS) > 0));
+        Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, Social.GoldTid, 6000));
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Rank_Clicked();
+        // The level board: the stand-in's three roles, best first; the player has passed no level and is not on it.
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/Third/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/Third/Name").GetComponent<UILabel>().text == "Corwin"));
+        Assert.Equal("Aldric", GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Ranking_string005", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
 
-        RankingUiData data = Singleton<DataCenter>.Ins.mRankingData;
-        Assert.Equal(5, data.MyselfRankList[2].ranking);
-        Assert.Equal(new[] { 1, 2, 3 }, data.mRankList[2].Select(d => d.uid));
-        Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_LOAD_RANKING));
-        // The stand-in has no equipment to give: the board keeps an empty list for the top three.
-        Assert.True(GameHost.Frames(() => data.mEquipItemList[2] != null));
-
-        // A board of fewer than three cannot fill the top three: the load is reported failed.
-        bool failed = false;
-        Callback onFail = () => failed = true;
-        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Ranking_Load_All_Fail, onFail);
-        first.type = 4;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<AllRanking_Request>(NetProtocol.CP_LOAD_RANKING, first);
-        Assert.True(GameHost.Frames(() => failed));
-        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Ranking_Load_All_Fail, onFail);
-        Assert.Equal(2, data.mRankList[3].Count);
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HEROS_ITEMS));
+        TapLive("RankingPanel(Clone)/Types/GoldRank");
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Oldhand"));
+        Assert.Equal("1", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
+        Assert.Equal("Corwin", GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text);
     }
 
     [Fact]
