@@ -31,8 +31,10 @@ namespace GameServer
         /// The stand-in's own roles have one; the level modes can set a player's.
         /// </summary>
         public int TopLevelNum;
-        /// <summary>The guild the role belongs to (0: none).</summary>
+        /// <summary>The guild the role belongs to (0: none), its post there (4 president, 1 member) and what it gave.</summary>
         public int GuildIdx;
+        public int GuildPost;
+        public int Contribution;
     }
 
     public partial class World
@@ -109,6 +111,54 @@ namespace GameServer
         }
     }
 
+    /// <summary>A guild: its public data, its members' uids and the roles waiting to join.</summary>
+    public class Guild
+    {
+        public Guild_Response Info = new Guild_Response();
+        public List<int> Members = new List<int>();
+        public List<GuildApplyData> Applies = new List<GuildApplyData>();
+        public List<GuildLog_Response> Logs = new List<GuildLog_Response>();
+    }
+
+    public partial class World
+    {
+        /// <summary>The guilds, by rank (the order founded).</summary>
+        public List<Guild> Guilds = new List<Guild>();
+
+        public Guild FindGuild(int guildidx)
+        {
+            return Guilds.Find(g => g.Info.guildidx == guildidx);
+        }
+
+        public Guild FoundGuild(Player chairman, string name)
+        {
+            Guild g = new Guild();
+            g.Info.guildidx = Guilds.Count + 1;
+            g.Info.guildname = name;
+            g.Info.guildlv = 1;
+            g.Info.guildrank = Guilds.Count + 1;
+            g.Info.chairmanuid = chairman.Uid;
+            g.Info.chairmanname = chairman.Role.rolename;
+            Guilds.Add(g);
+            JoinGuild(g, chairman, 4);
+            return g;
+        }
+
+        public void JoinGuild(Guild g, Player p, int post)
+        {
+            g.Members.Add(p.Uid);
+            g.Info.memnum = g.Members.Count;
+            g.Applies.RemoveAll(a => a.uid == p.Uid);
+            p.GuildIdx = g.Info.guildidx;
+            p.GuildPost = post;
+            GuildLog_Response log = new GuildLog_Response();
+            log.type = 1;
+            log.updatetime = Now();
+            log.guildlog = p.Role.rolename;
+            g.Logs.Add(log);
+        }
+    }
+
     public static class Social
     {
         /// <summary>Gold, the money item of the shipped config rows.</summary>
@@ -128,10 +178,14 @@ namespace GameServer
                 other.TopLevelNum = 4 - i;
                 w.Give(other, GoldTid, 5000 - 2000 * i);
             }
+            // Their guilds: Aldric leads one that Brina is in, Corwin another.
+            w.JoinGuild(w.FoundGuild(w.FindByName(World.Others[0]), "Dawnguard"), w.FindByName(World.Others[1]), 1);
+            w.FoundGuild(w.FindByName(World.Others[2]), "Emberhold");
 
             RegisterFriends(s, w);
             RegisterChat(s, w);
             RegisterRanking(s, w);
+            RegisterGuild(s, w);
 
             // Mail: the list of mails not taken; taking one gives its attachment and removes it.
             s.Register(NetProtocol.CP_LOAD_EMAIL, (body, session) =>
@@ -364,6 +418,213 @@ namespace GameServer
                         worn.list.AddRange(p.Items.FindAll(i => i.herotid == hero.herotid));
                 }
                 return Server.Reply(worn);
+            });
+        }
+
+        /// <summary>CP_CREATE_GUILD with a name that another guild has.</summary>
+        public const ushort GuildNameTaken = 1818;
+        /// <summary>What founding a guild takes (Setting1 CreateUnionVIP, CreateUnionGold, CreateUnionToken).</summary>
+        public const int CreateGuildVip = 1, CreateGuildGold = 10000, CreateGuildToken = 100, TokenTid = 120601001;
+        /// <summary>The gifts a guild takes (f_social.sql's UnionStaff rows): id, item, guild experience, contribution.</summary>
+        public static readonly int[,] GuildGifts = { { 1, 2001, 10, 10 }, { 2, 3001, 30, 30 }, { 3, 5001, 50, 50 } };
+
+        static RoleGuild_Response RoleGuild(Player p)
+        {
+            RoleGuild_Response mine = new RoleGuild_Response();
+            mine.guildidx = p.GuildIdx;
+            mine.guildpost = p.GuildPost;
+            mine.contribution = p.Contribution;
+            return mine;
+        }
+
+        static GuildMemberData Member(World w, Player p)
+        {
+            GuildMemberData m = new GuildMemberData();
+            m.uid = p.Uid;
+            m.username = p.Role.rolename;
+            m.guildpost = p.GuildPost;
+            m.contribution = p.Contribution;
+            m.role_info = w.Simple(p, null);
+            return m;
+        }
+
+        static bool Take(Player p, int templateidx, int num)
+        {
+            ItemData_Response stack = p.Items.Find(i => i.templateidx == templateidx && i.herotid == 0);
+            if (stack == null || stack.itemnum < num)
+                return false;
+            stack.itemnum -= num;
+            return true;
+        }
+
+        // The guild: the list by rank, founding one, applying to one (a guild led by one of the stand-in's own roles takes
+        // the applicant at once; a player's guild has its president review it), its members, notice and log, gifts.
+        static void RegisterGuild(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ROLEGUILD, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(RoleGuild(session.Player));
+            });
+            // A page of the list from idx; asked for one (GuildDetailLogic), idx is the guild's own.
+            s.Register(NetProtocol.CP_LOAD_GUILDLIST, (body, session) =>
+            {
+                GuildList_Request req = Server.Read<GuildList_Request>(body);
+                GuildList list = new GuildList();
+                if (req.num == 1)
+                {
+                    Guild g = w.FindGuild(req.idx);
+                    if (g != null)
+                        list.list.Add(g.Info);
+                }
+                else
+                {
+                    for (int i = Math.Max(req.idx, 0); i < w.Guilds.Count && i < req.idx + req.num; i++)
+                        list.list.Add(w.Guilds[i].Info);
+                }
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_LOAD_GUILDAPPLY, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                GuildApplyList list = new GuildApplyList();
+                Guild mine = w.FindGuild(p.GuildIdx);
+                if (Server.Read<GuildApplyList_Request>(body).type == 2 && mine != null && p.GuildPost == 4)
+                    list.list.AddRange(mine.Applies);
+                else
+                {
+                    foreach (Guild g in w.Guilds)
+                        list.list.AddRange(g.Applies.FindAll(a => a.uid == p.Uid));
+                }
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_GUILD_APPLY, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = w.FindGuild(Server.Read<GuildApply_Request>(body).guildidx);
+                if (p == null || p.Role == null || g == null || p.GuildIdx != 0 || g.Applies.Exists(a => a.uid == p.Uid))
+                    return Server.Error(LoginChain.Failed);
+                if (Array.IndexOf(World.Others, g.Info.chairmanname) >= 0)
+                    w.JoinGuild(g, p, 1);
+                else
+                {
+                    GuildApplyData apply = new GuildApplyData();
+                    apply.uid = p.Uid;
+                    apply.username = p.Role.rolename;
+                    apply.guildidx = g.Info.guildidx;
+                    apply.applytime = World.Now();
+                    apply.mclv = p.Role.mclevel;
+                    g.Applies.Add(apply);
+                }
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_GUILD_REVIEW, (body, session) =>
+            {
+                Player p = session.Player;
+                GuildReview_Request req = Server.Read<GuildReview_Request>(body);
+                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
+                GuildApplyData apply = g == null || p.GuildPost != 4 ? null : g.Applies.Find(a => a.uid == req.uid);
+                if (apply == null)
+                    return Server.Error(LoginChain.Failed);
+                g.Applies.Remove(apply);
+                Player applicant = Role(w, req.uid);
+                if (req.deal != 1 || applicant.GuildIdx != 0)
+                    return Server.Reply(new GuildMemberData());
+                w.JoinGuild(g, applicant, 1);
+                return Server.Reply(Member(w, applicant));
+            });
+            // Founding: a name of 3 to 11 letters or digits not taken (1818), VIP level, gold and tokens as set.
+            s.Register(NetProtocol.CP_CREATE_GUILD, (body, session) =>
+            {
+                Player p = session.Player;
+                string name = Server.Read<CreateGuild_Request>(body).guildname ?? string.Empty;
+                if (w.Guilds.Exists(g => g.Info.guildname == name))
+                    return Server.Error(GuildNameTaken);
+                if (p == null || p.Role == null || p.GuildIdx != 0 || p.Role.viplevel < CreateGuildVip
+                    || !System.Text.RegularExpressions.Regex.IsMatch(name, "^([一-龥]|[a-zA-Z0-9]){3,11}$"))
+                    return Server.Error(LoginChain.Failed);
+                ItemData_Response gold = p.Items.Find(i => i.templateidx == GoldTid);
+                ItemData_Response token = p.Items.Find(i => i.templateidx == TokenTid);
+                if (gold == null || gold.itemnum < CreateGuildGold || token == null || token.itemnum < CreateGuildToken)
+                    return Server.Error(LoginChain.Failed);
+                gold.itemnum -= CreateGuildGold;
+                token.itemnum -= CreateGuildToken;
+                return Server.Reply(w.FoundGuild(p, name).Info);
+            });
+            s.Register(NetProtocol.CP_LOAD_GUILDMEMBER, (body, session) =>
+            {
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
+                if (g == null)
+                    return Server.Error(LoginChain.Failed);
+                GuildMemberList list = new GuildMemberList();
+                foreach (int uid in g.Members)
+                    list.list.Add(Member(w, Role(w, uid)));
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_GUILD_NOTICE, (body, session) =>
+            {
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
+                if (g == null || session.Player.GuildPost != 4)
+                    return Server.Error(LoginChain.Failed);
+                g.Info.notice = Server.Read<GuildNotice_Request>(body).notice;
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_LOAD_GUILDLOG, (body, session) =>
+            {
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
+                GuildLog_Request req = Server.Read<GuildLog_Request>(body);
+                if (g == null)
+                    return Server.Error(LoginChain.Failed);
+                GuildLogList list = new GuildLogList();
+                for (int i = Math.Max(req.idx, 0); i < g.Logs.Count && i < req.idx + req.num; i++)
+                    list.list.Add(g.Logs[i]);
+                return Server.Reply(list);
+            });
+            // Leaving: a member goes; the president's leaving disbands the guild.
+            s.Register(NetProtocol.CP_EXIT_GUILD, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
+                if (g == null || p.GuildPost == 4)
+                    return Server.Error(LoginChain.Failed);
+                g.Members.Remove(p.Uid);
+                g.Info.memnum = g.Members.Count;
+                p.GuildIdx = p.GuildPost = 0;
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_DISBAND_GUILD, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
+                if (g == null || p.GuildPost != 4)
+                    return Server.Error(LoginChain.Failed);
+                foreach (int uid in g.Members)
+                    Role(w, uid).GuildIdx = Role(w, uid).GuildPost = 0;
+                w.Guilds.Remove(g);
+                return Server.Reply(null);
+            });
+            // Gifts: each item given adds its guild experience and the giver's contribution.
+            s.Register(NetProtocol.CP_DONATE_GUILD, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
+                List<GuildDonate_Request> gifts = Server.Read<GuildDonate_List>(body).list;
+                if (g == null || gifts.Count == 0)
+                    return Server.Error(LoginChain.Failed);
+                foreach (GuildDonate_Request gift in gifts)
+                {
+                    int row = 0;
+                    while (row < GuildGifts.GetLength(0) && GuildGifts[row, 0] != gift.tid)
+                        row++;
+                    if (row == GuildGifts.GetLength(0) || gift.num <= 0 || !Take(p, GuildGifts[row, 1], gift.num))
+                        return Server.Error(LoginChain.Failed);
+                    g.Info.guildexp += GuildGifts[row, 2] * gift.num;
+                    p.Contribution += GuildGifts[row, 3] * gift.num;
+                }
+                return Server.Reply(g.Info);
             });
         }
 

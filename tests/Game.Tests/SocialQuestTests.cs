@@ -275,41 +275,41 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void OwnGuildIsLoadedFromTheServerAndAMemberCannotApplyElsewhere()
+    public void F23_GuildListLeadsToFoundingOneWhoseNameMustBeLongEnoughAndAGiftAddsContribution()
     {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_ROLEGUILD, (body, session) =>
+        Server server = GameHost.EnterWithRole((s, p) =>
         {
-            RoleGuild_Response mine = new RoleGuild_Response();
-            mine.guildidx = 3;
-            mine.guildpost = 1;
-            mine.contribution = 50;
-            return Server.Reply(mine);
+            p.Role.mclevel = 5;
+            p.Role.viplevel = 1;
+            s.World.Give(p, Social.GoldTid, 10000);
+            s.World.Give(p, Social.TokenTid, 100);
+            s.World.Give(p, 2001, 3);
         });
-        server.Register(NetProtocol.CP_LOAD_GUILDLIST, (body, session) =>
-        {
-            GuildList guilds = new GuildList();
-            for (int i = 0; i < Server.Read<GuildList_Request>(body).num; i++)
-                guilds.list.Add(new Guild_Response());
-            return Server.Reply(guilds);
-        });
-        GuildDataCenter guild = Singleton<DataCenter>.Ins.m_GuildData;
-        Assert.True(guild.EnableApplyJoinGuild(8));
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Guild_Clicked();
+        string row = "GuildRankingPanel(Clone)/List/GuildItemNode/GuildItemArea(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(row + "/GuildNameText") != null
+            && GameObject.Find(row + "/GuildNameText").GetComponent<UILabel>().text == "Dawnguard"));
+        Assert.Equal("Aldric", GameObject.Find(row + "/ChairmanText").GetComponent<UILabel>().text);
 
-        // As MenuGameState and RuningdaysData.ShowGuildPanel ask for it.
-        guild.LoadMyGuildDataFromSrv();
-        Assert.True(GameHost.Frames(() => guild.HasReceiveMyGuildData));
-        Assert.True(guild.IsJoinGuild());
-        Assert.Equal(3, guild.GetGuildID());
-        Assert.Equal(50, guild.Contribution);
-        Assert.False(guild.EnableApplyJoinGuild(8));
-        Assert.Equal(20, guild.GetMemberLimit(1));
+        TapLive("GuildRankingPanel(Clone)/CreateBtn");
+        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        UIInput name = GameObject.Find("CreateGuildPanel(Clone)/CreateNode/InputText").GetComponent<UIInput>();
+        name.text = "Oa";
+        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        GameHost.Settle(server);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_CREATE_GUILD));
+        name.text = "Oaks";
+        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText") != null
+            && GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText").GetComponent<UILabel>().text == "Oaks"));
+        Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
 
-        // GuildRankingLogic pages the guild list ten at a time.
-        GuildList page = null;
-        guild.LoadGuildListData(0, 10, list => page = list);
-        Assert.True(GameHost.Frames(() => page != null));
-        Assert.Equal(10, page.list.Count);
+        TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/PresentButton");
+        TapLive("GuildPresentPanel(Clone)/Item0/0");
+        TapLive("GuildPresentPanel(Clone)/PresentButton");
+        Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/ContributeValue").GetComponent<UILabel>().text == "30"));
+        Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
     }
 
     [Fact]

@@ -4,3 +4,20 @@
 INSERT INTO "FriendPraise" VALUES (110003001, 1, '0', '120600001');
 INSERT INTO "FriendPraise" VALUES (110003002, 3, '0', '120600001');
 INSERT INTO "FriendPraise" VALUES (110003003, 5, '0', '120600001');
+-- Guild posts' powers (GuildDataCenter.OwnerPower: 380100001 president ... 380100004 member): approval, expel, promote,
+-- demote, quit, dismiss, notice, upgrade the guild, upgrade its events, hand over.
+INSERT INTO "MemberPermission" VALUES (380100001, 1, 1, 1, 1, 0, 1, 1, 1, 1, 1);
+INSERT INTO "MemberPermission" VALUES (380100002, 1, 1, 0, 0, 1, 0, 1, 0, 0, 0);
+INSERT INTO "MemberPermission" VALUES (380100003, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0);
+INSERT INTO "MemberPermission" VALUES (380100004, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0);
+-- The three gifts a guild takes (GuildPresentPanel): item, guild experience and contribution for each one given
+-- (stubs/GameServer/Social.cs, GuildGifts).
+INSERT INTO "UnionStaff" VALUES (1, 2001, 10, 10, 1);
+INSERT INTO "UnionStaff" VALUES (2, 3001, 30, 30, 1);
+INSERT INTO "UnionStaff" VALUES (3, 5001, 50, 50, 1);
+-- The guild's daily energy, shown by its icon on the guild panel's activities (GuildDetailLogic).
+INSERT INTO "Item" VALUES (120604004, 'Item_Name_9002', '', 'Item', 'Energy', 0, '', 7, 3, 2, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 14);
+-- The main guide's cancel condition (MainGuide row 1 names GameEvent 99, which no row held: a role at corps level 2 or
+-- more, where the guide starts, could not enter the main menu, so the guild, opened at level 5, was out of reach):
+-- a corps level no role reaches, so the guide is never cut short.
+INSERT INTO "GameEvent" VALUES (99, 1, 0, 999);
