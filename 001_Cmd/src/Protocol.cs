@@ -779,8 +779,8 @@ namespace Cmd {
             => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
 
         /// <summary>
-        /// The numeric values of this enum are what travel in cal_type. Reordering or renumbering
-        /// the members would change the meaning of stored and sent data.
+        /// The numeric values of ADD, INC, SUB and DEC are what travel in cal_type; renumbering them
+        /// would change the meaning of stored and sent data. NONE and MUL never travel.
         /// </summary>
         [global::ProtoBuf.ProtoContract(Name=@"CAL_TYPE")]
         public enum CAL_TYPE

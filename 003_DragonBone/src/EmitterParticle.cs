@@ -39,8 +39,7 @@ public class EmitterParticle : EmitterBaseInstance
 
     private void FindPlaneBestAxis()
     {
-        // Only rectangle and column emitters have their own plane normal; every other shape uses
-        // world up.
+        // Only directional emitters have their own plane normal; every other type uses world up.
         m_vPlaneNormal = Vector3.up;
         if (m_ParticleRes.EmitterType == (int)EEmitterType.Directional)
         {

@@ -391,7 +391,7 @@ public class TriggerManager : iCombatLogic {
                 }
             }
 
-            // 如果事件驱动中包含了Player类型的触发器，需要给玩家传下去一个游戏结束所需要的时间的信息
+            // 如果事件驱动中包含了ProduceMonster类型的触发器，需要给玩家传下去一个游戏结束所需要的时间的信息
             int iTime = Int32.MaxValue;
 
             // iTime is the smallest iTimeDelay among active ProduceMonster triggers. Int32.MaxValue means
