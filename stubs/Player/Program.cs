@@ -4,9 +4,13 @@
 // step until Application.Quit or a frame count.
 //
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
-//          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]...
+//          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]...
 // Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
-// GameObject of that name, in the given order, once it is shown (e.g. --click VisitBtn --click StartGameBtn).
+// GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn), in the
+// given order, once it is shown (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the same order, is a
+// touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first battle's drag of a
+// hero to the marked spot). The screen (every shown label's path and text) is printed before each tap or drag and
+// at the end of a run with a frame count.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,11 +41,12 @@ public static class Program
                 case "--platform": platform = next; i++; break;
                 case "--version": version = next; i++; break;
                 case "--subversion": subVersion = int.Parse(next); i++; break;
-                case "--click": HostInput.s_Taps.Enqueue(next); i++; break;
+                case "--click": HostInput.s_Taps.Enqueue(new[] { next }); i++; break;
+                case "--drag": HostInput.s_Taps.Enqueue(new[] { next, i + 2 < args.Length ? args[i + 2] : null }); i += 2; break;
                 default:
                     if (!int.TryParse(a, out frames))
                     {
-                        Console.Error.WriteLine("usage: Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast] [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]...");
+                        Console.Error.WriteLine("usage: Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast] [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]...");
                         return 2;
                     }
                     break;
@@ -59,6 +64,8 @@ public static class Program
 
         BuildBootScene(platform, version, subVersion);
         EngineLoop.Run(frames, realTime);
+        if (frames > 0)
+            HostInput.PrintScreen("at the end, frame " + Time.frameCount);
         return 0;
     }
 
@@ -175,25 +182,104 @@ public static class Program
     }
 }
 
-/// <summary>The player's taps (the touch screen): each named GameObject is tapped, in order, once it has been shown
-/// for a second of wall-clock time (a person's pace, so replies to the last tap have come in).</summary>
-class HostInput : MonoBehaviour
+/// <summary>
+/// The player's taps and drags (the touch screen): each is made, in order, once its GameObjects (by name or path) have
+/// been shown for a second of wall-clock time (a person's pace, so replies to the last tap have come in). A tap goes to
+/// NGUI's UICamera; a drag goes through Input.touches, one finger over a few frames, as the game's TouchManager reads it.
+/// Before each, the screen is printed (the renderer's stand-in: every shown label's path and text).
+/// </summary>
+public class HostInput : MonoBehaviour
 {
-    internal static readonly Queue<string> s_Taps = new Queue<string>();
+    internal static readonly Queue<string[]> s_Taps = new Queue<string[]>();
     readonly System.Diagnostics.Stopwatch m_Shown = new System.Diagnostics.Stopwatch();
+    IEnumerator<Touch[]> m_Drag;
 
     void Update()
     {
-        GameObject target = s_Taps.Count > 0 ? GameObject.Find(s_Taps.Peek()) : null;
-        if (target == null)
+        if (m_Drag != null)
+        {
+            Input.SetTouches(m_Drag.MoveNext() ? m_Drag.Current : new Touch[0]);
+            if (Input.touches.Length == 0)
+                m_Drag = null;
+            return;
+        }
+        string[] step = s_Taps.Count > 0 ? s_Taps.Peek() : null;
+        GameObject target = step != null ? GameObject.Find(step[0]) : null;
+        GameObject to = step != null && step.Length > 1 ? GameObject.Find(step[1]) : null;
+        if (target == null || (step.Length > 1 && to == null))
             m_Shown.Reset();
         else if (!m_Shown.IsRunning)
             m_Shown.Start();
         else if (m_Shown.ElapsedMilliseconds >= 1000)
         {
-            Debug.Log("HostInput: tap " + s_Taps.Dequeue());
-            UICamera.Click(target);
+            s_Taps.Dequeue();
+            string what = step.Length > 1 ? "drag " + step[0] + " to " + step[1] : "tap " + step[0];
+            PrintScreen("before the " + what);
+            Debug.Log("HostInput: " + what);
+            if (to == null)
+                UICamera.Click(target);
+            else
+                m_Drag = DragTouches(target, to).GetEnumerator();
             m_Shown.Reset();
+        }
+    }
+
+    /// <summary>
+    /// One finger's touches, a frame each, for a drag from one object's screen position to another's: down on the
+    /// first, moving for half a second (past RoleControllerMG's hold time), up on the second.
+    /// </summary>
+    public static IEnumerable<Touch[]> DragTouches(GameObject from, GameObject to)
+    {
+        Vector2 start = ScreenPoint(from);
+        Vector2 end = ScreenPoint(to);
+        int frames = Mathf.Max(2, (int)(0.5f / EngineLoop.FrameTime));
+        for (int i = 0; i <= frames; i++)
+        {
+            Touch t = new Touch();
+            t.fingerId = 0;
+            t.position = start + (end - start) * ((float)i / frames);
+            t.phase = i == 0 ? TouchPhase.Began : i == frames ? TouchPhase.Ended : TouchPhase.Moved;
+            yield return new[] { t };
+        }
+    }
+
+    /// <summary>Where an object is on the screen: through the camera of its UI root, or else the main camera.</summary>
+    public static Vector2 ScreenPoint(GameObject go)
+    {
+        Camera camera = Camera.main;
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            if (t.GetComponent<UIRoot>() != null)
+                camera = t.GetComponentInChildren<Camera>();
+        }
+        Vector3 p = camera.WorldToScreenPoint(go.transform.position);
+        return new Vector2(p.x, p.y);
+    }
+
+    /// <summary>
+    /// The renderer's stand-in: prints every shown label (active in the hierarchy, with text), one line each, by its
+    /// path from its view (the outermost "(Clone)" above it, or else its root), in the form GameObject.Find takes.
+    /// </summary>
+    public static void PrintScreen(string title)
+    {
+        Console.WriteLine("---- screen " + title + " ----");
+        foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(UILabel)))
+        {
+            UILabel label = (UILabel)o;
+            string text = System.Text.RegularExpressions.Regex.Replace(label.text, @"\[[0-9a-fA-F]{6}\]|\[-\]", "").Replace("\n", " / ").Trim();
+            if (!label.enabled || text.Length == 0)
+                continue;
+            string path = label.name;
+            string view = null;
+            for (Transform t = label.transform.parent; t != null; t = t.parent)
+            {
+                path = t.name + "/" + path;
+                if (t.name.EndsWith("(Clone)"))
+                    view = path;
+            }
+            if (view != null)
+                path = view;
+            Console.WriteLine("  " + path + ": " + text);
         }
     }
 }

@@ -128,6 +128,7 @@ namespace UnityEngine
             s_PendingLoad = null;
             QuitRequested = false;
             s_QuitSent = false;
+            Input.SetTouches();
         }
 
         static void RunStarts()

@@ -1,10 +1,20 @@
-// Stand-in for the Unity engine (UnityEngine): Input (no keyboard, mouse or touch in this host), KeyCode and Touch.
+// Stand-in for the Unity engine (UnityEngine): Input, KeyCode and Touch. There is no keyboard or mouse; the touches
+// are those the host's touch screen gives (SetTouches), read by the scripts frame by frame.
 namespace UnityEngine
 {
     public static class Input
     {
         public static Vector3 mousePosition { get { return Vector3.zero; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
+        static Touch[] s_Touches = new Touch[0];
+
+        /// <summary>The fingers on the screen this frame.</summary>
+        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
+
+        /// <summary>The host's part: the touches that the frames from now on see, until it sets others.</summary>
+        public static void SetTouches(params Touch[] touches)
+        {
+            s_Touches = touches ?? new Touch[0];
+        }
 
         public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return false; }

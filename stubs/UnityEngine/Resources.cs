@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): Resources, loading from the project's Resources folder. Text files
-// come back as TextAsset, images as Texture2D, a plain prefab file (<path>.prefab) as a GameObject template; a
-// missing prefab, texture or atlas comes back as a blank placeholder.
+// come back as TextAsset, images as Texture2D, a plain prefab file (<path>.prefab) as a GameObject template. A view
+// (prefab) or text that is not here comes back as null, as in Unity; missing art (a texture, sprite, atlas, material,
+// sound, font, animation, or an effect under Effect/) comes back as a blank placeholder.
 //
 // A plain prefab file holds one line per GameObject, its indentation giving its depth under the first line:
 //   Name: ComponentType, ComponentType; field=value, field=value
@@ -34,7 +35,7 @@ namespace UnityEngine
             if (s_Loaded.TryGetValue(key, out found) && found != null)
                 return found;
             found = LoadFile(Path.Combine(s_Root, path), path, systemTypeInstance);
-            if (found == null)
+            if (found == null && IsArt(path, systemTypeInstance))
                 found = Placeholder(Path.GetFileName(path), systemTypeInstance);
             if (found != null)
                 s_Loaded[key] = found;
@@ -186,7 +187,15 @@ namespace UnityEngine
             return s;
         }
 
-        /// <summary>Engine content that is not here (prefabs, textures, atlases): a blank object of the wanted type.</summary>
+        /// <summary>Whether a missing asset is art (blank when missing): by the type asked for, or an effect's prefab.</summary>
+        internal static bool IsArt(string path, Type type)
+        {
+            if (type == typeof(Object) || type == typeof(GameObject))
+                return path.StartsWith("Effect/");
+            return type != typeof(TextAsset) && !typeof(Component).IsAssignableFrom(type) || type.Name == "UIAtlas" || type.Name == "UIFont";
+        }
+
+        /// <summary>Art that is not here (textures, atlases, sounds, effects): a blank object of the wanted type.</summary>
         internal static Object Placeholder(string name, Type type)
         {
             if (type == typeof(Object) || type == typeof(GameObject))

@@ -194,7 +194,7 @@ namespace UnityEngine
             byte[] data = Find(name, out entryName);
             if (data != null)
                 o = Make(entryName, data, type);
-            else
+            else if (Resources.IsArt(name, type))
                 o = Resources.Placeholder(Path.GetFileName(name), type);
             if (o != null)
                 m_Assets[key] = o;
