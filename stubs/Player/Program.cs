@@ -151,6 +151,9 @@ public static class Program
 
         GameObject uiRoot = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("ReservedResource/Prefab/UI Root (2D)"));
         uiRoot.name = "UI Root (2D)";
+        Camera uiCamera = uiRoot.GetComponentInChildren<Camera>();
+        uiCamera.orthographic = true;
+        uiCamera.orthographicSize = 1f;
         GameObject actorUiRoot = new GameObject("ActorUIRoot");
         actorUiRoot.transform.parent = uiRoot.transform;
         GameObject ui = new GameObject("CombatUISystem");
@@ -163,6 +166,7 @@ public static class Program
         input.SetActive(false);
         TouchManager touchPad = input.AddComponent<TouchManager>();
         touchPad.mainCamera = camera;
+        touchPad.guiCamera = uiCamera;
         input.AddComponent<RoleControllerMG>().touchPad = touchPad;
 
         clientLogic.SetActive(true);

@@ -129,9 +129,17 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        // Physics hits nothing here, so no hit is ever filled in.
-        public Collider collider { get { return null; } }
-        public Transform transform { get { return null; } }
-        public float distance { get { return 0f; } }
+        Collider m_Collider;
+        float m_Distance;
+
+        internal RaycastHit(Collider collider, float distance)
+        {
+            m_Collider = collider;
+            m_Distance = distance;
+        }
+
+        public Collider collider { get { return m_Collider; } }
+        public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
+        public float distance { get { return m_Distance; } }
     }
 }

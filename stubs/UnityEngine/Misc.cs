@@ -34,20 +34,70 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>No colliders are simulated: rays hit nothing.</summary>
+    /// <summary>Rays against the enabled BoxColliders of the active scene objects (each box in its object's space).</summary>
     public static class Physics
     {
         public static RaycastHit[] RaycastAll(Ray ray)
         {
-            return new RaycastHit[0];
+            System.Collections.Generic.List<RaycastHit> hits = new System.Collections.Generic.List<RaycastHit>();
+            foreach (Object o in Object.FindObjectsOfType(typeof(BoxCollider)))
+            {
+                BoxCollider box = (BoxCollider)o;
+                float distance;
+                if (box.enabled && HitBox(box, ray, out distance))
+                    hits.Add(new RaycastHit(box, distance));
+            }
+            return hits.ToArray();
         }
 
+        /// <summary>The nearest hit.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = new RaycastHit();
-            return false;
+            bool hit = false;
+            foreach (RaycastHit h in RaycastAll(ray))
+            {
+                if (!hit || h.distance < hitInfo.distance)
+                    hitInfo = h;
+                hit = true;
+            }
+            return hit;
         }
 
+        /// <summary>Where the ray enters the box (slabs in the box's local space), as a distance along the ray.</summary>
+        static bool HitBox(BoxCollider box, Ray ray, out float distance)
+        {
+            Transform t = box.transform;
+            Vector3 origin = t.InverseTransformPoint(ray.origin);
+            Vector3 dir = t.InverseTransformPoint(ray.origin + ray.direction) - origin;
+            Vector3 min = box.center - box.size * 0.5f;
+            Vector3 max = box.center + box.size * 0.5f;
+            float near = 0f;
+            float far = float.MaxValue;
+            distance = 0f;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                if (System.Math.Abs(Axis(dir, axis)) < 1E-06f)
+                {
+                    if (Axis(origin, axis) < System.Math.Min(Axis(min, axis), Axis(max, axis)) || Axis(origin, axis) > System.Math.Max(Axis(min, axis), Axis(max, axis)))
+                        return false;
+                    continue;
+                }
+                float a = (Axis(min, axis) - Axis(origin, axis)) / Axis(dir, axis);
+                float b = (Axis(max, axis) - Axis(origin, axis)) / Axis(dir, axis);
+                near = System.Math.Max(near, System.Math.Min(a, b));
+                far = System.Math.Min(far, System.Math.Max(a, b));
+                if (near > far)
+                    return false;
+            }
+            distance = near;
+            return true;
+        }
+
+        static float Axis(Vector3 v, int axis)
+        {
+            return axis == 0 ? v.x : axis == 1 ? v.y : v.z;
+        }
     }
 
     public static class Network

@@ -240,4 +240,16 @@ public static class GameHost
         }
         throw new DirectoryNotFoundException("Game.sln");
     }
+
+    /// <summary>The player's drag from one shown object to another (paths as Tap takes them), through the touches that
+    /// the game reads from Input, a frame each.</summary>
+    public static void Drag(string fromPath, string toPath)
+    {
+        foreach (Touch[] touches in HostInput.DragTouches(GameObject.Find(fromPath), GameObject.Find(toPath)))
+        {
+            Input.SetTouches(touches);
+            EngineLoop.Step();
+        }
+        Input.SetTouches();
+    }
 }
