@@ -247,6 +247,7 @@ public class MainSceneMG : IMainScene
     }
 
     public void OnTransferBtnClicked () {
+        UiFactory.Ins.ShowModalUI(UiPrefabName.TransferRoleSelectPanel, true, UIEffectType.SwitchIn);
     }
 
     /// <summary>

@@ -37,6 +37,10 @@ namespace GameServer
         public int StartHeroTid = 100100001;
         /// <summary>The weapon the start hero wears in a new role (a type-1 item of the shipped config data).</summary>
         public int StartWeaponTid = 1001;
+        /// <summary>The money items (type 10 of the shipped config data: gold, token, energy) a new role holds.</summary>
+        public int GoldTid = 120600001, TokenTid = 120601001, EnergyTid = 120602001;
+        /// <summary>A new role's energy: the DefaultEnergy setting of the shipped config data.</summary>
+        public int StartEnergy = 60;
 
         public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
         int m_NextUid = 10001;
@@ -83,7 +87,8 @@ namespace GameServer
 
         /// <summary>
         /// A new role: level 1, newbie step 0, the start hero alone in the normal line-up wearing the start weapon,
-        /// and the challenge progress stamped now.
+        /// its money items (no gold or tokens, full energy), its login-reward record (first day, nothing taken) and
+        /// the challenge progress stamped now.
         /// </summary>
         public void CreateRole(Player p, string name)
         {
@@ -100,6 +105,12 @@ namespace GameServer
             team.sit_1 = StartHeroTid;
             p.Teams[TeamType.TEAM_TYPE_NORMAL] = team;
             AddItem(p, StartWeaponTid, 1, StartHeroTid);
+            AddItem(p, GoldTid, 0, 0);
+            AddItem(p, TokenTid, 0, 0);
+            AddItem(p, EnergyTid, StartEnergy, 0);
+            p.Role.login_reward = new LoginRewardData();
+            p.Role.login_reward.logincontinuous = 1;
+            p.Role.login_reward.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             p.Arcade.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
     }

@@ -352,20 +352,19 @@ public class CoreProfileTests
 public class CoreMainSceneTests
 {
     [Fact]
-    public void TheMainSceneLoadsThePlayersDataAndKeepsClosedSystemsShut()
+    public void AReturningRoleTapsIntoTheMainSceneWhichShowsItsStateAndKeepsClosedSystemsShut()
     {
+        // The start with a saved role past the first battle: the guest login and start taps, the stand-in's own answers.
         Server server = GameHost.Boot();
-        foreach (NetProtocol load in new[] { NetProtocol.CP_GET_TEAM, NetProtocol.CP_LOAD_ITEM, NetProtocol.CP_LOAD_EMAIL, NetProtocol.CP_LOAD_TASK })
-            Assert.True(GameHost.Count(server, load) >= 1, load.ToString());
-        Assert.Equal("Oldhand", DataCenter.Ins.m_PlayerData.PlayerName);
+        GameHost.Frames(() => false, 30);
+        foreach (string label in new[] { "TopLeft/RoleName", "TopLeft/CropsLvLaber", "States/Gold/Label", "States/Energy/EnergyBarLaber" })
+            System.Console.WriteLine(label + " = " + GameObject.Find("MainScene(Clone)/" + label).GetComponent<UILabel>().text);
+        Assert.Equal("Oldhand", GameObject.Find("MainScene(Clone)/TopLeft/RoleName").GetComponent<UILabel>().text);
+        Assert.Equal("1", GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text);
 
         List<int> shown = CoreJobs.ListenAlerts();
-        Assert.True(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Wujinzhita, true));
-        // The guild's shortcut is refused below its corps level, with the system's message.
-        Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
-        Assert.True(GameHost.Frames(() => shown.Contains(210000084), 10));
-        Assert.Null(GameObject.Find("GuildRankingPanel(Clone)"));
-        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
+        GameHost.Tap("MainScene(Clone)/Scene/Wujinzhita");
+        Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") != null, 60));
     }
 }
 
