@@ -180,10 +180,11 @@ namespace GameServer
             if (answer == null)
             {
                 // The client sends one request at a time and waits for its reply (FENNENIANet), so an
-                // unanswered request would stall its queue until the timeout drops the link: an
-                // unknown command gets an empty reply, which handlers take as nothing to change.
-                Console.WriteLine("GameServer: no answer registered for " + cmd + ", empty reply");
-                reply = new KeyValuePair<ushort, object>(0, null);
+                // unanswered request would stall its queue until the timeout drops the link: a command
+                // this stand-in has no answer for is refused, which the client's handlers take as the
+                // server's failure.
+                Console.WriteLine("GameServer: no answer for " + cmd + ", refused with error " + LoginChain.Failed);
+                reply = Error(LoginChain.Failed);
             }
             else
             {

@@ -21,6 +21,7 @@ namespace GameServer
             // Billing: the stand-in never confirms a payment, so a purchase stays unpaid.
             s.Register(NetProtocol.CP_PLATFORM_PAY, (body, session) => Server.Error(Failed));
             s.Register(NetProtocol.CP_PLATFORM_CHECK, (body, session) => Server.Error(Failed));
+            s.Register(NetProtocol.CP_ORDERS_CHECK, (body, session) => Server.Error(Failed));
             World w = s.World;
             Balance_Reponse.Server srv = new Balance_Reponse.Server();
             srv.sid = 1;
