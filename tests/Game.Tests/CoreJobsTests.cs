@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ClientProtocol;
@@ -309,7 +310,8 @@ public class CoreProfileTests
         Assert.True(GameHost.Frames(() => Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild), 10));
         Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(30, DataCenter.Ins.m_PlayerData._CorpsExp);
-        Assert.Null(DataCenter.Ins.m_NextOpendSystemData);
+        // The next to open is the coliseum, at level 10.
+        Assert.Equal(9102, DataCenter.Ins.m_NextOpendSystemData.ID);
         Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
         Assert.NotNull(GameObject.Find("GuildRankingPanel(Clone)"));
 
@@ -354,15 +356,22 @@ public class CoreMainSceneTests
     [Fact]
     public void AReturningRoleTapsIntoTheMainSceneWhichShowsItsStateAndKeepsClosedSystemsShut()
     {
-        // The start with a saved role past the first battle: the guest login and start taps, the stand-in's own answers.
-        Server server = GameHost.Boot();
-        GameHost.Frames(() => false, 30);
-        foreach (string label in new[] { "TopLeft/RoleName", "TopLeft/CropsLvLaber", "States/Gold/Label", "States/Energy/EnergyBarLaber" })
-            System.Console.WriteLine(label + " = " + GameObject.Find("MainScene(Clone)/" + label).GetComponent<UILabel>().text);
-        Assert.Equal("Oldhand", GameObject.Find("MainScene(Clone)/TopLeft/RoleName").GetComponent<UILabel>().text);
-        Assert.Equal("1", GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text);
+        // A role past its first battle, with gold, logs in by the guest and start taps; the stand-in answers the rest.
+        Server server = GameHost.EnterWithRole((s, p) => p.Items.Find(i => i.templateidx == s.World.GoldTid).itemnum = 1234);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+        Func<string, string> label = path => GameObject.Find("MainScene(Clone)/" + path).GetComponent<UILabel>().text;
+        Assert.Equal("Oldhand", label("TopLeft/RoleName"));
+        Assert.Equal("1", label("TopLeft/CropsLvLaber"));
+        Assert.Equal("1234", label("States/Gold/Label"));
+        // The energy as the stand-in's answer to the view's energy request gives it.
+        Assert.True(GameHost.Frames(() => label("States/Energy/EnergyBarLaber").StartsWith("60/")));
 
+        // The coliseum opens at corps level 10: its button shows the system's message and opens nothing.
         List<int> shown = CoreJobs.ListenAlerts();
+        GameHost.Tap("MainScene(Clone)/Scene/Coliseum");
+        Assert.True(GameHost.Frames(() => shown.Contains(210000121), 30));
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_LOAD_ARENAROLEINFO));
+        // The tower is open at level 1: its button opens the level panel.
         GameHost.Tap("MainScene(Clone)/Scene/Wujinzhita");
         Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") != null, 60));
     }

@@ -28,7 +28,8 @@ public static class GameHost
         if (until == null)
         {
             Server menu = EnterWithRole();
-            Assert.True(Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // The main scene's view is up once its Start has run.
+            Assert.True(Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             return menu;
         }
         Reset();

@@ -18,3 +18,8 @@ INSERT INTO "Activity" VALUES (170001007, 2, 0, 1, 'Activity_Title_1', '2026-01-
 INSERT INTO "Activity" VALUES (170001008, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 8, 0, '', '', 120600001, 800, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Activity" VALUES (170001009, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 9, 0, '', '', 120600001, 900, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Activity" VALUES (170001010, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 10, 0, '', '', 120600001, 1000, 0, 0, 0, 0, 0, 0);
+-- The coliseum (MaimSceneMenuType.Coliseum 40) opens at corps level 10 (game event LevelUpCorps, condition 10); its
+-- main-scene button refuses a lower role with message 210000121.
+INSERT INTO "GameEvent" VALUES (9102, 1, 0, 10);
+INSERT INTO "Mercenary" VALUES (9102, 10, 9102, 40, 0, 'Quest_Name_1', '', 210000121, 'Quest_Name_1', '', '', '', '', 1);
+INSERT INTO "Message" VALUES (210000121, 1, 1, '', '', 'OK', '', 0, 'Msg_SystemLocked');
