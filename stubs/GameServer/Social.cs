@@ -10,8 +10,10 @@ namespace GameServer
 {
     public partial class Player
     {
-        /// <summary>The mails not yet taken, oldest first; a role's first load finds the welcome mail.</summary>
-        public List<Email_Response> Mails;
+        /// <summary>Whether the role had its welcome mail (in Mails, the mails not yet taken, oldest first).</summary>
+        public bool Welcomed;
+        /// <summary>The private lines sent to the role while it was not connected, given at its next chat load.</summary>
+        public List<ChatProtocol.ChatToRole_Response> Whispers = new List<ChatProtocol.ChatToRole_Response>();
         /// <summary>The uids of the role's friends, in the order added.</summary>
         public List<int> Friends = new List<int>();
         /// <summary>When the role last took energy from each friend (uid to Unix seconds), and how often today.</summary>
@@ -31,10 +33,6 @@ namespace GameServer
         /// The stand-in's own roles have one; the level modes can set a player's.
         /// </summary>
         public int TopLevelNum;
-        /// <summary>The guild the role belongs to (0: none), its post there (4 president, 1 member) and what it gave.</summary>
-        public int GuildIdx;
-        public int GuildPost;
-        public int Contribution;
     }
 
     public partial class World
@@ -44,8 +42,6 @@ namespace GameServer
         /// <summary>The gold that the welcome mail carries.</summary>
         public int WelcomeGold = 100;
         int m_NextMail = 1;
-        /// <summary>The billboard (the world broadcast marquee): the items shown off to the world (CP_WORLD_FLAUNT).</summary>
-        public List<string> Billboard = new List<string>();
 
         public static int Now()
         {
@@ -106,7 +102,7 @@ namespace GameServer
             item.templateidx = templateidx;
             item.itemnum = num;
             mail.list.Add(item);
-            to.Mails.Add(mail);
+            to.Mails.list.Add(mail);
             return mail;
         }
     }
@@ -149,8 +145,8 @@ namespace GameServer
             g.Members.Add(p.Uid);
             g.Info.memnum = g.Members.Count;
             g.Applies.RemoveAll(a => a.uid == p.Uid);
-            p.GuildIdx = g.Info.guildidx;
-            p.GuildPost = post;
+            p.Guild.guildidx = g.Info.guildidx;
+            p.Guild.guildpost = post;
             GuildLog_Response log = new GuildLog_Response();
             log.type = 1;
             log.updatetime = Now();
@@ -161,9 +157,6 @@ namespace GameServer
 
     public static class Social
     {
-        /// <summary>Gold, the money item of the shipped config rows.</summary>
-        public const int GoldTid = 120600001;
-
         public static void Register(Server s)
         {
             World w = s.World;
@@ -176,7 +169,7 @@ namespace GameServer
                 other.Role.ftcapacity = 1200 - 300 * i;
                 other.Achieve.consumetoken = 300 - 100 * i;
                 other.TopLevelNum = 4 - i;
-                w.Give(other, GoldTid, 5000 - 2000 * i);
+                w.Give(other, w.GoldTid, 5000 - 2000 * i);
             }
             // Their guilds: Aldric leads one that Brina is in, Corwin another.
             w.JoinGuild(w.FoundGuild(w.FindByName(World.Others[0]), "Dawnguard"), w.FindByName(World.Others[1]), 1);
@@ -193,23 +186,21 @@ namespace GameServer
                 Player p = session.Player;
                 if (p == null || p.Role == null)
                     return Server.Error(LoginChain.Failed);
-                if (p.Mails == null)
+                if (!p.Welcomed)
                 {
-                    p.Mails = new List<Email_Response>();
-                    w.NewMail(p, w.FindByName(World.Others[0]), "Welcome", "A gift for you.", Social.GoldTid, w.WelcomeGold);
+                    p.Welcomed = true;
+                    w.NewMail(p, w.FindByName(World.Others[0]), "Welcome", "A gift for you.", w.GoldTid, w.WelcomeGold);
                 }
-                EmailList_Response list = new EmailList_Response();
-                list.list.AddRange(p.Mails);
-                return Server.Reply(list);
+                return Server.Reply(p.Mails);
             });
             s.Register(NetProtocol.CP_EMAIL_ITEMS, (body, session) =>
             {
                 Player p = session.Player;
                 string idx = Server.Read<EmailIdx_Request>(body).emailidx;
-                Email_Response mail = p == null || p.Mails == null ? null : p.Mails.Find(m => m.emailidx == idx);
+                Email_Response mail = p == null ? null : p.Mails.list.Find(m => m.emailidx == idx);
                 if (mail == null)
                     return Server.Error(LoginChain.Failed);
-                p.Mails.Remove(mail);
+                p.Mails.list.Remove(mail);
                 ItemList_Response got = new ItemList_Response();
                 foreach (EmailItem_Response item in mail.list)
                     got.list.Add(w.Give(p, item.templateidx, item.itemnum));
@@ -222,7 +213,7 @@ namespace GameServer
         /// <summary>CP_GET_FRIENDSENERGY before the friend's cool-down (FriendCD minutes) is over.</summary>
         public const ushort EnergyNotYet = 1405;
         /// <summary>Settings of the shipped config rows (Setting1): FriendCD minutes, FriendEnergy, FriendPraiseCost gold.</summary>
-        public const int FriendCD = 60, FriendEnergy = 2, FriendPraiseCost = 100, EnergyTid = 120602001;
+        public const int FriendCD = 60, FriendEnergy = 2, FriendPraiseCost = 100;
         /// <summary>Energy takes a day that earn the gift (FriendPanelUIScript's count), and the gift's gold.</summary>
         public const int EnergyGiftCount = 25, EnergyGiftGold = 50, PraiseGold = 10;
         /// <summary>The praise rewards of f_social.sql's FriendPraise rows: id, praises needed, gold given.</summary>
@@ -274,7 +265,7 @@ namespace GameServer
 
         // Chat, all over the main connection: a line is answered to its sender and pushed to the other connected roles
         // as the client's handlers read them (TP_TALK_LOCAL_BC for world, public and guild lines, TP_TALK_ROLE_BC for
-        // a private one). An empty line is refused.
+        // a private one, kept for the next chat poll when its role is not connected). An empty line is refused.
         static void RegisterChat(Server s, World w)
         {
             s.Register(NetProtocol.CP_TALK_WORLD, (body, session) =>
@@ -293,9 +284,9 @@ namespace GameServer
                 Player p = session.Player;
                 ChatProtocol.ChatToLocal_Request req = Server.Read<ChatProtocol.ChatToLocal_Request>(body);
                 bool guild = req.local == (int)TalkLocalType.Talk_Local_Guild;
-                if (p == null || p.Role == null || string.IsNullOrEmpty(req.message) || guild && p.GuildIdx == 0)
+                if (p == null || p.Role == null || string.IsNullOrEmpty(req.message) || guild && p.Guild.guildidx == 0)
                     return Server.Error(LoginChain.Failed);
-                Push(s, session, NetProtocol.TP_TALK_LOCAL_BC, Line(p, req.local, req.message), other => !guild || other.GuildIdx == p.GuildIdx);
+                Push(s, session, NetProtocol.TP_TALK_LOCAL_BC, Line(p, req.local, req.message), other => !guild || other.Guild.guildidx == p.Guild.guildidx);
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.TP_TALK_ROLE, (body, session) =>
@@ -315,14 +306,28 @@ namespace GameServer
                 lock (s.Sessions)
                     online = s.Sessions.Exists(o => o.Player != null && o.Player.Uid == req.uid);
                 Push(s, session, NetProtocol.TP_TALK_ROLE_BC, line, other => other.Uid == req.uid);
-                return online ? Server.Reply(null) : Server.Error(OffLine);
+                if (online)
+                    return Server.Reply(null);
+                Role(w, req.uid).Whispers.Add(line);
+                return Server.Error(OffLine);
+            });
+            // The menu's chat poll: the other lines came as pushes; it gives the private lines kept while the role was away.
+            s.Register(NetProtocol.CP_LOAD_TALK, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                ChatProtocol.ChatRecord_List record = new ChatProtocol.ChatRecord_List();
+                record.rolelist.AddRange(p.Whispers);
+                p.Whispers.Clear();
+                return Server.Reply(record);
             });
             s.Register(NetProtocol.CP_WORLD_FLAUNT, (body, session) =>
             {
                 ChatProtocol.ChatToLocal_Request req = Server.Read<ChatProtocol.ChatToLocal_Request>(body);
                 if (session.Player == null || session.Player.Role == null || string.IsNullOrEmpty(req.message))
                     return Server.Error(LoginChain.Failed);
-                w.Billboard.Add(session.Player.Role.rolename + ": " + req.message);
+                w.Billboard.list.Add(session.Player.Role.rolename + ": " + req.message);
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_LOAD_BILLBOARD, (body, session) =>
@@ -331,19 +336,19 @@ namespace GameServer
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
                 ChatProtocol.BillboardList list = new ChatProtocol.BillboardList();
-                list.list.AddRange(w.Billboard.GetRange(p.BillboardSeen, w.Billboard.Count - p.BillboardSeen));
-                p.BillboardSeen = w.Billboard.Count;
+                list.list.AddRange(w.Billboard.list.GetRange(p.BillboardSeen, w.Billboard.list.Count - p.BillboardSeen));
+                p.BillboardSeen = w.Billboard.list.Count;
                 return Server.Reply(list);
             });
         }
 
         /// <summary>The rank boards (AllRanking_Request.type): 1 gold, 2 tokens used, 3 fighting capacity, 4 top level.</summary>
-        static int BoardValue(Player p, int type)
+        static int BoardValue(World w, Player p, int type)
         {
             switch (type)
             {
                 case 1:
-                    ItemData_Response gold = p.Items.Find(i => i.templateidx == GoldTid);
+                    ItemData_Response gold = p.Items.Find(i => i.templateidx == w.GoldTid);
                     return gold == null ? 0 : gold.itemnum;
                 case 2:
                     return p.Achieve.consumetoken;
@@ -361,23 +366,23 @@ namespace GameServer
             List<Player> ranked = new List<Player>();
             foreach (Player p in w.Players.Values)
             {
-                if (p.Role != null && BoardValue(p, type) > 0)
+                if (p.Role != null && BoardValue(w, p, type) > 0)
                     ranked.Add(p);
             }
-            ranked.Sort((a, b) => BoardValue(b, type).CompareTo(BoardValue(a, type)));
+            ranked.Sort((a, b) => BoardValue(w, b, type).CompareTo(BoardValue(w, a, type)));
             List<AllRankingData> board = new List<AllRankingData>();
             for (int i = 0; i < ranked.Count && i < RankLength; i++)
-                board.Add(Ranked(ranked[i], type, i + 1));
+                board.Add(Ranked(w, ranked[i], type, i + 1));
             return board;
         }
 
-        static AllRankingData Ranked(Player p, int type, int ranking)
+        static AllRankingData Ranked(World w, Player p, int type, int ranking)
         {
             AllRankingData d = new AllRankingData();
             d.ranking = ranking;
             d.uid = p.Uid;
             d.herotid = p.Heroes.Count > 0 ? p.Heroes[0].herotid : 0;
-            d.num = BoardValue(p, type);
+            d.num = BoardValue(w, p, type);
             d.rolename = p.Role.rolename;
             d.avatar = 1;
             d.mclv = p.Role.mclevel;
@@ -402,7 +407,7 @@ namespace GameServer
                 if (req.isself == 2)
                 {
                     AllRankingData mine = board.Find(d => d.uid == p.Uid);
-                    list.list.Add(mine ?? Ranked(p, req.type, 0));
+                    list.list.Add(mine ?? Ranked(w, p, req.type, 0));
                 }
                 else
                     list.list.AddRange(board);
@@ -424,26 +429,17 @@ namespace GameServer
         /// <summary>CP_CREATE_GUILD with a name that another guild has.</summary>
         public const ushort GuildNameTaken = 1818;
         /// <summary>What founding a guild takes (Setting1 CreateUnionVIP, CreateUnionGold, CreateUnionToken).</summary>
-        public const int CreateGuildVip = 1, CreateGuildGold = 10000, CreateGuildToken = 100, TokenTid = 120601001;
+        public const int CreateGuildVip = 1, CreateGuildGold = 10000, CreateGuildToken = 100;
         /// <summary>The gifts a guild takes (f_social.sql's UnionStaff rows): id, item, guild experience, contribution.</summary>
         public static readonly int[,] GuildGifts = { { 1, 2001, 10, 10 }, { 2, 3001, 30, 30 }, { 3, 5001, 50, 50 } };
-
-        static RoleGuild_Response RoleGuild(Player p)
-        {
-            RoleGuild_Response mine = new RoleGuild_Response();
-            mine.guildidx = p.GuildIdx;
-            mine.guildpost = p.GuildPost;
-            mine.contribution = p.Contribution;
-            return mine;
-        }
 
         static GuildMemberData Member(World w, Player p)
         {
             GuildMemberData m = new GuildMemberData();
             m.uid = p.Uid;
             m.username = p.Role.rolename;
-            m.guildpost = p.GuildPost;
-            m.contribution = p.Contribution;
+            m.guildpost = p.Guild.guildpost;
+            m.contribution = p.Guild.contribution;
             m.role_info = w.Simple(p, null);
             return m;
         }
@@ -461,12 +457,6 @@ namespace GameServer
         // the applicant at once; a player's guild has its president review it), its members, notice and log, gifts.
         static void RegisterGuild(Server s, World w)
         {
-            s.Register(NetProtocol.CP_LOAD_ROLEGUILD, (body, session) =>
-            {
-                if (session.Player == null)
-                    return Server.Error(LoginChain.Failed);
-                return Server.Reply(RoleGuild(session.Player));
-            });
             // A page of the list from idx; asked for one (GuildDetailLogic), idx is the guild's own.
             s.Register(NetProtocol.CP_LOAD_GUILDLIST, (body, session) =>
             {
@@ -491,8 +481,8 @@ namespace GameServer
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
                 GuildApplyList list = new GuildApplyList();
-                Guild mine = w.FindGuild(p.GuildIdx);
-                if (Server.Read<GuildApplyList_Request>(body).type == 2 && mine != null && p.GuildPost == 4)
+                Guild mine = w.FindGuild(p.Guild.guildidx);
+                if (Server.Read<GuildApplyList_Request>(body).type == 2 && mine != null && p.Guild.guildpost == 4)
                     list.list.AddRange(mine.Applies);
                 else
                 {
@@ -505,7 +495,7 @@ namespace GameServer
             {
                 Player p = session.Player;
                 Guild g = w.FindGuild(Server.Read<GuildApply_Request>(body).guildidx);
-                if (p == null || p.Role == null || g == null || p.GuildIdx != 0 || g.Applies.Exists(a => a.uid == p.Uid))
+                if (p == null || p.Role == null || g == null || p.Guild.guildidx != 0 || g.Applies.Exists(a => a.uid == p.Uid))
                     return Server.Error(LoginChain.Failed);
                 if (Array.IndexOf(World.Others, g.Info.chairmanname) >= 0)
                     w.JoinGuild(g, p, 1);
@@ -525,13 +515,13 @@ namespace GameServer
             {
                 Player p = session.Player;
                 GuildReview_Request req = Server.Read<GuildReview_Request>(body);
-                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
-                GuildApplyData apply = g == null || p.GuildPost != 4 ? null : g.Applies.Find(a => a.uid == req.uid);
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
+                GuildApplyData apply = g == null || p.Guild.guildpost != 4 ? null : g.Applies.Find(a => a.uid == req.uid);
                 if (apply == null)
                     return Server.Error(LoginChain.Failed);
                 g.Applies.Remove(apply);
                 Player applicant = Role(w, req.uid);
-                if (req.deal != 1 || applicant.GuildIdx != 0)
+                if (req.deal != 1 || applicant.Guild.guildidx != 0)
                     return Server.Reply(new GuildMemberData());
                 w.JoinGuild(g, applicant, 1);
                 return Server.Reply(Member(w, applicant));
@@ -543,11 +533,11 @@ namespace GameServer
                 string name = Server.Read<CreateGuild_Request>(body).guildname ?? string.Empty;
                 if (w.Guilds.Exists(g => g.Info.guildname == name))
                     return Server.Error(GuildNameTaken);
-                if (p == null || p.Role == null || p.GuildIdx != 0 || p.Role.viplevel < CreateGuildVip
+                if (p == null || p.Role == null || p.Guild.guildidx != 0 || p.Role.viplevel < CreateGuildVip
                     || !System.Text.RegularExpressions.Regex.IsMatch(name, "^([一-龥]|[a-zA-Z0-9]){3,11}$"))
                     return Server.Error(LoginChain.Failed);
-                ItemData_Response gold = p.Items.Find(i => i.templateidx == GoldTid);
-                ItemData_Response token = p.Items.Find(i => i.templateidx == TokenTid);
+                ItemData_Response gold = p.Items.Find(i => i.templateidx == w.GoldTid);
+                ItemData_Response token = p.Items.Find(i => i.templateidx == w.TokenTid);
                 if (gold == null || gold.itemnum < CreateGuildGold || token == null || token.itemnum < CreateGuildToken)
                     return Server.Error(LoginChain.Failed);
                 gold.itemnum -= CreateGuildGold;
@@ -556,7 +546,7 @@ namespace GameServer
             });
             s.Register(NetProtocol.CP_LOAD_GUILDMEMBER, (body, session) =>
             {
-                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.Guild.guildidx);
                 if (g == null)
                     return Server.Error(LoginChain.Failed);
                 GuildMemberList list = new GuildMemberList();
@@ -566,15 +556,15 @@ namespace GameServer
             });
             s.Register(NetProtocol.CP_GUILD_NOTICE, (body, session) =>
             {
-                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
-                if (g == null || session.Player.GuildPost != 4)
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.Guild.guildidx);
+                if (g == null || session.Player.Guild.guildpost != 4)
                     return Server.Error(LoginChain.Failed);
                 g.Info.notice = Server.Read<GuildNotice_Request>(body).notice;
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_LOAD_GUILDLOG, (body, session) =>
             {
-                Guild g = session.Player == null ? null : w.FindGuild(session.Player.GuildIdx);
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.Guild.guildidx);
                 GuildLog_Request req = Server.Read<GuildLog_Request>(body);
                 if (g == null)
                     return Server.Error(LoginChain.Failed);
@@ -587,22 +577,22 @@ namespace GameServer
             s.Register(NetProtocol.CP_EXIT_GUILD, (body, session) =>
             {
                 Player p = session.Player;
-                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
-                if (g == null || p.GuildPost == 4)
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
+                if (g == null || p.Guild.guildpost == 4)
                     return Server.Error(LoginChain.Failed);
                 g.Members.Remove(p.Uid);
                 g.Info.memnum = g.Members.Count;
-                p.GuildIdx = p.GuildPost = 0;
+                p.Guild = new RoleGuild_Response();
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_DISBAND_GUILD, (body, session) =>
             {
                 Player p = session.Player;
-                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
-                if (g == null || p.GuildPost != 4)
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
+                if (g == null || p.Guild.guildpost != 4)
                     return Server.Error(LoginChain.Failed);
                 foreach (int uid in g.Members)
-                    Role(w, uid).GuildIdx = Role(w, uid).GuildPost = 0;
+                    Role(w, uid).Guild = new RoleGuild_Response();
                 w.Guilds.Remove(g);
                 return Server.Reply(null);
             });
@@ -610,7 +600,7 @@ namespace GameServer
             s.Register(NetProtocol.CP_DONATE_GUILD, (body, session) =>
             {
                 Player p = session.Player;
-                Guild g = p == null ? null : w.FindGuild(p.GuildIdx);
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
                 List<GuildDonate_Request> gifts = Server.Read<GuildDonate_List>(body).list;
                 if (g == null || gifts.Count == 0)
                     return Server.Error(LoginChain.Failed);
@@ -622,7 +612,7 @@ namespace GameServer
                     if (row == GuildGifts.GetLength(0) || gift.num <= 0 || !Take(p, GuildGifts[row, 1], gift.num))
                         return Server.Error(LoginChain.Failed);
                     g.Info.guildexp += GuildGifts[row, 2] * gift.num;
-                    p.Contribution += GuildGifts[row, 3] * gift.num;
+                    p.Guild.contribution += GuildGifts[row, 3] * gift.num;
                 }
                 return Server.Reply(g.Info);
             });
@@ -647,7 +637,7 @@ namespace GameServer
                 {
                     FriendPraiseDropInfo drop = new FriendPraiseDropInfo();
                     drop.reward_idx = PraiseRewards[i, 0];
-                    drop.itemid = Social.GoldTid;
+                    drop.itemid = w.GoldTid;
                     drop.itemnum = PraiseRewards[i, 2];
                     info.drop_list.Add(drop);
                 }
@@ -717,7 +707,7 @@ namespace GameServer
                 }
                 taken.updatetime = p.EnergyTaken[uid] = World.Now();
                 p.EnergyCount++;
-                w.Give(p, EnergyTid, FriendEnergy);
+                w.Give(p, w.EnergyTid, FriendEnergy);
                 w.FriendLog(p, Role(w, uid), 1);
                 return Server.Reply(taken);
             });
@@ -728,7 +718,7 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 p.EnergyGiftTaken = true;
                 ItemList_Response got = new ItemList_Response();
-                got.list.Add(w.Give(p, Social.GoldTid, EnergyGiftGold));
+                got.list.Add(w.Give(p, w.GoldTid, EnergyGiftGold));
                 return Server.Reply(got);
             });
             // Praise: once a friend, for FriendPraiseCost gold (the client takes it off its count itself), and the praiser
@@ -737,7 +727,7 @@ namespace GameServer
             {
                 Player p = session.Player;
                 int uid = Server.Read<Praise_Request>(body).uid;
-                ItemData_Response gold = p == null ? null : p.Items.Find(i => i.templateidx == Social.GoldTid);
+                ItemData_Response gold = p == null ? null : p.Items.Find(i => i.templateidx == w.GoldTid);
                 if (gold == null || gold.itemnum < FriendPraiseCost || !p.Friends.Contains(uid) || p.Praised.Contains(uid))
                     return Server.Error(LoginChain.Failed);
                 gold.itemnum -= FriendPraiseCost;
@@ -746,7 +736,7 @@ namespace GameServer
                 praised.BePraised++;
                 w.FriendLog(p, praised, 3);
                 ItemList_Response thanks = new ItemList_Response();
-                thanks.list.Add(w.Give(p, Social.GoldTid, PraiseGold));
+                thanks.list.Add(w.Give(p, w.GoldTid, PraiseGold));
                 return Server.Reply(thanks);
             });
             s.Register(NetProtocol.CP_RECV_PRAISE_REWARD, (body, session) =>
@@ -759,7 +749,7 @@ namespace GameServer
                         continue;
                     p.PraiseRewardsTaken.Add(id);
                     ItemList_Response got = new ItemList_Response();
-                    got.list.Add(w.Give(p, Social.GoldTid, PraiseRewards[i, 2]));
+                    got.list.Add(w.Give(p, w.GoldTid, PraiseRewards[i, 2]));
                     return Server.Reply(got);
                 }
                 return Server.Error(LoginChain.Failed);

@@ -54,7 +54,7 @@ public class SocialQuestTests
     [Fact]
     public void F26_RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
-        Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, Social.GoldTid, 6000));
+        Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, s.World.GoldTid, 6000));
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Rank_Clicked();
         // The level board: the stand-in's three roles, best first; the player has passed no level and is not on it.
@@ -168,8 +168,8 @@ public class SocialQuestTests
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
-            s.World.Give(p, Social.GoldTid, 100);
-            s.World.Give(p, Social.EnergyTid, 10);
+            s.World.Give(p, s.World.GoldTid, 100);
+            s.World.Give(p, s.World.EnergyTid, 10);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Friend_Clicked();
@@ -219,7 +219,7 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("AwardPopBox(Clone)") != null));
         Assert.Null(GameObject.Find("MailPanel(Clone)/MailList/Grid/MailLogItem(Clone)"));
         Assert.True(GameObject.Find("MailPanel(Clone)/NoMailLabel").GetComponent<UILabel>().enabled);
-        Assert.Empty(server.World.Players[GameHost.Login.loginInfo.u_id].Mails);
+        Assert.Empty(server.World.Players[GameHost.Login.loginInfo.u_id].Mails.list);
     }
 
     /// <summary>A second player beside the tested one: a guest connected to the stand-in, logged in and given a role.</summary>
@@ -281,8 +281,8 @@ public class SocialQuestTests
         {
             p.Role.mclevel = 5;
             p.Role.viplevel = 1;
-            s.World.Give(p, Social.GoldTid, 10000);
-            s.World.Give(p, Social.TokenTid, 100);
+            s.World.Give(p, s.World.GoldTid, 10000);
+            s.World.Give(p, s.World.TokenTid, 100);
             s.World.Give(p, 2001, 3);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
