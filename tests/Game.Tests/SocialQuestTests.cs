@@ -29,6 +29,13 @@ public class SocialQuestTests
         GameHost.Tap(path);
     }
 
+    /// <summary>Opens the main menu's top-right menu and taps its item <paramref name="n"/>.</summary>
+    static void TapMenuItem(int n)
+    {
+        TapLive("MainScene(Clone)/RightTopMenu/Menu");
+        TapLive("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem" + n + "/ItemBtn");
+    }
+
     static ItemList_Response Items(int itemidx, int templateidx, int num)
     {
         ItemData_Response item = new ItemData_Response();
@@ -40,23 +47,12 @@ public class SocialQuestTests
         return list;
     }
 
-    static ChatProtocol.ChatToLocal_Response Said(TalkLocalType where, int uid, int time)
-    {
-        ChatProtocol.ChatToLocal_Response line = new ChatProtocol.ChatToLocal_Response();
-        line.local = (int)where;
-        line.uid = uid;
-        line.rolename = "r" + uid;
-        line.message = "hello";
-        line.updatetime = time;
-        return line;
-    }
-
     [Fact]
     public void F26_RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
         Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, s.World.GoldTid, 6000));
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Rank_Clicked();
+        TapMenuItem(5);
         // The level board: the stand-in's three roles, best first; the player has passed no level and is not on it.
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/Third/Name") != null
             && GameObject.Find("RankingPanel(Clone)/Third/Name").GetComponent<UILabel>().text == "Corwin"));
@@ -172,7 +168,7 @@ public class SocialQuestTests
             s.World.Give(p, s.World.EnergyTid, 10);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Friend_Clicked();
+        TapMenuItem(4);
         // No friends yet: the panel asks for the recommended roles, the stand-in's own among them.
         string added = "FriendAddPanel(Clone)/Scroll/Grid/FriendAddItem(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(added) != null));
@@ -210,7 +206,7 @@ public class SocialQuestTests
     {
         Server server = GameHost.Boot();
         Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mEmailItemList.Count == 1));
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Log_Clicked();
+        TapMenuItem(6);
         Assert.True(GameHost.Frames(() => GameObject.Find("MailPanel(Clone)/MailList/Grid/MailLogItem(Clone)") != null));
         Assert.Equal("Aldric", GameObject.Find("MailPanel(Clone)/InfoArea/Sender").GetComponent<UILabel>().text);
 
@@ -252,7 +248,7 @@ public class SocialQuestTests
     {
         Server server = GameHost.Boot();
         NetworkStream neighbour = Neighbour(server, "Nell");
-        UiFactory.Ins.ShowModalUI(UiPrefabName.JiuGuanPanel, true, UIEffectType.None);
+        TapLive("MainScene(Clone)/ChatBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find("ChatPanelPro(Clone)/Chat/SubmitBtn") != null));
 
         ChatProtocol.ChatToLocal_Request line = new ChatProtocol.ChatToLocal_Request();
@@ -286,6 +282,7 @@ public class SocialQuestTests
             s.World.Give(p, 2001, 3);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        // No button of the menu calls the guild's entry (the vertical menu has no items): the test calls it.
         Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Guild_Clicked();
         string row = "GuildRankingPanel(Clone)/List/GuildItemNode/GuildItemArea(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(row + "/GuildNameText") != null
