@@ -257,9 +257,17 @@ public class SocialQuestTests
         Send(neighbour, NetProtocol.TP_TALK_LOCAL, line);
         string html = "ChatPanelPro(Clone)/Chat/Scroll/Html";
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hello from next door")));
-        Assert.NotNull(GameObject.Find(html + "/name"));
 
-        // A line with a word of the KeyWord table is stopped with its message; a good one goes and shows.
+        // Her name opens the contact box; a private line to her is taken (she is connected).
+        TapLive(html + "/name");
+        TapLive(html + "/ChatContactPanel(Clone)/Grid/SendMsgBtn");
+        GameObject.Find("ChatPanelPro(Clone)/Chat/InputPrivate").GetComponent<UIInput>().text = "psst";
+        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("psst")));
+        Assert.Equal(server.World.FindByName("Nell").Uid, GameHost.Sent<ChatProtocol.ChatToRole_Request>(server, NetProtocol.TP_TALK_ROLE).uid);
+
+        // Back on the public tab, a line with a word of the KeyWord table is stopped with its message; a good one goes and shows.
+        TapLive("ChatPanelPro(Clone)/Chat/Tags/Public");
         UIInput input = GameObject.Find("ChatPanelPro(Clone)/Chat/Input").GetComponent<UIInput>();
         input.text = "you badword";
         TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
