@@ -37,8 +37,32 @@ namespace GameServer
 
     public partial class World
     {
-        /// <summary>The roles the stand-in holds, by name: the mail senders, the friends to find, the rank entries.</summary>
+        /// <summary>The roles the stand-in holds beside the players' (no accounts): the mail senders, the friends to find,
+        /// the rank entries, the guild members; their uids are apart from the accounts'.</summary>
         public static readonly string[] Others = { "Aldric", "Brina", "Corwin" };
+        public readonly List<Player> StandIns = new List<Player>();
+
+        /// <summary>Every role: the players' and the stand-in's own.</summary>
+        public List<Player> Roles()
+        {
+            List<Player> roles = new List<Player>(StandIns);
+            foreach (Player p in Players.Values)
+            {
+                if (p.Role != null)
+                    roles.Add(p);
+            }
+            return roles;
+        }
+
+        public Player RoleOf(int uid)
+        {
+            return Roles().Find(p => p.Uid == uid);
+        }
+
+        public Player RoleNamed(string name)
+        {
+            return Roles().Find(p => p.Role.rolename == name);
+        }
         /// <summary>The gold that the welcome mail carries.</summary>
         public int WelcomeGold = 100;
         int m_NextMail = 1;
@@ -163,8 +187,11 @@ namespace GameServer
             // The stand-in's own roles, as far along as the rank boards show them: gold, tokens used, fighting capacity, top level.
             for (int i = 0; i < World.Others.Length; i++)
             {
-                Player other = w.Add(World.Others[i], Guid.NewGuid().ToString());
+                Player other = new Player();
+                other.Uid = 90001 + i;
+                other.UserName = World.Others[i];
                 w.CreateRole(other, World.Others[i]);
+                w.StandIns.Add(other);
                 other.Role.mclevel = 10 - 3 * i;
                 other.Role.ftcapacity = 1200 - 300 * i;
                 other.Achieve.consumetoken = 300 - 100 * i;
@@ -172,8 +199,8 @@ namespace GameServer
                 w.Give(other, w.GoldTid, 5000 - 2000 * i);
             }
             // Their guilds: Aldric leads one that Brina is in, Corwin another.
-            w.JoinGuild(w.FoundGuild(w.FindByName(World.Others[0]), "Dawnguard"), w.FindByName(World.Others[1]), 1);
-            w.FoundGuild(w.FindByName(World.Others[2]), "Emberhold");
+            w.JoinGuild(w.FoundGuild(w.RoleNamed(World.Others[0]), "Dawnguard"), w.RoleNamed(World.Others[1]), 1);
+            w.FoundGuild(w.RoleNamed(World.Others[2]), "Emberhold");
 
             RegisterFriends(s, w);
             RegisterChat(s, w);
@@ -189,7 +216,7 @@ namespace GameServer
                 if (!p.Welcomed)
                 {
                     p.Welcomed = true;
-                    w.NewMail(p, w.FindByName(World.Others[0]), "Welcome", "A gift for you.", w.GoldTid, w.WelcomeGold);
+                    w.NewMail(p, w.RoleNamed(World.Others[0]), "Welcome", "A gift for you.", w.GoldTid, w.WelcomeGold);
                 }
                 return Server.Reply(p.Mails);
             });
@@ -221,8 +248,7 @@ namespace GameServer
 
         static Player Role(World w, int uid)
         {
-            Player p;
-            return w.Players.TryGetValue(uid, out p) && p.Role != null ? p : null;
+            return w.RoleOf(uid);
         }
 
         /// <summary>The horn that a world line uses up (ChatMsgListLogic).</summary>
@@ -364,9 +390,9 @@ namespace GameServer
         static List<AllRankingData> Board(World w, int type)
         {
             List<Player> ranked = new List<Player>();
-            foreach (Player p in w.Players.Values)
+            foreach (Player p in w.Roles())
             {
-                if (p.Role != null && BoardValue(w, p, type) > 0)
+                if (BoardValue(w, p, type) > 0)
                     ranked.Add(p);
             }
             ranked.Sort((a, b) => BoardValue(w, b, type).CompareTo(BoardValue(w, a, type)));
@@ -646,8 +672,8 @@ namespace GameServer
             // Search by name, and the recommended roles: every other role not yet a friend.
             s.Register(NetProtocol.CP_FIND_ROLE, (body, session) =>
             {
-                Player found = w.FindByName(Server.Read<CreateRole_Request>(body).name);
-                if (session.Player == null || found == null || found.Role == null)
+                Player found = w.RoleNamed(Server.Read<CreateRole_Request>(body).name);
+                if (session.Player == null || found == null)
                     return Server.Error(NoRole);
                 SimpleRole_List list = new SimpleRole_List();
                 list.list.Add(w.Simple(found, session.Player));
@@ -657,9 +683,9 @@ namespace GameServer
             {
                 Player p = session.Player;
                 SimpleRole_List list = new SimpleRole_List();
-                foreach (Player other in w.Players.Values)
+                foreach (Player other in w.Roles())
                 {
-                    if (p != null && other != p && other.Role != null && !p.Friends.Contains(other.Uid))
+                    if (p != null && other != p && !p.Friends.Contains(other.Uid))
                         list.list.Add(w.Simple(other, p));
                 }
                 return list.list.Count == 0 ? Server.Error(NoRole) : Server.Reply(list);

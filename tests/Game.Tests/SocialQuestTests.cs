@@ -185,7 +185,7 @@ public class SocialQuestTests
         // The praise costs 100 gold and brings 10 back.
         TapLive(row + "/PraiseBtn");
         Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 10));
-        GameServer.Player aldric = server.World.FindByName("Aldric");
+        GameServer.Player aldric = server.World.RoleNamed("Aldric");
         Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
         Assert.True(Singleton<DataCenter>.Ins.m_FriendData.isFriendHasBePraised(aldric.Uid));
 
