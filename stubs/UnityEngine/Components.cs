@@ -193,9 +193,12 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
 
-        public bool isPlaying { get { return false; } }
+        bool m_Playing;
 
-        public void Play() { }
-        public void Stop() { }
+        /// <summary>Playing from Play until Stop (a blank clip has no length to end it).</summary>
+        public bool isPlaying { get { return m_Playing; } }
+
+        public void Play() { m_Playing = clip != null; }
+        public void Stop() { m_Playing = false; }
     }
 }
