@@ -371,9 +371,9 @@ public class CoreMainSceneTests
         GameHost.Tap("MainScene(Clone)/Scene/Coliseum");
         Assert.True(GameHost.Frames(() => shown.Contains(210000121), 30));
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_LOAD_ARENAROLEINFO));
-        // The tower is open at level 1: its button opens the level panel.
-        GameHost.Tap("MainScene(Clone)/Scene/Wujinzhita");
-        Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") != null, 60));
+        // Prayer is open at level 1: its button asks for the role's prayers, and their answer opens the prayer panel.
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
+        Assert.True(GameHost.Frames(() => GameObject.Find("PrayerPanel(Clone)") != null, 60));
     }
 }
 
