@@ -150,12 +150,15 @@ namespace UnityEngine
             foreach (KeyValuePair<Component, string> setting in settings)
             {
                 string name = setting.Value.Split('=')[0].Trim();
-                Component owner = setting.Key.gameObject.m_Components.Find(c => c.GetType().GetField(name) != null);
-                System.Reflection.FieldInfo field = owner == null ? null : owner.GetType().GetField(name);
-                if (field == null)
+                // Every component of the object that has the field gets the value, as each has its own in the inspector.
+                List<Component> owners = setting.Key.gameObject.m_Components.FindAll(c => c.GetType().GetField(name) != null);
+                if (owners.Count == 0)
                     Debug.LogError("Prefab " + file + ": no field " + name + " on " + setting.Key.name);
-                else
+                foreach (Component owner in owners)
+                {
+                    System.Reflection.FieldInfo field = owner.GetType().GetField(name);
                     field.SetValue(owner, Value(root, field.FieldType, setting.Value.Split('=')[1].Trim()));
+                }
             }
             return root;
         }
