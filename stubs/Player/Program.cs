@@ -60,7 +60,7 @@ public static class Program
         // As on a device, the program runs from its install folder, which holds the built StreamingAssets
         // (relative resource URLs such as platformStr's are read from there).
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-        EngineLoop.SetPaths(assets, persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
+        EngineLoop.SetPaths(persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
 
         BuildBootScene(platform, version, subVersion);
         EngineLoop.Run(frames, realTime);

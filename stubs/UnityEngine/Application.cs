@@ -6,12 +6,10 @@ namespace UnityEngine
 {
     public static class Application
     {
-        internal static string s_DataPath = "";
         internal static string s_PersistentDataPath = "";
         internal static string s_StreamingAssetsPath = "";
         internal static string s_LoadedLevelName = "";
 
-        public static string dataPath { get { return s_DataPath; } }
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
 

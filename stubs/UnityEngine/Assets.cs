@@ -102,7 +102,6 @@ namespace UnityEngine
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 
         public Shader shader;
-        public int renderQueue;
 
         public Material(Shader shader)
         {
@@ -113,7 +112,6 @@ namespace UnityEngine
         {
             shader = source.shader;
             name = source.name;
-            renderQueue = source.renderQueue;
             m_Textures = new Dictionary<string, Texture>(source.m_Textures);
             m_Colors = new Dictionary<string, Color>(source.m_Colors);
             m_Scales = new Dictionary<string, Vector2>(source.m_Scales);

@@ -40,9 +40,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
 
         /// <summary>Sets the folders that Application and Resources point at.</summary>
-        public static void SetPaths(string dataPath, string persistentDataPath, string streamingAssetsPath, string resourcesPath)
+        public static void SetPaths(string persistentDataPath, string streamingAssetsPath, string resourcesPath)
         {
-            Application.s_DataPath = dataPath;
             Application.s_PersistentDataPath = persistentDataPath;
             Application.s_StreamingAssetsPath = streamingAssetsPath;
             Resources.s_Root = resourcesPath;

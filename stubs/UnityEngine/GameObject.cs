@@ -68,14 +68,6 @@ namespace UnityEngine
             EngineLoop.ActivationChanged(this);
         }
 
-        public void SetActiveRecursively(bool state)
-        {
-            m_Active = state;
-            foreach (Transform t in m_Transform.m_Children.ToArray())
-                t.m_GameObject.SetActiveRecursively(state);
-            EngineLoop.ActivationChanged(this);
-        }
-
         public Renderer renderer
         {
             get { return GetComponent<Renderer>(); }

@@ -1,4 +1,4 @@
-// Stand-in for Vectrosity (old API, global namespace): lines keep their points, colour and widths on a GameObject; nothing is rendered.
+// Stand-in for Vectrosity (old API, global namespace): lines keep their points on a GameObject; nothing is rendered, so colour, widths and drawing change nothing.
 using UnityEngine;
 
 public enum LineType
@@ -10,12 +10,6 @@ public enum LineType
 public class VectorLine
 {
     internal Vector3[] points3;
-    internal Color color;
-    internal Material material;
-    internal float[] lineWidths;
-    internal LineType lineType;
-    /// <summary>The points as last drawn.</summary>
-    internal Vector3[] drawnPoints;
 
     GameObject _vectorObject;
     int _depth;
@@ -38,10 +32,6 @@ public class VectorLine
     VectorLine(string lineName, Vector3[] linePoints, Color color, Material lineMaterial, float width, LineType lineType)
     {
         points3 = linePoints;
-        this.color = color;
-        material = lineMaterial;
-        lineWidths = new float[] { width };
-        this.lineType = lineType;
         _vectorObject = new GameObject("Vector " + lineName);
     }
 
@@ -54,11 +44,6 @@ public class VectorLine
     {
         get { return _depth; }
         set { _depth = value; }
-    }
-
-    internal void Draw()
-    {
-        drawnPoints = (Vector3[])points3.Clone();
     }
 }
 
@@ -74,22 +59,18 @@ public static class Vector
 {
     public static void SetColor(VectorLine line, Color color)
     {
-        line.color = color;
     }
 
     public static void SetWidths(VectorLine line, float[] lineWidths)
     {
-        line.lineWidths = lineWidths;
     }
 
     public static void DrawLine3D(VectorLine line)
     {
-        line.Draw();
     }
 
     public static void DrawPoints3D(VectorPoints points)
     {
-        points.Draw();
     }
 
     public static void DestroyLine(ref VectorLine line)

@@ -19,7 +19,7 @@ public class ConfigDbTests : IDisposable
         m_Persistent = Path.Combine(Path.GetTempPath(), "configdbtest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_Persistent);
         GameHost.Reset();
-        EngineLoop.SetPaths(assets, m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
+        EngineLoop.SetPaths(m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), Path.Combine(assets, "Resources"));
 
         // As SplashGameState opens them.
         DataBaseMG.Ins.closeSqlConnection(DatabaseType.ConfigDB);

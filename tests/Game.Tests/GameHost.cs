@@ -42,7 +42,7 @@ public static class GameHost
         CopyStreamingAssets(Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), streaming, s_Server.Port);
         string assets = Path.Combine(FindRoot(), "003_DragonBone");
         Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-        EngineLoop.SetPaths(assets, persistent, streaming, Path.Combine(assets, "Resources"));
+        EngineLoop.SetPaths(persistent, streaming, Path.Combine(assets, "Resources"));
         Program.BuildBootScene("Android", "1.0", 0);
         Frames(until, maxFrames);
         return s_Server;

@@ -31,8 +31,7 @@ public class StartTests : IDisposable
 
     void SetPaths(string resources)
     {
-        string assets = Path.Combine(m_Root, "003_DragonBone");
-        EngineLoop.SetPaths(assets, m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), resources);
+        EngineLoop.SetPaths(m_Persistent, Path.Combine(AppContext.BaseDirectory, "StreamingAssets"), resources);
     }
 
     /// <summary>As the player closes: OnApplicationQuit (GlobalMG.Release, cleanAllGameState), then a fresh process.</summary>

@@ -15,6 +15,6 @@ static class TestSetup
     {
         string folder = Path.Combine(Path.GetTempPath(), "gametests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        EngineLoop.SetPaths(folder, folder, folder, folder);
+        EngineLoop.SetPaths(folder, folder, folder);
     }
 }
