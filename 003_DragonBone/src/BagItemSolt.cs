@@ -20,8 +20,6 @@ public class BagItemSolt : ClickableSlotLogic {
     BagUiScript mBagUiLogic;
     public override void Start() {
         base.Start();
-        _Ssprite = gameObject.transform.FindChild("Sprite").GetComponent<UISprite>();
-        _Laber = gameObject.transform.FindChild("Label").GetComponent<UILabel>();
         // The count label is pushed to z -12 so it draws above the slot sprite.
         _Laber.transform.localPosition = new Vector3(_Laber.transform.localPosition.x,_Laber.transform.localPosition.y,-12);
         // The collider is fixed at 100 by 100 so drops and clicks hit the whole slot.
@@ -32,6 +30,9 @@ public class BagItemSolt : ClickableSlotLogic {
 
 
     void Awake() {
+        // Found here, as the bag fills its slots from its own Start, which may run before theirs.
+        _Ssprite = gameObject.transform.FindChild("Sprite").GetComponent<UISprite>();
+        _Laber = gameObject.transform.FindChild("Label").GetComponent<UILabel>();
         // Registered in Awake so the tab index is tracked before Start runs; OnDestroy removes the
         // same listener.
         Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Laber_Select_Index, OnSetLaberSelectIndex);

@@ -1,15 +1,192 @@
 // Stand-in for the game server's answers to the profile, bag, forge, jewels, shops and mine (F3, F5, F7, F8, F33, F35),
-// each computed from the request and the role's state in the World.
+// each computed from the request and the role's state in the World. The server reads the same config data as the
+// client (the SQL beside the code, run into an in-memory database): prices, sell values, recipes.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Cmd;
+using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
 {
+    public partial class Player
+    {
+        /// <summary>The bag's record of a stack or piece by its itemidx (null: none).</summary>
+        public ItemData_Response Item(int itemidx)
+        {
+            return Items.Find(i => i.itemidx == itemidx);
+        }
+
+        /// <summary>The unworn stack of a template (null: none).</summary>
+        public ItemData_Response Stack(int templateidx)
+        {
+            return Items.Find(i => i.templateidx == templateidx && i.herotid == 0);
+        }
+
+        /// <summary>How many of a template the role holds unworn.</summary>
+        public int Count(int templateidx)
+        {
+            ItemData_Response stack = Stack(templateidx);
+            return stack == null ? 0 : stack.itemnum;
+        }
+    }
+
+    public partial class World
+    {
+        /// <summary>
+        /// Adds <paramref name="num"/> of a template to the bag: onto its stack when the item stacks (Overlay 1), else as a
+        /// new piece. Gives the record as the client takes it (PlayDataControllerMG.AddItemWithSrv): the stack's itemidx
+        /// with the count added.
+        /// </summary>
+        public ItemData_Response Give(Player p, int templateidx, int num)
+        {
+            ItemData_Response stack = p.Stack(templateidx);
+            if (stack != null && Items.Config("Item", "ID", templateidx, "Overlay") == 1)
+                stack.itemnum += num;
+            else
+                stack = AddItem(p, templateidx, num, 0);
+            ItemData_Response added = new ItemData_Response();
+            added.itemidx = stack.itemidx;
+            added.templateidx = templateidx;
+            added.itemnum = num;
+            added.uid = p.Uid;
+            return added;
+        }
+
+        /// <summary>Takes <paramref name="num"/> from a record; an emptied one leaves the bag.</summary>
+        public void Take(Player p, ItemData_Response item, int num)
+        {
+            item.itemnum -= num;
+            if (item.itemnum <= 0)
+                p.Items.Remove(item);
+        }
+
+        /// <summary>Changes a currency (gold 120600001, token 120601001), its record made at need.</summary>
+        public void Pay(Player p, int currency, int change)
+        {
+            ItemData_Response stack = p.Stack(currency) ?? AddItem(p, currency, 0, 0);
+            stack.itemnum += change;
+        }
+    }
+
     public static class Items
     {
+        public const int Gold = 120600001;
+        public const int Token = 120601001;
+
+        static SqliteConnection s_Config;
+
+        /// <summary>A number of a config row (0: no such row), as the client's tables read it.</summary>
+        public static int Config(string table, string keyColumn, int key, string column)
+        {
+            if (s_Config == null)
+            {
+                s_Config = new SqliteConnection("Data Source=:memory:");
+                s_Config.Open();
+                string root = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(root, "Game.sln")))
+                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+                string folder = Path.Combine(root, "003_DragonBone", "StreamingAssets", "Database");
+                List<string> files = new List<string>(Directory.GetFiles(Path.Combine(folder, "Config"), "*.sql"));
+                files.Sort(StringComparer.Ordinal);
+                files.Insert(0, Path.Combine(folder, "ConfigDB.sql"));
+                foreach (string file in files)
+                {
+                    using (SqliteCommand load = s_Config.CreateCommand())
+                    {
+                        load.CommandText = File.ReadAllText(file);
+                        load.ExecuteNonQuery();
+                    }
+                }
+            }
+            using (SqliteCommand command = s_Config.CreateCommand())
+            {
+                command.CommandText = "SELECT \"" + column + "\" FROM \"" + table + "\" WHERE \"" + keyColumn + "\" = $key";
+                command.Parameters.AddWithValue("$key", key);
+                object value = command.ExecuteScalar();
+                return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
+            }
+        }
+
         public static void Register(Server s)
         {
+            World w = s.World;
+
+            // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
+            // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
+            s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                ConsumeItem_Request req = Server.Read<ConsumeItem_Request>(body);
+                ItemData_Response item = p == null ? null : p.Item(req.itemidx);
+                if (item == null || item.herotid != 0 || req.itemnum <= 0 || item.itemnum < req.itemnum)
+                    return Server.Error(LoginChain.Failed);
+                w.Take(p, item, req.itemnum);
+                if (Config("Item", "ID", item.templateidx, "Type") == 7)
+                {
+                    int subtype = Config("Item", "ID", item.templateidx, "SubType");
+                    if (subtype == 1)
+                        w.Pay(p, Gold, req.itemnum);
+                    else if (subtype == 2)
+                        w.Pay(p, Token, req.itemnum);
+                    else if (subtype == 9)
+                        w.Pay(p, Gold, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
+                }
+                return Server.Reply(null);
+            });
+            // F5, BagItemSolt.SellSecondConfirm: each entry names the piece by its itemidx (templateidx field) and a
+            // count; a sellable one pays its SellPrice a piece in gold.
+            s.Register(NetProtocol.CP_SELL_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                StoreItemList_Request req = Server.Read<StoreItemList_Request>(body);
+                foreach (StoreItem_Request sold in req.item_list)
+                {
+                    ItemData_Response item = p == null ? null : p.Item(sold.templateidx);
+                    if (item == null || sold.itemnum <= 0 || item.itemnum < sold.itemnum || Config("Item", "ID", item.templateidx, "IfSell") != 1)
+                        return Server.Error(LoginChain.Failed);
+                }
+                foreach (StoreItem_Request sold in req.item_list)
+                {
+                    ItemData_Response item = p.Item(sold.templateidx);
+                    w.Pay(p, Gold, sold.itemnum * Config("Item", "ID", item.templateidx, "SellPrice"));
+                    w.Take(p, item, sold.itemnum);
+                }
+                return Server.Reply(null);
+            });
+            // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
+            // allow; the reply is the made item with the count made, which the client takes the costs by.
+            s.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemCombine_Request req = Server.Read<ItemCombine_Request>(body);
+                int made = Config("ItemCombine", "ID", req.combine_idx, "CombineOutID");
+                if (p == null || made == 0)
+                    return Server.Error(LoginChain.Failed);
+                int times = int.MaxValue;
+                int gold = Config("ItemCombine", "ID", req.combine_idx, "CombineGold");
+                if (gold > 0)
+                    times = p.Count(Gold) / gold;
+                for (int i = 1; i <= 3; i++)
+                {
+                    int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
+                    if (need > 0)
+                        times = Math.Min(times, p.Count(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)) / need);
+                }
+                if (times == 0 || times == int.MaxValue)
+                    return Server.Error(LoginChain.Failed);
+                if (!req.combine_all)
+                    times = 1;
+                for (int i = 1; i <= 3; i++)
+                {
+                    int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
+                    if (need > 0)
+                        w.Take(p, p.Stack(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)), need * times);
+                }
+                w.Pay(p, Gold, -gold * times);
+                return Server.Reply(w.Give(p, made, times));
+            });
         }
     }
 }

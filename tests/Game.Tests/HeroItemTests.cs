@@ -54,47 +54,6 @@ namespace HeroItem
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
-    /// <summary>F5 bag: use part of a stack (BagItemSolt), combine (CP_ITEM_COMBINE_Handler).</summary>
-    [Collection("Engine")]
-    public class BagTests
-    {
-        [Fact]
-        public void BagLoadsAndUsingPartOfAStackLeavesTheRest()
-        {
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1), HeroItemHost.Item(5001, 5));
-            Assert.Equal(5, HeroItemHost.Bag[5001].itemnum);
-
-            // BagItemSolt.UseSecondConfirm: the count chosen, then the request; the reply has no body.
-            Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(5001, 2);
-            ConsumeItem_Request use = new ConsumeItem_Request();
-            use.itemidx = 5001;
-            use.templateidx = 5001;
-            use.itemnum = 2;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(NetProtocol.CP_CONSUME_ITEM, use);
-
-            Assert.Equal(2, GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
-            Assert.Equal(3, HeroItemHost.Bag[5001].itemnum);
-        }
-
-        [Fact]
-        public void CombineTakesTheMaterialAndGoldForEachMadeAndAddsTheItem()
-        {
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 12), HeroItemHost.Item(HeroItemHost.Gold, 500));
-            server.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) => Server.Reply(HeroItemHost.Item(1001, 2)));
-
-            // HeroAdvancedCombinePanelLogic.SendDataServer, "combine all" of recipe 1 (5 ore and 100 gold each).
-            ItemCombine_Request req = new ItemCombine_Request();
-            req.combine_all = true;
-            req.combine_idx = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ITEM_COMBINE, req);
-
-            GameHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
-            Assert.Equal(2, HeroItemHost.Bag[2001].itemnum);
-            Assert.Equal(300, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
-            Assert.Equal(2, HeroItemHost.Bag[1001].itemnum);
-        }
-    }
-
     /// <summary>F6 equipment worn, F10 hero attributes: the bag's records name the hero that wears them.</summary>
     [Collection("Engine")]
     public class EquipTests

@@ -1,0 +1,69 @@
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace ItemShop
+{
+    /// <summary>
+    /// Area (c), the bag, shops, profile, forge, jewels and mine (F3, F5, F7, F8, F33, F35): a returning role enters the
+    /// main menu, the player opens each job's panel from its entry and taps through it; the server stand-in answers from
+    /// the role's state, which the next load sees.
+    /// </summary>
+    [Collection("Engine")]
+    public class ItemShopTests
+    {
+        const int Ore = 2001;
+
+        static int Gold { get { return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD); } }
+
+        /// <summary>Taps a button once its panel has started (its listener set).</summary>
+        static void Tap(string path)
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && GameObject.Find(path).GetComponent<UIEventListener>() != null
+                && GameObject.Find(path).GetComponent<UIEventListener>().onClick != null), path);
+            GameHost.Tap(path);
+        }
+
+        static UILabel Label(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>();
+        }
+
+        /// <summary>F5: one ore of a stack of five is used (an ore pays a gold), another sold (its price in gold).</summary>
+        [Fact]
+        public void F5_BagUsesOneOfAStackAndSellsAnother()
+        {
+            GameServer.Player role = null;
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.AddItem(p, Ore, 5, 0);
+                s.World.AddItem(p, Items.Gold, 100, 0);
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            Assert.Equal(100, Gold);
+            // MainSceneUiScript's menuItem2 (OnQueueEditBtnClicked): the role system's bag.
+            Singleton<SystemMG>.Ins.SetUiSystemState(UiSystemState.RoleSystem);
+            PanelJumpMG.Ins.JumpByPanelType(PanelType.BackPack, null);
+            const string slot = "BagPanel1(Clone)/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(slot + "/Label") != null));
+            Assert.Equal("5", Label(slot + "/Label").text);
+
+            GameHost.Tap(slot);
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "4", 3000));
+            Assert.Equal(4, role.Count(Ore));
+            Assert.True(GameHost.Frames(() => Gold == 101, 3000));
+
+            GameHost.Tap(slot);
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/SecondBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "3", 3000));
+            Assert.Equal(3, role.Count(Ore));
+            Assert.Equal(101 + 1, role.Count(Items.Gold));
+            Assert.True(GameHost.Frames(() => Gold == 102, 3000));
+        }
+    }
+}
