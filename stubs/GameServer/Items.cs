@@ -109,6 +109,21 @@ namespace GameServer
             }
         }
 
+        /// <summary>
+        /// What a price in this currency is paid from, as StoreLogic counts it: gold, token and the item currencies from
+        /// their stacks, any other currency (its slot 0) from the arcade score.
+        /// </summary>
+        static int Purse(World w, Player p, int currency, int change)
+        {
+            if (currency == Gold || currency == Token || currency == 120606005 || currency == 120606006 || currency == 120603004)
+            {
+                w.Pay(p, currency, change);
+                return p.Count(currency);
+            }
+            p.Arcade.score += change;
+            return p.Arcade.score;
+        }
+
         public static void Register(Server s)
         {
             World w = s.World;
@@ -154,6 +169,22 @@ namespace GameServer
                     w.Take(p, item, sold.itemnum);
                 }
                 return Server.Reply(null);
+            });
+            // F33, StoreLogic.BuyItem: a Shop row bought a count of times at its price in its currency; the reply brings
+            // UnitNum of its item a time. A price the purse can't pay is refused (the client checked it before).
+            s.Register(NetProtocol.CP_BUY_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                StoreItem_Request req = Server.Read<StoreItem_Request>(body);
+                int item = Config("Shop", "ID", req.templateidx, "ItemID");
+                int currency = Config("Shop", "ID", req.templateidx, "CurrencyType");
+                int cost = Config("Shop", "ID", req.templateidx, "Price") * req.itemnum;
+                if (p == null || item == 0 || req.itemnum <= 0 || Purse(w, p, currency, 0) < cost)
+                    return Server.Error(LoginChain.Failed);
+                Purse(w, p, currency, -cost);
+                ItemList_Response bought = new ItemList_Response();
+                bought.list.Add(w.Give(p, item, Math.Max(1, Config("Shop", "ID", req.templateidx, "UnitNum")) * req.itemnum));
+                return Server.Reply(bought);
             });
             // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
             // allow; the reply is the made item with the count made, which the client takes the costs by.

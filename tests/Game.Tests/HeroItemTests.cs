@@ -294,34 +294,4 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 3000));
         }
     }
-
-    /// <summary>F33 shops: spending is checked against the gold in the bag; the bought items come in with the reply (CP_BUY_ITEM_Handler).</summary>
-    [Collection("Engine")]
-    public class StoreTests
-    {
-        [Fact]
-        public void GoldShortOfThePriceIsRefusedAndBoughtItemsComeIntoTheBag()
-        {
-            // The arcade's data (CP_LOAD_PROGRD) is loaded at the menu too: a buy with no currency remembered charges its score.
-            ProGrd_Response arcade = new ProGrd_Response();
-            arcade.score = 10;
-            Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(arcade)),
-                HeroItemHost.Item(HeroItemHost.Gold, 50));
-            ItemList_Response bought = new ItemList_Response();
-            bought.list.Add(HeroItemHost.Item(1001, 1));
-            server.Register(NetProtocol.CP_BUY_ITEM, (body, session) => Server.Reply(bought));
-
-            // As StoreBuyAndSellBox.BuyConfirm and the shop panels check before they send.
-            IPlayDataController player = Singleton<GlobalMG>.Ins.m_PlayDataController;
-            Assert.False(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 100, true));
-            Assert.True(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 50, true));
-
-            StoreItem_Request buy = new StoreItem_Request();
-            buy.templateidx = 1;
-            buy.itemnum = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
-            GameHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
-            Assert.True(HeroItemHost.Bag.ContainsKey(1001));
-        }
-    }
 }

@@ -65,5 +65,39 @@ namespace ItemShop
             Assert.Equal(101 + 1, role.Count(Items.Gold));
             Assert.True(GameHost.Frames(() => Gold == 102, 3000));
         }
+
+        /// <summary>F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused.</summary>
+        [Fact]
+        public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
+        {
+            GameServer.Player role = null;
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.AddItem(p, Items.Gold, 100, 0);
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            // MainSceneUiScript.OnStoreBtnClicked.
+            UiFactory.Ins.ShowModalUI(UiPrefabName.StorePanel, true, UIEffectType.SwitchIn);
+            const string row = "StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn2/PriceNode/PriceCount") != null));
+            Assert.Equal("50", Label(row + "ItemColumn1/PriceNode/PriceCount").text);
+            Assert.Equal("100", Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text);
+
+            GameHost.Tap(row + "ItemColumn1/BuyBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text == "50", 3000));
+            Assert.Equal(50, role.Count(Items.Gold));
+            Assert.Equal(1, role.Count(1001));
+            Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 1001 && i.heroID == 0);
+
+            // A second later (a buy waits half a second after the last), the armour costs more than is left.
+            GameHost.Frames(() => false, 40);
+            GameHost.Tap(row + "ItemColumn2/BuyBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
+            Assert.Equal(50, Gold);
+        }
     }
 }
