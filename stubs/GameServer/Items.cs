@@ -74,11 +74,13 @@ namespace GameServer
     {
         public const int Gold = 120600001;
         public const int Token = 120601001;
+        /// <summary>A rename to a name another role has; the client's CP_ROLE_RENAME_Handler shows its message for 1053.</summary>
+        public const ushort NameTaken = 1053;
 
         static SqliteConnection s_Config;
 
         /// <summary>A number of a config row (0: no such row), as the client's tables read it.</summary>
-        public static int Config(string table, string keyColumn, int key, string column)
+        public static int Config(string table, string keyColumn, object key, string column)
         {
             if (s_Config == null)
             {
@@ -128,6 +130,37 @@ namespace GameServer
         {
             World w = s.World;
 
+            // F3, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
+            // the token price of this rename (Setting1 Rename1..4 by the renames so far).
+            s.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
+            {
+                Player p = session.Player;
+                string name = Server.Read<RoleRename_Request>(body).name;
+                if (p == null || p.Role == null || string.IsNullOrEmpty(name))
+                    return Server.Error(LoginChain.Failed);
+                foreach (Player other in w.Players.Values)
+                {
+                    if (other != p && other.Role != null && other.Role.rolename == name)
+                        return Server.Error(NameTaken);
+                }
+                int cost = Config("Setting1", "Key", "Rename" + Math.Min(p.Role.rename_count + 1, 4), "Value");
+                if (p.Count(Token) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, Token, -cost);
+                p.Role.rename_count++;
+                p.Role.rolename = name;
+                return Server.Reply(null);
+            });
+            // F3, HeadIconSlot: a head icon of the MercenaryHead rows becomes the role's.
+            s.Register(NetProtocol.CP_ROLE_CHANGE_AVATAR, (body, session) =>
+            {
+                Player p = session.Player;
+                int avatar = Server.Read<ChangeAvatar_Request>(body).avatar;
+                if (p == null || p.Role == null || Config("MercenaryHead", "ID", avatar, "ID") == 0)
+                    return Server.Error(LoginChain.Failed);
+                p.Role.avatar = avatar;
+                return Server.Reply(null);
+            });
             // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
             // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
             s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>

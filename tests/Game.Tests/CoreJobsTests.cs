@@ -318,33 +318,6 @@ public class CoreProfileTests
         Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(10, DataCenter.Ins.m_PlayerData._CorpsExp);
     }
-
-    [Fact]
-    public void ARenameIsRefusedForATakenNameAndLogsOutWhenDone()
-    {
-        Server server = GameHost.Boot();
-        List<int> shown = CoreJobs.ListenAlerts();
-        ushort errno = 1053;
-        server.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
-        {
-            if (errno != 0)
-                return Server.Error(errno);
-            session.Player.Role.rolename = Server.Read<RoleRename_Request>(body).name;
-            return Server.Reply(null);
-        });
-        RoleRename_Request rename = new RoleRename_Request();
-        rename.name = "Newname";
-
-        // As the rename panel sends it once the player confirms.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ROLE_RENAME, rename);
-        Assert.True(GameHost.Frames(() => shown.Contains(210000027)));
-        Assert.Equal(GameState.MENU_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-        errno = 0;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ROLE_RENAME, rename);
-        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE)));
-        Assert.Equal("Newname", server.World.Players.Values.Single().Role.rolename);
-    }
 }
 
 /// <summary>F4: entering the main scene, and the systems it opens by corps level.</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GameServer;
 using UnityEngine;
@@ -98,6 +99,47 @@ namespace ItemShop
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
             Assert.Equal(50, Gold);
+        }
+
+        /// <summary>
+        /// F3: the profile shows the role; a rename with no name is stopped by the panel, one to another role's name is
+        /// refused by the server (1053), and a free one renames the role and logs out.
+        /// </summary>
+        [Fact]
+        public void F3_ProfileRenamesTheRoleButNotToAnEmptyOrATakenName()
+        {
+            GameServer.Player role = null;
+            GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.CreateRole(s.World.Add("other", ""), "Taken");
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            List<int> shown = new List<int>();
+            MsgPanelBoxDelegate ok = null;
+            Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
+            Singleton<NotificationMG>.Ins.AddListener<CombatEventData, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message_With_CombatEventData, (data, yes, no) => ok = yes);
+            // MainSceneUiScript.OnCropsBtnClicked.
+            UiFactory.Ins.ShowModalUI(UiPrefabName.MercenaryInfoPanel);
+            Tap("MercenaryInfoPanel(Clone)/RenameBtn");
+            Assert.Equal("Oldhand", Label("MercenaryInfoPanel(Clone)/MerName").text);
+            Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
+            Assert.Contains(210000028, shown);
+
+            foreach (string name in new[] { "Taken", "Newname" })
+            {
+                ok = null;
+                GameObject.Find("ChangeRoleNamePanel(Clone)/NewName").GetComponent<UIInput>().text = name;
+                GameHost.Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
+                // The confirm box's OK (MsgPopBoxPanelScript.OnButton1Clicked, then its OnDestroy).
+                Assert.True(GameHost.Frames(() => ok != null));
+                ok();
+                BaseMonoMG<AlertMsgData>.Ins.CloseSecondAlert();
+                if (name == "Taken")
+                    Assert.True(GameHost.Frames(() => shown.Contains(210000027), 3000));
+            }
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE), 3000));
+            Assert.Equal("Newname", role.Role.rolename);
         }
     }
 }
