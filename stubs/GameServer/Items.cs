@@ -32,8 +32,38 @@ namespace GameServer
         }
     }
 
+    public partial class Player
+    {
+        /// <summary>The mine: its progress towards the award and the times of the last free digs.</summary>
+        public Mine_Response Mine = new Mine_Response();
+    }
+
     public partial class World
     {
+        readonly Random m_Dice = new Random();
+
+        /// <summary>
+        /// What an ItemDrop row drops once: each of its ten items at its rate in a hundred, DropNum to DropNumMax of it,
+        /// added to the bag and to <paramref name="found"/>.
+        /// </summary>
+        public void Drop(Player p, int drop, ItemList_Response found)
+        {
+            for (int i = 1; i <= 10; i++)
+            {
+                int item = Items.Config("ItemDrop", "ID", drop, "ItemID" + i);
+                if (item == 0 || m_Dice.Next(100) >= Items.Config("ItemDrop", "ID", drop, "DropRate" + i))
+                    continue;
+                int num = Items.Config("ItemDrop", "ID", drop, "DropNum" + i);
+                num += m_Dice.Next(Math.Max(0, Items.Config("ItemDrop", "ID", drop, "DropNumMax" + i) - num) + 1);
+                ItemData_Response given = Give(p, item, num);
+                ItemData_Response same = found.list.Find(f => f.itemidx == given.itemidx);
+                if (same != null)
+                    same.itemnum += num;
+                else
+                    found.list.Add(given);
+            }
+        }
+
         /// <summary>
         /// Adds <paramref name="num"/> of a template to the bag: onto its stack when the item stacks (Overlay 1), else as a
         /// new piece. Gives the record as the client takes it (PlayDataControllerMG.AddItemWithSrv): the stack's itemidx
@@ -76,6 +106,8 @@ namespace GameServer
         public const int Token = 120601001;
         /// <summary>A rename to a name another role has; the client's CP_ROLE_RENAME_Handler shows its message for 1053.</summary>
         public const ushort NameTaken = 1053;
+        /// <summary>A dig that found nothing; CP_EXTRACT_MINE_Handler shows its message for 1137.</summary>
+        public const ushort EmptyMine = 1137;
 
         static SqliteConnection s_Config;
 
@@ -218,6 +250,56 @@ namespace GameServer
                 ItemList_Response bought = new ItemList_Response();
                 bought.list.Add(w.Give(p, item, Math.Max(1, Config("Shop", "ID", req.templateidx, "UnitNum")) * req.itemnum));
                 return Server.Reply(bought);
+            });
+            // F35, AbyssMineLogic: the mine's state as the panel opens; a mine opened the first time has its digs' times
+            // stamped then (an empty reply would leave the panel unfilled).
+            s.Register(NetProtocol.CP_LOAD_MINES, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                if (p.Mine.gold1time == 0)
+                    p.Mine.gold1time = p.Mine.gold10time = p.Mine.tokentime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                return Server.Reply(p.Mine);
+            });
+            // F35, a dig: copper (count1 1), silver (count1 10) or gold (count2 1). It is free once the role's VIP row's
+            // cooldown for it has passed since the last free one, else it costs the Mine row's price (ten for silver) in
+            // its currency; each dig finds the row's drop and adds its progress. A dig that finds nothing is 1137.
+            s.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) =>
+            {
+                Player p = session.Player;
+                Mine_Request req = Server.Read<Mine_Request>(body);
+                int digs = req.count2 > 0 ? req.count2 : req.count1;
+                if (p == null || p.Role == null || digs <= 0)
+                    return Server.Error(LoginChain.Failed);
+                int mine = req.count2 > 0 ? 250000007 : 250000001;
+                int kind = req.count2 > 0 ? 3 : req.count1 == 10 ? 2 : 1;
+                int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                int last = kind == 1 ? p.Mine.gold1time : kind == 2 ? p.Mine.gold10time : p.Mine.tokentime;
+                if (now - last >= Config("Vip", "ID", 320000000 + p.Role.viplevel, "CoolDown" + kind))
+                {
+                    if (kind == 1)
+                        p.Mine.gold1time = now;
+                    else if (kind == 2)
+                        p.Mine.gold10time = now;
+                    else
+                        p.Mine.tokentime = now;
+                }
+                else
+                {
+                    int currency = Config("Mine", "ID", mine, "ConsumeCurrency");
+                    int cost = Config("Mine", "ID", mine, "ConsumeNum") * digs;
+                    if (p.Count(currency) < cost)
+                        return Server.Error(LoginChain.Failed);
+                    w.Pay(p, currency, -cost);
+                }
+                ItemList_Response found = new ItemList_Response();
+                for (int i = 0; i < digs; i++)
+                    w.Drop(p, Config("Mine", "ID", mine, "DropItem"), found);
+                p.Mine.element += Config("Mine", "ID", mine, "UnitNum") * digs;
+                if (found.list.Count == 0)
+                    return Server.Error(EmptyMine);
+                return Server.Reply(found);
             });
             // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
             // allow; the reply is the made item with the count made, which the client takes the costs by.

@@ -214,42 +214,6 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F35 abyss mine: the mine's state loads, and what a dig brings goes into the bag and the mine's list.</summary>
-    [Collection("Engine")]
-    public class MineTests
-    {
-        [Fact]
-        public void DigBringsItsItemsAndAnEmptyMineBringsNothing()
-        {
-            ushort errno = 0;
-            Server server = HeroItemHost.LogIn();
-            Mine_Response mine = new Mine_Response();
-            mine.element = 450;
-            server.Register(NetProtocol.CP_LOAD_MINES, (body, session) => Server.Reply(mine));
-            ItemList_Response found = new ItemList_Response();
-            found.list.Add(HeroItemHost.Item(3001, 2));
-            server.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) => errno == 0 ? Server.Reply(found) : Server.Error(errno));
-
-            // AbyssMineLogic: the load as the panel starts, then a gold dig of one.
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_MINES, null);
-            Mine_Request dig = new Mine_Request();
-            dig.count1 = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            GameHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
-
-            AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
-            Assert.Equal(450, data.digElementNum);
-            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-            Assert.Single(data.mItemIdList);
-
-            errno = 1137;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            GameHost.Settle(server);
-            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-            Assert.Single(data.mItemIdList);
-        }
-    }
-
     /// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
     [Collection("Engine")]
     public class HeroGrowthTests

@@ -18,6 +18,13 @@ namespace ItemShop
 
         static int Gold { get { return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD); } }
 
+        /// <summary>Until the main menu is reached: its scene loaded after the first loads, and its view shown.</summary>
+        static void Menu()
+        {
+            Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_MainMenu", 3000));
+            GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 30);
+        }
+
         /// <summary>Taps a button once its panel has started (its listener set).</summary>
         static void Tap(string path)
         {
@@ -42,7 +49,7 @@ namespace ItemShop
                 s.World.AddItem(p, Ore, 5, 0);
                 s.World.AddItem(p, Items.Gold, 100, 0);
             });
-            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            Menu();
             Assert.Equal(100, Gold);
             // MainSceneUiScript's menuItem2 (OnQueueEditBtnClicked): the role system's bag.
             Singleton<SystemMG>.Ins.SetUiSystemState(UiSystemState.RoleSystem);
@@ -77,7 +84,7 @@ namespace ItemShop
                 role = p;
                 s.World.AddItem(p, Items.Gold, 100, 0);
             });
-            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            Menu();
             // MainSceneUiScript.OnStoreBtnClicked.
             UiFactory.Ins.ShowModalUI(UiPrefabName.StorePanel, true, UIEffectType.SwitchIn);
             const string row = "StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/";
@@ -114,7 +121,7 @@ namespace ItemShop
                 role = p;
                 s.World.CreateRole(s.World.Add("other", ""), "Taken");
             });
-            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 3000));
+            Menu();
             List<int> shown = new List<int>();
             MsgPanelBoxDelegate ok = null;
             Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
@@ -140,6 +147,27 @@ namespace ItemShop
             }
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE), 3000));
             Assert.Equal("Newname", role.Role.rolename);
+        }
+
+        /// <summary>F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress.</summary>
+        [Fact]
+        public void F35_MineDigFindsItsDropAndAddsProgress()
+        {
+            GameServer.Player role = null;
+            GameHost.EnterWithRole((s, p) => role = p);
+            Menu();
+            // MainSceneUiScript.OnBtnKuangkengClicked.
+            UiFactory.Ins.ShowUI(UiPrefabName.AbyssMine, false, false, UIEffectType.SwitchIn, true);
+            Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/Slider/SliderLabel") != null
+                && Label("AbyssMine(Clone)/Slider/SliderLabel").text == "0%", 3000));
+            Tap("AbyssMine(Clone)/Mines/Copper/Btn");
+
+            Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/GemLayer/GemItem1/Label") != null, 3000));
+            Assert.Equal("1", Label("AbyssMine(Clone)/GemLayer/GemItem1/Label").text);
+            Assert.Equal(1, role.Count(3001));
+            Assert.Equal(10, role.Mine.element);
+            Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
+            Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
         }
     }
 }
