@@ -18,11 +18,10 @@ namespace ItemShop
 
         static int Gold { get { return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD); } }
 
-        /// <summary>Until the main menu is reached: its scene loaded after the first loads, and its view shown.</summary>
+        /// <summary>Until the main menu shows, its view started (as GameHost.Boot waits).</summary>
         static void Menu()
         {
-            Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_MainMenu", 3000));
-            GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null, 30);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null, 3000));
         }
 
         /// <summary>Taps a button once its panel has started (its listener set).</summary>
@@ -47,13 +46,11 @@ namespace ItemShop
             {
                 role = p;
                 s.World.AddItem(p, Ore, 5, 0);
-                s.World.AddItem(p, Items.Gold, 100, 0);
+                s.World.Pay(p, Items.Gold, 100);
             });
             Menu();
             Assert.Equal(100, Gold);
-            // MainSceneUiScript's menuItem2 (OnQueueEditBtnClicked): the role system's bag.
-            Singleton<SystemMG>.Ins.SetUiSystemState(UiSystemState.RoleSystem);
-            PanelJumpMG.Ins.JumpByPanelType(PanelType.BackPack, null);
+            Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
             const string slot = "BagPanel1(Clone)/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1";
             Assert.True(GameHost.Frames(() => GameObject.Find(slot + "/Label") != null));
             Assert.Equal("5", Label(slot + "/Label").text);
@@ -82,11 +79,10 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.AddItem(p, Items.Gold, 100, 0);
+                s.World.Pay(p, Items.Gold, 100);
             });
             Menu();
-            // MainSceneUiScript.OnStoreBtnClicked.
-            UiFactory.Ins.ShowModalUI(UiPrefabName.StorePanel, true, UIEffectType.SwitchIn);
+            Tap("MainScene(Clone)/Store/Offset/StoreBtn");
             const string row = "StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn2/PriceNode/PriceCount") != null));
             Assert.Equal("50", Label(row + "ItemColumn1/PriceNode/PriceCount").text);
@@ -126,8 +122,7 @@ namespace ItemShop
             MsgPanelBoxDelegate ok = null;
             Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
             Singleton<NotificationMG>.Ins.AddListener<CombatEventData, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message_With_CombatEventData, (data, yes, no) => ok = yes);
-            // MainSceneUiScript.OnCropsBtnClicked.
-            UiFactory.Ins.ShowModalUI(UiPrefabName.MercenaryInfoPanel);
+            Tap("MainScene(Clone)/TopLeft/CropsBtn");
             Tap("MercenaryInfoPanel(Clone)/RenameBtn");
             Assert.Equal("Oldhand", Label("MercenaryInfoPanel(Clone)/MerName").text);
             Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
@@ -156,8 +151,7 @@ namespace ItemShop
             GameServer.Player role = null;
             GameHost.EnterWithRole((s, p) => role = p);
             Menu();
-            // MainSceneUiScript.OnBtnKuangkengClicked.
-            UiFactory.Ins.ShowUI(UiPrefabName.AbyssMine, false, false, UIEffectType.SwitchIn, true);
+            Tap("MainScene(Clone)/Scene/Kuangkeng");
             Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/Slider/SliderLabel") != null
                 && Label("AbyssMine(Clone)/Slider/SliderLabel").text == "0%", 3000));
             Tap("AbyssMine(Clone)/Mines/Copper/Btn");
