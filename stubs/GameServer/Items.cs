@@ -216,7 +216,7 @@ namespace GameServer
                 return Server.Reply(null);
             });
             // F5, BagItemSolt.SellSecondConfirm: each entry names the piece by its itemidx (templateidx field) and a
-            // count; it pays its SellPrice a piece in gold.
+            // count; an unworn one pays its SellPrice a piece in gold.
             s.Register(NetProtocol.CP_SELL_ITEM, (body, session) =>
             {
                 Player p = session.Player;
@@ -224,7 +224,7 @@ namespace GameServer
                 foreach (StoreItem_Request sold in req.item_list)
                 {
                     ItemData_Response item = p == null ? null : p.Item(sold.templateidx);
-                    if (item == null || sold.itemnum <= 0 || item.itemnum < sold.itemnum)
+                    if (item == null || item.herotid != 0 || sold.itemnum <= 0 || item.itemnum < sold.itemnum)
                         return Server.Error(LoginChain.Failed);
                 }
                 foreach (StoreItem_Request sold in req.item_list)
