@@ -183,14 +183,39 @@ namespace GameServer
                 p.Role.rolename = name;
                 return Server.Reply(null);
             });
-            // F3, HeadIconSlot: a head icon of the MercenaryHead rows becomes the role's.
+            // F3, HeadIconSlot: an unlocked head icon becomes the role's.
             s.Register(NetProtocol.CP_ROLE_CHANGE_AVATAR, (body, session) =>
             {
                 Player p = session.Player;
                 int avatar = Server.Read<ChangeAvatar_Request>(body).avatar;
-                if (p == null || p.Role == null || Config("MercenaryHead", "ID", avatar, "ID") == 0)
+                if (p == null || p.Role == null || !p.Avatars.avatar_list.Contains(avatar))
                     return Server.Error(LoginChain.Failed);
                 p.Role.avatar = avatar;
+                return Server.Reply(null);
+            });
+            // F3, HeadIconSlot.SecondConfirmUnlockAvatar: a MercenaryHead row unlocked as HeadIconSlot judges it: a hero
+            // icon (HeadType 1) by owning hero UlockID at quality UlockNum, a system icon by paying UlockNum of item
+            // UlockID.
+            s.Register(NetProtocol.CP_ROLE_UNLOCK_AVATAR, (body, session) =>
+            {
+                Player p = session.Player;
+                int avatar = Server.Read<UnlockAvatar_Request>(body).avatar;
+                int need = Config("MercenaryHead", "ID", avatar, "UlockID");
+                int num = Config("MercenaryHead", "ID", avatar, "UlockNum");
+                if (p == null || Config("MercenaryHead", "ID", avatar, "ID") == 0 || p.Avatars.avatar_list.Contains(avatar))
+                    return Server.Error(LoginChain.Failed);
+                if (Config("MercenaryHead", "ID", avatar, "HeadType") == 1)
+                {
+                    if (!p.Heroes.Exists(h => h.herotid == need && h.quality >= num))
+                        return Server.Error(LoginChain.Failed);
+                }
+                else if (need != 0 && num > 0)
+                {
+                    if (p.Count(need) < num)
+                        return Server.Error(LoginChain.Failed);
+                    w.Take(p, p.Stack(need), num);
+                }
+                p.Avatars.avatar_list.Add(avatar);
                 return Server.Reply(null);
             });
             // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's

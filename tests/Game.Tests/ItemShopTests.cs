@@ -105,11 +105,12 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F3: the profile shows the role; a rename with no name is stopped by the panel, one to another role's name is
-        /// refused by the server (1053), and a free one renames the role and logs out.
+        /// F3: the profile shows the role; the start hero's head icon is unlocked and worn; a rename with no name is stopped
+        /// by the panel, one to another role's name is refused by the server (1053), and a free one renames the role and
+        /// logs out.
         /// </summary>
         [Fact]
-        public void F3_ProfileRenamesTheRoleButNotToAnEmptyOrATakenName()
+        public void F3_ProfileChangesTheHeadIconAndRenamesTheRoleButNotToAnEmptyOrATakenName()
         {
             GameServer.Player role = null;
             GameHost.EnterWithRole((s, p) =>
@@ -123,8 +124,25 @@ namespace ItemShop
             Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
             Singleton<NotificationMG>.Ins.AddListener<CombatEventData, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message_With_CombatEventData, (data, yes, no) => ok = yes);
             Tap("MainScene(Clone)/TopLeft/CropsBtn");
-            Tap("MercenaryInfoPanel(Clone)/RenameBtn");
+            Tap("MercenaryInfoPanel(Clone)/ReheadBtn");
             Assert.Equal("Oldhand", Label("MercenaryInfoPanel(Clone)/MerName").text);
+
+            // The hero icon that the start hero unlocks: a first tap unlocks it, a second makes it the role's.
+            const string icon = "ReheadIconPanel(Clone)/AllIcons/GridLayer/HeadIconItem(Clone)0/HeadIconItemSlot2";
+            Assert.True(GameHost.Frames(() => GameObject.Find("ReheadIconPanel(Clone)/BackBtn") != null
+                && UIEventListener.Get(GameObject.Find("ReheadIconPanel(Clone)/BackBtn")).onClick != null));
+            GameHost.Frames(() => false, 1);
+            GameHost.Tap("ReheadIconPanel(Clone)/Tabs/Hero");
+            Assert.True(GameHost.Frames(() => GameObject.Find(icon) != null));
+            GameHost.Tap(icon);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_lstActiveHeadIconlist.Contains(3), 3000));
+            GameHost.Tap(icon);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.headIconID == 3, 3000));
+            Assert.Equal(3, role.Role.avatar);
+            Assert.Contains(3, role.Avatars.avatar_list);
+            Tap("ReheadIconPanel(Clone)/BackBtn");
+
+            Tap("MercenaryInfoPanel(Clone)/RenameBtn");
             Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
             Assert.Contains(210000028, shown);
 

@@ -7,3 +7,5 @@ INSERT INTO "Shop" VALUES (3, 1002, 4, 120600001, 80, 1, '', '', '', '', 0);
 INSERT INTO "Mine" VALUES (250000001, 120600001, 20, 10, 2);
 INSERT INTO "Mine" VALUES (250000007, 120601001, 20, 30, 2);
 INSERT INTO "ItemDrop" VALUES (2, 0, 1, 3001, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+-- A hero head icon (HeadType 1) that the start hero (100100001) unlocks from quality 1.
+INSERT INTO "MercenaryHead" VALUES (3, 1, 'HeroHead', 'Knight', 1, 1, 100100001, 1, 0);
