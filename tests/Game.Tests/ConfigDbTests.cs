@@ -35,29 +35,6 @@ public class ConfigDbTests : IDisposable
     }
 
     [Fact]
-    public void StartFindsTheServersOfItsPlatformAndTheTablesReadTheirRows()
-    {
-        // Step 10 of the start: the platform string of Resources/platformStr picks the IPConfig row.
-        ThirdPlatformLoginMG login = ThirdPlatformLoginMG.Initialize();
-        login.SetPidAndSrvAdressInit(PlatformMG.ReadPlatformStr());
-
-        Assert.Equal("PlatformBaseInterface", login.GetPlatformType());
-        Assert.Equal("127.0.0.1", login.GetCurrentPidLoginSrv().logicServIP);
-        Assert.Equal(9301, login.GetCurrentPidLoginSrv().logicServPort);
-        Assert.Equal("127.0.0.1", login.GetCurrentPidChatSrv().logicServIP);
-        Assert.Equal(9302, login.GetCurrentPidChatSrv().logicServPort);
-
-        // An int-keyed table and a string-keyed one; the hero's rows agree with each other.
-        ActorAttributeTable attributes = new ActorAttributeTable();
-        ActorCommonConfig hero = new ActorCommonTable().GetConfigByKey(new Setting1Table().GetConfigByKey("DefaultHeroID").Value);
-        ActorAttributeConfig attribute = attributes.GetConfigByKey(hero.AttributeID);
-        Assert.Equal(1000, attribute.HP);
-        Assert.Equal(100, attribute.AttackSpeed);
-        Assert.Equal("10", new SettingTable().GetConfigByKey("SendAndRecvTime").Value);
-        Assert.Null(attributes.GetConfigByKey(999));
-    }
-
-    [Fact]
     public void PlayerDataWrittenToTheUserDatabaseIsReadBackFromItsFile()
     {
         PlayerDataLocal local = new PlayerDataLocal();

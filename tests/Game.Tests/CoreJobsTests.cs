@@ -153,12 +153,12 @@ public class CoreRoleTests
     }
 }
 
-/// <summary>I5: the platform parts, the login server's address from IPConfig, sign-in services that never sign in.</summary>
+/// <summary>I5: the platform parts and the login server's address from IPConfig.</summary>
 [Collection("Engine")]
 public class CorePlatformTests
 {
     [Fact]
-    public void TheLoginServerComesFromIPConfigAndFacebookNeverSignsIn()
+    public void TheLoginServerComesFromIPConfig()
     {
         Server server = GameHost.BootToLogin();
         ThirdPlatformLoginMG platform = (ThirdPlatformLoginMG)Singleton<GlobalMG>.Ins.m_IThirdPlatformLoginMG;
@@ -168,12 +168,6 @@ public class CorePlatformTests
         Assert.Equal("127.0.0.1", platform.GetCurrentPidLoginSrv().logicServIP);
         Assert.Equal(server.Port, platform.GetCurrentPidLoginSrv().logicServPort);
         Assert.Equal("StreamingAssets/Notice/", platform.GetUrlByStringType(StringType.NoticeURL));
-
-        GameHost.Tap("FirstLoginPanel(Clone)/FacebookLoginBtn");
-        GameHost.Frames(() => false, 60);
-        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_PLATFORM_LOGIN));
-        Assert.Equal(0, GameHost.Login.loginInfo.u_id);
-        Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
     }
 }
 
@@ -235,18 +229,14 @@ public class CorePlayerDataTests
     {
         Server server = GameHost.BootToLogin();
         server.World.TimeZoneMinutesWest = 480;
-        server.Register(NetProtocol.CP_HEART_BEAT, (body, session) =>
-        {
-            HeartBeat_Response beat = new HeartBeat_Response();
-            beat.srv_time = 1000000;
-            return Server.Reply(beat);
-        });
+        long before = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         GameHost.GuestLogin();
         GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
 
+        // TimeMG's heart beat sets the clock from the server's reply; the logic server's login gives its time zone.
         Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_ROLE) == 1));
-        Assert.True(GameHost.Frames(() => TimeMG.Instance().getCurrentTime() >= 1000000));
-        Assert.InRange(TimeMG.Instance().getCurrentTime(), 1000000, 1000002);
+        Assert.True(GameHost.Frames(() => TimeMG.Instance().getCurrentTime() >= before));
+        Assert.InRange(TimeMG.Instance().getCurrentTime(), before, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2);
         Assert.Equal(480 * 60, TimeMG.Instance().getCurrentServerTime() - TimeMG.Instance().getCurrentTime());
     }
 

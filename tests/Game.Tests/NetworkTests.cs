@@ -19,19 +19,6 @@ public class NetworkTests : IDisposable
     }
 
     [Fact]
-    public void HeartBeatGoesOutAndItsReplySetsTheClock()
-    {
-        long before = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
-        // TimeMG sends CP_HEART_BEAT on its first frame; CP_HEART_BEAT_Handler hands the reply to it.
-        TimeMG clock = TimeMG.Instance();
-        Assert.True(GameHost.Frames(() => clock.getCurrentTime() >= before));
-
-        Assert.Contains(m_Server.Received, r => r.Key == NetProtocol.CP_HEART_BEAT && r.Value == null);
-        Assert.InRange(clock.getCurrentTime(), before, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2);
-    }
-
-    [Fact]
     public void ReplyWithAnErrorNumberChangesNothingAndTheNextRequestGoesOut()
     {
         m_Server.Register(NetProtocol.CP_HEART_BEAT, (body, session) => Server.Error(7));

@@ -77,8 +77,10 @@ public class StartTests : IDisposable
         GameHost.Frames(() => DynamicResourceMG.Ins.DownLoadFinished, 30);
 
         Assert.True(DynamicResourceMG.Ins.DownLoadFinished);
-        Assert.Equal("1.0", PlayerPrefs.GetString("Version"));
-        Assert.Equal(0, PlayerPrefs.GetInt("SubVersion"));
+        // The update panel showed the check through: already the newest at 100%, then finished.
+        UpdatePanelScript panel = GameObject.Find("UpdatePanel(Clone)").GetComponent<UpdatePanelScript>();
+        Assert.Equal("100%", panel.PercentLabel.text);
+        Assert.Equal("更新完成", panel.InstructLabel.text);
         // Nothing was downloaded, so a prefab comes from Resources (a plain prefab file there).
         GameObject prefab = DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/LoadPanel/MoreMsgPanel") as GameObject;
         Assert.NotNull(prefab.GetComponent<MoreMessageSpin>());
