@@ -100,18 +100,6 @@ namespace GameServer
             to.FriendLogs.Add(log);
         }
 
-        /// <summary>Adds <paramref name="num"/> to the role's stack of an item (a new stack when it has none) and gives the change, as the client adds it.</summary>
-        public ItemData_Response Give(Player p, int templateidx, int num)
-        {
-            ItemData_Response stack = p.Items.Find(i => i.templateidx == templateidx && i.herotid == 0) ?? AddItem(p, templateidx, 0, 0);
-            stack.itemnum += num;
-            ItemData_Response change = new ItemData_Response();
-            change.itemidx = stack.itemidx;
-            change.templateidx = templateidx;
-            change.itemnum = num;
-            return change;
-        }
-
         public Email_Response NewMail(Player to, Player from, string title, string text, int templateidx, int num)
         {
             Email_Response mail = new Email_Response();
