@@ -458,15 +458,6 @@ namespace GameServer
             return m;
         }
 
-        static bool Take(Player p, int templateidx, int num)
-        {
-            ItemData_Response stack = p.Items.Find(i => i.templateidx == templateidx && i.herotid == 0);
-            if (stack == null || stack.itemnum < num)
-                return false;
-            stack.itemnum -= num;
-            return true;
-        }
-
         // The guild: the list by rank, founding one, applying to one (a guild led by one of the stand-in's own roles takes
         // the applicant at once; a player's guild has its president review it), its members, notice and log, gifts.
         static void RegisterGuild(Server s, World w)
@@ -618,15 +609,22 @@ namespace GameServer
                 List<GuildDonate_Request> gifts = Server.Read<GuildDonate_List>(body).list;
                 if (g == null || gifts.Count == 0)
                     return Server.Error(LoginChain.Failed);
+                List<int> rows = new List<int>();
                 foreach (GuildDonate_Request gift in gifts)
                 {
                     int row = 0;
                     while (row < GuildGifts.GetLength(0) && GuildGifts[row, 0] != gift.tid)
                         row++;
-                    if (row == GuildGifts.GetLength(0) || gift.num <= 0 || !Take(p, GuildGifts[row, 1], gift.num))
+                    ItemData_Response stack = row == GuildGifts.GetLength(0) ? null : p.Stack(GuildGifts[row, 1]);
+                    if (stack == null || gift.num <= 0 || stack.itemnum < gift.num)
                         return Server.Error(LoginChain.Failed);
-                    g.Info.guildexp += GuildGifts[row, 2] * gift.num;
-                    p.Guild.contribution += GuildGifts[row, 3] * gift.num;
+                    rows.Add(row);
+                }
+                for (int i = 0; i < gifts.Count; i++)
+                {
+                    w.Take(p, p.Stack(GuildGifts[rows[i], 1]), gifts[i].num);
+                    g.Info.guildexp += GuildGifts[rows[i], 2] * gifts[i].num;
+                    p.Guild.contribution += GuildGifts[rows[i], 3] * gifts[i].num;
                 }
                 return Server.Reply(g.Info);
             });
