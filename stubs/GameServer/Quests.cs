@@ -1,15 +1,275 @@
 // Stand-in for the game server's answers to the quests, achievements, sign-in, activities, VIP, prayer and settings (F27-F32, F34, F38),
-// each computed from the request and the role's state in the World.
+// each computed from the request and the role's state in the World; rewards and costs come from the shipped config rows.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Cmd;
+using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
 {
+    public partial class Player
+    {
+        /// <summary>The day (UTC) the daily quests were last handed out, the dailies rewarded and the refreshes used that day.</summary>
+        public DateTime DailyDay;
+        public int DailyCount;
+        public int DailyReset;
+    }
+
+    public partial class World
+    {
+        /// <summary>
+        /// A bag entry of <paramref name="templateidx"/> grows by <paramref name="num"/> (a new one when the role has none
+        /// not worn); the answer is what the client adds: the entry's id with the change.
+        /// </summary>
+        public ItemData_Response Give(Player p, int templateidx, int num)
+        {
+            ItemData_Response change = null;
+            foreach (ItemData_Response item in p.Items)
+            {
+                if (item.templateidx == templateidx && item.herotid == 0)
+                {
+                    item.itemnum += num;
+                    change = new ItemData_Response();
+                    change.itemidx = item.itemidx;
+                    change.templateidx = templateidx;
+                    change.uid = p.Uid;
+                    change.itemnum = num;
+                    break;
+                }
+            }
+            if (change == null)
+            {
+                ItemData_Response added = AddItem(p, templateidx, num, 0);
+                change = new ItemData_Response();
+                change.itemidx = added.itemidx;
+                change.templateidx = templateidx;
+                change.uid = p.Uid;
+                change.itemnum = num;
+            }
+            if (p.Items.Find(i => i.itemidx == change.itemidx).itemnum <= 0)
+                p.Items.RemoveAll(i => i.itemidx == change.itemidx);
+            return change;
+        }
+
+        /// <summary>How many of <paramref name="templateidx"/> the role holds.</summary>
+        public int Count(Player p, int templateidx)
+        {
+            int n = 0;
+            foreach (ItemData_Response item in p.Items)
+            {
+                if (item.templateidx == templateidx)
+                    n += item.itemnum;
+            }
+            return n;
+        }
+    }
+
+    /// <summary>The shipped config data, as the client reads it: ConfigDB.sql and Config/*.sql, by name, in one database.</summary>
+    public static class Config
+    {
+        static SqliteConnection s_Db;
+
+        /// <summary>The rows of <paramref name="sql"/> (taking <paramref name="args"/> as $0, $1, ...), each as its columns.</summary>
+        public static List<object[]> Rows(string sql, params object[] args)
+        {
+            lock (typeof(Config))
+            {
+                if (s_Db == null)
+                    s_Db = Open();
+                SqliteCommand command = s_Db.CreateCommand();
+                command.CommandText = sql;
+                for (int i = 0; i < args.Length; i++)
+                    command.Parameters.AddWithValue("$" + i, args[i]);
+                List<object[]> rows = new List<object[]>();
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
+                return rows;
+            }
+        }
+
+        public static int Int(string sql, params object[] args)
+        {
+            List<object[]> rows = Rows(sql, args);
+            return rows.Count == 0 || rows[0][0] is DBNull ? 0 : Convert.ToInt32(rows[0][0]);
+        }
+
+        static SqliteConnection Open()
+        {
+            string dir = null;
+            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null && dir == null; d = d.Parent)
+            {
+                if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
+                    dir = Path.Combine(d.FullName, "003_DragonBone", "StreamingAssets", "Database");
+            }
+            SqliteConnection db = new SqliteConnection("Data Source=:memory:");
+            db.Open();
+            List<string> files = new List<string>(Directory.GetFiles(Path.Combine(dir, "Config"), "*.sql"));
+            files.Sort(StringComparer.Ordinal);
+            files.Insert(0, Path.Combine(dir, "ConfigDB.sql"));
+            foreach (string file in files)
+            {
+                SqliteCommand command = db.CreateCommand();
+                command.CommandText = File.ReadAllText(file);
+                command.ExecuteNonQuery();
+            }
+            return db;
+        }
+    }
+
     public static class Quests
     {
+        /// <summary>The error a request not allowed gets (the client's handlers check only that it is not 0).</summary>
+        public const ushort Refused = 1;
+        public const int TokenTid = 120601001;
+
         public static void Register(Server s)
         {
+            // F27 quests: the quests taken are kept until rewarded; the dailies start again each day.
+            s.Register(NetProtocol.CP_LOAD_DAILY, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(Daily(session.Player));
+            });
+            s.Register(NetProtocol.CP_TAKE_TASK, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                TaskIdxList taken = Server.Read<TaskIdxList>(body);
+                foreach (TaskIdx idx in taken.list)
+                {
+                    if (Config.Int("SELECT COUNT(*) FROM Quest WHERE ID = $0", idx.taskid) == 0 || p.Tasks.finishs.Contains(idx.taskid))
+                        return Server.Error(Refused);
+                }
+                foreach (TaskIdx idx in taken.list)
+                {
+                    if (p.Tasks.tasks.Find(t => t.taskidx == idx.taskid) == null)
+                    {
+                        Task task = new Task();
+                        task.taskidx = idx.taskid;
+                        p.Tasks.tasks.Add(task);
+                    }
+                }
+                return Server.Reply(taken);
+            });
+            s.Register(NetProtocol.CP_REWARD_TASK, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                List<TaskIdx> one = new List<TaskIdx>();
+                one.Add(Server.Read<TaskIdx>(body));
+                return Reward(s.World, session.Player, one);
+            });
+            s.Register(NetProtocol.CP_REWARD_TASKLIST, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Reward(s.World, session.Player, Server.Read<TaskIdxList>(body).list);
+            });
+            // Finishing a quest at once costs FinishQuestCost tokens.
+            s.Register(NetProtocol.CP_FINISH_TASK, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FinishQuestCost'");
+                if (p.Tasks.tasks.Find(t => t.taskidx == Server.Read<TaskIdx>(body).taskid) == null || s.World.Count(p, TokenTid) < cost)
+                    return Server.Error(Refused);
+                s.World.Give(p, TokenTid, -cost);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_ADANDON_TASK, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<TaskIdx>(body).taskid;
+                if (p.Tasks.tasks.RemoveAll(t => t.taskidx == id) == 0)
+                    return Server.Error(Refused);
+                return Server.Reply(null);
+            });
+            // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
+            s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                Daily(p);
+                int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'RefreshQuestCost'");
+                if (p.DailyReset >= 3)
+                {
+                    if (s.World.Count(p, TokenTid) < cost)
+                        return Server.Error(Refused);
+                    s.World.Give(p, TokenTid, -cost);
+                }
+                p.DailyReset++;
+                return Server.Reply(Daily(p));
+            });
+        }
+
+        /// <summary>Today's daily quests (those rewarded today in state 3); a new day drops yesterday's.</summary>
+        static DailyTask Daily(Player p)
+        {
+            List<object[]> dailies = Config.Rows("SELECT ID FROM Quest WHERE QuestType = 3 AND Showtype <> 2 ORDER BY ID");
+            if (p.DailyDay != DateTime.UtcNow.Date)
+            {
+                p.DailyDay = DateTime.UtcNow.Date;
+                p.DailyCount = 0;
+                p.DailyReset = 0;
+                foreach (object[] row in dailies)
+                {
+                    int id = Convert.ToInt32(row[0]);
+                    p.Tasks.finishs.Remove(id);
+                    p.Tasks.tasks.RemoveAll(t => t.taskidx == id);
+                }
+            }
+            DailyTask daily = new DailyTask();
+            daily.count = p.DailyCount;
+            daily.total = dailies.Count;
+            daily.reset = p.DailyReset;
+            foreach (object[] row in dailies)
+            {
+                TaskState state = new TaskState();
+                state.taskidx = Convert.ToInt32(row[0]);
+                state.state = p.Tasks.finishs.Contains(state.taskidx) ? 3 : p.Tasks.tasks.Exists(t => t.taskidx == state.taskidx) ? 2 : 1;
+                daily.list.Add(state);
+            }
+            return daily;
+        }
+
+        /// <summary>Each quest named, taken and not yet rewarded, pays its config row's rewards and counts as finished.</summary>
+        static KeyValuePair<ushort, object> Reward(World world, Player p, List<TaskIdx> list)
+        {
+            foreach (TaskIdx idx in list)
+            {
+                if (p.Tasks.tasks.Find(t => t.taskidx == idx.taskid) == null)
+                    return Server.Error(Refused);
+            }
+            ItemList_Response paid = new ItemList_Response();
+            foreach (TaskIdx idx in list)
+            {
+                p.Tasks.tasks.RemoveAll(t => t.taskidx == idx.taskid);
+                p.Tasks.finishs.Add(idx.taskid);
+                object[] row = Config.Rows("SELECT QuestType, RewardItem1, RewardData1, RewardItem2, RewardData2, RewardItem3, RewardData3, RewardItem4, RewardData4 FROM Quest WHERE ID = $0", idx.taskid)[0];
+                if (Convert.ToInt32(row[0]) == 3)
+                    p.DailyCount++;
+                for (int i = 1; i < row.Length; i += 2)
+                {
+                    if (Convert.ToInt32(row[i]) != 0)
+                        paid.list.Add(world.Give(p, Convert.ToInt32(row[i]), Convert.ToInt32(row[i + 1])));
+                }
+            }
+            return Server.Reply(paid);
         }
     }
 }

@@ -1,0 +1,6 @@
+-- g (quests, achievements, sign-in, activities, VIP, prayer, settings): rows added for those jobs.
+-- A second daily quest, on corps level 1, paying 5 tokens.
+INSERT INTO "GameEvent" VALUES (3002, 1, 0, 1);
+INSERT INTO "Quest" VALUES (3002, 3, 0, 2, 'Quest', 'Daily', 'Quest_Name_3002', 'Quest_Name_3002', 'Quest_Name_3002', '', 0, 1, 0, 3002, 120601001, 5, 0, 0, 0, 0, 0, 0, 0, 1);
+INSERT INTO "Localication" VALUES ('Quest_Name_3001', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5');
+INSERT INTO "Localication" VALUES ('Quest_Name_3002', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1');

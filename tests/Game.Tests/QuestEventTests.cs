@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using Cmd;
+using GameServer;
+using Net;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Quests, prayer, settings, VIP and energy, sign-in, achievements, activities (jobs F27, F34, F38, F32, F30, F28, F31):
+/// a returning role enters the main menu against the game server's stand-in, opens each job from its entry and acts.
+/// </summary>
+[Collection("Engine")]
+public class QuestEventTests
+{
+    const int Gold = 120600001, Token = 120601001;
+
+    /// <summary>A returning role (what <paramref name="setup"/> gives it on the server) at the main menu, its loads answered.</summary>
+    static Server Menu(Action<Server, GameServer.Player> setup = null)
+    {
+        Server server = GameHost.EnterWithRole(setup);
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        GameHost.Settle(server);
+        return server;
+    }
+
+    static GameServer.Player Role(Server server)
+    {
+        return server.World.Players[GameHost.Login.loginInfo.u_id];
+    }
+
+    static int Currency(ResourceType type)
+    {
+        return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(type);
+    }
+
+    /// <summary>The children of a list under <paramref name="path"/> that carry <typeparamref name="T"/>, active ones only.</summary>
+    static T[] Cells<T>(string path) where T : Component
+    {
+        GameObject list = GameObject.Find(path);
+        return list == null ? new T[0] : Enumerable.Range(0, list.transform.childCount).Select(i => list.transform.GetChild(i))
+            .Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<T>()).Where(c => c != null).ToArray();
+    }
+
+    [Fact]
+    public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
+    {
+        Server server = Menu();
+        // The menu's third item opens the quest panel; the daily page lists both dailies, the one on corps level 1 achieved.
+        UiFactory.Ins.ShowModalUI(UiPrefabName.QuestPanel);
+        GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
+        QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
+        Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
+
+        UICamera.Click(cell.AchieveBtn);
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 1));
+        Assert.Null(Singleton<QuestMG>.Ins.GetQuestData(3002));
+        // The server counts it rewarded today: a second claim of it is refused and pays nothing.
+        Assert.Contains(3002, Role(server).Tasks.finishs);
+        Singleton<QuestMG>.Ins.QueryRewardQuest(3002);
+        GameHost.Settle(server);
+        Assert.Equal(5, Currency(ResourceType.TOKEN));
+    }
+}
