@@ -15,6 +15,9 @@ namespace GameServer
         public DateTime DailyDay;
         public int DailyCount;
         public int DailyReset;
+        /// <summary>Each prayer's state: the day's uses (count), the single prayers made (total), when it is free again (timestamp).</summary>
+        public Dictionary<int, Blessing> Blessings = new Dictionary<int, Blessing>();
+        public DateTime BlessingDay;
     }
 
     public partial class World
@@ -198,6 +201,61 @@ namespace GameServer
                     return Server.Error(Refused);
                 return Server.Reply(null);
             });
+            // F34 prayer: a free prayer once its cooldown is over (ispay 1), else its price in its item (the VIP price
+            // when ischeck is 2), within the day's limit; it gives the drop of its sub-prayer (QidaoAll).
+            s.Register(NetProtocol.CP_LOAD_BLESSING, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(Blessings(session.Player));
+            });
+            s.Register(NetProtocol.CP_SELF_BLESSING, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                Blessing_Request req = Server.Read<Blessing_Request>(body);
+                Blessings(p);
+                List<object[]> qidao = Config.Rows("SELECT SubType, FreeCd, QidaoNeedItem, QidaoItemNum, DayTimeLimit, Vip1QidaoItemNum FROM Qidao WHERE ID = $0", req.templateidx);
+                List<object[]> sub = Config.Rows("SELECT SubType, FreeItemDrop, ItemDrop FROM QidaoAll WHERE ID = $0", req.subclassidx);
+                if (qidao.Count == 0 || sub.Count == 0 || Convert.ToInt32(sub[0][0]) != Convert.ToInt32(qidao[0][0]))
+                    return Server.Error(Refused);
+                Blessing state = p.Blessings[req.templateidx];
+                int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                int limit = Convert.ToInt32(qidao[0][4]), freeCd = Convert.ToInt32(qidao[0][1]), needItem = Convert.ToInt32(qidao[0][2]);
+                if (limit != 0 && state.count >= limit)
+                    return Server.Error(Refused);
+                bool free = req.ispay == 1;
+                if (free && (freeCd == 0 || state.timestamp > now))
+                    return Server.Error(Refused);
+                if (!free)
+                {
+                    int price = Convert.ToInt32(qidao[0][req.ischeck == 2 && p.Role.viplevel >= 1 ? 5 : 3]);
+                    if (needItem == 0 || s.World.Count(p, needItem) < price)
+                        return Server.Error(Refused);
+                    s.World.Give(p, needItem, -price);
+                }
+                else
+                    state.timestamp = now + freeCd;
+                state.count++;
+                state.total++;
+                return Server.Reply(Drop(s.World, p, Convert.ToInt32(sub[0][free ? 1 : 2])));
+            });
+            // A hero card of a hero the role has turns into that hero's fragments (HeroReword, keyed by the card plus 319493000).
+            s.Register(NetProtocol.CP_CONVERT_HEROCARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int card = Server.Read<TemplateIdx_Request>(body).templateidx;
+                List<object[]> reword = Config.Rows("SELECT ActorHeroID, ConsumeItemID, ConsumeItemNum FROM HeroReword WHERE ID = $0", card + 319493000);
+                if (reword.Count == 0 || s.World.Count(p, card) < 1 || !p.Heroes.Exists(h => h.herotid == Convert.ToInt32(reword[0][0])))
+                    return Server.Error(Refused);
+                s.World.Give(p, card, -1);
+                ItemList_Response fragments = new ItemList_Response();
+                fragments.list.Add(s.World.Give(p, Convert.ToInt32(reword[0][1]), Convert.ToInt32(reword[0][2])));
+                return Server.Reply(fragments);
+            });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
             s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>
             {
@@ -215,6 +273,46 @@ namespace GameServer
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
             });
+        }
+
+        /// <summary>The role's state of each prayer of the config; a new day clears the day's uses.</summary>
+        static BlessingList Blessings(Player p)
+        {
+            if (p.BlessingDay != DateTime.UtcNow.Date)
+            {
+                p.BlessingDay = DateTime.UtcNow.Date;
+                foreach (Blessing b in p.Blessings.Values)
+                    b.count = 0;
+            }
+            BlessingList list = new BlessingList();
+            foreach (object[] row in Config.Rows("SELECT ID FROM Qidao ORDER BY ID"))
+            {
+                int id = Convert.ToInt32(row[0]);
+                if (!p.Blessings.ContainsKey(id))
+                {
+                    Blessing b = new Blessing();
+                    b.templateidx = id;
+                    p.Blessings[id] = b;
+                }
+                list.list.Add(p.Blessings[id]);
+            }
+            return list;
+        }
+
+        static readonly Random s_Random = new Random();
+
+        /// <summary>What an ItemDrop row gives: each of its items whose rate (of 10000) comes up, DropNum to DropNumMax of it.</summary>
+        static ItemList_Response Drop(World world, Player p, int dropId)
+        {
+            ItemList_Response drop = new ItemList_Response();
+            List<object[]> rows = Config.Rows("SELECT * FROM ItemDrop WHERE ID = $0", dropId);
+            for (int i = 3; rows.Count > 0 && i + 3 < rows[0].Length; i += 5)
+            {
+                int tid = Convert.ToInt32(rows[0][i]), num = Convert.ToInt32(rows[0][i + 1]), max = Convert.ToInt32(rows[0][i + 2]);
+                if (tid != 0 && s_Random.Next(10000) < Convert.ToInt32(rows[0][i + 3]))
+                    drop.list.Add(world.Give(p, tid, max > num ? s_Random.Next(num, max + 1) : num));
+            }
+            return drop;
         }
 
         /// <summary>Today's daily quests (those rewarded today in state 3); a new day drops yesterday's.</summary>

@@ -63,4 +63,40 @@ public class QuestEventTests
         GameHost.Settle(server);
         Assert.Equal(5, Currency(ResourceType.TOKEN));
     }
+
+    /// <summary>The prayer panel's cell showing the prayer <paramref name="id"/>.</summary>
+    static PrayerCellUIScript Prayer(int id)
+    {
+        return Cells<PrayerCellUIScript>("PrayerPanel(Clone)/Scroll/PrayerList").FirstOrDefault(c => c.TitleLabel.text == Localization.instance.Get(Singleton<ConfigMG>.Ins.m_QidaoTable.GetConfigByKey(id).NameKey));
+    }
+
+    static int Bag(int template)
+    {
+        return Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(template);
+    }
+
+    [Fact]
+    public void F34_TheFreePrayerGivesItsDrawAndCoolsDownAndTheOtherNeedsTokens()
+    {
+        Server server = Menu();
+        // The menu's QiDao button asks for the blessings again; that reply opens the prayer panel.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_BLESSING, null);
+        Assert.True(GameHost.Frames(() => Prayer(500000002) != null));
+        PrayerCellUIScript free = Prayer(500000001);
+        Assert.False(free.FreeCdLabel.gameObject.activeSelf);
+
+        // Three ore and a card of the start hero, which the role has: the card goes back for its ten fragments.
+        UICamera.Click(free.PrayerBtn);
+        Assert.True(GameHost.Frames(() => Bag(4001) == 10));
+        Assert.Equal(new[] { 3, 0 }, new[] { Bag(2001), Bag(6001) });
+        Assert.NotNull(GameObject.Find("PrayerAwardPanel(Clone)"));
+        Assert.NotNull(GameObject.Find("HireHeroSuccess(Clone)"));
+        Assert.True(free.FreeCdLabel.gameObject.activeSelf);
+
+        // Cooling down and the role has no tokens: neither prayer goes out.
+        UICamera.Click(free.PrayerBtn);
+        UICamera.Click(Prayer(500000002).PrayerBtn);
+        GameHost.Settle(server);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_SELF_BLESSING));
+    }
 }
