@@ -368,29 +368,3 @@ public class CoreMainSceneTests
         Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
     }
 }
-
-/// <summary>F38: the sound switch, kept across a logout.</summary>
-[Collection("Engine")]
-public class CoreSettingsTests
-{
-    [Fact]
-    public void TheSoundSwitchIsSavedAndReadAgainAfterALogout()
-    {
-        GameHost.BootToLogin();
-        ISetController before = Singleton<GlobalMG>.Ins.m_SetController;
-        Assert.Equal("on", before.GetSoundString());
-        Assert.False(SoundManager.Ins.IsPause);
-
-        // As the settings panel's sound switch does.
-        SoundManager.Ins.IsPause = true;
-        before.SetSoundString("off");
-        before.SaveSetInfo();
-        SoundManager.Ins.IsPause = false;
-
-        SetPanelLogic.Logout(2);
-        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE)
-            && Singleton<GlobalMG>.Ins.m_SetController != before));
-        Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
-        Assert.True(SoundManager.Ins.IsPause);
-    }
-}

@@ -24,6 +24,13 @@ public class QuestEventTests
         return server;
     }
 
+    /// <summary>The button is shown and its panel has started (its tap is listened to).</summary>
+    static bool Live(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go != null && UIEventListener.Get(go).onClick != null;
+    }
+
     static GameServer.Player Role(Server server)
     {
         return server.World.Players[GameHost.Login.loginInfo.u_id];
@@ -98,5 +105,31 @@ public class QuestEventTests
         UICamera.Click(Prayer(500000002).PrayerBtn);
         GameHost.Settle(server);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_SELF_BLESSING));
+    }
+
+    [Fact]
+    public void F38_TheSoundSwitchIsSavedAndShownOffAfterALogoutAndTheBugBoxHidesTheWayBack()
+    {
+        Menu();
+        // The menu's seventh item opens the settings; the sound is on.
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
+        Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
+        Assert.True(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
+        GameHost.Tap("SetPanel(Clone)/SoundcheckBox");
+        Assert.True(SoundManager.Ins.IsPause);
+
+        GameHost.Tap("SetPanel(Clone)/BugCommit");
+        Assert.True(GameHost.Frames(() => Live("BugCommitBox(Clone)/Cancelbtn")));
+        Assert.False(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
+        GameHost.Tap("BugCommitBox(Clone)/Cancelbtn");
+        Assert.True(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
+
+        // The logout's confirmation, then the start again: the saved switch is read back.
+        SetPanelLogic.Logout(2);
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE) && SoundManager.Ins.IsPause));
+        Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
+        Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
+        Assert.False(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
     }
 }
