@@ -18,6 +18,8 @@ namespace GameServer
         /// <summary>Each prayer's state: the day's uses (count), the single prayers made (total), when it is free again (timestamp).</summary>
         public Dictionary<int, Blessing> Blessings = new Dictionary<int, Blessing>();
         public DateTime BlessingDay;
+        /// <summary>The energy purchases of the day (energycount) and that day (updatetime).</summary>
+        public VIPData Vip = new VIPData();
     }
 
     public partial class World
@@ -132,7 +134,7 @@ namespace GameServer
     {
         /// <summary>The error a request not allowed gets (the client's handlers check only that it is not 0).</summary>
         public const ushort Refused = 1;
-        public const int TokenTid = 120601001;
+        public const int TokenTid = 120601001, EnergyTid = 120602001;
 
         public static void Register(Server s)
         {
@@ -256,6 +258,29 @@ namespace GameServer
                 fragments.list.Add(s.World.Give(p, Convert.ToInt32(reword[0][1]), Convert.ToInt32(reword[0][2])));
                 return Server.Reply(fragments);
             });
+            // F32 energy bought with tokens: BuyEnergyTokenBase plus BuyEnergyTokenAdd for each bought today, up to the
+            // VIP level's Buythephysicalnumber a day; it gives BuyEnergy plus BuyEnergyAdd for each bought today.
+            s.Register(NetProtocol.CP_LOAD_VIP, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(Vip(session.Player));
+            });
+            s.Register(NetProtocol.CP_BUY_VIPENERGY, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                VIPData vip = Vip(p);
+                int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenBase'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenAdd'") * vip.energycount;
+                int cap = Config.Int("SELECT Buythephysicalnumber FROM Vip WHERE Level = $0", p.Role.viplevel);
+                if (vip.energycount >= cap || s.World.Count(p, TokenTid) < cost)
+                    return Server.Error(Refused);
+                s.World.Give(p, TokenTid, -cost);
+                s.World.Give(p, EnergyTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergy'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyAdd'") * vip.energycount);
+                vip.energycount++;
+                return Server.Reply(null);
+            });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
             s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>
             {
@@ -273,6 +298,18 @@ namespace GameServer
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
             });
+        }
+
+        /// <summary>The role's VIP data; a new day clears the energy bought.</summary>
+        static VIPData Vip(Player p)
+        {
+            int today = (int)new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
+            if (p.Vip.updatetime < today)
+            {
+                p.Vip.updatetime = today;
+                p.Vip.energycount = 0;
+            }
+            return p.Vip;
         }
 
         /// <summary>The role's state of each prayer of the config; a new day clears the day's uses.</summary>

@@ -132,4 +132,27 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
         Assert.False(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
     }
+
+    [Fact]
+    public void F32_EnergyBoughtWithTokensTakesThemOnTheServerAndTheNextPriceIsMoreThanIsLeft()
+    {
+        Server server = Menu((s, p) => { s.World.Give(p, Token, 60); s.World.Give(p, Quests.EnergyTid, 10); });
+        // The menu's energy button opens the energy menu, whose second entry goes to buying energy.
+        UiFactory.Ins.ShowUI(UiPrefabName.EnergyMenuPanel, true, true, UIEffectType.PopOut, true);
+        Assert.True(GameHost.Frames(() => Live("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn")));
+        GameHost.Tap("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn");
+        Assert.True(GameHost.Frames(() => Live("EnergyChargePabel(Clone)/EnergyChargeBtn") && GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text == "50"));
+        int energy = Currency(ResourceType.ENERGY);
+
+        GameHost.Tap("EnergyChargePabel(Clone)/EnergyChargeBtn");
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 10));
+        Assert.Equal(energy + 60, Currency(ResourceType.ENERGY));
+        Assert.Equal(10, server.World.Count(Role(server), Token));
+        Assert.Equal("60", GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text);
+
+        // The second costs 60 and 10 are left: nothing goes out.
+        GameHost.Tap("EnergyChargePabel(Clone)/EnergyChargeBtn");
+        GameHost.Settle(server);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_BUY_VIPENERGY));
+    }
 }

@@ -4,3 +4,8 @@ INSERT INTO "GameEvent" VALUES (3002, 1, 0, 1);
 INSERT INTO "Quest" VALUES (3002, 3, 0, 2, 'Quest', 'Daily', 'Quest_Name_3002', 'Quest_Name_3002', 'Quest_Name_3002', '', 0, 1, 0, 3002, 120601001, 5, 0, 0, 0, 0, 0, 0, 0, 1);
 INSERT INTO "Localication" VALUES ('Quest_Name_3001', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5', 'Daily: corps level 5');
 INSERT INTO "Localication" VALUES ('Quest_Name_3002', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1', 'Daily: corps level 1');
+-- F32: the energy menu's second entry (Setting EnetgyMenu '1/2') jumps to buying energy with tokens (PanelType.BuyEnergy 42);
+-- the energy potion whose icon that panel shows.
+INSERT INTO "ItemJump" VALUES (2, 360200042, 'Item', 'Energy', 'Level_Name_1', 1, 0);
+INSERT INTO "JumpInterface" VALUES (360200042, 42, 0, 0, 0, 0);
+INSERT INTO "Item" VALUES (120604001, 'Item_Name_9005', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 1, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
