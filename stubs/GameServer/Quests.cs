@@ -20,6 +20,8 @@ namespace GameServer
         public DateTime BlessingDay;
         /// <summary>The energy purchases of the day (energycount) and that day (updatetime).</summary>
         public VIPData Vip = new VIPData();
+        /// <summary>The recharge orders made, none of them paid (the store never answers; CP_PLATFORM_CHECK refuses).</summary>
+        public List<BusinessOrder_Response> Orders = new List<BusinessOrder_Response>();
     }
 
     public partial class World
@@ -280,6 +282,28 @@ namespace GameServer
                 s.World.Give(p, EnergyTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergy'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyAdd'") * vip.energycount);
                 vip.energycount++;
                 return Server.Reply(null);
+            });
+            // F32 recharge: the packs bought so far (none: no purchase is ever paid); an order is written down, unpaid.
+            s.Register(NetProtocol.CP_LOAD_PFMDATA, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(new BusinessDataList());
+            });
+            s.Register(NetProtocol.CP_PLATFORM_ORDER, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                BusinessOrder_Request req = Server.Read<BusinessOrder_Request>(body);
+                BusinessOrder_Response order = new BusinessOrder_Response();
+                order.formid = req.formid;
+                order.goodsidx = req.goodsidx;
+                order.goodscount = req.goodscount;
+                order.productidx = req.productidx;
+                order.order = p.Uid + "-" + (p.Orders.Count + 1);
+                p.Orders.Add(order);
+                return Server.Reply(order);
             });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
             s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>

@@ -155,4 +155,20 @@ public class QuestEventTests
         GameHost.Settle(server);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_BUY_VIPENERGY));
     }
+
+    [Fact]
+    public void F32_ARechargeTappedInTheChargeListMakesAnOrderThatStaysUnpaid()
+    {
+        Server server = Menu();
+        // The menu's token button opens the charge list: the pack of ReCharge.json.
+        UiFactory.Ins.ShowUI(UiPrefabName.ChargePanel, true, true, UIEffectType.SwitchIn, true);
+        Assert.True(GameHost.Frames(() => Cells<ChargeItemSlot>("ChargePanel(Clone)/ChargeGrid").Length == 1 && Live("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button")));
+        GameHost.Tap("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button");
+
+        Assert.Equal("token_60", GameHost.Sent<BusinessOrder_Request>(server, NetProtocol.CP_PLATFORM_ORDER).productidx);
+        GameHost.Frames(() => false, 100);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_PLATFORM_CHECK));
+        Assert.Equal(new[] { 0, 0 }, new[] { Currency(ResourceType.TOKEN), Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel });
+        Assert.Equal("0", GameObject.Find("ChargePanel(Clone)/TokenLaber").GetComponent<UILabel>().text);
+    }
 }
