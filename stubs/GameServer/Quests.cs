@@ -22,6 +22,10 @@ namespace GameServer
         public VIPData Vip = new VIPData();
         /// <summary>The recharge orders made, none of them paid (the store never answers; CP_PLATFORM_CHECK refuses).</summary>
         public List<BusinessOrder_Response> Orders = new List<BusinessOrder_Response>();
+        /// <summary>The days signed this month, the day of the last sign-in, and the days in a row whose login reward was taken.</summary>
+        public int SignCount;
+        public DateTime SignDay;
+        public List<int> LoginRewardsTaken = new List<int>();
     }
 
     public partial class World
@@ -305,6 +309,48 @@ namespace GameServer
                 p.Orders.Add(order);
                 return Server.Reply(order);
             });
+            // F30 sign-in: a row of Sign a day, in ID order; today's (state 2) is taken once a day and pays its prop.
+            s.Register(NetProtocol.CP_LOAD_SIGN, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(Signs(session.Player));
+            });
+            s.Register(NetProtocol.CP_EXTRACT_SIGN, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<int>(body);
+                Sign today = Signs(p).list.Find(g => g.state == 2);
+                if (today == null || today.templateidx != id)
+                    return Server.Error(Refused);
+                p.SignCount++;
+                p.SignDay = DateTime.UtcNow.Date;
+                object[] row = Config.Rows("SELECT PropId, Number FROM Sign WHERE ID = $0", id)[0];
+                ItemList_Response paid = new ItemList_Response();
+                paid.list.Add(s.World.Give(p, Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
+                return Server.Reply(paid);
+            });
+            // The login reward of a day in a row (LoginReward's Condition) once the role has logged in that many days, once.
+            s.Register(NetProtocol.CP_EXTRACT_LOGINREWARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int day = Server.Read<int>(body);
+                List<object[]> rows = Config.Rows("SELECT Prize1, Quantity1, Prize2, Quantity2, Prize3, Quantity3, Prize4, Quantity4 FROM LoginReward WHERE Condition = $0", day);
+                if (rows.Count == 0 || day > p.Achieve.logincontinuous || p.LoginRewardsTaken.Contains(day))
+                    return Server.Error(Refused);
+                p.LoginRewardsTaken.Add(day);
+                ItemList_Response paid = new ItemList_Response();
+                for (int i = 0; i < rows[0].Length; i += 2)
+                {
+                    if (Convert.ToInt32(rows[0][i]) != 0)
+                        paid.list.Add(s.World.Give(p, Convert.ToInt32(rows[0][i]), Convert.ToInt32(rows[0][i + 1])));
+                }
+                return Server.Reply(paid);
+            });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
             s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>
             {
@@ -322,6 +368,24 @@ namespace GameServer
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
             });
+        }
+
+        /// <summary>The sign-in rows: signed (1), today's when not yet signed (2), to come (0); a new month starts again.</summary>
+        static SignList Signs(Player p)
+        {
+            DateTime today = DateTime.UtcNow.Date;
+            if (p.SignDay.Year != today.Year || p.SignDay.Month != today.Month)
+                p.SignCount = 0;
+            SignList list = new SignList();
+            foreach (object[] row in Config.Rows("SELECT ID FROM Sign ORDER BY ID"))
+            {
+                Sign sign = new Sign();
+                sign.templateidx = Convert.ToInt32(row[0]);
+                int day = list.list.Count;
+                sign.state = day < p.SignCount ? 1 : day == p.SignCount && p.SignDay != today ? 2 : 0;
+                list.list.Add(sign);
+            }
+            return list;
         }
 
         /// <summary>The role's VIP data; a new day clears the energy bought.</summary>

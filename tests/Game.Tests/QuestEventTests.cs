@@ -171,4 +171,27 @@ public class QuestEventTests
         Assert.Equal(new[] { 0, 0 }, new[] { Currency(ResourceType.TOKEN), Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel });
         Assert.Equal("0", GameObject.Find("ChargePanel(Clone)/TokenLaber").GetComponent<UILabel>().text);
     }
+
+    [Fact]
+    public void F30_TodaysSignInPaysOnceAndIsMarkedAndTheNextLoadHasNoDayToSign()
+    {
+        Server server = Menu();
+        // The activity bar's sign-in button opens the panel on the list loaded at the menu's entry (and binds its refresh).
+        GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.SignInPanel, false, UIEffectType.PopOut);
+        int refreshed = 0;
+        panel.GetComponent<SignInPanelLogic>().m_SignRefreshDele = () => refreshed++;
+        Assert.True(GameHost.Frames(() => Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer").Length == 3));
+        SignAwardItemSlot[] days = Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer");
+        Assert.Equal(new[] { 2, 0, 0 }, days.Select(d => d.currenrSignData.state));
+
+        UICamera.Click(days[0].gameObject);
+        Assert.True(GameHost.Frames(() => refreshed == 1));
+        Assert.Equal(100, Bag(9001));
+        Assert.True(days[0].HasPrized.activeSelf);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
+        // Signed today: the next load has no day to sign.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
+        GameHost.Settle(server);
+        Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
+    }
 }

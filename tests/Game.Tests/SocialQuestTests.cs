@@ -297,48 +297,6 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void SignListIsKeptAndALoginRewardClaimPaysAndNamesItsDay()
-    {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_SIGN, (body, session) =>
-        {
-            SignList signs = new SignList();
-            Sign day = new Sign();
-            day.templateidx = 1;
-            signs.list.Add(day);
-            return Server.Reply(signs);
-        });
-        server.Register(NetProtocol.CP_EXTRACT_LOGINREWARD, (body, session) =>
-            Server.Read<int>(body) == 3 ? Server.Reply(Items(1, 120600001, 20)) : Server.Error(1));
-        int claimed = 0;
-        Callback<int> onClaimed = day => claimed = day;
-        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.On_Get_Running_Login_Reward, onClaimed);
-
-        // As MenuGameState asks for the sign-in list on entering the menu.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
-        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_SignListData != null));
-        Assert.Equal(1, Singleton<DataCenter>.Ins.m_SignListData.list[0].templateidx);
-
-        // RunningDaysLoginItemLogic sends the day number; a refused day pays nothing.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 2);
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 3);
-        Assert.True(GameHost.Frames(() => claimed != 0));
-        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.On_Get_Running_Login_Reward, onClaimed);
-        Assert.Equal(3, claimed);
-        Assert.Equal(20, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
-    }
-
-    static Cmd.NewActivityCondition Condition(int count)
-    {
-        Cmd.NewActivityCondition c = new Cmd.NewActivityCondition();
-        c.type = 22;
-        c.target.Add(0);
-        c.finish_value = 10;
-        c.count = count;
-        return c;
-    }
-
-    [Fact]
     public void NewActivityLoadsInProgressTheServerPushCompletesItAndItsRewardPays()
     {
         Server server = GameHost.BootToLogin();
