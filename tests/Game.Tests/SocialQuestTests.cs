@@ -296,6 +296,16 @@ public class SocialQuestTests
         Assert.Equal(10, page.list.Count);
     }
 
+    static Cmd.NewActivityCondition Condition(int count)
+    {
+        Cmd.NewActivityCondition c = new Cmd.NewActivityCondition();
+        c.type = 22;
+        c.target.Add(0);
+        c.finish_value = 10;
+        c.count = count;
+        return c;
+    }
+
     [Fact]
     public void NewActivityLoadsInProgressTheServerPushCompletesItAndItsRewardPays()
     {
