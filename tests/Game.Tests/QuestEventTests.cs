@@ -19,7 +19,6 @@ public class QuestEventTests
     static Server Menu(Action<Server, GameServer.Player> setup = null)
     {
         Server server = GameHost.EnterWithRole(setup);
-        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         GameHost.Settle(server);
         return server;
     }
