@@ -26,6 +26,8 @@ namespace GameServer
         public int SignCount;
         public DateTime SignDay;
         public List<int> LoginRewardsTaken = new List<int>();
+        /// <summary>The achievements finished (isget 1 once their bonus is taken).</summary>
+        public List<AchieveData> Achieves = new List<AchieveData>();
     }
 
     public partial class World
@@ -348,6 +350,55 @@ namespace GameServer
                 {
                     if (Convert.ToInt32(rows[0][i]) != 0)
                         paid.list.Add(s.World.Give(p, Convert.ToInt32(rows[0][i]), Convert.ToInt32(rows[0][i + 1])));
+                }
+                return Server.Reply(paid);
+            });
+            // F28 achievements: those finished; the client names the ones its counters finished (a Scoremain row whose
+            // Demand, if any, is finished), then claims a finished one once for its Bonus.
+            s.Register(NetProtocol.CP_LOAD_ACHIEVES, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                AchieveList list = new AchieveList();
+                list.list.AddRange(session.Player.Achieves);
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_EXTRACT_ACHIEVE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                AchieveList finished = new AchieveList();
+                foreach (Achieve_Request r in Server.Read<AchieveList_Request>(body).list)
+                {
+                    List<object[]> row = Config.Rows("SELECT Demand FROM Scoremain WHERE ID = $0", r.templateidx);
+                    int demand = row.Count == 0 ? 0 : Convert.ToInt32(row[0][0]);
+                    if (row.Count == 0 || demand != 0 && !p.Achieves.Exists(a => a.templateidx == demand))
+                        return Server.Error(Refused);
+                    if (!p.Achieves.Exists(a => a.templateidx == r.templateidx))
+                    {
+                        AchieveData d = new AchieveData();
+                        d.templateidx = r.templateidx;
+                        p.Achieves.Add(d);
+                        finished.list.Add(d);
+                    }
+                }
+                return Server.Reply(finished);
+            });
+            s.Register(NetProtocol.CP_GET_ACHIEVE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                ItemList_Response paid = new ItemList_Response();
+                foreach (Achieve_Request r in Server.Read<AchieveList_Request>(body).list)
+                {
+                    AchieveData d = p.Achieves.Find(a => a.templateidx == r.templateidx);
+                    if (d == null || d.isget != 0)
+                        return Server.Error(Refused);
+                    d.isget = 1;
+                    object[] row = Config.Rows("SELECT Bonus, BonusData FROM Scoremain WHERE ID = $0", r.templateidx)[0];
+                    paid.list.Add(s.World.Give(p, Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
                 }
                 return Server.Reply(paid);
             });
