@@ -15,8 +15,7 @@ namespace GameServer
         public DateTime DailyDay;
         public int DailyCount;
         public int DailyReset;
-        /// <summary>Each prayer's state: the day's uses (count), the single prayers made (total), when it is free again (timestamp).</summary>
-        public Dictionary<int, Blessing> Blessings = new Dictionary<int, Blessing>();
+        /// <summary>The day of the prayers' uses (Blessings: each prayer's uses today, single prayers made, when free again).</summary>
         public DateTime BlessingDay;
         /// <summary>The energy purchases of the day (energycount) and that day (updatetime).</summary>
         public VIPData Vip = new VIPData();
@@ -26,8 +25,6 @@ namespace GameServer
         public int SignCount;
         public DateTime SignDay;
         public List<int> LoginRewardsTaken = new List<int>();
-        /// <summary>The achievements finished (isget 1 once their bonus is taken).</summary>
-        public List<AchieveData> Achieves = new List<AchieveData>();
     }
 
     public partial class World
@@ -61,7 +58,8 @@ namespace GameServer
                 change.uid = p.Uid;
                 change.itemnum = num;
             }
-            if (p.Items.Find(i => i.itemidx == change.itemidx).itemnum <= 0)
+            // A thing used up leaves the bag; a currency's entry stays at 0.
+            if (p.Items.Find(i => i.itemidx == change.itemidx).itemnum <= 0 && Config.Int("SELECT Type FROM Item WHERE ID = $0", templateidx) != 10)
                 p.Items.RemoveAll(i => i.itemidx == change.itemidx);
             return change;
         }
@@ -142,7 +140,6 @@ namespace GameServer
     {
         /// <summary>The error a request not allowed gets (the client's handlers check only that it is not 0).</summary>
         public const ushort Refused = 1;
-        public const int TokenTid = 120601001, EnergyTid = 120602001;
 
         public static void Register(Server s)
         {
@@ -196,9 +193,9 @@ namespace GameServer
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FinishQuestCost'");
-                if (p.Tasks.tasks.Find(t => t.taskidx == Server.Read<TaskIdx>(body).taskid) == null || s.World.Count(p, TokenTid) < cost)
+                if (p.Tasks.tasks.Find(t => t.taskidx == Server.Read<TaskIdx>(body).taskid) == null || s.World.Count(p, s.World.TokenTid) < cost)
                     return Server.Error(Refused);
-                s.World.Give(p, TokenTid, -cost);
+                s.World.Give(p, s.World.TokenTid, -cost);
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_ADANDON_TASK, (body, session) =>
@@ -230,7 +227,7 @@ namespace GameServer
                 List<object[]> sub = Config.Rows("SELECT SubType, FreeItemDrop, ItemDrop FROM QidaoAll WHERE ID = $0", req.subclassidx);
                 if (qidao.Count == 0 || sub.Count == 0 || Convert.ToInt32(sub[0][0]) != Convert.ToInt32(qidao[0][0]))
                     return Server.Error(Refused);
-                Blessing state = p.Blessings[req.templateidx];
+                Blessing state = p.Blessings.list.Find(b => b.templateidx == req.templateidx);
                 int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 int limit = Convert.ToInt32(qidao[0][4]), freeCd = Convert.ToInt32(qidao[0][1]), needItem = Convert.ToInt32(qidao[0][2]);
                 if (limit != 0 && state.count >= limit)
@@ -282,10 +279,10 @@ namespace GameServer
                 VIPData vip = Vip(p);
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenBase'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenAdd'") * vip.energycount;
                 int cap = Config.Int("SELECT Buythephysicalnumber FROM Vip WHERE Level = $0", p.Role.viplevel);
-                if (vip.energycount >= cap || s.World.Count(p, TokenTid) < cost)
+                if (vip.energycount >= cap || s.World.Count(p, s.World.TokenTid) < cost)
                     return Server.Error(Refused);
-                s.World.Give(p, TokenTid, -cost);
-                s.World.Give(p, EnergyTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergy'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyAdd'") * vip.energycount);
+                s.World.Give(p, s.World.TokenTid, -cost);
+                s.World.Give(p, s.World.EnergyTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergy'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyAdd'") * vip.energycount);
                 vip.energycount++;
                 return Server.Reply(null);
             });
@@ -294,7 +291,7 @@ namespace GameServer
             {
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
-                return Server.Reply(new BusinessDataList());
+                return Server.Reply(session.Player.Purchases);
             });
             s.Register(NetProtocol.CP_PLATFORM_ORDER, (body, session) =>
             {
@@ -359,9 +356,7 @@ namespace GameServer
             {
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
-                AchieveList list = new AchieveList();
-                list.list.AddRange(session.Player.Achieves);
-                return Server.Reply(list);
+                return Server.Reply(session.Player.Achieves);
             });
             s.Register(NetProtocol.CP_EXTRACT_ACHIEVE, (body, session) =>
             {
@@ -373,13 +368,13 @@ namespace GameServer
                 {
                     List<object[]> row = Config.Rows("SELECT Demand FROM Scoremain WHERE ID = $0", r.templateidx);
                     int demand = row.Count == 0 ? 0 : Convert.ToInt32(row[0][0]);
-                    if (row.Count == 0 || demand != 0 && !p.Achieves.Exists(a => a.templateidx == demand))
+                    if (row.Count == 0 || demand != 0 && !p.Achieves.list.Exists(a => a.templateidx == demand))
                         return Server.Error(Refused);
-                    if (!p.Achieves.Exists(a => a.templateidx == r.templateidx))
+                    if (!p.Achieves.list.Exists(a => a.templateidx == r.templateidx))
                     {
                         AchieveData d = new AchieveData();
                         d.templateidx = r.templateidx;
-                        p.Achieves.Add(d);
+                        p.Achieves.list.Add(d);
                         finished.list.Add(d);
                     }
                 }
@@ -393,7 +388,7 @@ namespace GameServer
                 ItemList_Response paid = new ItemList_Response();
                 foreach (Achieve_Request r in Server.Read<AchieveList_Request>(body).list)
                 {
-                    AchieveData d = p.Achieves.Find(a => a.templateidx == r.templateidx);
+                    AchieveData d = p.Achieves.list.Find(a => a.templateidx == r.templateidx);
                     if (d == null || d.isget != 0)
                         return Server.Error(Refused);
                     d.isget = 1;
@@ -412,9 +407,9 @@ namespace GameServer
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'RefreshQuestCost'");
                 if (p.DailyReset >= 3)
                 {
-                    if (s.World.Count(p, TokenTid) < cost)
+                    if (s.World.Count(p, s.World.TokenTid) < cost)
                         return Server.Error(Refused);
-                    s.World.Give(p, TokenTid, -cost);
+                    s.World.Give(p, s.World.TokenTid, -cost);
                 }
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
@@ -457,22 +452,20 @@ namespace GameServer
             if (p.BlessingDay != DateTime.UtcNow.Date)
             {
                 p.BlessingDay = DateTime.UtcNow.Date;
-                foreach (Blessing b in p.Blessings.Values)
+                foreach (Blessing b in p.Blessings.list)
                     b.count = 0;
             }
-            BlessingList list = new BlessingList();
             foreach (object[] row in Config.Rows("SELECT ID FROM Qidao ORDER BY ID"))
             {
                 int id = Convert.ToInt32(row[0]);
-                if (!p.Blessings.ContainsKey(id))
+                if (!p.Blessings.list.Exists(b => b.templateidx == id))
                 {
                     Blessing b = new Blessing();
                     b.templateidx = id;
-                    p.Blessings[id] = b;
+                    p.Blessings.list.Add(b);
                 }
-                list.list.Add(p.Blessings[id]);
             }
-            return list;
+            return p.Blessings;
         }
 
         static readonly Random s_Random = new Random();

@@ -19,6 +19,7 @@ public class QuestEventTests
     static Server Menu(Action<Server, GameServer.Player> setup = null)
     {
         Server server = GameHost.EnterWithRole(setup);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
         GameHost.Settle(server);
         return server;
     }
@@ -29,6 +30,8 @@ public class QuestEventTests
         GameObject go = GameObject.Find(path);
         return go != null && UIEventListener.Get(go).onClick != null;
     }
+
+    const string MenuItem = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem";
 
     static GameServer.Player Role(Server server)
     {
@@ -53,7 +56,7 @@ public class QuestEventTests
     {
         Server server = Menu();
         // The menu's third item opens the quest panel; the daily page lists both dailies, the one on corps level 1 achieved.
-        UiFactory.Ins.ShowModalUI(UiPrefabName.QuestPanel);
+        GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
         Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
         QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
@@ -86,7 +89,7 @@ public class QuestEventTests
     {
         Server server = Menu();
         // The menu's QiDao button asks for the blessings again; that reply opens the prayer panel.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_BLESSING, null);
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
         Assert.True(GameHost.Frames(() => Prayer(500000002) != null));
         PrayerCellUIScript free = Prayer(500000001);
         Assert.False(free.FreeCdLabel.gameObject.activeSelf);
@@ -111,7 +114,7 @@ public class QuestEventTests
     {
         Menu();
         // The menu's seventh item opens the settings; the sound is on.
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
+        GameHost.Tap(MenuItem + "7/ItemBtn");
         Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
         Assert.True(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
         GameHost.Tap("SetPanel(Clone)/SoundcheckBox");
@@ -135,9 +138,9 @@ public class QuestEventTests
     [Fact]
     public void F32_EnergyBoughtWithTokensTakesThemOnTheServerAndTheNextPriceIsMoreThanIsLeft()
     {
-        Server server = Menu((s, p) => { s.World.Give(p, Token, 60); s.World.Give(p, Quests.EnergyTid, 10); });
+        Server server = Menu((s, p) => s.World.Give(p, Token, 60));
         // The menu's energy button opens the energy menu, whose second entry goes to buying energy.
-        UiFactory.Ins.ShowUI(UiPrefabName.EnergyMenuPanel, true, true, UIEffectType.PopOut, true);
+        GameHost.Tap("MainScene(Clone)/States/Energy/EnergyChargeBtn");
         Assert.True(GameHost.Frames(() => Live("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn")));
         GameHost.Tap("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn");
         Assert.True(GameHost.Frames(() => Live("EnergyChargePabel(Clone)/EnergyChargeBtn") && GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text == "50"));
@@ -160,7 +163,7 @@ public class QuestEventTests
     {
         Server server = Menu();
         // The menu's token button opens the charge list: the pack of ReCharge.json.
-        UiFactory.Ins.ShowUI(UiPrefabName.ChargePanel, true, true, UIEffectType.SwitchIn, true);
+        GameHost.Tap("MainScene(Clone)/States/Token/ChargeTokenBtn");
         Assert.True(GameHost.Frames(() => Cells<ChargeItemSlot>("ChargePanel(Clone)/ChargeGrid").Length == 1 && Live("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button")));
         GameHost.Tap("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button");
 
