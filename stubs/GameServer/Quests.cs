@@ -115,11 +115,15 @@ namespace GameServer
 
         static SqliteConnection Open()
         {
+            // The tree the program was built in, or the one it is started from.
             string dir = null;
-            for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null && dir == null; d = d.Parent)
+            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
             {
-                if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
-                    dir = Path.Combine(d.FullName, "003_DragonBone", "StreamingAssets", "Database");
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null && dir == null; d = d.Parent)
+                {
+                    if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
+                        dir = Path.Combine(d.FullName, "003_DragonBone", "StreamingAssets", "Database");
+                }
             }
             SqliteConnection db = new SqliteConnection("Data Source=:memory:");
             db.Open();
