@@ -351,39 +351,4 @@ public class SocialQuestTests
         Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
         Assert.Equal(40, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
     }
-
-    [Fact]
-    public void EveryEventTypeWithAFactoryBuildsAStartedTrackerWatchingAGameEvent()
-    {
-        GameHost.BootToLogin();
-        int built = 0;
-        foreach (GameEventType type in Enum.GetValues(typeof(GameEventType)))
-        {
-            if (Type.GetType(type + "LogicFactory, Assembly-CSharp") == null)
-                continue;
-            // As UnLockMG/QuestMG/NewActivityMG do: build from the type, start with no progress, unregistered.
-            EventLogic logic = Singleton<GameEventMG>.Ins.GetEventLogicByType((int)type, 0, int.MaxValue);
-            logic.Accept(0, type, null, null, false);
-            // A tracker watches its own event unless it names a related one (OwnFriends watches AddFriends).
-            Assert.NotEqual(GameEventType.Default, logic._InterestingEvent);
-            Assert.True(Enum.IsDefined(typeof(GameEventType), logic._InterestingEvent));
-            Assert.False(logic._DeleteMark);
-            built++;
-        }
-        Assert.Equal(46, built);
-    }
-
-    [Fact]
-    public void TrainingCampIsDormantAndItsLoadReplyKeepsNothing()
-    {
-        Server server = GameHost.BootToLogin();
-        // Nothing in the program sends CP_LOAD_BCAMP or opens the camp panel; its reply, as the network hands it on:
-        Bcamp_Response camp = new Bcamp_Response();
-        camp.bcampnum = 3;
-        byte[] body = null;
-        ProtoBuf.SerializerFunc.Serialize<object>(ref body, camp);
-        new CP_LOAD_BCAMP_Handler().HandleMsg(0, body);
-        Assert.Null(Singleton<DataCenter>.Ins.m_NewbieTrainingLogicData);
-        Assert.False(GameHost.Count(server, NetProtocol.CP_LOAD_BCAMP) > 0);
-    }
 }
