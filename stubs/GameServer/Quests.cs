@@ -52,6 +52,9 @@ namespace GameServer
             if (change == null)
             {
                 ItemData_Response added = AddItem(p, templateidx, num, 0);
+                // A stackable thing is one entry, numbered by its template, as the reward views read a reward's itemidx.
+                if (Config.Int("SELECT Overlay FROM Item WHERE ID = $0", templateidx) == 1)
+                    added.itemidx = templateidx;
                 change = new ItemData_Response();
                 change.itemidx = added.itemidx;
                 change.templateidx = templateidx;
