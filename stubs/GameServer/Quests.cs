@@ -27,59 +27,6 @@ namespace GameServer
         public List<int> LoginRewardsTaken = new List<int>();
     }
 
-    public partial class World
-    {
-        /// <summary>
-        /// A bag entry of <paramref name="templateidx"/> grows by <paramref name="num"/> (a new one when the role has none
-        /// not worn); the answer is what the client adds: the entry's id with the change.
-        /// </summary>
-        public ItemData_Response Give(Player p, int templateidx, int num)
-        {
-            ItemData_Response change = null;
-            foreach (ItemData_Response item in p.Items)
-            {
-                if (item.templateidx == templateidx && item.herotid == 0)
-                {
-                    item.itemnum += num;
-                    change = new ItemData_Response();
-                    change.itemidx = item.itemidx;
-                    change.templateidx = templateidx;
-                    change.uid = p.Uid;
-                    change.itemnum = num;
-                    break;
-                }
-            }
-            if (change == null)
-            {
-                ItemData_Response added = AddItem(p, templateidx, num, 0);
-                // A stackable thing is one entry, numbered by its template, as the reward views read a reward's itemidx.
-                if (Config.Int("SELECT Overlay FROM Item WHERE ID = $0", templateidx) == 1)
-                    added.itemidx = templateidx;
-                change = new ItemData_Response();
-                change.itemidx = added.itemidx;
-                change.templateidx = templateidx;
-                change.uid = p.Uid;
-                change.itemnum = num;
-            }
-            // A thing used up leaves the bag; a currency's entry stays at 0.
-            if (p.Items.Find(i => i.itemidx == change.itemidx).itemnum <= 0 && Config.Int("SELECT Type FROM Item WHERE ID = $0", templateidx) != 10)
-                p.Items.RemoveAll(i => i.itemidx == change.itemidx);
-            return change;
-        }
-
-        /// <summary>How many of <paramref name="templateidx"/> the role holds.</summary>
-        public int Count(Player p, int templateidx)
-        {
-            int n = 0;
-            foreach (ItemData_Response item in p.Items)
-            {
-                if (item.templateidx == templateidx)
-                    n += item.itemnum;
-            }
-            return n;
-        }
-    }
-
     /// <summary>The shipped config data, as the client reads it: ConfigDB.sql and Config/*.sql, by name, in one database.</summary>
     public static class Config
     {
@@ -200,9 +147,9 @@ namespace GameServer
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FinishQuestCost'");
-                if (p.Tasks.tasks.Find(t => t.taskidx == Server.Read<TaskIdx>(body).taskid) == null || s.World.Count(p, s.World.TokenTid) < cost)
+                if (p.Tasks.tasks.Find(t => t.taskidx == Server.Read<TaskIdx>(body).taskid) == null || p.Count(s.World.TokenTid) < cost)
                     return Server.Error(Refused);
-                s.World.Give(p, s.World.TokenTid, -cost);
+                s.World.Pay(p, s.World.TokenTid, -cost);
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_ADANDON_TASK, (body, session) =>
@@ -245,15 +192,17 @@ namespace GameServer
                 if (!free)
                 {
                     int price = Convert.ToInt32(qidao[0][req.ischeck == 2 && p.Role.viplevel >= 1 ? 5 : 3]);
-                    if (needItem == 0 || s.World.Count(p, needItem) < price)
+                    if (needItem == 0 || p.Count(needItem) < price)
                         return Server.Error(Refused);
-                    s.World.Give(p, needItem, -price);
+                    s.World.Take(p, p.Stack(needItem), price);
                 }
                 else
                     state.timestamp = now + freeCd;
                 state.count++;
                 state.total++;
-                return Server.Reply(Drop(s.World, p, Convert.ToInt32(sub[0][free ? 1 : 2])));
+                ItemList_Response drawn = new ItemList_Response();
+                s.World.Drop(p, Convert.ToInt32(sub[0][free ? 1 : 2]), drawn);
+                return Server.Reply(drawn);
             });
             // A hero card of a hero the role has turns into that hero's fragments (HeroReword, keyed by the card plus 319493000).
             s.Register(NetProtocol.CP_CONVERT_HEROCARD, (body, session) =>
@@ -263,9 +212,9 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 int card = Server.Read<TemplateIdx_Request>(body).templateidx;
                 List<object[]> reword = Config.Rows("SELECT ActorHeroID, ConsumeItemID, ConsumeItemNum FROM HeroReword WHERE ID = $0", card + 319493000);
-                if (reword.Count == 0 || s.World.Count(p, card) < 1 || !p.Heroes.Exists(h => h.herotid == Convert.ToInt32(reword[0][0])))
+                if (reword.Count == 0 || p.Count(card) < 1 || !p.Heroes.Exists(h => h.herotid == Convert.ToInt32(reword[0][0])))
                     return Server.Error(Refused);
-                s.World.Give(p, card, -1);
+                s.World.Take(p, p.Stack(card), 1);
                 ItemList_Response fragments = new ItemList_Response();
                 fragments.list.Add(s.World.Give(p, Convert.ToInt32(reword[0][1]), Convert.ToInt32(reword[0][2])));
                 return Server.Reply(fragments);
@@ -286,9 +235,9 @@ namespace GameServer
                 VIPData vip = Vip(p);
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenBase'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyTokenAdd'") * vip.energycount;
                 int cap = Config.Int("SELECT Buythephysicalnumber FROM Vip WHERE Level = $0", p.Role.viplevel);
-                if (vip.energycount >= cap || s.World.Count(p, s.World.TokenTid) < cost)
+                if (vip.energycount >= cap || p.Count(s.World.TokenTid) < cost)
                     return Server.Error(Refused);
-                s.World.Give(p, s.World.TokenTid, -cost);
+                s.World.Pay(p, s.World.TokenTid, -cost);
                 s.World.Give(p, s.World.EnergyTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergy'") + Config.Int("SELECT Value FROM Setting1 WHERE Key = 'BuyEnergyAdd'") * vip.energycount);
                 vip.energycount++;
                 return Server.Reply(null);
@@ -414,9 +363,9 @@ namespace GameServer
                 int cost = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'RefreshQuestCost'");
                 if (p.DailyReset >= 3)
                 {
-                    if (s.World.Count(p, s.World.TokenTid) < cost)
+                    if (p.Count(s.World.TokenTid) < cost)
                         return Server.Error(Refused);
-                    s.World.Give(p, s.World.TokenTid, -cost);
+                    s.World.Pay(p, s.World.TokenTid, -cost);
                 }
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
@@ -473,22 +422,6 @@ namespace GameServer
                 }
             }
             return p.Blessings;
-        }
-
-        static readonly Random s_Random = new Random();
-
-        /// <summary>What an ItemDrop row gives: each of its items whose rate (of 10000) comes up, DropNum to DropNumMax of it.</summary>
-        static ItemList_Response Drop(World world, Player p, int dropId)
-        {
-            ItemList_Response drop = new ItemList_Response();
-            List<object[]> rows = Config.Rows("SELECT * FROM ItemDrop WHERE ID = $0", dropId);
-            for (int i = 3; rows.Count > 0 && i + 3 < rows[0].Length; i += 5)
-            {
-                int tid = Convert.ToInt32(rows[0][i]), num = Convert.ToInt32(rows[0][i + 1]), max = Convert.ToInt32(rows[0][i + 2]);
-                if (tid != 0 && s_Random.Next(10000) < Convert.ToInt32(rows[0][i + 3]))
-                    drop.list.Add(world.Give(p, tid, max > num ? s_Random.Next(num, max + 1) : num));
-            }
-            return drop;
         }
 
         /// <summary>Today's daily quests (those rewarded today in state 3); a new day drops yesterday's.</summary>

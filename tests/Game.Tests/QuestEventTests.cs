@@ -149,7 +149,7 @@ public class QuestEventTests
         GameHost.Tap("EnergyChargePabel(Clone)/EnergyChargeBtn");
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 10));
         Assert.Equal(energy + 60, Currency(ResourceType.ENERGY));
-        Assert.Equal(10, server.World.Count(Role(server), Token));
+        Assert.Equal(10, Role(server).Count(Token));
         Assert.Equal("60", GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text);
 
         // The second costs 60 and 10 are left: nothing goes out.

@@ -4,8 +4,8 @@ INSERT INTO "Qidao" VALUES (500000001, 'Qidao_Name_1', 'Item', 'Qidao1', 1, '', 
 INSERT INTO "Qidao" VALUES (500000002, 'Qidao_Name_2', 'Item', 'Qidao2', 2, '', 0, 0, 120601001, 100, 0, 0, 0, 0, 'Qidao_Desc_2', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 5, 0, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, '', '', '', '', '', '', '', '', '', '');
 INSERT INTO "QidaoAll" VALUES (501000001, 1, 2001, 0, 0, 502000001, 502000001, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "QidaoAll" VALUES (501000002, 2, 3001, 0, 0, 502000002, 502000002, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
--- Their draws (ItemDrop, rates of 10000): three ore and a card of the start hero (6001, HeroReword 319499001); three rubies.
-INSERT INTO "ItemDrop" VALUES (502000001, 0, 1, 2001, 3, 3, 10000, 1, 6001, 1, 1, 10000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-INSERT INTO "ItemDrop" VALUES (502000002, 0, 1, 3001, 3, 3, 10000, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+-- Their draws (ItemDrop, rates in a hundred): three ore and a card of the start hero (6001, HeroReword 319499001); three rubies.
+INSERT INTO "ItemDrop" VALUES (502000001, 0, 1, 2001, 3, 3, 100, 1, 6001, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "ItemDrop" VALUES (502000002, 0, 1, 3001, 3, 3, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- The prayer's place in the jump table (PanelJumpMG.JumpByConfigID; JumpSystem = PanelType.Prayer).
 INSERT INTO "JumpInterface" VALUES (360200034, 38, 0, 0, 0, 0);
