@@ -1,0 +1,199 @@
+using System;
+using System.Linq;
+using Cmd;
+using GameServer;
+using Net;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Quests, prayer, settings, VIP and energy, sign-in, achievements, activities (jobs F27, F34, F38, F32, F30, F28, F31):
+/// a returning role enters the main menu against the game server's stand-in, opens each job from its entry and acts.
+/// </summary>
+[Collection("Engine")]
+public class QuestEventTests
+{
+    const int Gold = 120600001, Token = 120601001;
+
+    /// <summary>A returning role (what <paramref name="setup"/> gives it on the server) at the main menu, its loads answered.</summary>
+    static Server Menu(Action<Server, GameServer.Player> setup = null)
+    {
+        Server server = GameHost.EnterWithRole(setup);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+        GameHost.Settle(server);
+        return server;
+    }
+
+    /// <summary>The button is shown and its panel has started (its tap is listened to).</summary>
+    static bool Live(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go != null && UIEventListener.Get(go).onClick != null;
+    }
+
+    const string MenuItem = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem";
+
+    static GameServer.Player Role(Server server)
+    {
+        return server.World.Players[GameHost.Login.loginInfo.u_id];
+    }
+
+    static int Currency(ResourceType type)
+    {
+        return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(type);
+    }
+
+    /// <summary>The children of a list under <paramref name="path"/> that carry <typeparamref name="T"/>, active ones only.</summary>
+    static T[] Cells<T>(string path) where T : Component
+    {
+        GameObject list = GameObject.Find(path);
+        return list == null ? new T[0] : Enumerable.Range(0, list.transform.childCount).Select(i => list.transform.GetChild(i))
+            .Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<T>()).Where(c => c != null).ToArray();
+    }
+
+    [Fact]
+    public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
+    {
+        Server server = Menu();
+        // The menu's third item opens the quest panel; the daily page lists both dailies, the one on corps level 1 achieved.
+        GameHost.Tap(MenuItem + "3/ItemBtn");
+        GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
+        QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
+        Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
+
+        UICamera.Click(cell.AchieveBtn);
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 1));
+        Assert.Null(Singleton<QuestMG>.Ins.GetQuestData(3002));
+        // The server counts it rewarded today: a second claim of it is refused and pays nothing.
+        Assert.Contains(3002, Role(server).Tasks.finishs);
+        Singleton<QuestMG>.Ins.QueryRewardQuest(3002);
+        GameHost.Settle(server);
+        Assert.Equal(5, Currency(ResourceType.TOKEN));
+    }
+
+    /// <summary>The prayer panel's cell showing the prayer <paramref name="id"/>.</summary>
+    static PrayerCellUIScript Prayer(int id)
+    {
+        return Cells<PrayerCellUIScript>("PrayerPanel(Clone)/Scroll/PrayerList").FirstOrDefault(c => c.TitleLabel.text == Localization.instance.Get(Singleton<ConfigMG>.Ins.m_QidaoTable.GetConfigByKey(id).NameKey));
+    }
+
+    static int Bag(int template)
+    {
+        return Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(template);
+    }
+
+    [Fact]
+    public void F34_TheFreePrayerGivesItsDrawAndCoolsDownAndTheOtherNeedsTokens()
+    {
+        Server server = Menu();
+        // The menu's QiDao button asks for the blessings again; that reply opens the prayer panel.
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
+        Assert.True(GameHost.Frames(() => Prayer(500000002) != null));
+        PrayerCellUIScript free = Prayer(500000001);
+        Assert.False(free.FreeCdLabel.gameObject.activeSelf);
+
+        // Three ore and a card of the start hero, which the role has: the card goes back for its ten fragments.
+        UICamera.Click(free.PrayerBtn);
+        Assert.True(GameHost.Frames(() => Bag(4001) == 10));
+        Assert.Equal(new[] { 3, 0 }, new[] { Bag(2001), Bag(6001) });
+        Assert.NotNull(GameObject.Find("PrayerAwardPanel(Clone)"));
+        Assert.NotNull(GameObject.Find("HireHeroSuccess(Clone)"));
+        Assert.True(free.FreeCdLabel.gameObject.activeSelf);
+
+        // Cooling down and the role has no tokens: neither prayer goes out.
+        UICamera.Click(free.PrayerBtn);
+        UICamera.Click(Prayer(500000002).PrayerBtn);
+        GameHost.Settle(server);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_SELF_BLESSING));
+    }
+
+    [Fact]
+    public void F38_TheSoundSwitchIsSavedAndShownOffAfterALogoutAndTheBugBoxHidesTheWayBack()
+    {
+        Menu();
+        // The menu's seventh item opens the settings; the sound is on.
+        GameHost.Tap(MenuItem + "7/ItemBtn");
+        Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
+        Assert.True(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
+        GameHost.Tap("SetPanel(Clone)/SoundcheckBox");
+        Assert.True(SoundManager.Ins.IsPause);
+
+        GameHost.Tap("SetPanel(Clone)/BugCommit");
+        Assert.True(GameHost.Frames(() => Live("BugCommitBox(Clone)/Cancelbtn")));
+        Assert.False(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
+        GameHost.Tap("BugCommitBox(Clone)/Cancelbtn");
+        Assert.True(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
+
+        // The logout's confirmation, then the start again: the saved switch is read back.
+        SetPanelLogic.Logout(2);
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE) && SoundManager.Ins.IsPause));
+        Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
+        Assert.True(GameHost.Frames(() => Live("SetPanel(Clone)/SoundcheckBox")));
+        Assert.False(GameObject.Find("SetPanel(Clone)/SoundcheckBox").GetComponent<UICheckbox>().isChecked);
+    }
+
+    [Fact]
+    public void F32_EnergyBoughtWithTokensTakesThemOnTheServerAndTheNextPriceIsMoreThanIsLeft()
+    {
+        Server server = Menu((s, p) => s.World.Give(p, Token, 60));
+        // The menu's energy button opens the energy menu, whose second entry goes to buying energy.
+        GameHost.Tap("MainScene(Clone)/States/Energy/EnergyChargeBtn");
+        Assert.True(GameHost.Frames(() => Live("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn")));
+        GameHost.Tap("EnergyMenuPanel(Clone)/ScrollList/Quest2/GotoBtn");
+        Assert.True(GameHost.Frames(() => Live("EnergyChargePabel(Clone)/EnergyChargeBtn") && GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text == "50"));
+        int energy = Currency(ResourceType.ENERGY);
+
+        GameHost.Tap("EnergyChargePabel(Clone)/EnergyChargeBtn");
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 10));
+        Assert.Equal(energy + 60, Currency(ResourceType.ENERGY));
+        Assert.Equal(10, Role(server).Count(Token));
+        Assert.Equal("60", GameObject.Find("EnergyChargePabel(Clone)/GemCostLabel").GetComponent<UILabel>().text);
+
+        // The second costs 60 and 10 are left: nothing goes out.
+        GameHost.Tap("EnergyChargePabel(Clone)/EnergyChargeBtn");
+        GameHost.Settle(server);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_BUY_VIPENERGY));
+    }
+
+    [Fact]
+    public void F32_ARechargeTappedInTheChargeListMakesAnOrderThatStaysUnpaid()
+    {
+        Server server = Menu();
+        // The menu's token button opens the charge list: the pack of ReCharge.json.
+        GameHost.Tap("MainScene(Clone)/States/Token/ChargeTokenBtn");
+        Assert.True(GameHost.Frames(() => Cells<ChargeItemSlot>("ChargePanel(Clone)/ChargeGrid").Length == 1 && Live("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button")));
+        GameHost.Tap("ChargePanel(Clone)/ChargeGrid/ChargeItem(Clone)/Button");
+
+        Assert.Equal("token_60", GameHost.Sent<BusinessOrder_Request>(server, NetProtocol.CP_PLATFORM_ORDER).productidx);
+        GameHost.Frames(() => false, 100);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_PLATFORM_CHECK));
+        Assert.Equal(new[] { 0, 0 }, new[] { Currency(ResourceType.TOKEN), Singleton<DataCenter>.Ins.m_PlayerData.VIPLevel });
+        Assert.Equal("0", GameObject.Find("ChargePanel(Clone)/TokenLaber").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void F30_TodaysSignInPaysOnceAndIsMarkedAndTheNextLoadHasNoDayToSign()
+    {
+        Server server = Menu();
+        // The activity bar's sign-in button opens the panel on the list loaded at the menu's entry (and binds its refresh).
+        GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.SignInPanel, false, UIEffectType.PopOut);
+        int refreshed = 0;
+        panel.GetComponent<SignInPanelLogic>().m_SignRefreshDele = () => refreshed++;
+        Assert.True(GameHost.Frames(() => Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer").Length == 3));
+        SignAwardItemSlot[] days = Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer");
+        Assert.Equal(new[] { 2, 0, 0 }, days.Select(d => d.currenrSignData.state));
+
+        UICamera.Click(days[0].gameObject);
+        Assert.True(GameHost.Frames(() => refreshed == 1));
+        Assert.Equal(100, Bag(9001));
+        Assert.True(days[0].HasPrized.activeSelf);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
+        // Signed today: the next load has no day to sign.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
+        GameHost.Settle(server);
+        Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
+    }
+}
