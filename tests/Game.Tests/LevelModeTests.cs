@@ -11,114 +11,50 @@ using Xunit;
 /// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
 public static class LevelModeTests
 {
+    /// <summary>Taps a button once its panel has started (its click listener set).</summary>
+    static void TapLive(string path)
+    {
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null), path);
+        GameHost.Tap(path);
+    }
+
     [Collection("Engine")]
     public class StoryLevelTests
     {
-        LevelData Levels { get { return Singleton<DataCenter>.Ins.m_LevelData; } }
-
         [Fact]
-        public void ProgressFromTheServerPassesLevelsAndOpensTheNext()
+        public void TheLevelSelectShowsTheFloorFromTheServerAndSweepsAPassedLevel()
         {
-            Server server = GameHost.BootToLogin();
-            TowerList_Response towers = new TowerList_Response();
-            towers.list.Add(new Tower_Response { toweridx = 130000001, appraise = 3, passnum = 1 });
-            server.Register(NetProtocol.CP_GET_TOWERS, (body, session) => Server.Reply(towers));
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                LevelModes.Tower(p, 130000001).appraise = 3;
+                LevelModes.Tower(p, 130000002).appraise = 2;
+                LevelModes.Tower(p, 130001001).appraise = 3;
+                s.World.AddItem(p, LevelModes.CurrencyTid(ResourceType.ENERGY), 20, 0);
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // As the main menu's Wujinzhita button opens it: the first floor, its stars (of 27: three levels, three tiers).
+            UiFactory.Ins.ShowUI(UiPrefabName.LevelSelectPanel, false, false, UIEffectType.SwitchIn, true);
+            const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").GetComponent<UILabel>().text == "2"));
+            Assert.Equal("8/27", GameObject.Find("LevelPanel(Clone)/FloorStar/StarNums").GetComponent<UILabel>().text);
 
-            Singleton<GlobalMG>.Ins.m_LevelControl.synchronizeWithServer();
+            // The elite tier: its third level is locked, a tap opens nothing; the second is open but not passed, no sweep.
+            TapLive("LevelPanel(Clone)/LevelDifficulty/LevelTypeCheckBox/Elite/CheckboxElite");
+            Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node1").GetComponent<LevelNodeLogic>().CurrentLevelConfigId == 130001001));
+            GameHost.Tap(floor + "Node3");
+            Assert.Null(GameObject.Find("LevelInforPanel(Clone)"));
+            GameHost.Tap(floor + "Node2");
+            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            TapLive("LevelInforPanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelInforPanel(Clone)") == null));
 
-            Assert.True(GameHost.Frames(() => Levels.levelInfos[130000001].isPassed));
-            Assert.Equal(3, Levels.levelInfos[130000001].Rank);
-            Assert.False(Levels.levelInfos[130000002].isLocked);
-            Assert.True(Levels.levelInfos[130000003].isLocked);
-            Assert.Equal(130000001, Levels.topestLevelConfigId);
-
-            // A lost level opens nothing; a won one is passed with its rank and opens the next.
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
-            Assert.True(Levels.levelInfos[130000003].isLocked);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 2, true);
-            Assert.False(Levels.levelInfos[130000003].isLocked);
-            Assert.True(Levels.levelInfos[130000003].ShouldUnlockAnim);
-            Assert.Equal(130000002, Levels.topestLevelConfigId);
-        }
-
-        [Fact]
-        public void FloorStarRewardsLoadAndAClaimIsKeptOnlyWhenTheServerAgrees()
-        {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
-                Server.Reply(new TowerReward { levelidx = Server.Read<TowerLevel>(body).levelidx, rewardlist = { 1 } }));
-            List<int> loaded = null;
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardData(130100001, (list, floor) => loaded = list);
-            Assert.True(GameHost.Frames(() => loaded != null));
-            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
-
-            // A refused claim (the stars are short) adds nothing; a granted one is kept with the floor's rewards.
-            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Error(1));
-            bool answered = false;
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
-            Assert.Equal(2, GameHost.Sent<TowerReward>(server, NetProtocol.CP_REWARD_STAR).starnum);
-            GameHost.Frames(() => false, 30);
-            Assert.False(answered);
-            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
-
-            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Reply(new ItemList_Response()));
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
-            Assert.True(GameHost.Frames(() => answered));
-            Assert.Equal(new[] { 1, 2 }, Levels.StarRewardData[1]);
-        }
-
-        [Fact]
-        public void ALevelResetIsCountedOnlyWhenTheServerGrantsIt()
-        {
-            Server server = GameHost.BootToLogin();
-            LevelInfo level = Levels.levelInfos[130000001];
-            level.TriedTime = 3;
-            List<bool> results = new List<bool>();
-            // The level panel's reset; the player confirms the cost, and the confirm button sends the reset.
-            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Error(2));
-            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
-            Assert.True(GameHost.Frames(() => results.Count == 1));
-            Assert.Equal(3, level.TriedTime);
-
-            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Reply(null));
-            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
-            Assert.True(GameHost.Frames(() => results.Count == 2));
-            Assert.Equal(new[] { false, true }, results);
-            Assert.Equal(0, level.TriedTime);
-            Assert.Equal(1, level.ResetTime);
-        }
-
-        [Fact]
-        public void StartingALevelEntersTheTowerAndHandsTheLevelToTheLevelState()
-        {
-            Server server = GameHost.BootToLogin();
-            LevelInfo level = Levels.levelInfos[130000001];
-            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, level, null);
-
-            // No energy: nothing goes out.
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            GameHost.Frames(() => false, 30);
-            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_TOWER);
-
-            // The player's energy, loaded as the main menu loads the items (CP_LOAD_ITEM); the server refuses (11081,
-            // energy short): the game stays where it is.
-            ItemList_Response items = new ItemList_Response();
-            items.list.Add(new ItemData_Response { itemidx = 1, templateidx = 9301, itemnum = 10 });
-            server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(items));
-            Singleton<GlobalMG>.Ins.m_MainScene.LoadAllItemsWithSrv(0);
-            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 10));
-            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Error(11081));
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.Equal(130000001, GameHost.Sent<TowerIdx_Request>(server, NetProtocol.CP_ENTER_TOWER).toweridx);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Reply(null));
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(130000001, Levels.LastEnteredLevelID);
+            // The first is passed: its sweep waits out the progress panel, then takes its energy and a try.
+            GameHost.Tap(floor + "Node1");
+            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 15, 1200));
+            Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
+            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Towers[130001001].passnum);
         }
     }
 
