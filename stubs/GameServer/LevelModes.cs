@@ -12,11 +12,15 @@ namespace GameServer
     public partial class Player
     {
         /// <summary>The story levels played: tries, best stars, resets (toweridx: the level's id).</summary>
-        public Dictionary<int, Tower_Response> Towers = new Dictionary<int, Tower_Response>();
+        public Dictionary<int, Tower_Response> StoryLevels = new Dictionary<int, Tower_Response>();
         /// <summary>The star rewards claimed, by floor (tower id): their indices, 1-based.</summary>
         public Dictionary<int, List<int>> TowerStars = new Dictionary<int, List<int>>();
         /// <summary>When the next sweep may start (seconds since 1970).</summary>
         public int MopupTime;
+        /// <summary>The challenge ladder (made on first load): rank, tries left, bought, score, cooldown.</summary>
+        public ArenaInfo Ladder;
+        /// <summary>The ladder fights the role was in, newest first.</summary>
+        public ArenaReport_List LadderReports = new ArenaReport_List();
     }
 
     public static class LevelModes
@@ -31,12 +35,19 @@ namespace GameServer
         public static void Register(Server s)
         {
             World w = s.World;
+            RegisterStory(s, w);
+            RegisterOpponents(s, w);
+            RegisterChallenge(s, w);
+        }
+
+        static void RegisterStory(Server s, World w)
+        {
             s.Register(NetProtocol.CP_GET_TOWERS, (body, session) =>
             {
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
                 TowerList_Response list = new TowerList_Response();
-                list.list.AddRange(session.Player.Towers.Values);
+                list.list.AddRange(session.Player.StoryLevels.Values);
                 return Server.Reply(list);
             });
             s.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
@@ -90,9 +101,9 @@ namespace GameServer
                 TowerIdx_Request req = Server.Read<TowerIdx_Request>(body);
                 Dictionary<string, object> level = Config.Row("level", req.toweridx);
                 Tower_Response t;
-                if (p == null || level == null || !p.Towers.TryGetValue(req.toweridx, out t) || t.appraise == 0)
+                if (p == null || level == null || !p.StoryLevels.TryGetValue(req.toweridx, out t) || t.appraise == 0)
                     return Server.Error(Refused);
-                int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                int now = Now();
                 if (p.MopupTime > now + Config.Int(Config.Setting1("SaoDangTotalTime"), "Value"))
                     return Server.Error(MopupCooling);
                 if (Config.Int(level, "EnterTime") > 0 && t.passnum >= Config.Int(level, "EnterTime"))
@@ -126,15 +137,246 @@ namespace GameServer
             });
         }
 
+        /// <summary>The other roles as opponents see them: their names, heroes of the main line-up and worn gear.</summary>
+        static void RegisterOpponents(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_GET_ROLES, (body, session) =>
+            {
+                RoleInfo_List list = new RoleInfo_List();
+                foreach (int uid in Server.Read<RoleList_Request>(body).uids)
+                {
+                    Player o;
+                    if (!w.Players.TryGetValue(uid, out o) || o.Role == null)
+                        continue;
+                    SimpleRoleInfo info = new SimpleRoleInfo();
+                    info.uid = o.Uid;
+                    info.mclevel = o.Role.mclevel;
+                    info.viplevel = o.Role.viplevel;
+                    info.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+                    info.rolename = System.Text.Encoding.UTF8.GetBytes(o.Role.rolename);
+                    list.list.Add(info);
+                }
+                return list.list.Count == 0 ? Server.Error(Refused) : Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_TEAM_HEROS, (body, session) =>
+            {
+                Player o;
+                if (!w.Players.TryGetValue(Server.Read<GetTeam_Request>(body).uid, out o) || o.Role == null)
+                    return Server.Error(Refused);
+                HeroList_Response list = new HeroList_Response();
+                list.list.AddRange(TeamHeroes(o));
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) =>
+            {
+                ItemList_Response items = new ItemList_Response();
+                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
+                {
+                    Player o;
+                    if (w.Players.TryGetValue(hero.uid, out o))
+                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
+                }
+                return Server.Reply(items);
+            });
+        }
+
+        /// <summary>The heroes of a role's main line-up (its first hero when it has none set).</summary>
+        public static List<Hero_Response> TeamHeroes(Player o)
+        {
+            List<Hero_Response> heroes = new List<Hero_Response>();
+            Team_Response team;
+            o.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out team);
+            foreach (int tid in team == null ? new int[0] : new[] { team.sit_1, team.sit_2, team.sit_3, team.sit_4 })
+            {
+                Hero_Response h = o.Heroes.Find(x => x.herotid == tid);
+                if (tid != 0 && h != null)
+                    heroes.Add(h);
+            }
+            if (heroes.Count == 0 && o.Heroes.Count > 0)
+                heroes.Add(o.Heroes[0]);
+            return heroes;
+        }
+
+        /// <summary>The other roles the stand-in holds, made up to count with plain generated ones (the start hero, level 1).</summary>
+        public static List<Player> Opponents(World w, Player p, int count)
+        {
+            List<Player> others = new List<Player>();
+            foreach (Player o in w.Players.Values)
+            {
+                if (o != p && o.Role != null)
+                    others.Add(o);
+            }
+            while (others.Count < count)
+            {
+                string name = "Rival" + (others.Count + 1);
+                Player o = w.FindByName(name) ?? w.Add(name, Guid.NewGuid().ToString());
+                w.CreateRole(o, name);
+                others.Add(o);
+            }
+            return others;
+        }
+
+        /// <summary>A role's place on the ladder, made on first sight: the next rank, the day's tries of VIP 0.</summary>
+        static ArenaInfo Ladder(World w, Player o)
+        {
+            if (o.Ladder == null)
+            {
+                int ranked = 0;
+                foreach (Player x in w.Players.Values)
+                {
+                    if (x.Ladder != null)
+                        ranked++;
+                }
+                o.Ladder = new ArenaInfo();
+                o.Ladder.rank = ranked + 1;
+                o.Ladder.round = 1;
+                o.Ladder.count = Config.Int(Vip(o), "Thearena");
+            }
+            return o.Ladder;
+        }
+
+        static ArenaRole LadderRole(World w, Player o)
+        {
+            ArenaRole r = new ArenaRole();
+            r.uid = o.Uid;
+            r.rolename = o.Role.rolename;
+            r.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+            r.captainlv = r.mclv = o.Role.mclevel;
+            r.rank = Ladder(w, o).rank;
+            r.score = o.Ladder.score;
+            r.avatar = 1;
+            return r;
+        }
+
+        static void RegisterChallenge(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ARENA, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Opponents(w, session.Player, 3).ForEach(o => Ladder(w, o));
+                return Server.Reply(Ladder(w, session.Player));
+            });
+            s.Register(NetProtocol.CP_LOAD_ARENA_REPORT, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.LadderReports));
+            // A group's roles by rank (the request names the group plus 10000).
+            s.Register(NetProtocol.CP_LOAD_ARENARANK, (body, session) =>
+            {
+                int group = Server.Read<Ranking_Request>(body).requesttype - 10000;
+                ArenaRole_List list = new ArenaRole_List();
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o.Role != null && o.Ladder != null && o.Ladder.group == group)
+                        list.list.Add(LadderRole(w, o));
+                }
+                list.list.Sort((a, b) => a.rank.CompareTo(b.rank));
+                return Server.Reply(list);
+            });
+            // One more try, for the price of the tries bought so far.
+            s.Register(NetProtocol.CP_ARENA_COUNT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Ladder == null)
+                    return Server.Error(Refused);
+                int cost = Math.Min(Config.Int(Config.Setting1("BuyArenaTimeTokenBase"), "Value") + Config.Int(Config.Setting1("BuyArenaTimeTokenAdd"), "Value") * p.Ladder.buycount,
+                    Config.Int(Config.Setting1("BuyArenaTimeTokenMax"), "Value"));
+                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                    return Server.Error(Refused);
+                p.Ladder.count++;
+                p.Ladder.buycount++;
+                ArenaEnter_Response reply = new ArenaEnter_Response();
+                reply.count = p.Ladder.count;
+                return Server.Reply(reply);
+            });
+            // The opponent to fight: the role ranked next above (below, for the first), while tries are left and the cooldown is over.
+            s.Register(NetProtocol.CP_LOAD_ARENALIST, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value"))
+                    return Server.Error(Refused);
+                Player above = null, below = null;
+                foreach (Player o in Opponents(w, p, 1))
+                {
+                    int r = Ladder(w, o).rank;
+                    if (r < p.Ladder.rank && (above == null || r > above.Ladder.rank))
+                        above = o;
+                    if (r > p.Ladder.rank && (below == null || r < below.Ladder.rank))
+                        below = o;
+                }
+                Player target = above ?? below;
+                return Server.Reply(LadderRole(w, target));
+            });
+            s.Register(NetProtocol.CP_ARENA_ENTER, (body, session) =>
+            {
+                Player p = session.Player;
+                Player target;
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || !w.Players.TryGetValue(Server.Read<ArenaEnter_Request>(body).targetuid, out target))
+                    return Server.Error(Refused);
+                p.Ladder.count--;
+                p.Ladder.cdtime = Now();
+                ArenaEnter_Response reply = new ArenaEnter_Response();
+                reply.count = p.Ladder.count;
+                reply.total = p.Ladder.total;
+                reply.score = p.Ladder.score;
+                reply.cdtime = p.Ladder.cdtime;
+                return Server.Reply(reply);
+            });
+            // A fight's end (result 1 won): the group row's score and rewards, the ranks swapped when a better one was beaten.
+            s.Register(NetProtocol.CP_ARENA_RESULT, (body, session) =>
+            {
+                Player p = session.Player;
+                ArenaResult_Request req = Server.Read<ArenaResult_Request>(body);
+                Player target;
+                if (p == null || p.Ladder == null || !w.Players.TryGetValue(req.targetuid, out target))
+                    return Server.Error(Refused);
+                bool won = req.result == 1;
+                ArenaInfo me = p.Ladder, other = Ladder(w, target);
+                Dictionary<string, object> row = Config.Row("Arena", 410000001 + me.group);
+                me.total++;
+                if (won)
+                {
+                    me.victory++;
+                    me.score += Config.Int(row, "Integral");
+                    if (other.rank < me.rank)
+                    {
+                        int rank = me.rank;
+                        me.rank = other.rank;
+                        other.rank = rank;
+                    }
+                }
+                string prefix = won ? "WinReward" : "LoseReward";
+                if (Config.Int(row, prefix + "ID1") > 0)
+                    Give(w, p, Config.Int(row, prefix + "ID1"), Config.Int(row, prefix + "Num1"));
+                ArenaReport_Data report = new ArenaReport_Data();
+                report.chgeid = target.Uid;
+                report.chgename = target.Role.rolename;
+                report.newrank = me.rank;
+                report.result = req.result;
+                report.time = Now();
+                report.attackid = p.Uid;
+                p.LadderReports.list.Insert(0, report);
+                ArenaResult_Response reply = new ArenaResult_Response();
+                reply.result = req.result;
+                reply.score = me.score;
+                reply.finalscore = me.score;
+                return Server.Reply(reply);
+            });
+        }
+
+        static int Now()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
         /// <summary>The level's record, made on first play.</summary>
         public static Tower_Response Tower(Player p, int levelId)
         {
             Tower_Response t;
-            if (!p.Towers.TryGetValue(levelId, out t))
+            if (!p.StoryLevels.TryGetValue(levelId, out t))
             {
                 t = new Tower_Response();
                 t.toweridx = levelId;
-                p.Towers[levelId] = t;
+                p.StoryLevels[levelId] = t;
             }
             return t;
         }
@@ -148,7 +390,7 @@ namespace GameServer
                 for (int d = 0; d < 3; d++)
                 {
                     Tower_Response t;
-                    if (p.Towers.TryGetValue(int.Parse(id) + 1000 * d, out t))
+                    if (p.StoryLevels.TryGetValue(int.Parse(id) + 1000 * d, out t))
                         stars += t.appraise;
                 }
             }

@@ -54,7 +54,7 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 15, 1200));
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
-            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Towers[130001001].passnum);
+            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
         }
     }
 
@@ -217,35 +217,21 @@ public static class LevelModeTests
     public class ChallengeTests
     {
         [Fact]
-        public void LadderInfoLoadsAndTheOpponentsGearLeadsToTheFight()
+        public void TheLadderShowsTheRolesRankTriesAndGroupAndItsFightAsksForTheLadderTeam()
         {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 0, buycount = 3 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ARENA, null);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo != null));
-            Assert.Equal(5, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.rank);
-            GameHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
+            Server server = GameHost.Boot();
+            // As the main menu's Jinjichang button opens it: the role's rank and tries, the group's roles by rank.
+            UiFactory.Ins.ShowModalUI(UiPrefabName.ChallengePanel, true, UIEffectType.SwitchIn);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
+                && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            Assert.Equal(me.Ladder.rank.ToString(), GameObject.Find("ChallengePanel(Clone)/Info/Rank").GetComponent<UILabel>().text);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
+                && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
-            // One more challenge bought: the count the server gives, and the price of the fourth purchase
-            // (10 + 5 x 3 tokens) taken.
-            List<int> tokens = new List<int>();
-            Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Player_Token_Change, change => tokens.Add(change));
-            server.Register(NetProtocol.CP_ARENA_COUNT, (body, session) => Server.Reply(new ArenaEnter_Response { count = 1 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ARENA_COUNT, null);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.count == 1));
-            Assert.Equal(4, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.buycount);
-            Assert.Equal(new[] { -25 }, tokens);
-
-            // The opponent as the CP_TEAM_HEROS reply leaves him; his gear (CP_ARENA_ITEMS) sends the challenge.
-            Singleton<DataCenter>.Ins.m_ChallengeData.m_ChallengePlayer = new PlayerData { PlayerId = 77 };
-            server.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) => Server.Reply(new ItemList_Response()));
-            server.Register(NetProtocol.CP_ARENA_ENTER, (body, session) => Server.Reply(new ArenaEnter_Response { count = 2 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_ARENA_ITEMS, new HeroIdxList_Request());
-
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            ArenaEnter_Request enter = GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER);
-            Assert.Equal(77, enter.targetuid);
-            Assert.Equal(1, enter.agreement);
+            // The fight asks for the ladder team first; the line-up editor comes next.
+            TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
         }
     }
 

@@ -34,3 +34,10 @@ INSERT INTO "LevelContent" VALUES (130401003, 'Level_Name_3', 'Level_Name_3', 'B
 INSERT INTO "LevelContent" VALUES (130402001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130402002, 'Level_Name_2', 'Level_Name_2', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130402003, 'Level_Name_3', 'Level_Name_3', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+-- The challenge ladder's groups, keyed as the ladder panel keys them (410000001 + group): a win's score and rewards
+-- (honour, item 120603003, which the panel counts), the cooldown between challenges.
+INSERT INTO "Arena" VALUES (410000001, 'Arena_Name_1', 10, 1, 'Arena', 'Bronze', 1, 120603003, 20, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_1', 15, 1, 'Arena', 'Bronze', 1, 120603003, 30, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_1', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Honour', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
