@@ -199,7 +199,7 @@ public class ArcadeMG : Singleton<ArcadeMG>
     {
         GetTeam_Request team_Request = new GetTeam_Request();
         team_Request.uid = Singleton<DataCenter>.Ins.m_PlayerData.PlayerId;
-        team_Request.type = Cmd.TeamType.ARENA;
+        team_Request.type = Cmd.TeamType.TeamType_ARCADE;
         NetMG.Ins.SendToMainSrv(Net.NetProtocol.CP_GET_TEAM, team_Request);
     }
 

@@ -84,7 +84,7 @@ public class RoleSlotScript : MonoBehaviour
         if (Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng)
             _type = TeamType.TEAM_WAR;
         else if (Singleton<DataCenter>.Ins.m_ChallengeData.isInChallenge)
-            _type = TeamType.TEAM_ARENA;
+            _type = TeamType.TEAM_CHALLENGE;
         else
             _type = TeamType.TEAM_NORMAL;
     }
