@@ -38,6 +38,7 @@ namespace GameServer
             RegisterStory(s, w);
             RegisterOpponents(s, w);
             RegisterChallenge(s, w);
+            RegisterArcade(s, w);
         }
 
         static void RegisterStory(Server s, World w)
@@ -360,6 +361,119 @@ namespace GameServer
                 reply.score = me.score;
                 reply.finalscore = me.score;
                 return Server.Reply(reply);
+            });
+        }
+
+        /// <summary>The trial ground's first level; its levels follow one by one.</summary>
+        public const int ArcadeFirst = 130004001;
+        /// <summary>The trial ground refused: a level not the current one, a sweep of one not yet won, no resets left.</summary>
+        public const ushort ArcadeRefused = 1;
+
+        /// <summary>The role's trial ground, set up on first sight: its first level, the resets of the role's VIP.</summary>
+        static ProGrd_Response Arcade(Player p)
+        {
+            if (p.Arcade.templateidx == 0)
+            {
+                p.Arcade.templateidx = ArcadeFirst;
+                p.Arcade.resetcount = Config.Int(Vip(p), "Testfield");
+                p.Arcade.buyreset = Config.Int(Vip(p), "TestfieldBuy");
+            }
+            return p.Arcade;
+        }
+
+        static void RegisterArcade(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) =>
+                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(Arcade(session.Player)));
+            // The roles by the highest level they reached.
+            s.Register(NetProtocol.CP_RANKING_PROGRD, (body, session) =>
+            {
+                RankingList list = new RankingList();
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o.Role == null || o.Arcade.highestidx == 0)
+                        continue;
+                    RankingData r = new RankingData();
+                    r.uid = o.Uid;
+                    r.rolename = o.Role.rolename;
+                    r.templateidx = o.Arcade.highestidx;
+                    r.avatar = 1;
+                    list.list.Add(r);
+                }
+                list.list.Sort((a, b) => b.templateidx.CompareTo(a.templateidx));
+                for (int i = 0; i < list.list.Count; i++)
+                    list.list[i].ranking = i + 1;
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_SELFRANK_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                RankingData r = new RankingData();
+                r.uid = p.Uid;
+                r.rolename = p.Role.rolename;
+                r.templateidx = Arcade(p).highestidx;
+                r.ranking = r.templateidx == 0 ? 0 : 1;
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o != p && r.templateidx != 0 && o.Arcade.highestidx > r.templateidx)
+                        r.ranking++;
+                }
+                return Server.Reply(r);
+            });
+            // The current level, fought (type 1) or swept (type 2, only a level won before).
+            s.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                ProGrd_Request req = Server.Read<ProGrd_Request>(body);
+                if (p == null || req.templateidx != Arcade(p).templateidx || Config.Row("level", req.templateidx) == null
+                    || (req.type == 2 && req.templateidx > p.Arcade.highestidx))
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.type = req.type;
+                return Server.Reply(null);
+            });
+            // A level's end (result 1 won): its gold and drop, the score, the next level.
+            s.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                ProGrd_Request req = Server.Read<ProGrd_Request>(body);
+                if (p == null || req.templateidx != Arcade(p).templateidx || p.Arcade.type == 0)
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.type = 0;
+                if (req.result != 1)
+                    return Server.Reply(null);
+                ItemList_Response items = new ItemList_Response();
+                Dictionary<string, object> level = Config.Row("level", req.templateidx);
+                if (Config.Int(level, "RewardGold") > 0)
+                    items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                Dictionary<string, object> content = Config.Row("LevelContent", req.templateidx + 400000);
+                if (Config.Int(content, "ItemDrop1") != 0)
+                    items.list.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                p.Arcade.score += Config.Int(Config.Setting1("DungeonScoreBase"), "Value");
+                p.Arcade.highestidx = Math.Max(p.Arcade.highestidx, req.templateidx);
+                if (Config.Row("level", req.templateidx + 1) != null)
+                    p.Arcade.templateidx = req.templateidx + 1;
+                return Server.Reply(items);
+            });
+            // Back to the first level, for one of the day's resets.
+            s.Register(NetProtocol.CP_RESET_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || Arcade(p).resetcount <= 0)
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.resetcount--;
+                p.Arcade.templateidx = ArcadeFirst;
+                return Server.Reply(p.Arcade);
+            });
+            s.Register(NetProtocol.CP_BUY_RESET, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || Arcade(p).buyreset <= 0 || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("DungeonResetGold"), "Value")))
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.buyreset--;
+                p.Arcade.templateidx = ArcadeFirst;
+                return Server.Reply(p.Arcade);
             });
         }
 

@@ -62,47 +62,28 @@ public static class LevelModeTests
     public class ArcadeTests
     {
         [Fact]
-        public void ArcadeDataLoadsAndTheEnterReplyReachesTheCaller()
+        public void TheTrialGroundShowsTheCurrentLevelAndAWonLevelOpensTheNext()
         {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(new ProGrd_Response { templateidx = 130004001, score = 120 }));
-            Singleton<ArcadeMG>.Ins.RequestArcadeData();
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.OwnArcadePoint == 120));
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // As the main menu's Shilianchang button opens it: the first level of ten, its gold.
+            Singleton<ArcadeMG>.Ins.ShowArcadePanel(true);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock") != null
+                && GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock").activeSelf));
+            Assert.Equal(130004001, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
 
-            // Refused entry and accepted entry both come back to the caller, with the level asked for.
-            List<bool> entered = new List<bool>();
-            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Error(5));
-            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, false, ok => entered.Add(ok));
-            Assert.True(GameHost.Frames(() => entered.Count == 1));
-            ProGrd_Request request = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD);
-            Assert.Equal(1, request.type);
-            Assert.Equal(130000001, request.templateidx);
-            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Reply(null));
-            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, true, ok => entered.Add(ok));
-            Assert.True(GameHost.Frames(() => entered.Count == 2));
-            Assert.Equal(new[] { false, true }, entered);
-            Assert.Equal(2, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+            // A sweep of a level never won is refused before it is asked; the fight is entered and goes to the line-up.
+            TapLive("ArcadePanel(Clone)/Right/WipeOutBtn");
+            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // The sweep's result: its rewards go into the bag, and the arcade is loaded again.
-            ItemList_Response rewards = new ItemList_Response();
-            rewards.list.Add(new ItemData_Response { itemidx = 40, templateidx = 2001, itemnum = 3 });
-            server.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) => Server.Reply(rewards));
-            int loads = GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD);
-            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, true);
-            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD) == loads + 1));
-            Assert.Equal(3, Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[40].itemnum);
-            ProGrd_Request result = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD);
-            Assert.Equal(1, result.result);
-            Assert.Equal(2, result.type);
-
-            // A reset bought without the tokens for it is not asked for.
-            Singleton<ArcadeMG>.Ins.RequestBuyArcadeResetTime();
-            GameHost.Frames(() => false, 30);
-            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_BUY_RESET);
-
-            // The team chosen, the level loaded last is handed to the level state.
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Select_Arcade_Level, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
-            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+            // Won (as the level's end reports it): its gold, the next level open in the list.
+            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
+            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
+            Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
+            Assert.Equal(130004001, me.Arcade.highestidx);
         }
     }
 

@@ -41,3 +41,24 @@ INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_1', 15, 1, 'Arena', 'Bronze',
 INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_1', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Honour', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
+-- The trial ground's ten levels (130004001 above) and what their panel shows of each (LevelContent: id + 400000):
+-- the level's gold, its drop and its monster.
+INSERT INTO "level" VALUES (130004002, 'Level_Name_Arcade', 'Battle', 4, 1, 2, 2, 180, 0, 0, 0, 0, 0, 0, 0, 100, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004003, 'Level_Name_Arcade', 'Battle', 4, 1, 3, 3, 180, 0, 0, 0, 0, 0, 0, 0, 150, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004004, 'Level_Name_Arcade', 'Battle', 4, 1, 4, 4, 180, 0, 0, 0, 0, 0, 0, 0, 200, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004005, 'Level_Name_Arcade', 'Battle', 4, 1, 5, 5, 180, 0, 0, 0, 0, 0, 0, 0, 250, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004006, 'Level_Name_Arcade', 'Battle', 4, 1, 6, 6, 180, 0, 0, 0, 0, 0, 0, 0, 300, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004007, 'Level_Name_Arcade', 'Battle', 4, 1, 7, 7, 180, 0, 0, 0, 0, 0, 0, 0, 350, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004008, 'Level_Name_Arcade', 'Battle', 4, 1, 8, 8, 180, 0, 0, 0, 0, 0, 0, 0, 400, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004009, 'Level_Name_Arcade', 'Battle', 4, 1, 9, 9, 180, 0, 0, 0, 0, 0, 0, 0, 450, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004010, 'Level_Name_Arcade', 'Battle', 4, 1, 10, 10, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "LevelContent" VALUES (130404001, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404002, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404003, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404004, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 4, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404005, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 5, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404006, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 6, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404007, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 7, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404008, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 8, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404009, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 9, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404010, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 10, 100200001, 0, 0, 0, 2001, 0, 0, 0);
