@@ -21,6 +21,8 @@ namespace GameServer
         public ArenaInfo Ladder;
         /// <summary>The ladder fights the role was in, newest first.</summary>
         public ArenaReport_List LadderReports = new ArenaReport_List();
+        /// <summary>The expedition (made on first load): the last node passed, the opponents of its fights, the health left.</summary>
+        public ExpeditionTowerInfo Expedition;
     }
 
     public static class LevelModes
@@ -39,6 +41,7 @@ namespace GameServer
             RegisterOpponents(s, w);
             RegisterChallenge(s, w);
             RegisterArcade(s, w);
+            RegisterExpedition(s, w);
         }
 
         static void RegisterStory(Server s, World w)
@@ -162,10 +165,11 @@ namespace GameServer
             s.Register(NetProtocol.CP_TEAM_HEROS, (body, session) =>
             {
                 Player o;
-                if (!w.Players.TryGetValue(Server.Read<GetTeam_Request>(body).uid, out o) || o.Role == null)
+                GetTeam_Request req = Server.Read<GetTeam_Request>(body);
+                if (!w.Players.TryGetValue(req.uid, out o) || o.Role == null)
                     return Server.Error(Refused);
                 HeroList_Response list = new HeroList_Response();
-                list.list.AddRange(TeamHeroes(o));
+                list.list.AddRange(TeamHeroes(o, req.type));
                 return Server.Reply(list);
             });
             s.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) =>
@@ -181,12 +185,13 @@ namespace GameServer
             });
         }
 
-        /// <summary>The heroes of a role's main line-up (its first hero when it has none set).</summary>
-        public static List<Hero_Response> TeamHeroes(Player o)
+        /// <summary>The heroes of a role's line-up of a type (its main one when that is not set; its first hero when none is).</summary>
+        public static List<Hero_Response> TeamHeroes(Player o, TeamType type)
         {
             List<Hero_Response> heroes = new List<Hero_Response>();
             Team_Response team;
-            o.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out team);
+            if (!o.Teams.TryGetValue(type, out team))
+                o.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out team);
             foreach (int tid in team == null ? new int[0] : new[] { team.sit_1, team.sit_2, team.sit_3, team.sit_4 })
             {
                 Hero_Response h = o.Heroes.Find(x => x.herotid == tid);
@@ -196,6 +201,21 @@ namespace GameServer
             if (heroes.Count == 0 && o.Heroes.Count > 0)
                 heroes.Add(o.Heroes[0]);
             return heroes;
+        }
+
+        /// <summary>A mode's line-up, which starts as a copy of the role's main one.</summary>
+        static void ModeTeam(Player p, TeamType type)
+        {
+            Team_Response main;
+            if (p.Teams.ContainsKey(type) || !p.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out main))
+                return;
+            Team_Response team = new Team_Response();
+            team.sit_1 = main.sit_1;
+            team.sit_2 = main.sit_2;
+            team.sit_3 = main.sit_3;
+            team.sit_4 = main.sit_4;
+            team.type = type;
+            p.Teams[type] = team;
         }
 
         /// <summary>The other roles the stand-in holds, made up to count with plain generated ones (the start hero, level 1).</summary>
@@ -256,6 +276,7 @@ namespace GameServer
                 if (session.Player == null || session.Player.Role == null)
                     return Server.Error(LoginChain.Failed);
                 Opponents(w, session.Player, 3).ForEach(o => Ladder(w, o));
+                ModeTeam(session.Player, TeamType.TEAM_TYPE_DEFEND);
                 return Server.Reply(Ladder(w, session.Player));
             });
             s.Register(NetProtocol.CP_LOAD_ARENA_REPORT, (body, session) =>
@@ -378,6 +399,7 @@ namespace GameServer
                 p.Arcade.resetcount = Config.Int(Vip(p), "Testfield");
                 p.Arcade.buyreset = Config.Int(Vip(p), "TestfieldBuy");
             }
+            ModeTeam(p, TeamType.TEAM_TYPE_PROVING);
             return p.Arcade;
         }
 
@@ -474,6 +496,78 @@ namespace GameServer
                 p.Arcade.buyreset--;
                 p.Arcade.templateidx = ArcadeFirst;
                 return Server.Reply(p.Arcade);
+            });
+        }
+
+        /// <summary>The expedition's first node; fights and chests follow in turn.</summary>
+        public const int ExpeditionFirst = 130019001;
+
+        /// <summary>A new road: nothing passed, an opponent for each fight node, as many resets used as before.</summary>
+        static ExpeditionTowerInfo NewExpedition(World w, Player p, int resets)
+        {
+            ExpeditionTowerInfo e = new ExpeditionTowerInfo();
+            e.reset_count = resets;
+            e.update_time = Now();
+            int fights = 0;
+            for (int id = ExpeditionFirst; Config.Row("level", id) != null; id++)
+            {
+                if (Config.Int(Config.Row("level", id), "Type") == (int)LevelType.YuanZheng)
+                    fights++;
+            }
+            List<Player> others = Opponents(w, p, fights);
+            for (int i = 0; i < fights; i++)
+                e.enemy_player_list.Add(others[i % others.Count].Uid);
+            return e;
+        }
+
+        /// <summary>
+        /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
+        /// or opened (a chest, its gold from the Expedition row) is passed, and the health left of both sides is kept.
+        /// False: not the node that is next.
+        /// </summary>
+        public static bool ExpeditionResult(World w, Player p, TowerResult_Request req)
+        {
+            Tower_Expedition_Result r = req.expedition_result;
+            if (p.Expedition == null || r == null)
+                return false;
+            int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
+            if (r.toweridx != next)
+                return false;
+            p.Expedition.my_hero_state.Clear();
+            p.Expedition.my_hero_state.AddRange(r.my_hero);
+            p.Expedition.enemy_hero_state.Clear();
+            if (!r.win)
+            {
+                p.Expedition.enemy_hero_state.AddRange(r.enemy_hero);
+                return true;
+            }
+            p.Expedition.curr_toweridx = r.toweridx;
+            Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
+            if (chest != null)
+                Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward"));
+            return true;
+        }
+
+        static void RegisterExpedition(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_TOWER_LOAD_EXPEDITION, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                if (p.Expedition == null)
+                    p.Expedition = NewExpedition(w, p, 0);
+                ModeTeam(p, TeamType.TEAM_TYPE_EXPEDITION);
+                return Server.Reply(p.Expedition);
+            });
+            // A new road, while the role's VIP allows another reset today.
+            s.Register(NetProtocol.CP_TOWER_RESET_EXPEDITON, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Expedition == null || p.Expedition.reset_count >= Config.Int(Vip(p), "Expedition"))
+                    return Server.Error(Refused);
+                p.Expedition = NewExpedition(w, p, p.Expedition.reset_count + 1);
+                return Server.Reply(null);
             });
         }
 

@@ -120,52 +120,31 @@ public static class LevelModeTests
     public class ExpeditionTests
     {
         [Fact]
-        public void ExpeditionLoadsAndResetsAndItsFightTakesOnlyTheEnemiesAlive()
+        public void TheExpeditionShowsItsRoadAndAFightNodeAsksForItsOpponent()
         {
-            Server server = GameHost.BootToLogin();
-            ExpeditionTowerInfo info = new ExpeditionTowerInfo { curr_toweridx = 4, reset_count = 1 };
-            info.my_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 300 });
-            info.enemy_player_list.Add(77);
-            server.Register(NetProtocol.CP_TOWER_LOAD_EXPEDITION, (body, session) => Server.Reply(info));
-            bool loaded = false;
-            Singleton<NotificationMG>.Ins.AddListener(AllEvent.On_Load_Yuan_Zheng, () => loaded = true);
-
-            // As the main scene's expedition button does.
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // As the main menu's Yuanzheng button opens it: four nodes, the first open, one reset left (VIP 0).
+            UiFactory.Ins.ShowModalUI(UiPrefabName.YuanzhengPanel);
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
+            Assert.Equal(1, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
+            const string road = "YuanzhengPanel(Clone)/LevelNode/LevelGrid/";
 
-            Assert.True(GameHost.Frames(() => loaded));
-            YuanzhengData data = Singleton<DataCenter>.Ins.m_YuanzhengData;
-            Assert.Equal(4, data.currentTowerIdx);
-            Assert.Equal(300, Singleton<YuanzhengMG>.Ins.getHeroHpById(100100001));
-            Assert.Equal(new[] { 77 }, data.enemyPlayList);
-            // VIP 0 allows one reset (Vip.Expedition), and one is used.
-            Assert.Equal(0, data.leftResetCount);
+            // The third node is locked: nothing is asked. The first asks for the team, then its opponent's role and heroes.
+            GameHost.Tap(road + "Node 3");
+            GameHost.Tap(road + "Node 1");
+            Assert.Equal(TeamType.TeamType_Yuanzheng, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
+            Assert.Equal(me.Expedition.enemy_player_list[0], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
+            Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, Singleton<DataCenter>.Ins.m_YuanzhengData.m_ChallengePlayer.PlayerName);
 
-            // A reset granted reloads the expedition, reported as a reset.
-            bool reset = false;
-            Singleton<NotificationMG>.Ins.AddListener<bool>(AllEvent.On_Reset_Yuan_Zheng, ok => reset = ok);
-            info.curr_toweridx = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_RESET_EXPEDITON, null);
-            Assert.True(GameHost.Frames(() => reset));
-            Assert.Equal(1, data.currentTowerIdx);
-
-            // The tower's opponent (as the expedition panel keeps him): only his heroes still alive fight, with the
-            // health they have left.
-            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 40 });
-            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 999, hero_hp = 0 });
-            loaded = false;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
-            Assert.True(GameHost.Frames(() => loaded));
-            data.m_ChallengePlayer = new PlayerData();
-            data.m_ChallengePlayer.choosedRole.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
-            RoleData dead = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
-            dead._ConfigId = 999;
-            data.m_ChallengePlayer.choosedRole.Add(dead);
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Yuan_Zheng_Level_Btn, 130019001);
-            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-            RoleData enemy = Assert.Single(Singleton<YuanzhengMG>.Ins.m_EnemyTeam);
-            Assert.Equal(100100001, enemy._ConfigId);
-            Assert.Equal(40, enemy.HeroHp);
+            // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
+            TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
+            Assert.True(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.False(LevelModes.ExpeditionResult(server.World, me, won));
+            Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng = true;
+            YuanzhengPanelLogic.getYuanzhengDataAndShow(true);
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4"));
         }
     }
 

@@ -62,3 +62,14 @@ INSERT INTO "LevelContent" VALUES (130404007, 'Level_Name_Arcade', 'Level_Name_A
 INSERT INTO "LevelContent" VALUES (130404008, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 8, 100200001, 0, 0, 0, 2001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130404009, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 9, 100200001, 0, 0, 0, 2001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130404010, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 10, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+-- The expedition's road (130019001 above): a fight, a chest (LevelType.YuanZheng_BOSS = 20), a fight, a chest; what
+-- its nodes show (LevelContent: id + 400000), and the chests' gold (Expedition: the chest's id + 400000).
+INSERT INTO "level" VALUES (130019002, 'Level_Name_Expedition', 'Battle', 20, 1, 2, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130019003, 'Level_Name_Expedition', 'Battle', 19, 1, 3, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130019004, 'Level_Name_Expedition', 'Battle', 20, 1, 4, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "LevelContent" VALUES (130419001, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419002, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 2, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419003, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419004, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 4, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Expedition" VALUES (130419002, '130019002', 'Level', 'Forest', 'Level', 'Forest', 200, 400);
+INSERT INTO "Expedition" VALUES (130419004, '130019004', 'Level', 'Forest', 'Level', 'Forest', 300, 600);
