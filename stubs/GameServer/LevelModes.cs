@@ -23,6 +23,11 @@ namespace GameServer
         public ArenaReport_List LadderReports = new ArenaReport_List();
         /// <summary>The expedition (made on first load): the last node passed, the opponents of its fights, the health left.</summary>
         public ExpeditionTowerInfo Expedition;
+        /// <summary>The coliseum (made on first load): rank, tries, wins, cooldown; three defence and three attack teams.</summary>
+        public ArenaPlayerData Coliseum;
+        public KTeamData_list ColiseumDefence = new KTeamData_list();
+        public ATeamData_list ColiseumAttack = new ATeamData_list();
+        public ArenaReport_List ColiseumReports = new ArenaReport_List();
     }
 
     public static class LevelModes
@@ -42,6 +47,7 @@ namespace GameServer
             RegisterChallenge(s, w);
             RegisterArcade(s, w);
             RegisterExpedition(s, w);
+            RegisterColiseum(s, w);
         }
 
         static void RegisterStory(Server s, World w)
@@ -569,6 +575,182 @@ namespace GameServer
                 p.Expedition = NewExpedition(w, p, p.Expedition.reset_count + 1);
                 return Server.Reply(null);
             });
+        }
+
+        /// <summary>A role's coliseum place, made on first sight: the next rank, the day's tries of its VIP, its main line-up
+        /// as the first of its three defence and attack teams.</summary>
+        static ArenaPlayerData Coliseum(World w, Player o)
+        {
+            if (o.Coliseum != null)
+                return o.Coliseum;
+            int ranked = 0;
+            foreach (Player x in w.Players.Values)
+            {
+                if (x.Coliseum != null)
+                    ranked++;
+            }
+            o.Coliseum = new ArenaPlayerData();
+            o.Coliseum.uid = o.Uid;
+            o.Coliseum.rank = ranked + 1;
+            o.Coliseum.count = Config.Int(Vip(o), "JueDou");
+            List<Hero_Response> heroes = TeamHeroes(o, TeamType.TEAM_TYPE_NORMAL);
+            for (int i = 0; i < 3; i++)
+            {
+                TeamData keep = new TeamData();
+                TeamData attack = new TeamData();
+                if (i == 0 && heroes.Count > 0)
+                    keep.heroid1 = attack.heroid1 = heroes[0].herotid;
+                o.ColiseumDefence.list.Add(keep);
+                o.ColiseumAttack.list.Add(attack);
+            }
+            return o.Coliseum;
+        }
+
+        static Cmd.ChallengeData ColiseumTarget(World w, Player o)
+        {
+            Cmd.ChallengeData c = new Cmd.ChallengeData();
+            c.chgeid = o.Uid;
+            c.rank = Coliseum(w, o).rank;
+            c.victory = o.Coliseum.victory;
+            c.rolename = o.Role.rolename;
+            c.mclevel = o.Role.mclevel;
+            c.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+            return c;
+        }
+
+        static List<Hero_Response> DefenceHeroes(Player o, TeamData team)
+        {
+            List<Hero_Response> heroes = new List<Hero_Response>();
+            foreach (int tid in new[] { team.heroid1, team.heroid2, team.heroid3, team.heroid4 })
+            {
+                Hero_Response h = o.Heroes.Find(x => x.herotid == tid);
+                if (tid != 0 && h != null)
+                    heroes.Add(h);
+            }
+            return heroes;
+        }
+
+        static void RegisterColiseum(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) =>
+                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(Coliseum(w, session.Player)));
+            s.Register(NetProtocol.CP_LOAD_ARENAROLETEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Coliseum(w, session.Player);
+                return Server.Reply(session.Player.ColiseumDefence);
+            });
+            s.Register(NetProtocol.CP_LOAD_ATTACKTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Coliseum(w, session.Player);
+                return Server.Reply(session.Player.ColiseumAttack);
+            });
+            s.Register(NetProtocol.CP_SETUP_KEEPTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Coliseum == null)
+                    return Server.Error(Refused);
+                session.Player.ColiseumDefence = Server.Read<KTeamData_list>(body);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_SETUP_ATTACKTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Coliseum == null)
+                    return Server.Error(Refused);
+                session.Player.ColiseumAttack = Server.Read<ATeamData_list>(body);
+                return Server.Reply(null);
+            });
+            // Three opponents from the roles the stand-in holds (made up with generated ones), nearest in rank first.
+            s.Register(NetProtocol.CP_LOAD_CHALLENGEOBJ, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int mine = Coliseum(w, p).rank;
+                List<Player> others = Opponents(w, p, 3);
+                others.Sort((a, b) => Math.Abs(Coliseum(w, a).rank - mine).CompareTo(Math.Abs(Coliseum(w, b).rank - mine)));
+                Challenge_list list = new Challenge_list();
+                for (int i = 0; i < 3; i++)
+                    list.list.Add(ColiseumTarget(w, others[i]));
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_LOAD_CHALLENGETEAM, (body, session) =>
+            {
+                Player o;
+                if (session.Player == null || !w.Players.TryGetValue(Server.Read<ChallengeLock_Request>(body).chgeid, out o) || o.Role == null)
+                    return Server.Error(Refused);
+                Coliseum(w, o);
+                ChallengeTeam_list teams = new ChallengeTeam_list();
+                teams.list1.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[0]));
+                teams.list2.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[1]));
+                teams.list3.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[2]));
+                return Server.Reply(teams);
+            });
+            s.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) =>
+            {
+                ItemList_Response items = new ItemList_Response();
+                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
+                {
+                    Player o;
+                    if (w.Players.TryGetValue(hero.uid, out o))
+                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
+                }
+                return Server.Reply(items);
+            });
+            // A fight: one of the day's tries, after the cooldown.
+            s.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Coliseum == null || p.Coliseum.count <= 0 || !w.Players.ContainsKey(Server.Read<ArenaEnter_Request>(body).targetuid)
+                    || Now() - p.Coliseum.cdtime < Config.Int(Config.Setting1("JueDouTiaoZhan"), "Value"))
+                    return Server.Error(Refused);
+                p.Coliseum.count--;
+                p.Coliseum.cdtime = Now();
+                return Server.Reply(null);
+            });
+            // Its end (result 1: two of three rounds won): the ranks swapped when a better one was beaten, and the hour's pay
+            // of the rank held (JueDou row) in holy fire.
+            s.Register(NetProtocol.CP_PVPFIGHT_RESULT, (body, session) =>
+            {
+                Player p = session.Player;
+                FightResult_Request req = Server.Read<FightResult_Request>(body);
+                Player target;
+                if (p == null || p.Coliseum == null || !w.Players.TryGetValue(req.chgeid, out target))
+                    return Server.Error(Refused);
+                ArenaPlayerData me = p.Coliseum, other = Coliseum(w, target);
+                me.total++;
+                ItemList_Response items = new ItemList_Response();
+                if (req.result == 1)
+                {
+                    me.victory++;
+                    if (other.rank < me.rank)
+                    {
+                        int rank = me.rank;
+                        me.rank = other.rank;
+                        other.rank = rank;
+                    }
+                    Dictionary<string, object> band = null;
+                    for (int id = 610000001; Config.Row("JueDou", id) != null && band == null; id++)
+                    {
+                        if (me.rank <= Config.Int(Config.Row("JueDou", id), "Ranking"))
+                            band = Config.Row("JueDou", id);
+                    }
+                    items.list.Add(Give(w, p, 120603004, Config.Int(band, "Coefficient1")));
+                }
+                ArenaReport_Data report = new ArenaReport_Data();
+                report.chgeid = target.Uid;
+                report.chgename = target.Role.rolename;
+                report.newrank = me.rank;
+                report.result = req.result;
+                report.time = Now();
+                report.attackid = p.Uid;
+                p.ColiseumReports.list.Insert(0, report);
+                return Server.Reply(items);
+            });
+            s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.ColiseumReports));
         }
 
         static int Now()

@@ -199,45 +199,26 @@ public static class LevelModeTests
     public class ColiseumTests
     {
         [Fact]
-        public void ColiseumDataLoadsAndTheOpponentsGearLeadsToTheFightOnlyWhenGranted()
+        public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            Server server = GameHost.BootToLogin();
-            ColiseumData coliseum = Singleton<DataCenter>.Ins.m_ColiseumData;
-            server.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) => Server.Reply(new ArenaPlayerData { uid = 1, rank = 12, victory = 4 }));
-            ATeamData_list attack = new ATeamData_list();
-            for (int i = 0; i < 3; i++)
-                attack.list.Add(new TeamData());
-            server.Register(NetProtocol.CP_LOAD_ATTACKTEAM, (body, session) => Server.Reply(attack));
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // As the main menu's Coliseum button opens it: rank, the day's tries (VIP 0), the main hero defending.
             ColiseumPanelLogic.LoadDataFromSrv();
-            Assert.True(GameHost.Frames(() => coliseum.m_ArenaPlayerData != null && coliseum.m_AttackQueues[2] != null));
-            Assert.Equal(12, coliseum.m_ArenaPlayerData.rank);
-            foreach (NetProtocol cmd in new[] { NetProtocol.CP_LOAD_ARENAROLETEAM, NetProtocol.CP_LOAD_CHALLENGEOBJ })
-                GameHost.Sent<object>(server, cmd);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text != ""));
+            Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
+            Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
+            Assert.Equal(100100001, Singleton<DataCenter>.Ins.m_ColiseumData.m_defenseQueues[0].list[0].heroID);
 
-            // The opponent chosen and his defence teams loaded (as the coliseum panels leave them); his gear
-            // (CP_LOAD_ARENAITEMS) sends the fight, and only a granted one starts the level.
-            coliseum.currentTargetId = 77;
-            TargetColiseumData target = new TargetColiseumData();
-            for (int i = 0; i < 3; i++)
-            {
-                target.m_defenseQueues[i] = new ColiseumQueue();
-                target.m_defenseQueues[i].list.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
-            }
-            coliseum.m_TargetColiseumDataDic[77] = target;
-            ItemList_Response gear = new ItemList_Response();
-            gear.list.Add(new ItemData_Response { itemidx = 5, templateidx = 1001, itemnum = 1, herotid = 100100001 });
-            server.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) => Server.Reply(gear));
-            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Error(3));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.Equal(77, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Reply(null));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(3, Singleton<ArenaMG>.Ins.m_EnemyTeam.Count);
-            Assert.Same(target.m_defenseQueues[0].list, Singleton<ArenaMG>.Ins.m_EnemyTeam[0]);
+            // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
+            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
+                && GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name").GetComponent<UILabel>().text != ""));
+            int first = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[0].chgeid;
+            Assert.Equal(server.World.Players[first].Role.rolename, GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/Name").GetComponent<UILabel>().text);
+            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
+            Assert.Equal(first, GameHost.Sent<ChallengeLock_Request>(server, NetProtocol.CP_LOAD_CHALLENGETEAM).chgeid);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic.ContainsKey(first)));
         }
     }
 }

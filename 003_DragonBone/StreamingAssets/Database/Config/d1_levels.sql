@@ -39,7 +39,7 @@ INSERT INTO "LevelContent" VALUES (130402003, 'Level_Name_3', 'Level_Name_3', 'B
 INSERT INTO "Arena" VALUES (410000001, 'Arena_Name_1', 10, 1, 'Arena', 'Bronze', 1, 120603003, 20, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_1', 15, 1, 'Arena', 'Bronze', 1, 120603003, 30, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_1', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Honour', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
 -- The trial ground's ten levels (130004001 above) and what their panel shows of each (LevelContent: id + 400000):
 -- the level's gold, its drop and its monster.
@@ -73,3 +73,13 @@ INSERT INTO "LevelContent" VALUES (130419003, 'Level_Name_Expedition', 'Level_Na
 INSERT INTO "LevelContent" VALUES (130419004, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 4, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Expedition" VALUES (130419002, '130019002', 'Level', 'Forest', 'Level', 'Forest', 200, 400);
 INSERT INTO "Expedition" VALUES (130419004, '130019004', 'Level', 'Forest', 'Level', 'Forest', 300, 600);
+-- The coliseum's currency (holy fire, ResourceType.COLISEUM_ITEM = 6) and its rank bands (JueDou, 610000001 on: the
+-- last rank of the band; the hourly pay at its first rank, the ranks per unit less, its first rank).
+INSERT INTO "Item" VALUES (120603004, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 6, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "JueDou" VALUES (610000001, 1, 50, 1, 1);
+INSERT INTO "JueDou" VALUES (610000002, 3, 40, 1, 2);
+INSERT INTO "JueDou" VALUES (610000003, 10, 30, 1, 4);
+INSERT INTO "JueDou" VALUES (610000004, 50, 20, 5, 11);
+INSERT INTO "JueDou" VALUES (610000005, 100, 12, 10, 51);
+INSERT INTO "JueDou" VALUES (610000006, 1000, 8, 200, 101);
+INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
