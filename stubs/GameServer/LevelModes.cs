@@ -28,6 +28,15 @@ namespace GameServer
         public KTeamData_list ColiseumDefence = new KTeamData_list();
         public ATeamData_list ColiseumAttack = new ATeamData_list();
         public ArenaReport_List ColiseumReports = new ArenaReport_List();
+        /// <summary>The role's fights with the world boss: their count and damage, and the day they count for.</summary>
+        public WorldBossRole BossFights = new WorldBossRole();
+    }
+
+    public partial class World
+    {
+        /// <summary>Today's world boss (made on first load), and the damage each role did to it.</summary>
+        public WorldBossInfo TodaysBoss;
+        public Dictionary<int, int> BossDamage = new Dictionary<int, int>();
     }
 
     public static class LevelModes
@@ -48,6 +57,7 @@ namespace GameServer
             RegisterArcade(s, w);
             RegisterExpedition(s, w);
             RegisterColiseum(s, w);
+            RegisterWorldBoss(s, w);
         }
 
         static void RegisterStory(Server s, World w)
@@ -751,6 +761,102 @@ namespace GameServer
             });
             s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>
                 session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.ColiseumReports));
+        }
+
+        /// <summary>All of the boss's fights used today (the role's VIP count).</summary>
+        public const ushort BossAllUsed = 11092;
+        /// <summary>The boss is dead.</summary>
+        public const ushort BossAllCleared = 11093;
+        /// <summary>The world boss's level; its boss is its content's first monster.</summary>
+        public const int BossLevel = 130016001;
+
+        /// <summary>Today's boss: up all day (UTC), its health a thousand a level of its monster; a new day brings it back.</summary>
+        static WorldBossInfo Boss(World w)
+        {
+            int today = (int)new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
+            if (w.TodaysBoss == null || w.TodaysBoss.starttime != today)
+            {
+                w.TodaysBoss = new WorldBossInfo();
+                w.TodaysBoss.templateidx = Config.Int(Config.Row("LevelContent", BossLevel + 400000), "Monster1");
+                w.TodaysBoss.toweridx = BossLevel;
+                w.TodaysBoss.starttime = today;
+                w.TodaysBoss.endtime = today + 24 * 3600 - 1;
+                w.TodaysBoss.currentlv = Math.Max(1, Config.Int(Config.Row("level", BossLevel), "MonsterLevel"));
+                w.TodaysBoss.defaulthp = w.TodaysBoss.currenthp = 1000 * w.TodaysBoss.currentlv;
+                w.BossDamage.Clear();
+            }
+            return w.TodaysBoss;
+        }
+
+        static void RegisterWorldBoss(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(Boss(w)));
+            s.Register(NetProtocol.CP_SELF_WORLDBOSS, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                WorldBossRole fights = session.Player.BossFights;
+                if (fights.timestamp < Boss(w).starttime)
+                {
+                    fights.count = fights.totaldamage = 0;
+                    fights.timestamp = w.TodaysBoss.starttime;
+                }
+                return Server.Reply(fights);
+            });
+            // The roles by the damage they did today.
+            s.Register(NetProtocol.CP_RANK_WORLDBOSS, (body, session) =>
+            {
+                Boss(w);
+                BossRoleList list = new BossRoleList();
+                foreach (KeyValuePair<int, int> d in w.BossDamage)
+                {
+                    BossRole r = new BossRole();
+                    r.uid = d.Key;
+                    r.totaldamage = d.Value;
+                    r.rolename = w.Players[d.Key].Role.rolename;
+                    r.avatar = 1;
+                    list.list.Add(r);
+                }
+                list.list.Sort((a, b) => b.totaldamage.CompareTo(a.totaldamage));
+                for (int i = 0; i < list.list.Count; i++)
+                    list.list[i].index = i + 1;
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) =>
+            {
+                Player p = session.Player;
+                WorldBossInfo boss = Boss(w);
+                if (p == null || Server.Read<TemplateIdx_Request>(body).templateidx != boss.templateidx)
+                    return Server.Error(Refused);
+                if (boss.currenthp <= 0)
+                    return Server.Error(BossAllCleared);
+                if (p.BossFights.timestamp < boss.starttime)
+                    p.BossFights = new WorldBossRole();
+                if (p.BossFights.count >= Config.Int(Vip(p), "WorldBoss"))
+                    return Server.Error(BossAllUsed);
+                p.BossFights.count++;
+                p.BossFights.timestamp = boss.starttime;
+                return Server.Reply(boss);
+            });
+            // A fight's damage comes off the boss; it pays the level's gold.
+            s.Register(NetProtocol.CP_RESULT_WORLDBOSS, (body, session) =>
+            {
+                Player p = session.Player;
+                BossResult_Request req = Server.Read<BossResult_Request>(body);
+                WorldBossInfo boss = Boss(w);
+                if (p == null || req.templateidx != boss.templateidx || p.BossFights.count == 0 || req.totaldamage < 0)
+                    return Server.Error(Refused);
+                int damage = Math.Min(req.totaldamage, boss.currenthp);
+                boss.currenthp -= damage;
+                p.BossFights.totaldamage += damage;
+                int done;
+                w.BossDamage.TryGetValue(p.Uid, out done);
+                w.BossDamage[p.Uid] = done + damage;
+                ItemList_Response items = new ItemList_Response();
+                items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(Config.Row("level", BossLevel), "RewardGold")));
+                return Server.Reply(items);
+            });
         }
 
         static int Now()

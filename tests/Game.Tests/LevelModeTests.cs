@@ -152,24 +152,22 @@ public static class LevelModeTests
     public class WorldBossTests
     {
         [Fact]
-        public void TheBossLoadsAndAnEntryGrantedStartsItsLevel()
+        public void TheBossShowsTheDaysFightsAndAFightsDamageComesOffIt()
         {
-            Server server = GameHost.BootToLogin();
-            WorldBossInfo boss = new WorldBossInfo { templateidx = 9, toweridx = 130016001, starttime = 1, endtime = int.MaxValue, defaulthp = 1000 };
-            server.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) => Server.Reply(boss));
-            Singleton<WorldBossMG>.Ins.QueryStartTime();
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo != null));
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // As the main menu's WorldBoss button opens it: today's boss, none of the day's one fight (VIP 0) used.
+            Singleton<WorldBossMG>.Ins.ShowWorldBossPanel();
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
+                && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // All challenges used (11092): no level.
-            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Error(11092));
-            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
-            Assert.Equal(9, GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_ENTER_WORLDBOSS).templateidx);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Reply(boss));
+            // The line-up's start enters the boss's level; the fight's end reports its damage, paid in gold.
             Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
+            Assert.True(GameHost.Frames(() => server.World.TodaysBoss.currenthp == 700));
+            Assert.Equal(500, LevelModes.Currency(me, ResourceType.GOLD).itemnum);
+            Assert.Equal(1, me.BossFights.count);
         }
     }
 

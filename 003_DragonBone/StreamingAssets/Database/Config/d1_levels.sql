@@ -3,8 +3,8 @@
 INSERT INTO "Item" VALUES (9301, 'Item_Name_9301', '', 'Item', 'Energy', 0, '', 10, 3, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "level" VALUES (130011001, 'Level_Name_Challenge', 'Battle', 11, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130017001, 'Level_Name_Arena', 'Battle', 17, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
--- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy.
-INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+-- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy, a fight pays its gold.
+INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 -- Two brave mazes: the first counts every finish of its levels, the third (130200003) only the won ones.
 INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', '', '', '130000001,130000002,130000003', '', 10, 10, 100, 0, 0, '', '');
 INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', '', '', '130016001,130011001,130017001', '', 10, 10, 100, 0, 0, '', '');
@@ -83,3 +83,5 @@ INSERT INTO "JueDou" VALUES (610000004, 50, 20, 5, 11);
 INSERT INTO "JueDou" VALUES (610000005, 100, 12, 10, 51);
 INSERT INTO "JueDou" VALUES (610000006, 1000, 8, 200, 101);
 INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
+-- What the world boss's level holds: its boss, the first monster.
+INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
