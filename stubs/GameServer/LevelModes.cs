@@ -30,6 +30,8 @@ namespace GameServer
         public ArenaReport_List ColiseumReports = new ArenaReport_List();
         /// <summary>The role's fights with the world boss: their count and damage, and the day they count for.</summary>
         public WorldBossRole BossFights = new WorldBossRole();
+        /// <summary>The brave mazes entered: tries, resets bought, the last entry (seconds since 1970).</summary>
+        public Dictionary<int, OtherTower_Response> Mazes = new Dictionary<int, OtherTower_Response>();
     }
 
     public partial class World
@@ -58,6 +60,7 @@ namespace GameServer
             RegisterExpedition(s, w);
             RegisterColiseum(s, w);
             RegisterWorldBoss(s, w);
+            RegisterMaze(s, w);
         }
 
         static void RegisterStory(Server s, World w)
@@ -859,6 +862,88 @@ namespace GameServer
             });
         }
 
+        /// <summary>A maze's resets bought up to the role's VIP allowance.</summary>
+        public const ushort MazeNoMoreResets = 11084;
+        /// <summary>Seconds between two entries of a maze.</summary>
+        public const int MazeEnterCD = 60;
+
+        static OtherTower_Response Maze(Player p, int braveId)
+        {
+            OtherTower_Response m;
+            if (!p.Mazes.TryGetValue(braveId, out m))
+            {
+                m = new OtherTower_Response();
+                m.toweridx = braveId;
+                p.Mazes[braveId] = m;
+            }
+            return m;
+        }
+
+        /// <summary>The maze (Brave row) a level belongs to, or 0.</summary>
+        static int MazeOf(int levelId)
+        {
+            foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+            {
+                if (Array.IndexOf(((string)row["RelateLevel"]).Split(','), levelId.ToString()) >= 0)
+                    return Config.Int(row, "ID");
+            }
+            return 0;
+        }
+
+        static void RegisterMaze(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_OTHERTOWER, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                OtherTower_List list = new OtherTower_List();
+                foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+                    list.list.Add(Maze(session.Player, Config.Int(row, "ID")));
+                return Server.Reply(list);
+            });
+            // A maze's tries back, for the price of the resets bought so far, while the role's VIP allows another.
+            s.Register(NetProtocol.CP_TOWER_BUYTIME, (body, session) =>
+            {
+                Player p = session.Player;
+                Dictionary<string, object> brave = Config.Row("Brave", Server.Read<TowerIdx_Request>(body).toweridx);
+                if (p == null || brave == null)
+                    return Server.Error(Refused);
+                OtherTower_Response m = Maze(p, Config.Int(brave, "ID"));
+                if (m.reset >= Config.Int(Vip(p), "BraveBuy"))
+                    return Server.Error(MazeNoMoreResets);
+                int cost = Math.Min(Config.Int(brave, "ResetCost") + Config.Int(brave, "CostStep") * m.reset, Config.Int(brave, "MaxCost"));
+                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                    return Server.Error(Refused);
+                m.reset++;
+                m.cdtime = 0;
+                return Server.Reply(m);
+            });
+            // A level entered (story or maze): its energy, a try left (the level's own, and its maze's with the cooldown over).
+            s.Register(NetProtocol.CP_ENTER_TOWER, (body, session) =>
+            {
+                Player p = session.Player;
+                int levelId = Server.Read<TowerIdx_Request>(body).toweridx;
+                Dictionary<string, object> level = Config.Row("level", levelId);
+                if (p == null || level == null)
+                    return Server.Error(Refused);
+                Tower_Response t;
+                if (Config.Int(level, "EnterTime") > 0 && p.StoryLevels.TryGetValue(levelId, out t) && t.passnum >= Config.Int(level, "EnterTime"))
+                    return Server.Error(Refused);
+                int braveId = MazeOf(levelId);
+                OtherTower_Response m = braveId == 0 ? null : Maze(p, braveId);
+                if (m != null && (m.enter >= Config.Int(Vip(p), "Brave") + m.reset || Now() < m.cdtime + MazeEnterCD))
+                    return Server.Error(Refused);
+                if (!Take(p, Currency(p, ResourceType.ENERGY), Config.Int(level, "ItemNum")))
+                    return Server.Error(EnergyShort);
+                if (m != null)
+                {
+                    m.enter++;
+                    m.cdtime = Now();
+                }
+                return Server.Reply(null);
+            });
+        }
+
         static int Now()
         {
             return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
@@ -971,6 +1056,30 @@ namespace GameServer
             }
             s_Db = db;
             return db;
+        }
+
+        /// <summary>Every row of a table, in order.</summary>
+        public static List<Dictionary<string, object>> Rows(string table)
+        {
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+            lock (typeof(Config))
+            {
+                using (SqliteCommand command = Db().CreateCommand())
+                {
+                    command.CommandText = "SELECT * FROM \"" + table + "\" ORDER BY rowid";
+                    using (SqliteDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            Dictionary<string, object> row = new Dictionary<string, object>();
+                            for (int i = 0; i < reader.FieldCount; i++)
+                                row[reader.GetName(i)] = reader.GetValue(i);
+                            rows.Add(row);
+                        }
+                    }
+                }
+            }
+            return rows;
         }
 
         public static Dictionary<string, object> Row(string table, int id)

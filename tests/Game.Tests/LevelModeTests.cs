@@ -91,28 +91,28 @@ public static class LevelModeTests
     public class BraveMazeTests
     {
         [Fact]
-        public void MazeCountsComeFromTheServerAndFinishedLevelsCountAgainstTheirMaze()
+        public void TheMazesShowTheirTriesAndAMazeOpensItsThreeLevels()
         {
-            Server server = GameHost.BootToLogin();
-            // As the maze panel opens: fresh maze data, then the counts from the server.
-            Singleton<DataCenter>.Ins.m_BraveMazeData = new BraveMazeData();
-            Singleton<DataCenter>.Ins.m_BraveMazeData.initialize();
-            OtherTower_List towers = new OtherTower_List();
-            towers.list.Add(new OtherTower_Response { toweridx = 130200001, enter = 2, reset = 1, cdtime = 50 });
-            server.Register(NetProtocol.CP_LOAD_OTHERTOWER, (body, session) => Server.Reply(towers));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_OTHERTOWER, null);
-            Dictionary<int, BraveMazeInfo> mazes = Singleton<DataCenter>.Ins.m_BraveMazeData.barveInfos;
-            Assert.True(GameHost.Frames(() => mazes[130200001].TriedTime == 2));
-            Assert.Equal(1, mazes[130200001].ResetTime);
-            Assert.Equal(50, mazes[130200001].EnterCDStamp);
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                LevelModes.Tower(p, 130000001).appraise = 1;
+                s.World.AddItem(p, LevelModes.CurrencyTid(ResourceType.ENERGY), 20, 0);
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // As the main menu's BraveMaze button opens it: each maze's tries of the day (one, VIP 0).
+            UiFactory.Ins.ShowModalUI(UiPrefabName.MazePanel, true, UIEffectType.PopOut);
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
+                && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
-            // Any finish counts in the first maze; only a win in the third.
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 0, false);
-            Assert.Equal(3, mazes[130200001].TriedTime);
-            Assert.Equal(0, mazes[130200003].TriedTime);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 3, true);
-            Assert.Equal(1, mazes[130200003].TriedTime);
+            // The first maze opens on its three levels, with their energy; the second level is entered (as the
+            // line-up's start does), which takes the maze's try.
+            GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy") != null
+                && GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy").GetComponent<UILabel>().text == "1"));
+            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002], null);
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
         }
     }
 

@@ -5,9 +5,10 @@ INSERT INTO "level" VALUES (130011001, 'Level_Name_Challenge', 'Battle', 11, 1, 
 INSERT INTO "level" VALUES (130017001, 'Level_Name_Arena', 'Battle', 17, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 -- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy, a fight pays its gold.
 INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
--- Two brave mazes: the first counts every finish of its levels, the third (130200003) only the won ones.
-INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', '', '', '130000001,130000002,130000003', '', 10, 10, 100, 0, 0, '', '');
-INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', '', '', '130016001,130011001,130017001', '', 10, 10, 100, 0, 0, '', '');
+-- Two brave mazes, open every day of the week (OpenTime: a digit a day): the first counts every finish of its levels,
+-- the third (130200003) only the won ones.
+INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', 'Level', 'Forest', '130000001,130000002,130000003', '', 10, 10, 100, 1111111, 0, '', '');
+INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', 'Level', 'Forest', '130016001,130011001,130017001', '', 10, 10, 100, 1111111, 0, '', '');
 -- A level of the trial ground (LevelMode.Arcade = 4) and one of the expedition (LevelMode.Yuanzheng = 19).
 INSERT INTO "level" VALUES (130004001, 'Level_Name_Arcade', 'Battle', 4, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130019001, 'Level_Name_Expedition', 'Battle', 19, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
