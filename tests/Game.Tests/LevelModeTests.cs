@@ -165,7 +165,8 @@ public static class LevelModeTests
             Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
-            Assert.True(GameHost.Frames(() => server.World.TodaysBoss.currenthp == 700));
+            GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
+            Assert.Equal(700, server.World.TodaysBoss.currenthp);
             Assert.Equal(500, LevelModes.Currency(me, ResourceType.GOLD).itemnum);
             Assert.Equal(1, me.BossFights.count);
         }
