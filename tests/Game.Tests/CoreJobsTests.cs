@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ClientProtocol;
@@ -309,7 +310,8 @@ public class CoreProfileTests
         Assert.True(GameHost.Frames(() => Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild), 10));
         Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(30, DataCenter.Ins.m_PlayerData._CorpsExp);
-        Assert.Null(DataCenter.Ins.m_NextOpendSystemData);
+        // The next to open is the coliseum, at level 10.
+        Assert.Equal(9102, DataCenter.Ins.m_NextOpendSystemData.ID);
         Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
         Assert.NotNull(GameObject.Find("GuildRankingPanel(Clone)"));
 
@@ -352,20 +354,26 @@ public class CoreProfileTests
 public class CoreMainSceneTests
 {
     [Fact]
-    public void TheMainSceneLoadsThePlayersDataAndKeepsClosedSystemsShut()
+    public void AReturningRoleTapsIntoTheMainSceneWhichShowsItsStateAndKeepsClosedSystemsShut()
     {
-        Server server = GameHost.Boot();
-        foreach (NetProtocol load in new[] { NetProtocol.CP_GET_TEAM, NetProtocol.CP_LOAD_ITEM, NetProtocol.CP_LOAD_EMAIL, NetProtocol.CP_LOAD_TASK })
-            Assert.True(GameHost.Count(server, load) >= 1, load.ToString());
-        Assert.Equal("Oldhand", DataCenter.Ins.m_PlayerData.PlayerName);
+        // A role past its first battle, with gold, logs in by the guest and start taps; the stand-in answers the rest.
+        Server server = GameHost.EnterWithRole((s, p) => p.Items.Find(i => i.templateidx == s.World.GoldTid).itemnum = 1234);
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+        Func<string, string> label = path => GameObject.Find("MainScene(Clone)/" + path).GetComponent<UILabel>().text;
+        Assert.Equal("Oldhand", label("TopLeft/RoleName"));
+        Assert.Equal("1", label("TopLeft/CropsLvLaber"));
+        Assert.Equal("1234", label("States/Gold/Label"));
+        // The energy as the stand-in's answer to the view's energy request gives it.
+        Assert.True(GameHost.Frames(() => label("States/Energy/EnergyBarLaber").StartsWith("60/")));
 
+        // The coliseum opens at corps level 10: its button shows the system's message and opens nothing.
         List<int> shown = CoreJobs.ListenAlerts();
-        Assert.True(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Wujinzhita, true));
-        // The guild's shortcut is refused below its corps level, with the system's message.
-        Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
-        Assert.True(GameHost.Frames(() => shown.Contains(210000084), 10));
-        Assert.Null(GameObject.Find("GuildRankingPanel(Clone)"));
-        Assert.False(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild));
+        GameHost.Tap("MainScene(Clone)/Scene/Coliseum");
+        Assert.True(GameHost.Frames(() => shown.Contains(210000121), 30));
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_LOAD_ARENAROLEINFO));
+        // Prayer is open at level 1: its button asks for the role's prayers, and their answer opens the prayer panel.
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
+        Assert.True(GameHost.Frames(() => GameObject.Find("PrayerPanel(Clone)") != null, 60));
     }
 }
 

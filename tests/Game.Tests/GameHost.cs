@@ -28,7 +28,8 @@ public static class GameHost
         if (until == null)
         {
             Server menu = EnterWithRole();
-            Assert.True(Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // The main scene's view is up once its Start has run.
+            Assert.True(Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             return menu;
         }
         Reset();
@@ -239,5 +240,17 @@ public static class GameHost
                 return d.FullName;
         }
         throw new DirectoryNotFoundException("Game.sln");
+    }
+
+    /// <summary>The player's drag from one shown object to another (paths as Tap takes them), through the touches that
+    /// the game reads from Input, a frame each.</summary>
+    public static void Drag(string fromPath, string toPath)
+    {
+        foreach (Touch[] touches in HostInput.DragTouches(GameObject.Find(fromPath), GameObject.Find(toPath)))
+        {
+            Input.SetTouches(touches);
+            EngineLoop.Step();
+        }
+        Input.SetTouches();
     }
 }
