@@ -29,11 +29,10 @@ public static class LevelModeTests
                 LevelModes.Tower(p, 130000001).appraise = 3;
                 LevelModes.Tower(p, 130000002).appraise = 2;
                 LevelModes.Tower(p, 130001001).appraise = 3;
-                s.World.AddItem(p, LevelModes.CurrencyTid(ResourceType.ENERGY), 20, 0);
             });
             Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-            // As the main menu's Wujinzhita button opens it: the first floor, its stars (of 27: three levels, three tiers).
-            UiFactory.Ins.ShowUI(UiPrefabName.LevelSelectPanel, false, false, UIEffectType.SwitchIn, true);
+            // The main menu's Wujinzhita opens it: the first floor, its stars (of 27: three levels, three tiers).
+            TapLive("MainScene(Clone)/Scene/Wujinzhita");
             const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
             Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").GetComponent<UILabel>().text == "2"));
             Assert.Equal("8/27", GameObject.Find("LevelPanel(Clone)/FloorStar/StarNums").GetComponent<UILabel>().text);
@@ -51,7 +50,7 @@ public static class LevelModeTests
             // The first is passed: its sweep waits out the progress panel, then takes its energy and a try.
             GameHost.Tap(floor + "Node1");
             TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
-            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 15, 1200));
+            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == server.World.StartEnergy - 5, 1200));
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
             Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
@@ -66,8 +65,8 @@ public static class LevelModeTests
         {
             Server server = GameHost.Boot();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
-            // As the main menu's Shilianchang button opens it: the first level of ten, its gold.
-            Singleton<ArcadeMG>.Ins.ShowArcadePanel(true);
+            // The main menu's Shilianchang opens it: the first level of ten.
+            TapLive("MainScene(Clone)/Scene/Shilianchang");
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock") != null
                 && GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock").activeSelf));
             Assert.Equal(130004001, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
@@ -93,14 +92,10 @@ public static class LevelModeTests
         [Fact]
         public void TheMazesShowTheirTriesAndAMazeOpensItsThreeLevels()
         {
-            Server server = GameHost.EnterWithRole((s, p) =>
-            {
-                LevelModes.Tower(p, 130000001).appraise = 1;
-                s.World.AddItem(p, LevelModes.CurrencyTid(ResourceType.ENERGY), 20, 0);
-            });
+            Server server = GameHost.EnterWithRole((s, p) => LevelModes.Tower(p, 130000001).appraise = 1);
             Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-            // As the main menu's BraveMaze button opens it: each maze's tries of the day (one, VIP 0).
-            UiFactory.Ins.ShowModalUI(UiPrefabName.MazePanel, true, UIEffectType.PopOut);
+            // The main menu's BraveMaze opens it: each maze's tries of the day (one, VIP 0).
+            TapLive("MainScene(Clone)/Scene/BraveMaze");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
                 && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
@@ -124,9 +119,8 @@ public static class LevelModeTests
         {
             Server server = GameHost.Boot();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
-            // As the main menu's Yuanzheng button opens it: four nodes, the first open, one reset left (VIP 0).
-            UiFactory.Ins.ShowModalUI(UiPrefabName.YuanzhengPanel);
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
+            // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
+            TapLive("MainScene(Clone)/Scene/Yuanzheng");
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
             Assert.Equal(1, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
             const string road = "YuanzhengPanel(Clone)/LevelNode/LevelGrid/";
@@ -156,8 +150,8 @@ public static class LevelModeTests
         {
             Server server = GameHost.Boot();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
-            // As the main menu's WorldBoss button opens it: today's boss, none of the day's one fight (VIP 0) used.
-            Singleton<WorldBossMG>.Ins.ShowWorldBossPanel();
+            // The main menu's WorldBoss opens it: today's boss, none of the day's one fight (VIP 0) used.
+            TapLive("MainScene(Clone)/Scene/WorldBoss");
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
@@ -179,8 +173,8 @@ public static class LevelModeTests
         public void TheLadderShowsTheRolesRankTriesAndGroupAndItsFightAsksForTheLadderTeam()
         {
             Server server = GameHost.Boot();
-            // As the main menu's Jinjichang button opens it: the role's rank and tries, the group's roles by rank.
-            UiFactory.Ins.ShowModalUI(UiPrefabName.ChallengePanel, true, UIEffectType.SwitchIn);
+            // The main menu's Jinjichang opens it: the role's rank and tries, the group's roles by rank.
+            TapLive("MainScene(Clone)/Scene/Jinjichang");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
                 && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
@@ -201,9 +195,11 @@ public static class LevelModeTests
         public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
             Server server = GameHost.Boot();
+            // The coliseum opens at corps level 10 (its Mercenary row), as the level-up opens it.
+            Singleton<SystemMG>.Ins.OpenSystemIfOpen(MaimSceneMenuType.Coliseum);
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
-            // As the main menu's Coliseum button opens it: rank, the day's tries (VIP 0), the main hero defending.
-            ColiseumPanelLogic.LoadDataFromSrv();
+            // The main menu's Coliseum opens it: rank, the day's tries (VIP 0), the main hero defending.
+            TapLive("MainScene(Clone)/Scene/Coliseum");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text != ""));
             Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
             Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
