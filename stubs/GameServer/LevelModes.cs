@@ -1037,9 +1037,16 @@ namespace GameServer
         {
             if (s_Db != null)
                 return s_Db;
-            DirectoryInfo root = new DirectoryInfo(AppContext.BaseDirectory);
-            while (root != null && !File.Exists(Path.Combine(root.FullName, "Game.sln")))
-                root = root.Parent;
+            // The tree holding the program (or, for a program built elsewhere, the current folder).
+            DirectoryInfo root = null;
+            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+            {
+                for (root = new DirectoryInfo(start); root != null && !File.Exists(Path.Combine(root.FullName, "Game.sln")); root = root.Parent)
+                {
+                }
+                if (root != null)
+                    break;
+            }
             string dir = Path.Combine(root.FullName, "003_DragonBone", "StreamingAssets", "Database");
             SqliteConnection db = new SqliteConnection("Data Source=:memory:");
             db.Open();
