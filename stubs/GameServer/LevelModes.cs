@@ -1,15 +1,1137 @@
 // Stand-in for the game server's answers to the level modes (F15-F21),
-// each computed from the request and the role's state in the World.
+// each computed from the request and the role's state in the World, with the costs and rewards of the shipped config rows.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Cmd;
+using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
 {
+    public partial class Player
+    {
+        /// <summary>The story levels played: tries, best stars, resets (toweridx: the level's id).</summary>
+        public Dictionary<int, Tower_Response> StoryLevels = new Dictionary<int, Tower_Response>();
+        /// <summary>The star rewards claimed, by floor (tower id): their indices, 1-based.</summary>
+        public Dictionary<int, List<int>> TowerStars = new Dictionary<int, List<int>>();
+        /// <summary>When the next sweep may start (seconds since 1970).</summary>
+        public int MopupTime;
+        /// <summary>The challenge ladder (made on first load): rank, tries left, bought, score, cooldown.</summary>
+        public ArenaInfo Ladder;
+        /// <summary>The ladder fights the role was in, newest first.</summary>
+        public ArenaReport_List LadderReports = new ArenaReport_List();
+        /// <summary>The expedition (made on first load): the last node passed, the opponents of its fights, the health left.</summary>
+        public ExpeditionTowerInfo Expedition;
+        /// <summary>The coliseum (made on first load): rank, tries, wins, cooldown; three defence and three attack teams.</summary>
+        public ArenaPlayerData Coliseum;
+        public KTeamData_list ColiseumDefence = new KTeamData_list();
+        public ATeamData_list ColiseumAttack = new ATeamData_list();
+        public ArenaReport_List ColiseumReports = new ArenaReport_List();
+        /// <summary>The role's fights with the world boss: their count and damage, and the day they count for.</summary>
+        public WorldBossRole BossFights = new WorldBossRole();
+        /// <summary>The brave mazes entered: tries, resets bought, the last entry (seconds since 1970).</summary>
+        public Dictionary<int, OtherTower_Response> Mazes = new Dictionary<int, OtherTower_Response>();
+    }
+
+    public partial class World
+    {
+        /// <summary>Today's world boss (made on first load), and the damage each role did to it.</summary>
+        public WorldBossInfo TodaysBoss;
+        public Dictionary<int, int> BossDamage = new Dictionary<int, int>();
+    }
+
     public static class LevelModes
     {
+        /// <summary>A sweep inside its cooldown; the level panel offers to clear it.</summary>
+        public const ushort MopupCooling = 11080;
+        /// <summary>Energy short for the level.</summary>
+        public const ushort EnergyShort = 11081;
+        /// <summary>Not allowed (locked, not passed, no tries, already claimed, short of stars or tokens).</summary>
+        public const ushort Refused = 1;
+
         public static void Register(Server s)
         {
+            World w = s.World;
+            RegisterStory(s, w);
+            RegisterOpponents(s, w);
+            RegisterChallenge(s, w);
+            RegisterArcade(s, w);
+            RegisterExpedition(s, w);
+            RegisterColiseum(s, w);
+            RegisterWorldBoss(s, w);
+            RegisterMaze(s, w);
+        }
+
+        static void RegisterStory(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_GET_TOWERS, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                TowerList_Response list = new TowerList_Response();
+                list.list.AddRange(session.Player.StoryLevels.Values);
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                TowerReward req = Server.Read<TowerReward>(body);
+                TowerReward reply = new TowerReward();
+                reply.levelidx = req.levelidx;
+                List<int> claimed;
+                if (session.Player.TowerStars.TryGetValue(req.levelidx, out claimed))
+                    reply.rewardlist.AddRange(claimed);
+                return Server.Reply(reply);
+            });
+            // Reward n of a floor (LevelReward row named by the tower row): once, when the floor's stars reach its count.
+            s.Register(NetProtocol.CP_REWARD_STAR, (body, session) =>
+            {
+                Player p = session.Player;
+                TowerReward req = Server.Read<TowerReward>(body);
+                Dictionary<string, object> tower = Config.Row("tower", req.levelidx);
+                if (p == null || tower == null || req.starnum < 1 || req.starnum > 8)
+                    return Server.Error(Refused);
+                Dictionary<string, object> reward = Config.Row("LevelReward", Config.Int(tower, "LevelRewardID"));
+                List<int> claimed;
+                if (!p.TowerStars.TryGetValue(req.levelidx, out claimed))
+                    p.TowerStars[req.levelidx] = claimed = new List<int>();
+                if (reward == null || claimed.Contains(req.starnum) || FloorStars(p, tower) < Config.Int(reward, "LevelStarNum" + req.starnum))
+                    return Server.Error(Refused);
+                claimed.Add(req.starnum);
+                ItemList_Response items = new ItemList_Response();
+                items.list.Add(Give(w, p, Config.Int(reward, "LevelStarReward" + req.starnum), Config.Int(reward, "RewardNum" + req.starnum)));
+                return Server.Reply(items);
+            });
+            // A level's tries back to none, for its reset cost in tokens.
+            s.Register(NetProtocol.CP_TOWER_RESET, (body, session) =>
+            {
+                Player p = session.Player;
+                TowerIdx_Request req = Server.Read<TowerIdx_Request>(body);
+                Dictionary<string, object> level = Config.Row("level", req.toweridx);
+                if (p == null || level == null || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(level, "ResetCost")))
+                    return Server.Error(Refused);
+                Tower_Response t = Tower(p, req.toweridx);
+                t.passnum = 0;
+                t.reset++;
+                return Server.Reply(null);
+            });
+            // A sweep of a passed level: its energy, a try, the level's drops and gold, and the cooldown of the role's VIP.
+            s.Register(NetProtocol.CP_TOWER_MOPUP, (body, session) =>
+            {
+                Player p = session.Player;
+                TowerIdx_Request req = Server.Read<TowerIdx_Request>(body);
+                Dictionary<string, object> level = Config.Row("level", req.toweridx);
+                Tower_Response t;
+                if (p == null || level == null || !p.StoryLevels.TryGetValue(req.toweridx, out t) || t.appraise == 0)
+                    return Server.Error(Refused);
+                int now = Now();
+                if (p.MopupTime > now + Config.Int(Config.Setting1("SaoDangTotalTime"), "Value"))
+                    return Server.Error(MopupCooling);
+                if (Config.Int(level, "EnterTime") > 0 && t.passnum >= Config.Int(level, "EnterTime"))
+                    return Server.Error(Refused);
+                ItemData_Response energy = Currency(p, ResourceType.ENERGY);
+                if (!Take(p, energy, Config.Int(level, "ItemNum")))
+                    return Server.Error(EnergyShort);
+                t.passnum++;
+                t.total++;
+                p.MopupTime = Math.Max(p.MopupTime, now) + Config.Int(Vip(p), "GuanQiaSaoDangCD");
+                Tower_Result_Response reply = new Tower_Result_Response();
+                reply.mclevel = p.Role.mclevel;
+                reply.mctub = p.Role.mctub;
+                reply.appraise = t.appraise;
+                reply.mopuptime = p.MopupTime;
+                reply.energynum = energy == null ? 0 : energy.itemnum;
+                Dictionary<string, object> content = Config.Row("LevelContent", req.toweridx + 400000);
+                if (content != null && Config.Int(content, "ItemDrop1") != 0)
+                    reply.items.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                if (Config.Int(level, "RewardGold") > 0)
+                    reply.items.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                return Server.Reply(reply);
+            });
+            s.Register(NetProtocol.CP_RESET_MOPUPTIME, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("SaoDangCleanGold"), "Value")))
+                    return Server.Error(Refused);
+                p.MopupTime = 0;
+                return Server.Reply(null);
+            });
+        }
+
+        /// <summary>The other roles as opponents see them: their names, heroes of the main line-up and worn gear.</summary>
+        static void RegisterOpponents(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_GET_ROLES, (body, session) =>
+            {
+                RoleInfo_List list = new RoleInfo_List();
+                foreach (int uid in Server.Read<RoleList_Request>(body).uids)
+                {
+                    Player o;
+                    if (!w.Players.TryGetValue(uid, out o) || o.Role == null)
+                        continue;
+                    SimpleRoleInfo info = new SimpleRoleInfo();
+                    info.uid = o.Uid;
+                    info.mclevel = o.Role.mclevel;
+                    info.viplevel = o.Role.viplevel;
+                    info.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+                    info.rolename = System.Text.Encoding.UTF8.GetBytes(o.Role.rolename);
+                    list.list.Add(info);
+                }
+                return list.list.Count == 0 ? Server.Error(Refused) : Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_TEAM_HEROS, (body, session) =>
+            {
+                Player o;
+                GetTeam_Request req = Server.Read<GetTeam_Request>(body);
+                if (!w.Players.TryGetValue(req.uid, out o) || o.Role == null)
+                    return Server.Error(Refused);
+                HeroList_Response list = new HeroList_Response();
+                list.list.AddRange(TeamHeroes(o, req.type));
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) =>
+            {
+                ItemList_Response items = new ItemList_Response();
+                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
+                {
+                    Player o;
+                    if (w.Players.TryGetValue(hero.uid, out o))
+                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
+                }
+                return Server.Reply(items);
+            });
+        }
+
+        /// <summary>The heroes of a role's line-up of a type (its main one when that is not set; its first hero when none is).</summary>
+        public static List<Hero_Response> TeamHeroes(Player o, TeamType type)
+        {
+            List<Hero_Response> heroes = new List<Hero_Response>();
+            Team_Response team;
+            if (!o.Teams.TryGetValue(type, out team))
+                o.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out team);
+            foreach (int tid in team == null ? new int[0] : new[] { team.sit_1, team.sit_2, team.sit_3, team.sit_4 })
+            {
+                Hero_Response h = o.Heroes.Find(x => x.herotid == tid);
+                if (tid != 0 && h != null)
+                    heroes.Add(h);
+            }
+            if (heroes.Count == 0 && o.Heroes.Count > 0)
+                heroes.Add(o.Heroes[0]);
+            return heroes;
+        }
+
+        /// <summary>A mode's line-up, which starts as a copy of the role's main one.</summary>
+        static void ModeTeam(Player p, TeamType type)
+        {
+            Team_Response main;
+            if (p.Teams.ContainsKey(type) || !p.Teams.TryGetValue(TeamType.TEAM_TYPE_NORMAL, out main))
+                return;
+            Team_Response team = new Team_Response();
+            team.sit_1 = main.sit_1;
+            team.sit_2 = main.sit_2;
+            team.sit_3 = main.sit_3;
+            team.sit_4 = main.sit_4;
+            team.type = type;
+            p.Teams[type] = team;
+        }
+
+        /// <summary>The other roles the stand-in holds, made up to count with plain generated ones (the start hero, level 1).</summary>
+        public static List<Player> Opponents(World w, Player p, int count)
+        {
+            List<Player> others = new List<Player>();
+            foreach (Player o in w.Players.Values)
+            {
+                if (o != p && o.Role != null)
+                    others.Add(o);
+            }
+            while (others.Count < count)
+            {
+                string name = "Rival" + (others.Count + 1);
+                Player o = w.FindByName(name) ?? w.Add(name, Guid.NewGuid().ToString());
+                w.CreateRole(o, name);
+                others.Add(o);
+            }
+            return others;
+        }
+
+        /// <summary>A role's place on the ladder, made on first sight: the next rank, the day's tries of VIP 0.</summary>
+        static ArenaInfo Ladder(World w, Player o)
+        {
+            if (o.Ladder == null)
+            {
+                int ranked = 0;
+                foreach (Player x in w.Players.Values)
+                {
+                    if (x.Ladder != null)
+                        ranked++;
+                }
+                o.Ladder = new ArenaInfo();
+                o.Ladder.rank = ranked + 1;
+                o.Ladder.round = 1;
+                o.Ladder.count = Config.Int(Vip(o), "Thearena");
+            }
+            return o.Ladder;
+        }
+
+        static ArenaRole LadderRole(World w, Player o)
+        {
+            ArenaRole r = new ArenaRole();
+            r.uid = o.Uid;
+            r.rolename = o.Role.rolename;
+            r.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+            r.captainlv = r.mclv = o.Role.mclevel;
+            r.rank = Ladder(w, o).rank;
+            r.score = o.Ladder.score;
+            r.avatar = 1;
+            return r;
+        }
+
+        static void RegisterChallenge(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ARENA, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Opponents(w, session.Player, 3).ForEach(o => Ladder(w, o));
+                ModeTeam(session.Player, TeamType.TEAM_TYPE_DEFEND);
+                return Server.Reply(Ladder(w, session.Player));
+            });
+            s.Register(NetProtocol.CP_LOAD_ARENA_REPORT, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.LadderReports));
+            // A group's roles by rank (the request names the group plus 10000).
+            s.Register(NetProtocol.CP_LOAD_ARENARANK, (body, session) =>
+            {
+                int group = Server.Read<Ranking_Request>(body).requesttype - 10000;
+                ArenaRole_List list = new ArenaRole_List();
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o.Role != null && o.Ladder != null && o.Ladder.group == group)
+                        list.list.Add(LadderRole(w, o));
+                }
+                list.list.Sort((a, b) => a.rank.CompareTo(b.rank));
+                return Server.Reply(list);
+            });
+            // One more try, for the price of the tries bought so far.
+            s.Register(NetProtocol.CP_ARENA_COUNT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Ladder == null)
+                    return Server.Error(Refused);
+                int cost = Math.Min(Config.Int(Config.Setting1("BuyArenaTimeTokenBase"), "Value") + Config.Int(Config.Setting1("BuyArenaTimeTokenAdd"), "Value") * p.Ladder.buycount,
+                    Config.Int(Config.Setting1("BuyArenaTimeTokenMax"), "Value"));
+                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                    return Server.Error(Refused);
+                p.Ladder.count++;
+                p.Ladder.buycount++;
+                ArenaEnter_Response reply = new ArenaEnter_Response();
+                reply.count = p.Ladder.count;
+                return Server.Reply(reply);
+            });
+            // The opponent to fight: the role ranked next above (below, for the first), while tries are left and the cooldown is over.
+            s.Register(NetProtocol.CP_LOAD_ARENALIST, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value"))
+                    return Server.Error(Refused);
+                Player above = null, below = null;
+                foreach (Player o in Opponents(w, p, 1))
+                {
+                    int r = Ladder(w, o).rank;
+                    if (r < p.Ladder.rank && (above == null || r > above.Ladder.rank))
+                        above = o;
+                    if (r > p.Ladder.rank && (below == null || r < below.Ladder.rank))
+                        below = o;
+                }
+                Player target = above ?? below;
+                return Server.Reply(LadderRole(w, target));
+            });
+            s.Register(NetProtocol.CP_ARENA_ENTER, (body, session) =>
+            {
+                Player p = session.Player;
+                Player target;
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || !w.Players.TryGetValue(Server.Read<ArenaEnter_Request>(body).targetuid, out target))
+                    return Server.Error(Refused);
+                p.Ladder.count--;
+                p.Ladder.cdtime = Now();
+                ArenaEnter_Response reply = new ArenaEnter_Response();
+                reply.count = p.Ladder.count;
+                reply.total = p.Ladder.total;
+                reply.score = p.Ladder.score;
+                reply.cdtime = p.Ladder.cdtime;
+                return Server.Reply(reply);
+            });
+            // A fight's end (result 1 won): the group row's score and rewards, the ranks swapped when a better one was beaten.
+            s.Register(NetProtocol.CP_ARENA_RESULT, (body, session) =>
+            {
+                Player p = session.Player;
+                ArenaResult_Request req = Server.Read<ArenaResult_Request>(body);
+                Player target;
+                if (p == null || p.Ladder == null || !w.Players.TryGetValue(req.targetuid, out target))
+                    return Server.Error(Refused);
+                bool won = req.result == 1;
+                ArenaInfo me = p.Ladder, other = Ladder(w, target);
+                Dictionary<string, object> row = Config.Row("Arena", 410000001 + me.group);
+                me.total++;
+                if (won)
+                {
+                    me.victory++;
+                    me.score += Config.Int(row, "Integral");
+                    if (other.rank < me.rank)
+                    {
+                        int rank = me.rank;
+                        me.rank = other.rank;
+                        other.rank = rank;
+                    }
+                }
+                string prefix = won ? "WinReward" : "LoseReward";
+                if (Config.Int(row, prefix + "ID1") > 0)
+                    Give(w, p, Config.Int(row, prefix + "ID1"), Config.Int(row, prefix + "Num1"));
+                ArenaReport_Data report = new ArenaReport_Data();
+                report.chgeid = target.Uid;
+                report.chgename = target.Role.rolename;
+                report.newrank = me.rank;
+                report.result = req.result;
+                report.time = Now();
+                report.attackid = p.Uid;
+                p.LadderReports.list.Insert(0, report);
+                ArenaResult_Response reply = new ArenaResult_Response();
+                reply.result = req.result;
+                reply.score = me.score;
+                reply.finalscore = me.score;
+                return Server.Reply(reply);
+            });
+        }
+
+        /// <summary>The trial ground's first level; its levels follow one by one.</summary>
+        public const int ArcadeFirst = 130004001;
+        /// <summary>The trial ground refused: a level not the current one, a sweep of one not yet won, no resets left.</summary>
+        public const ushort ArcadeRefused = 1;
+
+        /// <summary>The role's trial ground, set up on first sight: its first level, the resets of the role's VIP.</summary>
+        static ProGrd_Response Arcade(Player p)
+        {
+            if (p.Arcade.templateidx == 0)
+            {
+                p.Arcade.templateidx = ArcadeFirst;
+                p.Arcade.resetcount = Config.Int(Vip(p), "Testfield");
+                p.Arcade.buyreset = Config.Int(Vip(p), "TestfieldBuy");
+            }
+            ModeTeam(p, TeamType.TEAM_TYPE_PROVING);
+            return p.Arcade;
+        }
+
+        static void RegisterArcade(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) =>
+                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(Arcade(session.Player)));
+            // The roles by the highest level they reached.
+            s.Register(NetProtocol.CP_RANKING_PROGRD, (body, session) =>
+            {
+                RankingList list = new RankingList();
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o.Role == null || o.Arcade.highestidx == 0)
+                        continue;
+                    RankingData r = new RankingData();
+                    r.uid = o.Uid;
+                    r.rolename = o.Role.rolename;
+                    r.templateidx = o.Arcade.highestidx;
+                    r.avatar = 1;
+                    list.list.Add(r);
+                }
+                list.list.Sort((a, b) => b.templateidx.CompareTo(a.templateidx));
+                for (int i = 0; i < list.list.Count; i++)
+                    list.list[i].ranking = i + 1;
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_SELFRANK_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                RankingData r = new RankingData();
+                r.uid = p.Uid;
+                r.rolename = p.Role.rolename;
+                r.templateidx = Arcade(p).highestidx;
+                r.ranking = r.templateidx == 0 ? 0 : 1;
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o != p && r.templateidx != 0 && o.Arcade.highestidx > r.templateidx)
+                        r.ranking++;
+                }
+                return Server.Reply(r);
+            });
+            // The current level, fought (type 1) or swept (type 2, only a level won before).
+            s.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                ProGrd_Request req = Server.Read<ProGrd_Request>(body);
+                if (p == null || req.templateidx != Arcade(p).templateidx || Config.Row("level", req.templateidx) == null
+                    || (req.type == 2 && req.templateidx > p.Arcade.highestidx))
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.type = req.type;
+                return Server.Reply(null);
+            });
+            // A level's end (result 1 won): its gold and drop, the score, the next level.
+            s.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                ProGrd_Request req = Server.Read<ProGrd_Request>(body);
+                if (p == null || req.templateidx != Arcade(p).templateidx || p.Arcade.type == 0)
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.type = 0;
+                if (req.result != 1)
+                    return Server.Reply(null);
+                ItemList_Response items = new ItemList_Response();
+                Dictionary<string, object> level = Config.Row("level", req.templateidx);
+                if (Config.Int(level, "RewardGold") > 0)
+                    items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                Dictionary<string, object> content = Config.Row("LevelContent", req.templateidx + 400000);
+                if (Config.Int(content, "ItemDrop1") != 0)
+                    items.list.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                p.Arcade.score += Config.Int(Config.Setting1("DungeonScoreBase"), "Value");
+                p.Arcade.highestidx = Math.Max(p.Arcade.highestidx, req.templateidx);
+                if (Config.Row("level", req.templateidx + 1) != null)
+                    p.Arcade.templateidx = req.templateidx + 1;
+                return Server.Reply(items);
+            });
+            // Back to the first level, for one of the day's resets.
+            s.Register(NetProtocol.CP_RESET_PROGRD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || Arcade(p).resetcount <= 0)
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.resetcount--;
+                p.Arcade.templateidx = ArcadeFirst;
+                return Server.Reply(p.Arcade);
+            });
+            s.Register(NetProtocol.CP_BUY_RESET, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || Arcade(p).buyreset <= 0 || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("DungeonResetGold"), "Value")))
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.buyreset--;
+                p.Arcade.templateidx = ArcadeFirst;
+                return Server.Reply(p.Arcade);
+            });
+        }
+
+        /// <summary>The expedition's first node; fights and chests follow in turn.</summary>
+        public const int ExpeditionFirst = 130019001;
+
+        /// <summary>A new road: nothing passed, an opponent for each fight node, as many resets used as before.</summary>
+        static ExpeditionTowerInfo NewExpedition(World w, Player p, int resets)
+        {
+            ExpeditionTowerInfo e = new ExpeditionTowerInfo();
+            e.reset_count = resets;
+            e.update_time = Now();
+            int fights = 0;
+            for (int id = ExpeditionFirst; Config.Row("level", id) != null; id++)
+            {
+                if (Config.Int(Config.Row("level", id), "Type") == (int)LevelType.YuanZheng)
+                    fights++;
+            }
+            List<Player> others = Opponents(w, p, fights);
+            for (int i = 0; i < fights; i++)
+                e.enemy_player_list.Add(others[i % others.Count].Uid);
+            return e;
+        }
+
+        /// <summary>
+        /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
+        /// or opened (a chest, its gold from the Expedition row) is passed, and the health left of both sides is kept.
+        /// False: not the node that is next.
+        /// </summary>
+        public static bool ExpeditionResult(World w, Player p, TowerResult_Request req)
+        {
+            Tower_Expedition_Result r = req.expedition_result;
+            if (p.Expedition == null || r == null)
+                return false;
+            int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
+            if (r.toweridx != next)
+                return false;
+            p.Expedition.my_hero_state.Clear();
+            p.Expedition.my_hero_state.AddRange(r.my_hero);
+            p.Expedition.enemy_hero_state.Clear();
+            if (!r.win)
+            {
+                p.Expedition.enemy_hero_state.AddRange(r.enemy_hero);
+                return true;
+            }
+            p.Expedition.curr_toweridx = r.toweridx;
+            Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
+            if (chest != null)
+                Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward"));
+            return true;
+        }
+
+        static void RegisterExpedition(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_TOWER_LOAD_EXPEDITION, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                if (p.Expedition == null)
+                    p.Expedition = NewExpedition(w, p, 0);
+                ModeTeam(p, TeamType.TEAM_TYPE_EXPEDITION);
+                return Server.Reply(p.Expedition);
+            });
+            // A new road, while the role's VIP allows another reset today.
+            s.Register(NetProtocol.CP_TOWER_RESET_EXPEDITON, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Expedition == null || p.Expedition.reset_count >= Config.Int(Vip(p), "Expedition"))
+                    return Server.Error(Refused);
+                p.Expedition = NewExpedition(w, p, p.Expedition.reset_count + 1);
+                return Server.Reply(null);
+            });
+        }
+
+        /// <summary>A role's coliseum place, made on first sight: the next rank, the day's tries of its VIP, its main line-up
+        /// as the first of its three defence and attack teams.</summary>
+        static ArenaPlayerData Coliseum(World w, Player o)
+        {
+            if (o.Coliseum != null)
+                return o.Coliseum;
+            int ranked = 0;
+            foreach (Player x in w.Players.Values)
+            {
+                if (x.Coliseum != null)
+                    ranked++;
+            }
+            o.Coliseum = new ArenaPlayerData();
+            o.Coliseum.uid = o.Uid;
+            o.Coliseum.rank = ranked + 1;
+            o.Coliseum.count = Config.Int(Vip(o), "JueDou");
+            List<Hero_Response> heroes = TeamHeroes(o, TeamType.TEAM_TYPE_NORMAL);
+            for (int i = 0; i < 3; i++)
+            {
+                TeamData keep = new TeamData();
+                TeamData attack = new TeamData();
+                if (i == 0 && heroes.Count > 0)
+                    keep.heroid1 = attack.heroid1 = heroes[0].herotid;
+                o.ColiseumDefence.list.Add(keep);
+                o.ColiseumAttack.list.Add(attack);
+            }
+            return o.Coliseum;
+        }
+
+        static Cmd.ChallengeData ColiseumTarget(World w, Player o)
+        {
+            Cmd.ChallengeData c = new Cmd.ChallengeData();
+            c.chgeid = o.Uid;
+            c.rank = Coliseum(w, o).rank;
+            c.victory = o.Coliseum.victory;
+            c.rolename = o.Role.rolename;
+            c.mclevel = o.Role.mclevel;
+            c.figureidx = o.Heroes.Count > 0 ? o.Heroes[0].herotid : 0;
+            return c;
+        }
+
+        static List<Hero_Response> DefenceHeroes(Player o, TeamData team)
+        {
+            List<Hero_Response> heroes = new List<Hero_Response>();
+            foreach (int tid in new[] { team.heroid1, team.heroid2, team.heroid3, team.heroid4 })
+            {
+                Hero_Response h = o.Heroes.Find(x => x.herotid == tid);
+                if (tid != 0 && h != null)
+                    heroes.Add(h);
+            }
+            return heroes;
+        }
+
+        static void RegisterColiseum(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) =>
+                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(Coliseum(w, session.Player)));
+            s.Register(NetProtocol.CP_LOAD_ARENAROLETEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Coliseum(w, session.Player);
+                return Server.Reply(session.Player.ColiseumDefence);
+            });
+            s.Register(NetProtocol.CP_LOAD_ATTACKTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                Coliseum(w, session.Player);
+                return Server.Reply(session.Player.ColiseumAttack);
+            });
+            s.Register(NetProtocol.CP_SETUP_KEEPTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Coliseum == null)
+                    return Server.Error(Refused);
+                session.Player.ColiseumDefence = Server.Read<KTeamData_list>(body);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_SETUP_ATTACKTEAM, (body, session) =>
+            {
+                if (session.Player == null || session.Player.Coliseum == null)
+                    return Server.Error(Refused);
+                session.Player.ColiseumAttack = Server.Read<ATeamData_list>(body);
+                return Server.Reply(null);
+            });
+            // Three opponents from the roles the stand-in holds (made up with generated ones), nearest in rank first.
+            s.Register(NetProtocol.CP_LOAD_CHALLENGEOBJ, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int mine = Coliseum(w, p).rank;
+                List<Player> others = Opponents(w, p, 3);
+                others.Sort((a, b) => Math.Abs(Coliseum(w, a).rank - mine).CompareTo(Math.Abs(Coliseum(w, b).rank - mine)));
+                Challenge_list list = new Challenge_list();
+                for (int i = 0; i < 3; i++)
+                    list.list.Add(ColiseumTarget(w, others[i]));
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_LOAD_CHALLENGETEAM, (body, session) =>
+            {
+                Player o;
+                if (session.Player == null || !w.Players.TryGetValue(Server.Read<ChallengeLock_Request>(body).chgeid, out o) || o.Role == null)
+                    return Server.Error(Refused);
+                Coliseum(w, o);
+                ChallengeTeam_list teams = new ChallengeTeam_list();
+                teams.list1.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[0]));
+                teams.list2.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[1]));
+                teams.list3.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[2]));
+                return Server.Reply(teams);
+            });
+            s.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) =>
+            {
+                ItemList_Response items = new ItemList_Response();
+                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
+                {
+                    Player o;
+                    if (w.Players.TryGetValue(hero.uid, out o))
+                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
+                }
+                return Server.Reply(items);
+            });
+            // A fight: one of the day's tries, after the cooldown.
+            s.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Coliseum == null || p.Coliseum.count <= 0 || !w.Players.ContainsKey(Server.Read<ArenaEnter_Request>(body).targetuid)
+                    || Now() - p.Coliseum.cdtime < Config.Int(Config.Setting1("JueDouTiaoZhan"), "Value"))
+                    return Server.Error(Refused);
+                p.Coliseum.count--;
+                p.Coliseum.cdtime = Now();
+                return Server.Reply(null);
+            });
+            // Its end (result 1: two of three rounds won): the ranks swapped when a better one was beaten, and the hour's pay
+            // of the rank held (JueDou row) in holy fire.
+            s.Register(NetProtocol.CP_PVPFIGHT_RESULT, (body, session) =>
+            {
+                Player p = session.Player;
+                FightResult_Request req = Server.Read<FightResult_Request>(body);
+                Player target;
+                if (p == null || p.Coliseum == null || !w.Players.TryGetValue(req.chgeid, out target))
+                    return Server.Error(Refused);
+                ArenaPlayerData me = p.Coliseum, other = Coliseum(w, target);
+                me.total++;
+                ItemList_Response items = new ItemList_Response();
+                if (req.result == 1)
+                {
+                    me.victory++;
+                    if (other.rank < me.rank)
+                    {
+                        int rank = me.rank;
+                        me.rank = other.rank;
+                        other.rank = rank;
+                    }
+                    Dictionary<string, object> band = null;
+                    for (int id = 610000001; Config.Row("JueDou", id) != null && band == null; id++)
+                    {
+                        if (me.rank <= Config.Int(Config.Row("JueDou", id), "Ranking"))
+                            band = Config.Row("JueDou", id);
+                    }
+                    items.list.Add(Give(w, p, 120603004, Config.Int(band, "Coefficient1")));
+                }
+                ArenaReport_Data report = new ArenaReport_Data();
+                report.chgeid = target.Uid;
+                report.chgename = target.Role.rolename;
+                report.newrank = me.rank;
+                report.result = req.result;
+                report.time = Now();
+                report.attackid = p.Uid;
+                p.ColiseumReports.list.Insert(0, report);
+                return Server.Reply(items);
+            });
+            s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.ColiseumReports));
+        }
+
+        /// <summary>All of the boss's fights used today (the role's VIP count).</summary>
+        public const ushort BossAllUsed = 11092;
+        /// <summary>The boss is dead.</summary>
+        public const ushort BossAllCleared = 11093;
+        /// <summary>The world boss's level; its boss is its content's first monster.</summary>
+        public const int BossLevel = 130016001;
+
+        /// <summary>Today's boss: up all day (UTC), its health a thousand a level of its monster; a new day brings it back.</summary>
+        static WorldBossInfo Boss(World w)
+        {
+            int today = (int)new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
+            if (w.TodaysBoss == null || w.TodaysBoss.starttime != today)
+            {
+                w.TodaysBoss = new WorldBossInfo();
+                w.TodaysBoss.templateidx = Config.Int(Config.Row("LevelContent", BossLevel + 400000), "Monster1");
+                w.TodaysBoss.toweridx = BossLevel;
+                w.TodaysBoss.starttime = today;
+                w.TodaysBoss.endtime = today + 24 * 3600 - 1;
+                w.TodaysBoss.currentlv = Math.Max(1, Config.Int(Config.Row("level", BossLevel), "MonsterLevel"));
+                w.TodaysBoss.defaulthp = w.TodaysBoss.currenthp = 1000 * w.TodaysBoss.currentlv;
+                w.BossDamage.Clear();
+            }
+            return w.TodaysBoss;
+        }
+
+        static void RegisterWorldBoss(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) =>
+                session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(Boss(w)));
+            s.Register(NetProtocol.CP_SELF_WORLDBOSS, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                WorldBossRole fights = session.Player.BossFights;
+                if (fights.timestamp < Boss(w).starttime)
+                {
+                    fights.count = fights.totaldamage = 0;
+                    fights.timestamp = w.TodaysBoss.starttime;
+                }
+                return Server.Reply(fights);
+            });
+            // The roles by the damage they did today.
+            s.Register(NetProtocol.CP_RANK_WORLDBOSS, (body, session) =>
+            {
+                Boss(w);
+                BossRoleList list = new BossRoleList();
+                foreach (KeyValuePair<int, int> d in w.BossDamage)
+                {
+                    BossRole r = new BossRole();
+                    r.uid = d.Key;
+                    r.totaldamage = d.Value;
+                    r.rolename = w.Players[d.Key].Role.rolename;
+                    r.avatar = 1;
+                    list.list.Add(r);
+                }
+                list.list.Sort((a, b) => b.totaldamage.CompareTo(a.totaldamage));
+                for (int i = 0; i < list.list.Count; i++)
+                    list.list[i].index = i + 1;
+                return Server.Reply(list);
+            });
+            s.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) =>
+            {
+                Player p = session.Player;
+                WorldBossInfo boss = Boss(w);
+                if (p == null || Server.Read<TemplateIdx_Request>(body).templateidx != boss.templateidx)
+                    return Server.Error(Refused);
+                if (boss.currenthp <= 0)
+                    return Server.Error(BossAllCleared);
+                if (p.BossFights.timestamp < boss.starttime)
+                    p.BossFights = new WorldBossRole();
+                if (p.BossFights.count >= Config.Int(Vip(p), "WorldBoss"))
+                    return Server.Error(BossAllUsed);
+                p.BossFights.count++;
+                p.BossFights.timestamp = boss.starttime;
+                return Server.Reply(boss);
+            });
+            // A fight's damage comes off the boss; it pays the level's gold.
+            s.Register(NetProtocol.CP_RESULT_WORLDBOSS, (body, session) =>
+            {
+                Player p = session.Player;
+                BossResult_Request req = Server.Read<BossResult_Request>(body);
+                WorldBossInfo boss = Boss(w);
+                if (p == null || req.templateidx != boss.templateidx || p.BossFights.count == 0 || req.totaldamage < 0)
+                    return Server.Error(Refused);
+                int damage = Math.Min(req.totaldamage, boss.currenthp);
+                boss.currenthp -= damage;
+                p.BossFights.totaldamage += damage;
+                int done;
+                w.BossDamage.TryGetValue(p.Uid, out done);
+                w.BossDamage[p.Uid] = done + damage;
+                ItemList_Response items = new ItemList_Response();
+                items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(Config.Row("level", BossLevel), "RewardGold")));
+                return Server.Reply(items);
+            });
+        }
+
+        /// <summary>A maze's resets bought up to the role's VIP allowance.</summary>
+        public const ushort MazeNoMoreResets = 11084;
+        /// <summary>Seconds between two entries of a maze.</summary>
+        public const int MazeEnterCD = 60;
+
+        static OtherTower_Response Maze(Player p, int braveId)
+        {
+            OtherTower_Response m;
+            if (!p.Mazes.TryGetValue(braveId, out m))
+            {
+                m = new OtherTower_Response();
+                m.toweridx = braveId;
+                p.Mazes[braveId] = m;
+            }
+            return m;
+        }
+
+        /// <summary>The maze (Brave row) a level belongs to, or 0.</summary>
+        static int MazeOf(int levelId)
+        {
+            foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+            {
+                if (Array.IndexOf(((string)row["RelateLevel"]).Split(','), levelId.ToString()) >= 0)
+                    return Config.Int(row, "ID");
+            }
+            return 0;
+        }
+
+        static void RegisterMaze(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_OTHERTOWER, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                OtherTower_List list = new OtherTower_List();
+                foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+                    list.list.Add(Maze(session.Player, Config.Int(row, "ID")));
+                return Server.Reply(list);
+            });
+            // A maze's tries back, for the price of the resets bought so far, while the role's VIP allows another.
+            s.Register(NetProtocol.CP_TOWER_BUYTIME, (body, session) =>
+            {
+                Player p = session.Player;
+                Dictionary<string, object> brave = Config.Row("Brave", Server.Read<TowerIdx_Request>(body).toweridx);
+                if (p == null || brave == null)
+                    return Server.Error(Refused);
+                OtherTower_Response m = Maze(p, Config.Int(brave, "ID"));
+                if (m.reset >= Config.Int(Vip(p), "BraveBuy"))
+                    return Server.Error(MazeNoMoreResets);
+                int cost = Math.Min(Config.Int(brave, "ResetCost") + Config.Int(brave, "CostStep") * m.reset, Config.Int(brave, "MaxCost"));
+                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                    return Server.Error(Refused);
+                m.reset++;
+                m.cdtime = 0;
+                return Server.Reply(m);
+            });
+            // A level entered (story or maze): its energy, a try left (the level's own, and its maze's with the cooldown over).
+            s.Register(NetProtocol.CP_ENTER_TOWER, (body, session) =>
+            {
+                Player p = session.Player;
+                int levelId = Server.Read<TowerIdx_Request>(body).toweridx;
+                Dictionary<string, object> level = Config.Row("level", levelId);
+                if (p == null || level == null)
+                    return Server.Error(Refused);
+                Tower_Response t;
+                if (Config.Int(level, "EnterTime") > 0 && p.StoryLevels.TryGetValue(levelId, out t) && t.passnum >= Config.Int(level, "EnterTime"))
+                    return Server.Error(Refused);
+                int braveId = MazeOf(levelId);
+                OtherTower_Response m = braveId == 0 ? null : Maze(p, braveId);
+                if (m != null && (m.enter >= Config.Int(Vip(p), "Brave") + m.reset || Now() < m.cdtime + MazeEnterCD))
+                    return Server.Error(Refused);
+                if (!Take(p, Currency(p, ResourceType.ENERGY), Config.Int(level, "ItemNum")))
+                    return Server.Error(EnergyShort);
+                if (m != null)
+                {
+                    m.enter++;
+                    m.cdtime = Now();
+                }
+                return Server.Reply(null);
+            });
+        }
+
+        static int Now()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        /// <summary>The level's record, made on first play.</summary>
+        public static Tower_Response Tower(Player p, int levelId)
+        {
+            Tower_Response t;
+            if (!p.StoryLevels.TryGetValue(levelId, out t))
+            {
+                t = new Tower_Response();
+                t.toweridx = levelId;
+                p.StoryLevels[levelId] = t;
+            }
+            return t;
+        }
+
+        /// <summary>The stars won on a floor's levels, all three difficulties (elite +1000, legend +2000).</summary>
+        static int FloorStars(Player p, Dictionary<string, object> tower)
+        {
+            int stars = 0;
+            foreach (string id in ((string)tower["TowerSubLevel"]).Split(','))
+            {
+                for (int d = 0; d < 3; d++)
+                {
+                    Tower_Response t;
+                    if (p.StoryLevels.TryGetValue(int.Parse(id) + 1000 * d, out t))
+                        stars += t.appraise;
+                }
+            }
+            return stars;
+        }
+
+        static Dictionary<string, object> Vip(Player p)
+        {
+            return Config.Find("Vip", "Level", p.Role.viplevel);
+        }
+
+        /// <summary>The currency item (Item type 10, its subtype the ResourceType) of the config rows.</summary>
+        public static int CurrencyTid(ResourceType type)
+        {
+            Dictionary<string, object> row = Config.Find("Item", "SubType", (int)type, "Type", 10);
+            return row == null ? 0 : Config.Int(row, "ID");
+        }
+
+        /// <summary>The role's stack of a currency (any template of it), or null.</summary>
+        public static ItemData_Response Currency(Player p, ResourceType type)
+        {
+            foreach (ItemData_Response item in p.Items)
+            {
+                Dictionary<string, object> row = Config.Row("Item", item.templateidx);
+                if (row != null && Config.Int(row, "Type") == 10 && Config.Int(row, "SubType") == (int)type)
+                    return item;
+            }
+            return null;
+        }
+
+        /// <summary>Takes num from the stack; false (and nothing taken) when it holds fewer.</summary>
+        public static bool Take(Player p, ItemData_Response item, int num)
+        {
+            if (num <= 0)
+                return true;
+            if (item == null || item.itemnum < num)
+                return false;
+            item.itemnum -= num;
+            return true;
+        }
+
+        /// <summary>Adds num of a template to the bag (onto an unworn stack of it); gives the stack as it now stands.</summary>
+        public static ItemData_Response Give(World w, Player p, int templateidx, int num)
+        {
+            foreach (ItemData_Response item in p.Items)
+            {
+                if (item.templateidx == templateidx && item.herotid == 0)
+                {
+                    item.itemnum += num;
+                    return item;
+                }
+            }
+            return w.AddItem(p, templateidx, num, 0);
+        }
+    }
+
+    /// <summary>The shipped config rows (ConfigDB.sql, then Config/*.sql by name), read once into memory.</summary>
+    public static class Config
+    {
+        static SqliteConnection s_Db;
+
+        static SqliteConnection Db()
+        {
+            if (s_Db != null)
+                return s_Db;
+            // The tree holding the program (or, for a program built elsewhere, the current folder).
+            DirectoryInfo root = null;
+            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
+            {
+                for (root = new DirectoryInfo(start); root != null && !File.Exists(Path.Combine(root.FullName, "Game.sln")); root = root.Parent)
+                {
+                }
+                if (root != null)
+                    break;
+            }
+            string dir = Path.Combine(root.FullName, "003_DragonBone", "StreamingAssets", "Database");
+            SqliteConnection db = new SqliteConnection("Data Source=:memory:");
+            db.Open();
+            List<string> files = new List<string>(Directory.GetFiles(Path.Combine(dir, "Config"), "*.sql"));
+            files.Sort(StringComparer.Ordinal);
+            files.Insert(0, Path.Combine(dir, "ConfigDB.sql"));
+            foreach (string file in files)
+            {
+                using (SqliteCommand command = db.CreateCommand())
+                {
+                    command.CommandText = File.ReadAllText(file);
+                    command.ExecuteNonQuery();
+                }
+            }
+            s_Db = db;
+            return db;
+        }
+
+        /// <summary>Every row of a table, in order.</summary>
+        public static List<Dictionary<string, object>> Rows(string table)
+        {
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+            lock (typeof(Config))
+            {
+                using (SqliteCommand command = Db().CreateCommand())
+                {
+                    command.CommandText = "SELECT * FROM \"" + table + "\" ORDER BY rowid";
+                    using (SqliteDataReader reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            Dictionary<string, object> row = new Dictionary<string, object>();
+                            for (int i = 0; i < reader.FieldCount; i++)
+                                row[reader.GetName(i)] = reader.GetValue(i);
+                            rows.Add(row);
+                        }
+                    }
+                }
+            }
+            return rows;
+        }
+
+        public static Dictionary<string, object> Row(string table, int id)
+        {
+            return Find(table, "ID", id);
+        }
+
+        public static Dictionary<string, object> Setting1(string key)
+        {
+            return Find("Setting1", "Key", key);
+        }
+
+        /// <summary>The first row of a table whose columns hold the values given (column, value, column, value...).</summary>
+        public static Dictionary<string, object> Find(string table, params object[] where)
+        {
+            lock (typeof(Config))
+            {
+                using (SqliteCommand command = Db().CreateCommand())
+                {
+                    List<string> terms = new List<string>();
+                    for (int i = 0; i < where.Length; i += 2)
+                    {
+                        terms.Add("\"" + where[i] + "\" = $v" + i);
+                        command.Parameters.AddWithValue("$v" + i, where[i + 1]);
+                    }
+                    command.CommandText = "SELECT * FROM \"" + table + "\" WHERE " + string.Join(" AND ", terms) + " ORDER BY rowid LIMIT 1";
+                    using (SqliteDataReader reader = command.ExecuteReader())
+                    {
+                        if (!reader.Read())
+                            return null;
+                        Dictionary<string, object> row = new Dictionary<string, object>();
+                        for (int i = 0; i < reader.FieldCount; i++)
+                            row[reader.GetName(i)] = reader.GetValue(i);
+                        return row;
+                    }
+                }
+            }
+        }
+
+        public static int Int(Dictionary<string, object> row, string column)
+        {
+            object v;
+            if (row == null || !row.TryGetValue(column, out v) || v is DBNull)
+                return 0;
+            return Convert.ToInt32(v);
         }
     }
 }

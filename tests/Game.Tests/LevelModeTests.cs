@@ -11,114 +11,49 @@ using Xunit;
 /// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
 public static class LevelModeTests
 {
+    /// <summary>Taps a button once its panel has started (its click listener set).</summary>
+    static void TapLive(string path)
+    {
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null), path);
+        GameHost.Tap(path);
+    }
+
     [Collection("Engine")]
     public class StoryLevelTests
     {
-        LevelData Levels { get { return Singleton<DataCenter>.Ins.m_LevelData; } }
-
         [Fact]
-        public void ProgressFromTheServerPassesLevelsAndOpensTheNext()
+        public void TheLevelSelectShowsTheFloorFromTheServerAndSweepsAPassedLevel()
         {
-            Server server = GameHost.BootToLogin();
-            TowerList_Response towers = new TowerList_Response();
-            towers.list.Add(new Tower_Response { toweridx = 130000001, appraise = 3, passnum = 1 });
-            server.Register(NetProtocol.CP_GET_TOWERS, (body, session) => Server.Reply(towers));
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                LevelModes.Tower(p, 130000001).appraise = 3;
+                LevelModes.Tower(p, 130000002).appraise = 2;
+                LevelModes.Tower(p, 130001001).appraise = 3;
+            });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // The main menu's Wujinzhita opens it: the first floor, its stars (of 27: three levels, three tiers).
+            TapLive("MainScene(Clone)/Scene/Wujinzhita");
+            const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").GetComponent<UILabel>().text == "2"));
+            Assert.Equal("8/27", GameObject.Find("LevelPanel(Clone)/FloorStar/StarNums").GetComponent<UILabel>().text);
 
-            Singleton<GlobalMG>.Ins.m_LevelControl.synchronizeWithServer();
+            // The elite tier: its third level is locked, a tap opens nothing; the second is open but not passed, no sweep.
+            TapLive("LevelPanel(Clone)/LevelDifficulty/LevelTypeCheckBox/Elite/CheckboxElite");
+            Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node1").GetComponent<LevelNodeLogic>().CurrentLevelConfigId == 130001001));
+            GameHost.Tap(floor + "Node3");
+            Assert.Null(GameObject.Find("LevelInforPanel(Clone)"));
+            GameHost.Tap(floor + "Node2");
+            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            TapLive("LevelInforPanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelInforPanel(Clone)") == null));
 
-            Assert.True(GameHost.Frames(() => Levels.levelInfos[130000001].isPassed));
-            Assert.Equal(3, Levels.levelInfos[130000001].Rank);
-            Assert.False(Levels.levelInfos[130000002].isLocked);
-            Assert.True(Levels.levelInfos[130000003].isLocked);
-            Assert.Equal(130000001, Levels.topestLevelConfigId);
-
-            // A lost level opens nothing; a won one is passed with its rank and opens the next.
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
-            Assert.True(Levels.levelInfos[130000003].isLocked);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 2, true);
-            Assert.False(Levels.levelInfos[130000003].isLocked);
-            Assert.True(Levels.levelInfos[130000003].ShouldUnlockAnim);
-            Assert.Equal(130000002, Levels.topestLevelConfigId);
-        }
-
-        [Fact]
-        public void FloorStarRewardsLoadAndAClaimIsKeptOnlyWhenTheServerAgrees()
-        {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_TOWERSTAR, (body, session) =>
-                Server.Reply(new TowerReward { levelidx = Server.Read<TowerLevel>(body).levelidx, rewardlist = { 1 } }));
-            List<int> loaded = null;
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardData(130100001, (list, floor) => loaded = list);
-            Assert.True(GameHost.Frames(() => loaded != null));
-            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
-
-            // A refused claim (the stars are short) adds nothing; a granted one is kept with the floor's rewards.
-            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Error(1));
-            bool answered = false;
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
-            Assert.Equal(2, GameHost.Sent<TowerReward>(server, NetProtocol.CP_REWARD_STAR).starnum);
-            GameHost.Frames(() => false, 30);
-            Assert.False(answered);
-            Assert.Equal(new[] { 1 }, Levels.StarRewardData[1]);
-
-            server.Register(NetProtocol.CP_REWARD_STAR, (body, session) => Server.Reply(new ItemList_Response()));
-            Singleton<GlobalMG>.Ins.m_LevelControl.GetFloorStarRewardResult(130100001, 2, items => answered = true);
-            Assert.True(GameHost.Frames(() => answered));
-            Assert.Equal(new[] { 1, 2 }, Levels.StarRewardData[1]);
-        }
-
-        [Fact]
-        public void ALevelResetIsCountedOnlyWhenTheServerGrantsIt()
-        {
-            Server server = GameHost.BootToLogin();
-            LevelInfo level = Levels.levelInfos[130000001];
-            level.TriedTime = 3;
-            List<bool> results = new List<bool>();
-            // The level panel's reset; the player confirms the cost, and the confirm button sends the reset.
-            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Error(2));
-            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
-            Assert.True(GameHost.Frames(() => results.Count == 1));
-            Assert.Equal(3, level.TriedTime);
-
-            server.Register(NetProtocol.CP_TOWER_RESET, (body, session) => Server.Reply(null));
-            Singleton<GlobalMG>.Ins.m_LevelControl.ResetOneLevel(130000001, ok => results.Add(ok));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_TOWER_RESET, new TowerIdx_Request { toweridx = 130000001 });
-            Assert.True(GameHost.Frames(() => results.Count == 2));
-            Assert.Equal(new[] { false, true }, results);
-            Assert.Equal(0, level.TriedTime);
-            Assert.Equal(1, level.ResetTime);
-        }
-
-        [Fact]
-        public void StartingALevelEntersTheTowerAndHandsTheLevelToTheLevelState()
-        {
-            Server server = GameHost.BootToLogin();
-            LevelInfo level = Levels.levelInfos[130000001];
-            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, level, null);
-
-            // No energy: nothing goes out.
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            GameHost.Frames(() => false, 30);
-            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_TOWER);
-
-            // The player's energy, loaded as the main menu loads the items (CP_LOAD_ITEM); the server refuses (11081,
-            // energy short): the game stays where it is.
-            ItemList_Response items = new ItemList_Response();
-            items.list.Add(new ItemData_Response { itemidx = 1, templateidx = 9301, itemnum = 10 });
-            server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(items));
-            Singleton<GlobalMG>.Ins.m_MainScene.LoadAllItemsWithSrv(0);
-            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == 10));
-            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Error(11081));
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.Equal(130000001, GameHost.Sent<TowerIdx_Request>(server, NetProtocol.CP_ENTER_TOWER).toweridx);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_TOWER, (body, session) => Server.Reply(null));
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(130000001, Levels.LastEnteredLevelID);
+            // The first is passed: its sweep waits out the progress panel, then takes its energy and a try.
+            GameHost.Tap(floor + "Node1");
+            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == server.World.StartEnergy - 5, 1200));
+            Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
+            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
         }
     }
 
@@ -126,47 +61,28 @@ public static class LevelModeTests
     public class ArcadeTests
     {
         [Fact]
-        public void ArcadeDataLoadsAndTheEnterReplyReachesTheCaller()
+        public void TheTrialGroundShowsTheCurrentLevelAndAWonLevelOpensTheNext()
         {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(new ProGrd_Response { templateidx = 130004001, score = 120 }));
-            Singleton<ArcadeMG>.Ins.RequestArcadeData();
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.OwnArcadePoint == 120));
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // The main menu's Shilianchang opens it: the first level of ten.
+            TapLive("MainScene(Clone)/Scene/Shilianchang");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock") != null
+                && GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock").activeSelf));
+            Assert.Equal(130004001, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
 
-            // Refused entry and accepted entry both come back to the caller, with the level asked for.
-            List<bool> entered = new List<bool>();
-            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Error(5));
-            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, false, ok => entered.Add(ok));
-            Assert.True(GameHost.Frames(() => entered.Count == 1));
-            ProGrd_Request request = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD);
-            Assert.Equal(1, request.type);
-            Assert.Equal(130000001, request.templateidx);
-            server.Register(NetProtocol.CP_ENTER_PROGRD, (body, session) => Server.Reply(null));
-            Singleton<ArcadeMG>.Ins.RequestArcadeEnter(130000001, true, ok => entered.Add(ok));
-            Assert.True(GameHost.Frames(() => entered.Count == 2));
-            Assert.Equal(new[] { false, true }, entered);
-            Assert.Equal(2, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+            // A sweep of a level never won is refused before it is asked; the fight is entered and goes to the line-up.
+            TapLive("ArcadePanel(Clone)/Right/WipeOutBtn");
+            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
+            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // The sweep's result: its rewards go into the bag, and the arcade is loaded again.
-            ItemList_Response rewards = new ItemList_Response();
-            rewards.list.Add(new ItemData_Response { itemidx = 40, templateidx = 2001, itemnum = 3 });
-            server.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) => Server.Reply(rewards));
-            int loads = GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD);
-            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, true);
-            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_PROGRD) == loads + 1));
-            Assert.Equal(3, Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[40].itemnum);
-            ProGrd_Request result = GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD);
-            Assert.Equal(1, result.result);
-            Assert.Equal(2, result.type);
-
-            // A reset bought without the tokens for it is not asked for.
-            Singleton<ArcadeMG>.Ins.RequestBuyArcadeResetTime();
-            GameHost.Frames(() => false, 30);
-            Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_BUY_RESET);
-
-            // The team chosen, the level loaded last is handed to the level state.
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Select_Arcade_Level, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
-            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
+            // Won (as the level's end reports it): its gold, the next level open in the list.
+            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
+            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
+            Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
+            Assert.Equal(130004001, me.Arcade.highestidx);
         }
     }
 
@@ -174,28 +90,24 @@ public static class LevelModeTests
     public class BraveMazeTests
     {
         [Fact]
-        public void MazeCountsComeFromTheServerAndFinishedLevelsCountAgainstTheirMaze()
+        public void TheMazesShowTheirTriesAndAMazeOpensItsThreeLevels()
         {
-            Server server = GameHost.BootToLogin();
-            // As the maze panel opens: fresh maze data, then the counts from the server.
-            Singleton<DataCenter>.Ins.m_BraveMazeData = new BraveMazeData();
-            Singleton<DataCenter>.Ins.m_BraveMazeData.initialize();
-            OtherTower_List towers = new OtherTower_List();
-            towers.list.Add(new OtherTower_Response { toweridx = 130200001, enter = 2, reset = 1, cdtime = 50 });
-            server.Register(NetProtocol.CP_LOAD_OTHERTOWER, (body, session) => Server.Reply(towers));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_OTHERTOWER, null);
-            Dictionary<int, BraveMazeInfo> mazes = Singleton<DataCenter>.Ins.m_BraveMazeData.barveInfos;
-            Assert.True(GameHost.Frames(() => mazes[130200001].TriedTime == 2));
-            Assert.Equal(1, mazes[130200001].ResetTime);
-            Assert.Equal(50, mazes[130200001].EnterCDStamp);
+            Server server = GameHost.EnterWithRole((s, p) => LevelModes.Tower(p, 130000001).appraise = 1);
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            // The main menu's BraveMaze opens it: each maze's tries of the day (one, VIP 0).
+            TapLive("MainScene(Clone)/Scene/BraveMaze");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
+                && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
-            // Any finish counts in the first maze; only a win in the third.
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130000002, 0, false);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 0, false);
-            Assert.Equal(3, mazes[130200001].TriedTime);
-            Assert.Equal(0, mazes[130200003].TriedTime);
-            Singleton<NotificationMG>.Ins.Broadcast<int, int, bool>(AllEvent.Finish_One_Level, 130011001, 3, true);
-            Assert.Equal(1, mazes[130200003].TriedTime);
+            // The first maze opens on its three levels, with their energy; the second level is entered (as the
+            // line-up's start does), which takes the maze's try.
+            GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy") != null
+                && GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy").GetComponent<UILabel>().text == "1"));
+            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002], null);
+            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
         }
     }
 
@@ -203,52 +115,30 @@ public static class LevelModeTests
     public class ExpeditionTests
     {
         [Fact]
-        public void ExpeditionLoadsAndResetsAndItsFightTakesOnlyTheEnemiesAlive()
+        public void TheExpeditionShowsItsRoadAndAFightNodeAsksForItsOpponent()
         {
-            Server server = GameHost.BootToLogin();
-            ExpeditionTowerInfo info = new ExpeditionTowerInfo { curr_toweridx = 4, reset_count = 1 };
-            info.my_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 300 });
-            info.enemy_player_list.Add(77);
-            server.Register(NetProtocol.CP_TOWER_LOAD_EXPEDITION, (body, session) => Server.Reply(info));
-            bool loaded = false;
-            Singleton<NotificationMG>.Ins.AddListener(AllEvent.On_Load_Yuan_Zheng, () => loaded = true);
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
+            TapLive("MainScene(Clone)/Scene/Yuanzheng");
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
+            Assert.Equal(1, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
+            const string road = "YuanzhengPanel(Clone)/LevelNode/LevelGrid/";
 
-            // As the main scene's expedition button does.
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
+            // The third node is locked: nothing is asked. The first asks for the team, then its opponent's role and heroes.
+            GameHost.Tap(road + "Node 3");
+            GameHost.Tap(road + "Node 1");
+            Assert.Equal(TeamType.TeamType_Yuanzheng, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
+            Assert.Equal(me.Expedition.enemy_player_list[0], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
+            Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, Singleton<DataCenter>.Ins.m_YuanzhengData.m_ChallengePlayer.PlayerName);
 
-            Assert.True(GameHost.Frames(() => loaded));
-            YuanzhengData data = Singleton<DataCenter>.Ins.m_YuanzhengData;
-            Assert.Equal(4, data.currentTowerIdx);
-            Assert.Equal(300, Singleton<YuanzhengMG>.Ins.getHeroHpById(100100001));
-            Assert.Equal(new[] { 77 }, data.enemyPlayList);
-            // VIP 0 allows one reset (Vip.Expedition), and one is used.
-            Assert.Equal(0, data.leftResetCount);
-
-            // A reset granted reloads the expedition, reported as a reset.
-            bool reset = false;
-            Singleton<NotificationMG>.Ins.AddListener<bool>(AllEvent.On_Reset_Yuan_Zheng, ok => reset = ok);
-            info.curr_toweridx = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_RESET_EXPEDITON, null);
-            Assert.True(GameHost.Frames(() => reset));
-            Assert.Equal(1, data.currentTowerIdx);
-
-            // The tower's opponent (as the expedition panel keeps him): only his heroes still alive fight, with the
-            // health they have left.
-            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 100100001, hero_hp = 40 });
-            info.enemy_hero_state.Add(new HeroHPInfo { hero_id = 999, hero_hp = 0 });
-            loaded = false;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_TOWER_LOAD_EXPEDITION, null);
-            Assert.True(GameHost.Frames(() => loaded));
-            data.m_ChallengePlayer = new PlayerData();
-            data.m_ChallengePlayer.choosedRole.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
-            RoleData dead = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
-            dead._ConfigId = 999;
-            data.m_ChallengePlayer.choosedRole.Add(dead);
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Yuan_Zheng_Level_Btn, 130019001);
-            Assert.Equal(GameState.LEVEL_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-            RoleData enemy = Assert.Single(Singleton<YuanzhengMG>.Ins.m_EnemyTeam);
-            Assert.Equal(100100001, enemy._ConfigId);
-            Assert.Equal(40, enemy.HeroHp);
+            // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
+            TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
+            Assert.True(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.False(LevelModes.ExpeditionResult(server.World, me, won));
+            Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng = true;
+            YuanzhengPanelLogic.getYuanzhengDataAndShow(true);
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4"));
         }
     }
 
@@ -256,24 +146,23 @@ public static class LevelModeTests
     public class WorldBossTests
     {
         [Fact]
-        public void TheBossLoadsAndAnEntryGrantedStartsItsLevel()
+        public void TheBossShowsTheDaysFightsAndAFightsDamageComesOffIt()
         {
-            Server server = GameHost.BootToLogin();
-            WorldBossInfo boss = new WorldBossInfo { templateidx = 9, toweridx = 130016001, starttime = 1, endtime = int.MaxValue, defaulthp = 1000 };
-            server.Register(NetProtocol.CP_LOAD_WORLDBOSS, (body, session) => Server.Reply(boss));
-            Singleton<WorldBossMG>.Ins.QueryStartTime();
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo != null));
+            Server server = GameHost.Boot();
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // The main menu's WorldBoss opens it: today's boss, none of the day's one fight (VIP 0) used.
+            TapLive("MainScene(Clone)/Scene/WorldBoss");
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
+                && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // All challenges used (11092): no level.
-            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Error(11092));
-            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
-            Assert.Equal(9, GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_ENTER_WORLDBOSS).templateidx);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_WORLDBOSS, (body, session) => Server.Reply(boss));
+            // The line-up's start enters the boss's level; the fight's end reports its damage, paid in gold.
             Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
+            GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
+            Assert.Equal(700, server.World.TodaysBoss.currenthp);
+            Assert.Equal(500, LevelModes.Currency(me, ResourceType.GOLD).itemnum);
+            Assert.Equal(1, me.BossFights.count);
         }
     }
 
@@ -281,35 +170,21 @@ public static class LevelModeTests
     public class ChallengeTests
     {
         [Fact]
-        public void LadderInfoLoadsAndTheOpponentsGearLeadsToTheFight()
+        public void TheLadderShowsTheRolesRankTriesAndGroupAndItsFightAsksForTheLadderTeam()
         {
-            Server server = GameHost.BootToLogin();
-            server.Register(NetProtocol.CP_LOAD_ARENA, (body, session) => Server.Reply(new ArenaInfo { rank = 5, count = 0, buycount = 3 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_ARENA, null);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo != null));
-            Assert.Equal(5, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.rank);
-            GameHost.Sent<object>(server, NetProtocol.CP_LOAD_ARENA_REPORT);
+            Server server = GameHost.Boot();
+            // The main menu's Jinjichang opens it: the role's rank and tries, the group's roles by rank.
+            TapLive("MainScene(Clone)/Scene/Jinjichang");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
+                && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            Assert.Equal(me.Ladder.rank.ToString(), GameObject.Find("ChallengePanel(Clone)/Info/Rank").GetComponent<UILabel>().text);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
+                && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
-            // One more challenge bought: the count the server gives, and the price of the fourth purchase
-            // (10 + 5 x 3 tokens) taken.
-            List<int> tokens = new List<int>();
-            Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Player_Token_Change, change => tokens.Add(change));
-            server.Register(NetProtocol.CP_ARENA_COUNT, (body, session) => Server.Reply(new ArenaEnter_Response { count = 1 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ARENA_COUNT, null);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.count == 1));
-            Assert.Equal(4, Singleton<DataCenter>.Ins.m_ChallengeData.myArenaInfo.buycount);
-            Assert.Equal(new[] { -25 }, tokens);
-
-            // The opponent as the CP_TEAM_HEROS reply leaves him; his gear (CP_ARENA_ITEMS) sends the challenge.
-            Singleton<DataCenter>.Ins.m_ChallengeData.m_ChallengePlayer = new PlayerData { PlayerId = 77 };
-            server.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) => Server.Reply(new ItemList_Response()));
-            server.Register(NetProtocol.CP_ARENA_ENTER, (body, session) => Server.Reply(new ArenaEnter_Response { count = 2 }));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_ARENA_ITEMS, new HeroIdxList_Request());
-
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            ArenaEnter_Request enter = GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER);
-            Assert.Equal(77, enter.targetuid);
-            Assert.Equal(1, enter.agreement);
+            // The fight asks for the ladder team first; the line-up editor comes next.
+            TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
         }
     }
 
@@ -317,45 +192,28 @@ public static class LevelModeTests
     public class ColiseumTests
     {
         [Fact]
-        public void ColiseumDataLoadsAndTheOpponentsGearLeadsToTheFightOnlyWhenGranted()
+        public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            Server server = GameHost.BootToLogin();
-            ColiseumData coliseum = Singleton<DataCenter>.Ins.m_ColiseumData;
-            server.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) => Server.Reply(new ArenaPlayerData { uid = 1, rank = 12, victory = 4 }));
-            ATeamData_list attack = new ATeamData_list();
-            for (int i = 0; i < 3; i++)
-                attack.list.Add(new TeamData());
-            server.Register(NetProtocol.CP_LOAD_ATTACKTEAM, (body, session) => Server.Reply(attack));
-            ColiseumPanelLogic.LoadDataFromSrv();
-            Assert.True(GameHost.Frames(() => coliseum.m_ArenaPlayerData != null && coliseum.m_AttackQueues[2] != null));
-            Assert.Equal(12, coliseum.m_ArenaPlayerData.rank);
-            foreach (NetProtocol cmd in new[] { NetProtocol.CP_LOAD_ARENAROLETEAM, NetProtocol.CP_LOAD_CHALLENGEOBJ })
-                GameHost.Sent<object>(server, cmd);
+            Server server = GameHost.Boot();
+            // The coliseum opens at corps level 10 (its Mercenary row), as the level-up opens it.
+            Singleton<SystemMG>.Ins.OpenSystemIfOpen(MaimSceneMenuType.Coliseum);
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            // The main menu's Coliseum opens it: rank, the day's tries (VIP 0), the main hero defending.
+            TapLive("MainScene(Clone)/Scene/Coliseum");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text != ""));
+            Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
+            Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
+            Assert.Equal(100100001, Singleton<DataCenter>.Ins.m_ColiseumData.m_defenseQueues[0].list[0].heroID);
 
-            // The opponent chosen and his defence teams loaded (as the coliseum panels leave them); his gear
-            // (CP_LOAD_ARENAITEMS) sends the fight, and only a granted one starts the level.
-            coliseum.currentTargetId = 77;
-            TargetColiseumData target = new TargetColiseumData();
-            for (int i = 0; i < 3; i++)
-            {
-                target.m_defenseQueues[i] = new ColiseumQueue();
-                target.m_defenseQueues[i].list.Add(RoleDataMG.GetRoleDataForPlayer(100100001, 1));
-            }
-            coliseum.m_TargetColiseumDataDic[77] = target;
-            ItemList_Response gear = new ItemList_Response();
-            gear.list.Add(new ItemData_Response { itemidx = 5, templateidx = 1001, itemnum = 1, herotid = 100100001 });
-            server.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) => Server.Reply(gear));
-            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Error(3));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.Equal(77, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
-            GameHost.Frames(() => false, 30);
-            Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-
-            server.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) => Server.Reply(null));
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_ARENAITEMS, new HeroIdxList_Request());
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(3, Singleton<ArenaMG>.Ins.m_EnemyTeam.Count);
-            Assert.Same(target.m_defenseQueues[0].list, Singleton<ArenaMG>.Ins.m_EnemyTeam[0]);
+            // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
+            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
+                && GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name").GetComponent<UILabel>().text != ""));
+            int first = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[0].chgeid;
+            Assert.Equal(server.World.Players[first].Role.rolename, GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/Name").GetComponent<UILabel>().text);
+            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
+            Assert.Equal(first, GameHost.Sent<ChallengeLock_Request>(server, NetProtocol.CP_LOAD_CHALLENGETEAM).chgeid);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic.ContainsKey(first)));
         }
     }
 }

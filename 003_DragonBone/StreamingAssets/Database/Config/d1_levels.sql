@@ -3,11 +3,12 @@
 INSERT INTO "Item" VALUES (9301, 'Item_Name_9301', '', 'Item', 'Energy', 0, '', 10, 3, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "level" VALUES (130011001, 'Level_Name_Challenge', 'Battle', 11, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130017001, 'Level_Name_Arena', 'Battle', 17, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
--- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy.
-INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
--- Two brave mazes: the first counts every finish of its levels, the third (130200003) only the won ones.
-INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', '', '', '130000001,130000002,130000003', '', 10, 10, 100, 0, 0, '', '');
-INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', '', '', '130016001,130011001,130017001', '', 10, 10, 100, 0, 0, '', '');
+-- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy, a fight pays its gold.
+INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+-- Two brave mazes, open every day of the week (OpenTime: a digit a day): the first counts every finish of its levels,
+-- the third (130200003) only the won ones.
+INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', 'Level', 'Forest', '130000001,130000002,130000003', '', 10, 10, 100, 1111111, 0, '', '');
+INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', 'Level', 'Forest', '130016001,130011001,130017001', '', 10, 10, 100, 1111111, 0, '', '');
 -- A level of the trial ground (LevelMode.Arcade = 4) and one of the expedition (LevelMode.Yuanzheng = 19).
 INSERT INTO "level" VALUES (130004001, 'Level_Name_Arcade', 'Battle', 4, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130019001, 'Level_Name_Expedition', 'Battle', 19, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
@@ -15,3 +16,73 @@ INSERT INTO "level" VALUES (130019001, 'Level_Name_Expedition', 'Battle', 19, 1,
 INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenBase', 10);
 INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenAdd', 5);
 INSERT INTO "Setting1" VALUES ('BuyArenaTimeTokenMax', 30);
+-- The elite (+1000) and legend (+2000) tiers of the first floor's levels, which the level select shows beside the
+-- normal ones: five energy each, five tries a day.
+INSERT INTO "level" VALUES (130001001, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 1, 1, 0, 0, 0, 0, 200, 5, '', 10, 10, 3, 10, 120602001, 5, '', '', '', '', 100, 0);
+INSERT INTO "level" VALUES (130001002, 'Level_Name_2', 'Battle', 1, 1, 2, 2, 180, 0, 1, 1, 0, 0, 0, 0, 300, 5, '', 20, 20, 3, 10, 120602001, 5, '', '', '', '', 200, 0);
+INSERT INTO "level" VALUES (130001003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180, 0, 1, 1, 0, 0, 0, 0, 400, 5, '', 30, 30, 3, 10, 120602001, 5, '', '', '', '', 300, 0);
+INSERT INTO "level" VALUES (130002001, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 1, 1, 0, 0, 0, 0, 300, 5, '', 10, 10, 3, 10, 120602001, 5, '', '', '', '', 100, 0);
+INSERT INTO "level" VALUES (130002002, 'Level_Name_2', 'Battle', 1, 1, 2, 2, 180, 0, 1, 1, 0, 0, 0, 0, 400, 5, '', 20, 20, 3, 10, 120602001, 5, '', '', '', '', 200, 0);
+INSERT INTO "level" VALUES (130002003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180, 0, 1, 1, 0, 0, 0, 0, 500, 5, '', 30, 30, 3, 10, 120602001, 5, '', '', '', '', 300, 0);
+-- The ideal power of a corps level, keyed as its readers (the level select, the fight capacity panel) key it.
+INSERT INTO "Power" VALUES (550000001, 1, 1000);
+INSERT INTO "Power" VALUES (550000002, 2, 2000);
+INSERT INTO "Power" VALUES (550000003, 3, 3000);
+-- What the level node and the level's panel show of the elite and legend tiers (LevelContent: the level's id + 400000).
+INSERT INTO "LevelContent" VALUES (130401001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130401002, 'Level_Name_2', 'Level_Name_2', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130401003, 'Level_Name_3', 'Level_Name_3', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130402001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130402002, 'Level_Name_2', 'Level_Name_2', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130402003, 'Level_Name_3', 'Level_Name_3', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+-- The challenge ladder's groups, keyed as the ladder panel keys them (410000001 + group): a win's score and rewards
+-- (honour, item 120603003, which the panel counts), the cooldown between challenges.
+INSERT INTO "Arena" VALUES (410000001, 'Arena_Name_1', 10, 1, 'Arena', 'Bronze', 1, 120603003, 20, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_1', 15, 1, 'Arena', 'Bronze', 1, 120603003, 30, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_1', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
+-- The trial ground's ten levels (130004001 above) and what their panel shows of each (LevelContent: id + 400000):
+-- the level's gold, its drop and its monster.
+INSERT INTO "level" VALUES (130004002, 'Level_Name_Arcade', 'Battle', 4, 1, 2, 2, 180, 0, 0, 0, 0, 0, 0, 0, 100, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004003, 'Level_Name_Arcade', 'Battle', 4, 1, 3, 3, 180, 0, 0, 0, 0, 0, 0, 0, 150, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004004, 'Level_Name_Arcade', 'Battle', 4, 1, 4, 4, 180, 0, 0, 0, 0, 0, 0, 0, 200, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004005, 'Level_Name_Arcade', 'Battle', 4, 1, 5, 5, 180, 0, 0, 0, 0, 0, 0, 0, 250, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004006, 'Level_Name_Arcade', 'Battle', 4, 1, 6, 6, 180, 0, 0, 0, 0, 0, 0, 0, 300, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004007, 'Level_Name_Arcade', 'Battle', 4, 1, 7, 7, 180, 0, 0, 0, 0, 0, 0, 0, 350, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004008, 'Level_Name_Arcade', 'Battle', 4, 1, 8, 8, 180, 0, 0, 0, 0, 0, 0, 0, 400, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004009, 'Level_Name_Arcade', 'Battle', 4, 1, 9, 9, 180, 0, 0, 0, 0, 0, 0, 0, 450, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130004010, 'Level_Name_Arcade', 'Battle', 4, 1, 10, 10, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "LevelContent" VALUES (130404001, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404002, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404003, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404004, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 4, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404005, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 5, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404006, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 6, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404007, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 7, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404008, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 8, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404009, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 9, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130404010, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 10, 100200001, 0, 0, 0, 2001, 0, 0, 0);
+-- The expedition's road (130019001 above): a fight, a chest (LevelType.YuanZheng_BOSS = 20), a fight, a chest; what
+-- its nodes show (LevelContent: id + 400000), and the chests' gold (Expedition: the chest's id + 400000).
+INSERT INTO "level" VALUES (130019002, 'Level_Name_Expedition', 'Battle', 20, 1, 2, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130019003, 'Level_Name_Expedition', 'Battle', 19, 1, 3, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "level" VALUES (130019004, 'Level_Name_Expedition', 'Battle', 20, 1, 4, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
+INSERT INTO "LevelContent" VALUES (130419001, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419002, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 2, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419003, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130419004, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 4, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Expedition" VALUES (130419002, '130019002', 'Level', 'Forest', 'Level', 'Forest', 200, 400);
+INSERT INTO "Expedition" VALUES (130419004, '130019004', 'Level', 'Forest', 'Level', 'Forest', 300, 600);
+-- The coliseum's currency (holy fire, ResourceType.COLISEUM_ITEM = 6) and its rank bands (JueDou, 610000001 on: the
+-- last rank of the band; the hourly pay at its first rank, the ranks per unit less, its first rank).
+INSERT INTO "Item" VALUES (120603004, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 6, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "JueDou" VALUES (610000001, 1, 50, 1, 1);
+INSERT INTO "JueDou" VALUES (610000002, 3, 40, 1, 2);
+INSERT INTO "JueDou" VALUES (610000003, 10, 30, 1, 4);
+INSERT INTO "JueDou" VALUES (610000004, 50, 20, 5, 11);
+INSERT INTO "JueDou" VALUES (610000005, 100, 12, 10, 51);
+INSERT INTO "JueDou" VALUES (610000006, 1000, 8, 200, 101);
+INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
+-- What the world boss's level holds: its boss, the first monster.
+INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
