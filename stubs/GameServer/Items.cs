@@ -3,9 +3,7 @@
 // client (the SQL beside the code, run into an in-memory database): prices, sell values, recipes.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Cmd;
-using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
@@ -109,38 +107,10 @@ namespace GameServer
         /// <summary>A dig that found nothing; CP_EXTRACT_MINE_Handler shows its message for 1137.</summary>
         public const ushort EmptyMine = 1137;
 
-        static SqliteConnection s_Config;
-
         /// <summary>A number of a config row (0: no such row), as the client's tables read it.</summary>
         public static int Config(string table, string keyColumn, object key, string column)
         {
-            if (s_Config == null)
-            {
-                s_Config = new SqliteConnection("Data Source=:memory:");
-                s_Config.Open();
-                string root = AppContext.BaseDirectory;
-                while (!File.Exists(Path.Combine(root, "Game.sln")))
-                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-                string folder = Path.Combine(root, "003_DragonBone", "StreamingAssets", "Database");
-                List<string> files = new List<string>(Directory.GetFiles(Path.Combine(folder, "Config"), "*.sql"));
-                files.Sort(StringComparer.Ordinal);
-                files.Insert(0, Path.Combine(folder, "ConfigDB.sql"));
-                foreach (string file in files)
-                {
-                    using (SqliteCommand load = s_Config.CreateCommand())
-                    {
-                        load.CommandText = File.ReadAllText(file);
-                        load.ExecuteNonQuery();
-                    }
-                }
-            }
-            using (SqliteCommand command = s_Config.CreateCommand())
-            {
-                command.CommandText = "SELECT \"" + column + "\" FROM \"" + table + "\" WHERE \"" + keyColumn + "\" = $key";
-                command.Parameters.AddWithValue("$key", key);
-                object value = command.ExecuteScalar();
-                return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
-            }
+            return GameServer.Config.Int("SELECT \"" + column + "\" FROM \"" + table + "\" WHERE \"" + keyColumn + "\" = $0", key);
         }
 
         /// <summary>

@@ -2,9 +2,7 @@
 // each computed from the request and the role's state in the World, with the costs and rewards of the shipped config rows.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Cmd;
-using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
@@ -882,7 +880,7 @@ namespace GameServer
         /// <summary>The maze (Brave row) a level belongs to, or 0.</summary>
         static int MazeOf(int levelId)
         {
-            foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+            foreach (Dictionary<string, object> row in Config.Table("Brave"))
             {
                 if (Array.IndexOf(((string)row["RelateLevel"]).Split(','), levelId.ToString()) >= 0)
                     return Config.Int(row, "ID");
@@ -897,7 +895,7 @@ namespace GameServer
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
                 OtherTower_List list = new OtherTower_List();
-                foreach (Dictionary<string, object> row in Config.Rows("Brave"))
+                foreach (Dictionary<string, object> row in Config.Table("Brave"))
                     list.list.Add(Maze(session.Player, Config.Int(row, "ID")));
                 return Server.Reply(list);
             });
@@ -1025,113 +1023,6 @@ namespace GameServer
                 }
             }
             return w.AddItem(p, templateidx, num, 0);
-        }
-    }
-
-    /// <summary>The shipped config rows (ConfigDB.sql, then Config/*.sql by name), read once into memory.</summary>
-    public static class Config
-    {
-        static SqliteConnection s_Db;
-
-        static SqliteConnection Db()
-        {
-            if (s_Db != null)
-                return s_Db;
-            // The tree holding the program (or, for a program built elsewhere, the current folder).
-            DirectoryInfo root = null;
-            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
-            {
-                for (root = new DirectoryInfo(start); root != null && !File.Exists(Path.Combine(root.FullName, "Game.sln")); root = root.Parent)
-                {
-                }
-                if (root != null)
-                    break;
-            }
-            string dir = Path.Combine(root.FullName, "003_DragonBone", "StreamingAssets", "Database");
-            SqliteConnection db = new SqliteConnection("Data Source=:memory:");
-            db.Open();
-            List<string> files = new List<string>(Directory.GetFiles(Path.Combine(dir, "Config"), "*.sql"));
-            files.Sort(StringComparer.Ordinal);
-            files.Insert(0, Path.Combine(dir, "ConfigDB.sql"));
-            foreach (string file in files)
-            {
-                using (SqliteCommand command = db.CreateCommand())
-                {
-                    command.CommandText = File.ReadAllText(file);
-                    command.ExecuteNonQuery();
-                }
-            }
-            s_Db = db;
-            return db;
-        }
-
-        /// <summary>Every row of a table, in order.</summary>
-        public static List<Dictionary<string, object>> Rows(string table)
-        {
-            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
-            lock (typeof(Config))
-            {
-                using (SqliteCommand command = Db().CreateCommand())
-                {
-                    command.CommandText = "SELECT * FROM \"" + table + "\" ORDER BY rowid";
-                    using (SqliteDataReader reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
-                        {
-                            Dictionary<string, object> row = new Dictionary<string, object>();
-                            for (int i = 0; i < reader.FieldCount; i++)
-                                row[reader.GetName(i)] = reader.GetValue(i);
-                            rows.Add(row);
-                        }
-                    }
-                }
-            }
-            return rows;
-        }
-
-        public static Dictionary<string, object> Row(string table, int id)
-        {
-            return Find(table, "ID", id);
-        }
-
-        public static Dictionary<string, object> Setting1(string key)
-        {
-            return Find("Setting1", "Key", key);
-        }
-
-        /// <summary>The first row of a table whose columns hold the values given (column, value, column, value...).</summary>
-        public static Dictionary<string, object> Find(string table, params object[] where)
-        {
-            lock (typeof(Config))
-            {
-                using (SqliteCommand command = Db().CreateCommand())
-                {
-                    List<string> terms = new List<string>();
-                    for (int i = 0; i < where.Length; i += 2)
-                    {
-                        terms.Add("\"" + where[i] + "\" = $v" + i);
-                        command.Parameters.AddWithValue("$v" + i, where[i + 1]);
-                    }
-                    command.CommandText = "SELECT * FROM \"" + table + "\" WHERE " + string.Join(" AND ", terms) + " ORDER BY rowid LIMIT 1";
-                    using (SqliteDataReader reader = command.ExecuteReader())
-                    {
-                        if (!reader.Read())
-                            return null;
-                        Dictionary<string, object> row = new Dictionary<string, object>();
-                        for (int i = 0; i < reader.FieldCount; i++)
-                            row[reader.GetName(i)] = reader.GetValue(i);
-                        return row;
-                    }
-                }
-            }
-        }
-
-        public static int Int(Dictionary<string, object> row, string column)
-        {
-            object v;
-            if (row == null || !row.TryGetValue(column, out v) || v is DBNull)
-                return 0;
-            return Convert.ToInt32(v);
         }
     }
 }

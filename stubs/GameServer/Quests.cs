@@ -2,9 +2,7 @@
 // each computed from the request and the role's state in the World; rewards and costs come from the shipped config rows.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Cmd;
-using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
@@ -25,69 +23,6 @@ namespace GameServer
         public int SignCount;
         public DateTime SignDay;
         public List<int> LoginRewardsTaken = new List<int>();
-    }
-
-    /// <summary>The shipped config data, as the client reads it: ConfigDB.sql and Config/*.sql, by name, in one database.</summary>
-    public static class Config
-    {
-        static SqliteConnection s_Db;
-
-        /// <summary>The rows of <paramref name="sql"/> (taking <paramref name="args"/> as $0, $1, ...), each as its columns.</summary>
-        public static List<object[]> Rows(string sql, params object[] args)
-        {
-            lock (typeof(Config))
-            {
-                if (s_Db == null)
-                    s_Db = Open();
-                SqliteCommand command = s_Db.CreateCommand();
-                command.CommandText = sql;
-                for (int i = 0; i < args.Length; i++)
-                    command.Parameters.AddWithValue("$" + i, args[i]);
-                List<object[]> rows = new List<object[]>();
-                using (SqliteDataReader reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        object[] row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-                }
-                return rows;
-            }
-        }
-
-        public static int Int(string sql, params object[] args)
-        {
-            List<object[]> rows = Rows(sql, args);
-            return rows.Count == 0 || rows[0][0] is DBNull ? 0 : Convert.ToInt32(rows[0][0]);
-        }
-
-        static SqliteConnection Open()
-        {
-            // The tree the program was built in, or the one it is started from.
-            string dir = null;
-            foreach (string start in new[] { AppContext.BaseDirectory, Directory.GetCurrentDirectory() })
-            {
-                for (DirectoryInfo d = new DirectoryInfo(start); d != null && dir == null; d = d.Parent)
-                {
-                    if (File.Exists(Path.Combine(d.FullName, "Game.sln")))
-                        dir = Path.Combine(d.FullName, "003_DragonBone", "StreamingAssets", "Database");
-                }
-            }
-            SqliteConnection db = new SqliteConnection("Data Source=:memory:");
-            db.Open();
-            List<string> files = new List<string>(Directory.GetFiles(Path.Combine(dir, "Config"), "*.sql"));
-            files.Sort(StringComparer.Ordinal);
-            files.Insert(0, Path.Combine(dir, "ConfigDB.sql"));
-            foreach (string file in files)
-            {
-                SqliteCommand command = db.CreateCommand();
-                command.CommandText = File.ReadAllText(file);
-                command.ExecuteNonQuery();
-            }
-            return db;
-        }
     }
 
     public static class Quests
