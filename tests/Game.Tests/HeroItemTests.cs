@@ -4,6 +4,7 @@ using System.Linq;
 using Cmd;
 using GameServer;
 using Net;
+using UnityEngine;
 using Xunit;
 
 namespace HeroItem
@@ -128,6 +129,31 @@ namespace HeroItem
 
             GameHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
             Assert.Equal(1002, HeroItemHost.Bag[77]._ConfigId);
+        }
+    }
+
+    /// <summary>F10 roster: the menu's hero button opens the roster; a hero in it opens the hero panel with its attributes.</summary>
+    [Collection("Engine")]
+    public class HeroRosterTests
+    {
+        [Fact]
+        public void RosterListsTheHeroesOwnedAndTheHeroPanelShowsEachOnesLevel()
+        {
+            GameHost.EnterWithRole((s, p) => s.World.AddHero(p, HeroItemHost.Hero2).herolv = 3);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == 2, 3000));
+            // MainSceneUiScript's "menuItem1" button.
+            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_RoleSystem_Clicked();
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopOnePanel(Clone)/HerosPanel/GridLayer/HeroItem(Clone)0/HeroItemSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            // The higher level first.
+            Assert.Equal("3", GameObject.Find("HeroItem(Clone)0/HeroItemSlot1/Degree").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Frames(() => false, 5);
+            Func<string> level = () => GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/HeroLv").GetComponent<UILabel>().text;
+            Assert.Equal("3", level());
+            GameHost.Tap("RolePanel(Clone)/BtnRight");
+            Assert.Equal("1", level());
         }
     }
 
