@@ -52,6 +52,18 @@ namespace HeroItem
             return server;
         }
 
+        /// <summary>
+        /// A returning role (with what <paramref name="setup"/> adds on the server) at the main menu, its scene loaded and
+        /// its heroes in: where the player's taps start.
+        /// </summary>
+        public static Server EnterMenu(Action<Server, Player> setup)
+        {
+            Server server = GameHost.EnterWithRole(setup);
+            Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_MainMenu"
+                && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == server.World.Players.Values.First(p => p.Role != null).Heroes.Count, 3000));
+            return server;
+        }
+
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
@@ -139,8 +151,7 @@ namespace HeroItem
         [Fact]
         public void RosterListsTheHeroesOwnedAndTheHeroPanelShowsEachOnesLevel()
         {
-            GameHost.EnterWithRole((s, p) => s.World.AddHero(p, HeroItemHost.Hero2).herolv = 3);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == 2, 3000));
+            HeroItemHost.EnterMenu((s, p) => s.World.AddHero(p, HeroItemHost.Hero2).herolv = 3);
             // MainSceneUiScript's "menuItem1" button.
             Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_RoleSystem_Clicked();
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopOnePanel(Clone)/HerosPanel/GridLayer/HeroItem(Clone)0/HeroItemSlot2") != null));
@@ -233,51 +244,36 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F13 line-up: a saved line-up is fetched again (CP_SET_TEAM_Handler) and replaces the one shown.</summary>
+    /// <summary>F13 line-up: EditRoleQueue's heroes go in and out of the line-up, which the server keeps; the last one stays.</summary>
     [Collection("Engine")]
     public class TeamTests
     {
         [Fact]
-        public void SavedLineUpIsFetchedAgainAndARefusedOneChangesNothing()
+        public void HeroTappedInIsSavedAndTheLastHeroCannotBeTakenOut()
         {
-            ushort refuse = 0;
-            Server server = HeroItemHost.LogIn((s, p) =>
-            {
-                Hero_Response second = new Hero_Response();
-                second.herotid = HeroItemHost.Hero2;
-                second.herolv = 1;
-                second.quality = 1;
-                p.Heroes.Add(second);
-                s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
-                {
-                    if (refuse != 0)
-                        return Server.Error(refuse);
-                    Team_Response team = Server.Read<Team_Response>(body);
-                    p.Teams[team.type] = team;
-                    return Server.Reply(null);
-                });
-            });
-            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
-
-            // HeroAvatarSlot.sendHeroQueueToSrv: four seats, the normal line-up.
-            Team_Response lineUp = new Team_Response();
-            lineUp.sit_1 = HeroItemHost.Hero2;
-            lineUp.sit_2 = HeroItemHost.Hero;
-            lineUp.type = TeamType.CT_MAIN;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) => { player = p; s.World.AddHero(p, HeroItemHost.Hero2); });
+            // The jump that the level, arena and boss panels' line-up buttons make.
+            PanelJumpMG.Ins.JumpByPanelType(PanelType.RoleQueue, null);
+            Assert.True(GameHost.Frames(() => GameObject.Find("EditRoleQueue(Clone)/HasHeroPanel/GridLayer/HeroAvatarsItem(Clone)0/HeroAvatarSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            Func<int, GameObject> seat = i => GameObject.Find("EditRoleQueue(Clone)/OutFight").transform.FindChild("HeroAvatarSlot" + i).gameObject;
+            Assert.False(seat(2).activeSelf);
+            GameHost.Tap("HeroAvatarsItem(Clone)0/HeroAvatarSlot2");
             GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 3000));
-            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
+            Assert.Equal(new[] { HeroItemHost.Hero, HeroItemHost.Hero2 }, new[] { player.Teams[TeamType.CT_MAIN].sit_1, player.Teams[TeamType.CT_MAIN].sit_2 });
+            Assert.True(seat(2).activeSelf);
+            Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
 
-            refuse = 1;
-            int asked = GameHost.Count(server, NetProtocol.CP_GET_TEAM);
-            lineUp.sit_1 = HeroItemHost.Hero;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
-            // The second beat goes out after anything that handling the refusal sent.
+            // Out again from its seat, then the one left is kept: nothing more is sent.
+            GameHost.Tap("EditRoleQueue(Clone)/OutFight/HeroAvatarSlot2");
             GameHost.Settle(server);
+            Assert.Equal(0, player.Teams[TeamType.CT_MAIN].sit_2);
+            int sent = GameHost.Count(server, NetProtocol.CP_SET_TEAM);
+            GameHost.Tap("EditRoleQueue(Clone)/OutFight/HeroAvatarSlot1");
             GameHost.Settle(server);
-            Assert.Equal(asked, GameHost.Count(server, NetProtocol.CP_GET_TEAM));
-            Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+            Assert.Equal(sent, GameHost.Count(server, NetProtocol.CP_SET_TEAM));
+            Assert.Equal(HeroItemHost.Hero, player.Teams[TeamType.CT_MAIN].sit_1);
         }
     }
 
