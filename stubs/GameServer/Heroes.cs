@@ -31,12 +31,67 @@ namespace GameServer
         {
             return Heroes.Find(h => h.herotid == herotid);
         }
+
+        public ItemData_Response FindItem(int itemidx)
+        {
+            return Items.Find(i => i.itemidx == itemidx);
+        }
+
+        /// <summary>How many of a template the bag holds (gold and stones are items too).</summary>
+        public int Count(int templateidx)
+        {
+            int n = 0;
+            foreach (ItemData_Response i in Items)
+            {
+                if (i.templateidx == templateidx)
+                    n += i.itemnum;
+            }
+            return n;
+        }
+
+        /// <summary>Takes <paramref name="num"/> of a template from the bag's stacks; false (nothing taken) if it holds fewer.</summary>
+        public bool Take(int templateidx, int num)
+        {
+            if (Count(templateidx) < num)
+                return false;
+            foreach (ItemData_Response i in Items.ToArray())
+            {
+                if (num == 0)
+                    break;
+                if (i.templateidx != templateidx)
+                    continue;
+                int taken = Math.Min(num, i.itemnum);
+                i.itemnum -= taken;
+                num -= taken;
+                if (i.itemnum == 0)
+                    Items.Remove(i);
+            }
+            return true;
+        }
     }
 
     public static class Heroes
     {
         /// <summary>A line-up refused: a seat holds a hero not owned or twice, or no seat is taken (NetErrorCode).</summary>
         public const ushort TeamInvalid = 1;
+        /// <summary>A request the role's state does not allow (too little, not owned, too high a level).</summary>
+        public const ushort Refused = 2;
+        public const int Gold = 120600001;
+        public const int StrengthenStone = 120606021;
+
+        /// <summary>
+        /// The stones and gold that strengthening an item to <paramref name="level"/> takes: the Setting1 rows
+        /// EquitStrengthen1-8 of the shipped config, as EquipStrengthenLogic counts them.
+        /// </summary>
+        public static int StrengthenStones(int level)
+        {
+            return (100 + level * 10 + Math.Max(level - 25, 0) * 20 + Math.Max(level - 50, 0) * 40) / 100;
+        }
+
+        public static int StrengthenGold(int level)
+        {
+            return 1 + level * 1 + Math.Max(level - 25, 0) * 2 + Math.Max(level - 50, 0) * 4;
+        }
 
         public static void Register(Server s)
         {
@@ -79,6 +134,41 @@ namespace GameServer
                 saved.sit_4 = seats.Count > 3 ? seats[3] : 0;
                 saved.type = team.type;
                 p.Teams[team.type] = saved;
+                return Server.Reply(null);
+            });
+            // F6: an item worn or taken off (RoleEquipmentUiScript): onitem goes on the hero, downitem back to the bag.
+            s.Register(NetProtocol.CP_WEAR_EQUIP, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                WearItem_Request req = Server.Read<WearItem_Request>(body);
+                ItemData_Response on = p.FindItem(req.onitem);
+                ItemData_Response down = p.FindItem(req.downitem);
+                if (p.FindHero(req.heroidx) == null || (req.onitem != 0 && (on == null || on.herotid != 0))
+                    || (req.downitem != 0 && (down == null || down.herotid != req.heroidx)))
+                    return Server.Error(Refused);
+                if (on != null)
+                    on.herotid = req.heroidx;
+                if (down != null)
+                    down.herotid = 0;
+                return Server.Reply(null);
+            });
+            // F6: one strengthening of an item (EquipStrengthenLogic), below its wearer's level, for stones and gold.
+            s.Register(NetProtocol.CP_INTENSIFY_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                ItemData_Response item = p.FindItem(Server.Read<ItemIdx_Request>(body).itemidx);
+                Hero_Response wearer = item == null ? null : p.FindHero(item.herotid);
+                int level = item == null ? 0 : item.level + 1;
+                if (wearer == null || item.level >= wearer.herolv || p.Count(StrengthenStone) < StrengthenStones(level)
+                    || p.Count(Gold) < StrengthenGold(level))
+                    return Server.Error(Refused);
+                p.Take(StrengthenStone, StrengthenStones(level));
+                p.Take(Gold, StrengthenGold(level));
+                item.level = level;
                 return Server.Reply(null);
             });
             // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.

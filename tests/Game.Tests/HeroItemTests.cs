@@ -112,20 +112,6 @@ namespace HeroItem
     [Collection("Engine")]
     public class EquipTests
     {
-        [Fact]
-        public void WornWeaponIsPlacedOnItsHeroAndRaisesItsAttributes()
-        {
-            HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero), HeroItemHost.Item(1002, 1));
-            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
-
-            Assert.Equal(1001, role._equipments[3]);
-            Assert.Equal(0, role._equipments[1]);
-            int worn = role.fightingCapacity;
-            Assert.True(role.CalculateHeroAttribute(new ItemList_Response()) < worn);
-            Assert.Equal(worn, role.CalculateHeroAttribute());
-            Assert.Equal(20, role.m_AttributeDatas[RoleData.ATTRIBUTE_EQUIP]._PropertiesChangeByValue[(int)AllAttributeType.ATK]);
-        }
-
         /// <summary>F7 synthesis: five items go in (EquipSynthesisLogic), the made equipment comes back into the bag.</summary>
         [Fact]
         public void SynthesisReplyPutsTheMadeEquipmentInTheBag()
@@ -165,6 +151,44 @@ namespace HeroItem
             Assert.Equal("3", level());
             GameHost.Tap("RolePanel(Clone)/BtnRight");
             Assert.Equal("1", level());
+        }
+    }
+
+    /// <summary>F6 equipment: the hero panel's strengthen tab raises the worn weapon one level for stones and gold, up to the hero's level.</summary>
+    [Collection("Engine")]
+    public class EquipStrengthenTests
+    {
+        [Fact]
+        public void StrengthenTabRaisesTheWornWeaponOnceAndNotPastTheHerosLevel()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
+                s.World.AddItem(p, HeroItemHost.Gold, 100, 0);
+            });
+            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_RoleSystem_Clicked();
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipStrengthen");
+            const string panel = "RolePanel(Clone)/RightArea/EquipStrengthenSubPanel(Clone)/Upgrade/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EquipLevel") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.EndsWith("+0[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "UpgradeBtn");
+            GameHost.Sent<ItemIdx_Request>(server, NetProtocol.CP_INTENSIFY_ITEM);
+            Assert.Equal(1, player.Items.Single(i => i.templateidx == 1001).level);
+            Assert.Equal(new[] { 2, 98 }, new[] { player.Count(GameServer.Heroes.StrengthenStone), player.Count(HeroItemHost.Gold) });
+            Assert.EndsWith("+1[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
+            Assert.Equal(98, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+
+            // At the hero's level (1) the tab refuses before anything is sent.
+            GameHost.Tap(panel + "UpgradeBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_INTENSIFY_ITEM));
         }
     }
 

@@ -10,3 +10,5 @@ INSERT INTO "SkillMain" VALUES (104, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Ski
 INSERT INTO "TalentSkill" VALUES (2, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 102, 1, 1, '');
 INSERT INTO "TalentSkill" VALUES (3, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 103, 5, 1, '');
 INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 104, 10, 1, '');
+-- The strengthening stone that the equipment's strengthening takes (EquipStrengthenLogic, with gold 120600001).
+INSERT INTO "Item" VALUES (120606021, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
