@@ -27,6 +27,9 @@ namespace GameServer
 
     public partial class Player
     {
+        /// <summary>The hero shop's entries unlocked so far, as the client syncs them ("2,3").</summary>
+        public string HeroLock = string.Empty;
+
         public Hero_Response FindHero(int herotid)
         {
             return Heroes.Find(h => h.herotid == herotid);
@@ -87,6 +90,22 @@ namespace GameServer
         {
             return (100 + level * 10 + Math.Max(level - 25, 0) * 20 + Math.Max(level - 50, 0) * 40) / 100;
         }
+
+        /// <summary>The hero shop (HeroShop rows of the shipped config): shop id -> hero, the item it costs and how many,
+        /// and whether it is locked until unlocked (GameEventID != 0).</summary>
+        public static readonly Dictionary<int, int[]> Shop = new Dictionary<int, int[]>
+        {
+            { 1, new[] { 100100001, 4001, 10, 0 } },
+            { 2, new[] { 100100002, 4001, 10, 1 } },
+        };
+        /// <summary>The hero cards (item type 7, subtype 15; HeroReword id + 319493000) -> their hero.</summary>
+        public static readonly Dictionary<int, int> Cards = new Dictionary<int, int> { { 6001, 100100001 }, { 6002, 100100002 } };
+        /// <summary>A hero's fragments (Actor.ExchangeItemID) -> the hero and how many hire it (HeroExchange).</summary>
+        public static readonly Dictionary<int, int[]> Fragments = new Dictionary<int, int[]>
+        {
+            { 4001, new[] { 100100001, 10 } },
+            { 4002, new[] { 100100002, 10 } },
+        };
 
         public static int StrengthenGold(int level)
         {
@@ -170,6 +189,70 @@ namespace GameServer
                 p.Take(Gold, StrengthenGold(level));
                 item.level = level;
                 return Server.Reply(null);
+            });
+            // F9: the hero shop's unlocked entries, loaded at each menu entry and synced when one unlocks (HeroShopMG).
+            s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroLock_Data locks = new HeroLock_Data();
+                locks.herolock = session.Player.HeroLock;
+                return Server.Reply(locks);
+            });
+            s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                session.Player.HeroLock = Server.Read<HeroLock_Data>(body).herolock ?? string.Empty;
+                return Server.Reply(null);
+            });
+            // F9: a hire from the hero shop (its id: unlocked, paid in its item) or by a hero card in the bag (its item id).
+            s.Register(NetProtocol.CP_HIRE_HERO, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<CreateHero_Request>(body).templateidx;
+                int[] entry;
+                int hero;
+                if (Cards.TryGetValue(id, out hero))
+                {
+                    if (p.FindHero(hero) != null || !p.Take(id, 1))
+                        return Server.Error(Refused);
+                }
+                else if (Shop.TryGetValue(id, out entry))
+                {
+                    hero = entry[0];
+                    bool unlocked = entry[3] == 0 || Array.IndexOf(p.HeroLock.Split(','), id.ToString()) >= 0;
+                    if (p.FindHero(hero) != null || !unlocked || !p.Take(entry[1], entry[2]))
+                        return Server.Error(Refused);
+                }
+                else
+                    return Server.Error(Refused);
+                return Server.Reply(w.AddHero(p, hero));
+            });
+            // F10: a hero hired for its fragments (HeroItemSlot, the fragment's id).
+            s.Register(NetProtocol.CP_HIREHERO_FRAG, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int[] entry;
+                int fragment = Server.Read<CreateHero_Request>(body).templateidx;
+                if (!Fragments.TryGetValue(fragment, out entry) || p.FindHero(entry[0]) != null || !p.Take(fragment, entry[1]))
+                    return Server.Error(Refused);
+                return Server.Reply(w.AddHero(p, entry[0]));
+            });
+            // The equipment a role's hero wears (the role's own after a hire, or another's).
+            s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) =>
+            {
+                HeroIdx_Request req = Server.Read<HeroIdx_Request>(body);
+                Player p;
+                if (session.Player == null || !w.Players.TryGetValue(req.uid, out p))
+                    return Server.Error(LoginChain.Failed);
+                ItemList_Response worn = new ItemList_Response();
+                worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
+                return Server.Reply(worn);
             });
             // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.
             s.Register(NetProtocol.CP_FTCAP_HEROS, (body, session) =>
