@@ -192,64 +192,36 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F9 hero recruit: a hero card that comes into the bag hires its hero (PlayDataControllerMG.IsCreateHero).</summary>
-    [Collection("Engine")]
-    public class HeroRecruitTests
-    {
-        [Fact]
-        public void CardOfAHeroNotOwnedHiresItOnceAndIsUsedUp()
-        {
-            Hero_Response hired = new Hero_Response();
-            hired.herotid = HeroItemHost.Hero2;
-            hired.herolv = 1;
-            hired.quality = 1;
-            ItemList_Response gear = new ItemList_Response();
-            gear.list.Add(HeroItemHost.Item(1002, 1, HeroItemHost.Hero2));
-            Server server = HeroItemHost.LogIn((s, p) =>
-            {
-                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
-                s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
-            }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
-            // The card of the hero already owned sent nothing; the other one asked for its hero.
-            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
-            Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
-                .Select(r => Server.Read<CreateHero_Request>(r.Value).templateidx).ToArray());
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 3000));
-            Assert.False(HeroItemHost.Bag.ContainsKey(6002));
-            Assert.True(HeroItemHost.Bag.ContainsKey(6001));
-            // The new hero's equipment is asked for next and comes into the bag on it.
-            Assert.Equal(HeroItemHost.Hero2, GameHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
-            Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
-        }
-    }
-
-    /// <summary>F9 hero shop: the heroes unlocked so far come from the server at each entry of the main menu (HeroShopMG.Init).</summary>
+    /// <summary>F9 recruit: the hero shop (the menu's adventure entry) hires an unlocked hero for its souls, once.</summary>
     [Collection("Engine")]
     public class HeroShopTests
     {
         [Fact]
-        public void UnlockListFromTheServerOpensItsShopHeroesAndAHireMarksItsHero()
+        public void ShopHiresTheChosenHeroForItsSoulsAndShowsItHired()
         {
-            HeroLock_Data locks = new HeroLock_Data();
-            locks.herolock = "2";
-            Hero_Response hired = new Hero_Response();
-            hired.herotid = HeroItemHost.Hero2;
-            hired.herolv = 1;
-            hired.quality = 1;
-            Server server = HeroItemHost.LogIn((s, p) =>
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
             {
-                s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) => Server.Reply(locks));
-                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
+                player = p;
+                p.HeroLock = "2";
+                s.World.AddItem(p, 4001, 15, 0);
             });
-            Assert.True(GameHost.Frames(() => Singleton<HeroShopMG>.Ins.shopHerosList.All(h => h.HasOpened), 3000));
+            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Risk_Clicked();
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
+            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            GameHost.Tap(info + "HireButton");
+            Assert.True(GameHost.Frames(() => GameObject.Find("PopBoxOnlyMsg(Clone)/Buttons/Button1") != null));
+            GameHost.Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
 
-            // HeroInfoItemLogic.SecondConfirmEmploy: the shop's id.
-            CreateHero_Request hire = new CreateHero_Request();
-            hire.templateidx = 2;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HIRE_HERO, hire);
-            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            Assert.Equal(2, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO).templateidx);
+            Assert.NotNull(player.FindHero(HeroItemHost.Hero2));
+            Assert.Equal(5, player.Count(4001));
+            Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
-            Assert.Equal(new[] { false, true }, Singleton<HeroShopMG>.Ins.shopHerosList.Select(h => h.HasHireed).ToArray());
+            Assert.True(Singleton<HeroShopMG>.Ins.shopHerosList[1].HasHireed);
         }
     }
 

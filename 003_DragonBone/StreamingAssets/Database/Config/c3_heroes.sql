@@ -15,3 +15,5 @@ INSERT INTO "Item" VALUES (120606021, 'Item_Name_2001', '', 'Item', 'Ore', 0, ''
 -- The second hero's own fragments (Actor 100100002 in c_heroes.sql names 4002): ten hire it (HeroReword 319499002).
 INSERT INTO "Item" VALUES (4002, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100002, 0, '', '', 0, 0, 14);
 INSERT INTO "HeroExchange" VALUES (319596502, 4002, 10, 319499002);
+-- The hero shop's "hire this hero?" box (HeroInfoItemLogic.OnEmployBtnClicked): a text box whose first button hires.
+INSERT INTO "Message" VALUES (210000005, 1, 3, '', '', 'OK', 'Cancel', 0, 'Msg_HireHero');
