@@ -27,9 +27,6 @@ namespace GameServer
 
     public partial class Player
     {
-        /// <summary>The hero shop's entries unlocked so far, as the client syncs them ("2,3").</summary>
-        public string HeroLock = string.Empty;
-
         public Hero_Response FindHero(int herotid)
         {
             return Heroes.Find(h => h.herotid == herotid);
@@ -41,7 +38,7 @@ namespace GameServer
         }
 
         /// <summary>How many of a template the bag holds (gold and stones are items too).</summary>
-        public int Count(int templateidx)
+        public int Owned(int templateidx)
         {
             int n = 0;
             foreach (ItemData_Response i in Items)
@@ -53,9 +50,9 @@ namespace GameServer
         }
 
         /// <summary>Takes <paramref name="num"/> of a template from the bag's stacks; false (nothing taken) if it holds fewer.</summary>
-        public bool Take(int templateidx, int num)
+        public bool Spend(int templateidx, int num)
         {
-            if (Count(templateidx) < num)
+            if (Owned(templateidx) < num)
                 return false;
             foreach (ItemData_Response i in Items.ToArray())
             {
@@ -182,28 +179,20 @@ namespace GameServer
                 ItemData_Response item = p.FindItem(Server.Read<ItemIdx_Request>(body).itemidx);
                 Hero_Response wearer = item == null ? null : p.FindHero(item.herotid);
                 int level = item == null ? 0 : item.level + 1;
-                if (wearer == null || item.level >= wearer.herolv || p.Count(StrengthenStone) < StrengthenStones(level)
-                    || p.Count(Gold) < StrengthenGold(level))
+                if (wearer == null || item.level >= wearer.herolv || p.Owned(StrengthenStone) < StrengthenStones(level)
+                    || p.Owned(Gold) < StrengthenGold(level))
                     return Server.Error(Refused);
-                p.Take(StrengthenStone, StrengthenStones(level));
-                p.Take(Gold, StrengthenGold(level));
+                p.Spend(StrengthenStone, StrengthenStones(level));
+                p.Spend(Gold, StrengthenGold(level));
                 item.level = level;
                 return Server.Reply(null);
             });
-            // F9: the hero shop's unlocked entries, loaded at each menu entry and synced when one unlocks (HeroShopMG).
-            s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) =>
-            {
-                if (session.Player == null)
-                    return Server.Error(LoginChain.Failed);
-                HeroLock_Data locks = new HeroLock_Data();
-                locks.herolock = session.Player.HeroLock;
-                return Server.Reply(locks);
-            });
+            // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
             s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>
             {
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
-                session.Player.HeroLock = Server.Read<HeroLock_Data>(body).herolock ?? string.Empty;
+                session.Player.HeroLock = Server.Read<HeroLock_Data>(body);
                 return Server.Reply(null);
             });
             // F9: a hire from the hero shop (its id: unlocked, paid in its item) or by a hero card in the bag (its item id).
@@ -217,14 +206,14 @@ namespace GameServer
                 int hero;
                 if (Cards.TryGetValue(id, out hero))
                 {
-                    if (p.FindHero(hero) != null || !p.Take(id, 1))
+                    if (p.FindHero(hero) != null || !p.Spend(id, 1))
                         return Server.Error(Refused);
                 }
                 else if (Shop.TryGetValue(id, out entry))
                 {
                     hero = entry[0];
-                    bool unlocked = entry[3] == 0 || Array.IndexOf(p.HeroLock.Split(','), id.ToString()) >= 0;
-                    if (p.FindHero(hero) != null || !unlocked || !p.Take(entry[1], entry[2]))
+                    bool unlocked = entry[3] == 0 || Array.IndexOf((p.HeroLock.herolock ?? string.Empty).Split(','), id.ToString()) >= 0;
+                    if (p.FindHero(hero) != null || !unlocked || !p.Spend(entry[1], entry[2]))
                         return Server.Error(Refused);
                 }
                 else
@@ -239,7 +228,7 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 int[] entry;
                 int fragment = Server.Read<CreateHero_Request>(body).templateidx;
-                if (!Fragments.TryGetValue(fragment, out entry) || p.FindHero(entry[0]) != null || !p.Take(fragment, entry[1]))
+                if (!Fragments.TryGetValue(fragment, out entry) || p.FindHero(entry[0]) != null || !p.Spend(fragment, entry[1]))
                     return Server.Error(Refused);
                 return Server.Reply(w.AddHero(p, entry[0]));
             });

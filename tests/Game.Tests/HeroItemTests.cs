@@ -52,6 +52,8 @@ namespace HeroItem
             return server;
         }
 
+        public const string RoleButton = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem1/ItemBtn";
+
         /// <summary>
         /// A returning role (with what <paramref name="setup"/> adds on the server) at the main menu, its scene loaded and
         /// its heroes in: where the player's taps start.
@@ -59,7 +61,7 @@ namespace HeroItem
         public static Server EnterMenu(Action<Server, Player> setup)
         {
             Server server = GameHost.EnterWithRole(setup);
-            Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_MainMenu"
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null
                 && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == server.World.Players.Values.First(p => p.Role != null).Heroes.Count, 3000));
             return server;
         }
@@ -138,8 +140,7 @@ namespace HeroItem
         public void RosterListsTheHeroesOwnedAndTheHeroPanelShowsEachOnesLevel()
         {
             HeroItemHost.EnterMenu((s, p) => s.World.AddHero(p, HeroItemHost.Hero2).herolv = 3);
-            // MainSceneUiScript's "menuItem1" button.
-            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_RoleSystem_Clicked();
+            GameHost.Tap(HeroItemHost.RoleButton);
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopOnePanel(Clone)/HerosPanel/GridLayer/HeroItem(Clone)0/HeroItemSlot2") != null));
             GameHost.Frames(() => false, 5);
             // The higher level first.
@@ -166,9 +167,9 @@ namespace HeroItem
             {
                 player = p;
                 s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
-                s.World.AddItem(p, HeroItemHost.Gold, 100, 0);
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 100;
             });
-            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_RoleSystem_Clicked();
+            GameHost.Tap(HeroItemHost.RoleButton);
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
             GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
             Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
@@ -181,7 +182,7 @@ namespace HeroItem
             GameHost.Tap(panel + "UpgradeBtn");
             GameHost.Sent<ItemIdx_Request>(server, NetProtocol.CP_INTENSIFY_ITEM);
             Assert.Equal(1, player.Items.Single(i => i.templateidx == 1001).level);
-            Assert.Equal(new[] { 2, 98 }, new[] { player.Count(GameServer.Heroes.StrengthenStone), player.Count(HeroItemHost.Gold) });
+            Assert.Equal(new[] { 2, 98 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
             Assert.EndsWith("+1[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
             Assert.Equal(98, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
 
@@ -192,36 +193,45 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F9 recruit: the hero shop (the menu's adventure entry) hires an unlocked hero for its souls, once.</summary>
+    /// <summary>
+    /// F9 recruit: the hero shop (the menu's adventure entry) offers the unlocked hero for its price; the roster hires a
+    /// hero for its fragments, once, and shows HireHeroSuccess.
+    /// </summary>
     [Collection("Engine")]
     public class HeroShopTests
     {
         [Fact]
-        public void ShopHiresTheChosenHeroForItsSoulsAndShowsItHired()
+        public void ShopOffersTheUnlockedHeroAndItsFragmentsHireItOnce()
         {
             GameServer.Player player = null;
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                p.HeroLock = "2";
-                s.World.AddItem(p, 4001, 15, 0);
+                p.HeroLock.herolock = "2";
+                s.World.AddItem(p, 4001, 5, 0);
+                // A stack is recorded under its template's id, as the roster looks fragments up (HeroBagLogic).
+                s.World.AddItem(p, 4002, 12, 0).itemidx = 4002;
             });
-            Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Risk_Clicked();
+            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
             GameHost.Frames(() => false, 5);
             GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
             const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
-            GameHost.Tap(info + "HireButton");
-            Assert.True(GameHost.Frames(() => GameObject.Find("PopBoxOnlyMsg(Clone)/Buttons/Button1") != null));
-            GameHost.Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
+            Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroShopPanel(Clone)/BackBtn");
 
-            Assert.Equal(2, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO).templateidx);
+            GameHost.Tap(HeroItemHost.RoleButton);
+            // A hero whose fragments are enough comes first.
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.Equal(4002, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIREHERO_FRAG).templateidx);
             Assert.NotNull(player.FindHero(HeroItemHost.Hero2));
-            Assert.Equal(5, player.Count(4001));
+            Assert.Equal(2, player.Owned(4002));
             Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
-            Assert.True(Singleton<HeroShopMG>.Ins.shopHerosList[1].HasHireed);
+            Assert.Equal(2, HeroItemHost.Bag.Values.Single(i => i._ConfigId == 4002).itemnum);
         }
     }
 
