@@ -104,6 +104,42 @@ namespace GameServer
             { 4002, new[] { 100100002, 10 } },
         };
 
+        /// <summary>The gold that raising a talent from <paramref name="level"/> takes: Depletion + level * DepGrow1 (then
+        /// DepGrow2, DepGrow3 past 25 and 50) of the shipped TalentSkill rows (100, 10, 0, 0), as RoleSkillInforLogic counts.</summary>
+        public static int TalentGold(int level)
+        {
+            return 100 + Math.Min(level, 24) * 10;
+        }
+
+        /// <summary>The quality that opens the shipped talents (TalentSkill.AdvancedNewID): an opened talent starts at level 1.</summary>
+        public const int TalentOpenQuality = 1;
+
+        /// <summary>
+        /// The hero's talent record (tid_n/lev_n) of a talent and its level, taking a free one the first time (level 1 once
+        /// the quality opened it, as RoleData.SetQuality counts); null if all four are other talents.
+        /// </summary>
+        static int[] TalentOf(Hero_Response h, int tid)
+        {
+            int[] tids = { h.tid_1, h.tid_2, h.tid_3, h.tid_4 };
+            int[] levs = { h.lev_1, h.lev_2, h.lev_3, h.lev_4 };
+            int slot = Array.IndexOf(tids, tid);
+            if (slot >= 0)
+                return new[] { slot, levs[slot] };
+            slot = Array.IndexOf(tids, 0);
+            return slot < 0 ? null : new[] { slot, h.quality >= TalentOpenQuality ? 1 : 0 };
+        }
+
+        static void SetTalent(Hero_Response h, int slot, int tid, int lev)
+        {
+            switch (slot)
+            {
+                case 0: h.tid_1 = tid; h.lev_1 = lev; break;
+                case 1: h.tid_2 = tid; h.lev_2 = lev; break;
+                case 2: h.tid_3 = tid; h.lev_3 = lev; break;
+                default: h.tid_4 = tid; h.lev_4 = lev; break;
+            }
+        }
+
         public static int StrengthenGold(int level)
         {
             return 1 + level * 1 + Math.Max(level - 25, 0) * 2 + Math.Max(level - 50, 0) * 4;
@@ -242,6 +278,39 @@ namespace GameServer
                 ItemList_Response worn = new ItemList_Response();
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
                 return Server.Reply(worn);
+            });
+            // F12: a talent raised one level (RoleSkillInforLogic), below its hero's level, for gold.
+            s.Register(NetProtocol.CP_UPDATE_TALENT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                if (talent == null || talent[1] >= hero.herolv || !p.Spend(Gold, TalentGold(talent[1])))
+                    return Server.Error(Refused);
+                SetTalent(hero, talent[0], req.tid, talent[1] + 1);
+                return Server.Reply(null);
+            });
+            // F12: a talent raised as far as its hero's level and the gold allow; the level reached.
+            s.Register(NetProtocol.CP_UPFULL_TALENT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
+                    return Server.Error(Refused);
+                int lev = talent[1];
+                while (lev < hero.herolv && p.Spend(Gold, TalentGold(lev)))
+                    lev++;
+                SetTalent(hero, talent[0], req.tid, lev);
+                HeroTalentUp_Response reached = new HeroTalentUp_Response();
+                reached.lev = lev;
+                return Server.Reply(reached);
             });
             // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.
             s.Register(NetProtocol.CP_FTCAP_HEROS, (body, session) =>

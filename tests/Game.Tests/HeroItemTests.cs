@@ -235,18 +235,41 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F12 talents: the hero list gives each hero's talent levels; a talent above level 0 enables its skill.</summary>
+    /// <summary>F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level.</summary>
     [Collection("Engine")]
     public class HeroSkillTests
     {
         [Fact]
-        public void TalentLevelsFromTheHeroListEnableTheirSkill()
+        public void SkillTabRaisesTheFirstTalentForGoldAndNotPastTheHerosLevel()
         {
-            HeroItemHost.LogIn((s, p) => { p.Heroes[0].tid_1 = 1; p.Heroes[0].lev_1 = 2; });
-            RoleSkillDatas skills = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero]._skillDatas;
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 150;
+                p.Heroes[0].herolv = 2;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleSkill");
+            const string tab = "RolePanel(Clone)/RightArea/RoleSkill(Clone)/";
+            Func<string> level = () => GameObject.Find(tab + "Tree/SkillSubTrees/SubTree1/TalentSkillBtn/Level").GetComponent<UILabel>().text;
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Infor/UpgradeBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("Lv1", level());
 
-            Assert.Equal(2, skills.GetAllTalentSkills()[1].CurrentLevel);
-            Assert.Single(skills.GetEnabledActiveSkills());
+            GameHost.Tap(tab + "Infor/UpgradeBtn");
+            HeroTalentUp_Request sent = GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
+            // The quality opened the talent at level 1; it costs 100 + 1 * 10 gold to raise.
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { sent.tid, player.Heroes[0].tid_1, player.Heroes[0].lev_1 });
+            Assert.Equal(40, player.Owned(HeroItemHost.Gold));
+            Assert.Equal("Lv2", level());
+
+            GameHost.Tap(tab + "Infor/UpgradeBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPDATE_TALENT));
         }
     }
 
