@@ -140,6 +140,16 @@ namespace GameServer
             }
         }
 
+        /// <summary>A hero's stars (ActorAdvanced rows of the shipped config): row id -> the hero, the star it starts from,
+        /// the level it needs, the item it takes and how many.</summary>
+        public static readonly Dictionary<int, int[]> Stars = new Dictionary<int, int[]>
+        {
+            { 100800100, new[] { 100100001, 0, 1, 4001, 5 } },
+            { 100800101, new[] { 100100001, 1, 10, 4001, 10 } },
+            { 100800102, new[] { 100100001, 2, 20, 4001, 20 } },
+            { 100800200, new[] { 100100002, 0, 1, 4002, 5 } },
+        };
+
         public static int StrengthenGold(int level)
         {
             return 1 + level * 1 + Math.Max(level - 25, 0) * 2 + Math.Max(level - 50, 0) * 4;
@@ -311,6 +321,21 @@ namespace GameServer
                 HeroTalentUp_Response reached = new HeroTalentUp_Response();
                 reached.lev = lev;
                 return Server.Reply(reached);
+            });
+            // F11: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
+            s.Register(NetProtocol.CP_HERO_ADVANCE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroAdvance_Request req = Server.Read<HeroAdvance_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] star;
+                if (hero == null || !Stars.TryGetValue(req.templateidx, out star) || star[0] != hero.herotid || star[1] != hero.advlv
+                    || hero.herolv < star[2] || !p.Spend(star[3], star[4]))
+                    return Server.Error(Refused);
+                hero.advlv++;
+                return Server.Reply(hero);
             });
             // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.
             s.Register(NetProtocol.CP_FTCAP_HEROS, (body, session) =>

@@ -342,23 +342,42 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
+    /// <summary>F11 growth: the hero panel's star tab gives the hero its next star for the fragments it takes, not before the level it needs.</summary>
     [Collection("Engine")]
     public class HeroGrowthTests
     {
         [Fact]
-        public void EvolveStarAddsItsRowToTheAttributes()
+        public void StarTabGivesTheNextStarForFragmentsAndNotBelowItsLevel()
         {
-            HeroItemHost.LogIn((s, p) => p.Heroes[0].advlv = 1);
-            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddItem(p, 4001, 7, 0).itemidx = 4001;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleUpStar");
+            const string tab = "RolePanel(Clone)/NormalLayer/RoleEvolvePanel(Clone)/NotMax/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "EvolveBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Func<string> star = () => GameObject.Find(tab + "Before/Star").GetComponent<UILabel>().text;
+            // Star 0 shows as a full ten (RoleEvolveItemLogic).
+            Assert.Equal("10", star());
 
-            Assert.Equal(1, role.GetEvoloveStar());
-            int[] evolve = role.m_AttributeDatas[RoleData.ATTRIBUTE_EVOLVE]._PropertiesChangeByValue;
-            Assert.Equal(10, evolve[(int)AllAttributeType.ATK]);
-            Assert.Equal(100, evolve[(int)AllAttributeType.MaxHP]);
-            int starred = role.fightingCapacity;
-            role.SetEvoloveStar(0);
-            Assert.True(role.fightingCapacity < starred);
+            GameHost.Tap(tab + "EvolveBtn");
+            GameHost.Sent<HeroAdvance_Request>(server, NetProtocol.CP_HERO_ADVANCE);
+            Assert.Equal(new[] { 1, 2 }, new[] { player.Heroes[0].advlv, player.Owned(4001) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("RoleEvolveSuccessPanel(Clone)") != null));
+            GameHost.Tap("RoleEvolveSuccessPanel(Clone)");
+            Assert.Equal("1", star());
+
+            // The second star needs level 10: refused before anything is sent.
+            GameHost.Tap(tab + "EvolveBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HERO_ADVANCE));
         }
     }
 
