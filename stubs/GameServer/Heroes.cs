@@ -150,6 +150,18 @@ namespace GameServer
             { 100800200, new[] { 100100002, 0, 1, 4002, 5 } },
         };
 
+        /// <summary>The class changes (Actor rows of the shipped config): hero -> the level it needs, the class it may
+        /// become (ClassChange1) and the book that takes (ClassChangeItem1).</summary>
+        public static readonly Dictionary<int, int[]> Classes = new Dictionary<int, int[]>
+        {
+            { 100100002, new[] { 60, 100100005, 6101 } },
+        };
+        /// <summary>A class's four talents (TalentSkill rows of its ActorSkill row), sent with the changed hero.</summary>
+        public static readonly Dictionary<int, int[]> ClassTalents = new Dictionary<int, int[]> { { 100100005, new[] { 1, 2, 3, 4 } } };
+
+        /// <summary>The weapons (item type 1) of the shipped config, which a hero takes off before it changes class.</summary>
+        public static readonly List<int> WeaponTids = new List<int> { 1001 };
+
         public static int StrengthenGold(int level)
         {
             return 1 + level * 1 + Math.Max(level - 25, 0) * 2 + Math.Max(level - 50, 0) * 4;
@@ -335,6 +347,37 @@ namespace GameServer
                     || hero.herolv < star[2] || !p.Spend(star[3], star[4]))
                     return Server.Error(Refused);
                 hero.advlv++;
+                return Server.Reply(hero);
+            });
+            // F14: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it
+            // keeps its level, talents and seats under the new class's id.
+            s.Register(NetProtocol.CP_HERO_CHANGE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroChange_Request req = Server.Read<HeroChange_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] change;
+                if (hero == null || !Classes.TryGetValue(hero.herotid, out change) || change[1] != req.changeidx || hero.herolv < change[0]
+                    || p.FindHero(req.changeidx) != null || p.Items.Exists(i => i.herotid == hero.herotid && WeaponTids.Contains(i.templateidx))
+                    || !p.Spend(change[2], 1))
+                    return Server.Error(Refused);
+                foreach (ItemData_Response worn in p.Items.FindAll(i => i.herotid == hero.herotid))
+                    worn.herotid = req.changeidx;
+                foreach (Team_Response team in p.Teams.Values)
+                {
+                    if (team.sit_1 == hero.herotid) team.sit_1 = req.changeidx;
+                    if (team.sit_2 == hero.herotid) team.sit_2 = req.changeidx;
+                    if (team.sit_3 == hero.herotid) team.sit_3 = req.changeidx;
+                    if (team.sit_4 == hero.herotid) team.sit_4 = req.changeidx;
+                }
+                hero.herotid = req.changeidx;
+                foreach (int tid in ClassTalents[req.changeidx])
+                {
+                    int[] talent = TalentOf(hero, tid);
+                    SetTalent(hero, talent[0], tid, talent[1]);
+                }
                 return Server.Reply(hero);
             });
             // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.

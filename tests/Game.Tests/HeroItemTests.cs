@@ -381,6 +381,43 @@ namespace HeroItem
         }
     }
 
+    /// <summary>F14 class transfer: a hero at its top level changes class for its class book (CP_HERO_CHANGE), keeping its seat.</summary>
+    [Collection("Engine")]
+    public class TransferTests
+    {
+        [Fact]
+        public void TopLevelHeroChangesClassForItsBook()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddHero(p, HeroItemHost.Hero2).herolv = 60;
+                s.World.AddItem(p, 6101, 1, 0).itemidx = 6101;
+            });
+            // The entry the hero storage's transfer button calls.
+            Singleton<GlobalMG>.Ins.m_MainScene.OnTransferBtnClicked();
+            Assert.True(GameHost.Frames(() => GameObject.Find("TransferRoleSelectPanel(Clone)/RightPanel/Continue") != null));
+            GameHost.Frames(() => false, 5);
+            // Only the hero at its top level (60) is listed.
+            Assert.Equal("Lv60", GameObject.Find("TransferRoleSelectPanel(Clone)/Scroll/StoreItemNode/TransferRoleItem(Clone)/LevelLabel").GetComponent<UILabel>().text);
+            GameHost.Tap("TransferRoleSelectPanel(Clone)/RightPanel/Continue");
+            const string detail = "TransferDetailPanel(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(detail + "LeftPanel/Worrior") != null
+                && GameObject.Find(detail + "LeftPanel/Worrior").transform.childCount > 1));
+            Transform role = GameObject.Find(detail + "LeftPanel/Worrior").transform;
+            GameHost.Tap(detail + "LeftPanel/Worrior/" + role.GetChild(role.childCount - 1).name);
+            Assert.True(GameHost.Frames(() => GameObject.Find(detail + "TransferDescNode/Transfer") != null));
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap(detail + "TransferDescNode/Transfer");
+
+            Assert.Equal(100100005, GameHost.Sent<HeroChange_Request>(server, NetProtocol.CP_HERO_CHANGE).changeidx);
+            Assert.NotNull(player.FindHero(100100005));
+            Assert.Equal(0, player.Owned(6101));
+            Assert.True(GameHost.Frames(() => TransferDetailLogic.s_RoleData._ConfigId == 100100005, 300));
+        }
+    }
+
     /// <summary>F8 jewels: a gem taken out of its equipment (JewelMountingLogic, holes counted from 1) comes back into the bag.</summary>
     [Collection("Engine")]
     public class JewelTests

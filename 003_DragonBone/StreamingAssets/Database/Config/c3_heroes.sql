@@ -21,3 +21,7 @@ INSERT INTO "Message" VALUES (210000005, 1, 3, '', '', 'OK', 'Cancel', 0, 'Msg_H
 -- at level 1, for five of the hero's fragments; star 0 adds no attributes.
 INSERT INTO "ActorAdvanced" VALUES (100800100, 100100001, 1, 4001, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "ActorAdvanced" VALUES (100800200, 100100002, 1, 4002, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+-- The class the second hero may change to at its top level (Actor 100100002's ClassChange1), and the class book it takes.
+INSERT INTO "ActorCommon" VALUES (100100005, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100005, '', '0', 100, '', '', '', 5);
+INSERT INTO "Actor" VALUES (100100005, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 90, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Item" VALUES (6101, 'Item_Name_6001', '', 'Item', 'Card', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 15);

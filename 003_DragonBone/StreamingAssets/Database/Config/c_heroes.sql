@@ -1,6 +1,7 @@
--- Area (c): a second hero (100100002, its ActorCommon row is in ConfigDB.sql) and the hero cards that hire a hero
+-- Area (c): a second hero (100100002, its ActorCommon row is in ConfigDB.sql; at its top level it may change class to
+-- 100100005 for a class book 6101) and the hero cards that hire a hero
 -- (item type 7, subtype 15; HeroReword keyed by the card's id + 319493000).
-INSERT INTO "Actor" VALUES (100100002, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100100002, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 100100005, 6101, 0, 0, 0, 0);
 INSERT INTO "Item" VALUES (6001, 'Item_Name_6001', '', 'Item', 'Card', 0, '', 7, 15, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 10);
 INSERT INTO "Item" VALUES (6002, 'Item_Name_6002', '', 'Item', 'Card', 0, '', 7, 15, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 11);
 INSERT INTO "HeroReword" VALUES (319499001, 1, 100100001, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
