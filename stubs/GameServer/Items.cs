@@ -1,15 +1,363 @@
 // Stand-in for the game server's answers to the profile, bag, forge, jewels, shops and mine (F3, F5, F7, F8, F33, F35),
-// each computed from the request and the role's state in the World.
+// each computed from the request and the role's state in the World. The server reads the same config data as the
+// client (the SQL beside the code, run into an in-memory database): prices, sell values, recipes.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using Cmd;
+using Microsoft.Data.Sqlite;
 using Net;
 
 namespace GameServer
 {
+    public partial class Player
+    {
+        /// <summary>The bag's record of a stack or piece by its itemidx (null: none).</summary>
+        public ItemData_Response Item(int itemidx)
+        {
+            return Items.Find(i => i.itemidx == itemidx);
+        }
+
+        /// <summary>The unworn stack of a template (null: none).</summary>
+        public ItemData_Response Stack(int templateidx)
+        {
+            return Items.Find(i => i.templateidx == templateidx && i.herotid == 0);
+        }
+
+        /// <summary>How many of a template the role holds unworn.</summary>
+        public int Count(int templateidx)
+        {
+            ItemData_Response stack = Stack(templateidx);
+            return stack == null ? 0 : stack.itemnum;
+        }
+    }
+
+    public partial class Player
+    {
+        /// <summary>The mine: its progress towards the award and the times of the last free digs.</summary>
+        public Mine_Response Mine = new Mine_Response();
+    }
+
+    public partial class World
+    {
+        readonly Random m_Dice = new Random();
+
+        /// <summary>
+        /// What an ItemDrop row drops once: each of its ten items at its rate in a hundred, DropNum to DropNumMax of it,
+        /// added to the bag and to <paramref name="found"/>.
+        /// </summary>
+        public void Drop(Player p, int drop, ItemList_Response found)
+        {
+            for (int i = 1; i <= 10; i++)
+            {
+                int item = Items.Config("ItemDrop", "ID", drop, "ItemID" + i);
+                if (item == 0 || m_Dice.Next(100) >= Items.Config("ItemDrop", "ID", drop, "DropRate" + i))
+                    continue;
+                int num = Items.Config("ItemDrop", "ID", drop, "DropNum" + i);
+                num += m_Dice.Next(Math.Max(0, Items.Config("ItemDrop", "ID", drop, "DropNumMax" + i) - num) + 1);
+                ItemData_Response given = Give(p, item, num);
+                ItemData_Response same = found.list.Find(f => f.itemidx == given.itemidx);
+                if (same != null)
+                    same.itemnum += num;
+                else
+                    found.list.Add(given);
+            }
+        }
+
+        /// <summary>
+        /// Adds <paramref name="num"/> of a template to the bag: onto its stack when the item stacks (Overlay 1), else as a
+        /// new piece. Gives the record as the client takes it (PlayDataControllerMG.AddItemWithSrv): the stack's itemidx
+        /// with the count added.
+        /// </summary>
+        public ItemData_Response Give(Player p, int templateidx, int num)
+        {
+            ItemData_Response stack = p.Stack(templateidx);
+            if (stack != null && Items.Config("Item", "ID", templateidx, "Overlay") == 1)
+                stack.itemnum += num;
+            else
+                stack = AddItem(p, templateidx, num, 0);
+            ItemData_Response added = new ItemData_Response();
+            added.itemidx = stack.itemidx;
+            added.templateidx = templateidx;
+            added.itemnum = num;
+            added.uid = p.Uid;
+            return added;
+        }
+
+        /// <summary>Takes <paramref name="num"/> from a record; an emptied one leaves the bag.</summary>
+        public void Take(Player p, ItemData_Response item, int num)
+        {
+            item.itemnum -= num;
+            if (item.itemnum <= 0)
+                p.Items.Remove(item);
+        }
+
+        /// <summary>Changes a currency (gold 120600001, token 120601001), its record made at need.</summary>
+        public void Pay(Player p, int currency, int change)
+        {
+            ItemData_Response stack = p.Stack(currency) ?? AddItem(p, currency, 0, 0);
+            stack.itemnum += change;
+        }
+    }
+
     public static class Items
     {
+        public const int Gold = 120600001;
+        public const int Token = 120601001;
+        /// <summary>A rename to a name another role has; the client's CP_ROLE_RENAME_Handler shows its message for 1053.</summary>
+        public const ushort NameTaken = 1053;
+        /// <summary>A dig that found nothing; CP_EXTRACT_MINE_Handler shows its message for 1137.</summary>
+        public const ushort EmptyMine = 1137;
+
+        static SqliteConnection s_Config;
+
+        /// <summary>A number of a config row (0: no such row), as the client's tables read it.</summary>
+        public static int Config(string table, string keyColumn, object key, string column)
+        {
+            if (s_Config == null)
+            {
+                s_Config = new SqliteConnection("Data Source=:memory:");
+                s_Config.Open();
+                string root = AppContext.BaseDirectory;
+                while (!File.Exists(Path.Combine(root, "Game.sln")))
+                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+                string folder = Path.Combine(root, "003_DragonBone", "StreamingAssets", "Database");
+                List<string> files = new List<string>(Directory.GetFiles(Path.Combine(folder, "Config"), "*.sql"));
+                files.Sort(StringComparer.Ordinal);
+                files.Insert(0, Path.Combine(folder, "ConfigDB.sql"));
+                foreach (string file in files)
+                {
+                    using (SqliteCommand load = s_Config.CreateCommand())
+                    {
+                        load.CommandText = File.ReadAllText(file);
+                        load.ExecuteNonQuery();
+                    }
+                }
+            }
+            using (SqliteCommand command = s_Config.CreateCommand())
+            {
+                command.CommandText = "SELECT \"" + column + "\" FROM \"" + table + "\" WHERE \"" + keyColumn + "\" = $key";
+                command.Parameters.AddWithValue("$key", key);
+                object value = command.ExecuteScalar();
+                return value == null || value is DBNull ? 0 : Convert.ToInt32(value);
+            }
+        }
+
+        /// <summary>
+        /// What a price in this currency is paid from, as StoreLogic counts it: gold, token and the item currencies from
+        /// their stacks, any other currency (its slot 0) from the arcade score.
+        /// </summary>
+        static int Purse(World w, Player p, int currency, int change)
+        {
+            if (currency == Gold || currency == Token || currency == 120606005 || currency == 120606006 || currency == 120603004)
+            {
+                w.Pay(p, currency, change);
+                return p.Count(currency);
+            }
+            p.Arcade.score += change;
+            return p.Arcade.score;
+        }
+
         public static void Register(Server s)
         {
+            World w = s.World;
+
+            // F3, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
+            // the token price of this rename (Setting1 Rename1..4 by the renames so far).
+            s.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
+            {
+                Player p = session.Player;
+                string name = Server.Read<RoleRename_Request>(body).name;
+                if (p == null || p.Role == null || string.IsNullOrEmpty(name))
+                    return Server.Error(LoginChain.Failed);
+                foreach (Player other in w.Players.Values)
+                {
+                    if (other != p && other.Role != null && other.Role.rolename == name)
+                        return Server.Error(NameTaken);
+                }
+                int cost = Config("Setting1", "Key", "Rename" + Math.Min(p.Role.rename_count + 1, 4), "Value");
+                if (p.Count(Token) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, Token, -cost);
+                p.Role.rename_count++;
+                p.Role.rolename = name;
+                return Server.Reply(null);
+            });
+            // F3, HeadIconSlot: an unlocked head icon becomes the role's.
+            s.Register(NetProtocol.CP_ROLE_CHANGE_AVATAR, (body, session) =>
+            {
+                Player p = session.Player;
+                int avatar = Server.Read<ChangeAvatar_Request>(body).avatar;
+                if (p == null || p.Role == null || !p.Avatars.avatar_list.Contains(avatar))
+                    return Server.Error(LoginChain.Failed);
+                p.Role.avatar = avatar;
+                return Server.Reply(null);
+            });
+            // F3, HeadIconSlot.SecondConfirmUnlockAvatar: a MercenaryHead row unlocked as HeadIconSlot judges it: a hero
+            // icon (HeadType 1) by owning hero UlockID at quality UlockNum, a system icon by paying UlockNum of item
+            // UlockID.
+            s.Register(NetProtocol.CP_ROLE_UNLOCK_AVATAR, (body, session) =>
+            {
+                Player p = session.Player;
+                int avatar = Server.Read<UnlockAvatar_Request>(body).avatar;
+                int need = Config("MercenaryHead", "ID", avatar, "UlockID");
+                int num = Config("MercenaryHead", "ID", avatar, "UlockNum");
+                if (p == null || Config("MercenaryHead", "ID", avatar, "ID") == 0 || p.Avatars.avatar_list.Contains(avatar))
+                    return Server.Error(LoginChain.Failed);
+                if (Config("MercenaryHead", "ID", avatar, "HeadType") == 1)
+                {
+                    if (!p.Heroes.Exists(h => h.herotid == need && h.quality >= num))
+                        return Server.Error(LoginChain.Failed);
+                }
+                else if (need != 0 && num > 0)
+                {
+                    if (p.Count(need) < num)
+                        return Server.Error(LoginChain.Failed);
+                    w.Take(p, p.Stack(need), num);
+                }
+                p.Avatars.avatar_list.Add(avatar);
+                return Server.Reply(null);
+            });
+            // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
+            // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
+            s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                ConsumeItem_Request req = Server.Read<ConsumeItem_Request>(body);
+                ItemData_Response item = p == null ? null : p.Item(req.itemidx);
+                if (item == null || item.herotid != 0 || req.itemnum <= 0 || item.itemnum < req.itemnum)
+                    return Server.Error(LoginChain.Failed);
+                w.Take(p, item, req.itemnum);
+                if (Config("Item", "ID", item.templateidx, "Type") == 7)
+                {
+                    int subtype = Config("Item", "ID", item.templateidx, "SubType");
+                    if (subtype == 1)
+                        w.Pay(p, Gold, req.itemnum);
+                    else if (subtype == 2)
+                        w.Pay(p, Token, req.itemnum);
+                    else if (subtype == 9)
+                        w.Pay(p, Gold, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
+                }
+                return Server.Reply(null);
+            });
+            // F5, BagItemSolt.SellSecondConfirm: each entry names the piece by its itemidx (templateidx field) and a
+            // count; an unworn one pays its SellPrice a piece in gold.
+            s.Register(NetProtocol.CP_SELL_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                StoreItemList_Request req = Server.Read<StoreItemList_Request>(body);
+                foreach (StoreItem_Request sold in req.item_list)
+                {
+                    ItemData_Response item = p == null ? null : p.Item(sold.templateidx);
+                    if (item == null || item.herotid != 0 || sold.itemnum <= 0 || item.itemnum < sold.itemnum)
+                        return Server.Error(LoginChain.Failed);
+                }
+                foreach (StoreItem_Request sold in req.item_list)
+                {
+                    ItemData_Response item = p.Item(sold.templateidx);
+                    w.Pay(p, Gold, sold.itemnum * Config("Item", "ID", item.templateidx, "SellPrice"));
+                    w.Take(p, item, sold.itemnum);
+                }
+                return Server.Reply(null);
+            });
+            // F33, StoreLogic.BuyItem: a Shop row bought a count of times at its price in its currency; the reply brings
+            // UnitNum of its item a time. A price the purse can't pay is refused (the client checked it before).
+            s.Register(NetProtocol.CP_BUY_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                StoreItem_Request req = Server.Read<StoreItem_Request>(body);
+                int item = Config("Shop", "ID", req.templateidx, "ItemID");
+                int currency = Config("Shop", "ID", req.templateidx, "CurrencyType");
+                int cost = Config("Shop", "ID", req.templateidx, "Price") * req.itemnum;
+                if (p == null || item == 0 || req.itemnum <= 0 || Purse(w, p, currency, 0) < cost)
+                    return Server.Error(LoginChain.Failed);
+                Purse(w, p, currency, -cost);
+                ItemList_Response bought = new ItemList_Response();
+                bought.list.Add(w.Give(p, item, Math.Max(1, Config("Shop", "ID", req.templateidx, "UnitNum")) * req.itemnum));
+                return Server.Reply(bought);
+            });
+            // F35, AbyssMineLogic: the mine's state as the panel opens; a mine opened the first time has its digs' times
+            // stamped then (an empty reply would leave the panel unfilled).
+            s.Register(NetProtocol.CP_LOAD_MINES, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                if (p.Mine.gold1time == 0)
+                    p.Mine.gold1time = p.Mine.gold10time = p.Mine.tokentime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                return Server.Reply(p.Mine);
+            });
+            // F35, a dig: copper (count1 1), silver (count1 10) or gold (count2 1). It is free once the role's VIP row's
+            // cooldown for it has passed since the last free one, else it costs the Mine row's price (ten for silver) in
+            // its currency; each dig finds the row's drop and adds its progress. A dig that finds nothing is 1137.
+            s.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) =>
+            {
+                Player p = session.Player;
+                Mine_Request req = Server.Read<Mine_Request>(body);
+                int digs = req.count2 > 0 ? req.count2 : req.count1;
+                if (p == null || p.Role == null || digs <= 0)
+                    return Server.Error(LoginChain.Failed);
+                int mine = req.count2 > 0 ? 250000007 : 250000001;
+                int kind = req.count2 > 0 ? 3 : req.count1 == 10 ? 2 : 1;
+                int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                int last = kind == 1 ? p.Mine.gold1time : kind == 2 ? p.Mine.gold10time : p.Mine.tokentime;
+                if (now - last >= Config("Vip", "ID", 320000000 + p.Role.viplevel, "CoolDown" + kind))
+                {
+                    if (kind == 1)
+                        p.Mine.gold1time = now;
+                    else if (kind == 2)
+                        p.Mine.gold10time = now;
+                    else
+                        p.Mine.tokentime = now;
+                }
+                else
+                {
+                    int currency = Config("Mine", "ID", mine, "ConsumeCurrency");
+                    int cost = Config("Mine", "ID", mine, "ConsumeNum") * digs;
+                    if (p.Count(currency) < cost)
+                        return Server.Error(LoginChain.Failed);
+                    w.Pay(p, currency, -cost);
+                }
+                ItemList_Response found = new ItemList_Response();
+                for (int i = 0; i < digs; i++)
+                    w.Drop(p, Config("Mine", "ID", mine, "DropItem"), found);
+                p.Mine.element += Config("Mine", "ID", mine, "UnitNum") * digs;
+                if (found.list.Count == 0)
+                    return Server.Error(EmptyMine);
+                return Server.Reply(found);
+            });
+            // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
+            // allow; the reply is the made item with the count made, which the client takes the costs by.
+            s.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemCombine_Request req = Server.Read<ItemCombine_Request>(body);
+                int made = Config("ItemCombine", "ID", req.combine_idx, "CombineOutID");
+                if (p == null || made == 0)
+                    return Server.Error(LoginChain.Failed);
+                int times = int.MaxValue;
+                int gold = Config("ItemCombine", "ID", req.combine_idx, "CombineGold");
+                if (gold > 0)
+                    times = p.Count(Gold) / gold;
+                for (int i = 1; i <= 3; i++)
+                {
+                    int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
+                    if (need > 0)
+                        times = Math.Min(times, p.Count(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)) / need);
+                }
+                if (times == 0 || times == int.MaxValue)
+                    return Server.Error(LoginChain.Failed);
+                if (!req.combine_all)
+                    times = 1;
+                for (int i = 1; i <= 3; i++)
+                {
+                    int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
+                    if (need > 0)
+                        w.Take(p, p.Stack(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)), need * times);
+                }
+                w.Pay(p, Gold, -gold * times);
+                return Server.Reply(w.Give(p, made, times));
+            });
         }
     }
 }

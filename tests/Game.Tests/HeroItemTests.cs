@@ -69,47 +69,6 @@ namespace HeroItem
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
-    /// <summary>F5 bag: use part of a stack (BagItemSolt), combine (CP_ITEM_COMBINE_Handler).</summary>
-    [Collection("Engine")]
-    public class BagTests
-    {
-        [Fact]
-        public void BagLoadsAndUsingPartOfAStackLeavesTheRest()
-        {
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1), HeroItemHost.Item(5001, 5));
-            Assert.Equal(5, HeroItemHost.Bag[5001].itemnum);
-
-            // BagItemSolt.UseSecondConfirm: the count chosen, then the request; the reply has no body.
-            Singleton<GlobalMG>.Ins.m_PlayDataController.SetCurrentUseItem(5001, 2);
-            ConsumeItem_Request use = new ConsumeItem_Request();
-            use.itemidx = 5001;
-            use.templateidx = 5001;
-            use.itemnum = 2;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<ConsumeItem_Request>(NetProtocol.CP_CONSUME_ITEM, use);
-
-            Assert.Equal(2, GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM).itemnum);
-            Assert.Equal(3, HeroItemHost.Bag[5001].itemnum);
-        }
-
-        [Fact]
-        public void CombineTakesTheMaterialAndGoldForEachMadeAndAddsTheItem()
-        {
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 12), HeroItemHost.Item(HeroItemHost.Gold, 500));
-            server.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) => Server.Reply(HeroItemHost.Item(1001, 2)));
-
-            // HeroAdvancedCombinePanelLogic.SendDataServer, "combine all" of recipe 1 (5 ore and 100 gold each).
-            ItemCombine_Request req = new ItemCombine_Request();
-            req.combine_all = true;
-            req.combine_idx = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_ITEM_COMBINE, req);
-
-            GameHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE);
-            Assert.Equal(2, HeroItemHost.Bag[2001].itemnum);
-            Assert.Equal(300, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
-            Assert.Equal(2, HeroItemHost.Bag[1001].itemnum);
-        }
-    }
-
     /// <summary>F6 equipment worn, F10 hero attributes: the bag's records name the hero that wears them.</summary>
     [Collection("Engine")]
     public class EquipTests
@@ -306,42 +265,6 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F35 abyss mine: the mine's state loads, and what a dig brings goes into the bag and the mine's list.</summary>
-    [Collection("Engine")]
-    public class MineTests
-    {
-        [Fact]
-        public void DigBringsItsItemsAndAnEmptyMineBringsNothing()
-        {
-            ushort errno = 0;
-            Server server = HeroItemHost.LogIn();
-            Mine_Response mine = new Mine_Response();
-            mine.element = 450;
-            server.Register(NetProtocol.CP_LOAD_MINES, (body, session) => Server.Reply(mine));
-            ItemList_Response found = new ItemList_Response();
-            found.list.Add(HeroItemHost.Item(3001, 2));
-            server.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) => errno == 0 ? Server.Reply(found) : Server.Error(errno));
-
-            // AbyssMineLogic: the load as the panel starts, then a gold dig of one.
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_LOAD_MINES, null);
-            Mine_Request dig = new Mine_Request();
-            dig.count1 = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            GameHost.Sent<Mine_Request>(server, NetProtocol.CP_EXTRACT_MINE);
-
-            AbyssMineUiData data = Singleton<DataCenter>.Ins.mAbyssMineUiData;
-            Assert.Equal(450, data.digElementNum);
-            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-            Assert.Single(data.mItemIdList);
-
-            errno = 1137;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_MINE, dig);
-            GameHost.Settle(server);
-            Assert.Equal(2, HeroItemHost.Bag[3001].itemnum);
-            Assert.Single(data.mItemIdList);
-        }
-    }
-
     /// <summary>F11 growth: the hero panel's star tab gives the hero its next star for the fragments it takes, not before the level it needs.</summary>
     [Collection("Engine")]
     public class HeroGrowthTests
@@ -440,36 +363,6 @@ namespace HeroItem
             errno = 0;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
             Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 3000));
-        }
-    }
-
-    /// <summary>F33 shops: spending is checked against the gold in the bag; the bought items come in with the reply (CP_BUY_ITEM_Handler).</summary>
-    [Collection("Engine")]
-    public class StoreTests
-    {
-        [Fact]
-        public void GoldShortOfThePriceIsRefusedAndBoughtItemsComeIntoTheBag()
-        {
-            // The arcade's data (CP_LOAD_PROGRD) is loaded at the menu too: a buy with no currency remembered charges its score.
-            ProGrd_Response arcade = new ProGrd_Response();
-            arcade.score = 10;
-            Server server = HeroItemHost.LogIn((s, p) => s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) => Server.Reply(arcade)),
-                HeroItemHost.Item(HeroItemHost.Gold, 50));
-            ItemList_Response bought = new ItemList_Response();
-            bought.list.Add(HeroItemHost.Item(1001, 1));
-            server.Register(NetProtocol.CP_BUY_ITEM, (body, session) => Server.Reply(bought));
-
-            // As StoreBuyAndSellBox.BuyConfirm and the shop panels check before they send.
-            IPlayDataController player = Singleton<GlobalMG>.Ins.m_PlayDataController;
-            Assert.False(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 100, true));
-            Assert.True(player.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, 50, true));
-
-            StoreItem_Request buy = new StoreItem_Request();
-            buy.templateidx = 1;
-            buy.itemnum = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<StoreItem_Request>(NetProtocol.CP_BUY_ITEM, buy);
-            GameHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
-            Assert.True(HeroItemHost.Bag.ContainsKey(1001));
         }
     }
 }

@@ -1,0 +1,185 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace ItemShop
+{
+    /// <summary>
+    /// Area (c), the bag, shops, profile, forge, jewels and mine (F3, F5, F7, F8, F33, F35): a returning role enters the
+    /// main menu, the player opens each job's panel from its entry and taps through it; the server stand-in answers from
+    /// the role's state, which the next load sees.
+    /// </summary>
+    [Collection("Engine")]
+    public class ItemShopTests
+    {
+        const int Ore = 2001;
+
+        static int Gold { get { return Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD); } }
+
+        /// <summary>Until the main menu shows, its view started (as GameHost.Boot waits).</summary>
+        static void Menu()
+        {
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null, 3000));
+        }
+
+        /// <summary>Taps a button once its panel has started (its listener set).</summary>
+        static void Tap(string path)
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && GameObject.Find(path).GetComponent<UIEventListener>() != null
+                && GameObject.Find(path).GetComponent<UIEventListener>().onClick != null), path);
+            GameHost.Tap(path);
+        }
+
+        static UILabel Label(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>();
+        }
+
+        /// <summary>F5: one ore of a stack of five is used (an ore pays a gold), another sold (its price in gold).</summary>
+        [Fact]
+        public void F5_BagUsesOneOfAStackAndSellsAnother()
+        {
+            GameServer.Player role = null;
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.AddItem(p, Ore, 5, 0);
+                s.World.Pay(p, Items.Gold, 100);
+            });
+            Menu();
+            Assert.Equal(100, Gold);
+            Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
+            const string slot = "BagPanel1(Clone)/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(slot + "/Label") != null));
+            Assert.Equal("5", Label(slot + "/Label").text);
+
+            GameHost.Tap(slot);
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "4", 3000));
+            Assert.Equal(4, role.Count(Ore));
+            Assert.True(GameHost.Frames(() => Gold == 101, 3000));
+
+            GameHost.Tap(slot);
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/SecondBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "3", 3000));
+            Assert.Equal(3, role.Count(Ore));
+            Assert.Equal(101 + 1, role.Count(Items.Gold));
+            Assert.True(GameHost.Frames(() => Gold == 102, 3000));
+        }
+
+        /// <summary>F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused.</summary>
+        [Fact]
+        public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
+        {
+            GameServer.Player role = null;
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Gold, 100);
+            });
+            Menu();
+            Tap("MainScene(Clone)/Store/Offset/StoreBtn");
+            const string row = "StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn2/PriceNode/PriceCount") != null));
+            Assert.Equal("50", Label(row + "ItemColumn1/PriceNode/PriceCount").text);
+            Assert.Equal("100", Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text);
+
+            GameHost.Tap(row + "ItemColumn1/BuyBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text == "50", 3000));
+            Assert.Equal(50, role.Count(Items.Gold));
+            Assert.Equal(1, role.Count(1001));
+            Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 1001 && i.heroID == 0);
+
+            // A second later (a buy waits half a second after the last), the armour costs more than is left.
+            GameHost.Frames(() => false, 40);
+            GameHost.Tap(row + "ItemColumn2/BuyBtn");
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
+            Assert.Equal(50, Gold);
+        }
+
+        /// <summary>
+        /// F3: the profile shows the role; the start hero's head icon is unlocked and worn; a rename with no name is stopped
+        /// by the panel, one to another role's name is refused by the server (1053), and a free one renames the role and
+        /// logs out.
+        /// </summary>
+        [Fact]
+        public void F3_ProfileChangesTheHeadIconAndRenamesTheRoleButNotToAnEmptyOrATakenName()
+        {
+            GameServer.Player role = null;
+            GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.CreateRole(s.World.Add("other", ""), "Taken");
+            });
+            Menu();
+            List<int> shown = new List<int>();
+            MsgPanelBoxDelegate ok = null;
+            Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
+            Singleton<NotificationMG>.Ins.AddListener<CombatEventData, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message_With_CombatEventData, (data, yes, no) => ok = yes);
+            Tap("MainScene(Clone)/TopLeft/CropsBtn");
+            Tap("MercenaryInfoPanel(Clone)/ReheadBtn");
+            Assert.Equal("Oldhand", Label("MercenaryInfoPanel(Clone)/MerName").text);
+
+            // The hero icon that the start hero unlocks: a first tap unlocks it, a second makes it the role's.
+            const string icon = "ReheadIconPanel(Clone)/AllIcons/GridLayer/HeadIconItem(Clone)0/HeadIconItemSlot2";
+            Assert.True(GameHost.Frames(() => GameObject.Find("ReheadIconPanel(Clone)/BackBtn") != null
+                && UIEventListener.Get(GameObject.Find("ReheadIconPanel(Clone)/BackBtn")).onClick != null));
+            GameHost.Frames(() => false, 1);
+            GameHost.Tap("ReheadIconPanel(Clone)/Tabs/Hero");
+            Assert.True(GameHost.Frames(() => GameObject.Find(icon) != null));
+            GameHost.Tap(icon);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_lstActiveHeadIconlist.Contains(3), 3000));
+            GameHost.Tap(icon);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.headIconID == 3, 3000));
+            Assert.Equal(3, role.Role.avatar);
+            Assert.Contains(3, role.Avatars.avatar_list);
+            Tap("ReheadIconPanel(Clone)/BackBtn");
+
+            Tap("MercenaryInfoPanel(Clone)/RenameBtn");
+            Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
+            Assert.Contains(210000028, shown);
+
+            foreach (string name in new[] { "Taken", "Newname" })
+            {
+                ok = null;
+                GameObject.Find("ChangeRoleNamePanel(Clone)/NewName").GetComponent<UIInput>().text = name;
+                GameHost.Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
+                // The confirm box's OK (MsgPopBoxPanelScript.OnButton1Clicked, then its OnDestroy).
+                Assert.True(GameHost.Frames(() => ok != null));
+                ok();
+                BaseMonoMG<AlertMsgData>.Ins.CloseSecondAlert();
+                if (name == "Taken")
+                    Assert.True(GameHost.Frames(() => shown.Contains(210000027), 3000));
+            }
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE), 3000));
+            Assert.Equal("Newname", role.Role.rolename);
+        }
+
+        /// <summary>F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress.</summary>
+        [Fact]
+        public void F35_MineDigFindsItsDropAndAddsProgress()
+        {
+            GameServer.Player role = null;
+            GameHost.EnterWithRole((s, p) => role = p);
+            Menu();
+            Tap("MainScene(Clone)/Scene/Kuangkeng");
+            Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/Slider/SliderLabel") != null
+                && Label("AbyssMine(Clone)/Slider/SliderLabel").text == "0%", 3000));
+            Tap("AbyssMine(Clone)/Mines/Copper/Btn");
+
+            Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/GemLayer/GemItem1/Label") != null, 3000));
+            Assert.Equal("1", Label("AbyssMine(Clone)/GemLayer/GemItem1/Label").text);
+            Assert.Equal(1, role.Count(3001));
+            Assert.Equal(10, role.Mine.element);
+            Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
+            Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
+        }
+    }
+}
