@@ -1,15 +1,392 @@
 // Stand-in for the game server's answers to the heroes (F6, F9-F14),
 // each computed from the request and the role's state in the World.
 using System;
+using System.Collections.Generic;
 using Cmd;
 using Net;
 
 namespace GameServer
 {
+    public partial class World
+    {
+        /// <summary>The seats of a line-up that are open (Team_Response.bar): all four.</summary>
+        public int OpenSeats = 4;
+
+        /// <summary>A hero hired by the role: level 1, quality 1, no star.</summary>
+        public Hero_Response AddHero(Player p, int herotid)
+        {
+            Hero_Response hero = new Hero_Response();
+            hero.uid = p.Uid;
+            hero.herotid = herotid;
+            hero.herolv = 1;
+            hero.quality = 1;
+            p.Heroes.Add(hero);
+            return hero;
+        }
+    }
+
+    public partial class Player
+    {
+        public Hero_Response FindHero(int herotid)
+        {
+            return Heroes.Find(h => h.herotid == herotid);
+        }
+
+        public ItemData_Response FindItem(int itemidx)
+        {
+            return Items.Find(i => i.itemidx == itemidx);
+        }
+
+        /// <summary>How many of a template the bag holds (gold and stones are items too).</summary>
+        public int Owned(int templateidx)
+        {
+            int n = 0;
+            foreach (ItemData_Response i in Items)
+            {
+                if (i.templateidx == templateidx)
+                    n += i.itemnum;
+            }
+            return n;
+        }
+
+        /// <summary>Takes <paramref name="num"/> of a template from the bag's stacks; false (nothing taken) if it holds fewer.</summary>
+        public bool Spend(int templateidx, int num)
+        {
+            if (Owned(templateidx) < num)
+                return false;
+            foreach (ItemData_Response i in Items.ToArray())
+            {
+                if (num == 0)
+                    break;
+                if (i.templateidx != templateidx)
+                    continue;
+                int taken = Math.Min(num, i.itemnum);
+                i.itemnum -= taken;
+                num -= taken;
+                if (i.itemnum == 0)
+                    Items.Remove(i);
+            }
+            return true;
+        }
+    }
+
     public static class Heroes
     {
+        /// <summary>A line-up refused: a seat holds a hero not owned or twice, or no seat is taken (NetErrorCode).</summary>
+        public const ushort TeamInvalid = 1;
+        /// <summary>A request the role's state does not allow (too little, not owned, too high a level).</summary>
+        public const ushort Refused = 2;
+        public const int Gold = 120600001;
+        public const int StrengthenStone = 120606021;
+
+        /// <summary>
+        /// The stones and gold that strengthening an item to <paramref name="level"/> takes: the Setting1 rows
+        /// EquitStrengthen1-8 of the shipped config, as EquipStrengthenLogic counts them.
+        /// </summary>
+        public static int StrengthenStones(int level)
+        {
+            return (100 + level * 10 + Math.Max(level - 25, 0) * 20 + Math.Max(level - 50, 0) * 40) / 100;
+        }
+
+        /// <summary>The hero shop (HeroShop rows of the shipped config): shop id -> hero, the item it costs and how many,
+        /// and whether it is locked until unlocked (GameEventID != 0).</summary>
+        public static readonly Dictionary<int, int[]> Shop = new Dictionary<int, int[]>
+        {
+            { 1, new[] { 100100001, 4001, 10, 0 } },
+            { 2, new[] { 100100002, 4001, 10, 1 } },
+        };
+        /// <summary>The hero cards (item type 7, subtype 15; HeroReword id + 319493000) -> their hero.</summary>
+        public static readonly Dictionary<int, int> Cards = new Dictionary<int, int> { { 6001, 100100001 }, { 6002, 100100002 } };
+        /// <summary>A hero's fragments (Actor.ExchangeItemID) -> the hero and how many hire it (HeroExchange).</summary>
+        public static readonly Dictionary<int, int[]> Fragments = new Dictionary<int, int[]>
+        {
+            { 4001, new[] { 100100001, 10 } },
+            { 4002, new[] { 100100002, 10 } },
+        };
+
+        /// <summary>The gold that raising a talent from <paramref name="level"/> takes: Depletion + level * DepGrow1 (then
+        /// DepGrow2, DepGrow3 past 25 and 50) of the shipped TalentSkill rows (100, 10, 0, 0), as RoleSkillInforLogic counts.</summary>
+        public static int TalentGold(int level)
+        {
+            return 100 + Math.Min(level, 24) * 10;
+        }
+
+        /// <summary>The quality that opens the shipped talents (TalentSkill.AdvancedNewID): an opened talent starts at level 1.</summary>
+        public const int TalentOpenQuality = 1;
+
+        /// <summary>
+        /// The hero's talent record (tid_n/lev_n) of a talent and its level, taking a free one the first time (level 1 once
+        /// the quality opened it, as RoleData.SetQuality counts); null if all four are other talents.
+        /// </summary>
+        static int[] TalentOf(Hero_Response h, int tid)
+        {
+            int[] tids = { h.tid_1, h.tid_2, h.tid_3, h.tid_4 };
+            int[] levs = { h.lev_1, h.lev_2, h.lev_3, h.lev_4 };
+            int slot = Array.IndexOf(tids, tid);
+            if (slot >= 0)
+                return new[] { slot, levs[slot] };
+            slot = Array.IndexOf(tids, 0);
+            return slot < 0 ? null : new[] { slot, h.quality >= TalentOpenQuality ? 1 : 0 };
+        }
+
+        static void SetTalent(Hero_Response h, int slot, int tid, int lev)
+        {
+            switch (slot)
+            {
+                case 0: h.tid_1 = tid; h.lev_1 = lev; break;
+                case 1: h.tid_2 = tid; h.lev_2 = lev; break;
+                case 2: h.tid_3 = tid; h.lev_3 = lev; break;
+                default: h.tid_4 = tid; h.lev_4 = lev; break;
+            }
+        }
+
+        /// <summary>A hero's stars (ActorAdvanced rows of the shipped config): row id -> the hero, the star it starts from,
+        /// the level it needs, the item it takes and how many.</summary>
+        public static readonly Dictionary<int, int[]> Stars = new Dictionary<int, int[]>
+        {
+            { 100800100, new[] { 100100001, 0, 1, 4001, 5 } },
+            { 100800101, new[] { 100100001, 1, 10, 4001, 10 } },
+            { 100800102, new[] { 100100001, 2, 20, 4001, 20 } },
+            { 100800200, new[] { 100100002, 0, 1, 4002, 5 } },
+        };
+
+        /// <summary>The class changes (Actor rows of the shipped config): hero -> the level it needs, the class it may
+        /// become (ClassChange1) and the book that takes (ClassChangeItem1).</summary>
+        public static readonly Dictionary<int, int[]> Classes = new Dictionary<int, int[]>
+        {
+            { 100100002, new[] { 60, 100100005, 6101 } },
+        };
+        /// <summary>A class's four talents (TalentSkill rows of its ActorSkill row), sent with the changed hero.</summary>
+        public static readonly Dictionary<int, int[]> ClassTalents = new Dictionary<int, int[]> { { 100100005, new[] { 1, 2, 3, 4 } } };
+
+        /// <summary>The weapons (item type 1) of the shipped config, which a hero takes off before it changes class.</summary>
+        public static readonly List<int> WeaponTids = new List<int> { 1001 };
+
+        public static int StrengthenGold(int level)
+        {
+            return 1 + level * 1 + Math.Max(level - 25, 0) * 2 + Math.Max(level - 50, 0) * 4;
+        }
+
         public static void Register(Server s)
         {
+            World w = s.World;
+            // The line-up of the type asked for, with the seats open (F13; it also ends the login chain).
+            s.Register(NetProtocol.CP_GET_TEAM, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                GetTeam_Request req = Server.Read<GetTeam_Request>(body);
+                Team_Response team;
+                session.Player.Teams.TryGetValue(req.type, out team);
+                team = team ?? new Team_Response();
+                team.type = req.type;
+                team.bar = w.OpenSeats;
+                return Server.Reply(team);
+            });
+            // A line-up saved as EditRoleQueue's slots send it (HeroAvatarSlot.sendHeroQueueToSrv).
+            s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                Team_Response team = Server.Read<Team_Response>(body);
+                List<int> seats = new List<int>();
+                foreach (int hero in new[] { team.sit_1, team.sit_2, team.sit_3, team.sit_4 })
+                {
+                    if (hero == 0)
+                        continue;
+                    if (p.FindHero(hero) == null || seats.Contains(hero))
+                        return Server.Error(TeamInvalid);
+                    seats.Add(hero);
+                }
+                if (seats.Count == 0)
+                    return Server.Error(TeamInvalid);
+                Team_Response saved = new Team_Response();
+                saved.sit_1 = seats[0];
+                saved.sit_2 = seats.Count > 1 ? seats[1] : 0;
+                saved.sit_3 = seats.Count > 2 ? seats[2] : 0;
+                saved.sit_4 = seats.Count > 3 ? seats[3] : 0;
+                saved.type = team.type;
+                p.Teams[team.type] = saved;
+                return Server.Reply(null);
+            });
+            // F6: an item worn or taken off (RoleEquipmentUiScript): onitem goes on the hero, downitem back to the bag.
+            s.Register(NetProtocol.CP_WEAR_EQUIP, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                WearItem_Request req = Server.Read<WearItem_Request>(body);
+                ItemData_Response on = p.FindItem(req.onitem);
+                ItemData_Response down = p.FindItem(req.downitem);
+                if (p.FindHero(req.heroidx) == null || (req.onitem != 0 && (on == null || on.herotid != 0))
+                    || (req.downitem != 0 && (down == null || down.herotid != req.heroidx)))
+                    return Server.Error(Refused);
+                if (on != null)
+                    on.herotid = req.heroidx;
+                if (down != null)
+                    down.herotid = 0;
+                return Server.Reply(null);
+            });
+            // F6: one strengthening of an item (EquipStrengthenLogic), below its wearer's level, for stones and gold.
+            s.Register(NetProtocol.CP_INTENSIFY_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                ItemData_Response item = p.FindItem(Server.Read<ItemIdx_Request>(body).itemidx);
+                Hero_Response wearer = item == null ? null : p.FindHero(item.herotid);
+                int level = item == null ? 0 : item.level + 1;
+                if (wearer == null || item.level >= wearer.herolv || p.Owned(StrengthenStone) < StrengthenStones(level)
+                    || p.Owned(Gold) < StrengthenGold(level))
+                    return Server.Error(Refused);
+                p.Spend(StrengthenStone, StrengthenStones(level));
+                p.Spend(Gold, StrengthenGold(level));
+                item.level = level;
+                return Server.Reply(null);
+            });
+            // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
+            s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                session.Player.HeroLock = Server.Read<HeroLock_Data>(body);
+                return Server.Reply(null);
+            });
+            // F9: a hire from the hero shop (its id: unlocked, paid in its item) or by a hero card in the bag (its item id).
+            s.Register(NetProtocol.CP_HIRE_HERO, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<CreateHero_Request>(body).templateidx;
+                int[] entry;
+                int hero;
+                if (Cards.TryGetValue(id, out hero))
+                {
+                    if (p.FindHero(hero) != null || !p.Spend(id, 1))
+                        return Server.Error(Refused);
+                }
+                else if (Shop.TryGetValue(id, out entry))
+                {
+                    hero = entry[0];
+                    bool unlocked = entry[3] == 0 || Array.IndexOf((p.HeroLock.herolock ?? string.Empty).Split(','), id.ToString()) >= 0;
+                    if (p.FindHero(hero) != null || !unlocked || !p.Spend(entry[1], entry[2]))
+                        return Server.Error(Refused);
+                }
+                else
+                    return Server.Error(Refused);
+                return Server.Reply(w.AddHero(p, hero));
+            });
+            // F10: a hero hired for its fragments (HeroItemSlot, the fragment's id).
+            s.Register(NetProtocol.CP_HIREHERO_FRAG, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int[] entry;
+                int fragment = Server.Read<CreateHero_Request>(body).templateidx;
+                if (!Fragments.TryGetValue(fragment, out entry) || p.FindHero(entry[0]) != null || !p.Spend(fragment, entry[1]))
+                    return Server.Error(Refused);
+                return Server.Reply(w.AddHero(p, entry[0]));
+            });
+            // The equipment a role's hero wears (the role's own after a hire, or another's).
+            s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) =>
+            {
+                HeroIdx_Request req = Server.Read<HeroIdx_Request>(body);
+                Player p;
+                if (session.Player == null || !w.Players.TryGetValue(req.uid, out p))
+                    return Server.Error(LoginChain.Failed);
+                ItemList_Response worn = new ItemList_Response();
+                worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
+                return Server.Reply(worn);
+            });
+            // F12: a talent raised one level (RoleSkillInforLogic), below its hero's level, for gold.
+            s.Register(NetProtocol.CP_UPDATE_TALENT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                if (talent == null || talent[1] >= hero.herolv || !p.Spend(Gold, TalentGold(talent[1])))
+                    return Server.Error(Refused);
+                SetTalent(hero, talent[0], req.tid, talent[1] + 1);
+                return Server.Reply(null);
+            });
+            // F12: a talent raised as far as its hero's level and the gold allow; the level reached.
+            s.Register(NetProtocol.CP_UPFULL_TALENT, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
+                    return Server.Error(Refused);
+                int lev = talent[1];
+                while (lev < hero.herolv && p.Spend(Gold, TalentGold(lev)))
+                    lev++;
+                SetTalent(hero, talent[0], req.tid, lev);
+                HeroTalentUp_Response reached = new HeroTalentUp_Response();
+                reached.lev = lev;
+                return Server.Reply(reached);
+            });
+            // F11: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
+            s.Register(NetProtocol.CP_HERO_ADVANCE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroAdvance_Request req = Server.Read<HeroAdvance_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] star;
+                if (hero == null || !Stars.TryGetValue(req.templateidx, out star) || star[0] != hero.herotid || star[1] != hero.advlv
+                    || hero.herolv < star[2] || !p.Spend(star[3], star[4]))
+                    return Server.Error(Refused);
+                hero.advlv++;
+                return Server.Reply(hero);
+            });
+            // F14: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it
+            // keeps its level, talents and seats under the new class's id.
+            s.Register(NetProtocol.CP_HERO_CHANGE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                HeroChange_Request req = Server.Read<HeroChange_Request>(body);
+                Hero_Response hero = p.FindHero(req.herotid);
+                int[] change;
+                if (hero == null || !Classes.TryGetValue(hero.herotid, out change) || change[1] != req.changeidx || hero.herolv < change[0]
+                    || p.FindHero(req.changeidx) != null || p.Items.Exists(i => i.herotid == hero.herotid && WeaponTids.Contains(i.templateidx))
+                    || !p.Spend(change[2], 1))
+                    return Server.Error(Refused);
+                foreach (ItemData_Response worn in p.Items.FindAll(i => i.herotid == hero.herotid))
+                    worn.herotid = req.changeidx;
+                foreach (Team_Response team in p.Teams.Values)
+                {
+                    if (team.sit_1 == hero.herotid) team.sit_1 = req.changeidx;
+                    if (team.sit_2 == hero.herotid) team.sit_2 = req.changeidx;
+                    if (team.sit_3 == hero.herotid) team.sit_3 = req.changeidx;
+                    if (team.sit_4 == hero.herotid) team.sit_4 = req.changeidx;
+                }
+                hero.herotid = req.changeidx;
+                foreach (int tid in ClassTalents[req.changeidx])
+                {
+                    int[] talent = TalentOf(hero, tid);
+                    SetTalent(hero, talent[0], tid, talent[1]);
+                }
+                return Server.Reply(hero);
+            });
+            // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.
+            s.Register(NetProtocol.CP_FTCAP_HEROS, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(null);
+            });
         }
     }
 }

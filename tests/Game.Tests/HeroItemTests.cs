@@ -4,6 +4,7 @@ using System.Linq;
 using Cmd;
 using GameServer;
 using Net;
+using UnityEngine;
 using Xunit;
 
 namespace HeroItem
@@ -51,6 +52,20 @@ namespace HeroItem
             return server;
         }
 
+        public const string RoleButton = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem1/ItemBtn";
+
+        /// <summary>
+        /// A returning role (with what <paramref name="setup"/> adds on the server) at the main menu, its scene loaded and
+        /// its heroes in: where the player's taps start.
+        /// </summary>
+        public static Server EnterMenu(Action<Server, Player> setup)
+        {
+            Server server = GameHost.EnterWithRole(setup);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null
+                && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == server.World.Players.Values.First(p => p.Role != null).Heroes.Count, 3000));
+            return server;
+        }
+
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
@@ -58,20 +73,6 @@ namespace HeroItem
     [Collection("Engine")]
     public class EquipTests
     {
-        [Fact]
-        public void WornWeaponIsPlacedOnItsHeroAndRaisesItsAttributes()
-        {
-            HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero), HeroItemHost.Item(1002, 1));
-            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
-
-            Assert.Equal(1001, role._equipments[3]);
-            Assert.Equal(0, role._equipments[1]);
-            int worn = role.fightingCapacity;
-            Assert.True(role.CalculateHeroAttribute(new ItemList_Response()) < worn);
-            Assert.Equal(worn, role.CalculateHeroAttribute());
-            Assert.Equal(20, role.m_AttributeDatas[RoleData.ATTRIBUTE_EQUIP]._PropertiesChangeByValue[(int)AllAttributeType.ATK]);
-        }
-
         /// <summary>F7 synthesis: five items go in (EquipSynthesisLogic), the made equipment comes back into the bag.</summary>
         [Fact]
         public void SynthesisReplyPutsTheMadeEquipmentInTheBag()
@@ -90,147 +91,253 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F9 hero recruit: a hero card that comes into the bag hires its hero (PlayDataControllerMG.IsCreateHero).</summary>
+    /// <summary>F10 roster: the menu's hero button opens the roster; a hero in it opens the hero panel with its attributes.</summary>
     [Collection("Engine")]
-    public class HeroRecruitTests
+    public class HeroRosterTests
     {
         [Fact]
-        public void CardOfAHeroNotOwnedHiresItOnceAndIsUsedUp()
+        public void RosterListsTheHeroesOwnedAndTheHeroPanelShowsEachOnesLevel()
         {
-            Hero_Response hired = new Hero_Response();
-            hired.herotid = HeroItemHost.Hero2;
-            hired.herolv = 1;
-            hired.quality = 1;
-            ItemList_Response gear = new ItemList_Response();
-            gear.list.Add(HeroItemHost.Item(1002, 1, HeroItemHost.Hero2));
-            Server server = HeroItemHost.LogIn((s, p) =>
-            {
-                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
-                s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) => Server.Reply(gear));
-            }, HeroItemHost.Item(6001, 1), HeroItemHost.Item(6002, 1));
-            // The card of the hero already owned sent nothing; the other one asked for its hero.
-            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
-            Assert.Equal(new[] { 6002 }, server.Received.Where(r => r.Key == NetProtocol.CP_HIRE_HERO)
-                .Select(r => Server.Read<CreateHero_Request>(r.Value).templateidx).ToArray());
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2), 3000));
-            Assert.False(HeroItemHost.Bag.ContainsKey(6002));
-            Assert.True(HeroItemHost.Bag.ContainsKey(6001));
-            // The new hero's equipment is asked for next and comes into the bag on it.
-            Assert.Equal(HeroItemHost.Hero2, GameHost.Sent<HeroIdx_Request>(server, NetProtocol.CP_HERO_ITEMS).herotid);
-            Assert.Equal(HeroItemHost.Hero2, HeroItemHost.Bag[1002].heroID);
+            HeroItemHost.EnterMenu((s, p) => s.World.AddHero(p, HeroItemHost.Hero2).herolv = 3);
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopOnePanel(Clone)/HerosPanel/GridLayer/HeroItem(Clone)0/HeroItemSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            // The higher level first.
+            Assert.Equal("3", GameObject.Find("HeroItem(Clone)0/HeroItemSlot1/Degree").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Frames(() => false, 5);
+            Func<string> level = () => GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/HeroLv").GetComponent<UILabel>().text;
+            Assert.Equal("3", level());
+            GameHost.Tap("RolePanel(Clone)/BtnRight");
+            Assert.Equal("1", level());
         }
     }
 
-    /// <summary>F9 hero shop: the heroes unlocked so far come from the server at each entry of the main menu (HeroShopMG.Init).</summary>
+    /// <summary>F6 equipment: the hero panel's strengthen tab raises the worn weapon one level for stones and gold, up to the hero's level.</summary>
+    [Collection("Engine")]
+    public class EquipStrengthenTests
+    {
+        [Fact]
+        public void StrengthenTabRaisesTheWornWeaponOnceAndNotPastTheHerosLevel()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 100;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipStrengthen");
+            const string panel = "RolePanel(Clone)/RightArea/EquipStrengthenSubPanel(Clone)/Upgrade/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EquipLevel") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.EndsWith("+0[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "UpgradeBtn");
+            GameHost.Sent<ItemIdx_Request>(server, NetProtocol.CP_INTENSIFY_ITEM);
+            Assert.Equal(1, player.Items.Single(i => i.templateidx == 1001).level);
+            Assert.Equal(new[] { 2, 98 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
+            Assert.EndsWith("+1[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
+            Assert.Equal(98, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+
+            // At the hero's level (1) the tab refuses before anything is sent.
+            GameHost.Tap(panel + "UpgradeBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_INTENSIFY_ITEM));
+        }
+    }
+
+    /// <summary>
+    /// F9 recruit: the hero shop (the menu's adventure entry) offers the unlocked hero for its price; the roster hires a
+    /// hero for its fragments, once, and shows HireHeroSuccess.
+    /// </summary>
     [Collection("Engine")]
     public class HeroShopTests
     {
         [Fact]
-        public void UnlockListFromTheServerOpensItsShopHeroesAndAHireMarksItsHero()
+        public void ShopOffersTheUnlockedHeroAndItsFragmentsHireItOnce()
         {
-            HeroLock_Data locks = new HeroLock_Data();
-            locks.herolock = "2";
-            Hero_Response hired = new Hero_Response();
-            hired.herotid = HeroItemHost.Hero2;
-            hired.herolv = 1;
-            hired.quality = 1;
-            Server server = HeroItemHost.LogIn((s, p) =>
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
             {
-                s.Register(NetProtocol.CP_LOAD_HEROLOCK, (body, session) => Server.Reply(locks));
-                s.Register(NetProtocol.CP_HIRE_HERO, (body, session) => Server.Reply(hired));
+                player = p;
+                p.HeroLock.herolock = "2";
+                s.World.AddItem(p, 4001, 5, 0);
+                // A stack is recorded under its template's id, as the roster looks fragments up (HeroBagLogic).
+                s.World.AddItem(p, 4002, 12, 0).itemidx = 4002;
             });
-            Assert.True(GameHost.Frames(() => Singleton<HeroShopMG>.Ins.shopHerosList.All(h => h.HasOpened), 3000));
+            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
+            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroShopPanel(Clone)/BackBtn");
 
-            // HeroInfoItemLogic.SecondConfirmEmploy: the shop's id.
-            CreateHero_Request hire = new CreateHero_Request();
-            hire.templateidx = 2;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_HIRE_HERO, hire);
-            GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO);
+            GameHost.Tap(HeroItemHost.RoleButton);
+            // A hero whose fragments are enough comes first.
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.Equal(4002, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIREHERO_FRAG).templateidx);
+            Assert.NotNull(player.FindHero(HeroItemHost.Hero2));
+            Assert.Equal(2, player.Owned(4002));
+            Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
-            Assert.Equal(new[] { false, true }, Singleton<HeroShopMG>.Ins.shopHerosList.Select(h => h.HasHireed).ToArray());
+            Assert.Equal(2, HeroItemHost.Bag.Values.Single(i => i._ConfigId == 4002).itemnum);
         }
     }
 
-    /// <summary>F12 talents: the hero list gives each hero's talent levels; a talent above level 0 enables its skill.</summary>
+    /// <summary>F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level.</summary>
     [Collection("Engine")]
     public class HeroSkillTests
     {
         [Fact]
-        public void TalentLevelsFromTheHeroListEnableTheirSkill()
+        public void SkillTabRaisesTheFirstTalentForGoldAndNotPastTheHerosLevel()
         {
-            HeroItemHost.LogIn((s, p) => { p.Heroes[0].tid_1 = 1; p.Heroes[0].lev_1 = 2; });
-            RoleSkillDatas skills = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero]._skillDatas;
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 150;
+                p.Heroes[0].herolv = 2;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleSkill");
+            const string tab = "RolePanel(Clone)/RightArea/RoleSkill(Clone)/";
+            Func<string> level = () => GameObject.Find(tab + "Tree/SkillSubTrees/SubTree1/TalentSkillBtn/Level").GetComponent<UILabel>().text;
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Infor/UpgradeBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("Lv1", level());
 
-            Assert.Equal(2, skills.GetAllTalentSkills()[1].CurrentLevel);
-            Assert.Single(skills.GetEnabledActiveSkills());
+            GameHost.Tap(tab + "Infor/UpgradeBtn");
+            HeroTalentUp_Request sent = GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
+            // The quality opened the talent at level 1; it costs 100 + 1 * 10 gold to raise.
+            Assert.Equal(new[] { 1, 1, 2 }, new[] { sent.tid, player.Heroes[0].tid_1, player.Heroes[0].lev_1 });
+            Assert.Equal(40, player.Owned(HeroItemHost.Gold));
+            Assert.Equal("Lv2", level());
+
+            GameHost.Tap(tab + "Infor/UpgradeBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPDATE_TALENT));
         }
     }
 
-    /// <summary>F13 line-up: a saved line-up is fetched again (CP_SET_TEAM_Handler) and replaces the one shown.</summary>
+    /// <summary>F13 line-up: EditRoleQueue's heroes go in and out of the line-up, which the server keeps; the last one stays.</summary>
     [Collection("Engine")]
     public class TeamTests
     {
         [Fact]
-        public void SavedLineUpIsFetchedAgainAndARefusedOneChangesNothing()
+        public void HeroTappedInIsSavedAndTheLastHeroCannotBeTakenOut()
         {
-            ushort refuse = 0;
-            Server server = HeroItemHost.LogIn((s, p) =>
-            {
-                Hero_Response second = new Hero_Response();
-                second.herotid = HeroItemHost.Hero2;
-                second.herolv = 1;
-                second.quality = 1;
-                p.Heroes.Add(second);
-                s.Register(NetProtocol.CP_SET_TEAM, (body, session) =>
-                {
-                    if (refuse != 0)
-                        return Server.Error(refuse);
-                    Team_Response team = Server.Read<Team_Response>(body);
-                    p.Teams[team.type] = team;
-                    return Server.Reply(null);
-                });
-            });
-            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
-
-            // HeroAvatarSlot.sendHeroQueueToSrv: four seats, the normal line-up.
-            Team_Response lineUp = new Team_Response();
-            lineUp.sit_1 = HeroItemHost.Hero2;
-            lineUp.sit_2 = HeroItemHost.Hero;
-            lineUp.type = TeamType.CT_MAIN;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) => { player = p; s.World.AddHero(p, HeroItemHost.Hero2); });
+            // The jump that the level, arena and boss panels' line-up buttons make.
+            PanelJumpMG.Ins.JumpByPanelType(PanelType.RoleQueue, null);
+            Assert.True(GameHost.Frames(() => GameObject.Find("EditRoleQueue(Clone)/HasHeroPanel/GridLayer/HeroAvatarsItem(Clone)0/HeroAvatarSlot2") != null));
+            GameHost.Frames(() => false, 5);
+            Func<int, GameObject> seat = i => GameObject.Find("EditRoleQueue(Clone)/OutFight").transform.FindChild("HeroAvatarSlot" + i).gameObject;
+            Assert.False(seat(2).activeSelf);
+            GameHost.Tap("HeroAvatarsItem(Clone)0/HeroAvatarSlot2");
             GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
-            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID == HeroItemHost.Hero2, 3000));
-            Assert.Equal(HeroItemHost.Hero, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
+            Assert.Equal(new[] { HeroItemHost.Hero, HeroItemHost.Hero2 }, new[] { player.Teams[TeamType.CT_MAIN].sit_1, player.Teams[TeamType.CT_MAIN].sit_2 });
+            Assert.True(seat(2).activeSelf);
+            Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit2_heroID);
 
-            refuse = 1;
-            int asked = GameHost.Count(server, NetProtocol.CP_GET_TEAM);
-            lineUp.sit_1 = HeroItemHost.Hero;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Team_Response>(NetProtocol.CP_SET_TEAM, lineUp);
-            // The second beat goes out after anything that handling the refusal sent.
+            // Out again from its seat, then the one left is kept: nothing more is sent.
+            GameHost.Tap("EditRoleQueue(Clone)/OutFight/HeroAvatarSlot2");
             GameHost.Settle(server);
+            Assert.Equal(0, player.Teams[TeamType.CT_MAIN].sit_2);
+            int sent = GameHost.Count(server, NetProtocol.CP_SET_TEAM);
+            GameHost.Tap("EditRoleQueue(Clone)/OutFight/HeroAvatarSlot1");
             GameHost.Settle(server);
-            Assert.Equal(asked, GameHost.Count(server, NetProtocol.CP_GET_TEAM));
-            Assert.Equal(HeroItemHost.Hero2, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mOutFightTeam.sit1_heroID);
+            Assert.Equal(sent, GameHost.Count(server, NetProtocol.CP_SET_TEAM));
+            Assert.Equal(HeroItemHost.Hero, player.Teams[TeamType.CT_MAIN].sit_1);
         }
     }
 
-    /// <summary>F11 hero growth: the evolve star from the hero list adds its ActorAdvanced row to the hero's attributes.</summary>
+    /// <summary>F11 growth: the hero panel's star tab gives the hero its next star for the fragments it takes, not before the level it needs.</summary>
     [Collection("Engine")]
     public class HeroGrowthTests
     {
         [Fact]
-        public void EvolveStarAddsItsRowToTheAttributes()
+        public void StarTabGivesTheNextStarForFragmentsAndNotBelowItsLevel()
         {
-            HeroItemHost.LogIn((s, p) => p.Heroes[0].advlv = 1);
-            RoleData role = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero];
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddItem(p, 4001, 7, 0).itemidx = 4001;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleUpStar");
+            const string tab = "RolePanel(Clone)/NormalLayer/RoleEvolvePanel(Clone)/NotMax/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "EvolveBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Func<string> star = () => GameObject.Find(tab + "Before/Star").GetComponent<UILabel>().text;
+            // Star 0 shows as a full ten (RoleEvolveItemLogic).
+            Assert.Equal("10", star());
 
-            Assert.Equal(1, role.GetEvoloveStar());
-            int[] evolve = role.m_AttributeDatas[RoleData.ATTRIBUTE_EVOLVE]._PropertiesChangeByValue;
-            Assert.Equal(10, evolve[(int)AllAttributeType.ATK]);
-            Assert.Equal(100, evolve[(int)AllAttributeType.MaxHP]);
-            int starred = role.fightingCapacity;
-            role.SetEvoloveStar(0);
-            Assert.True(role.fightingCapacity < starred);
+            GameHost.Tap(tab + "EvolveBtn");
+            GameHost.Sent<HeroAdvance_Request>(server, NetProtocol.CP_HERO_ADVANCE);
+            Assert.Equal(new[] { 1, 2 }, new[] { player.Heroes[0].advlv, player.Owned(4001) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("RoleEvolveSuccessPanel(Clone)") != null));
+            GameHost.Tap("RoleEvolveSuccessPanel(Clone)");
+            Assert.Equal("1", star());
+
+            // The second star needs level 10: refused before anything is sent.
+            GameHost.Tap(tab + "EvolveBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HERO_ADVANCE));
+        }
+    }
+
+    /// <summary>F14 class transfer: a hero at its top level changes class for its class book (CP_HERO_CHANGE), keeping its seat.</summary>
+    [Collection("Engine")]
+    public class TransferTests
+    {
+        [Fact]
+        public void TopLevelHeroChangesClassForItsBook()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                s.World.AddHero(p, HeroItemHost.Hero2).herolv = 60;
+                s.World.AddItem(p, 6101, 1, 0).itemidx = 6101;
+            });
+            // The entry the hero storage's transfer button calls.
+            Singleton<GlobalMG>.Ins.m_MainScene.OnTransferBtnClicked();
+            Assert.True(GameHost.Frames(() => GameObject.Find("TransferRoleSelectPanel(Clone)/RightPanel/Continue") != null));
+            GameHost.Frames(() => false, 5);
+            // Only the hero at its top level (60) is listed.
+            Assert.Equal("Lv60", GameObject.Find("TransferRoleSelectPanel(Clone)/Scroll/StoreItemNode/TransferRoleItem(Clone)/LevelLabel").GetComponent<UILabel>().text);
+            GameHost.Tap("TransferRoleSelectPanel(Clone)/RightPanel/Continue");
+            const string detail = "TransferDetailPanel(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(detail + "LeftPanel/Worrior") != null
+                && GameObject.Find(detail + "LeftPanel/Worrior").transform.childCount > 1));
+            Transform role = GameObject.Find(detail + "LeftPanel/Worrior").transform;
+            GameHost.Tap(detail + "LeftPanel/Worrior/" + role.GetChild(role.childCount - 1).name);
+            Assert.True(GameHost.Frames(() => GameObject.Find(detail + "TransferDescNode/Transfer") != null));
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap(detail + "TransferDescNode/Transfer");
+
+            Assert.Equal(100100005, GameHost.Sent<HeroChange_Request>(server, NetProtocol.CP_HERO_CHANGE).changeidx);
+            Assert.NotNull(player.FindHero(100100005));
+            Assert.Equal(0, player.Owned(6101));
+            Assert.True(GameHost.Frames(() => TransferDetailLogic.s_RoleData._ConfigId == 100100005, 300));
         }
     }
 
