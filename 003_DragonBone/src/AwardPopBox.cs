@@ -80,7 +80,7 @@ public class AwardPopBox : UnityEngine.MonoBehaviour {
 	{
 		for (int i = 0; i < this.mItems.Count; i++)
 		{
-			this.mItems[i].transform.GetComponent<AwardItemSlot>().SetItemData(this.mItemIdList[i].templateidx, this.mItemIdList[i].itemnum, true, default(UnityEngine.Vector3));
+			this.mItems[i].transform.GetComponent<AwardItemSlot>().SetItemData(this.mItemIdList[i].itemidx, this.mItemIdList[i].itemnum, true, default(UnityEngine.Vector3));
 		}
 		this.RepositionAwardLayer();
 	}

@@ -705,7 +705,7 @@ public class PrayerCellUIScript : MonoBehaviour
         finish.GetComponent<HireHeroSuccess>().CreateActorAni(heroRewordConfig);
         NotificationMG.Ins.Broadcast(AllEvent.Items_Add_With_Srv, response);
 
-        string heroName = Localization.instance.Get(ConfigMG.Ins.m_ItemTable.GetConfigByKey(response.list[0].templateidx).NameKey);
+        string heroName = Localization.instance.Get(ConfigMG.Ins.m_ItemTable.GetConfigByKey(response.list[0].itemidx).NameKey);
         finish.GetComponent<HireHeroSuccess>().setHeroLaber(heroName + "*" + response.list[0].itemnum);
 
         // Removes one copy of the converted hero, using the id saved by the last conversion sent.

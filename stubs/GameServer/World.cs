@@ -76,7 +76,9 @@ namespace GameServer
         public ItemData_Response AddItem(Player p, int templateidx, int num, int herotid)
         {
             ItemData_Response item = new ItemData_Response();
-            item.itemidx = m_NextItem++;
+            // A stack (an item that overlays) is known by its template, as the client's screens look stacks up; a piece
+            // by a number of its own.
+            item.itemidx = Items.Config("Item", "ID", templateidx, "Overlay") == 1 ? templateidx : m_NextItem++;
             item.templateidx = templateidx;
             item.itemnum = num;
             item.uid = p.Uid;
