@@ -100,6 +100,14 @@ public static class Program
         camera.orthographic = true;
         camera.orthographicSize = 1f;
         cameraGo.AddComponent("UICamera");
+        // The message boxes and warnings (MsgPanelScript) under the UI root, as in the scenes' UI roots.
+        GameObject msgPanel = new GameObject("MsgPanel");
+        msgPanel.transform.parent = uiRoot.transform;
+        MsgPanelScript msgScript = msgPanel.AddComponent<MsgPanelScript>();
+        msgScript.popupRoot = new GameObject("PopupRoot");
+        msgScript.popupRoot.transform.parent = msgPanel.transform;
+        msgScript.warningRoot = new GameObject("WarningRoot");
+        msgScript.warningRoot.transform.parent = msgPanel.transform;
 
         GameObject versionGo = new GameObject("VersionNsLogic");
         versionGo.SetActive(false);

@@ -190,11 +190,14 @@ namespace UnityEngine
             return s;
         }
 
-        /// <summary>Whether a missing asset is art (blank when missing): by the type asked for, or an effect's prefab.</summary>
+        /// <summary>Whether a missing asset is art (blank when missing): by the type asked for, an effect's prefab, or an
+        /// atlas's frame list (SpriteSheet text).</summary>
         internal static bool IsArt(string path, Type type)
         {
             if (type == typeof(Object) || type == typeof(GameObject))
                 return path.StartsWith("Effect/");
+            if (type == typeof(TextAsset))
+                return path.StartsWith("SpriteSheet/");
             return type != typeof(TextAsset) && !typeof(Component).IsAssignableFrom(type) || type.Name == "UIAtlas" || type.Name == "UIFont";
         }
 
@@ -211,6 +214,8 @@ namespace UnityEngine
             }
             if (type == typeof(Sprite))
                 return NamedSprite(new Texture2D(2, 2), name);
+            if (type == typeof(TextAsset))
+                return new TextAsset(name, System.Text.Encoding.UTF8.GetBytes("{\"frames\":{}}"));
             if (type == typeof(Material))
             {
                 Material m = new Material(Shader.Find("Diffuse"));
