@@ -31,6 +31,11 @@ public static class SkillInterfaceForLua
             // 移除一个技能
             new NameFuncPair("removeSkill", removeSkill),
             new NameFuncPair("removeSkillTrigger", removeSkillTrigger),
+
+            // 角色属性、位置、存活
+            new NameFuncPair("getActorAttribute", getActorAttribute),
+            new NameFuncPair("getActorPosition", getActorPosition),
+            new NameFuncPair("isActorAlive", isActorAlive),
         };
 
         // Leaves the new library table on the Lua stack. The 1 returned counts that one value.
@@ -138,6 +143,61 @@ public static class SkillInterfaceForLua
     private static int getCurrentTimer(ILuaState _Lua)
     {
         InterfaceForLua.PushRawValue(UnityEngine.Time.realtimeSinceStartup, _Lua);
+        return 1;
+    }
+
+    /// <summary>
+    /// An actor's combat value for an AllAttributeType number (uid, type); 0 for an unknown actor.
+    /// </summary>
+    private static int getActorAttribute(ILuaState _Lua)
+    {
+        int uid = _Lua.L_CheckInteger(1);
+        int type = _Lua.L_CheckInteger(2);
+        ActorData actor = null;
+        int value = 0;
+        if (Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.TryGetValue(uid, out actor))
+        {
+            switch ((AllAttributeType)type)
+            {
+                case AllAttributeType.HP: value = actor._HP; break;
+                case AllAttributeType.MaxHP: value = actor._MaxHP; break;
+                case AllAttributeType.ATK: value = actor._Attack; break;
+                case AllAttributeType.DEF: value = actor._Defense; break;
+                case AllAttributeType.MOVSpeed: value = actor._MoveSpeed; break;
+                case AllAttributeType.ATKSpeed: value = actor._AttackSpeed; break;
+                case AllAttributeType.HitRating: value = actor._HitRating; break;
+                case AllAttributeType.DodgeRating: value = actor._DodgeRating; break;
+                case AllAttributeType.CritRating: value = actor._CritRating; break;
+                default:
+                    if (type >= 0 && type < actor._PropertiesTotalValue.Length)
+                        value = actor._PropertiesTotalValue[type];
+                    break;
+            }
+        }
+        _Lua.PushInteger(value);
+        return 1;
+    }
+
+    /// <summary>
+    /// An actor's position in the level (uid): x, y; nil for an actor without a view.
+    /// </summary>
+    private static int getActorPosition(ILuaState _Lua)
+    {
+        int uid = _Lua.L_CheckInteger(1);
+        if (!ActorUtility.IsActorObjectExist(uid))
+        {
+            _Lua.PushNil();
+            return 1;
+        }
+        UnityEngine.Vector3 pos = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[uid]._Transform.localPosition;
+        _Lua.PushNumber(pos.x);
+        _Lua.PushNumber(pos.y);
+        return 2;
+    }
+
+    private static int isActorAlive(ILuaState _Lua)
+    {
+        _Lua.PushBoolean(ActorUtility.IsActorAlive(_Lua.L_CheckInteger(1)));
         return 1;
     }
 

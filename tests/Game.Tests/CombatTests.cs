@@ -108,20 +108,26 @@ public class CombatTests
     }
 
     [Fact]
-    public void C3_TheVirtualServersSkillResultHitsAndKillsTheMonster()
+    public void C3_TheHerosAttacksHitByTheScriptsRuleAndKillTheMonsterWhoseAiStrikesBack()
     {
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
         // A monster of the level's wave, as the trigger manager produces it.
         int monster = ClientLogic.Ins._actorLogic.CreateMonster(100200001, new Vector3(100, 0, 0), 1, 0, 0, 0);
         Assert.True(combat.m_CombatActorDatas[monster]._Mark.IsMonster());
-        // The hero's normal attack as the virtual server answers CP_ROLE_SKILL (Lua scripts choose and
-        // weigh the targets; they are not in the tree): the whole HP off the monster.
-        SkillResult(1, 1, monster, -combat.m_CombatActorDatas[monster]._HP);
+        ActorData hero = combat.m_CombatActorDatas[1], target = combat.m_CombatActorDatas[monster];
+        // The player drags the hero onto the monster: each attack goes through the virtual server, whose Lua scripts
+        // choose the target and weigh the hit: attack * 100 / (100 + defence).
+        CombatSystem.Ins.getInstanceFromUid(1).GetComponent<RoleControllerLogic>().SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(monster).gameObject);
+        Assert.True(GameHost.Frames(() => target._HP < target._MaxHP, 600));
+        Assert.Equal(0, (target._MaxHP - target._HP) % (hero._Attack * 100 / (100 + target._Defense)));
         // C4: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
         Assert.True(GameHost.Frames(() => GameObject.Find("EffectSlash") != null, 300));
         Assert.NotNull(GameObject.Find("EffectSlash").GetComponent<destroyThisTimed>());
-        Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 300));
+        // C2: the monster's AI strikes back, weighed by the same rule.
+        Assert.True(GameHost.Frames(() => hero._HP < hero._MaxHP, 600));
+        Assert.Equal(0, (hero._MaxHP - hero._HP) % (target._Attack * 100 / (100 + hero._Defense)));
+        Assert.True(GameHost.Frames(() => target._State.IsState(ActorStateType.Dead), 900));
         Assert.Equal(0, combat.m_CombatActorDatas[monster]._HP);
         Assert.Equal(1, combat.killed);
         // C6: the monster's drop (MonsterDropID 1) lies in the scene.
@@ -147,35 +153,29 @@ public class CombatTests
     }
 
     [Fact]
-    public void I9_TheLuaVmCallsAFunctionAndOneNoScriptDefinesReportsFailure()
+    public void I9_TheLuaVmRunsTheSkillScriptsAndAFunctionNoScriptDefinesReportsFailure()
     {
-        // SplashGameState started the VM; the Lua table's script (Skill) is not in the tree.
+        // SplashGameState started the VM; the scripts the Lua table names load from Resources/Lua.
         GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
         CsLua.PreloadLuaScript();
         bool succeeded;
-        object[] results = CsLua.CallLuaFun("select", out succeeded, "#", 7, "x");
+        System.Collections.Specialized.HybridDictionary actors = new System.Collections.Specialized.HybridDictionary();
+        actors[1] = 5;
+        actors[2] = 7;
+        // The range of the actors' attack (Lua row 1, Skill.Slash): the target among the candidates.
+        object[] results = CsLua.CallLuaFun("Skill_Slash", out succeeded, 7, actors);
         Assert.True(succeeded);
-        Assert.Equal(2.0, results[0]);
-        Assert.Null(CsLua.CallLuaFun("Skill_Slash", out succeeded, 1, 2));
+        Assert.Equal(new object[] { 7.0 }, new System.Collections.ArrayList(((System.Collections.IDictionary)results[0]).Values).ToArray());
+        Assert.Null(CsLua.CallLuaFun("Skill_NoSuchFunction", out succeeded, 1, 2));
         Assert.False(succeeded);
-        // The virtual server's range step takes that failure as "no targets found".
-        Assert.Null(ChainedVirtualServer.Ins.getAffectActors(1, "Circle", new[] { 1 }, "100"));
     }
 
-    /// <summary>A skill's result as the virtual server answers its cast (CP_ROLE_SKILL_BC): the target's HP changes by
-    /// <paramref name="value"/>.</summary>
-    static void SkillResult(int from, int skill, int target, int value)
+    /// <summary>The player drags each of the heroes onto the monster (as its drag ends on the monster), until it dies.</summary>
+    static void DragOnto(CombatData combat, int monster, params int[] heroes)
     {
-        Cmd.Skill_Response result = new Cmd.Skill_Response();
-        result.uid = from;
-        result.skillIdx = skill;
-        result.targetUid = target;
-        Cmd.Skill_Response.Target hit = new Cmd.Skill_Response.Target();
-        hit.uid = target;
-        hit.type = (int)AllAttributeType.HP;
-        hit.value = value;
-        result.list.Add(hit);
-        VirtualServer.sendMsg(NetProtocol.CP_ROLE_SKILL_BC, result);
+        foreach (int hero in heroes)
+            CombatSystem.Ins.getInstanceFromUid(hero).GetComponent<RoleControllerLogic>().SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(monster).gameObject);
+        Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 1500));
     }
 
     [Fact]
@@ -193,32 +193,34 @@ public class CombatTests
         Assert.Equal(new List<int> { 5001, 5013, 5018, 5017 }, combat.m_PlayerActorIds);
         Assert.Equal(100100022, combat.m_CombatActorDatas[5001]._OriginDatas._ConfigId);
 
-        // The guide walks the heroes in, calls the monsters and the boss (44), and asks for a hit on the boss.
+        // The guide walks the heroes in, calls the monsters and the boss (44); the heroes' attacks hit it through the
+        // virtual server and the Lua scripts.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null, 600));
         Assert.Equal(100200036, combat.m_CombatActorDatas[44]._OriginDatas._ConfigId);
-        SkillResult(5001, 1, 44, -10);
+        // The player drags the hero onto the boss; its attack hits by the script's rule: attack * 100 / (100 + defence).
+        ActorData boss = combat.m_CombatActorDatas[44], knight = combat.m_CombatActorDatas[5001];
+        RoleControllerLogic controller = CombatSystem.Ins.getInstanceFromUid(5001).GetComponent<RoleControllerLogic>();
+        controller.SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(44).gameObject);
+        Assert.True(GameHost.Frames(() => boss._HP < boss._MaxHP, 600));
+        Assert.Equal(0, (boss._MaxHP - boss._HP) % (knight._Attack * 100 / (100 + boss._Defense)));
         // The boss's skill held, the player drags the hero out of its way to the marked spot.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null && GameObject.Find("MoveToPosTuto(Clone)").GetComponent<MoveToPosTutoScript>()._ActionFinished != null, 600));
-        CombatSystem.Ins.getInstanceFromUid(5001).GetComponent<RoleControllerLogic>().SendMoveToPositionEvent(GameObject.Find("MoveToPosTuto(Clone)/LocaNode").transform.localPosition);
-        // Each guided skill: the player taps the hero's skill button, the virtual server's result comes back.
+        controller.SendMoveToPositionEvent(GameObject.Find("MoveToPosTuto(Clone)/LocaNode").transform.localPosition);
+        // Each guided skill: the player taps the hero's skill button; the virtual server's scripts weigh the hit.
         string[] buttons = { "RightNode/RoleControllerNode3", "RightNode/RoleControllerNode4", "LeftNode/RoleControllerNode2" };
-        int[,] casts = { { 5018, 140061001, 39 }, { 5017, 140072001, 40 }, { 5013, 140024072, 5001 } };
         for (int i = 0; i < 3; i++)
         {
-            Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null, 900));
-            GameHost.Tap("RoleControllerUIRoot(Clone)/" + buttons[i] + "/SkillNode/SkillBtnRoot/Slot1/SkillBtn");
-            SkillResult(casts[i, 0], casts[i, 1], casts[i, 2], casts[i, 2] == 5001 ? 10 : -10);
+            string button = "RoleControllerUIRoot(Clone)/" + buttons[i] + "/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
+            Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null && GameObject.Find(button).GetComponent<UIButton>().isEnabled, 900));
+            GameHost.Tap(button);
             Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") == null, 300));
-            // The first guided skill's target falls to the hero's next attack.
+            // The player drags the hero onto the first guided skill's target to finish it.
             if (i == 0)
-                SkillResult(5018, 1, 39, -combat.m_CombatActorDatas[39]._HP);
+                DragOnto(combat, 39, 5018);
         }
         // Then the player's heroes finish the boss's wave.
-        foreach (int monster in new[] { 41, 42, 43, 40, 44 })
-        {
-            SkillResult(5001, 1, monster, -combat.m_CombatActorDatas[monster]._HP);
-            GameHost.Frames(() => false, 10);
-        }
+        foreach (int monster in new[] { 40, 41, 42, 43, 44 })
+            DragOnto(combat, monster, 5001, 5013, 5017, 5018);
         // The guide's end: the new role's award; its confirmation reports the newbie step and the main menu opens.
         Assert.True(GameHost.Frames(() => GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn") != null
             && UIEventListener.Get(GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn")).onClick != null, 900));

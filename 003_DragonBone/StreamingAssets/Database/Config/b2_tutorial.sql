@@ -8,21 +8,27 @@ INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'H
 INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
 INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
 -- The boss (ActorCommon.Type 1), in the skeleton the guide preloads as m36_akasi: the guide pauses its skill's clip.
-INSERT INTO "ActorCommon" VALUES (100200036, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 2, 3, 2, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
+INSERT INTO "ActorCommon" VALUES (100200036, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 2, 3, 3, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
+-- It stands the guide's steps: attributes 3 (attack 60, defence 100, health 8000).
+INSERT INTO "ActorAttribute" VALUES (3, 5, 5, 5, 5, 60, 100, 8000, 0, 80, 200, 0, 90, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "AvatarEquipment" VALUES (3, 'm36_akasi', 'm36_akasi', 'm36_akasi', 60, 120);
 INSERT INTO "Actor" VALUES (100100022, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100025, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100016, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100028, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100200036, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
--- The guided skills: plain active skills (SkillType 10) on ActiveSkill 102, which plays no effects (EffectMG reads
--- its effect lists as ids, '0' for none).
-INSERT INTO "ActiveSkill" VALUES (102, 'prepare', '0', 'attack', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'hit', 1, 3000);
-INSERT INTO "SkillMain" VALUES (140066014, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
-INSERT INTO "SkillMain" VALUES (140024072, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
-INSERT INTO "SkillMain" VALUES (140061001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
-INSERT INTO "SkillMain" VALUES (140072001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
-INSERT INTO "SkillMain" VALUES (140036004, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 100, '0', '0', '0');
+-- The guided skills: plain active skills (SkillType 10) on ActiveSkill 102 (its clips are among those whose end the
+-- actor's view reports, ActorViewFunc), which plays no effects (EffectMG reads
+-- its effect lists as ids, '0' for none). They strike their target for half the caster's attack (Lua rows 1 and
+-- 5); 140072001 strikes all the enemies within reach of its target (row 4); 140024072 heals an ally (Target 2, row 3;
+-- ActiveSkill 103 selects an ally).
+INSERT INTO "ActiveSkill" VALUES (102, 'skills1', '0', 'skills2', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'behit', 1, 3000);
+INSERT INTO "ActiveSkill" VALUES (103, 'skills1', '0', 'skills2', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'behit', 2, 3000);
+INSERT INTO "SkillMain" VALUES (140066014, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 1, '5', '0', '0');
+INSERT INTO "SkillMain" VALUES (140024072, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 103, 2, 1, '3', '0', '0');
+INSERT INTO "SkillMain" VALUES (140061001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 1, '5', '0', '0');
+INSERT INTO "SkillMain" VALUES (140072001, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 4, '5', '0', '0');
+INSERT INTO "SkillMain" VALUES (140036004, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 102, 1, 1, '5', '0', '0');
 INSERT INTO "Weapon" VALUES (200119004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200122004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200114004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');

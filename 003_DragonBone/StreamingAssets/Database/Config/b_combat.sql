@@ -8,6 +8,17 @@ INSERT INTO "Actor" VALUES (100200001, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60
 -- The monster's AI (ActorCommon's AI key 1): no counters, skill rules or dialogue.
 INSERT INTO "MonsterAi" VALUES (1, 100200001, 0, 0, 0, 0, 0, 0, '', 0, 0, '', 0, 0, 0, 0, 0, '', '', 0, 0, 0);
 -- The actors' default attack (ActorCommon.DefaultAttackID 1 and 2): a normal attack (SkillType 1) whose sub-skill is
--- NormalAttack 1, its range found by the Lua function of row 1, its effect by row 1.
-INSERT INTO "SkillMain" VALUES (1, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 1, '1', '0', '0');
-INSERT INTO "SkillMain" VALUES (2, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 1, '1', '0', '0');
+-- NormalAttack 1, its range found by the Lua function of row 1 (Skill.Slash: its target), its effect by row 2
+-- (Skill.Damage: the caster's attack against the target's defence).
+INSERT INTO "SkillMain" VALUES (1, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 1, '2', '0', '0');
+INSERT INTO "SkillMain" VALUES (2, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 1, '2', '0', '0');
+-- The Lua functions of the skills (Resources/Lua/<LuaFile>, LuaFunc, integer LuaParam): damage as a percent of the
+-- caster's attack, a heal as a percent of it, the actors within a radius of the target; row 100 is the range that
+-- SkillMain 101 names.
+INSERT INTO "Lua" VALUES (2, 'Damage', 'Skill', 'Damage', '100');
+INSERT INTO "Lua" VALUES (3, 'Heal', 'Skill', 'Heal', '50');
+INSERT INTO "Lua" VALUES (4, 'Circle', 'Range/Circle', 'GetActorInRange', '150');
+INSERT INTO "Lua" VALUES (5, 'Strike', 'Skill', 'Damage', '50');
+INSERT INTO "Lua" VALUES (100, 'Slash', 'Skill', 'Slash', '');
+-- How an actor's running command meets a new one (ActorUtility.GetResult): a skill's result ends its preparation.
+INSERT INTO "ActionEventFormula" VALUES (1, 'Actor_Action_Prepare_Skill', 'Actor_Action_Play_Skill', 'Clean_Current');
