@@ -387,7 +387,7 @@ public class LevelMG : MonoBehaviour
 
 		if (combatData.m_Mode != LevelMode.Experience)
 		{
-			ClientLogic.Ins.SendEventToLogic(CombatEvent.Actor_Enter_Level);
+			ClientLogic.Ins.SendEventToLogic(CombatEvent.Player_Enter_Room);
 
 			string title = Localization.instance.Get(combatData.m_LevelConfig.LevelName);
 			CombatSystem.Ins.BroadcastEvent(CombatEvent.UI_Show_Title, 0, title);

@@ -112,9 +112,9 @@ public class CombatTests
     {
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
-        // A monster of the level's wave, as the trigger manager produces it.
-        int monster = ClientLogic.Ins._actorLogic.CreateMonster(100200001, new Vector3(100, 0, 0), 1, 0, 0, 0);
-        Assert.True(combat.m_CombatActorDatas[monster]._Mark.IsMonster());
+        // The level's wave (its trigger file) comes in with the heroes; the actors' AI is on.
+        int monster = 0;
+        Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
         ActorData hero = combat.m_CombatActorDatas[1], target = combat.m_CombatActorDatas[monster];
         // The player drags the hero onto the monster: each attack goes through the virtual server, whose Lua scripts
         // choose the target and weigh the hit: attack * 100 / (100 + defence).
@@ -168,6 +168,14 @@ public class CombatTests
         Assert.Equal(new object[] { 7.0 }, new System.Collections.ArrayList(((System.Collections.IDictionary)results[0]).Values).ToArray());
         Assert.Null(CsLua.CallLuaFun("Skill_NoSuchFunction", out succeeded, 1, 2));
         Assert.False(succeeded);
+    }
+
+    static int FirstMonster(CombatData combat)
+    {
+        foreach (KeyValuePair<int, ActorData> actor in combat.m_CombatActorDatas)
+            if (actor.Value._Mark.IsMonster())
+                return actor.Key;
+        return 0;
     }
 
     /// <summary>The player drags each of the heroes onto the monster (as its drag ends on the monster), until it dies.</summary>
