@@ -49,45 +49,58 @@ public class CombatTests
         Assert.IsType<LevelWinOrLoseLogic>(ClientLogic.Ins._levelWinOrLoss);
     }
 
-    [Fact]
-    public void C6_AWonLevelIsReportedAndTheServersResultStartsTheReward()
+    /// <summary>A logged-in player at the main menu enters story level 130000001 as the level list's node and the level
+    /// panel's start (after the line-up) do: the level chosen, its start asked of the server.</summary>
+    static Server EnterStoryLevel()
     {
-        Server server = BootIntoLevel();
-        server.Register(NetProtocol.CP_TOWER_RESULT, (body, session) =>
-        {
-            Cmd.Tower_Result_Response reply = new Cmd.Tower_Result_Response();
-            reply.mclevel = 2;
-            reply.mctub = 30;
-            Cmd.Tower_Hero_Response hero = new Cmd.Tower_Hero_Response();
-            hero.herotid = Server.Read<Cmd.TowerResult_Request>(body).list[0];
-            hero.level = 1;
-            hero.exp = 25;
-            reply.heros.Add(hero);
-            return Server.Reply(reply);
-        });
-        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
-        combat.secondUsed = 10;
-        // As the trigger manager reports the end of the last wave.
-        ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
-        Assert.True(GameHost.Frames(() => combat.m_CorpsLevel == 2, 600));
+        Server server = GameHost.Boot();
+        Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000001], null);
+        Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+        Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 600));
+        return server;
+    }
 
-        Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
-        Assert.Equal(3, sent.appraise);
-        Assert.Equal(10, sent.passtime);
-        Assert.Equal(new List<int> { 1 }, sent.list);
-        Assert.True(combat.isWon);
-        Assert.Equal(25, combat.m_CombatActorDatas[1]._expToAdd);
-        // The reward: the living hero's experience bar shows what it gained.
-        Assert.Equal("XP + 25", GameObject.Find("prefabExpBar(Clone)").GetComponent<ActorExpBarScript>().xpLabel.text);
+    /// <summary>The player drags the level's heroes onto each monster of its wave in turn until none is left.</summary>
+    static void ClearWave(CombatData combat)
+    {
+        int monster = 0;
+        Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
+        while ((monster = FirstLivingMonster(combat)) != 0)
+            DragOnto(combat, monster, combat.m_PlayerActorIds.ToArray());
     }
 
     [Fact]
-    public void C6_AnErrorReplyToTheResultStartsNoReward()
+    public void C6_AWonLevelIsReportedAndTheStandInsResultAddsTheExperienceAndDropsTheRewardShows()
     {
-        Server server = BootIntoLevel();
-        server.Register(NetProtocol.CP_TOWER_RESULT, (body, session) => Server.Error(5));
+        Server server = EnterStoryLevel();
+        GameServer.Player player = server.World.Players[GameHost.Login.loginInfo.u_id];
+        Assert.Equal(130000001, player.LevelInPlay);
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
-        ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
+        int hero = combat.m_PlayerActorIds[0];
+        int exp = player.Heroes.Find(h => h.herotid == hero).exptub;
+        ClearWave(combat);
+        // The last death wins the level; the result goes to the stand-in, which adds the level's experience (Exp 10)
+        // and its drop (LevelContent 130400001: item 1001).
+        Assert.True(GameHost.Frames(() => GameObject.Find("prefabExpBar(Clone)") != null, 900));
+        Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
+        Assert.Equal(new List<int> { hero }, sent.list);
+        Assert.True(combat.isWon);
+        Assert.Equal(exp + 10, player.Heroes.Find(h => h.herotid == hero).exptub);
+        Assert.Equal(1, player.LevelsWon[130000001].passnum);
+        Assert.Equal(0, player.LevelInPlay);
+        Assert.Contains(combat.rewardItem, i => i.templateidx == 1001);
+        // The reward: the living hero's experience bar shows what it gained.
+        Assert.Equal(10, combat.m_CombatActorDatas[hero]._expToAdd);
+        Assert.Equal("XP + 10", GameObject.Find("prefabExpBar(Clone)").GetComponent<ActorExpBarScript>().xpLabel.text);
+    }
+
+    [Fact]
+    public void C6_AResultTheStandInRefusesStartsNoReward()
+    {
+        // A level played that the server did not start: its result is refused.
+        Server server = BootIntoLevel();
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        ClearWave(combat);
         Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_TOWER_RESULT), 600));
         GameHost.Frames(() => false, 30);
         Assert.Equal(0, combat.m_CorpsLevel);
@@ -174,6 +187,14 @@ public class CombatTests
     {
         foreach (KeyValuePair<int, ActorData> actor in combat.m_CombatActorDatas)
             if (actor.Value._Mark.IsMonster())
+                return actor.Key;
+        return 0;
+    }
+
+    static int FirstLivingMonster(CombatData combat)
+    {
+        foreach (KeyValuePair<int, ActorData> actor in combat.m_CombatActorDatas)
+            if (actor.Value._Mark.IsMonster() && !actor.Value._State.IsState(ActorStateType.Dead))
                 return actor.Key;
         return 0;
     }
