@@ -228,7 +228,8 @@ public class CombatTests
         // virtual server and the Lua scripts.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null, 600));
         Assert.Equal(100200036, combat.m_CombatActorDatas[44]._OriginDatas._ConfigId);
-        // The player drags the hero onto the boss; its attack hits by the script's rule: attack * 100 / (100 + defence).
+        // The player drags the hero onto the boss (as the drag's end on it does: GameHost.Drag does not reach the role
+        // controller here, see the report); its attack hits by the script's rule: attack * 100 / (100 + defence).
         ActorData boss = combat.m_CombatActorDatas[44], knight = combat.m_CombatActorDatas[5001];
         RoleControllerLogic controller = CombatSystem.Ins.getInstanceFromUid(5001).GetComponent<RoleControllerLogic>();
         controller.SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(44).gameObject);
