@@ -201,7 +201,8 @@ public class CombatTests
         return 0;
     }
 
-    /// <summary>The player drags each of the heroes onto the monster (as its drag ends on the monster), until it dies.</summary>
+    /// <summary>The player drags each of the heroes onto the monster (as the role controller hands on a drag that ends on
+    /// it), until it dies.</summary>
     static void DragOnto(CombatData combat, int monster, params int[] heroes)
     {
         foreach (int hero in heroes)
@@ -228,16 +229,14 @@ public class CombatTests
         // virtual server and the Lua scripts.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null, 600));
         Assert.Equal(100200036, combat.m_CombatActorDatas[44]._OriginDatas._ConfigId);
-        // The player drags the hero onto the boss (as the drag's end on it does: GameHost.Drag does not reach the role
-        // controller here, see the report); its attack hits by the script's rule: attack * 100 / (100 + defence).
+        // The player drags the hero onto the boss; its attack hits by the script's rule: attack * 100 / (100 + defence).
         ActorData boss = combat.m_CombatActorDatas[44], knight = combat.m_CombatActorDatas[5001];
-        RoleControllerLogic controller = CombatSystem.Ins.getInstanceFromUid(5001).GetComponent<RoleControllerLogic>();
-        controller.SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(44).gameObject);
+        GameHost.Drag("Major5001", "NPCForBattle44");
         Assert.True(GameHost.Frames(() => boss._HP < boss._MaxHP, 600));
         Assert.Equal(0, (boss._MaxHP - boss._HP) % (knight._Attack * 100 / (100 + boss._Defense)));
         // The boss's skill held, the player drags the hero out of its way to the marked spot.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null && GameObject.Find("MoveToPosTuto(Clone)").GetComponent<MoveToPosTutoScript>()._ActionFinished != null, 600));
-        controller.SendMoveToPositionEvent(GameObject.Find("MoveToPosTuto(Clone)/LocaNode").transform.localPosition);
+        GameHost.Drag("Major5001", "MoveToPosTuto(Clone)/LocaNode");
         // Each guided skill: the player taps the hero's skill button; the virtual server's scripts weigh the hit.
         string[] buttons = { "RightNode/RoleControllerNode3", "RightNode/RoleControllerNode4", "LeftNode/RoleControllerNode2" };
         for (int i = 0; i < 3; i++)

@@ -33,3 +33,12 @@ INSERT INTO "Weapon" VALUES (200119004, 'Sword', 'Knight', '0', '0', '0', '0', '
 INSERT INTO "Weapon" VALUES (200122004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200114004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
 INSERT INTO "Weapon" VALUES (200125004, 'Sword', 'Knight', '0', '0', '0', '0', '', '');
+-- The guide's dialogues (the level's Dialog triggers name them): a line in white on the talk panel, the Knight speaking.
+INSERT INTO "EventBase" VALUES (130010001, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Tuto_Dialog_1', '', '');
+INSERT INTO "Localication" VALUES ('Tuto_Dialog_1', 'Goblins ahead. Stay together!', 'Goblins ahead. Stay together!', 'Goblins ahead. Stay together!', 'Goblins ahead. Stay together!', 'Goblins ahead. Stay together!');
+INSERT INTO "EventBase" VALUES (130010002, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Tuto_Dialog_2', '', '');
+INSERT INTO "Localication" VALUES ('Tuto_Dialog_2', 'Their chief! Drag the knight onto him.', 'Their chief! Drag the knight onto him.', 'Their chief! Drag the knight onto him.', 'Their chief! Drag the knight onto him.', 'Their chief! Drag the knight onto him.');
+INSERT INTO "EventBase" VALUES (130010003, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Tuto_Dialog_3', '', '');
+INSERT INTO "Localication" VALUES ('Tuto_Dialog_3', 'He gathers his strength. Get out of the way!', 'He gathers his strength. Get out of the way!', 'He gathers his strength. Get out of the way!', 'He gathers his strength. Get out of the way!', 'He gathers his strength. Get out of the way!');
+INSERT INTO "EventBase" VALUES (130010004, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Tuto_Dialog_4', '', '');
+INSERT INTO "Localication" VALUES ('Tuto_Dialog_4', 'The road is clear. Well fought.', 'The road is clear. Well fought.', 'The road is clear. Well fought.', 'The road is clear. Well fought.', 'The road is clear. Well fought.');
