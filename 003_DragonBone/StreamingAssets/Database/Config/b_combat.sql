@@ -22,3 +22,6 @@ INSERT INTO "Lua" VALUES (5, 'Strike', 'Skill', 'Damage', '50');
 INSERT INTO "Lua" VALUES (100, 'Slash', 'Skill', 'Slash', '');
 -- How an actor's running command meets a new one (ActorUtility.GetResult): a skill's result ends its preparation.
 INSERT INTO "ActionEventFormula" VALUES (1, 'Actor_Action_Prepare_Skill', 'Actor_Action_Play_Skill', 'Clean_Current');
+-- The first story level's opening line (its Begin trigger names it), on the talk panel with the Knight speaking.
+INSERT INTO "EventBase" VALUES (130000101, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Level_Dialog_1', '', '');
+INSERT INTO "Localication" VALUES ('Level_Dialog_1', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!');
