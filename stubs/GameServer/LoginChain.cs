@@ -112,15 +112,6 @@ namespace GameServer
                 list.list.AddRange(session.Player.Heroes);
                 return Server.Reply(list);
             });
-            s.Register(NetProtocol.CP_GET_TEAM, (body, session) =>
-            {
-                if (session.Player == null)
-                    return Server.Error(Failed);
-                GetTeam_Request req = Server.Read<GetTeam_Request>(body);
-                Team_Response team;
-                session.Player.Teams.TryGetValue(req.type, out team);
-                return Server.Reply(team ?? new Team_Response());
-            });
             s.Register(NetProtocol.CP_SET_NEWBIES, (body, session) =>
             {
                 if (session.Player == null || session.Player.Role == null)

@@ -12,14 +12,11 @@ namespace GameServer
     public partial class Player
     {
         public EmailList_Response Mails = new EmailList_Response();
-        public SignList Sign = new SignList();
         public ActivityList Activities = new ActivityList();
         public ActivityInfo_Response NewActivity = new ActivityInfo_Response();
-        public TowerList_Response Towers = new TowerList_Response();
         public RoleGuild_Response Guild = new RoleGuild_Response();
         /// <summary>The hero shop entries unlocked, as the client reads them ("3,7,12").</summary>
         public HeroLock_Data HeroLock = new HeroLock_Data();
-        public DailyTask Daily = new DailyTask();
         public BlessingList Blessings = new BlessingList();
         public RoleAvatarList Avatars = new RoleAvatarList();
         public AchieveList Achieves = new AchieveList();
@@ -29,9 +26,7 @@ namespace GameServer
 
     public partial class World
     {
-        public WorldBossInfo Boss = new WorldBossInfo();
         public BillboardList Billboard = new BillboardList();
-        public ChatRecord_List Chat = new ChatRecord_List();
         /// <summary>Seconds to the next energy point (the EnergyRecover setting of the shipped config data).</summary>
         public int EnergyRecover = 360;
     }
@@ -52,36 +47,11 @@ namespace GameServer
         public static void Register(Server s)
         {
             World w = s.World;
-            Load(s, NetProtocol.CP_LOAD_EMAIL, p => p.Mails);
-            Load(s, NetProtocol.CP_LOAD_PFMDATA, p => p.Purchases);
-            Load(s, NetProtocol.CP_LOAD_SIGN, p => p.Sign);
             Load(s, NetProtocol.CP_LOAD_ACTIVITIES, p => p.Activities);
             Load(s, NetProtocol.CP_LOAD_NEW_ACTIVITY, p => p.NewActivity);
-            Load(s, NetProtocol.CP_GET_TOWERS, p => p.Towers);
             Load(s, NetProtocol.CP_LOAD_ROLEGUILD, p => p.Guild);
             Load(s, NetProtocol.CP_LOAD_HEROLOCK, p => p.HeroLock);
-            Load(s, NetProtocol.CP_LOAD_DAILY, p => p.Daily);
-            Load(s, NetProtocol.CP_LOAD_BLESSING, p => p.Blessings);
             Load(s, NetProtocol.CP_ROLE_LOAD_AVATAR, p => p.Avatars);
-            Load(s, NetProtocol.CP_LOAD_ACHIEVES, p => p.Achieves);
-            Load(s, NetProtocol.CP_LOAD_WORLDBOSS, p => w.Boss);
-            Load(s, NetProtocol.CP_LOAD_BILLBOARD, p => w.Billboard);
-            Load(s, NetProtocol.CP_LOAD_TALK, p => w.Chat);
-            // The quests the menu takes on entry (the daily ones left) join the role's taken quests.
-            s.Register(NetProtocol.CP_TAKE_TASK, (body, session) =>
-            {
-                if (session.Player == null || session.Player.Role == null)
-                    return Server.Error(LoginChain.Failed);
-                foreach (TaskIdx idx in Server.Read<TaskIdxList>(body).list)
-                {
-                    if (session.Player.Tasks.tasks.Exists(t => t.taskidx == idx.taskid))
-                        continue;
-                    Task task = new Task();
-                    task.taskidx = idx.taskid;
-                    session.Player.Tasks.tasks.Add(task);
-                }
-                return Server.Reply(null);
-            });
             // The energy in the bag, and the time to its next point.
             Load(s, NetProtocol.CP_UPDATE_ENERGY, p =>
             {
@@ -104,12 +74,6 @@ namespace GameServer
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
                 return Server.Reply(session.Player.Tasks);
-            });
-            s.Register(NetProtocol.CP_LOAD_PROGRD, (body, session) =>
-            {
-                if (session.Player == null)
-                    return Server.Error(LoginChain.Failed);
-                return Server.Reply(session.Player.Arcade);
             });
             // A login on a new day counts a day in a row when the last was yesterday, else starts again at one.
             s.Register(NetProtocol.CP_LOAD_ACHIEVEDETAIL, (body, session) =>
