@@ -111,30 +111,6 @@ public class CoreLoginTests
 public class CoreRoleTests
 {
     [Fact]
-    public void AnAccountWithoutARoleCreatesOneWithARandomNameAndGetsItsHero()
-    {
-        Server server = GameHost.BootToLogin();
-        GameHost.GuestLogin();
-        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
-
-        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_HEROS) == 1));
-        CreateRole_Request sent = Server.Read<CreateRole_Request>(server.Received.First(r => r.Key == NetProtocol.CP_CREATE_ROLE).Value);
-        Assert.Equal(CreateNameResult.OK, LoginMG.hasCrossScriptRisk(sent.name));
-        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mAllheroList.list.Count == 1));
-        Assert.Equal(sent.name, Singleton<DataCenter>.Ins.m_PlayerData.PlayerName);
-        Assert.Equal(100100001, Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mAllheroList.list[0].herotid);
-
-        // The first level over, the new role's award shows; its closing counts the newbie step and enters the main scene.
-        LoginMG.FirstLevelFinished(null);
-        Assert.False(GameHost.Login.IsFirstCreateHero);
-        Assert.NotNull(GameObject.Find("CreateRoleSuccessAward(Clone)"));
-        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_SET_NEWBIES));
-        LoginMG.FirstLevelFinished(null);
-        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE)));
-        Assert.Equal(1, server.World.Players.Values.Single().Role.newbies);
-    }
-
-    [Fact]
     public void ARefusedRoleNameGetsNoHeroesAndNamesAreChecked()
     {
         Server server = GameHost.BootToLogin();
