@@ -22,6 +22,20 @@ static class CoreJobs
         Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, ok, cancel) => shown.Add(id));
         return shown;
     }
+
+    /// <summary>The texts of the message boxes shown (under MsgPanelScript's popup root), the oldest first.</summary>
+    public static string[] Boxes()
+    {
+        return GameObject.Find("MsgPanel/PopupRoot").GetComponentsInChildren<MsgPopBoxPanelScript>().Select(b => b.textLabel.text).ToArray();
+    }
+
+    /// <summary>Taps a button of the oldest message box shown, and lets it close.</summary>
+    public static void TapBox(int button)
+    {
+        MsgPopBoxPanelScript box = GameObject.Find("MsgPanel/PopupRoot").GetComponentsInChildren<MsgPopBoxPanelScript>()[0];
+        UICamera.Click(button == 1 ? box.button1 : box.button2);
+        GameHost.Frames(() => false, 1);
+    }
 }
 
 /// <summary>F1: guest and account login, registration, server list and selection.</summary>
@@ -179,31 +193,34 @@ public class CoreUiTests
     public void AlertsWaitForAScreenThatAllowsThemAndForTheOneShownToClose()
     {
         GameHost.BootToLogin();
-        List<int> shown = CoreJobs.ListenAlerts();
         AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
+        const string gold = "Msg_NoGold", net = "Msg_NetError";
 
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
-        Assert.Equal(new[] { 210000084 }, shown);
+        Assert.Equal(new[] { gold }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
+        Assert.Empty(CoreJobs.Boxes());
 
         // One second-kind alert at a time: the next waits for the one shown to close.
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210100121));
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000084));
-        Assert.Equal(new[] { 210000084, 210100121 }, shown);
-        alerts.CloseSecondAlert();
-        Assert.Equal(new[] { 210000084, 210100121, 210000084 }, shown);
+        Assert.Equal(new[] { net }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
+        Assert.Equal(new[] { gold }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
 
         // The login screen allows no second-proviso alert: it waits until a screen that does is announced.
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoTwoAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgFristAlert, new CombatEventData(210100121));
         GameHost.Frames(() => false, 5);
-        Assert.Equal(3, shown.Count);
+        Assert.Empty(CoreJobs.Boxes());
         EventMG.SysEvent.PostEvent(SysEventType.UISys_EnableUI, PanelType.MainScene, null, EventHandleType.InUpdate);
-        Assert.True(GameHost.Frames(() => shown.Count == 4, 200));
+        Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { net }), 200));
+        CoreJobs.TapBox(1);
 
         // After a logout alert nothing else is shown.
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoLogoutAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000043));
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
-        Assert.Equal(210000043, shown.Last());
-        Assert.Equal(5, shown.Count);
+        Assert.Equal(new[] { "You will be logged out." }, CoreJobs.Boxes());
     }
 
     [Fact]

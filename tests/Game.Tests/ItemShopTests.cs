@@ -102,6 +102,8 @@ namespace ItemShop
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
             Assert.Equal(50, Gold);
+            Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
+            CoreJobs.TapBox(2);
         }
 
         /// <summary>
@@ -119,10 +121,6 @@ namespace ItemShop
                 s.World.CreateRole(s.World.Add("other", ""), "Taken");
             });
             Menu();
-            List<int> shown = new List<int>();
-            MsgPanelBoxDelegate ok = null;
-            Singleton<NotificationMG>.Ins.AddListener<int, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message, (id, yes, no) => shown.Add(id));
-            Singleton<NotificationMG>.Ins.AddListener<CombatEventData, MsgPanelBoxDelegate, MsgPanelBoxDelegate>(AllEvent.Popup_One_Message_With_CombatEventData, (data, yes, no) => ok = yes);
             Tap("MainScene(Clone)/TopLeft/CropsBtn");
             Tap("MercenaryInfoPanel(Clone)/ReheadBtn");
             Assert.Equal("Oldhand", Label("MercenaryInfoPanel(Clone)/MerName").text);
@@ -144,19 +142,20 @@ namespace ItemShop
 
             Tap("MercenaryInfoPanel(Clone)/RenameBtn");
             Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
-            Assert.Contains(210000028, shown);
+            Assert.Equal(new[] { "Enter a name." }, CoreJobs.Boxes());
+            CoreJobs.TapBox(1);
 
             foreach (string name in new[] { "Taken", "Newname" })
             {
-                ok = null;
                 GameObject.Find("ChangeRoleNamePanel(Clone)/NewName").GetComponent<UIInput>().text = name;
                 GameHost.Tap("ChangeRoleNamePanel(Clone)/ChangeNameBtn");
-                // The confirm box's OK (MsgPopBoxPanelScript.OnButton1Clicked, then its OnDestroy).
-                Assert.True(GameHost.Frames(() => ok != null));
-                ok();
-                BaseMonoMG<AlertMsgData>.Ins.CloseSecondAlert();
+                Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Rename the role to " + name + "?" })));
+                CoreJobs.TapBox(1);
                 if (name == "Taken")
-                    Assert.True(GameHost.Frames(() => shown.Contains(210000027), 3000));
+                {
+                    Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "That name is taken." }), 3000));
+                    CoreJobs.TapBox(1);
+                }
             }
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE), 3000));
             Assert.Equal("Newname", role.Role.rolename);

@@ -128,6 +128,8 @@ public class SocialQuestTests
         TapLive("FriendPanel(Clone)/SearchBtn");
         GameHost.Settle(server);
         Assert.Null(GameObject.Find(added));
+        Assert.Equal(new[] { "No role has that name." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Brina";
         TapLive("FriendPanel(Clone)/SearchBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(added + "/Name") != null && GameObject.Find(added + "/Name").GetComponent<UILabel>().text == "Brina"));
