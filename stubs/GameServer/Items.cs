@@ -40,6 +40,12 @@ namespace GameServer
     {
         readonly Random m_Dice = new Random();
 
+        /// <summary>A throw of the dice: 0 to <paramref name="sides"/> - 1.</summary>
+        public int Dice(int sides)
+        {
+            return m_Dice.Next(sides);
+        }
+
         /// <summary>
         /// What an ItemDrop row drops once: each of its ten items at its rate in a hundred, DropNum to DropNumMax of it,
         /// added to the bag and to <paramref name="found"/>.
@@ -126,6 +132,22 @@ namespace GameServer
             }
             p.Arcade.score += change;
             return p.Arcade.score;
+        }
+
+        /// <summary>What hole <paramref name="hole"/> (from 1) of a piece holds: 0 empty, else the gem's template.</summary>
+        static int Hole(ItemData_Response equip, int hole)
+        {
+            return hole == 1 ? equip.hole_1 : hole == 2 ? equip.hole_2 : equip.hole_3;
+        }
+
+        static void SetHole(ItemData_Response equip, int hole, int gem)
+        {
+            if (hole == 1)
+                equip.hole_1 = gem;
+            else if (hole == 2)
+                equip.hole_2 = gem;
+            else
+                equip.hole_3 = gem;
         }
 
         public static void Register(Server s)
@@ -295,6 +317,84 @@ namespace GameServer
                 if (found.list.Count == 0)
                     return Server.Error(EmptyMine);
                 return Server.Reply(found);
+            });
+            // F7, EquipSynthesisLogic: five unworn pieces of equipment (types 1-5, quality below 4) make one. Their
+            // qualities weigh 1, 5 or 15 each; the Equip row 230000000 + weight gives the gold and the chances of the
+            // made piece's quality, which is an equipment row of that quality. The reply is the made piece.
+            s.Register(NetProtocol.CP_MAKE_EQUIP, (body, session) =>
+            {
+                Player p = session.Player;
+                MakeEquip_Request req = Server.Read<MakeEquip_Request>(body);
+                List<ItemData_Response> used = new List<ItemData_Response>();
+                int weight = 0;
+                foreach (int idx in new int[] { req.itemidx_1, req.itemidx_2, req.itemidx_3, req.itemidx_4, req.itemidx_5 })
+                {
+                    ItemData_Response item = p == null ? null : p.Item(idx);
+                    int type = item == null ? 0 : Config("Item", "ID", item.templateidx, "Type");
+                    int quality = item == null ? 0 : Config("Item", "ID", item.templateidx, "Quality");
+                    if (item == null || used.Contains(item) || item.herotid != 0 || type < 1 || type > 5 || quality < 1 || quality > 3)
+                        return Server.Error(LoginChain.Failed);
+                    used.Add(item);
+                    weight += quality == 1 ? 1 : quality == 2 ? 5 : 15;
+                }
+                int row = 230000000 + weight;
+                int gold = Config("Equip", "ID", row, "CombineGold");
+                if (Config("Equip", "ID", row, "ID") == 0 || p.Count(Gold) < gold)
+                    return Server.Error(LoginChain.Failed);
+                int roll = w.Dice(100), made = 0;
+                for (int q = 1; q <= 4 && made == 0; q++)
+                {
+                    roll -= Config("Equip", "ID", row, "OutQuaRate" + q);
+                    if (roll < 0)
+                        made = GameServer.Config.Int("SELECT \"ID\" FROM \"Item\" WHERE \"Type\" BETWEEN 1 AND 5 AND \"Quality\" = $0 ORDER BY random() LIMIT 1", q);
+                }
+                if (made == 0)
+                    return Server.Error(LoginChain.Failed);
+                foreach (ItemData_Response item in used)
+                    w.Take(p, item, 1);
+                w.Pay(p, Gold, -gold);
+                return Server.Reply(w.AddItem(p, made, 1, 0));
+            });
+            // F8, JewelMountingLogic.SendGemMountingRequest: a gem of the bag (gemidx) into an empty hole (holeid from 1)
+            // of a piece whose Item row has that hole, when the gem's SetType names the piece's type and no gem of the
+            // same attribute sits in it. The hole holds the gem's template, as the client's _hole does.
+            s.Register(NetProtocol.CP_EQUIP_GEM, (body, session) =>
+            {
+                Player p = session.Player;
+                EquipGem_Request req = Server.Read<EquipGem_Request>(body);
+                ItemData_Response equip = p == null ? null : p.Item(req.equipidx);
+                ItemData_Response gem = p == null ? null : p.Item(req.gemidx);
+                if (equip == null || gem == null || gem.herotid != 0 || req.holeid < 1 || req.holeid > 3
+                    || Config("Item", "ID", equip.templateidx, "Hole" + req.holeid) == 0 || Hole(equip, req.holeid) != 0)
+                    return Server.Error(LoginChain.Failed);
+                string fits = Convert.ToString(GameServer.Config.Row("Item", gem.templateidx)["SetType"]);
+                if (Array.IndexOf(fits.Split(','), Config("Item", "ID", equip.templateidx, "Type").ToString()) < 0)
+                    return Server.Error(LoginChain.Failed);
+                for (int h = 1; h <= 3; h++)
+                {
+                    if (Hole(equip, h) > 0 && Config("Item", "ID", Hole(equip, h), "BasicAttribute") == Config("Item", "ID", gem.templateidx, "BasicAttribute"))
+                        return Server.Error(LoginChain.Failed);
+                }
+                SetHole(equip, req.holeid, gem.templateidx);
+                w.Take(p, gem, 1);
+                return Server.Reply(null);
+            });
+            // F8, JewelMountingLogic.SendGemUnMountingRequest: the gem of a hole (holeid from 1) comes back into the bag
+            // for twice its SellPrice in gold, less the role's VIP row's Removestones percent; the reply is the gem given.
+            s.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) =>
+            {
+                Player p = session.Player;
+                EquipGem_Request req = Server.Read<EquipGem_Request>(body);
+                ItemData_Response equip = p == null ? null : p.Item(req.equipidx);
+                if (equip == null || p.Role == null || req.holeid < 1 || req.holeid > 3 || Hole(equip, req.holeid) <= 0)
+                    return Server.Error(LoginChain.Failed);
+                int gem = Hole(equip, req.holeid);
+                int cost = (int)(Config("Item", "ID", gem, "SellPrice") * 2 * ((100 - Config("Vip", "ID", 320000000 + p.Role.viplevel, "Removestones")) / 100f));
+                if (p.Count(Gold) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, Gold, -cost);
+                SetHole(equip, req.holeid, 0);
+                return Server.Reply(w.Give(p, gem, 1));
             });
             // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
             // allow; the reply is the made item with the count made, which the client takes the costs by.

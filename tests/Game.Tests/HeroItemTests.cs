@@ -69,28 +69,6 @@ namespace HeroItem
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
-    /// <summary>F6 equipment worn, F10 hero attributes: the bag's records name the hero that wears them.</summary>
-    [Collection("Engine")]
-    public class EquipTests
-    {
-        /// <summary>F7 synthesis: five items go in (EquipSynthesisLogic), the made equipment comes back into the bag.</summary>
-        [Fact]
-        public void SynthesisReplyPutsTheMadeEquipmentInTheBag()
-        {
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(2001, 5));
-            ItemData_Response made = HeroItemHost.Item(1002, 1);
-            made.itemidx = 77;
-            server.Register(NetProtocol.CP_MAKE_EQUIP, (body, session) => Server.Reply(made));
-
-            MakeEquip_Request req = new MakeEquip_Request();
-            req.itemidx_1 = req.itemidx_2 = req.itemidx_3 = req.itemidx_4 = req.itemidx_5 = 2001;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<MakeEquip_Request>(NetProtocol.CP_MAKE_EQUIP, req);
-
-            GameHost.Sent<MakeEquip_Request>(server, NetProtocol.CP_MAKE_EQUIP);
-            Assert.Equal(1002, HeroItemHost.Bag[77]._ConfigId);
-        }
-    }
-
     /// <summary>F10 roster: the menu's hero button opens the roster; a hero in it opens the hero panel with its attributes.</summary>
     [Collection("Engine")]
     public class HeroRosterTests
@@ -338,31 +316,6 @@ namespace HeroItem
             Assert.NotNull(player.FindHero(100100005));
             Assert.Equal(0, player.Owned(6101));
             Assert.True(GameHost.Frames(() => TransferDetailLogic.s_RoleData._ConfigId == 100100005, 300));
-        }
-    }
-
-    /// <summary>F8 jewels: a gem taken out of its equipment (JewelMountingLogic, holes counted from 1) comes back into the bag.</summary>
-    [Collection("Engine")]
-    public class JewelTests
-    {
-        [Fact]
-        public void UnmountedGemComesBackIntoTheBagAndARefusalKeepsTheBag()
-        {
-            ushort errno = 0;
-            Server server = HeroItemHost.LogIn(HeroItemHost.Item(1001, 1, HeroItemHost.Hero));
-            server.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) => errno == 0 ? Server.Reply(HeroItemHost.Item(3001, 1)) : Server.Error(errno));
-
-            EquipGem_Request req = new EquipGem_Request();
-            req.equipidx = 1001;
-            req.holeid = 1;
-            errno = 5;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
-            GameHost.Sent<EquipGem_Request>(server, NetProtocol.CP_UNEQUIP_GEM);
-            Assert.False(HeroItemHost.Bag.ContainsKey(3001));
-
-            errno = 0;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
-            Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 3000));
         }
     }
 }

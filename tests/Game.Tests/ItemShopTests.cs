@@ -181,5 +181,73 @@ namespace ItemShop
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
         }
+        static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
+
+        /// <summary>
+        /// F7 synthesis: five swords of quality 1 go in as EquipSynthesisLogic sends them; the stand-in makes a piece of
+        /// quality 2 for the Equip row's 50 gold, which comes into the client's bag. A second try, the swords gone, is
+        /// refused and the bag keeps the made piece alone.
+        /// </summary>
+        [Fact]
+        public void F7_SynthesisMakesAPieceOfFiveAndTakesThem()
+        {
+            GameServer.Player role = null;
+            List<int> swords = new List<int>();
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Gold, 60);
+                for (int i = 0; i < 5; i++)
+                    swords.Add(s.World.AddItem(p, 1001, 1, 0).itemidx);
+            });
+            Menu();
+            Assert.True(GameHost.Frames(() => swords.TrueForAll(Bag.ContainsKey), 3000));
+            Cmd.MakeEquip_Request req = new Cmd.MakeEquip_Request();
+            req.itemidx_1 = swords[0]; req.itemidx_2 = swords[1]; req.itemidx_3 = swords[2]; req.itemidx_4 = swords[3]; req.itemidx_5 = swords[4];
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
+            Assert.True(GameHost.Frames(() => Bag.Values.Any(i => i._ConfigId == 1006), 3000));
+            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.DoesNotContain(role.Items, i => i.templateidx == 1001 && i.herotid == 0);
+
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_MAKE_EQUIP));
+            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.Single(role.Items, i => i.templateidx == 1006);
+        }
+
+        /// <summary>
+        /// F8 jewels: a sapphire goes into the helm's first hole (holes counted from 1); taken out again for twice its
+        /// sell price it comes back into the bag; a hole the helm has not (the third) is refused and keeps the bag.
+        /// </summary>
+        [Fact]
+        public void F8_GemMountedAndUnmountedForGoldAndAHoleTheHelmHasNotRefused()
+        {
+            GameServer.Player role = null;
+            int helm = 0;
+            GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Gold, 30);
+                s.World.AddItem(p, 3002, 2, 0);
+                helm = s.World.AddItem(p, 1005, 1, 0).itemidx;
+            });
+            Menu();
+            Cmd.EquipGem_Request req = new Cmd.EquipGem_Request();
+            req.equipidx = helm;
+            req.holeid = 3;
+            req.gemidx = 3002;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
+            req.holeid = 1;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
+            Assert.True(GameHost.Frames(() => role.Count(3002) == 1, 3000));
+            Assert.Equal(3002, role.Item(helm).hole_1);
+            Assert.Equal(0, role.Item(helm).hole_3);
+
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_UNEQUIP_GEM, req);
+            Assert.True(GameHost.Frames(() => role.Item(helm).hole_1 == 0, 3000));
+            Assert.Equal(2, role.Count(3002));
+            Assert.Equal(20, role.Count(Items.Gold));
+        }
     }
 }
