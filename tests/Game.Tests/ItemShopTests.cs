@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Cmd;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -217,37 +218,48 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F8 jewels: a sapphire goes into the helm's first hole (holes counted from 1); taken out again for twice its
-        /// sell price it comes back into the bag; a hole the helm has not (the third) is refused and keeps the bag.
+        /// F8 jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
+        /// first hole shows its sapphire; the gem dropped on the bag (as BagItemSolt.OnDrop starts it) is confirmed and
+        /// comes back into the bag for twice its sell price. A gem put into a hole the blade has not is refused.
         /// </summary>
         [Fact]
-        public void F8_GemMountedAndUnmountedForGoldAndAHoleTheHelmHasNotRefused()
+        public void F8_BlacksmithPanelShowsTheGemAndUnmountsItIntoTheBag()
         {
             GameServer.Player role = null;
-            int helm = 0;
+            int blade = 0;
             GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
                 s.World.Pay(p, Items.Gold, 30);
-                s.World.AddItem(p, 3002, 2, 0);
-                helm = s.World.AddItem(p, 1005, 1, 0).itemidx;
+                p.Items.RemoveAll(i => i.herotid != 0);
+                ItemData_Response worn = s.World.AddItem(p, 1006, 1, p.Heroes[0].herotid);
+                worn.hole_1 = 3002;
+                blade = worn.itemidx;
             });
             Menu();
+            Tap("MainScene(Clone)/Scene/RongLu");
+            const string hero = "HeroItem(Clone)0/HeroItemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero) != null, 3000));
+            GameHost.Tap(hero);
+            const string hole = "BlacksmithRolePanel(Clone)/RightArea/JewelMounting/GemSlotArea/GemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hole) != null && GameObject.Find(hole).GetComponent<ClickableSlotLogic>().ItemConfigId == 3002, 3000));
+
+            Singleton<NotificationMG>.Ins.Broadcast<ClickableSlotLogic>(AllEvent.Gem_UnMounting_Start, GameObject.Find(hole).GetComponent<ClickableSlotLogic>());
+            Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(3002), 3000));
+            Assert.Equal(0, role.Item(blade).hole_1);
+            Assert.Equal(1, role.Count(3002));
+            Assert.Equal(20, role.Count(Items.Gold));
+            Assert.False(GameObject.Find(hole).GetComponent<ClickableSlotLogic>().HasItem());
+
             Cmd.EquipGem_Request req = new Cmd.EquipGem_Request();
-            req.equipidx = helm;
-            req.holeid = 3;
+            req.equipidx = blade;
+            req.holeid = 2;
             req.gemidx = 3002;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
-            req.holeid = 1;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
-            Assert.True(GameHost.Frames(() => role.Count(3002) == 1, 3000));
-            Assert.Equal(3002, role.Item(helm).hole_1);
-            Assert.Equal(0, role.Item(helm).hole_3);
-
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_UNEQUIP_GEM, req);
-            Assert.True(GameHost.Frames(() => role.Item(helm).hole_1 == 0, 3000));
-            Assert.Equal(2, role.Count(3002));
-            Assert.Equal(20, role.Count(Items.Gold));
+            GameHost.Frames(() => false, 30);
+            Assert.Equal(1, role.Count(3002));
+            Assert.Equal(0, role.Item(blade).hole_2);
         }
     }
 }
