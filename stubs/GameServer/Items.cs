@@ -355,6 +355,63 @@ namespace GameServer
                 w.Pay(p, Gold, -gold);
                 return Server.Reply(w.AddItem(p, made, 1, 0));
             });
+            // F7, EquipForgeLogic.AskForEquipForge: an EquipmentCreate row forged into its item. Each material the bag lacks
+            // is paid in tokens at the first Shop row's price of that item, the gold (Number4) the purse lacks at a token a
+            // thousand, all as the client's CalculateNeededGem counts it; the reply is the forged piece in a list.
+            s.Register(NetProtocol.CP_EQUIP_CREATE, (body, session) =>
+            {
+                Player p = session.Player;
+                int row = Server.Read<EquipCreate_Request>(body).templateidx;
+                int made = Config("EquipmentCreate", "ID", row, "ItemID");
+                if (p == null || made == 0)
+                    return Server.Error(LoginChain.Failed);
+                int tokens = 0;
+                for (int i = 1; i <= 3; i++)
+                {
+                    int material = Config("EquipmentCreate", "ID", row, "Material" + i);
+                    int need = Config("EquipmentCreate", "ID", row, "Number" + i);
+                    if (material != 0 && need > p.Count(material))
+                        tokens += (need - p.Count(material)) * GameServer.Config.Int("SELECT \"Price\" FROM \"Shop\" WHERE \"ItemID\" = $0", material);
+                }
+                int gold = Config("EquipmentCreate", "ID", row, "Number4");
+                if (p.Count(Gold) < gold)
+                    tokens += (int)Math.Ceiling((gold - p.Count(Gold)) / 1000.0);
+                if (p.Count(Token) < tokens)
+                    return Server.Error(LoginChain.Failed);
+                for (int i = 1; i <= 3; i++)
+                {
+                    int material = Config("EquipmentCreate", "ID", row, "Material" + i);
+                    if (material != 0 && p.Count(material) > 0)
+                        w.Take(p, p.Stack(material), Math.Min(p.Count(material), Config("EquipmentCreate", "ID", row, "Number" + i)));
+                }
+                w.Pay(p, Gold, -Math.Min(gold, p.Count(Gold)));
+                w.Pay(p, Token, -tokens);
+                ItemList_Response forged = new ItemList_Response();
+                forged.list.Add(w.AddItem(p, made, 1, 0));
+                return Server.Reply(forged);
+            });
+            // F7, EquipBreakDownLogic: an unworn piece with no gem breaks into the materials of its Equipmentbreakdown
+            // row ((3500 + quality) * 100000 + its level's tier of ten), given in the reply's list.
+            s.Register(NetProtocol.CP_EQUIP_BREAK, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemData_Response item = p == null ? null : p.Item(Server.Read<EquipBreak_Request>(body).itemidx);
+                if (item == null || item.herotid != 0 || item.hole_1 > 0 || item.hole_2 > 0 || item.hole_3 > 0)
+                    return Server.Error(LoginChain.Failed);
+                int row = (3500 + Config("Item", "ID", item.templateidx, "Quality")) * 100000 + Config("Item", "ID", item.templateidx, "Level") / 10 + 1;
+                if (Config("Equipmentbreakdown", "ID", row, "ID") == 0)
+                    return Server.Error(LoginChain.Failed);
+                w.Take(p, item, 1);
+                ItemList_Response got = new ItemList_Response();
+                for (int i = 1; i <= 3; i++)
+                {
+                    int material = Config("Equipmentbreakdown", "ID", row, "Material" + i);
+                    int num = Config("Equipmentbreakdown", "ID", row, "Number" + i);
+                    if (material != 0 && num > 0)
+                        got.list.Add(w.Give(p, material, num));
+                }
+                return Server.Reply(got);
+            });
             // F8, JewelMountingLogic.SendGemMountingRequest: a gem of the bag (gemidx) into an empty hole (holeid from 1)
             // of a piece whose Item row has that hole, when the gem's SetType names the piece's type and no gem of the
             // same attribute sits in it. The hole holds the gem's template, as the client's _hole does.

@@ -6,3 +6,5 @@ INSERT INTO "Item" VALUES (1006, 'Item_Name_1006', '', 'Item', 'Blade', 0, '1', 
 INSERT INTO "Item" VALUES (3002, 'Item_Name_3002', '', 'Item', 'Sapphire', 0, '', 6, 0, 3, 1, 2, 1, 5, 1, 0, 2, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '1,2,3,4,5', '', 0, 0, 7);
 -- The question before a gem is taken out of its hole for its price (JewelMountingLogic.OnGemRemove).
 INSERT INTO "Message" VALUES (210000014, 1, 3, '', '', 'OK', 'Cancel', 0, 'Msg_GemRemove');
+-- A quality-1 piece of levels 0-9 breaks into two ores (EquipBreakDownLogic's row (3500 + quality) * 100000 + tier).
+INSERT INTO "Equipmentbreakdown" VALUES (350100001, 1, 2001, 2, 0, 0, 0, 0);
