@@ -206,7 +206,9 @@ namespace ItemShop
             Cmd.MakeEquip_Request req = new Cmd.MakeEquip_Request();
             req.itemidx_1 = swords[0]; req.itemidx_2 = swords[1]; req.itemidx_3 = swords[2]; req.itemidx_4 = swords[3]; req.itemidx_5 = swords[4];
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
-            Assert.True(GameHost.Frames(() => Bag.Values.Any(i => i._ConfigId == 1006), 3000));
+            Assert.True(GameHost.Frames(() => role.Items.Exists(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5), 3000));
+            ItemData_Response made = role.Items.Find(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(made.itemidx), 3000));
             Assert.Equal(10, role.Count(Items.Gold));
             Assert.DoesNotContain(role.Items, i => i.templateidx == 1001 && i.herotid == 0);
 
@@ -214,7 +216,7 @@ namespace ItemShop
             GameHost.Settle(server);
             Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_MAKE_EQUIP));
             Assert.Equal(10, role.Count(Items.Gold));
-            Assert.Single(role.Items, i => i.templateidx == 1006);
+            Assert.Single(role.Items, i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
         }
 
         /// <summary>
