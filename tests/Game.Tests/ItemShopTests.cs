@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Cmd;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -179,6 +180,87 @@ namespace ItemShop
             Assert.Equal(10, role.Mine.element);
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
+        }
+        static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
+
+        /// <summary>
+        /// F7 synthesis: five swords of quality 1 go in as EquipSynthesisLogic sends them; the stand-in makes a piece of
+        /// quality 2 for the Equip row's 50 gold, which comes into the client's bag. A second try, the swords gone, is
+        /// refused and the bag keeps the made piece alone.
+        /// </summary>
+        [Fact]
+        public void F7_SynthesisMakesAPieceOfFiveAndTakesThem()
+        {
+            GameServer.Player role = null;
+            List<int> swords = new List<int>();
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Gold, 60);
+                for (int i = 0; i < 5; i++)
+                    swords.Add(s.World.AddItem(p, 1001, 1, 0).itemidx);
+            });
+            Menu();
+            Assert.True(GameHost.Frames(() => swords.TrueForAll(Bag.ContainsKey), 3000));
+            Cmd.MakeEquip_Request req = new Cmd.MakeEquip_Request();
+            req.itemidx_1 = swords[0]; req.itemidx_2 = swords[1]; req.itemidx_3 = swords[2]; req.itemidx_4 = swords[3]; req.itemidx_5 = swords[4];
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
+            Assert.True(GameHost.Frames(() => role.Items.Exists(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5), 3000));
+            ItemData_Response made = role.Items.Find(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(made.itemidx), 3000));
+            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.DoesNotContain(role.Items, i => i.templateidx == 1001 && i.herotid == 0);
+
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_MAKE_EQUIP));
+            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.Single(role.Items, i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
+        }
+
+        /// <summary>
+        /// F8 jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
+        /// first hole shows its sapphire; the gem dropped on the bag (as BagItemSolt.OnDrop starts it) is confirmed and
+        /// comes back into the bag for twice its sell price. A gem put into a hole the blade has not is refused.
+        /// </summary>
+        [Fact]
+        public void F8_BlacksmithPanelShowsTheGemAndUnmountsItIntoTheBag()
+        {
+            GameServer.Player role = null;
+            int blade = 0;
+            GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Gold, 30);
+                p.Items.RemoveAll(i => i.herotid != 0);
+                ItemData_Response worn = s.World.AddItem(p, 1006, 1, p.Heroes[0].herotid);
+                worn.hole_1 = 3002;
+                blade = worn.itemidx;
+            });
+            Menu();
+            Tap("MainScene(Clone)/Scene/RongLu");
+            const string hero = "HeroItem(Clone)0/HeroItemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero) != null, 3000));
+            GameHost.Tap(hero);
+            const string hole = "BlacksmithRolePanel(Clone)/RightArea/JewelMounting/GemSlotArea/GemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hole) != null && GameObject.Find(hole).GetComponent<ClickableSlotLogic>().ItemConfigId == 3002, 3000));
+
+            Singleton<NotificationMG>.Ins.Broadcast<ClickableSlotLogic>(AllEvent.Gem_UnMounting_Start, GameObject.Find(hole).GetComponent<ClickableSlotLogic>());
+            Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(3002), 3000));
+            Assert.Equal(0, role.Item(blade).hole_1);
+            Assert.Equal(1, role.Count(3002));
+            Assert.Equal(20, role.Count(Items.Gold));
+            Assert.False(GameObject.Find(hole).GetComponent<ClickableSlotLogic>().HasItem());
+
+            Cmd.EquipGem_Request req = new Cmd.EquipGem_Request();
+            req.equipidx = blade;
+            req.holeid = 2;
+            req.gemidx = 3002;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
+            GameHost.Frames(() => false, 30);
+            Assert.Equal(1, role.Count(3002));
+            Assert.Equal(0, role.Item(blade).hole_2);
         }
     }
 }
