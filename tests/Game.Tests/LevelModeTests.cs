@@ -11,10 +11,11 @@ using Xunit;
 /// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
 public static class LevelModeTests
 {
-    /// <summary>Taps a button once its panel has started (its click listener set).</summary>
+    /// <summary>Taps a button once its panel has started (its click listener set, its collider on).</summary>
     static void TapLive(string path)
     {
-        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null), path);
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null
+            && (GameObject.Find(path).collider == null || GameObject.Find(path).collider.enabled)), path);
         GameHost.Tap(path);
     }
 
@@ -155,8 +156,9 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // The line-up's start enters the boss's level; the fight's end reports its damage, paid in gold.
-            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
+            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight's end reports its damage, paid in gold.
+            GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
+            TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
             GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
