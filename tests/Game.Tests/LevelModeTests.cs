@@ -184,9 +184,12 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
                 && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
-            // The fight asks for the ladder team first; the line-up editor comes next.
+            // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
             TapLive("ChallengePanel(Clone)/ChallengeBtn");
             Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
+            TapLive("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(4, me.Ladder.count);
         }
     }
 
