@@ -100,13 +100,13 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
                 && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
-            // The first maze opens on its three levels, with their energy; the second level is entered (as the
-            // line-up's start does), which takes the maze's try.
+            // The first maze opens on its three levels, with their energy; the second level's line-up start enters
+            // it, which takes the maze's try.
             GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy") != null
                 && GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy").GetComponent<UILabel>().text == "1"));
-            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002], null);
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            TapLive("MazeChildPanel(Clone)/Elite");
+            TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
         }
