@@ -55,6 +55,16 @@ public static class LevelModeTests
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
             Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
+
+            // The floor's star rewards: the first (3 stars) is claimed once, the third (9) stays locked.
+            TapLive("LevelPanel(Clone)/RewardBtn");
+            const string rewards = "LevelFloorRewardPanel(Clone)/Scroll/Grid/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem3") != null));
+            Assert.Equal("8/27", GameObject.Find("LevelFloorRewardPanel(Clone)/StarCount").GetComponent<UILabel>().text);
+            Assert.True(GameObject.Find(rewards + "StarRewardItem3/Star").activeSelf);
+            GameHost.Tap(rewards + "StarRewardItem1");
+            Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem1").transform.FindChild("HasReward").gameObject.activeSelf));
+            Assert.Equal(new List<int> { 1 }, server.World.Players[GameHost.Login.loginInfo.u_id].TowerStars[130100001]);
         }
     }
 
