@@ -762,6 +762,26 @@ namespace GameServer
             });
             s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>
                 session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.ColiseumReports));
+            // The coliseum's ranking: the roles that have entered it, best rank first.
+            s.Register(NetProtocol.CP_LOAD_ARENARANKING, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                ArenaRank_List ranking = new ArenaRank_List();
+                foreach (Player o in w.Players.Values)
+                {
+                    if (o.Coliseum == null || o.Role == null)
+                        continue;
+                    ArenaRank_Data row = new ArenaRank_Data();
+                    row.uid = o.Uid;
+                    row.rolename = o.Role.rolename;
+                    row.rank = o.Coliseum.rank;
+                    row.victory = o.Coliseum.victory;
+                    ranking.list.Add(row);
+                }
+                ranking.list.Sort((a, b) => a.rank.CompareTo(b.rank));
+                return Server.Reply(ranking);
+            });
         }
 
         /// <summary>All of the boss's fights used today (the role's VIP count).</summary>

@@ -220,6 +220,19 @@ public static class LevelModeTests
             Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
             Assert.Equal(100100001, Singleton<DataCenter>.Ins.m_ColiseumData.m_defenseQueues[0].list[0].heroID);
 
+            // The ranking lists the roles in it (the role and its three opponents), the role at its rank; its back closes it.
+            // The rule opens too.
+            TapLive("ColiseumPanel(Clone)/RankBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid") != null
+                && GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.childCount == 4));
+            Transform row = GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.GetChild(me.Coliseum.rank - 1);
+            Assert.Contains(me.Role.rolename, row.FindChild("Name").GetComponent<UILabel>().text);
+            Assert.Equal(me.Coliseum.rank.ToString(), row.FindChild("Order").GetComponent<UILabel>().text);
+            GameHost.Tap("ColisuemRankPanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)") == null));
+            TapLive("ColiseumPanel(Clone)/BtnRule");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumRulePanel(Clone)/Rule") != null));
+
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
             TapLive("ColiseumPanel(Clone)/ChallengeBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
