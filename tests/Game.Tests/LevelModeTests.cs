@@ -232,6 +232,10 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)") == null));
             TapLive("ColiseumPanel(Clone)/BtnRule");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumRulePanel(Clone)/Rule") != null));
+            // The battle reports: none yet, its notice says so.
+            TapLive("ColiseumPanel(Clone)/BattleReportBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
+            TapLive("BattleReportPanel(Clone)/BackBtn");
 
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
             TapLive("ColiseumPanel(Clone)/ChallengeBtn");
