@@ -194,6 +194,11 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
                 && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
+            // The rule opens over it, and its back closes it.
+            TapLive("ChallengePanel(Clone)/RuleBtn");
+            TapLive("ChallengeRulePanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeRulePanel(Clone)") == null));
+
             // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
             TapLive("ChallengePanel(Clone)/ChallengeBtn");
             Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
