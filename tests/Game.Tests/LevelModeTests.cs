@@ -11,10 +11,11 @@ using Xunit;
 /// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
 public static class LevelModeTests
 {
-    /// <summary>Taps a button once its panel has started (its click listener set).</summary>
+    /// <summary>Taps a button once its panel has started (its click listener set, its collider on).</summary>
     static void TapLive(string path)
     {
-        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null), path);
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null
+            && (GameObject.Find(path).collider == null || GameObject.Find(path).collider.enabled)), path);
         GameHost.Tap(path);
     }
 
@@ -54,6 +55,16 @@ public static class LevelModeTests
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
             Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
+
+            // The floor's star rewards: the first (3 stars) is claimed once, the third (9) stays locked.
+            TapLive("LevelPanel(Clone)/RewardBtn");
+            const string rewards = "LevelFloorRewardPanel(Clone)/Scroll/Grid/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem3") != null));
+            Assert.Equal("8/27", GameObject.Find("LevelFloorRewardPanel(Clone)/StarCount").GetComponent<UILabel>().text);
+            Assert.True(GameObject.Find(rewards + "StarRewardItem3/Star").activeSelf);
+            GameHost.Tap(rewards + "StarRewardItem1");
+            Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem1").transform.FindChild("HasReward").gameObject.activeSelf));
+            Assert.Equal(new List<int> { 1 }, server.World.Players[GameHost.Login.loginInfo.u_id].TowerStars[130100001]);
         }
     }
 
@@ -99,13 +110,13 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
                 && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
-            // The first maze opens on its three levels, with their energy; the second level is entered (as the
-            // line-up's start does), which takes the maze's try.
+            // The first maze opens on its three levels, with their energy; the second level's line-up start enters
+            // it, which takes the maze's try.
             GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy") != null
                 && GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy").GetComponent<UILabel>().text == "1"));
-            Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002], null);
-            Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
+            TapLive("MazeChildPanel(Clone)/Elite");
+            TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
         }
@@ -155,8 +166,9 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // The line-up's start enters the boss's level; the fight's end reports its damage, paid in gold.
-            Singleton<WorldBossMG>.Ins.QueryEnterWorldBoss();
+            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight's end reports its damage, paid in gold.
+            GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
+            TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
             GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
@@ -182,9 +194,17 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
                 && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
-            // The fight asks for the ladder team first; the line-up editor comes next.
+            // The rule opens over it, and its back closes it.
+            TapLive("ChallengePanel(Clone)/RuleBtn");
+            TapLive("ChallengeRulePanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeRulePanel(Clone)") == null));
+
+            // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
             TapLive("ChallengePanel(Clone)/ChallengeBtn");
             Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
+            TapLive("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(4, me.Ladder.count);
         }
     }
 
@@ -204,6 +224,23 @@ public static class LevelModeTests
             Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
             Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
             Assert.Equal(100100001, Singleton<DataCenter>.Ins.m_ColiseumData.m_defenseQueues[0].list[0].heroID);
+
+            // The ranking lists the roles in it (the role and its three opponents), the role at its rank; its back closes it.
+            // The rule opens too.
+            TapLive("ColiseumPanel(Clone)/RankBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid") != null
+                && GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.childCount == 4));
+            Transform row = GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.GetChild(me.Coliseum.rank - 1);
+            Assert.Contains(me.Role.rolename, row.FindChild("Name").GetComponent<UILabel>().text);
+            Assert.Equal(me.Coliseum.rank.ToString(), row.FindChild("Order").GetComponent<UILabel>().text);
+            GameHost.Tap("ColisuemRankPanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)") == null));
+            TapLive("ColiseumPanel(Clone)/BtnRule");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumRulePanel(Clone)/Rule") != null));
+            // The battle reports: none yet, its notice says so.
+            TapLive("ColiseumPanel(Clone)/BattleReportBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
+            TapLive("BattleReportPanel(Clone)/BackBtn");
 
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
             TapLive("ColiseumPanel(Clone)/ChallengeBtn");
