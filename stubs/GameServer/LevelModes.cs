@@ -916,7 +916,7 @@ namespace GameServer
                 m.cdtime = 0;
                 return Server.Reply(m);
             });
-            // A level entered (story or maze): its energy, a try left (the level's own, and its maze's with the cooldown over).
+            // A level entered (story or maze): its energy (Combat answers its result), a try left (the level's own, and its maze's with the cooldown over).
             s.Register(NetProtocol.CP_ENTER_TOWER, (body, session) =>
             {
                 Player p = session.Player;
@@ -931,13 +931,16 @@ namespace GameServer
                 OtherTower_Response m = braveId == 0 ? null : Maze(p, braveId);
                 if (m != null && (m.enter >= Config.Int(Vip(p), "Brave") + m.reset || Now() < m.cdtime + MazeEnterCD))
                     return Server.Error(Refused);
-                if (!Take(p, Currency(p, ResourceType.ENERGY), Config.Int(level, "ItemNum")))
+                // 30% of the energy now, as the client shows it; the rest with the won level's result (Combat).
+                if (!Take(p, Currency(p, ResourceType.ENERGY), (int)Math.Round(Config.Int(level, "ItemNum") * 0.3)))
                     return Server.Error(EnergyShort);
                 if (m != null)
                 {
                     m.enter++;
                     m.cdtime = Now();
                 }
+                p.LevelInPlay = levelId;
+                p.LastOrders.Clear();
                 return Server.Reply(null);
             });
         }

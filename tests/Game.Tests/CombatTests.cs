@@ -88,7 +88,7 @@ public class CombatTests
         Assert.Equal(new List<int> { hero }, sent.list);
         Assert.True(combat.isWon);
         Assert.Equal(exp + 10, player.Heroes.Find(h => h.herotid == hero).exptub);
-        Assert.Equal(1, player.LevelsWon[130000001].passnum);
+        Assert.Equal(1, player.StoryLevels[130000001].passnum);
         Assert.Equal(0, player.LevelInPlay);
         Assert.Contains(combat.rewardItem, i => i.templateidx == 1001);
         // The reward: the living hero's experience bar shows what it gained.
