@@ -77,11 +77,12 @@ public static partial class ActorUtility
 
     /// <summary>
     /// 对Z值进行修正：z follows y, so an actor lower on the screen is nearer the camera (small z is
-    /// near); the uid parts actors on the same line. The rule is linear, so it also holds for offsets.
+    /// near); the uid's last three digits part actors on the same line by under one unit, so a hero whose uid is
+    /// its template id (100100001) is not sent far into the depth.
     /// </summary>
     static public void AdjustZValue(ref Vector3 vPos, int iuid = 0)
     {
-        vPos.z = vPos.y + iuid * 0.001f;
+        vPos.z = vPos.y + iuid % 1000 * 0.001f;
     }
 
     #region 待使用函数
