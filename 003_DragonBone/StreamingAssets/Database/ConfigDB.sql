@@ -210,9 +210,9 @@ INSERT INTO "KeyWord" VALUES (1, 'badword');
 CREATE TABLE "Last" ("ID" INTEGER, "Bind" INTEGER, "Last" INTEGER, "Interval" INTEGER, "Recover" INTEGER);
 
 CREATE TABLE "level" ("ID" INTEGER, "LevelName" TEXT, "LevelMusic" TEXT, "Type" INTEGER, "LimityLevel" INTEGER, "LevelLevel" INTEGER, "MonsterLevel" INTEGER, "TimeLimit" INTEGER, "EliteId" INTEGER, "Reward1" INTEGER, "FirstReward1" INTEGER, "RechargeReward1" INTEGER, "Reward2" INTEGER, "Reward2Consum" INTEGER, "Reward2Num" INTEGER, "RewardGold" INTEGER, "EnterTime" INTEGER, "PreLevel" TEXT, "Exp" INTEGER, "KingdomExp" INTEGER, "RoleNum" INTEGER, "ResetCost" INTEGER, "ItemId" INTEGER, "ItemNum" INTEGER, "RewardAtlas1" TEXT, "RewardIcon1" TEXT, "RewardAtlas2" TEXT, "RewardIcon2" TEXT, "CombatScore" INTEGER, "RandomMonster" INTEGER);
-INSERT INTO "level" VALUES (130000001, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 1, 1, 0, 0, 0, 0, 100, 0, '', 10, 10, 3, 0, 1001, 1, '', '', '', '', 100, 0);
-INSERT INTO "level" VALUES (130000002, 'Level_Name_2', 'Battle', 1, 1, 2, 2, 180, 0, 1, 1, 0, 0, 0, 0, 200, 0, '130000001', 20, 20, 3, 0, 1001, 1, '', '', '', '', 200, 0);
-INSERT INTO "level" VALUES (130000003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180, 0, 1, 1, 0, 0, 0, 0, 300, 0, '130000002', 30, 30, 3, 0, 1001, 1, '', '', '', '', 300, 0);
+INSERT INTO "level" VALUES (130000001, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 1, 1, 0, 0, 0, 0, 100, 5, '', 10, 10, 3, 0, 1001, 1, '', '', '', '', 100, 0);
+INSERT INTO "level" VALUES (130000002, 'Level_Name_2', 'Battle', 1, 1, 2, 2, 180, 0, 1, 1, 0, 0, 0, 0, 200, 5, '130000001', 20, 20, 3, 0, 1001, 1, '', '', '', '', 200, 0);
+INSERT INTO "level" VALUES (130000003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180, 0, 1, 1, 0, 0, 0, 0, 300, 5, '130000002', 30, 30, 3, 0, 1001, 1, '', '', '', '', 300, 0);
 
 CREATE TABLE "LevelContent" ("ID" INTEGER, "LevelName" TEXT, "LevelDesc" TEXT, "LevelMusic" TEXT, "InsetAtlas" TEXT, "InsetName" TEXT, "LevelFloor" INTEGER, "LevelNum" INTEGER, "Monster1" INTEGER, "Monster2" INTEGER, "Monster3" INTEGER, "Monster4" INTEGER, "ItemDrop1" INTEGER, "ItemDrop2" INTEGER, "ItemDrop3" INTEGER, "ItemDrop4" INTEGER);
 INSERT INTO "LevelContent" VALUES (130400001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
