@@ -78,8 +78,7 @@ public class CombatTests
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
         int hero = combat.m_PlayerActorIds[0];
         int exp = player.Heroes.Find(h => h.herotid == hero).exptub;
-        // As the trigger manager reports the end of the last wave (the role's hero does not yet reach the wave: see
-        // the report), the level is won; the result goes to the stand-in, which adds the level's experience (Exp 10)
+        // As the trigger manager reports the end of the last wave, the level is won; the result goes to the stand-in, which adds the level's experience (Exp 10)
         // and its drop (LevelContent 130400001: item 1001).
         combat.secondUsed = 10;
         ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
