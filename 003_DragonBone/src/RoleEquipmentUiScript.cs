@@ -99,6 +99,10 @@ public class RoleEquipmentUiScript : DataUpdatePanel
        
 
         findResourceSlot();
+        // The bag opened beside this panel (the menu's bag, in the role system) wears what it hands on.
+        GameObject bag = GameObject.Find("BagPanel1(Clone)");
+        if (bag != null)
+            bag.GetComponent<BagUiScript>().onItemSelected = AddEquipmentResource;
         // The slots must be found before the first refresh, because RefreshItemSlot writes into
         // them.
         InitEquipmentItemsSlotsData(RolePanelScript.GetselectHeroId());

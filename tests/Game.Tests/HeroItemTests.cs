@@ -168,8 +168,7 @@ namespace HeroItem
                 player = p;
                 p.HeroLock.herolock = "2";
                 s.World.AddItem(p, 4001, 5, 0);
-                // A stack is recorded under its template's id, as the roster looks fragments up (HeroBagLogic).
-                s.World.AddItem(p, 4002, 12, 0).itemidx = 4002;
+                s.World.AddItem(p, 4002, 12, 0);
             });
             GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
@@ -276,7 +275,7 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                s.World.AddItem(p, 4001, 7, 0).itemidx = 4001;
+                s.World.AddItem(p, 4001, 7, 0);
             });
             GameHost.Tap(HeroItemHost.RoleButton);
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
@@ -316,7 +315,7 @@ namespace HeroItem
             {
                 player = p;
                 s.World.AddHero(p, HeroItemHost.Hero2).herolv = 60;
-                s.World.AddItem(p, 6101, 1, 0).itemidx = 6101;
+                s.World.AddItem(p, 6101, 1, 0);
             });
             // The entry the hero storage's transfer button calls.
             Singleton<GlobalMG>.Ins.m_MainScene.OnTransferBtnClicked();
@@ -363,6 +362,37 @@ namespace HeroItem
             errno = 0;
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<EquipGem_Request>(NetProtocol.CP_UNEQUIP_GEM, req);
             Assert.True(GameHost.Frames(() => HeroItemHost.Bag.ContainsKey(3001), 3000));
+        }
+    }
+
+    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, the worn one back to the bag.</summary>
+    [Collection("Engine")]
+    public class EquipWearTests
+    {
+        [Fact]
+        public void BagWeaponGoesOnTheOpenHeroAndTheWornOneComesOff()
+        {
+            GameServer.Player player = null;
+            ItemData_Response spare = null;
+            Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
+            GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            // The bag's equipment tab offers to wear what the hero can.
+            GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("BagPanel1(Clone)/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn") != null));
+            GameHost.Frames(() => false, 2);
+            GameHost.Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
+
+            WearItem_Request sent = GameHost.Sent<WearItem_Request>(server, NetProtocol.CP_WEAR_EQUIP);
+            Assert.Equal(spare.itemidx, sent.onitem);
+            Assert.Equal(HeroItemHost.Hero, spare.herotid);
+            Assert.Equal(0, player.Items.Single(i => i.templateidx == 1001).herotid);
         }
     }
 }
