@@ -76,6 +76,8 @@ namespace GameServer
         public const ushort TeamInvalid = 1;
         /// <summary>A request the role's state does not allow (too little, not owned, too high a level).</summary>
         public const ushort Refused = 2;
+        /// <summary>Too little of an evolve's materials (EquipEvolutionLogic checks it).</summary>
+        public const ushort NotEnough = 1083;
         public const int Gold = 120600001;
         public const int StrengthenStone = 120606021;
 
@@ -244,6 +246,27 @@ namespace GameServer
                 p.Spend(Gold, StrengthenGold(level));
                 item.level = level;
                 return Server.Reply(null);
+            });
+            // F6: a piece evolved (EquipEvolutionLogic) into its EquitEvolve row's next piece for the row's three costs, keeping
+            // its wearer and strengthening; 1083 (too little) makes the tab show what is missing.
+            s.Register(NetProtocol.CP_EVOLVE_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemData_Response item = p == null ? null : p.FindItem(Server.Read<EquipEvolve_Request>(body).itemidx);
+                Dictionary<string, object> row = item == null ? null : Config.Find("EquitEvolve", "EvolveBeforeItemID", item.templateidx);
+                if (row == null)
+                    return Server.Error(Refused);
+                for (int i = 1; i <= 3; i++)
+                {
+                    if (p.Owned(Config.Int(row, "EvolveItemID" + i)) < Config.Int(row, "EvolveItemNum" + i))
+                        return Server.Error(NotEnough);
+                }
+                for (int i = 1; i <= 3; i++)
+                    p.Spend(Config.Int(row, "EvolveItemID" + i), Config.Int(row, "EvolveItemNum" + i));
+                p.Items.Remove(item);
+                ItemData_Response evolved = w.AddItem(p, Config.Int(row, "EvolveAfterItemID"), 1, item.herotid);
+                evolved.level = item.level;
+                return Server.Reply(evolved);
             });
             // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
             s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>

@@ -395,4 +395,38 @@ namespace HeroItem
             Assert.Equal(0, player.Items.Single(i => i.templateidx == 1001).herotid);
         }
     }
+
+    /// <summary>F6 evolve: the hero panel's evolve tab turns the worn sword into the next one for ore and gold, still worn.</summary>
+    [Collection("Engine")]
+    public class EquipEvolveTests
+    {
+        [Fact]
+        public void EvolveTabTurnsTheWornSwordIntoTheNextForItsCosts()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Items.Single(i => i.templateidx == 1001).templateidx = 1003;
+                s.World.AddItem(p, 2001, 2, 0);
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 15;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipEvolve");
+            const string panel = "RolePanel(Clone)/RightArea/EquipEvolutionPanel(Clone)/Upgrade/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EvolutionBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("2([098C2B]2[-])", GameObject.Find(panel + "StoneCost").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "EvolutionBtn");
+            GameHost.Sent<EquipEvolve_Request>(server, NetProtocol.CP_EVOLVE_ITEM);
+            ItemData_Response sword = player.Items.Single(i => i.herotid == HeroItemHost.Hero);
+            Assert.Equal(new[] { 1004, 0, 5 }, new[] { sword.templateidx, player.Owned(2001), player.Owned(HeroItemHost.Gold) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("EvSuccessPanel(Clone)") != null));
+            Assert.Equal(1004, HeroItemHost.Bag[sword.itemidx]._ConfigId);
+        }
+    }
 }
