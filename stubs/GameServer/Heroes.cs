@@ -78,6 +78,10 @@ namespace GameServer
         public const ushort Refused = 2;
         /// <summary>Too little of an evolve's materials (EquipEvolutionLogic checks it).</summary>
         public const ushort NotEnough = 1083;
+        public const int ReformStone = 120606007;
+        /// <summary>The EquipValue columns of a random attribute's range, by its type (AllAttributeType: attack, defense, life).</summary>
+        static readonly Random Dice = new Random();
+        static readonly Dictionary<int, string> MagicRange = new Dictionary<int, string> { { 3, "Attack" }, { 4, "Defense" }, { 5, "HP" } };
         public const int Gold = 120600001;
         public const int StrengthenStone = 120606021;
 
@@ -267,6 +271,31 @@ namespace GameServer
                 ItemData_Response evolved = w.AddItem(p, Config.Int(row, "EvolveAfterItemID"), 1, item.herotid);
                 evolved.level = item.level;
                 return Server.Reply(evolved);
+            });
+            // F6: a piece's random attributes rerolled (EquipReformLogic), the locked ones kept: type 1 rolls each value anew
+            // in its EquipValue range for reform stones, type 2 raises it within the range for gold; the price is the
+            // quality's Xilian (XilianValue) setting for each locked attribute and one more.
+            s.Register(NetProtocol.CP_EQUIP_WASH, (body, session) =>
+            {
+                Player p = session.Player;
+                EquipWash_Request req = Server.Read<EquipWash_Request>(body);
+                ItemData_Response item = p == null ? null : p.FindItem(req.itemidx);
+                Dictionary<string, object> range = item == null ? null
+                    : Config.Find("EquipValue", "k", Items.Config("Item", "ID", item.templateidx, "RandomMagicValue"));
+                if (range == null || req.locks.Count >= item.list.Count)
+                    return Server.Error(Refused);
+                string price = (req.type == 1 ? "Xilian" : "XilianValue") + (Items.Config("Item", "ID", item.templateidx, "Quality") - 1);
+                if (!p.Spend(req.type == 1 ? ReformStone : Gold, (req.locks.Count + 1) * Config.Int(Config.Setting1(price), "Value")))
+                    return Server.Error(Refused);
+                foreach (Eqiup_MagicValue magic in item.list)
+                {
+                    string name = MagicRange.ContainsKey(magic.type) ? MagicRange[magic.type] : null;
+                    if (name == null || req.locks.Contains(magic.type))
+                        continue;
+                    int max = Config.Int(range, name + "Max");
+                    magic.value = Dice.Next(req.type == 1 ? Config.Int(range, name + "Min") : Math.Min(magic.value, max), max + 1);
+                }
+                return Server.Reply(item);
             });
             // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
             s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>

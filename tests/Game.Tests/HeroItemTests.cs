@@ -429,4 +429,48 @@ namespace HeroItem
             Assert.Equal(1004, HeroItemHost.Bag[sword.itemidx]._ConfigId);
         }
     }
+
+    /// <summary>F6 reform: the reform tab rerolls the tapped piece's random attributes for reform stones, not without them.</summary>
+    [Collection("Engine")]
+    public class EquipReformTests
+    {
+        [Fact]
+        public void ReformTabRerollsTheTappedPiecesAttributesForStones()
+        {
+            GameServer.Player player = null;
+            ItemData_Response sword = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                sword = p.Items.Single(i => i.templateidx == 1001);
+                sword.templateidx = 1004;
+                sword.list.Add(new Eqiup_MagicValue { type = 3, value = 10 });
+                sword.list.Add(new Eqiup_MagicValue { type = 5, value = 50 });
+                s.World.AddItem(p, GameServer.Heroes.ReformStone, 10, 0);
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipReform");
+            const string panel = "RolePanel(Clone)/RightArea/EquipReform(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "ReformBtn") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/EquipSolt4");
+            Func<string> attack = () => GameObject.Find(panel + "EquipInfor/PropertyBtn1/Value").GetComponent<UILabel>().text;
+            Assert.Equal("+10", attack());
+            Assert.Equal("10", GameObject.Find(panel + "ReformCost").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "ReformBtn");
+            GameHost.Sent<EquipWash_Request>(server, NetProtocol.CP_EQUIP_WASH);
+            Assert.Equal(0, player.Owned(GameServer.Heroes.ReformStone));
+            Assert.InRange(sword.list[0].value, 10, 30);
+            Assert.Equal("+" + sword.list[0].value, attack());
+
+            // No stones left: the tab refuses before anything is sent.
+            GameHost.Tap(panel + "ReformBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EQUIP_WASH));
+        }
+    }
 }
