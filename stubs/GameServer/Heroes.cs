@@ -76,6 +76,12 @@ namespace GameServer
         public const ushort TeamInvalid = 1;
         /// <summary>A request the role's state does not allow (too little, not owned, too high a level).</summary>
         public const ushort Refused = 2;
+        /// <summary>Too little of an evolve's materials (EquipEvolutionLogic checks it).</summary>
+        public const ushort NotEnough = 1083;
+        public const int ReformStone = 120606007;
+        /// <summary>The EquipValue columns of a random attribute's range, by its type (AllAttributeType: attack, defense, life).</summary>
+        static readonly Random Dice = new Random();
+        static readonly Dictionary<int, string> MagicRange = new Dictionary<int, string> { { 3, "Attack" }, { 4, "Defense" }, { 5, "HP" } };
         public const int Gold = 120600001;
         public const int StrengthenStone = 120606021;
 
@@ -244,6 +250,52 @@ namespace GameServer
                 p.Spend(Gold, StrengthenGold(level));
                 item.level = level;
                 return Server.Reply(null);
+            });
+            // F6: a piece evolved (EquipEvolutionLogic) into its EquitEvolve row's next piece for the row's three costs, keeping
+            // its wearer and strengthening; 1083 (too little) makes the tab show what is missing.
+            s.Register(NetProtocol.CP_EVOLVE_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemData_Response item = p == null ? null : p.FindItem(Server.Read<EquipEvolve_Request>(body).itemidx);
+                Dictionary<string, object> row = item == null ? null : Config.Find("EquitEvolve", "EvolveBeforeItemID", item.templateidx);
+                if (row == null)
+                    return Server.Error(Refused);
+                for (int i = 1; i <= 3; i++)
+                {
+                    if (p.Owned(Config.Int(row, "EvolveItemID" + i)) < Config.Int(row, "EvolveItemNum" + i))
+                        return Server.Error(NotEnough);
+                }
+                for (int i = 1; i <= 3; i++)
+                    p.Spend(Config.Int(row, "EvolveItemID" + i), Config.Int(row, "EvolveItemNum" + i));
+                p.Items.Remove(item);
+                ItemData_Response evolved = w.AddItem(p, Config.Int(row, "EvolveAfterItemID"), 1, item.herotid);
+                evolved.level = item.level;
+                return Server.Reply(evolved);
+            });
+            // F6: a piece's random attributes rerolled (EquipReformLogic), the locked ones kept: type 1 rolls each value anew
+            // in its EquipValue range for reform stones, type 2 raises it within the range for gold; the price is the
+            // quality's Xilian (XilianValue) setting for each locked attribute and one more.
+            s.Register(NetProtocol.CP_EQUIP_WASH, (body, session) =>
+            {
+                Player p = session.Player;
+                EquipWash_Request req = Server.Read<EquipWash_Request>(body);
+                ItemData_Response item = p == null ? null : p.FindItem(req.itemidx);
+                Dictionary<string, object> range = item == null ? null
+                    : Config.Find("EquipValue", "k", Items.Config("Item", "ID", item.templateidx, "RandomMagicValue"));
+                if (range == null || req.locks.Count >= item.list.Count)
+                    return Server.Error(Refused);
+                string price = (req.type == 1 ? "Xilian" : "XilianValue") + (Items.Config("Item", "ID", item.templateidx, "Quality") - 1);
+                if (!p.Spend(req.type == 1 ? ReformStone : Gold, (req.locks.Count + 1) * Config.Int(Config.Setting1(price), "Value")))
+                    return Server.Error(Refused);
+                foreach (Eqiup_MagicValue magic in item.list)
+                {
+                    string name = MagicRange.ContainsKey(magic.type) ? MagicRange[magic.type] : null;
+                    if (name == null || req.locks.Contains(magic.type))
+                        continue;
+                    int max = Config.Int(range, name + "Max");
+                    magic.value = Dice.Next(req.type == 1 ? Config.Int(range, name + "Min") : Math.Min(magic.value, max), max + 1);
+                }
+                return Server.Reply(item);
             });
             // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
             s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>

@@ -146,8 +146,7 @@ namespace HeroItem
                 player = p;
                 p.HeroLock.herolock = "2";
                 s.World.AddItem(p, 4001, 5, 0);
-                // A stack is recorded under its template's id, as the roster looks fragments up (HeroBagLogic).
-                s.World.AddItem(p, 4002, 12, 0).itemidx = 4002;
+                s.World.AddItem(p, 4002, 12, 0);
             });
             GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
@@ -254,7 +253,7 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                s.World.AddItem(p, 4001, 7, 0).itemidx = 4001;
+                s.World.AddItem(p, 4001, 7, 0);
             });
             GameHost.Tap(HeroItemHost.RoleButton);
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
@@ -294,7 +293,7 @@ namespace HeroItem
             {
                 player = p;
                 s.World.AddHero(p, HeroItemHost.Hero2).herolv = 60;
-                s.World.AddItem(p, 6101, 1, 0).itemidx = 6101;
+                s.World.AddItem(p, 6101, 1, 0);
             });
             // The entry the hero storage's transfer button calls.
             Singleton<GlobalMG>.Ins.m_MainScene.OnTransferBtnClicked();
@@ -316,6 +315,115 @@ namespace HeroItem
             Assert.NotNull(player.FindHero(100100005));
             Assert.Equal(0, player.Owned(6101));
             Assert.True(GameHost.Frames(() => TransferDetailLogic.s_RoleData._ConfigId == 100100005, 300));
+        }
+    }
+
+    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, the worn one back to the bag.</summary>
+    [Collection("Engine")]
+    public class EquipWearTests
+    {
+        [Fact]
+        public void BagWeaponGoesOnTheOpenHeroAndTheWornOneComesOff()
+        {
+            GameServer.Player player = null;
+            ItemData_Response spare = null;
+            Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
+            GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            // The bag's equipment tab offers to wear what the hero can.
+            GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("BagPanel1(Clone)/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn") != null));
+            GameHost.Frames(() => false, 2);
+            GameHost.Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
+
+            WearItem_Request sent = GameHost.Sent<WearItem_Request>(server, NetProtocol.CP_WEAR_EQUIP);
+            Assert.Equal(spare.itemidx, sent.onitem);
+            Assert.Equal(HeroItemHost.Hero, spare.herotid);
+            Assert.Equal(0, player.Items.Single(i => i.templateidx == 1001).herotid);
+        }
+    }
+
+    /// <summary>F6 evolve: the hero panel's evolve tab turns the worn sword into the next one for ore and gold, still worn.</summary>
+    [Collection("Engine")]
+    public class EquipEvolveTests
+    {
+        [Fact]
+        public void EvolveTabTurnsTheWornSwordIntoTheNextForItsCosts()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Items.Single(i => i.templateidx == 1001).templateidx = 1003;
+                s.World.AddItem(p, 2001, 2, 0);
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 15;
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipEvolve");
+            const string panel = "RolePanel(Clone)/RightArea/EquipEvolutionPanel(Clone)/Upgrade/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EvolutionBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("2([098C2B]2[-])", GameObject.Find(panel + "StoneCost").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "EvolutionBtn");
+            GameHost.Sent<EquipEvolve_Request>(server, NetProtocol.CP_EVOLVE_ITEM);
+            ItemData_Response sword = player.Items.Single(i => i.herotid == HeroItemHost.Hero);
+            Assert.Equal(new[] { 1004, 0, 5 }, new[] { sword.templateidx, player.Owned(2001), player.Owned(HeroItemHost.Gold) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("EvSuccessPanel(Clone)") != null));
+            Assert.Equal(1004, HeroItemHost.Bag[sword.itemidx]._ConfigId);
+        }
+    }
+
+    /// <summary>F6 reform: the reform tab rerolls the tapped piece's random attributes for reform stones, not without them.</summary>
+    [Collection("Engine")]
+    public class EquipReformTests
+    {
+        [Fact]
+        public void ReformTabRerollsTheTappedPiecesAttributesForStones()
+        {
+            GameServer.Player player = null;
+            ItemData_Response sword = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                sword = p.Items.Single(i => i.templateidx == 1001);
+                sword.templateidx = 1004;
+                sword.list.Add(new Eqiup_MagicValue { type = 3, value = 10 });
+                sword.list.Add(new Eqiup_MagicValue { type = 5, value = 50 });
+                s.World.AddItem(p, GameServer.Heroes.ReformStone, 10, 0);
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipReform");
+            const string panel = "RolePanel(Clone)/RightArea/EquipReform(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "ReformBtn") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/EquipSolt4");
+            Func<string> attack = () => GameObject.Find(panel + "EquipInfor/PropertyBtn1/Value").GetComponent<UILabel>().text;
+            Assert.Equal("+10", attack());
+            Assert.Equal("10", GameObject.Find(panel + "ReformCost").GetComponent<UILabel>().text);
+
+            GameHost.Tap(panel + "ReformBtn");
+            GameHost.Sent<EquipWash_Request>(server, NetProtocol.CP_EQUIP_WASH);
+            Assert.Equal(0, player.Owned(GameServer.Heroes.ReformStone));
+            Assert.InRange(sword.list[0].value, 10, 30);
+            Assert.Equal("+" + sword.list[0].value, attack());
+
+            // No stones left: the tab refuses before anything is sent.
+            GameHost.Tap(panel + "ReformBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EQUIP_WASH));
         }
     }
 }
