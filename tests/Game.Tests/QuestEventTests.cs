@@ -52,6 +52,25 @@ public class QuestEventTests
     }
 
     [Fact]
+    public void F28_KillsPastTheGoalAreFinishedByTheServerOnceAndTheNextLoadShowsThemFinished()
+    {
+        Server server = Menu();
+        AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
+        // Achievement 2 wants more than 10 kills (the count a level's results broadcast): 10 ask nothing, one more asks.
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 10);
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 1);
+        Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
+        Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
+        // The next login's load has it finished, not yet claimed.
+        int loads = GameHost.Count(server, NetProtocol.CP_LOAD_ACHIEVES);
+        achievements.LoadAllAchievementFromSrv();
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_ACHIEVES) == loads + 1));
+        GameHost.Settle(server);
+        Assert.Contains(achievements.GetCurrentShowAchievementData(), a => a.id == 2 && a.hasFinished);
+    }
+
+    [Fact]
     public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
     {
         Server server = Menu();

@@ -66,32 +66,6 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void KillsPastTheAchievementGoalAskTheServerWhoseReplyFinishesIt()
-    {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_EXTRACT_ACHIEVE, (body, session) =>
-        {
-            AchieveList finished = new AchieveList();
-            foreach (Achieve_Request r in Server.Read<AchieveList_Request>(body).list)
-            {
-                AchieveData d = new AchieveData();
-                d.templateidx = r.templateidx;
-                finished.list.Add(d);
-            }
-            return Server.Reply(finished);
-        });
-        AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
-        // Achievement 2 wants more than 10 kills: 10 ask nothing, one more asks for it.
-        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 10);
-        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 1);
-        Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
-
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
-        Assert.Equal(11, achievements.GetAchieveConditionDataStore().killedMonsterNum);
-        Assert.Contains(achievements.GetCurrentShowAchievementData(), a => a.id == 2 && a.hasFinished);
-    }
-
-    [Fact]
     public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyAndIsPraisedForGold()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
