@@ -288,6 +288,39 @@ namespace GameServer
                 }
                 return Server.Reply(paid);
             });
+            // F31 activities: a gift of the Activity table once its condition holds (VIP level for type 2, corps level for
+            // type 4), a one-time one (Repeat 0) once; it is kept in the role's Activities, which the menu's load hands back.
+            s.Register(NetProtocol.CP_EXTRACT_ACTIVITY, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<Activity_Request>(body).actid;
+                List<object[]> rows = Config.Rows("SELECT Type, Repeat, Condition1, Prize1, Quantity1, Prize2, Quantity2, Prize3, Quantity3, Prize4, Quantity4 FROM Activity WHERE ID = $0", id);
+                if (rows.Count == 0)
+                    return Server.Error(Refused);
+                object[] row = rows[0];
+                int type = Convert.ToInt32(row[0]), condition = Convert.ToInt32(row[2]);
+                ActivityData done = p.Activities.list.Find(a => a.templateidx == id);
+                if (type == 2 && p.Role.viplevel < condition || type == 4 && p.Role.mclevel < condition
+                    || done != null && Convert.ToInt32(row[1]) == 0)
+                    return Server.Error(Refused);
+                if (done == null)
+                {
+                    done = new ActivityData();
+                    done.templateidx = id;
+                    p.Activities.list.Add(done);
+                }
+                done.isget = 1;
+                done.updatetime = (int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                ItemList_Response paid = new ItemList_Response();
+                for (int i = 3; i < row.Length; i += 2)
+                {
+                    if (Convert.ToInt32(row[i]) != 0)
+                        paid.list.Add(s.World.Give(p, Convert.ToInt32(row[i]), Convert.ToInt32(row[i + 1])));
+                }
+                return Server.Reply(paid);
+            });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
             s.Register(NetProtocol.CP_REFRESH_DAILY, (body, session) =>
             {

@@ -52,6 +52,22 @@ public class QuestEventTests
     }
 
     [Fact]
+    public void F31_TheActivitiesButtonListsTheRunningTypesAndMarksTheGiftsTheRoleMayTake()
+    {
+        Server server = Menu();
+        // The VIP gifts (VIP 0) wait; the level gift (from corps level 1) and the new-server gift may be taken.
+        GameHost.Tap("MainScene(Clone)/BottomRight/OffSet/BtnBenefitActivity");
+        string item = "BenefitActivityPanel(Clone)/ItemLayer/BenefitActivityItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(item + "4") != null));
+        Func<int, bool> marked = type => GameObject.Find(item + type).transform.FindChild("RedPoint").gameObject.activeSelf;
+        Assert.True(marked(4) && marked(3));
+        Assert.False(marked(2));
+        GameHost.Tap(item + "4");
+        Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
+        Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+    }
+
+    [Fact]
     public void F28_KillsPastTheGoalAreFinishedByTheServerOnceAndTheNextLoadShowsThemFinished()
     {
         Server server = Menu();
