@@ -68,7 +68,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F28_KillsPastTheGoalAreFinishedByTheServerOnceAndTheNextLoadShowsThemFinished()
+    public void F28_KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelClaimsItsBonusOnce()
     {
         Server server = Menu();
         AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
@@ -78,12 +78,20 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
         Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
-        // The next login's load has it finished, not yet claimed.
-        int loads = GameHost.Count(server, NetProtocol.CP_LOAD_ACHIEVES);
-        achievements.LoadAllAchievementFromSrv();
-        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_ACHIEVES) == loads + 1));
-        GameHost.Settle(server);
-        Assert.Contains(achievements.GetCurrentShowAchievementData(), a => a.id == 2 && a.hasFinished);
+        // The panel, from the entry the menu's achievement item calls: the first kind tapped again opens its achievements;
+        // the finished one (achievement 2) is selected and claimed for its bonus, once.
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Achievement_Clicked();
+        string kind = "AchievementPanel(Clone)/AchievementView/Node(Clone)/Item(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(kind) != null));
+        GameHost.Tap(kind);
+        string list = "AchievementPanel(Clone)/AchievementChildPanel/ChildNode(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(list) != null && GameObject.Find(list).transform.childCount == 2));
+        Transform cells = GameObject.Find(list).transform;
+        UICamera.Click(Enumerable.Range(0, 2).Select(i => cells.GetChild(i)).Single(c => c.FindChild("HasFinish").gameObject.activeSelf).gameObject);
+        GameHost.Tap("AchievementPanel(Clone)/RightContent/AwardBtn");
+        Assert.True(GameHost.Frames(() => !GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled));
+        Assert.Equal(1, Role(server).Achieves.list.Find(a => a.templateidx == 2).isget);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_GET_ACHIEVE));
     }
 
     [Fact]
