@@ -52,6 +52,49 @@ public class QuestEventTests
     }
 
     [Fact]
+    public void F31_TheActivitiesButtonListsTheRunningTypesAndMarksTheGiftsTheRoleMayTake()
+    {
+        Server server = Menu();
+        // The VIP gifts (VIP 0) wait; the level gift (from corps level 1) and the new-server gift may be taken.
+        GameHost.Tap("MainScene(Clone)/BottomRight/OffSet/BtnBenefitActivity");
+        string item = "BenefitActivityPanel(Clone)/ItemLayer/BenefitActivityItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(item + "4") != null));
+        Func<int, bool> marked = type => GameObject.Find(item + type).transform.FindChild("RedPoint").gameObject.activeSelf;
+        Assert.True(marked(4) && marked(3));
+        Assert.False(marked(2));
+        GameHost.Tap(item + "4");
+        Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
+        Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+    }
+
+    [Fact]
+    public void F28_KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelClaimsItsBonusOnce()
+    {
+        Server server = Menu();
+        AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
+        // Achievement 2 wants more than 10 kills (the count a level's results broadcast): 10 ask nothing, one more asks.
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 10);
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 1);
+        Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
+        Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
+        // The panel, from the entry the menu's achievement item calls: the first kind tapped again opens its achievements;
+        // the finished one (achievement 2) is selected and claimed for its bonus, once.
+        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Achievement_Clicked();
+        string kind = "AchievementPanel(Clone)/AchievementView/Node(Clone)/Item(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(kind) != null));
+        GameHost.Tap(kind);
+        string list = "AchievementPanel(Clone)/AchievementChildPanel/ChildNode(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(list) != null && GameObject.Find(list).transform.childCount == 2));
+        Transform cells = GameObject.Find(list).transform;
+        UICamera.Click(Enumerable.Range(0, 2).Select(i => cells.GetChild(i)).Single(c => c.FindChild("HasFinish").gameObject.activeSelf).gameObject);
+        GameHost.Tap("AchievementPanel(Clone)/RightContent/AwardBtn");
+        Assert.True(GameHost.Frames(() => !GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled));
+        Assert.Equal(1, Role(server).Achieves.list.Find(a => a.templateidx == 2).isget);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_GET_ACHIEVE));
+    }
+
+    [Fact]
     public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
     {
         Server server = Menu();

@@ -66,32 +66,6 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void KillsPastTheAchievementGoalAskTheServerWhoseReplyFinishesIt()
-    {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_EXTRACT_ACHIEVE, (body, session) =>
-        {
-            AchieveList finished = new AchieveList();
-            foreach (Achieve_Request r in Server.Read<AchieveList_Request>(body).list)
-            {
-                AchieveData d = new AchieveData();
-                d.templateidx = r.templateidx;
-                finished.list.Add(d);
-            }
-            return Server.Reply(finished);
-        });
-        AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
-        // Achievement 2 wants more than 10 kills: 10 ask nothing, one more asks for it.
-        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 10);
-        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 1);
-        Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
-
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
-        Assert.Equal(11, achievements.GetAchieveConditionDataStore().killedMonsterNum);
-        Assert.Contains(achievements.GetCurrentShowAchievementData(), a => a.id == 2 && a.hasFinished);
-    }
-
-    [Fact]
     public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyAndIsPraisedForGold()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
@@ -249,61 +223,5 @@ public class SocialQuestTests
         TapLive("GuildPresentPanel(Clone)/PresentButton");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/ContributeValue").GetComponent<UILabel>().text == "30"));
         Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
-    }
-
-    static Cmd.NewActivityCondition Condition(int count)
-    {
-        Cmd.NewActivityCondition c = new Cmd.NewActivityCondition();
-        c.type = 22;
-        c.target.Add(0);
-        c.finish_value = 10;
-        c.count = count;
-        return c;
-    }
-
-    [Fact]
-    public void NewActivityLoadsInProgressTheServerPushCompletesItAndItsRewardPays()
-    {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_NEW_ACTIVITY, (body, session) =>
-        {
-            ActivityInfo_Response info = new ActivityInfo_Response();
-            Cmd.NewActivityConf conf = new Cmd.NewActivityConf();
-            conf.tid = 7;
-            conf.title_type = 1;
-            conf.condition_list.Add(Condition(0));
-            info.activity_conf_list.Add(conf);
-            Cmd.NewActivityState doing = new Cmd.NewActivityState();
-            doing.tid = 7;
-            doing.state = 1;
-            doing.condition_list.Add(Condition(4));
-            info.activity_list.Add(doing);
-            return Server.Reply(info);
-        });
-        server.Register(NetProtocol.CP_RECV_NEW_ACTIVITY_REWARD, (body, session) => Server.Reply(Items(1, 120600001, 40)));
-        int rewarded = 0;
-        Callback<int> onReward = tid => rewarded = tid;
-        Singleton<NotificationMG>.Ins.AddListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
-
-        // As MenuGameState asks on entering the menu (no body: no panel is opened).
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_NEW_ACTIVITY);
-        Assert.True(GameHost.Frames(() => Singleton<NewActivityMG>.Ins.getConfigById(7) != null));
-        Assert.False(Singleton<NewActivityMG>.Ins.isActivityCompletely(7));
-        Assert.Equal(4, Singleton<NewActivityMG>.Ins.getConfigById(7).ConditionList[0].currentValue);
-
-        // The server's push of the new state, as the network hands it on.
-        Cmd.NewActivityState done = new Cmd.NewActivityState();
-        done.tid = 7;
-        done.state = 2;
-        done.condition_list.Add(Condition(10));
-        byte[] push = null;
-        ProtoBuf.SerializerFunc.Serialize<object>(ref push, done);
-        new CP_SYNC_NEW_ACTIVITY_STATE_Handler().HandleMsg(0, push);
-        Assert.True(Singleton<NewActivityMG>.Ins.hasCompletelyNewActivity());
-
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_RECV_NEW_ACTIVITY_REWARD, 7);
-        Assert.True(GameHost.Frames(() => rewarded == 7));
-        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Get_New_Activity_Award_Success, onReward);
-        Assert.Equal(40, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
     }
 }
