@@ -37,7 +37,6 @@ namespace HTMLEngine
     public static class HtEngine
     {
         public static HtDevice Device { get; private set; }
-        public static HtLogger Logger { get; private set; }
         public static HtColor LinkHoverColor { get; set; }
         public static float LinkPressedFactor { get; set; }
         // The message a clicked link sends, with the link's object, to its object and the objects above it.
@@ -56,9 +55,9 @@ namespace HTMLEngine
             Device = device;
         }
 
+        // Nothing here reads the logger, so it is not kept.
         public static void RegisterLogger(HtLogger logger)
         {
-            Logger = logger;
         }
     }
 }
