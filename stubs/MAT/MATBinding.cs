@@ -1,7 +1,6 @@
 // Stand-in for the MAT (MobileAppTracking) SDK (MATBinding, MATEvent): ids and events are taken and nothing is reported.
 public class MATEvent
 {
-    public string name;
     public string advertiserRefId;
     public string currencyCode;
     public string contentId;
@@ -10,7 +9,6 @@ public class MATEvent
 
     public MATEvent(string name)
     {
-        this.name = name;
     }
 }
 

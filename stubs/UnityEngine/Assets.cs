@@ -25,10 +25,7 @@ namespace UnityEngine
 
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
         {
-            this.format = format;
         }
-
-        public TextureFormat format { get; private set; }
 
         /// <summary>Takes PNG or JPG data; the size is read from the image header.</summary>
         public bool LoadImage(byte[] data)
