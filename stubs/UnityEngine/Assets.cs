@@ -98,16 +98,12 @@ namespace UnityEngine
         readonly Dictionary<string, Vector2> m_Scales = new Dictionary<string, Vector2>();
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
 
-        public Shader shader;
-
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
 
         public Material(Material source)
         {
-            shader = source.shader;
             name = source.name;
             m_Textures = new Dictionary<string, Texture>(source.m_Textures);
             m_Colors = new Dictionary<string, Color>(source.m_Colors);

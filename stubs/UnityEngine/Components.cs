@@ -135,7 +135,6 @@ namespace UnityEngine
     {
         internal AnimationClip m_Clip;
 
-        public string name;
         public float speed = 1f;
 
         public float length
@@ -161,7 +160,6 @@ namespace UnityEngine
         public void AddClip(AnimationClip clip, string newName)
         {
             AnimationState s = new AnimationState();
-            s.name = newName;
             s.m_Clip = clip;
             m_States[newName] = s;
         }
