@@ -189,17 +189,20 @@ namespace GameServer
                 list.list.AddRange(TeamHeroes(o, req.type));
                 return Server.Reply(list);
             });
-            s.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) =>
+            s.Register(NetProtocol.CP_ARENA_ITEMS, (body, session) => WornItems(w, body));
+        }
+
+        /// <summary>What the heroes asked for (role and hero) wear.</summary>
+        static KeyValuePair<ushort, object> WornItems(World w, byte[] body)
+        {
+            ItemList_Response items = new ItemList_Response();
+            foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
             {
-                ItemList_Response items = new ItemList_Response();
-                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
-                {
-                    Player o;
-                    if (w.Players.TryGetValue(hero.uid, out o))
-                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
-                }
-                return Server.Reply(items);
-            });
+                Player o;
+                if (w.Players.TryGetValue(hero.uid, out o))
+                    items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
+            }
+            return Server.Reply(items);
         }
 
         /// <summary>The heroes of a role's line-up of a type (its main one when that is not set; its first hero when none is).</summary>
@@ -699,17 +702,7 @@ namespace GameServer
                 teams.list3.AddRange(DefenceHeroes(o, o.ColiseumDefence.list[2]));
                 return Server.Reply(teams);
             });
-            s.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) =>
-            {
-                ItemList_Response items = new ItemList_Response();
-                foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
-                {
-                    Player o;
-                    if (w.Players.TryGetValue(hero.uid, out o))
-                        items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
-                }
-                return Server.Reply(items);
-            });
+            s.Register(NetProtocol.CP_LOAD_ARENAITEMS, (body, session) => WornItems(w, body));
             // A fight: one of the day's tries, after the cooldown.
             s.Register(NetProtocol.CP_ENTER_ARENAFIGHT, (body, session) =>
             {
