@@ -924,11 +924,11 @@ public class LevelPanelLogic : MonoBehaviour
 	private void setMenuIfLocked()
 	{
 		// Menu slots are mapped by enum value; unmapped entries stay null and are skipped below.
-		MainSceneMenus[(int)MaimSceneMenuType.Beauty] = HorizontalmenuItems[0];
-		MainSceneMenus[(int)MaimSceneMenuType.RongLu] = HorizontalmenuItems[1];
-		MainSceneMenus[(int)MaimSceneMenuType.JiuGuan] = HorizontalmenuItems[2];
-		MainSceneMenus[(int)MaimSceneMenuType.Treasure] = HorizontalmenuItems[3];
-		MainSceneMenus[(int)MaimSceneMenuType.Huodong] = HorizontalmenuItems[4];
+		MainSceneMenus[(int)MaimSceneMenuType.Role] = HorizontalmenuItems[0];
+		MainSceneMenus[(int)MaimSceneMenuType.Bag] = HorizontalmenuItems[1];
+		MainSceneMenus[(int)MaimSceneMenuType.Quset] = HorizontalmenuItems[2];
+		MainSceneMenus[(int)MaimSceneMenuType.Friend] = HorizontalmenuItems[3];
+		MainSceneMenus[(int)MaimSceneMenuType.Rank] = HorizontalmenuItems[4];
 		MainSceneMenus[(int)MaimSceneMenuType.Log] = HorizontalmenuItems[5];
 		MainSceneMenus[(int)MaimSceneMenuType.Settting] = HorizontalmenuItems[6];
 		MainSceneMenus[(int)MaimSceneMenuType.FinalSkill] = HorizontalmenuItems[7];

@@ -71,12 +71,6 @@ public enum MaimSceneMenuType
     FinalSkill,//终极技能
     Coliseum,//竞技场
 	Yuanzheng,//远征
-	Chat,//聊天
-	Huodong,//活动
-	Develop,//培养
-	Book,//图鉴
-	Beauty,
-	Treasure,
 
 	/// <summary>
 	/// count is the number of members plus one, because numbering starts at 1.

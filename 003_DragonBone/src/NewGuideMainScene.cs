@@ -67,9 +67,9 @@ public class NewGuideMainScene : MonoBehaviour
         MaimSceneMenus[(int)MaimSceneMenuType.Kuangkeng] = Kuangkeng;
         MaimSceneMenus[(int)MaimSceneMenuType.Jinjichang] = Jinjichang;
         MaimSceneMenus[(int)MaimSceneMenuType.Shilianchang] = Shilianchang;
-        MaimSceneMenus[(int)MaimSceneMenuType.Chat] = Chat;
+        MaimSceneMenus[(int)MaimSceneMenuType.JiuGuan] = Chat;
         MaimSceneMenus[(int)MaimSceneMenuType.BraveMaze] = BraveMaze;
-        MaimSceneMenus[(int)MaimSceneMenuType.Huodong] = BenefitActivity;
+        MaimSceneMenus[(int)MaimSceneMenuType.Risk] = BenefitActivity;
         MaimSceneMenus[(int)MaimSceneMenuType.Store] = Store;
         MaimSceneMenus[(int)MaimSceneMenuType.Charge] = Charge;
         MaimSceneMenus[(int)MaimSceneMenuType.Prayer] = Prayer;
@@ -77,18 +77,18 @@ public class NewGuideMainScene : MonoBehaviour
         MaimSceneMenus[(int)MaimSceneMenuType.WorldBoss] = WorldBoss;
         MaimSceneMenus[(int)MaimSceneMenuType.Coliseum] = Coliseum;
         MaimSceneMenus[(int)MaimSceneMenuType.Yuanzheng] = Yuanzheng;
-        MaimSceneMenus[(int)MaimSceneMenuType.RongLu] = RongLu;
+        MaimSceneMenus[(int)MaimSceneMenuType.Blacksmith] = RongLu;
 
         // Horizontal items are found in Awake, so they are already set when Initialize runs later.
         // Only the first eight of the nine are mapped.
         MaimSceneMenus[(int)MaimSceneMenuType.Role] = HorizontalmenuItems[0];
-        MaimSceneMenus[(int)MaimSceneMenuType.Develop] = HorizontalmenuItems[1];
-        MaimSceneMenus[(int)MaimSceneMenuType.Blacksmith] = HorizontalmenuItems[2];
-        MaimSceneMenus[(int)MaimSceneMenuType.Rank] = HorizontalmenuItems[3];
-        MaimSceneMenus[(int)MaimSceneMenuType.JiuGuan] = HorizontalmenuItems[4];
-        MaimSceneMenus[(int)MaimSceneMenuType.Friend] = HorizontalmenuItems[5];
-        MaimSceneMenus[(int)MaimSceneMenuType.Book] = HorizontalmenuItems[6];
-        MaimSceneMenus[(int)MaimSceneMenuType.Achievement] = HorizontalmenuItems[7];
+        MaimSceneMenus[(int)MaimSceneMenuType.Bag] = HorizontalmenuItems[1];
+        MaimSceneMenus[(int)MaimSceneMenuType.Quset] = HorizontalmenuItems[2];
+        MaimSceneMenus[(int)MaimSceneMenuType.Friend] = HorizontalmenuItems[3];
+        MaimSceneMenus[(int)MaimSceneMenuType.Rank] = HorizontalmenuItems[4];
+        MaimSceneMenus[(int)MaimSceneMenuType.Log] = HorizontalmenuItems[5];
+        MaimSceneMenus[(int)MaimSceneMenuType.Settting] = HorizontalmenuItems[6];
+        MaimSceneMenus[(int)MaimSceneMenuType.FinalSkill] = HorizontalmenuItems[7];
 
 
         for (int i = 0, length = MaimSceneMenus.Length; i < length; i++)

@@ -327,6 +327,49 @@ public class CoreMainSceneTests
         GameHost.Tap("MainScene(Clone)/Scene/Coliseum");
         Assert.True(GameHost.Frames(() => shown.Contains(210000121), 30));
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_LOAD_ARENAROLEINFO));
+        CoreJobs.TapBox(1);
+
+        // Each lock shows the system that its button's tap asks for. At level 1 only the coliseum's shows; with one more
+        // system closed by a row of a higher level, its button is refused with that row's message and shows locked too.
+        const string grid = "RightTopMenu/HorizontalMoveContent/GridLayer/menuItem";
+        Dictionary<string, MaimSceneMenuType> locks = new Dictionary<string, MaimSceneMenuType>
+        {
+            { "Scene/Kuangkeng", MaimSceneMenuType.Kuangkeng }, { "Scene/Jinjichang", MaimSceneMenuType.Jinjichang },
+            { "Scene/Shilianchang", MaimSceneMenuType.Shilianchang }, { "Scene/WorldBoss", MaimSceneMenuType.WorldBoss },
+            { "Scene/BenefitActivity", MaimSceneMenuType.Risk }, { "Scene/MysteryShop", MaimSceneMenuType.MysteryStore },
+            { "Scene/BraveMaze", MaimSceneMenuType.BraveMaze }, { "Scene/RongLu", MaimSceneMenuType.Blacksmith },
+            { "Scene/QiDao", MaimSceneMenuType.Prayer }, { "Scene/Yuanzheng", MaimSceneMenuType.Yuanzheng },
+            { "Scene/Coliseum", MaimSceneMenuType.Coliseum }, { grid + "1/ItemBtn", MaimSceneMenuType.Role },
+            { grid + "4/ItemBtn", MaimSceneMenuType.Friend }, { grid + "5/ItemBtn", MaimSceneMenuType.Rank },
+            { grid + "6/ItemBtn", MaimSceneMenuType.Log }, { grid + "8/ItemBtn", MaimSceneMenuType.FinalSkill },
+        };
+        Func<string, bool> locked = path =>
+        {
+            Transform button = GameObject.Find("MainScene(Clone)/" + path).transform;
+            return (button.FindChild("LockSprite") ?? button.FindChild("MenuLock(Clone)")).gameObject.activeSelf;
+        };
+        Assert.Equal(new[] { "Scene/Coliseum" }, locks.Keys.Where(locked));
+        MercenaryConfig row = new MercenaryConfig();
+        row.ID = 9199;
+        row.Value = 10;
+        row.GameEventID = 9102;
+        row.MessageID = 210000084;
+        Singleton<ConfigMG>.Ins.m_MercenaryTable.GetConfig().Add(row.ID, row);
+        foreach (KeyValuePair<string, MaimSceneMenuType> button in locks.Where(l => l.Value != MaimSceneMenuType.Coliseum))
+        {
+            row.SystemID = (int)button.Value;
+            Singleton<SystemMG>.Ins.Init();
+            NewGuideMainScene.instance.Initialize();
+            Assert.Equal(new[] { button.Key, "Scene/Coliseum" }, locks.Keys.Where(locked).OrderBy(k => k != button.Key));
+            shown.Clear();
+            GameHost.Tap("MainScene(Clone)/" + button.Key);
+            Assert.True(GameHost.Frames(() => shown.Contains(210000084), 30), button.Key);
+            CoreJobs.TapBox(1);
+            GameHost.Frames(() => false, 20);
+        }
+        Singleton<ConfigMG>.Ins.m_MercenaryTable.GetConfig().Remove(row.ID);
+        Singleton<SystemMG>.Ins.Init();
+
         // Prayer is open at level 1: its button asks for the role's prayers, and their answer opens the prayer panel.
         GameHost.Tap("MainScene(Clone)/Scene/QiDao");
         Assert.True(GameHost.Frames(() => GameObject.Find("PrayerPanel(Clone)") != null, 60));
