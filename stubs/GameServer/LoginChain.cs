@@ -96,12 +96,21 @@ namespace GameServer
                     return Server.Error(Failed);
                 return Server.Reply(session.Player.Role);
             });
+            // A new role takes a name no other role has (else 1053, Items.NameTaken, which the client shows).
             s.Register(NetProtocol.CP_CREATE_ROLE, (body, session) =>
             {
                 if (session.Player == null)
                     return Server.Error(Failed);
+                string name = Server.Read<CreateRole_Request>(body).name;
                 if (session.Player.Role == null)
-                    w.CreateRole(session.Player, Server.Read<CreateRole_Request>(body).name);
+                {
+                    foreach (Player other in w.Players.Values)
+                    {
+                        if (other.Role != null && other.Role.rolename == name)
+                            return Server.Error(Items.NameTaken);
+                    }
+                    w.CreateRole(session.Player, name);
+                }
                 return Server.Reply(session.Player.Role);
             });
             s.Register(NetProtocol.CP_GET_HEROS, (body, session) =>

@@ -128,7 +128,11 @@ public class CoreRoleTests
     public void ARefusedRoleNameGetsNoHeroesAndNamesAreChecked()
     {
         Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_CREATE_ROLE, (body, session) => Server.Error(1053));
+        // Other roles hold every name that the random namer makes, so the stand-in refuses the new role's name.
+        ICollection<RandomNameConfig> names = Singleton<ConfigMG>.Ins.m_RandomNameTable.GetConfig().Values;
+        foreach (string name in names.SelectMany(first => names.Select(second => first.RandomName1 + second.RandomName2)))
+            server.World.CreateRole(server.World.Add(name, "secret"), name);
+        List<int> shown = CoreJobs.ListenAlerts();
         GameHost.GuestLogin();
         GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
 
@@ -136,6 +140,7 @@ public class CoreRoleTests
         GameHost.Frames(() => false, 30);
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_GET_HEROS));
         Assert.False(GameHost.Login.IsFirstCreateHero);
+        Assert.Contains(210000027, shown);
 
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("ab"));
         Assert.Equal(CreateNameResult.TextError, LoginMG.hasCrossScriptRisk("no spaces"));
@@ -236,44 +241,35 @@ public class CorePlayerDataTests
     [Fact]
     public void CurrenciesComeFromTheItemListAndEnergyFromItsUpdate()
     {
-        Server server = GameHost.BootToLogin();
-        server.Register(NetProtocol.CP_LOAD_ITEM, (body, session) =>
+        // The role's bag holds 500 gold, no tokens and 42 energy: the menu's item load brings them.
+        Server server = GameHost.EnterWithRole((s, p) =>
         {
-            ItemList_Response items = new ItemList_Response();
-            foreach (int[] it in new[] { new[] { 1, 120600001, 500 }, new[] { 2, 120602001, 10 } })
-            {
-                ItemData_Response item = new ItemData_Response();
-                item.itemidx = it[0];
-                item.templateidx = it[1];
-                item.itemnum = it[2];
-                items.list.Add(item);
-            }
-            return Server.Reply(items);
-        });
-        ushort energyErrno = 0;
-        server.Register(NetProtocol.CP_UPDATE_ENERGY, (body, session) =>
-        {
-            Energy_Response energy = new Energy_Response();
-            energy.energynum = energyErrno == 0 ? 42 : 7;
-            energy.energytime = 120;
-            return new KeyValuePair<ushort, object>(energyErrno, energy);
+            p.Items.Find(i => i.templateidx == s.World.GoldTid).itemnum = 500;
+            p.Items.Find(i => i.templateidx == s.World.EnergyTid).itemnum = 42;
         });
         PlayDataControllerMG player = (PlayDataControllerMG)Singleton<GlobalMG>.Ins.m_PlayDataController;
-
-        MainSceneMG.Initialize().LoadAllItemsWithSrv(2);
-        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.GOLD) == 500));
+        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.GOLD) == 500 && player.GetCurrencyNum(ResourceType.ENERGY) == 42));
         Assert.Equal(0, player.GetCurrencyNum(ResourceType.TOKEN));
         Assert.True(player.GetResourceIsEnoughOrNot(ResourceType.GOLD, 500));
         Assert.False(player.GetResourceIsEnoughOrNot(ResourceType.GOLD, 501));
         Assert.False(player.GetResourceIsEnoughOrNot(ResourceType.TOKEN, 1));
 
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
-        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.ENERGY) == 42));
-        Assert.Equal(120, Singleton<DataCenter>.Ins.m_PlayerData.energyRecverResidualtime);
-        // 1602 (energy full) still carries the count.
-        energyErrno = 1602;
+        // The energy update gives the count the server holds and the time to its next point.
+        GameServer.Player role = server.World.Players[GameHost.Login.loginInfo.u_id];
+        lock (server.World)
+            role.Items.Find(i => i.templateidx == server.World.EnergyTid).itemnum = 7;
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
         Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.ENERGY) == 7));
+        Assert.Equal(server.World.EnergyRecover, Singleton<DataCenter>.Ins.m_PlayerData.energyRecverResidualtime);
+        // An answer with errno 1602 still carries the count (an error the stand-in has no cause to give).
+        server.Register(NetProtocol.CP_UPDATE_ENERGY, (body, session) =>
+        {
+            Energy_Response energy = new Energy_Response();
+            energy.energynum = 9;
+            return new KeyValuePair<ushort, object>(1602, energy);
+        });
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
+        Assert.True(GameHost.Frames(() => player.GetCurrencyNum(ResourceType.ENERGY) == 9));
     }
 }
 

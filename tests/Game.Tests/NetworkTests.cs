@@ -21,20 +21,22 @@ public class NetworkTests : IDisposable
     [Fact]
     public void ReplyWithAnErrorNumberChangesNothingAndTheNextRequestGoesOut()
     {
-        m_Server.Register(NetProtocol.CP_HEART_BEAT, (body, session) => Server.Error(7));
-        int updates = 0;
-        Callback<HeartBeat_Response> onUpdate = r => updates++;
-        Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onUpdate);
+        // No role is logged in yet, so the stand-in refuses the energy update with an error number.
+        int updates = 0, beats = 0;
+        Callback onUpdate = () => updates++;
+        Callback<HeartBeat_Response> onBeat = r => beats++;
+        Singleton<NotificationMG>.Ins.AddListener(AllEvent.Energy_Update, onUpdate);
+        Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
 
-        int sent = GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT);
-        // The main link sends one request at a time: the second waits for the reply to the first.
+        // The main link sends one request at a time: the heart beat waits for the reply to the energy update.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_HEART_BEAT, null);
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_HEART_BEAT, null);
-        Assert.True(GameHost.Frames(() => GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT) == sent + 2));
-        GameHost.Frames(() => false, 10);
-        Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onUpdate);
+        Assert.True(GameHost.Frames(() => beats == 1));
+        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Energy_Update, onUpdate);
+        Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
 
-        Assert.Equal(sent + 2, GameHost.Count(m_Server, NetProtocol.CP_HEART_BEAT));
+        Assert.Equal(1, GameHost.Count(m_Server, NetProtocol.CP_UPDATE_ENERGY));
+        Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY));
         Assert.Equal(0, updates);
     }
 }
