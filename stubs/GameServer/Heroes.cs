@@ -401,6 +401,25 @@ namespace GameServer
                 hero.advlv++;
                 return Server.Reply(hero);
             });
+            // F11: a hero's next quality (HeroQualityLogic: the AdvancedNew row of its quality and the row's NextID), from the
+            // row's hero level, for the row's items.
+            s.Register(NetProtocol.CP_HERO_QUALADV, (body, session) =>
+            {
+                Player p = session.Player;
+                Hero_Response hero = p == null ? null : p.FindHero(Server.Read<HeroQualAdv_Request>(body).herotid);
+                Dictionary<string, object> row = hero == null ? null : Config.Row("AdvancedNew", hero.quality);
+                if (row == null || Config.Int(row, "NextID") == 0 || hero.herolv < Config.Int(row, "NeedHerolevel"))
+                    return Server.Error(Refused);
+                for (int i = 1; i <= 3; i++)
+                {
+                    if (p.Owned(Config.Int(row, "NeedItem" + i)) < Config.Int(row, "NeedItemNum" + i))
+                        return Server.Error(Refused);
+                }
+                for (int i = 1; i <= 3; i++)
+                    p.Spend(Config.Int(row, "NeedItem" + i), Config.Int(row, "NeedItemNum" + i));
+                hero.quality = Config.Int(row, "NextID");
+                return Server.Reply(hero);
+            });
             // F14: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it
             // keeps its level, talents and seats under the new class's id.
             s.Register(NetProtocol.CP_HERO_CHANGE, (body, session) =>

@@ -150,6 +150,25 @@ namespace GameServer
                 equip.hole_3 = gem;
         }
 
+        /// <summary>
+        /// Experience onto a hero: each level's ActorExp row (110000000 + level) is the experience it takes, up to the corps
+        /// level and the HeroLevel setting, where the rest stays; false (nothing given) if the hero is there and full.
+        /// </summary>
+        static bool AddExp(Player p, Hero_Response hero, int exp)
+        {
+            int top = p.Role.mclevel + Config("Setting1", "Key", "HeroLevel", "Value");
+            Func<int> need = () => Math.Max(1, Config("ActorExp", "ID", 110000000 + hero.herolv, "LevelExp"));
+            if (hero.herolv >= top && hero.exptub >= need())
+                return false;
+            hero.exptub += exp;
+            while (hero.exptub >= need() && hero.herolv < top)
+            {
+                hero.exptub -= need();
+                hero.herolv++;
+            }
+            return true;
+        }
+
         public static void Register(Server s)
         {
             World w = s.World;
@@ -212,6 +231,9 @@ namespace GameServer
             });
             // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
             // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
+            // F11, HeroExpItemSlot.UseExpDrug: an experience potion (subtype 8) for the hero it names gives it BasicValue
+            // experience a potion, its level rising by the ActorExp rows up to the corps level and the HeroLevel setting,
+            // as HeroExpLogic.GetHeroExpInfo counts; a hero already full is refused.
             s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>
             {
                 Player p = session.Player;
@@ -219,10 +241,13 @@ namespace GameServer
                 ItemData_Response item = p == null ? null : p.Item(req.itemidx);
                 if (item == null || item.herotid != 0 || req.itemnum <= 0 || item.itemnum < req.itemnum)
                     return Server.Error(LoginChain.Failed);
+                int subtype = Config("Item", "ID", item.templateidx, "SubType");
+                Hero_Response hero = p.FindHero(req.heroid);
+                if (req.heroid != 0 && (hero == null || subtype != 8 || !AddExp(p, hero, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"))))
+                    return Server.Error(LoginChain.Failed);
                 w.Take(p, item, req.itemnum);
                 if (Config("Item", "ID", item.templateidx, "Type") == 7)
                 {
-                    int subtype = Config("Item", "ID", item.templateidx, "SubType");
                     if (subtype == 1)
                         w.Pay(p, Gold, req.itemnum);
                     else if (subtype == 2)

@@ -10,47 +10,15 @@ using Xunit;
 namespace HeroItem
 {
     /// <summary>
-    /// Area (c), heroes and items (jobs F5-F14, F33-F35): the player logs in as a guest through the program's own login chain
-    /// against the server stand-in, which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM);
-    /// then each job's request goes out as its panel sends it, and the reply is handled as the network hands it on.
+    /// Area (c), heroes and items (jobs F6, F9-F14): a returning role enters the main menu against the server stand-in,
+    /// which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM), and the player taps each
+    /// job's panel open from the menu; the stand-in answers from the role's state.
     /// </summary>
     public static class HeroItemHost
     {
         public const int Hero = 100100001;
         public const int Hero2 = 100100002;
         public const int Gold = 120600001;
-
-        /// <summary>The stand-in's bag answer (CP_LOAD_ITEM): one record a template, itemidx = template id.</summary>
-        public static ItemData_Response Item(int template, int num, int hero = 0)
-        {
-            ItemData_Response item = new ItemData_Response();
-            item.itemidx = template;
-            item.templateidx = template;
-            item.itemnum = num;
-            item.herotid = hero;
-            return item;
-        }
-
-        /// <summary>Boots, logs in as a guest whose role owns hero 100100001 (line-up: it alone) and the items given, up to the main menu.</summary>
-        public static Server LogIn(params ItemData_Response[] items)
-        {
-            return LogIn(null, items);
-        }
-
-        /// <summary>As LogIn, with what the server holds or answers besides (more heroes, line-ups, replies) set by <paramref name="setup"/>.</summary>
-        public static Server LogIn(Action<Server, Player> setup, params ItemData_Response[] items)
-        {
-            ItemList_Response bag = new ItemList_Response();
-            bag.list.AddRange(items);
-            Server server = GameHost.EnterWithRole((s, p) =>
-            {
-                s.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
-                if (setup != null)
-                    setup(s, p);
-            });
-            Assert.True(GameHost.Frames(() => Bag.Count == items.Length, 3000));
-            return server;
-        }
 
         public const string RoleButton = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem1/ItemBtn";
 
@@ -278,6 +246,61 @@ namespace HeroItem
             GameHost.Tap(tab + "EvolveBtn");
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HERO_ADVANCE));
+        }
+    }
+
+    /// <summary>
+    /// F11 growth: the hero panel's experience button opens the potions; a hero tapped with none chosen is asked for one,
+    /// with the potion chosen it rises a level (the stand-in raises it too); the quality tab then advances it for ore.
+    /// </summary>
+    [Collection("Engine")]
+    public class HeroExpQualityTests
+    {
+        [Fact]
+        public void PotionRaisesTheTappedHeroAndTheQualityTabAdvancesIt()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Role.mclevel = 10;
+                p.Heroes[0].herolv = 9;
+                s.World.AddItem(p, 120604005, 2, 0);
+                s.World.AddItem(p, 2001, 5, 0);
+            });
+            GameHost.Tap(HeroItemHost.RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/AddHeroExpBtn");
+            const string hero = "HeroExpPanel(Clone)/HerosPanel/GridLayer/HeroExpItem(Clone)0/HeroItemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/ExpBar/num") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("0/100", GameObject.Find(hero + "/ExpBar/num").GetComponent<UILabel>().text);
+            GameHost.Tap(hero);
+            Assert.Equal(new[] { "Choose a potion first." }, CoreJobs.Boxes());
+            CoreJobs.TapBox(1);
+
+            GameHost.Tap("HeroExpPanel(Clone)/Drugs/Small");
+            GameHost.Tap(hero);
+            ConsumeItem_Request sent = GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM);
+            Assert.Equal(new[] { 120604005, HeroItemHost.Hero }, new[] { sent.itemidx, sent.heroid });
+            // 150 experience: level 9 takes 100, 50 stay towards level 10.
+            Assert.Equal(new[] { 10, 50, 1 }, new[] { player.Heroes[0].herolv, player.Heroes[0].exptub, player.Owned(120604005) });
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/Degree").GetComponent<UILabel>().text == "10", 300));
+            Assert.Equal("1", GameObject.Find("HeroExpPanel(Clone)/Drugs/Small/Num").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroExpPanel(Clone)/BackBtn");
+
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleEvolve");
+            const string tab = "RolePanel(Clone)/RightArea/HeroQualityNewPanel(Clone)/Advance/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "DevourBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("5[50b73d](5)[-]", GameObject.Find(tab + "Items/Item1/Num").GetComponent<UILabel>().text);
+            GameHost.Tap(tab + "DevourBtn");
+            GameHost.Sent<HeroQualAdv_Request>(server, NetProtocol.CP_HERO_QUALADV);
+            Assert.Equal(new[] { 2, 0 }, new[] { player.Heroes[0].quality, player.Owned(2001) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("UpQualityPanel(Clone)") != null));
+            Assert.Equal(2, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero].GetQuality());
         }
     }
 

@@ -10,3 +10,11 @@ INSERT INTO "HeroReword" VALUES (319499002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 
 INSERT INTO "HeroShop" VALUES (2, 1, 100100002, 1, 1, 1, 5, 'Hero_Desc_2', 1, '', 4001, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1000, 100, 50, 1);
 -- What hiring from the hero shop gives (HeroReword keyed by the shop id + 319493000).
 INSERT INTO "HeroReword" VALUES (319493002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
+-- F11 hero experience: the first potion of HeroExpPanel (item type 7, subtype 8; BasicValue the experience a potion
+-- gives), the experience of levels 9 and 10 (ActorExp keyed 110000000 + level), and the box that asks for a potion
+-- before a hero is tapped (HeroExpItemSlot.OnHeroIconClick).
+INSERT INTO "Item" VALUES (120604005, 'Item_Name_120604005', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 1, 0, 0, 1, 0, 0, 150, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 16);
+INSERT INTO "Localication" VALUES ('Item_Name_120604005', 'Experience Potion', 'Experience Potion', 'Experience Potion', 'Experience Potion', 'Experience Potion');
+INSERT INTO "ActorExp" VALUES (110000009, 9, 100);
+INSERT INTO "ActorExp" VALUES (110000010, 10, 1000);
+INSERT INTO "Message" VALUES (210100119, 1, 1, '', '', 'OK', '', 0, 'Choose a potion first.');
