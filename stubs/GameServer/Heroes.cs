@@ -27,6 +27,9 @@ namespace GameServer
 
     public partial class Player
     {
+        /// <summary>The final skills learned and their levels (F12, FinalSkillPanel).</summary>
+        public RealSkill_List RealSkills = new RealSkill_List();
+
         public Hero_Response FindHero(int herotid)
         {
             return Heroes.Find(h => h.herotid == herotid);
@@ -400,6 +403,52 @@ namespace GameServer
                     return Server.Error(Refused);
                 hero.advlv++;
                 return Server.Reply(hero);
+            });
+            // F12: every final skill (UpanishadMainSkill rows) at the level the role learned it to, 0 if not (FinalSkillPanel
+            // loads them as it opens).
+            s.Register(NetProtocol.CP_LOAD_REALSKILL, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                RealSkill_List all = new RealSkill_List();
+                foreach (Dictionary<string, object> row in Config.Table("UpanishadMainSkill"))
+                {
+                    RealSkill_Data learned = session.Player.RealSkills.list.Find(r => r.skill_id == Config.Int(row, "ID"));
+                    all.list.Add(learned ?? new RealSkill_Data { skill_id = Config.Int(row, "ID") });
+                }
+                return Server.Reply(all);
+            });
+            // F12: a final skill (UpanishadMainSkill row) raised a level below its MaxLevel, from its corps level, for the costs
+            // of its UpanishadSkill row at that level ((id - 140900000) * 100 + 140900000 + level, as the panel counts).
+            s.Register(NetProtocol.CP_UPGRATE_REALSKILL, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<TemplateIdx_Request>(body).templateidx;
+                Dictionary<string, object> main = Config.Row("UpanishadMainSkill", id);
+                RealSkill_Data skill = p.RealSkills.list.Find(r => r.skill_id == id) ?? new RealSkill_Data { skill_id = id };
+                Dictionary<string, object> cost = Config.Row("UpanishadSkill", (id - 140900000) * 100 + 140900000 + skill.skill_lv);
+                if (main == null || cost == null || skill.skill_lv >= Config.Int(main, "MaxLevel") || p.Role.mclevel < Config.Int(main, "MercenaryLevel")
+                    || p.Owned(Config.Int(cost, "CostItem1")) < Config.Int(cost, "CostNum1") || p.Owned(Config.Int(cost, "CostItem2")) < Config.Int(cost, "CostNum2"))
+                    return Server.Error(Refused);
+                p.Spend(Config.Int(cost, "CostItem1"), Config.Int(cost, "CostNum1"));
+                p.Spend(Config.Int(cost, "CostItem2"), Config.Int(cost, "CostNum2"));
+                if (skill.skill_lv++ == 0)
+                    p.RealSkills.list.Add(skill);
+                return Server.Reply(skill);
+            });
+            // F12: a learned final skill becomes the role's (its skillidx and skilllv at login); the client reads its own request.
+            s.Register(NetProtocol.CP_EQUIPMENT_REALSKILL, (body, session) =>
+            {
+                Player p = session.Player;
+                int id = Server.Read<TemplateIdx_Request>(body).templateidx;
+                RealSkill_Data skill = p == null || p.Role == null ? null : p.RealSkills.list.Find(r => r.skill_id == id);
+                if (skill == null)
+                    return Server.Error(Refused);
+                p.Role.skillidx = skill.skill_id;
+                p.Role.skilllv = skill.skill_lv;
+                return Server.Reply(null);
             });
             // F11: a hero's next quality (HeroQualityLogic: the AdvancedNew row of its quality and the row's NextID), from the
             // row's hero level, for the row's items.

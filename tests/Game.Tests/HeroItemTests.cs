@@ -139,18 +139,21 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level.</summary>
+    /// <summary>
+    /// F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level; the final skills
+    /// panel teaches and wears a final skill for gold, not past what the gold pays.
+    /// </summary>
     [Collection("Engine")]
     public class HeroSkillTests
     {
         [Fact]
-        public void SkillTabRaisesTheFirstTalentForGoldAndNotPastTheHerosLevel()
+        public void SkillTabRaisesTheFirstTalentAndFinalSkillsPanelTeachesOneForGold()
         {
             GameServer.Player player = null;
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 150;
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 200;
                 p.Heroes[0].herolv = 2;
             });
             GameHost.Tap(HeroItemHost.RoleButton);
@@ -168,12 +171,33 @@ namespace HeroItem
             HeroTalentUp_Request sent = GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
             // The quality opened the talent at level 1; it costs 100 + 1 * 10 gold to raise.
             Assert.Equal(new[] { 1, 1, 2 }, new[] { sent.tid, player.Heroes[0].tid_1, player.Heroes[0].lev_1 });
-            Assert.Equal(40, player.Owned(HeroItemHost.Gold));
+            Assert.Equal(90, player.Owned(HeroItemHost.Gold));
             Assert.Equal("Lv2", level());
 
             GameHost.Tap(tab + "Infor/UpgradeBtn");
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPDATE_TALENT));
+
+            // The top-right menu's final skills: the skill learned for 50 gold and worn; its next level's 100 is refused.
+            GameHost.Tap("RolePanel(Clone)/Backbtn");
+            GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem8/ItemBtn");
+            const string panel = "FinalSkillPanel(Clone)/";
+            Func<string> skill = () => GameObject.Find(panel + "Skills/Skill1/Level").GetComponent<UILabel>().text;
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "Skills/Skill1/Level") != null && GameHost.Count(server, NetProtocol.CP_LOAD_REALSKILL) > 0));
+            GameHost.Settle(server);
+            Assert.Equal("0/2", skill());
+            GameHost.Tap(panel + "Info/LevelUp/LvUpSkillBtn");
+            GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_UPGRATE_REALSKILL);
+            Assert.Equal(new[] { 1, 40 }, new[] { player.RealSkills.list.Single().skill_lv, player.Owned(HeroItemHost.Gold) });
+            Assert.Equal("1/2", skill());
+            GameHost.Tap(panel + "Info/EquipSkillBtn");
+            GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_EQUIPMENT_REALSKILL);
+            Assert.Equal(140900001, player.Role.skillidx);
+            Assert.Equal(140900001, Singleton<DataCenter>.Ins.m_PlayerData.finalSkillId);
+            GameHost.Tap(panel + "Info/LevelUp/LvUpSkillBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPGRATE_REALSKILL));
+            Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
         }
     }
 

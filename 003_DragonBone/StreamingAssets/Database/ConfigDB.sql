@@ -636,10 +636,12 @@ CREATE TABLE "UnionStaff" ("ID" INTEGER, "ItemID" INTEGER, "AddExp" INTEGER, "Ad
 CREATE TABLE "Unlock" ("ID" INTEGER, "SystemType" INTEGER, "Value" INTEGER);
 
 CREATE TABLE "UpanishadMainSkill" ("ID" INTEGER, "SkillIconAtlas" TEXT, "SkillIconName" TEXT, "DarkSkillIconAtlas" TEXT, "DarkSkillIconName" TEXT, "Name" TEXT, "MaxLevel" INTEGER, "MercenaryLevel" INTEGER, "UnlockID1" INTEGER, "UnlockLevel1" INTEGER, "UnlockID2" INTEGER, "UnlockLevel2" INTEGER, "ReadySkillEffect" TEXT, "CastSkillEffect" TEXT);
-INSERT INTO "UpanishadMainSkill" VALUES (1, 'Skill', 'Final', 'Skill', 'FinalDark', 'Skill_Name_101', 10, 1, 0, 0, 0, 0, '', '');
+INSERT INTO "UpanishadMainSkill" VALUES (140900001, 'Skill', 'Final', 'Skill', 'FinalDark', 'Skill_Name_101', 2, 1, 0, 0, 0, 0, '', '');
 
 CREATE TABLE "UpanishadSkill" ("ID" INTEGER, "Describe" TEXT, "SkillMainId" INTEGER, "CostItem1" INTEGER, "CostNum1" INTEGER, "CostItem2" INTEGER, "CostNum2" INTEGER);
-INSERT INTO "UpanishadSkill" VALUES (1, 'Skill_Desc_101', 1, 9001, 100, 0, 0);
+INSERT INTO "UpanishadSkill" VALUES (140900100, 'Skill_Desc_101', 101, 120600001, 50, 0, 0);
+INSERT INTO "UpanishadSkill" VALUES (140900101, 'Skill_Desc_101', 101, 120600001, 100, 0, 0);
+INSERT INTO "UpanishadSkill" VALUES (140900102, 'Skill_Desc_101', 101, 120600001, 150, 0, 0);
 
 CREATE TABLE "Upgrade" ("ID" INTEGER, "StepType" INTEGER, "StepDataType" INTEGER, "StepData" INTEGER);
 
