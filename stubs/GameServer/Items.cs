@@ -32,6 +32,9 @@ namespace GameServer
 
     public partial class Player
     {
+        /// <summary>The mystery store's stock and when it was last rolled (autoupts).</summary>
+        public MshopData Mshop = new MshopData();
+
         /// <summary>The mine: its progress towards the award and the times of the last free digs.</summary>
         public Mine_Response Mine = new Mine_Response();
     }
@@ -169,10 +172,75 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// The mystery store's stock rolled anew: each MysteryShop row offers one of its ListID entries (a MysteryShopList
+        /// row, 520000000 + its item's id % 10000000, as MysteryStorePanelLogic looks it up) five at a time, unbought.
+        /// </summary>
+        static void RollMshop(World w, Player p)
+        {
+            p.Mshop.list.Clear();
+            p.Mshop.autoupts = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            foreach (Dictionary<string, object> row in GameServer.Config.Table("MysteryShop"))
+            {
+                string[] list = Convert.ToString(row["ListID"]).Split(',');
+                int item = Config("MysteryShopList", "ID", int.Parse(list[w.Dice(list.Length)]), "ItemID");
+                if (item != 0)
+                    p.Mshop.list.Add(new MshopItem { shoptid = GameServer.Config.Int(row, "ID"), itemtid = item, num = 5, isbuy = 1 });
+            }
+        }
+
+        /// <summary>Whether the stock's time (the MysteryShopRefreshTime setting) is over, or none was rolled yet.</summary>
+        static bool MshopOver(Player p)
+        {
+            return p.Mshop.autoupts + Config("Setting1", "Key", "MysteryShopRefreshTime", "Value") <= (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
         public static void Register(Server s)
         {
             World w = s.World;
 
+            // F33, MysteryStorePanelLogic: the mystery store's stock as it opens (CP_LOAD_MSHOP) or once its time is over
+            // (CP_AUTOUP_MSHOP), rolled anew when its time is over.
+            foreach (NetProtocol load in new[] { NetProtocol.CP_LOAD_MSHOP, NetProtocol.CP_AUTOUP_MSHOP })
+            {
+                s.Register(load, (body, session) =>
+                {
+                    if (session.Player == null)
+                        return Server.Error(LoginChain.Failed);
+                    if (MshopOver(session.Player))
+                        RollMshop(w, session.Player);
+                    return Server.Reply(session.Player.Mshop);
+                });
+            }
+            // F33, the refresh button: the stock rolled anew for the MysteryShopRefreshToken setting's tokens.
+            s.Register(NetProtocol.CP_MANUALUP_MSHOP, (body, session) =>
+            {
+                Player p = session.Player;
+                int cost = Config("Setting1", "Key", "MysteryShopRefreshToken", "Value");
+                if (p == null || p.Count(Token) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, Token, -cost);
+                RollMshop(w, p);
+                return Server.Reply(p.Mshop);
+            });
+            // F33, MysteryStorePanelLogic.OnBuyItemClick: an unbought entry of the stock (its shoptid, sent as a bare number)
+            // for its MysteryShopList row's price a piece in its currency; the reply is what came into the bag.
+            s.Register(NetProtocol.CP_BUY_MSHOPITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                int shop = Server.Read<TemplateIdx_Request>(body).templateidx;
+                MshopItem entry = p == null ? null : p.Mshop.list.Find(m => m.shoptid == shop && m.isbuy == 1);
+                int row = entry == null ? 0 : 520000000 + entry.itemtid % 10000000;
+                int currency = Config("MysteryShopList", "ID", row, "CurrencyType");
+                int cost = entry == null ? 0 : Config("MysteryShopList", "ID", row, "Price") * entry.num;
+                if (entry == null || p.Count(currency) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, currency, -cost);
+                entry.isbuy = 2;
+                ItemList_Response bought = new ItemList_Response();
+                bought.list.Add(w.Give(p, entry.itemtid, entry.num));
+                return Server.Reply(bought);
+            });
             // F3, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
             // the token price of this rename (Setting1 Rename1..4 by the renames so far).
             s.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>

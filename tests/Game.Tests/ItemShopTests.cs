@@ -72,7 +72,10 @@ namespace ItemShop
             Assert.True(GameHost.Frames(() => Gold == 102, 3000));
         }
 
-        /// <summary>F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused.</summary>
+        /// <summary>
+        /// F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused. The mystery store
+        /// sells its stock for gold and rolls it anew for tokens.
+        /// </summary>
         [Fact]
         public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
         {
@@ -81,6 +84,7 @@ namespace ItemShop
             {
                 role = p;
                 s.World.Pay(p, Items.Gold, 100);
+                s.World.Pay(p, Items.Token, 20);
             });
             Menu();
             Tap("MainScene(Clone)/Store/Offset/StoreBtn");
@@ -105,6 +109,30 @@ namespace ItemShop
             Assert.Equal(50, Gold);
             Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
             CoreJobs.TapBox(2);
+
+            // The mystery store: five of each hero's fragments for 25 gold; both bought, the stock refreshed for 20 tokens,
+            // and the first again is more than the gold left.
+            Tap("MainScene(Clone)/Scene/MysteryShop");
+            const string mystery = "MainStorePanel(Clone)/Store/Scroll/StoreItemNode/MysteryStoreItemArea(Clone)/Offset/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(mystery + "ItemColumn2/PriceNode/PriceCount") != null
+                && Label(mystery + "ItemColumn2/PriceNode/PriceCount").text == "25", 3000));
+            Assert.Equal("5", Label(mystery + "ItemColumn1/ItemNum").text);
+            foreach (string column in new[] { "ItemColumn1", "ItemColumn2" })
+            {
+                GameHost.Tap(mystery + column + "/Button");
+                GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_BUY_MSHOPITEM);
+            }
+            Assert.Equal(new[] { 0, 5, 5 }, new[] { role.Count(Items.Gold), role.Count(4001), role.Count(4002) });
+            Assert.True(GameObject.Find(mystery + "ItemColumn1").transform.FindChild("HasBuy").gameObject.activeSelf);
+            Assert.Equal(0, Gold);
+            Tap("MainStorePanel(Clone)/Store/RefreshBtn");
+            GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_MANUALUP_MSHOP);
+            Assert.Equal(0, role.Count(Items.Token));
+            Assert.True(GameObject.Find(mystery + "ItemColumn1/Button").activeSelf);
+            GameHost.Tap(mystery + "ItemColumn1/Button");
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_BUY_MSHOPITEM));
+            Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
         }
 
         /// <summary>

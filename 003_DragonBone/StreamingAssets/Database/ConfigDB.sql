@@ -176,10 +176,10 @@ CREATE TABLE "IPConfig" ("Platform" TEXT, "PID" TEXT, "IPAddressLogin" TEXT, "Pl
 INSERT INTO "IPConfig" VALUES ('PlatformBaseInterface', 'origin', '127.0.0.1', 9301, '127.0.0.1', 9302, 'StreamingAssets/', 'StreamingAssets/', 'StreamingAssets/Notice/', 'support@localhost');
 
 CREATE TABLE "Item" ("ID" INTEGER, "NameKey" TEXT, "Remark" TEXT, "IconAtlas" TEXT, "IconName" TEXT, "AvatarID" INTEGER, "Occupation" TEXT, "Type" INTEGER, "SubType" INTEGER, "PackType" INTEGER, "Level" INTEGER, "Quality" INTEGER, "IfSell" INTEGER, "SellPrice" INTEGER, "Overlay" INTEGER, "Value" INTEGER, "BasicAttribute" INTEGER, "BasicValue" INTEGER, "BasicValueChange" INTEGER, "RandomMagicNum" INTEGER, "RandomMagicRule" INTEGER, "RandomMagicValue" INTEGER, "Hole1" INTEGER, "Hole2" INTEGER, "Hole3" INTEGER, "RelateID" INTEGER, "RelateSkillID" INTEGER, "SetType" TEXT, "ItemJumpID" TEXT, "ShopId" INTEGER, "CombineId" INTEGER, "Sort" INTEGER);
-INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 1, 1, 1, 1, 10, 0, 0, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
-INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 1, 1, 1, 1, 10, 0, 0, 4, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
-INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
-INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 3, 1, 2, 1, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
+INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 1, 1, 1, 0, 10, 0, 0, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
+INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 1, 1, 1, 0, 10, 0, 0, 4, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
+INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
+INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 3, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
 INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
 INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 1, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
 INSERT INTO "Item" VALUES (9001, 'Item_Name_9001', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 7);
@@ -306,10 +306,12 @@ INSERT INTO "MonsterDrop" VALUES (1, 1, 'Item', 'Gold', 'Item_Name_9001', 'Item_
 CREATE TABLE "MonsterKill" ("ID" INTEGER, "MonsterKill" INTEGER, "KillReward" INTEGER);
 
 CREATE TABLE "MysteryShop" ("ID" INTEGER, "ListID" TEXT, "ShowType" INTEGER);
-INSERT INTO "MysteryShop" VALUES (1, '1', 1);
+INSERT INTO "MysteryShop" VALUES (1, '520004001', 1);
+INSERT INTO "MysteryShop" VALUES (2, '520004002', 1);
 
 CREATE TABLE "MysteryShopList" ("ID" INTEGER, "ItemID" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER);
-INSERT INTO "MysteryShopList" VALUES (1, 5001, 1, 50);
+INSERT INTO "MysteryShopList" VALUES (520004001, 4001, 120600001, 5);
+INSERT INTO "MysteryShopList" VALUES (520004002, 4002, 120600001, 5);
 
 CREATE TABLE "NewActivity" ("ID" INTEGER, "Server" INTEGER, "TitleType" INTEGER, "Repeat" INTEGER, "Cycle" INTEGER, "ShowType" INTEGER, "Title" TEXT, "BeginTime" TEXT, "EndTime" TEXT, "TimeShow" TEXT, "Message" TEXT, "ConditionWord" TEXT, "EventType1" INTEGER, "Target1" INTEGER, "InitType1" INTEGER, "InitValue1" INTEGER, "FinishValue1" INTEGER, "CompareType1" INTEGER, "CalType1" INTEGER, "EventType2" INTEGER, "Target2" INTEGER, "InitType2" INTEGER, "InitValue2" INTEGER, "FinishValue2" INTEGER, "CompareType2" INTEGER, "CalType2" INTEGER, "JumpUI" INTEGER, "BeforeText" TEXT, "AfterText" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
 
