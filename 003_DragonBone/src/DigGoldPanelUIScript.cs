@@ -108,10 +108,10 @@ public class DigGoldPanelUIScript : MonoBehaviour {
 			// of 500 gives 2 and the "x2" message. A base of zero would make this throw.
 			if(_DigGoldNum / m_DigGoldNum == 1 ){
 				//没有vip翻倍
-				BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert( ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopWithCombatEventData, MsgAlertType.kNone, new CombatEventData(210100097, _DigGoldNum.ToString()), null, null );
+				BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert( ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopWithCombatEventData, MsgAlertType.kNone, new CombatEventData(210100097, _DigGoldNum.ToString(), false, false), null, null );
 
 			}else{
-				BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert( ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopWithCombatEventData, MsgAlertType.kNone, new CombatEventData(210100098, m_DigGoldNum.ToString() + "*[ffba00]" + (_DigGoldNum / m_DigGoldNum).ToString() + "[-]"), null, null );
+				BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert( ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopWithCombatEventData, MsgAlertType.kNone, new CombatEventData(210100098, m_DigGoldNum.ToString() + "*[ffba00]" + (_DigGoldNum / m_DigGoldNum).ToString() + "[-]", false, false), null, null );
 			}
 			
 			// The item is rewritten to the mined amount before broadcasting, so listeners treat

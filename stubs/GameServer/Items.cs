@@ -411,6 +411,25 @@ namespace GameServer
                     return Server.Error(EmptyMine);
                 return Server.Reply(found);
             });
+            // F35, DigGoldPanelUIScript: one of the day's tries (the VIP row's DigGoldDayTime) for its DigGold row's cost,
+            // giving the corps level's DigGoldBase (MercenaryExp) in gold; the reply is the gold record with its new total.
+            s.Register(NetProtocol.CP_EXTRACT_DIGGOLD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int row = 530000001 + p.Vip.diggoldcount;
+                int item = Config("DigGold", "ID", row, "ConsumeItemID");
+                int cost = Config("DigGold", "ID", row, "ConsumeItemNum");
+                if (p.Vip.diggoldcount >= Config("Vip", "ID", 320000000 + p.Role.viplevel, "DigGoldDayTime") || item == 0 || p.Count(item) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, item, -cost);
+                w.Pay(p, Gold, Config("MercenaryExp", "Level", p.Role.mclevel, "DigGoldBase"));
+                p.Vip.diggoldcount++;
+                ItemList_Response dug = new ItemList_Response();
+                dug.list.Add(p.Stack(Gold));
+                return Server.Reply(dug);
+            });
             // F7, EquipSynthesisLogic: five unworn pieces of equipment (types 1-5, quality below 4) make one. Their
             // qualities weigh 1, 5 or 15 each; the Equip row 230000000 + weight gives the gold and the chances of the
             // made piece's quality, which is an equipment row of that quality. The reply is the made piece.

@@ -190,12 +190,19 @@ namespace ItemShop
             Assert.Equal("Newname", role.Role.rolename);
         }
 
-        /// <summary>F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress.</summary>
+        /// <summary>
+        /// F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress; gold digging gives
+        /// gold for tokens.
+        /// </summary>
         [Fact]
-        public void F35_MineDigFindsItsDropAndAddsProgress()
+        public void F35_MineDigFindsItsDropAndGoldDiggingGivesGoldForTokens()
         {
             GameServer.Player role = null;
-            GameHost.EnterWithRole((s, p) => role = p);
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Token, 10);
+            });
             Menu();
             Tap("MainScene(Clone)/Scene/Kuangkeng");
             Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/Slider/SliderLabel") != null
@@ -208,6 +215,22 @@ namespace ItemShop
             Assert.Equal(10, role.Mine.element);
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
+
+            // Gold digging: the day's first try costs 10 tokens for the corps level's 500 gold; the second's 20 is more
+            // than the tokens left.
+            Tap("MainScene(Clone)/States/Gold/ChargeGoldBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("DigGoldPanel(Clone)/DigGoldInfo/GoldLabel") != null
+                && Label("DigGoldPanel(Clone)/DigGoldInfo/GoldLabel").text == "500", 3000));
+            Assert.Equal("10", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
+            Tap("DigGoldPanel(Clone)/DigGoldBtn");
+            GameHost.Sent<Cmd.ItemList_Response>(server, Net.NetProtocol.CP_EXTRACT_DIGGOLD);
+            Assert.Equal(new[] { 500, 0, 1 }, new[] { role.Count(Items.Gold), role.Count(Items.Token), role.Vip.diggoldcount });
+            Assert.Equal(500, Gold);
+            Assert.Equal("20", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
+            GameHost.Tap("DigGoldPanel(Clone)/DigGoldBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_EXTRACT_DIGGOLD));
+            Assert.Equal(new[] { "Not enough tokens. Get more?" }, CoreJobs.Boxes());
         }
         static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
 

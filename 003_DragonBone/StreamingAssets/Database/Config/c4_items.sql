@@ -9,3 +9,11 @@ INSERT INTO "Mine" VALUES (250000007, 120601001, 20, 30, 2);
 INSERT INTO "ItemDrop" VALUES (2, 0, 1, 3001, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- A hero head icon (HeadType 1) that the start hero (100100001) unlocks from quality 1.
 INSERT INTO "MercenaryHead" VALUES (3, 1, 'HeroHead', 'Knight', 1, 1, 100100001, 1, 0);
+-- F35 gold digging (DigGoldPanelUIScript): a day's tries cost tokens (DigGold keyed 530000001 + the tries so far today),
+-- each giving the corps level's DigGoldBase in gold (MercenaryExp of that level); the boxes it shows.
+INSERT INTO "DigGold" VALUES (530000001, 1, 120601001, 10);
+INSERT INTO "DigGold" VALUES (530000002, 2, 120601001, 20);
+INSERT INTO "DigGold" VALUES (530000003, 3, 120601001, 40);
+INSERT INTO "MercenaryExp" VALUES (1, 1, 100, 500);
+INSERT INTO "Message" VALUES (210000020, 1, 3, '', '', 'OK', 'Cancel', 0, 'Not enough tokens. Get more?');
+INSERT INTO "Message" VALUES (210100097, 2, 0, '', '', '', '', 0, 'Dug {0} gold.');
