@@ -52,6 +52,20 @@ namespace GameServer
             return n;
         }
 
+        /// <summary>Takes a config row's three costs (columns <paramref name="item"/> and <paramref name="num"/> 1 to 3); false
+        /// (nothing taken) if the bag holds fewer of one.</summary>
+        public bool SpendRow(Dictionary<string, object> row, string item, string num)
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                if (Owned(Config.Int(row, item + i)) < Config.Int(row, num + i))
+                    return false;
+            }
+            for (int i = 1; i <= 3; i++)
+                Spend(Config.Int(row, item + i), Config.Int(row, num + i));
+            return true;
+        }
+
         /// <summary>Takes <paramref name="num"/> of a template from the bag's stacks; false (nothing taken) if it holds fewer.</summary>
         public bool Spend(int templateidx, int num)
         {
@@ -263,13 +277,8 @@ namespace GameServer
                 Dictionary<string, object> row = item == null ? null : Config.Find("EquitEvolve", "EvolveBeforeItemID", item.templateidx);
                 if (row == null)
                     return Server.Error(Refused);
-                for (int i = 1; i <= 3; i++)
-                {
-                    if (p.Owned(Config.Int(row, "EvolveItemID" + i)) < Config.Int(row, "EvolveItemNum" + i))
-                        return Server.Error(NotEnough);
-                }
-                for (int i = 1; i <= 3; i++)
-                    p.Spend(Config.Int(row, "EvolveItemID" + i), Config.Int(row, "EvolveItemNum" + i));
+                if (!p.SpendRow(row, "EvolveItemID", "EvolveItemNum"))
+                    return Server.Error(NotEnough);
                 p.Items.Remove(item);
                 ItemData_Response evolved = w.AddItem(p, Config.Int(row, "EvolveAfterItemID"), 1, item.herotid);
                 evolved.level = item.level;
@@ -356,39 +365,32 @@ namespace GameServer
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
                 return Server.Reply(worn);
             });
-            // F12: a talent raised one level (RoleSkillInforLogic), below its hero's level, for gold.
-            s.Register(NetProtocol.CP_UPDATE_TALENT, (body, session) =>
+            // F12: a talent raised one level (RoleSkillInforLogic, CP_UPDATE_TALENT), or as far as its hero's level and the gold
+            // allow (CP_UPFULL_TALENT, the level reached in the reply), below its hero's level, for gold.
+            foreach (NetProtocol cmd in new[] { NetProtocol.CP_UPDATE_TALENT, NetProtocol.CP_UPFULL_TALENT })
             {
-                Player p = session.Player;
-                if (p == null)
-                    return Server.Error(LoginChain.Failed);
-                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
-                Hero_Response hero = p.FindHero(req.herotid);
-                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
-                if (talent == null || talent[1] >= hero.herolv || !p.Spend(Gold, TalentGold(talent[1])))
-                    return Server.Error(Refused);
-                SetTalent(hero, talent[0], req.tid, talent[1] + 1);
-                return Server.Reply(null);
-            });
-            // F12: a talent raised as far as its hero's level and the gold allow; the level reached.
-            s.Register(NetProtocol.CP_UPFULL_TALENT, (body, session) =>
-            {
-                Player p = session.Player;
-                if (p == null)
-                    return Server.Error(LoginChain.Failed);
-                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
-                Hero_Response hero = p.FindHero(req.herotid);
-                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
-                if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
-                    return Server.Error(Refused);
-                int lev = talent[1];
-                while (lev < hero.herolv && p.Spend(Gold, TalentGold(lev)))
-                    lev++;
-                SetTalent(hero, talent[0], req.tid, lev);
-                HeroTalentUp_Response reached = new HeroTalentUp_Response();
-                reached.lev = lev;
-                return Server.Reply(reached);
-            });
+                bool full = cmd == NetProtocol.CP_UPFULL_TALENT;
+                s.Register(cmd, (body, session) =>
+                {
+                    Player p = session.Player;
+                    if (p == null)
+                        return Server.Error(LoginChain.Failed);
+                    HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                    Hero_Response hero = p.FindHero(req.herotid);
+                    int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                    if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
+                        return Server.Error(Refused);
+                    int lev = talent[1];
+                    while (lev < hero.herolv && (full || lev == talent[1]) && p.Spend(Gold, TalentGold(lev)))
+                        lev++;
+                    SetTalent(hero, talent[0], req.tid, lev);
+                    if (!full)
+                        return Server.Reply(null);
+                    HeroTalentUp_Response reached = new HeroTalentUp_Response();
+                    reached.lev = lev;
+                    return Server.Reply(reached);
+                });
+            }
             // F11: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
             s.Register(NetProtocol.CP_HERO_ADVANCE, (body, session) =>
             {
@@ -457,15 +459,9 @@ namespace GameServer
                 Player p = session.Player;
                 Hero_Response hero = p == null ? null : p.FindHero(Server.Read<HeroQualAdv_Request>(body).herotid);
                 Dictionary<string, object> row = hero == null ? null : Config.Row("AdvancedNew", hero.quality);
-                if (row == null || Config.Int(row, "NextID") == 0 || hero.herolv < Config.Int(row, "NeedHerolevel"))
+                if (row == null || Config.Int(row, "NextID") == 0 || hero.herolv < Config.Int(row, "NeedHerolevel")
+                    || !p.SpendRow(row, "NeedItem", "NeedItemNum"))
                     return Server.Error(Refused);
-                for (int i = 1; i <= 3; i++)
-                {
-                    if (p.Owned(Config.Int(row, "NeedItem" + i)) < Config.Int(row, "NeedItemNum" + i))
-                        return Server.Error(Refused);
-                }
-                for (int i = 1; i <= 3; i++)
-                    p.Spend(Config.Int(row, "NeedItem" + i), Config.Int(row, "NeedItemNum" + i));
                 hero.quality = Config.Int(row, "NextID");
                 return Server.Reply(hero);
             });

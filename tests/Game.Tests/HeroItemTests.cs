@@ -34,6 +34,15 @@ namespace HeroItem
             return server;
         }
 
+        /// <summary>The menu's hero button, then the first hero of the roster: the hero panel on its attribute tab.</summary>
+        public static void OpenFirstHero()
+        {
+            GameHost.Tap(RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+        }
+
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
@@ -74,10 +83,7 @@ namespace HeroItem
                 s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 100;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipStrengthen");
             const string panel = "RolePanel(Clone)/RightArea/EquipStrengthenSubPanel(Clone)/Upgrade/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EquipLevel") != null));
@@ -156,10 +162,7 @@ namespace HeroItem
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 200;
                 p.Heroes[0].herolv = 2;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleSkill");
             const string tab = "RolePanel(Clone)/RightArea/RoleSkill(Clone)/";
             Func<string> level = () => GameObject.Find(tab + "Tree/SkillSubTrees/SubTree1/TalentSkillBtn/Level").GetComponent<UILabel>().text;
@@ -247,10 +250,7 @@ namespace HeroItem
                 player = p;
                 s.World.AddItem(p, 4001, 7, 0);
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleUpStar");
             const string tab = "RolePanel(Clone)/NormalLayer/RoleEvolvePanel(Clone)/NotMax/";
             Assert.True(GameHost.Frames(() => GameObject.Find(tab + "EvolveBtn") != null));
@@ -292,10 +292,7 @@ namespace HeroItem
                 s.World.AddItem(p, 120604005, 2, 0);
                 s.World.AddItem(p, 2001, 5, 0);
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/AddHeroExpBtn");
             const string hero = "HeroExpPanel(Clone)/HerosPanel/GridLayer/HeroExpItem(Clone)0/HeroItemSlot1";
             Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/ExpBar/num") != null));
@@ -377,10 +374,7 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
             GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             // The bag's equipment tab offers to wear what the hero can.
             GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
             GameHost.Frames(() => false, 5);
@@ -411,10 +405,7 @@ namespace HeroItem
                 s.World.AddItem(p, 2001, 2, 0);
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 15;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipEvolve");
             const string panel = "RolePanel(Clone)/RightArea/EquipEvolutionPanel(Clone)/Upgrade/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EvolutionBtn") != null));
@@ -448,10 +439,7 @@ namespace HeroItem
                 sword.list.Add(new Eqiup_MagicValue { type = 5, value = 50 });
                 s.World.AddItem(p, GameServer.Heroes.ReformStone, 10, 0);
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipReform");
             const string panel = "RolePanel(Clone)/RightArea/EquipReform(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "ReformBtn") != null));
