@@ -27,6 +27,9 @@ namespace GameServer
 
     public partial class Player
     {
+        /// <summary>The final skills learned and their levels (F12, FinalSkillPanel).</summary>
+        public RealSkill_List RealSkills = new RealSkill_List();
+
         public Hero_Response FindHero(int herotid)
         {
             return Heroes.Find(h => h.herotid == herotid);
@@ -47,6 +50,20 @@ namespace GameServer
                     n += i.itemnum;
             }
             return n;
+        }
+
+        /// <summary>Takes a config row's three costs (columns <paramref name="item"/> and <paramref name="num"/> 1 to 3); false
+        /// (nothing taken) if the bag holds fewer of one.</summary>
+        public bool SpendRow(Dictionary<string, object> row, string item, string num)
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                if (Owned(Config.Int(row, item + i)) < Config.Int(row, num + i))
+                    return false;
+            }
+            for (int i = 1; i <= 3; i++)
+                Spend(Config.Int(row, item + i), Config.Int(row, num + i));
+            return true;
         }
 
         /// <summary>Takes <paramref name="num"/> of a template from the bag's stacks; false (nothing taken) if it holds fewer.</summary>
@@ -260,13 +277,8 @@ namespace GameServer
                 Dictionary<string, object> row = item == null ? null : Config.Find("EquitEvolve", "EvolveBeforeItemID", item.templateidx);
                 if (row == null)
                     return Server.Error(Refused);
-                for (int i = 1; i <= 3; i++)
-                {
-                    if (p.Owned(Config.Int(row, "EvolveItemID" + i)) < Config.Int(row, "EvolveItemNum" + i))
-                        return Server.Error(NotEnough);
-                }
-                for (int i = 1; i <= 3; i++)
-                    p.Spend(Config.Int(row, "EvolveItemID" + i), Config.Int(row, "EvolveItemNum" + i));
+                if (!p.SpendRow(row, "EvolveItemID", "EvolveItemNum"))
+                    return Server.Error(NotEnough);
                 p.Items.Remove(item);
                 ItemData_Response evolved = w.AddItem(p, Config.Int(row, "EvolveAfterItemID"), 1, item.herotid);
                 evolved.level = item.level;
@@ -353,39 +365,32 @@ namespace GameServer
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
                 return Server.Reply(worn);
             });
-            // F12: a talent raised one level (RoleSkillInforLogic), below its hero's level, for gold.
-            s.Register(NetProtocol.CP_UPDATE_TALENT, (body, session) =>
+            // F12: a talent raised one level (RoleSkillInforLogic, CP_UPDATE_TALENT), or as far as its hero's level and the gold
+            // allow (CP_UPFULL_TALENT, the level reached in the reply), below its hero's level, for gold.
+            foreach (NetProtocol cmd in new[] { NetProtocol.CP_UPDATE_TALENT, NetProtocol.CP_UPFULL_TALENT })
             {
-                Player p = session.Player;
-                if (p == null)
-                    return Server.Error(LoginChain.Failed);
-                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
-                Hero_Response hero = p.FindHero(req.herotid);
-                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
-                if (talent == null || talent[1] >= hero.herolv || !p.Spend(Gold, TalentGold(talent[1])))
-                    return Server.Error(Refused);
-                SetTalent(hero, talent[0], req.tid, talent[1] + 1);
-                return Server.Reply(null);
-            });
-            // F12: a talent raised as far as its hero's level and the gold allow; the level reached.
-            s.Register(NetProtocol.CP_UPFULL_TALENT, (body, session) =>
-            {
-                Player p = session.Player;
-                if (p == null)
-                    return Server.Error(LoginChain.Failed);
-                HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
-                Hero_Response hero = p.FindHero(req.herotid);
-                int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
-                if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
-                    return Server.Error(Refused);
-                int lev = talent[1];
-                while (lev < hero.herolv && p.Spend(Gold, TalentGold(lev)))
-                    lev++;
-                SetTalent(hero, talent[0], req.tid, lev);
-                HeroTalentUp_Response reached = new HeroTalentUp_Response();
-                reached.lev = lev;
-                return Server.Reply(reached);
-            });
+                bool full = cmd == NetProtocol.CP_UPFULL_TALENT;
+                s.Register(cmd, (body, session) =>
+                {
+                    Player p = session.Player;
+                    if (p == null)
+                        return Server.Error(LoginChain.Failed);
+                    HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
+                    Hero_Response hero = p.FindHero(req.herotid);
+                    int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
+                    if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
+                        return Server.Error(Refused);
+                    int lev = talent[1];
+                    while (lev < hero.herolv && (full || lev == talent[1]) && p.Spend(Gold, TalentGold(lev)))
+                        lev++;
+                    SetTalent(hero, talent[0], req.tid, lev);
+                    if (!full)
+                        return Server.Reply(null);
+                    HeroTalentUp_Response reached = new HeroTalentUp_Response();
+                    reached.lev = lev;
+                    return Server.Reply(reached);
+                });
+            }
             // F11: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
             s.Register(NetProtocol.CP_HERO_ADVANCE, (body, session) =>
             {
@@ -399,6 +404,65 @@ namespace GameServer
                     || hero.herolv < star[2] || !p.Spend(star[3], star[4]))
                     return Server.Error(Refused);
                 hero.advlv++;
+                return Server.Reply(hero);
+            });
+            // F12: every final skill (UpanishadMainSkill rows) at the level the role learned it to, 0 if not (FinalSkillPanel
+            // loads them as it opens).
+            s.Register(NetProtocol.CP_LOAD_REALSKILL, (body, session) =>
+            {
+                if (session.Player == null)
+                    return Server.Error(LoginChain.Failed);
+                RealSkill_List all = new RealSkill_List();
+                foreach (Dictionary<string, object> row in Config.Table("UpanishadMainSkill"))
+                {
+                    RealSkill_Data learned = session.Player.RealSkills.list.Find(r => r.skill_id == Config.Int(row, "ID"));
+                    all.list.Add(learned ?? new RealSkill_Data { skill_id = Config.Int(row, "ID") });
+                }
+                return Server.Reply(all);
+            });
+            // F12: a final skill (UpanishadMainSkill row) raised a level below its MaxLevel, from its corps level, for the costs
+            // of its UpanishadSkill row at that level ((id - 140900000) * 100 + 140900000 + level, as the panel counts).
+            s.Register(NetProtocol.CP_UPGRATE_REALSKILL, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<TemplateIdx_Request>(body).templateidx;
+                Dictionary<string, object> main = Config.Row("UpanishadMainSkill", id);
+                RealSkill_Data skill = p.RealSkills.list.Find(r => r.skill_id == id) ?? new RealSkill_Data { skill_id = id };
+                Dictionary<string, object> cost = Config.Row("UpanishadSkill", (id - 140900000) * 100 + 140900000 + skill.skill_lv);
+                if (main == null || cost == null || skill.skill_lv >= Config.Int(main, "MaxLevel") || p.Role.mclevel < Config.Int(main, "MercenaryLevel")
+                    || p.Owned(Config.Int(cost, "CostItem1")) < Config.Int(cost, "CostNum1") || p.Owned(Config.Int(cost, "CostItem2")) < Config.Int(cost, "CostNum2"))
+                    return Server.Error(Refused);
+                p.Spend(Config.Int(cost, "CostItem1"), Config.Int(cost, "CostNum1"));
+                p.Spend(Config.Int(cost, "CostItem2"), Config.Int(cost, "CostNum2"));
+                if (skill.skill_lv++ == 0)
+                    p.RealSkills.list.Add(skill);
+                return Server.Reply(skill);
+            });
+            // F12: a learned final skill becomes the role's (its skillidx and skilllv at login); the client reads its own request.
+            s.Register(NetProtocol.CP_EQUIPMENT_REALSKILL, (body, session) =>
+            {
+                Player p = session.Player;
+                int id = Server.Read<TemplateIdx_Request>(body).templateidx;
+                RealSkill_Data skill = p == null || p.Role == null ? null : p.RealSkills.list.Find(r => r.skill_id == id);
+                if (skill == null)
+                    return Server.Error(Refused);
+                p.Role.skillidx = skill.skill_id;
+                p.Role.skilllv = skill.skill_lv;
+                return Server.Reply(null);
+            });
+            // F11: a hero's next quality (HeroQualityLogic: the AdvancedNew row of its quality and the row's NextID), from the
+            // row's hero level, for the row's items.
+            s.Register(NetProtocol.CP_HERO_QUALADV, (body, session) =>
+            {
+                Player p = session.Player;
+                Hero_Response hero = p == null ? null : p.FindHero(Server.Read<HeroQualAdv_Request>(body).herotid);
+                Dictionary<string, object> row = hero == null ? null : Config.Row("AdvancedNew", hero.quality);
+                if (row == null || Config.Int(row, "NextID") == 0 || hero.herolv < Config.Int(row, "NeedHerolevel")
+                    || !p.SpendRow(row, "NeedItem", "NeedItemNum"))
+                    return Server.Error(Refused);
+                hero.quality = Config.Int(row, "NextID");
                 return Server.Reply(hero);
             });
             // F14: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it

@@ -32,6 +32,9 @@ namespace GameServer
 
     public partial class Player
     {
+        /// <summary>The mystery store's stock and when it was last rolled (autoupts).</summary>
+        public MshopData Mshop = new MshopData();
+
         /// <summary>The mine: its progress towards the award and the times of the last free digs.</summary>
         public Mine_Response Mine = new Mine_Response();
     }
@@ -150,10 +153,94 @@ namespace GameServer
                 equip.hole_3 = gem;
         }
 
+        /// <summary>
+        /// Experience onto a hero: each level's ActorExp row (110000000 + level) is the experience it takes, up to the corps
+        /// level and the HeroLevel setting, where the rest stays; false (nothing given) if the hero is there and full.
+        /// </summary>
+        static bool AddExp(Player p, Hero_Response hero, int exp)
+        {
+            int top = p.Role.mclevel + Config("Setting1", "Key", "HeroLevel", "Value");
+            Func<int> need = () => Math.Max(1, Config("ActorExp", "ID", 110000000 + hero.herolv, "LevelExp"));
+            if (hero.herolv >= top && hero.exptub >= need())
+                return false;
+            hero.exptub += exp;
+            while (hero.exptub >= need() && hero.herolv < top)
+            {
+                hero.exptub -= need();
+                hero.herolv++;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The mystery store's stock rolled anew: each MysteryShop row offers one of its ListID entries (a MysteryShopList
+        /// row, 520000000 + its item's id % 10000000, as MysteryStorePanelLogic looks it up) five at a time, unbought.
+        /// </summary>
+        static void RollMshop(World w, Player p)
+        {
+            p.Mshop.list.Clear();
+            p.Mshop.autoupts = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            foreach (Dictionary<string, object> row in GameServer.Config.Table("MysteryShop"))
+            {
+                string[] list = Convert.ToString(row["ListID"]).Split(',');
+                int item = Config("MysteryShopList", "ID", int.Parse(list[w.Dice(list.Length)]), "ItemID");
+                if (item != 0)
+                    p.Mshop.list.Add(new MshopItem { shoptid = GameServer.Config.Int(row, "ID"), itemtid = item, num = 5, isbuy = 1 });
+            }
+        }
+
+        /// <summary>Whether the stock's time (the MysteryShopRefreshTime setting) is over, or none was rolled yet.</summary>
+        static bool MshopOver(Player p)
+        {
+            return p.Mshop.autoupts + Config("Setting1", "Key", "MysteryShopRefreshTime", "Value") <= (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
         public static void Register(Server s)
         {
             World w = s.World;
 
+            // F33, MysteryStorePanelLogic: the mystery store's stock as it opens (CP_LOAD_MSHOP) or once its time is over
+            // (CP_AUTOUP_MSHOP), rolled anew when its time is over.
+            foreach (NetProtocol load in new[] { NetProtocol.CP_LOAD_MSHOP, NetProtocol.CP_AUTOUP_MSHOP })
+            {
+                s.Register(load, (body, session) =>
+                {
+                    if (session.Player == null)
+                        return Server.Error(LoginChain.Failed);
+                    if (MshopOver(session.Player))
+                        RollMshop(w, session.Player);
+                    return Server.Reply(session.Player.Mshop);
+                });
+            }
+            // F33, the refresh button: the stock rolled anew for the MysteryShopRefreshToken setting's tokens.
+            s.Register(NetProtocol.CP_MANUALUP_MSHOP, (body, session) =>
+            {
+                Player p = session.Player;
+                int cost = Config("Setting1", "Key", "MysteryShopRefreshToken", "Value");
+                if (p == null || p.Count(Token) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, Token, -cost);
+                RollMshop(w, p);
+                return Server.Reply(p.Mshop);
+            });
+            // F33, MysteryStorePanelLogic.OnBuyItemClick: an unbought entry of the stock (its shoptid, sent as a bare number)
+            // for its MysteryShopList row's price a piece in its currency; the reply is what came into the bag.
+            s.Register(NetProtocol.CP_BUY_MSHOPITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                int shop = Server.Read<TemplateIdx_Request>(body).templateidx;
+                MshopItem entry = p == null ? null : p.Mshop.list.Find(m => m.shoptid == shop && m.isbuy == 1);
+                int row = entry == null ? 0 : 520000000 + entry.itemtid % 10000000;
+                int currency = Config("MysteryShopList", "ID", row, "CurrencyType");
+                int cost = entry == null ? 0 : Config("MysteryShopList", "ID", row, "Price") * entry.num;
+                if (entry == null || p.Count(currency) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, currency, -cost);
+                entry.isbuy = 2;
+                ItemList_Response bought = new ItemList_Response();
+                bought.list.Add(w.Give(p, entry.itemtid, entry.num));
+                return Server.Reply(bought);
+            });
             // F3, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
             // the token price of this rename (Setting1 Rename1..4 by the renames so far).
             s.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
@@ -212,6 +299,9 @@ namespace GameServer
             });
             // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
             // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
+            // F11, HeroExpItemSlot.UseExpDrug: an experience potion (subtype 8) for the hero it names gives it BasicValue
+            // experience a potion, its level rising by the ActorExp rows up to the corps level and the HeroLevel setting,
+            // as HeroExpLogic.GetHeroExpInfo counts; a hero already full is refused.
             s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>
             {
                 Player p = session.Player;
@@ -219,10 +309,13 @@ namespace GameServer
                 ItemData_Response item = p == null ? null : p.Item(req.itemidx);
                 if (item == null || item.herotid != 0 || req.itemnum <= 0 || item.itemnum < req.itemnum)
                     return Server.Error(LoginChain.Failed);
+                int subtype = Config("Item", "ID", item.templateidx, "SubType");
+                Hero_Response hero = p.FindHero(req.heroid);
+                if (req.heroid != 0 && (hero == null || subtype != 8 || !AddExp(p, hero, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"))))
+                    return Server.Error(LoginChain.Failed);
                 w.Take(p, item, req.itemnum);
                 if (Config("Item", "ID", item.templateidx, "Type") == 7)
                 {
-                    int subtype = Config("Item", "ID", item.templateidx, "SubType");
                     if (subtype == 1)
                         w.Pay(p, Gold, req.itemnum);
                     else if (subtype == 2)
@@ -317,6 +410,25 @@ namespace GameServer
                 if (found.list.Count == 0)
                     return Server.Error(EmptyMine);
                 return Server.Reply(found);
+            });
+            // F35, DigGoldPanelUIScript: one of the day's tries (the VIP row's DigGoldDayTime) for its DigGold row's cost,
+            // giving the corps level's DigGoldBase (MercenaryExp) in gold; the reply is the gold record with its new total.
+            s.Register(NetProtocol.CP_EXTRACT_DIGGOLD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int row = 530000001 + p.Vip.diggoldcount;
+                int item = Config("DigGold", "ID", row, "ConsumeItemID");
+                int cost = Config("DigGold", "ID", row, "ConsumeItemNum");
+                if (p.Vip.diggoldcount >= Config("Vip", "ID", 320000000 + p.Role.viplevel, "DigGoldDayTime") || item == 0 || p.Count(item) < cost)
+                    return Server.Error(LoginChain.Failed);
+                w.Pay(p, item, -cost);
+                w.Pay(p, Gold, Config("MercenaryExp", "Level", p.Role.mclevel, "DigGoldBase"));
+                p.Vip.diggoldcount++;
+                ItemList_Response dug = new ItemList_Response();
+                dug.list.Add(p.Stack(Gold));
+                return Server.Reply(dug);
             });
             // F7, EquipSynthesisLogic: five unworn pieces of equipment (types 1-5, quality below 4) make one. Their
             // qualities weigh 1, 5 or 15 each; the Equip row 230000000 + weight gives the gold and the chances of the

@@ -10,47 +10,15 @@ using Xunit;
 namespace HeroItem
 {
     /// <summary>
-    /// Area (c), heroes and items (jobs F5-F14, F33-F35): the player logs in as a guest through the program's own login chain
-    /// against the server stand-in, which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM);
-    /// then each job's request goes out as its panel sends it, and the reply is handled as the network hands it on.
+    /// Area (c), heroes and items (jobs F6, F9-F14): a returning role enters the main menu against the server stand-in,
+    /// which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM), and the player taps each
+    /// job's panel open from the menu; the stand-in answers from the role's state.
     /// </summary>
     public static class HeroItemHost
     {
         public const int Hero = 100100001;
         public const int Hero2 = 100100002;
         public const int Gold = 120600001;
-
-        /// <summary>The stand-in's bag answer (CP_LOAD_ITEM): one record a template, itemidx = template id.</summary>
-        public static ItemData_Response Item(int template, int num, int hero = 0)
-        {
-            ItemData_Response item = new ItemData_Response();
-            item.itemidx = template;
-            item.templateidx = template;
-            item.itemnum = num;
-            item.herotid = hero;
-            return item;
-        }
-
-        /// <summary>Boots, logs in as a guest whose role owns hero 100100001 (line-up: it alone) and the items given, up to the main menu.</summary>
-        public static Server LogIn(params ItemData_Response[] items)
-        {
-            return LogIn(null, items);
-        }
-
-        /// <summary>As LogIn, with what the server holds or answers besides (more heroes, line-ups, replies) set by <paramref name="setup"/>.</summary>
-        public static Server LogIn(Action<Server, Player> setup, params ItemData_Response[] items)
-        {
-            ItemList_Response bag = new ItemList_Response();
-            bag.list.AddRange(items);
-            Server server = GameHost.EnterWithRole((s, p) =>
-            {
-                s.Register(NetProtocol.CP_LOAD_ITEM, (body, session) => Server.Reply(bag));
-                if (setup != null)
-                    setup(s, p);
-            });
-            Assert.True(GameHost.Frames(() => Bag.Count == items.Length, 3000));
-            return server;
-        }
 
         public const string RoleButton = "MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem1/ItemBtn";
 
@@ -64,6 +32,15 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null
                 && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Count == server.World.Players.Values.First(p => p.Role != null).Heroes.Count, 3000));
             return server;
+        }
+
+        /// <summary>The menu's hero button, then the first hero of the roster: the hero panel on its attribute tab.</summary>
+        public static void OpenFirstHero()
+        {
+            GameHost.Tap(RoleButton);
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
+            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
         }
 
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
@@ -106,10 +83,7 @@ namespace HeroItem
                 s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 100;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipStrengthen");
             const string panel = "RolePanel(Clone)/RightArea/EquipStrengthenSubPanel(Clone)/Upgrade/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EquipLevel") != null));
@@ -171,24 +145,24 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level.</summary>
+    /// <summary>
+    /// F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level; the final skills
+    /// panel teaches and wears a final skill for gold, not past what the gold pays.
+    /// </summary>
     [Collection("Engine")]
     public class HeroSkillTests
     {
         [Fact]
-        public void SkillTabRaisesTheFirstTalentForGoldAndNotPastTheHerosLevel()
+        public void SkillTabRaisesTheFirstTalentAndFinalSkillsPanelTeachesOneForGold()
         {
             GameServer.Player player = null;
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 150;
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 200;
                 p.Heroes[0].herolv = 2;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleSkill");
             const string tab = "RolePanel(Clone)/RightArea/RoleSkill(Clone)/";
             Func<string> level = () => GameObject.Find(tab + "Tree/SkillSubTrees/SubTree1/TalentSkillBtn/Level").GetComponent<UILabel>().text;
@@ -200,12 +174,33 @@ namespace HeroItem
             HeroTalentUp_Request sent = GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
             // The quality opened the talent at level 1; it costs 100 + 1 * 10 gold to raise.
             Assert.Equal(new[] { 1, 1, 2 }, new[] { sent.tid, player.Heroes[0].tid_1, player.Heroes[0].lev_1 });
-            Assert.Equal(40, player.Owned(HeroItemHost.Gold));
+            Assert.Equal(90, player.Owned(HeroItemHost.Gold));
             Assert.Equal("Lv2", level());
 
             GameHost.Tap(tab + "Infor/UpgradeBtn");
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPDATE_TALENT));
+
+            // The top-right menu's final skills: the skill learned for 50 gold and worn; its next level's 100 is refused.
+            GameHost.Tap("RolePanel(Clone)/Backbtn");
+            GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem8/ItemBtn");
+            const string panel = "FinalSkillPanel(Clone)/";
+            Func<string> skill = () => GameObject.Find(panel + "Skills/Skill1/Level").GetComponent<UILabel>().text;
+            Assert.True(GameHost.Frames(() => GameObject.Find(panel + "Skills/Skill1/Level") != null && GameHost.Count(server, NetProtocol.CP_LOAD_REALSKILL) > 0));
+            GameHost.Settle(server);
+            Assert.Equal("0/2", skill());
+            GameHost.Tap(panel + "Info/LevelUp/LvUpSkillBtn");
+            GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_UPGRATE_REALSKILL);
+            Assert.Equal(new[] { 1, 40 }, new[] { player.RealSkills.list.Single().skill_lv, player.Owned(HeroItemHost.Gold) });
+            Assert.Equal("1/2", skill());
+            GameHost.Tap(panel + "Info/EquipSkillBtn");
+            GameHost.Sent<TemplateIdx_Request>(server, NetProtocol.CP_EQUIPMENT_REALSKILL);
+            Assert.Equal(140900001, player.Role.skillidx);
+            Assert.Equal(140900001, Singleton<DataCenter>.Ins.m_PlayerData.finalSkillId);
+            GameHost.Tap(panel + "Info/LevelUp/LvUpSkillBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPGRATE_REALSKILL));
+            Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
         }
     }
 
@@ -255,10 +250,7 @@ namespace HeroItem
                 player = p;
                 s.World.AddItem(p, 4001, 7, 0);
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleUpStar");
             const string tab = "RolePanel(Clone)/NormalLayer/RoleEvolvePanel(Clone)/NotMax/";
             Assert.True(GameHost.Frames(() => GameObject.Find(tab + "EvolveBtn") != null));
@@ -278,6 +270,58 @@ namespace HeroItem
             GameHost.Tap(tab + "EvolveBtn");
             GameHost.Settle(server);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_HERO_ADVANCE));
+        }
+    }
+
+    /// <summary>
+    /// F11 growth: the hero panel's experience button opens the potions; a hero tapped with none chosen is asked for one,
+    /// with the potion chosen it rises a level (the stand-in raises it too); the quality tab then advances it for ore.
+    /// </summary>
+    [Collection("Engine")]
+    public class HeroExpQualityTests
+    {
+        [Fact]
+        public void PotionRaisesTheTappedHeroAndTheQualityTabAdvancesIt()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Role.mclevel = 10;
+                p.Heroes[0].herolv = 9;
+                s.World.AddItem(p, 120604005, 2, 0);
+                s.World.AddItem(p, 2001, 5, 0);
+            });
+            HeroItemHost.OpenFirstHero();
+            GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/AddHeroExpBtn");
+            const string hero = "HeroExpPanel(Clone)/HerosPanel/GridLayer/HeroExpItem(Clone)0/HeroItemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/ExpBar/num") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("0/100", GameObject.Find(hero + "/ExpBar/num").GetComponent<UILabel>().text);
+            GameHost.Tap(hero);
+            Assert.Equal(new[] { "Choose a potion first." }, CoreJobs.Boxes());
+            CoreJobs.TapBox(1);
+
+            GameHost.Tap("HeroExpPanel(Clone)/Drugs/Small");
+            GameHost.Tap(hero);
+            ConsumeItem_Request sent = GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM);
+            Assert.Equal(new[] { 120604005, HeroItemHost.Hero }, new[] { sent.itemidx, sent.heroid });
+            // 150 experience: level 9 takes 100, 50 stay towards level 10.
+            Assert.Equal(new[] { 10, 50, 1 }, new[] { player.Heroes[0].herolv, player.Heroes[0].exptub, player.Owned(120604005) });
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/Degree").GetComponent<UILabel>().text == "10", 300));
+            Assert.Equal("1", GameObject.Find("HeroExpPanel(Clone)/Drugs/Small/Num").GetComponent<UILabel>().text);
+            GameHost.Tap("HeroExpPanel(Clone)/BackBtn");
+
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleEvolve");
+            const string tab = "RolePanel(Clone)/RightArea/HeroQualityNewPanel(Clone)/Advance/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "DevourBtn") != null));
+            GameHost.Frames(() => false, 5);
+            Assert.Equal("5[50b73d](5)[-]", GameObject.Find(tab + "Items/Item1/Num").GetComponent<UILabel>().text);
+            GameHost.Tap(tab + "DevourBtn");
+            GameHost.Sent<HeroQualAdv_Request>(server, NetProtocol.CP_HERO_QUALADV);
+            Assert.Equal(new[] { 2, 0 }, new[] { player.Heroes[0].quality, player.Owned(2001) });
+            Assert.True(GameHost.Frames(() => GameObject.Find("UpQualityPanel(Clone)") != null));
+            Assert.Equal(2, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[HeroItemHost.Hero].GetQuality());
         }
     }
 
@@ -330,10 +374,7 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
             GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             // The bag's equipment tab offers to wear what the hero can.
             GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
             GameHost.Frames(() => false, 5);
@@ -364,10 +405,7 @@ namespace HeroItem
                 s.World.AddItem(p, 2001, 2, 0);
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 15;
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipEvolve");
             const string panel = "RolePanel(Clone)/RightArea/EquipEvolutionPanel(Clone)/Upgrade/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "EvolutionBtn") != null));
@@ -401,10 +439,7 @@ namespace HeroItem
                 sword.list.Add(new Eqiup_MagicValue { type = 5, value = 50 });
                 s.World.AddItem(p, GameServer.Heroes.ReformStone, 10, 0);
             });
-            GameHost.Tap(HeroItemHost.RoleButton);
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroItem(Clone)0/HeroItemSlot1") != null));
-            GameHost.Tap("HeroItem(Clone)0/HeroItemSlot1");
-            Assert.True(GameHost.Frames(() => GameObject.Find("RolePanel(Clone)/RightArea/HeroAttributeInfoPanelNew(Clone)") != null));
+            HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipReform");
             const string panel = "RolePanel(Clone)/RightArea/EquipReform(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(panel + "ReformBtn") != null));

@@ -72,7 +72,10 @@ namespace ItemShop
             Assert.True(GameHost.Frames(() => Gold == 102, 3000));
         }
 
-        /// <summary>F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused.</summary>
+        /// <summary>
+        /// F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused. The mystery store
+        /// sells its stock for gold and rolls it anew for tokens.
+        /// </summary>
         [Fact]
         public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
         {
@@ -81,6 +84,7 @@ namespace ItemShop
             {
                 role = p;
                 s.World.Pay(p, Items.Gold, 100);
+                s.World.Pay(p, Items.Token, 20);
             });
             Menu();
             Tap("MainScene(Clone)/Store/Offset/StoreBtn");
@@ -105,6 +109,30 @@ namespace ItemShop
             Assert.Equal(50, Gold);
             Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
             CoreJobs.TapBox(2);
+
+            // The mystery store: five of each hero's fragments for 25 gold; both bought, the stock refreshed for 20 tokens,
+            // and the first again is more than the gold left.
+            Tap("MainScene(Clone)/Scene/MysteryShop");
+            const string mystery = "MainStorePanel(Clone)/Store/Scroll/StoreItemNode/MysteryStoreItemArea(Clone)/Offset/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(mystery + "ItemColumn2/PriceNode/PriceCount") != null
+                && Label(mystery + "ItemColumn2/PriceNode/PriceCount").text == "25", 3000));
+            Assert.Equal("5", Label(mystery + "ItemColumn1/ItemNum").text);
+            foreach (string column in new[] { "ItemColumn1", "ItemColumn2" })
+            {
+                GameHost.Tap(mystery + column + "/Button");
+                GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_BUY_MSHOPITEM);
+            }
+            Assert.Equal(new[] { 0, 5, 5 }, new[] { role.Count(Items.Gold), role.Count(4001), role.Count(4002) });
+            Assert.True(GameObject.Find(mystery + "ItemColumn1").transform.FindChild("HasBuy").gameObject.activeSelf);
+            Assert.Equal(0, Gold);
+            Tap("MainStorePanel(Clone)/Store/RefreshBtn");
+            GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_MANUALUP_MSHOP);
+            Assert.Equal(0, role.Count(Items.Token));
+            Assert.True(GameObject.Find(mystery + "ItemColumn1/Button").activeSelf);
+            GameHost.Tap(mystery + "ItemColumn1/Button");
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_BUY_MSHOPITEM));
+            Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
         }
 
         /// <summary>
@@ -162,12 +190,19 @@ namespace ItemShop
             Assert.Equal("Newname", role.Role.rolename);
         }
 
-        /// <summary>F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress.</summary>
+        /// <summary>
+        /// F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress; gold digging gives
+        /// gold for tokens.
+        /// </summary>
         [Fact]
-        public void F35_MineDigFindsItsDropAndAddsProgress()
+        public void F35_MineDigFindsItsDropAndGoldDiggingGivesGoldForTokens()
         {
             GameServer.Player role = null;
-            GameHost.EnterWithRole((s, p) => role = p);
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, Items.Token, 10);
+            });
             Menu();
             Tap("MainScene(Clone)/Scene/Kuangkeng");
             Assert.True(GameHost.Frames(() => GameObject.Find("AbyssMine(Clone)/Slider/SliderLabel") != null
@@ -180,6 +215,22 @@ namespace ItemShop
             Assert.Equal(10, role.Mine.element);
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
+
+            // Gold digging: the day's first try costs 10 tokens for the corps level's 500 gold; the second's 20 is more
+            // than the tokens left.
+            Tap("MainScene(Clone)/States/Gold/ChargeGoldBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("DigGoldPanel(Clone)/DigGoldInfo/GoldLabel") != null
+                && Label("DigGoldPanel(Clone)/DigGoldInfo/GoldLabel").text == "500", 3000));
+            Assert.Equal("10", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
+            Tap("DigGoldPanel(Clone)/DigGoldBtn");
+            GameHost.Sent<Cmd.ItemList_Response>(server, Net.NetProtocol.CP_EXTRACT_DIGGOLD);
+            Assert.Equal(new[] { 500, 0, 1 }, new[] { role.Count(Items.Gold), role.Count(Items.Token), role.Vip.diggoldcount });
+            Assert.Equal(500, Gold);
+            Assert.Equal("20", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
+            GameHost.Tap("DigGoldPanel(Clone)/DigGoldBtn");
+            GameHost.Settle(server);
+            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_EXTRACT_DIGGOLD));
+            Assert.Equal(new[] { "Not enough tokens. Get more?" }, CoreJobs.Boxes());
         }
         static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
 
