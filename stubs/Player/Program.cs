@@ -218,7 +218,9 @@ public class HostInput : MonoBehaviour
         string[] step = s_Taps.Count > 0 ? s_Taps.Peek() : null;
         GameObject target = step != null ? GameObject.Find(step[0]) : null;
         GameObject to = step != null && step.Length > 1 ? GameObject.Find(step[1]) : null;
-        if (target == null || (step.Length > 1 && to == null))
+        // An object whose collider is switched off (a disabled button, a hero the guide holds) takes no touch: the player waits.
+        if (target == null || (step.Length > 1 && to == null) || (target.collider != null && !target.collider.enabled)
+            || (target.GetComponent<UIButton>() != null && !target.GetComponent<UIButton>().isEnabled))
             m_Shown.Reset();
         else if (!m_Shown.IsRunning)
             m_Shown.Start();

@@ -236,7 +236,8 @@ public class CombatTests
         // The boss's skill held, the player drags the hero out of its way to the marked spot.
         Assert.True(GameHost.Frames(() => GameObject.Find("MoveToPosTuto(Clone)") != null && GameObject.Find("MoveToPosTuto(Clone)").GetComponent<MoveToPosTutoScript>()._ActionFinished != null, 600));
         GameHost.Drag("Major5001", "MoveToPosTuto(Clone)/LocaNode");
-        // Each guided skill: the player taps the hero's skill button; the virtual server's scripts weigh the hit.
+        // Each guided skill: the player taps the hero's skill button; the virtual server's scripts weigh the hit. Between
+        // them the guide's auto fight (the heroes' AI) kills the first skill's target, monster 39.
         string[] buttons = { "RightNode/RoleControllerNode3", "RightNode/RoleControllerNode4", "LeftNode/RoleControllerNode2" };
         for (int i = 0; i < 3; i++)
         {
@@ -244,16 +245,15 @@ public class CombatTests
             Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null && GameObject.Find(button).GetComponent<UIButton>().isEnabled, 900));
             GameHost.Tap(button);
             Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") == null, 300));
-            // The player drags the hero onto the first guided skill's target to finish it.
-            if (i == 0)
-                DragOnto(combat, 39, 5018);
         }
-        // Then the player's heroes finish the boss's wave.
-        foreach (int monster in new[] { 40, 41, 42, 43, 44 })
-            DragOnto(combat, monster, 5001, 5013, 5017, 5018);
+        Assert.True(combat.m_CombatActorDatas[39]._State.IsState(ActorStateType.Dead));
+        // The heroes handed back, the player drags them onto the boss; they finish the boss's wave.
+        Assert.True(GameHost.Frames(() => GameObject.Find("Major5001").collider.enabled, 300));
+        foreach (int hero in new[] { 5001, 5013, 5017, 5018 })
+            GameHost.Drag("Major" + hero, "NPCForBattle44");
         // The guide's end: the new role's award; its confirmation reports the newbie step and the main menu opens.
         Assert.True(GameHost.Frames(() => GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn") != null
-            && UIEventListener.Get(GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn")).onClick != null, 900));
+            && UIEventListener.Get(GameObject.Find("CreateRoleSuccessAward(Clone)/ConfirmBtn")).onClick != null, 3000));
         Assert.Null(GameObject.Find("TutoLevelGuid"));
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_SET_NEWBIES));
         GameHost.Tap("CreateRoleSuccessAward(Clone)/ConfirmBtn");

@@ -3,15 +3,26 @@
 -- active skills and weapons) and the boss its guide makes cast skill 140036004. Placeholders: the heroes wear the
 -- Knight, the monsters the Goblin (AvatarEquipment 1 and 2); the weapons put no part on them ('0').
 INSERT INTO "level" VALUES (130010008, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 4, 0, 0, 0, '', '', '', '', 0, 0);
-INSERT INTO "ActorCommon" VALUES (100100022, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+-- The heroes' AI (row 2): the guide's auto fight (IsAutoMode) sends them at the nearest enemy (RoleRefreshHatred reads a
+-- DefenseRange); out of it, once the guide hands them back, they take on an enemy within 300 (DefenseRange2).
+INSERT INTO "MonsterAi" VALUES (2, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, '', 0, 0, 0, 0, 0, '', '', 0, 1000, 300);
+INSERT INTO "ActorCommon" VALUES (100100022, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
 -- The boss (ActorCommon.Type 1), in the skeleton the guide preloads as m36_akasi: the guide pauses its skill's clip.
 INSERT INTO "ActorCommon" VALUES (100200036, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 2, 3, 3, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
 -- It stands the guide's steps: attributes 3 (attack 60, defence 100, health 8000).
 INSERT INTO "ActorAttribute" VALUES (3, 5, 5, 5, 5, 60, 100, 8000, 0, 80, 200, 0, 90, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "AvatarEquipment" VALUES (3, 'm36_akasi', 'm36_akasi', 'm36_akasi', 60, 120);
+-- The goblins of its level (AreaTrigger.xml) stand the guide's auto fights: the first (monster 39, attributes 4) lives
+-- through the fight before the first guided skill and falls in the one after it, its guards (40-43, the boss's
+-- attributes) until the guide hands the heroes back, so each of their deaths moves the guide on a step.
+INSERT INTO "ActorCommon" VALUES (100200037, 'Monster_Name_1', 'Monster_Name_1', 2, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 4, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
+INSERT INTO "ActorCommon" VALUES (100200038, 'Monster_Name_1', 'Monster_Name_1', 2, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 3, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
+INSERT INTO "ActorAttribute" VALUES (4, 5, 5, 5, 5, 40, 20, 3000, 0, 80, 200, 0, 90, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100200037, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Actor" VALUES (100200038, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100022, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100025, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Actor" VALUES (100100016, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);

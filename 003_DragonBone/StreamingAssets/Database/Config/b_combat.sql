@@ -20,8 +20,12 @@ INSERT INTO "Lua" VALUES (3, 'Heal', 'Skill', 'Heal', '50');
 INSERT INTO "Lua" VALUES (4, 'Circle', 'Range/Circle', 'GetActorInRange', '150');
 INSERT INTO "Lua" VALUES (5, 'Strike', 'Skill', 'Damage', '50');
 INSERT INTO "Lua" VALUES (100, 'Slash', 'Skill', 'Slash', '');
--- How an actor's running command meets a new one (ActorUtility.GetResult): a skill's result ends its preparation.
+-- How an actor's running command meets a new one (ActorUtility.GetResult): a skill's result ends its preparation; a stop
+-- of all actions (AIMG.EnableAI(false), a stun) ends a chase or an attack and the attacks queued after it.
 INSERT INTO "ActionEventFormula" VALUES (1, 'Actor_Action_Prepare_Skill', 'Actor_Action_Play_Skill', 'Clean_Current');
+INSERT INTO "ActionEventFormula" VALUES (2, 'Actor_Action_Trace_Target', 'Actor_Action_Stop_All_Action', 'Stop_Current_Clean_All');
+INSERT INTO "ActionEventFormula" VALUES (3, 'Actor_Action_Attack_Target', 'Actor_Action_Stop_All_Action', 'Stop_Current_Clean_All');
+INSERT INTO "ActionEventFormula" VALUES (4, 'Actor_Action_Chase_Target', 'Actor_Action_Stop_All_Action', 'Stop_Current_Clean_All');
 -- The first story level's opening line (its Begin trigger names it), on the talk panel with the Knight speaking.
 INSERT INTO "EventBase" VALUES (130000101, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Level_Dialog_1', '', '');
 INSERT INTO "Localication" VALUES ('Level_Dialog_1', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!');
