@@ -7,10 +7,10 @@
 //          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]...
 // Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
 // GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn), in the
-// given order, once it is shown (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the same order, is a
-// touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first battle's drag of a
-// hero to the marked spot). The screen (every shown label's path and text) is printed before each tap or drag and
-// at the end of a run with a frame count.
+// given order, once it is shown and takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the
+// same order, is a touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first
+// battle's drag of a hero to the marked spot). The screen (every shown label's path and text) is printed before each
+// tap or drag and at the end of a run with a frame count.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -196,8 +196,9 @@ public static class Program
 
 /// <summary>
 /// The player's taps and drags (the touch screen): each is made, in order, once its GameObjects (by name or path) have
-/// been shown for a second of wall-clock time (a person's pace, so replies to the last tap have come in). A tap goes to
-/// NGUI's UICamera; a drag goes through Input.touches, one finger over a few frames, as the game's TouchManager reads it.
+/// been shown, and could be touched, for a second of wall-clock time (a person's pace, so replies to the last tap have
+/// come in). A tap goes to NGUI's UICamera; a drag goes through Input.touches, one finger over a few frames, as the
+/// game's TouchManager reads it.
 /// Before each, the screen is printed (the renderer's stand-in: every shown label's path and text).
 /// </summary>
 public class HostInput : MonoBehaviour
@@ -218,7 +219,7 @@ public class HostInput : MonoBehaviour
         string[] step = s_Taps.Count > 0 ? s_Taps.Peek() : null;
         GameObject target = step != null ? GameObject.Find(step[0]) : null;
         GameObject to = step != null && step.Length > 1 ? GameObject.Find(step[1]) : null;
-        // An object whose collider is switched off (a disabled button, a hero the guide holds) takes no touch: the player waits.
+        // An object whose collider is off (a hero the guide holds) or a disabled button takes no touch: the player waits.
         if (target == null || (step.Length > 1 && to == null) || (target.collider != null && !target.collider.enabled)
             || (target.GetComponent<UIButton>() != null && !target.GetComponent<UIButton>().isEnabled))
             m_Shown.Reset();
