@@ -243,6 +243,10 @@ public class CombatTests
         {
             string button = "RoleControllerUIRoot(Clone)/" + buttons[i] + "/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
             Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null && GameObject.Find(button).GetComponent<UIButton>().isEnabled, 900));
+            // While it waits for the tap, the guide holds the fight: it stops every actor's actions.
+            int hp = combat.m_CombatActorDatas[39]._HP;
+            GameHost.Frames(() => false, 60);
+            Assert.Equal(hp, combat.m_CombatActorDatas[39]._HP);
             GameHost.Tap(button);
             Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") == null, 300));
         }
