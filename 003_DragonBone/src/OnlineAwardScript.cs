@@ -21,11 +21,6 @@ public class OnlineAwardScript : MonoBehaviour
     }
 
 
-    void Awake()
-    {
-        this.gameObject.SetActive(false);
-    }
-
     // Use this for initialization
     void Start()
     {

@@ -19,16 +19,21 @@ namespace GameServer
         public VIPData Vip = new VIPData();
         /// <summary>The recharge orders made, none of them paid (the store never answers; CP_PLATFORM_CHECK refuses).</summary>
         public List<BusinessOrder_Response> Orders = new List<BusinessOrder_Response>();
-        /// <summary>The days signed this month, the day of the last sign-in, and the days in a row whose login reward was taken.</summary>
+        /// <summary>The days signed this month and the day of the last sign-in.</summary>
         public int SignCount;
         public DateTime SignDay;
-        public List<int> LoginRewardsTaken = new List<int>();
+        /// <summary>The online award last taken (an OnlineRewards ID, 0: none) on OnlineDay, and when the wait for the next began.</summary>
+        public int OnlineTaken;
+        public DateTime OnlineDay;
+        public DateTime OnlineFrom;
     }
 
     public static class Quests
     {
         /// <summary>The error a request not allowed gets (the client's handlers check only that it is not 0).</summary>
         public const ushort Refused = 1;
+        /// <summary>An online award asked for before its time (the client's handler reads the seconds left from the body).</summary>
+        public const ushort OnlineTooEarly = 1197;
 
         public static void Register(Server s)
         {
@@ -222,22 +227,67 @@ namespace GameServer
                 paid.list.Add(s.World.Give(p, Convert.ToInt32(row[0]), Convert.ToInt32(row[1])));
                 return Server.Reply(paid);
             });
-            // The login reward of a day in a row (LoginReward's Condition) once the role has logged in that many days, once.
+            // The login reward of a day in a row (LoginReward's Condition) once the role has logged in that many days (the
+            // login_reward of its role), once: its reward_N marks it taken.
             s.Register(NetProtocol.CP_EXTRACT_LOGINREWARD, (body, session) =>
             {
                 Player p = session.Player;
-                if (p == null)
+                if (p == null || p.Role == null)
                     return Server.Error(LoginChain.Failed);
                 int day = Server.Read<int>(body);
+                LoginRewardData login = p.Role.login_reward;
+                System.Reflection.PropertyInfo taken = typeof(LoginRewardData).GetProperty("reward_" + day);
                 List<object[]> rows = Config.Rows("SELECT Prize1, Quantity1, Prize2, Quantity2, Prize3, Quantity3, Prize4, Quantity4 FROM LoginReward WHERE Condition = $0", day);
-                if (rows.Count == 0 || day > p.Achieve.logincontinuous || p.LoginRewardsTaken.Contains(day))
+                if (rows.Count == 0 || taken == null || day > login.logincontinuous || (int)taken.GetValue(login) != 0)
                     return Server.Error(Refused);
-                p.LoginRewardsTaken.Add(day);
+                taken.SetValue(login, 1);
                 ItemList_Response paid = new ItemList_Response();
                 for (int i = 0; i < rows[0].Length; i += 2)
                 {
                     if (Convert.ToInt32(rows[0][i]) != 0)
                         paid.list.Add(s.World.Give(p, Convert.ToInt32(rows[0][i]), Convert.ToInt32(rows[0][i + 1])));
+                }
+                return Server.Reply(paid);
+            });
+            // The online awards, in ID order, each once a day: the next is due its Condition seconds after the menu's load
+            // (the client counts from there) or the last taken; asked for early, it is refused with the seconds left.
+            s.Register(NetProtocol.CP_LOAD_ONLINEREWARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                if (p.OnlineDay != DateTime.UtcNow.Date)
+                {
+                    p.OnlineDay = DateTime.UtcNow.Date;
+                    p.OnlineTaken = 0;
+                }
+                p.OnlineFrom = DateTime.UtcNow;
+                OnlineReward last = new OnlineReward();
+                last.templateidx = p.OnlineTaken;
+                return Server.Reply(last);
+            });
+            s.Register(NetProtocol.CP_EXTRACT_ONLINEREWARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null)
+                    return Server.Error(LoginChain.Failed);
+                List<object[]> next = Config.Rows("SELECT ID, Condition, Prize1, Quantity1, Prize2, Quantity2, Prize3, Quantity3 FROM OnlineRewards WHERE ID > $0 ORDER BY ID LIMIT 1", p.OnlineTaken);
+                if (next.Count == 0 || Convert.ToInt32(next[0][0]) != Server.Read<OnlineReward>(body).templateidx)
+                    return Server.Error(Refused);
+                int left = Convert.ToInt32(next[0][1]) - (int)(DateTime.UtcNow - p.OnlineFrom).TotalSeconds;
+                if (left > 0)
+                {
+                    OnlineRewardTime wait = new OnlineRewardTime();
+                    wait.difftime = left;
+                    return new KeyValuePair<ushort, object>(OnlineTooEarly, wait);
+                }
+                p.OnlineTaken = Convert.ToInt32(next[0][0]);
+                p.OnlineFrom = DateTime.UtcNow;
+                ItemList_Response paid = new ItemList_Response();
+                for (int i = 2; i < next[0].Length; i += 2)
+                {
+                    if (Convert.ToInt32(next[0][i]) != 0)
+                        paid.list.Add(s.World.Give(p, Convert.ToInt32(next[0][i]), Convert.ToInt32(next[0][i + 1])));
                 }
                 return Server.Reply(paid);
             });

@@ -218,7 +218,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F30_TodaysSignInPaysOnceAndIsMarkedAndTheNextLoadHasNoDayToSign()
+    public void F30_TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
     {
         Server server = Menu();
         // The activity bar's sign-in button opens the panel on the list loaded at the menu's entry (and binds its refresh).
@@ -238,5 +238,48 @@ public class QuestEventTests
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
         GameHost.Settle(server);
         Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
+        UiFactory.Ins.UnshowUI(panel);
+
+        // The 7-day login: a LoginReward row a day; the role's first day in a row is taken once, the second waits.
+        string offSet = "MainScene(Clone)/BottomRight/OffSet/";
+        Assert.True(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite").activeSelf);
+        GameHost.Tap(offSet + "BtnRunningdayLogin");
+        string day = "RunningdaysLogin(Clone)/ShowView/RunningDaysLoginItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(day + "7") != null));
+        Assert.False(GameObject.Find(day + "2/GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        Assert.Null(GameObject.Find(day + "3/GetRewardBtn"));
+        GameHost.Tap(day + "1/GetRewardBtn");
+        Assert.True(GameHost.Frames(() => Bag(9001) == 200));
+        Assert.True(GameObject.Find(day + "1/Taken").activeSelf);
+        Assert.Null(GameObject.Find(day + "1/GetRewardBtn"));
+        Assert.Equal(1, Role(server).Role.login_reward.reward_1);
+        Assert.Null(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite"));
+        // Day 1 again (as a second tap would send it) is refused and pays nothing.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 1);
+        GameHost.Settle(server);
+        Assert.Equal(200, Bag(9001));
+        GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
+
+        // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
+        // stand-in answers with the seconds left. Once the minute has passed on both sides, it opens and pays.
+        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59" });
+        GameHost.Tap(offSet + "BtnOnlineAward");
+        Cmd.OnlineReward first = new Cmd.OnlineReward();
+        first.templateidx = 1;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ONLINEREWARD, first);
+        GameHost.Settle(server);
+        Assert.Null(GameObject.Find("OnlineAward(Clone)"));
+        Assert.Equal(200, Bag(9001));
+        Role(server).OnlineFrom = DateTime.UtcNow.AddSeconds(-61);
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Effect") != null, 2400));
+        Assert.Equal(Localization.instance.Get("Reward_001"), GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text);
+        GameHost.Tap(offSet + "BtnOnlineAward");
+        Assert.True(GameHost.Frames(() => GameObject.Find("OnlineAward(Clone)/Item1/ItemCount") != null
+            && GameObject.Find("OnlineAward(Clone)/Item1/ItemCount").GetComponent<UILabel>().text == "50"));
+        GameHost.Tap("OnlineAward(Clone)/AwardButton");
+        Assert.True(GameHost.Frames(() => Bag(9001) == 250));
+        // The next row's ten minutes count from the award taken.
+        Assert.Equal(1, Role(server).OnlineTaken);
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text == "10:00"));
     }
 }

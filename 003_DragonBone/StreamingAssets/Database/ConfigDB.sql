@@ -329,7 +329,7 @@ CREATE TABLE "NormalAttack" ("ID" INTEGER, "StartEffect" TEXT, "StartSound" INTE
 INSERT INTO "NormalAttack" VALUES (1, '0', 0, 0, '0', 0, 0, '1', 0, 'hit', 1);
 
 CREATE TABLE "OnlineRewards" ("ID" INTEGER, "Condition" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER);
-INSERT INTO "OnlineRewards" VALUES (1, 600, 9001, 50, 0, 0, 0, 0);
+INSERT INTO "OnlineRewards" VALUES (1, 60, 9001, 50, 0, 0, 0, 0);
 
 CREATE TABLE "PassiveSkill" ("ID" INTEGER, "TriggerType" INTEGER, "Condition" INTEGER, "TrigerParam" INTEGER);
 
