@@ -48,7 +48,6 @@ namespace GameServer
         {
             World w = s.World;
             Load(s, NetProtocol.CP_LOAD_ACTIVITIES, p => p.Activities);
-            Load(s, NetProtocol.CP_LOAD_NEW_ACTIVITY, p => p.NewActivity);
             Load(s, NetProtocol.CP_LOAD_ROLEGUILD, p => p.Guild);
             Load(s, NetProtocol.CP_LOAD_HEROLOCK, p => p.HeroLock);
             Load(s, NetProtocol.CP_ROLE_LOAD_AVATAR, p => p.Avatars);

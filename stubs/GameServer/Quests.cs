@@ -2,6 +2,7 @@
 // each computed from the request and the role's state in the World; rewards and costs come from the shipped config rows.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Cmd;
 using Net;
 
@@ -352,7 +353,7 @@ namespace GameServer
                 object[] row = rows[0];
                 int type = Convert.ToInt32(row[0]), condition = Convert.ToInt32(row[2]);
                 ActivityData done = p.Activities.list.Find(a => a.templateidx == id);
-                if (type == 2 && p.Role.viplevel < condition || type == 4 && p.Role.mclevel < condition
+                if (type == 1 && p.Purchases.list.Count == 0 || type == 2 && p.Role.viplevel < condition || type == 4 && p.Role.mclevel < condition
                     || done != null && Convert.ToInt32(row[1]) == 0)
                     return Server.Error(Refused);
                 if (done == null)
@@ -369,6 +370,47 @@ namespace GameServer
                     if (Convert.ToInt32(row[i]) != 0)
                         paid.list.Add(s.World.Give(p, Convert.ToInt32(row[i]), Convert.ToInt32(row[i + 1])));
                 }
+                return Server.Reply(paid);
+            });
+            // F31 the events (NewActivity rows running now): each condition's count from the role's state, done (state 2) once
+            // every count reaches its finish value; a done one is taken once (history) for its prizes.
+            s.Register(NetProtocol.CP_LOAD_NEW_ACTIVITY, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                ActivityInfo_Response info = new ActivityInfo_Response();
+                info.history_activity_list.AddRange(p.NewActivity.history_activity_list);
+                foreach (object[] row in Config.Rows("SELECT ID FROM NewActivity WHERE BeginTime <= $0 AND EndTime >= $0 ORDER BY ID", DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss")))
+                {
+                    Cmd.NewActivityConf conf = Event(s.World, p, Convert.ToInt32(row[0]));
+                    info.activity_conf_list.Add(conf);
+                    if (info.history_activity_list.Contains(conf.tid))
+                        continue;
+                    Cmd.NewActivityState state = new Cmd.NewActivityState();
+                    state.tid = conf.tid;
+                    state.condition_list.AddRange(conf.condition_list);
+                    state.state = conf.condition_list.TrueForAll(c => c.count >= c.finish_value) ? 2 : 1;
+                    info.activity_list.Add(state);
+                }
+                return Server.Reply(info);
+            });
+            s.Register(NetProtocol.CP_RECV_NEW_ACTIVITY_REWARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int id = Server.Read<int>(body);
+                if (Config.Int("SELECT COUNT(*) FROM NewActivity WHERE ID = $0 AND BeginTime <= $1 AND EndTime >= $1", id, DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss")) == 0
+                    || p.NewActivity.history_activity_list.Contains(id))
+                    return Server.Error(Refused);
+                Cmd.NewActivityConf conf = Event(s.World, p, id);
+                if (!conf.condition_list.TrueForAll(c => c.count >= c.finish_value))
+                    return Server.Error(Refused);
+                p.NewActivity.history_activity_list.Add(id);
+                ItemList_Response paid = new ItemList_Response();
+                foreach (Cmd.NewActivityReward prize in conf.reward_list)
+                    paid.list.Add(s.World.Give(p, prize.item_idx, prize.item_num));
                 return Server.Reply(paid);
             });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.
@@ -388,6 +430,56 @@ namespace GameServer
                 p.DailyReset++;
                 return Server.Reply(Daily(p));
             });
+        }
+
+        /// <summary>
+        /// An event of the NewActivity rows as the client reads it, its conditions counted on the role: corps level (event type
+        /// 1), VIP level (2), tokens owned (7); a charge (6) and the rest count nothing (nothing is paid or tracked here).
+        /// </summary>
+        static Cmd.NewActivityConf Event(World w, Player p, int id)
+        {
+            Dictionary<string, object> row = Config.Row("NewActivity", id);
+            Cmd.NewActivityConf conf = new Cmd.NewActivityConf();
+            conf.tid = id;
+            conf.title_type = Config.Int(row, "TitleType");
+            conf.repeat = Config.Int(row, "Repeat");
+            conf.cycle = Config.Int(row, "Cycle");
+            conf.show_type = Config.Int(row, "ShowType");
+            conf.title = (string)row["Title"];
+            conf.begin_time = (ulong)DateTimeOffset.Parse((string)row["BeginTime"] + "Z", CultureInfo.InvariantCulture).ToUnixTimeSeconds();
+            conf.end_time = (ulong)DateTimeOffset.Parse((string)row["EndTime"] + "Z", CultureInfo.InvariantCulture).ToUnixTimeSeconds();
+            conf.time_show = (string)row["TimeShow"];
+            conf.message = (string)row["Message"];
+            conf.condition_word = (string)row["ConditionWord"];
+            conf.jump_ui = Config.Int(row, "JumpUI");
+            conf.before_text = (string)row["BeforeText"];
+            conf.after_text = (string)row["AfterText"];
+            for (int i = 1; i <= 2; i++)
+            {
+                int type = Config.Int(row, "EventType" + i);
+                if (type == 0)
+                    continue;
+                Cmd.NewActivityCondition c = new Cmd.NewActivityCondition();
+                c.type = type;
+                c.target.Add(Config.Int(row, "Target" + i));
+                c.init_type = Config.Int(row, "InitType" + i);
+                c.init_value = Config.Int(row, "InitValue" + i);
+                c.finish_value = Config.Int(row, "FinishValue" + i);
+                c.compare_type = Config.Int(row, "CompareType" + i);
+                c.cal_type = Config.Int(row, "CalType" + i);
+                c.count = type == 1 ? p.Role.mclevel : type == 2 ? p.Role.viplevel : type == 7 ? p.Count(w.TokenTid) : 0;
+                conf.condition_list.Add(c);
+            }
+            for (int i = 1; i <= 4; i++)
+            {
+                if (Config.Int(row, "Prize" + i) == 0)
+                    continue;
+                Cmd.NewActivityReward prize = new Cmd.NewActivityReward();
+                prize.item_idx = Config.Int(row, "Prize" + i);
+                prize.item_num = Config.Int(row, "Quantity" + i);
+                conf.reward_list.Add(prize);
+            }
+            return conf;
         }
 
         /// <summary>The sign-in rows: signed (1), today's when not yet signed (2), to come (0); a new month starts again.</summary>

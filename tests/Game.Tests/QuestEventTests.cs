@@ -52,7 +52,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F31_TheActivitiesButtonListsTheRunningTypesAndMarksTheGiftsTheRoleMayTake()
+    public void F31_TheActivitiesListTheRunningTypesTheEventsPayADoneOneOnceAndTheFirstChargeStaysUnpaid()
     {
         Server server = Menu();
         // The VIP gifts (VIP 0) wait; the level gift (from corps level 1) and the new-server gift may be taken.
@@ -65,6 +65,39 @@ public class QuestEventTests
         GameHost.Tap(item + "4");
         Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
         Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+        UiFactory.Ins.UnshowUI(GameObject.Find("BenefitActivityPanel(Clone)"));
+
+        // The activity bar's notice asks for the events; the reply opens the events panel on its first type, the new-server
+        // events: corps level 1 is done and is taken once for its gold; corps level 10 is not, and the stand-in refuses it.
+        string bar = "MainScene(Clone)/BottomRight/OffSet/", events = "BenefitActivityPanel1(Clone)/";
+        string row = events + "Right/ShowView/BenefitActivityItemNewServer(Clone)";
+        Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
+        GameHost.Tap(bar + "BtnActivityNotice");
+        Assert.True(GameHost.Frames(() => GameObject.Find(row + "3/Target") != null && text(row + "3/Target") != ""));
+        Assert.Equal(new[] { Localization.instance.Get("NewActivity_Word_1"), "1/1", "1/10" }, new[] { text(row + "2/Target"), text(row + "2/Progress/ProgressLabel"), text(row + "3/Progress/ProgressLabel") });
+        Assert.NotNull(GameObject.Find(events + "Left/ActivitylView/BenefitActivityItem(Clone)1/RedPoint"));
+        GameHost.Tap(row + "3/GetRewardBtn");
+        GameHost.Settle(server);
+        GameHost.Tap(row + "2/GetRewardBtn");
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 100));
+        Assert.Equal(new[] { 180001001 }, Role(server).NewActivity.history_activity_list);
+        Assert.True(GameHost.Frames(() => GameObject.Find(row + "2") == null));
+        // The recharge pack counts the tokens charged: none while charges stay unpaid, so it has no take button.
+        GameHost.Tap(events + "Left/ActivitylView/BenefitActivityItem(Clone)2");
+        Assert.True(GameHost.Frames(() => GameObject.Find(events + "RechargePackage/IconPanel/item1/Nums") != null));
+        Assert.Null(GameObject.Find(events + "RechargePackage/GetRewardBtn"));
+        GameHost.Tap(events + "BackBtn");
+
+        // The first charge pack: its button goes to the charge list; taking it before a paid charge is refused.
+        GameHost.Tap(bar + "FirstChargeAward");
+        Assert.True(GameHost.Frames(() => Live("FirstChargeActivityPanel(Clone)/ChargeBtn")));
+        Assert.Null(GameObject.Find("FirstChargeActivityPanel(Clone)/GetAwardBtn"));
+        Activity_Request first = new Activity_Request();
+        first.actid = 170000001;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ACTIVITY, first);
+        GameHost.Settle(server);
+        Assert.Equal(0, Currency(ResourceType.TOKEN));
+        Assert.DoesNotContain(Role(server).Activities.list, a => a.templateidx == 170000001);
     }
 
     [Fact]
@@ -221,16 +254,16 @@ public class QuestEventTests
     public void F30_TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
     {
         Server server = Menu();
-        // The activity bar's sign-in button opens the panel on the list loaded at the menu's entry (and binds its refresh).
-        GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.SignInPanel, false, UIEffectType.PopOut);
-        int refreshed = 0;
-        panel.GetComponent<SignInPanelLogic>().m_SignRefreshDele = () => refreshed++;
+        // The activity bar's sign-in button, lit while a day may be signed, opens the panel on the list loaded at the menu's entry.
+        string offSet = "MainScene(Clone)/BottomRight/OffSet/";
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") != null));
+        GameHost.Tap(offSet + "BtnEveryDaySign");
         Assert.True(GameHost.Frames(() => Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer").Length == 3));
         SignAwardItemSlot[] days = Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer");
         Assert.Equal(new[] { 2, 0, 0 }, days.Select(d => d.currenrSignData.state));
 
         UICamera.Click(days[0].gameObject);
-        Assert.True(GameHost.Frames(() => refreshed == 1));
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") == null));
         Assert.Equal(100, Bag(9001));
         Assert.True(days[0].HasPrized.activeSelf);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
@@ -238,10 +271,9 @@ public class QuestEventTests
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
         GameHost.Settle(server);
         Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
-        UiFactory.Ins.UnshowUI(panel);
+        GameHost.Tap("SignInPanel(Clone)/CloseBtn");
 
         // The 7-day login: a LoginReward row a day; the role's first day in a row is taken once, the second waits.
-        string offSet = "MainScene(Clone)/BottomRight/OffSet/";
         Assert.True(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite").activeSelf);
         GameHost.Tap(offSet + "BtnRunningdayLogin");
         string day = "RunningdaysLogin(Clone)/ShowView/RunningDaysLoginItem(Clone)";

@@ -15,3 +15,24 @@ INSERT INTO "Localication" VALUES ('prefabs_LoginReward_03', 'Tomorrow', 'Tomorr
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_04', 'Take', 'Take', 'Take', 'Take', 'Take');
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_05', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.');
 INSERT INTO "Localication" VALUES ('Reward_001', 'Take', 'Take', 'Take', 'Take', 'Take');
+-- F31 the first charge pack (FirstChargeActivityPanel): taken only after a paid charge, so never while payments stay unpaid.
+INSERT INTO "Activity" VALUES (170000001, 1, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'FirstCharge_Message', 'Activity_Title_1', 1, 0, '', 'NewActivity_After', 120601001, 60, 2001, 5, 0, 0, 0, 0);
+-- F31 the events of the activity bar's notice (BenefitActivityPanel1): two new-server events (title type 1, shown as rows: corps
+-- level 1 and 10, event type 1), and a recharge package (title type 2: 60 tokens charged, event type 6; charges stay unpaid).
+INSERT INTO "NewActivity" VALUES (180001001, 0, 1, 1, 0, 2, 'NewActivity_Title_1', '2026-01-01 00:00:00', '2037-12-31 23:59:59', 'NewActivity_Time', 'NewActivity_Message_1', 'NewActivity_Word_1', 1, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'prefabs_NewActivity_02', 'NewActivity_After', 120600001, 100, 0, 0, 0, 0, 0, 0);
+INSERT INTO "NewActivity" VALUES (180001002, 0, 1, 1, 0, 2, 'NewActivity_Title_1', '2026-01-01 00:00:00', '2037-12-31 23:59:59', 'NewActivity_Time', 'NewActivity_Message_1', 'NewActivity_Word_2', 1, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'prefabs_NewActivity_02', 'NewActivity_After', 120601001, 20, 0, 0, 0, 0, 0, 0);
+INSERT INTO "NewActivity" VALUES (180002001, 0, 2, 1, 0, 1, 'NewActivity_Title_2', '2026-01-01 00:00:00', '2037-12-31 23:59:59', 'NewActivity_Time', 'NewActivity_Message_2', 'NewActivity_Word_3', 6, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'prefabs_NewActivity_02', 'NewActivity_After', 2001, 5, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Localication" VALUES ('NewActivity_Title_1', 'New server', 'New server', 'New server', 'New server', 'New server');
+INSERT INTO "Localication" VALUES ('NewActivity_Title_2', 'Recharge pack', 'Recharge pack', 'Recharge pack', 'Recharge pack', 'Recharge pack');
+INSERT INTO "Localication" VALUES ('NewActivity_Time', '{0} to {1}', '{0} to {1}', '{0} to {1}', '{0} to {1}', '{0} to {1}');
+INSERT INTO "Localication" VALUES ('NewActivity_Message_1', 'Gifts for the first levels.', 'Gifts for the first levels.', 'Gifts for the first levels.', 'Gifts for the first levels.', 'Gifts for the first levels.');
+INSERT INTO "Localication" VALUES ('NewActivity_Message_2', 'Charge 60 tokens for a pack.', 'Charge 60 tokens for a pack.', 'Charge 60 tokens for a pack.', 'Charge 60 tokens for a pack.', 'Charge 60 tokens for a pack.');
+INSERT INTO "Localication" VALUES ('NewActivity_Word_1', 'Reach corps level 1', 'Reach corps level 1', 'Reach corps level 1', 'Reach corps level 1', 'Reach corps level 1');
+INSERT INTO "Localication" VALUES ('NewActivity_Word_2', 'Reach corps level 10', 'Reach corps level 10', 'Reach corps level 10', 'Reach corps level 10', 'Reach corps level 10');
+INSERT INTO "Localication" VALUES ('NewActivity_Word_3', 'Charge 60 tokens', 'Charge 60 tokens', 'Charge 60 tokens', 'Charge 60 tokens', 'Charge 60 tokens');
+INSERT INTO "Localication" VALUES ('NewActivity_After', 'Taken', 'Taken', 'Taken', 'Taken', 'Taken');
+INSERT INTO "Localication" VALUES ('prefabs_NewActivity_01', 'Take', 'Take', 'Take', 'Take', 'Take');
+INSERT INTO "Localication" VALUES ('prefabs_NewActivity_02', 'Not yet', 'Not yet', 'Not yet', 'Not yet', 'Not yet');
+INSERT INTO "Localication" VALUES ('FirstCharge_Message', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.');
+INSERT INTO "Localication" VALUES ('prefabs_14_01', 'Charge', 'Charge', 'Charge', 'Charge', 'Charge');
+INSERT INTO "Localication" VALUES ('prefabs_14_02', 'Take', 'Take', 'Take', 'Take', 'Take');
