@@ -126,6 +126,10 @@ namespace GameServer
         public List<int> Members = new List<int>();
         public List<GuildApplyData> Applies = new List<GuildApplyData>();
         public List<GuildLog_Response> Logs = new List<GuildLog_Response>();
+        /// <summary>The shop's level, and what its members bought of each ware (a UnionShopItem ID) on ShopDay.</summary>
+        public int ShopLevel = 1;
+        public DateTime ShopDay;
+        public Dictionary<int, int> ShopBought = new Dictionary<int, int>();
     }
 
     public partial class World
@@ -447,6 +451,29 @@ namespace GameServer
         /// <summary>The gifts a guild takes (f_social.sql's UnionStaff rows): id, item, guild experience, contribution.</summary>
         public static readonly int[,] GuildGifts = { { 1, 2001, 10, 10 }, { 2, 3001, 30, 30 }, { 3, 5001, 50, 50 } };
 
+        /// <summary>The guild shop's level and each ware's stock today (a new day fills it again).</summary>
+        static GuildShop_Response Shop(Guild g)
+        {
+            if (g.ShopDay != DateTime.UtcNow.Date)
+            {
+                g.ShopDay = DateTime.UtcNow.Date;
+                g.ShopBought.Clear();
+            }
+            GuildShop_Response shop = new GuildShop_Response();
+            shop.guildshoplv = g.ShopLevel;
+            shop.updatetime = (int)new DateTimeOffset(g.ShopDay).ToUnixTimeSeconds();
+            foreach (Dictionary<string, object> ware in Config.Table("UnionShopItem"))
+            {
+                GuildShopData stock = new GuildShopData();
+                stock.templateidx = Config.Int(ware, "ID");
+                int bought;
+                g.ShopBought.TryGetValue(stock.templateidx, out bought);
+                stock.num = Config.Int(ware, "LevelNum" + g.ShopLevel) - bought;
+                shop.list.Add(stock);
+            }
+            return shop;
+        }
+
         static GuildMemberData Member(World w, Player p)
         {
             GuildMemberData m = new GuildMemberData();
@@ -600,6 +627,46 @@ namespace GameServer
                     Role(w, uid).Guild = new RoleGuild_Response();
                 w.Guilds.Remove(g);
                 return Server.Reply(null);
+            });
+            // The shop: each ware's stock today is its UnionShopItem row's count at the shop's level less what was bought
+            // today; a ware unlocked at the shop's level is bought for its price in the buyer's contribution. Its upgrade
+            // takes the guild experience of its level's UnionShopExp row (a president's, below the top level).
+            s.Register(NetProtocol.CP_LOAD_GUILDSHOPDATA, (body, session) =>
+            {
+                Guild g = session.Player == null ? null : w.FindGuild(session.Player.Guild.guildidx);
+                if (g == null)
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(Shop(g));
+            });
+            s.Register(NetProtocol.CP_BUY_GUILDSHOPITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
+                GuildShopData want = Server.Read<GuildShopData>(body);
+                Dictionary<string, object> ware = Config.Row("UnionShopItem", want.templateidx);
+                GuildShopData stock = g == null ? null : Shop(g).list.Find(d => d.templateidx == want.templateidx);
+                int cost = Config.Int(ware, "NeedContribution") * want.num;
+                if (stock == null || want.num <= 0 || Config.Int(ware, "UnlockLevel") > g.ShopLevel || stock.num < want.num || p.Guild.contribution < cost)
+                    return Server.Error(LoginChain.Failed);
+                p.Guild.contribution -= cost;
+                p.Guild.consumecb += cost;
+                int bought;
+                g.ShopBought.TryGetValue(want.templateidx, out bought);
+                g.ShopBought[want.templateidx] = bought + want.num;
+                ItemList_Response paid = new ItemList_Response();
+                paid.list.Add(w.Give(p, Config.Int(ware, "ShopItemID"), want.num));
+                return Server.Reply(paid);
+            });
+            s.Register(NetProtocol.CP_UPDATE_GUILDSHOP, (body, session) =>
+            {
+                Player p = session.Player;
+                Guild g = p == null ? null : w.FindGuild(p.Guild.guildidx);
+                int cost = Config.Int(Config.Find("UnionShopExp", "UnionShopLevel", g == null ? 0 : g.ShopLevel), "UnionShopExp");
+                if (g == null || p.Guild.guildpost != 4 || Config.Int("SELECT MAX(UnionShopLevel) FROM UnionShopExp") <= g.ShopLevel || g.Info.guildexp < cost)
+                    return Server.Error(LoginChain.Failed);
+                g.Info.guildexp -= cost;
+                g.ShopLevel++;
+                return Server.Reply(Shop(g));
             });
             // Gifts: each item given adds its guild experience and the giver's contribution.
             s.Register(NetProtocol.CP_DONATE_GUILD, (body, session) =>

@@ -212,6 +212,8 @@ public class SocialQuestTests
         TapLive("CreateGuildPanel(Clone)/ButtonNode");
         GameHost.Settle(server);
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_CREATE_GUILD));
+        Assert.Equal(new[] { "A guild name is 3 to 11 letters or digits." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         name.text = "Oaks";
         TapLive("CreateGuildPanel(Clone)/ButtonNode");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText") != null
@@ -223,5 +225,25 @@ public class SocialQuestTests
         TapLive("GuildPresentPanel(Clone)/PresentButton");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/ContributeValue").GetComponent<UILabel>().text == "30"));
         Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
+
+        // The shop (the activities' Item1): ore for 10 contribution, 5 today at shop level 1; the rune waits for level 2. One
+        // bought takes 10 of the role's contribution and one off today's stock; three more (30) than the 20 left are refused.
+        TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/Item1");
+        string ware = "GuildStorePanel(Clone)/Scroll/StoreItemNode/StoreItemArea(Clone)/ItemColumn";
+        Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
+        Assert.True(GameHost.Frames(() => GameObject.Find(ware + "1/Button") != null && text(ware + "1/ItemAttrib").EndsWith(" 5")));
+        Assert.Null(GameObject.Find(ware + "2/Button"));
+        Assert.NotNull(GameObject.Find(ware + "2/UnlockLabel"));
+        TapLive(ware + "1/Button");
+        TapLive("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(2001) == 1));
+        Assert.True(GameHost.Frames(() => text(ware + "1/ItemAttrib").EndsWith(" 4")));
+        Assert.Equal(new[] { 20, 20 }, new[] { server.World.Players[GameHost.Login.loginInfo.u_id].Guild.contribution, Singleton<DataCenter>.Ins.m_GuildData.Contribution });
+        Cmd.GuildShopData three = new Cmd.GuildShopData();
+        three.templateidx = 1;
+        three.num = 3;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_GUILDSHOPITEM, three);
+        GameHost.Settle(server);
+        Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Count(2001));
     }
 }

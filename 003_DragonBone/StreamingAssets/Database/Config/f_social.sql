@@ -21,3 +21,10 @@ INSERT INTO "Item" VALUES (120604004, 'Item_Name_9002', '', 'Item', 'Energy', 0,
 -- more, where the guide starts, could not enter the main menu, so the guild, opened at level 5, was out of reach):
 -- a corps level no role reaches, so the guide is never cut short.
 INSERT INTO "GameEvent" VALUES (99, 1, 0, 999);
+-- The guild shop (GuildStorePanel): its levels, each the guild experience its upgrade takes, and its wares: the item, the shop
+-- level it unlocks at, the stock a day at each shop level, and its price in contribution.
+INSERT INTO "UnionShopExp" VALUES (1, 1, 30);
+INSERT INTO "UnionShopExp" VALUES (2, 2, 30);
+INSERT INTO "UnionShopExp" VALUES (3, 3, 0);
+INSERT INTO "UnionShopItem" VALUES (1, 2001, 1, 5, 8, 10, 0, 0, 0, 0, 0, 0, 0, 10);
+INSERT INTO "UnionShopItem" VALUES (2, 3001, 2, 0, 3, 5, 0, 0, 0, 0, 0, 0, 0, 20);

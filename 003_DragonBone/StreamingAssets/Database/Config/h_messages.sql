@@ -8,3 +8,6 @@ INSERT INTO "Message" VALUES (210100012, 2, 0, '', '', '', '', 0, 'Bought.');
 INSERT INTO "Message" VALUES (210100015, 2, 0, '', '', '', '', 0, 'Friend added.');
 INSERT INTO "Message" VALUES (210100123, 2, 0, '', '', '', '', 0, 'Head icon unlocked.');
 INSERT INTO "Message" VALUES (210300011, 1, 4, '', '', 'OK', '', 0, 'No role has that name.');
+INSERT INTO "Message" VALUES (210000062, 1, 4, '', '', 'OK', '', 0, 'A guild name is 3 to 11 letters or digits.');
+INSERT INTO "Message" VALUES (210000072, 1, 4, '', '', 'OK', '', 0, 'Not enough contribution.');
+INSERT INTO "Message" VALUES (210000073, 1, 4, '', '', 'OK', '', 0, 'The guild shop could not sell that.');
