@@ -94,6 +94,13 @@ public class SocialQuestTests
         GameServer.Player aldric = server.World.RoleNamed("Aldric");
         Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
         Assert.True(Singleton<DataCenter>.Ins.m_FriendData.isFriendHasBePraised(aldric.Uid));
+        // The report: the stand-in's friend log, the energy taken and the praise given, in that order.
+        TapLive("FriendPanel(Clone)/ReportBtn");
+        string report = "FriendReportPanel(Clone)/Scroll/Grid";
+        Assert.True(GameHost.Frames(() => GameObject.Find(report) != null && GameObject.Find(report).transform.childCount == 6));
+        Assert.Equal(new[] { string.Format(Localization.instance.Get("Friend_008"), "Aldric"), string.Format(Localization.instance.Get("Friend_015"), "Aldric") },
+            Enumerable.Range(0, 2).Select(i => GameObject.Find(report).transform.GetChild(i).GetComponent<BattleReportItemLogic>().DescLabel.text));
+        TapLive("FriendReportPanel(Clone)/BackBtn");
 
         // A name that no role has: the stand-in answers 1051 and no add panel opens.
         TapLive("FriendAddPanel(Clone)/BackBtn");

@@ -28,3 +28,14 @@ INSERT INTO "UnionShopExp" VALUES (2, 2, 30);
 INSERT INTO "UnionShopExp" VALUES (3, 3, 0);
 INSERT INTO "UnionShopItem" VALUES (1, 2001, 1, 5, 8, 10, 0, 0, 0, 0, 0, 0, 0, 10);
 INSERT INTO "UnionShopItem" VALUES (2, 3001, 2, 0, 3, 5, 0, 0, 0, 0, 0, 0, 0, 20);
+-- The friends' report (FriendReportPanel): a line for each log type, by who did it.
+INSERT INTO "Localication" VALUES ('Friend_008', 'You took energy from {0}.', 'You took energy from {0}.', 'You took energy from {0}.', 'You took energy from {0}.', 'You took energy from {0}.');
+INSERT INTO "Localication" VALUES ('Friend_009', '{0} took energy from you.', '{0} took energy from you.', '{0} took energy from you.', '{0} took energy from you.', '{0} took energy from you.');
+INSERT INTO "Localication" VALUES ('Friend_010', '{0} praised you.', '{0} praised you.', '{0} praised you.', '{0} praised you.', '{0} praised you.');
+INSERT INTO "Localication" VALUES ('Friend_011', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.');
+INSERT INTO "Localication" VALUES ('Friend_012', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.');
+INSERT INTO "Localication" VALUES ('Friend_015', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.');
+INSERT INTO "Localication" VALUES ('Friend_016', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.');
+INSERT INTO "Localication" VALUES ('Friend_017', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.');
+INSERT INTO "Localication" VALUES ('prefabs_31_01', 'Friends log', 'Friends log', 'Friends log', 'Friends log', 'Friends log');
+INSERT INTO "Localication" VALUES ('prefabs_31_02', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.');
