@@ -131,16 +131,16 @@ public class QuestEventTests
     public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
     {
         Server server = Menu();
-        // The menu's third item opens the quest panel; the daily page lists both dailies, the one on corps level 1 achieved.
+        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 3));
         QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
         Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
 
         UICamera.Click(cell.AchieveBtn);
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 1));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
         Assert.Null(Singleton<QuestMG>.Ins.GetQuestData(3002));
         // The server counts it rewarded today: a second claim of it is refused and pays nothing.
         Assert.Contains(3002, Role(server).Tasks.finishs);

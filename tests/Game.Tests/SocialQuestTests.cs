@@ -114,6 +114,17 @@ public class SocialQuestTests
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Brina";
         TapLive("FriendPanel(Clone)/SearchBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(added + "/Name") != null && GameObject.Find(added + "/Name").GetComponent<UILabel>().text == "Brina"));
+
+        // F29: the friend added has achieved the daily "have a friend" (its event counted by the quests' event logic); the
+        // quest panel's daily page claims its 20 gold from the stand-in.
+        TapMenuItem(3);
+        TapLive("QuestPanel(Clone)/Tabs/TaskBtn");
+        Func<QuestCellPanelUIScript> friendQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
+            .FirstOrDefault(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3003"));
+        Assert.True(GameHost.Frames(() => friendQuest() != null && friendQuest().AchieveBtn.activeSelf));
+        UICamera.Click(friendQuest().AchieveBtn);
+        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 30));
+        Assert.Contains(3003, server.World.Players[GameHost.Login.loginInfo.u_id].Tasks.finishs);
     }
 
     [Fact]

@@ -12,3 +12,7 @@ INSERT INTO "Item" VALUES (120604001, 'Item_Name_9005', '', 'Item', 'Potion', 0,
 -- F30: two more days of the sign-in (Sign, after the shipped first day): five tokens, then two ore.
 INSERT INTO "Sign" VALUES (2, 120601001, 5, 0, 1);
 INSERT INTO "Sign" VALUES (3, 2001, 2, 0, 1);
+-- F29: a daily quest moved on by the friends' job: have a friend (event type 33, OwnFriends), paying 20 gold.
+INSERT INTO "GameEvent" VALUES (3003, 33, 0, 1);
+INSERT INTO "Quest" VALUES (3003, 3, 0, 3, 'Quest', 'Daily', 'Quest_Name_3003', 'Quest_Name_3003', 'Quest_Name_3003', '', 0, 1, 0, 3003, 120600001, 20, 0, 0, 0, 0, 0, 0, 0, 1);
+INSERT INTO "Localication" VALUES ('Quest_Name_3003', 'Daily: have a friend', 'Daily: have a friend', 'Daily: have a friend', 'Daily: have a friend', 'Daily: have a friend');
