@@ -23,6 +23,8 @@ namespace GameServer
         /// <summary>The days signed this month and the day of the last sign-in.</summary>
         public int SignCount;
         public DateTime SignDay;
+        /// <summary>The activation codes used (Cdkey IDs).</summary>
+        public List<int> CodesUsed = new List<int>();
         /// <summary>The online award last taken (an OnlineRewards ID, 0: none) on OnlineDay, and when the wait for the next began.</summary>
         public int OnlineTaken;
         public DateTime OnlineDay;
@@ -35,6 +37,9 @@ namespace GameServer
         public const ushort Refused = 1;
         /// <summary>An online award asked for before its time (the client's handler reads the seconds left from the body).</summary>
         public const ushort OnlineTooEarly = 1197;
+        /// <summary>An activation code that no Cdkey row has, and one a role used already (the client shows the Message row of
+        /// that number).</summary>
+        public const ushort CodeUnknown = 2101, CodeUsed = 2102;
 
         public static void Register(Server s)
         {
@@ -411,6 +416,27 @@ namespace GameServer
                 ItemList_Response paid = new ItemList_Response();
                 foreach (Cmd.NewActivityReward prize in conf.reward_list)
                     paid.list.Add(s.World.Give(p, prize.item_idx, prize.item_num));
+                return Server.Reply(paid);
+            });
+            // An activation code is a Cdkey row's ID; it pays its prizes, once a role unless the row repeats.
+            s.Register(NetProtocol.CP_EXTRACT_ACTIVATIONCODE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                int id;
+                Dictionary<string, object> row = int.TryParse(Server.Read<ActivationCode_Request>(body).code, out id) ? Config.Row("Cdkey", id) : null;
+                if (row == null)
+                    return Server.Error(CodeUnknown);
+                if (Config.Int(row, "Repeat") == 0 && p.CodesUsed.Contains(id))
+                    return Server.Error(CodeUsed);
+                p.CodesUsed.Add(id);
+                ItemList_Response paid = new ItemList_Response();
+                for (int i = 1; i <= 5; i++)
+                {
+                    if (Config.Int(row, "Prize" + i) != 0)
+                        paid.list.Add(s.World.Give(p, Config.Int(row, "Prize" + i), Config.Int(row, "Quantity" + i)));
+                }
                 return Server.Reply(paid);
             });
             // Three refreshes a day are free, then each costs RefreshQuestCost tokens; the dailies not taken are dealt again.

@@ -65,6 +65,19 @@ public class QuestEventTests
         GameHost.Tap(item + "4");
         Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
         Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+        // An activation code, as the panel takes its reply (no screen here sends one): a code the stand-in doesn't know is
+        // refused with the message of its error; a known one pays its gold once, and is refused the second time.
+        ActivationCode_Request code = new ActivationCode_Request();
+        foreach (string tried in new[] { "123", "880001", "880001" })
+        {
+            code.code = tried;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ACTIVATIONCODE, code);
+            GameHost.Settle(server);
+        }
+        Assert.Equal(500, Currency(ResourceType.GOLD));
+        Assert.Equal(new[] { "That code is not known.", "That code was used already." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
+        CoreJobs.TapBox(1);
         UiFactory.Ins.UnshowUI(GameObject.Find("BenefitActivityPanel(Clone)"));
 
         // The activity bar's notice asks for the events; the reply opens the events panel on its first type, the new-server
@@ -79,7 +92,7 @@ public class QuestEventTests
         GameHost.Tap(row + "3/GetRewardBtn");
         GameHost.Settle(server);
         GameHost.Tap(row + "2/GetRewardBtn");
-        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 100));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 600));
         Assert.Equal(new[] { 180001001 }, Role(server).NewActivity.history_activity_list);
         Assert.True(GameHost.Frames(() => GameObject.Find(row + "2") == null));
         // The recharge pack counts the tokens charged: none while charges stay unpaid, so it has no take button.

@@ -36,3 +36,5 @@ INSERT INTO "Localication" VALUES ('prefabs_NewActivity_02', 'Not yet', 'Not yet
 INSERT INTO "Localication" VALUES ('FirstCharge_Message', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.');
 INSERT INTO "Localication" VALUES ('prefabs_14_01', 'Charge', 'Charge', 'Charge', 'Charge', 'Charge');
 INSERT INTO "Localication" VALUES ('prefabs_14_02', 'Take', 'Take', 'Take', 'Take', 'Take');
+-- F31 an activation code (a Cdkey row's ID): 500 gold, once a role.
+INSERT INTO "Cdkey" VALUES (880001, 1, 0, 120600001, 500, 0, 0, 0, 0, 0, 0, 0, 0);

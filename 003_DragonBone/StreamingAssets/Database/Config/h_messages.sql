@@ -11,3 +11,5 @@ INSERT INTO "Message" VALUES (210300011, 1, 4, '', '', 'OK', '', 0, 'No role has
 INSERT INTO "Message" VALUES (210000062, 1, 4, '', '', 'OK', '', 0, 'A guild name is 3 to 11 letters or digits.');
 INSERT INTO "Message" VALUES (210000072, 1, 4, '', '', 'OK', '', 0, 'Not enough contribution.');
 INSERT INTO "Message" VALUES (210000073, 1, 4, '', '', 'OK', '', 0, 'The guild shop could not sell that.');
+INSERT INTO "Message" VALUES (2101, 1, 4, '', '', 'OK', '', 0, 'That code is not known.');
+INSERT INTO "Message" VALUES (2102, 1, 4, '', '', 'OK', '', 0, 'That code was used already.');
