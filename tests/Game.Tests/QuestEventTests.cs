@@ -141,7 +141,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
+    public void F27_TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
         Server server = Menu();
         // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
@@ -160,6 +160,20 @@ public class QuestEventTests
         Singleton<QuestMG>.Ins.QueryRewardQuest(3002);
         GameHost.Settle(server);
         Assert.Equal(5, Currency(ResourceType.TOKEN));
+
+        // The dailies' refresh: three free a day, their count shown; then it costs 10 tokens, more than the 5 held: not sent.
+        string refresh = "QuestPanel(Clone)/Refresh/";
+        foreach (string left in new[] { "3", "2", "1" })
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find(refresh + "FreeBtn/Times") != null && GameObject.Find(refresh + "FreeBtn/Times").GetComponent<UILabel>().text == left));
+            GameHost.Tap(refresh + "FreeBtn");
+        }
+        Assert.True(GameHost.Frames(() => GameObject.Find(refresh + "PayBtn") != null));
+        Assert.Equal(3, Role(server).DailyReset);
+        GameHost.Tap(refresh + "PayBtn");
+        GameHost.Settle(server);
+        Assert.Equal(3, GameHost.Count(server, NetProtocol.CP_REFRESH_DAILY));
+        Assert.Equal(5, Role(server).Count(Token));
     }
 
     /// <summary>The prayer panel's cell showing the prayer <paramref name="id"/>.</summary>
