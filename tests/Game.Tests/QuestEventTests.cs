@@ -52,7 +52,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F31_TheActivitiesButtonListsTheRunningTypesAndMarksTheGiftsTheRoleMayTake()
+    public void F31_TheActivitiesListTheRunningTypesTheEventsPayADoneOneOnceAndTheFirstChargeStaysUnpaid()
     {
         Server server = Menu();
         // The VIP gifts (VIP 0) wait; the level gift (from corps level 1) and the new-server gift may be taken.
@@ -65,6 +65,52 @@ public class QuestEventTests
         GameHost.Tap(item + "4");
         Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
         Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+        // An activation code, as the panel takes its reply (no screen here sends one): a code the stand-in doesn't know is
+        // refused with the message of its error; a known one pays its gold once, and is refused the second time.
+        ActivationCode_Request code = new ActivationCode_Request();
+        foreach (string tried in new[] { "123", "880001", "880001" })
+        {
+            code.code = tried;
+            BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ACTIVATIONCODE, code);
+            GameHost.Settle(server);
+        }
+        Assert.Equal(500, Currency(ResourceType.GOLD));
+        Assert.Equal(new[] { "That code is not known.", "That code was used already." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
+        CoreJobs.TapBox(1);
+        UiFactory.Ins.UnshowUI(GameObject.Find("BenefitActivityPanel(Clone)"));
+
+        // The activity bar's notice asks for the events; the reply opens the events panel on its first type, the new-server
+        // events: corps level 1 is done and is taken once for its gold; corps level 10 is not, and the stand-in refuses it.
+        string bar = "MainScene(Clone)/BottomRight/OffSet/", events = "BenefitActivityPanel1(Clone)/";
+        string row = events + "Right/ShowView/BenefitActivityItemNewServer(Clone)";
+        Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
+        GameHost.Tap(bar + "BtnActivityNotice");
+        Assert.True(GameHost.Frames(() => GameObject.Find(row + "3/Target") != null && text(row + "3/Target") != ""));
+        Assert.Equal(new[] { Localization.instance.Get("NewActivity_Word_1"), "1/1", "1/10" }, new[] { text(row + "2/Target"), text(row + "2/Progress/ProgressLabel"), text(row + "3/Progress/ProgressLabel") });
+        Assert.NotNull(GameObject.Find(events + "Left/ActivitylView/BenefitActivityItem(Clone)1/RedPoint"));
+        GameHost.Tap(row + "3/GetRewardBtn");
+        GameHost.Settle(server);
+        GameHost.Tap(row + "2/GetRewardBtn");
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 600));
+        Assert.Equal(new[] { 180001001 }, Role(server).NewActivity.history_activity_list);
+        Assert.True(GameHost.Frames(() => GameObject.Find(row + "2") == null));
+        // The recharge pack counts the tokens charged: none while charges stay unpaid, so it has no take button.
+        GameHost.Tap(events + "Left/ActivitylView/BenefitActivityItem(Clone)2");
+        Assert.True(GameHost.Frames(() => GameObject.Find(events + "RechargePackage/IconPanel/item1/Nums") != null));
+        Assert.Null(GameObject.Find(events + "RechargePackage/GetRewardBtn"));
+        GameHost.Tap(events + "BackBtn");
+
+        // The first charge pack: its button goes to the charge list; taking it before a paid charge is refused.
+        GameHost.Tap(bar + "FirstChargeAward");
+        Assert.True(GameHost.Frames(() => Live("FirstChargeActivityPanel(Clone)/ChargeBtn")));
+        Assert.Null(GameObject.Find("FirstChargeActivityPanel(Clone)/GetAwardBtn"));
+        Activity_Request first = new Activity_Request();
+        first.actid = 170000001;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ACTIVITY, first);
+        GameHost.Settle(server);
+        Assert.Equal(0, Currency(ResourceType.TOKEN));
+        Assert.DoesNotContain(Role(server).Activities.list, a => a.templateidx == 170000001);
     }
 
     [Fact]
@@ -95,25 +141,39 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F27_TheDailyPageListsTheDailiesAchievedAndAClaimPaysItsRewardOnce()
+    public void F27_TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
         Server server = Menu();
-        // The menu's third item opens the quest panel; the daily page lists both dailies, the one on corps level 1 achieved.
+        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 3));
         QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
         Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
 
         UICamera.Click(cell.AchieveBtn);
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 1));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
         Assert.Null(Singleton<QuestMG>.Ins.GetQuestData(3002));
         // The server counts it rewarded today: a second claim of it is refused and pays nothing.
         Assert.Contains(3002, Role(server).Tasks.finishs);
         Singleton<QuestMG>.Ins.QueryRewardQuest(3002);
         GameHost.Settle(server);
         Assert.Equal(5, Currency(ResourceType.TOKEN));
+
+        // The dailies' refresh: three free a day, their count shown; then it costs 10 tokens, more than the 5 held: not sent.
+        string refresh = "QuestPanel(Clone)/Refresh/";
+        foreach (string left in new[] { "3", "2", "1" })
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find(refresh + "FreeBtn/Times") != null && GameObject.Find(refresh + "FreeBtn/Times").GetComponent<UILabel>().text == left));
+            GameHost.Tap(refresh + "FreeBtn");
+        }
+        Assert.True(GameHost.Frames(() => GameObject.Find(refresh + "PayBtn") != null));
+        Assert.Equal(3, Role(server).DailyReset);
+        GameHost.Tap(refresh + "PayBtn");
+        GameHost.Settle(server);
+        Assert.Equal(3, GameHost.Count(server, NetProtocol.CP_REFRESH_DAILY));
+        Assert.Equal(5, Role(server).Count(Token));
     }
 
     /// <summary>The prayer panel's cell showing the prayer <paramref name="id"/>.</summary>
@@ -218,19 +278,19 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F30_TodaysSignInPaysOnceAndIsMarkedAndTheNextLoadHasNoDayToSign()
+    public void F30_TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
     {
         Server server = Menu();
-        // The activity bar's sign-in button opens the panel on the list loaded at the menu's entry (and binds its refresh).
-        GameObject panel = UiFactory.Ins.ShowModalUI(UiPrefabName.SignInPanel, false, UIEffectType.PopOut);
-        int refreshed = 0;
-        panel.GetComponent<SignInPanelLogic>().m_SignRefreshDele = () => refreshed++;
+        // The activity bar's sign-in button, lit while a day may be signed, opens the panel on the list loaded at the menu's entry.
+        string offSet = "MainScene(Clone)/BottomRight/OffSet/";
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") != null));
+        GameHost.Tap(offSet + "BtnEveryDaySign");
         Assert.True(GameHost.Frames(() => Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer").Length == 3));
         SignAwardItemSlot[] days = Cells<SignAwardItemSlot>("SignInPanel(Clone)/ItemLayer");
         Assert.Equal(new[] { 2, 0, 0 }, days.Select(d => d.currenrSignData.state));
 
         UICamera.Click(days[0].gameObject);
-        Assert.True(GameHost.Frames(() => refreshed == 1));
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") == null));
         Assert.Equal(100, Bag(9001));
         Assert.True(days[0].HasPrized.activeSelf);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
@@ -238,5 +298,47 @@ public class QuestEventTests
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_SIGN);
         GameHost.Settle(server);
         Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
+        GameHost.Tap("SignInPanel(Clone)/CloseBtn");
+
+        // The 7-day login: a LoginReward row a day; the role's first day in a row is taken once, the second waits.
+        Assert.True(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite").activeSelf);
+        GameHost.Tap(offSet + "BtnRunningdayLogin");
+        string day = "RunningdaysLogin(Clone)/ShowView/RunningDaysLoginItem(Clone)";
+        Assert.True(GameHost.Frames(() => GameObject.Find(day + "7") != null));
+        Assert.False(GameObject.Find(day + "2/GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        Assert.Null(GameObject.Find(day + "3/GetRewardBtn"));
+        GameHost.Tap(day + "1/GetRewardBtn");
+        Assert.True(GameHost.Frames(() => Bag(9001) == 200));
+        Assert.True(GameObject.Find(day + "1/Taken").activeSelf);
+        Assert.Null(GameObject.Find(day + "1/GetRewardBtn"));
+        Assert.Equal(1, Role(server).Role.login_reward.reward_1);
+        Assert.Null(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite"));
+        // Day 1 again (as a second tap would send it) is refused and pays nothing.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 1);
+        GameHost.Settle(server);
+        Assert.Equal(200, Bag(9001));
+        GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
+
+        // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
+        // stand-in answers with the seconds left. Once the minute has passed on both sides, it opens and pays.
+        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59" });
+        GameHost.Tap(offSet + "BtnOnlineAward");
+        Cmd.OnlineReward first = new Cmd.OnlineReward();
+        first.templateidx = 1;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ONLINEREWARD, first);
+        GameHost.Settle(server);
+        Assert.Null(GameObject.Find("OnlineAward(Clone)"));
+        Assert.Equal(200, Bag(9001));
+        Role(server).OnlineFrom = DateTime.UtcNow.AddSeconds(-61);
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Effect") != null, 2400));
+        Assert.Equal(Localization.instance.Get("Reward_001"), GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text);
+        GameHost.Tap(offSet + "BtnOnlineAward");
+        Assert.True(GameHost.Frames(() => GameObject.Find("OnlineAward(Clone)/Item1/ItemCount") != null
+            && GameObject.Find("OnlineAward(Clone)/Item1/ItemCount").GetComponent<UILabel>().text == "50"));
+        GameHost.Tap("OnlineAward(Clone)/AwardButton");
+        Assert.True(GameHost.Frames(() => Bag(9001) == 250));
+        // The next row's ten minutes count from the award taken.
+        Assert.Equal(1, Role(server).OnlineTaken);
+        Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text == "10:00"));
     }
 }

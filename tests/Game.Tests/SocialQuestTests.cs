@@ -94,6 +94,13 @@ public class SocialQuestTests
         GameServer.Player aldric = server.World.RoleNamed("Aldric");
         Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
         Assert.True(Singleton<DataCenter>.Ins.m_FriendData.isFriendHasBePraised(aldric.Uid));
+        // The report: the stand-in's friend log, the energy taken and the praise given, in that order.
+        TapLive("FriendPanel(Clone)/ReportBtn");
+        string report = "FriendReportPanel(Clone)/Scroll/Grid";
+        Assert.True(GameHost.Frames(() => GameObject.Find(report) != null && GameObject.Find(report).transform.childCount == 6));
+        Assert.Equal(new[] { string.Format(Localization.instance.Get("Friend_008"), "Aldric"), string.Format(Localization.instance.Get("Friend_015"), "Aldric") },
+            Enumerable.Range(0, 2).Select(i => GameObject.Find(report).transform.GetChild(i).GetComponent<BattleReportItemLogic>().DescLabel.text));
+        TapLive("FriendReportPanel(Clone)/BackBtn");
 
         // A name that no role has: the stand-in answers 1051 and no add panel opens.
         TapLive("FriendAddPanel(Clone)/BackBtn");
@@ -107,6 +114,17 @@ public class SocialQuestTests
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Brina";
         TapLive("FriendPanel(Clone)/SearchBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(added + "/Name") != null && GameObject.Find(added + "/Name").GetComponent<UILabel>().text == "Brina"));
+
+        // F29: the friend added has achieved the daily "have a friend" (its event counted by the quests' event logic); the
+        // quest panel's daily page claims its 20 gold from the stand-in.
+        TapMenuItem(3);
+        TapLive("QuestPanel(Clone)/Tabs/TaskBtn");
+        Func<QuestCellPanelUIScript> friendQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
+            .FirstOrDefault(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3003"));
+        Assert.True(GameHost.Frames(() => friendQuest() != null && friendQuest().AchieveBtn.activeSelf));
+        UICamera.Click(friendQuest().AchieveBtn);
+        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 30));
+        Assert.Contains(3003, server.World.Players[GameHost.Login.loginInfo.u_id].Tasks.finishs);
     }
 
     [Fact]
@@ -212,6 +230,8 @@ public class SocialQuestTests
         TapLive("CreateGuildPanel(Clone)/ButtonNode");
         GameHost.Settle(server);
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_CREATE_GUILD));
+        Assert.Equal(new[] { "A guild name is 3 to 11 letters or digits." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         name.text = "Oaks";
         TapLive("CreateGuildPanel(Clone)/ButtonNode");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText") != null
@@ -223,5 +243,25 @@ public class SocialQuestTests
         TapLive("GuildPresentPanel(Clone)/PresentButton");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/ContributeValue").GetComponent<UILabel>().text == "30"));
         Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
+
+        // The shop (the activities' Item1): ore for 10 contribution, 5 today at shop level 1; the rune waits for level 2. One
+        // bought takes 10 of the role's contribution and one off today's stock; three more (30) than the 20 left are refused.
+        TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/Item1");
+        string ware = "GuildStorePanel(Clone)/Scroll/StoreItemNode/StoreItemArea(Clone)/ItemColumn";
+        Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
+        Assert.True(GameHost.Frames(() => GameObject.Find(ware + "1/Button") != null && text(ware + "1/ItemAttrib").EndsWith(" 5")));
+        Assert.Null(GameObject.Find(ware + "2/Button"));
+        Assert.NotNull(GameObject.Find(ware + "2/UnlockLabel"));
+        TapLive(ware + "1/Button");
+        TapLive("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+        Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(2001) == 1));
+        Assert.True(GameHost.Frames(() => text(ware + "1/ItemAttrib").EndsWith(" 4")));
+        Assert.Equal(new[] { 20, 20 }, new[] { server.World.Players[GameHost.Login.loginInfo.u_id].Guild.contribution, Singleton<DataCenter>.Ins.m_GuildData.Contribution });
+        Cmd.GuildShopData three = new Cmd.GuildShopData();
+        three.templateidx = 1;
+        three.num = 3;
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_GUILDSHOPITEM, three);
+        GameHost.Settle(server);
+        Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Count(2001));
     }
 }
