@@ -77,8 +77,18 @@ public class LevelWinOrLoseLogic : iCombatLogic
                     CombatSystem.Ins.BroadcastEvent(CombatEvent.UI_Show_Win_Panel, null);
                 }
                 break;
+            case CombatEvent.Player_Quit_Scene:
+                // The result panel closed (LevelMG.QuitLevel): once the scene has faded to black, back to the menu.
+                Invoke("_commitQuit", 3f);
+                break;
         }
         return false;
+    }
+
+    void _commitQuit()
+    {
+        if (Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LEVEL_STATE)
+            LevelMG.Ins.CommitQuitLevel();
     }
 
     IEnumerator _StartWinCalc()

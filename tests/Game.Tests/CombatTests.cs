@@ -49,40 +49,58 @@ public class CombatTests
         Assert.IsType<LevelWinOrLoseLogic>(ClientLogic.Ins._levelWinOrLoss);
     }
 
-    /// <summary>A logged-in player at the main menu enters story level 130000001 as the level list's node and the level
-    /// panel's start (after the line-up) do: the level chosen, its start asked of the server.</summary>
-    static Server EnterStoryLevel()
+    /// <summary>Taps a button once its panel has started (its click listener set, its collider on).</summary>
+    static void TapLive(string path)
     {
-        Server server = GameHost.Boot();
-        Singleton<NotificationMG>.Ins.Broadcast<LevelInfo, GameObject>(AllEvent.Select_Level, Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000001], null);
-        Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Start_Level_Btn);
-        Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 600));
+        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null
+            && (GameObject.Find(path).collider == null || GameObject.Find(path).collider.enabled), 900), path);
+        GameHost.Tap(path);
+    }
+
+    /// <summary>The player at the main menu opens the level select, taps the first story level (130000001), its info panel's
+    /// start and the line-up's start: the stand-in starts the level, which comes in with its heroes.</summary>
+    static Server EnterStoryLevel(Server server)
+    {
+        TapLive("MainScene(Clone)/Scene/Wujinzhita");
+        const string node = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/Node1";
+        Assert.True(GameHost.Frames(() => GameObject.Find(node) != null && GameObject.Find(node + "/Label").GetComponent<UILabel>().text == "1"));
+        GameHost.Tap(node);
+        TapLive("LevelInforPanel(Clone)/BtnLevelEnter");
+        TapLive("EditRoleQueue(Clone)/StartBtn");
+        Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 900));
         return server;
     }
 
-    /// <summary>The player drags the level's heroes onto each monster of its wave in turn until none is left.</summary>
+    /// <summary>The player drags each of the level's heroes onto each monster of its wave in turn until none is left.</summary>
     static void ClearWave(CombatData combat)
     {
         int monster = 0;
         Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
+        // The player drags once the wave is in (a second, as the host waits before each move).
+        GameHost.Frames(() => false, 30);
         while ((monster = FirstLivingMonster(combat)) != 0)
-            DragOnto(combat, monster, combat.m_PlayerActorIds.ToArray());
+        {
+            foreach (int hero in combat.m_PlayerActorIds)
+                GameHost.Drag("Major" + hero, "NPCForBattle" + monster);
+            Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 1500));
+        }
     }
 
     [Fact]
-    public void C6_AWonLevelIsReportedAndTheStandInsResultAddsTheExperienceAndDropsTheRewardShows()
+    public void C6_AStoryLevelFromTheMenuIsWonByThePlayerAndItsRewardFromTheStandInShowsThenTheMenu()
     {
-        Server server = EnterStoryLevel();
+        Server server = GameHost.Boot();
+        EnterStoryLevel(server);
         GameServer.Player player = server.World.Players[GameHost.Login.loginInfo.u_id];
         Assert.Equal(130000001, player.LevelInPlay);
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        Assert.Equal(130000001, combat.m_LevelConfig.ID);
         int hero = combat.m_PlayerActorIds[0];
         int exp = player.Heroes.Find(h => h.herotid == hero).exptub;
-        // As the trigger manager reports the end of the last wave, the level is won; the result goes to the stand-in, which adds the level's experience (Exp 10)
-        // and its drop (LevelContent 130400001: item 1001).
-        combat.secondUsed = 10;
-        ClientLogic.Ins.SendEventToLogic(CombatEvent.Level_Last_Monster_Die, 0);
-        Assert.True(GameHost.Frames(() => GameObject.Find("prefabExpBar(Clone)") != null, 900));
+        // The player drags the hero onto the wave's monsters; the last one's death wins the level, whose result goes to the
+        // stand-in: it adds the level's experience (Exp 10) and its drop (LevelContent 130400001: item 1001).
+        ClearWave(combat);
+        Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)") != null, 900));
         Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
         Assert.Equal(new List<int> { hero }, sent.list);
         Assert.True(combat.isWon);
@@ -90,9 +108,17 @@ public class CombatTests
         Assert.Equal(1, player.StoryLevels[130000001].passnum);
         Assert.Equal(0, player.LevelInPlay);
         Assert.Contains(combat.rewardItem, i => i.templateidx == 1001);
-        // The reward: the living hero's experience bar shows what it gained.
-        Assert.Equal(10, combat.m_CombatActorDatas[hero]._expToAdd);
-        Assert.Equal("XP + 10", GameObject.Find("prefabExpBar(Clone)").GetComponent<ActorExpBarScript>().xpLabel.text);
+        // The victory panel: the hero's experience counted up and the drop laid out; a tap goes back to the menu.
+        Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)/Items").transform.childCount == combat.rewardItem.Count, 900));
+        Assert.Equal("+10", GameObject.Find("LevelVictoryPanelV2(Clone)/Heroes/Hero1/Exp").GetComponent<UILabel>().text);
+        GameHost.Tap("LevelVictoryPanelV2(Clone)");
+        // Back at the menu, the level select opens again with the level passed (one star and more) and the next one open.
+        const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").activeInHierarchy, 1500));
+        Assert.True(GameObject.Find(floor + "Node1/Star1").activeSelf);
+        Assert.True(GameObject.Find(floor + "Link1/Point3").activeSelf);
+        Assert.False(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002].isLocked);
+        Assert.True(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000003].isLocked);
     }
 
     [Fact]
@@ -109,7 +135,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void C6_WhenTheLastHeroDiesTheLevelFailsWithNoResultSent()
+    public void C6_WhenTheLastHeroDiesTheLevelFailsWithNoResultSentAndTheDefeatPanelLeadsBackToTheMenu()
     {
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
@@ -119,6 +145,9 @@ public class CombatTests
         Assert.False(combat.isWon);
         Assert.True(combat.m_CombatActorDatas[1]._State.IsState(ActorStateType.Dead));
         Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_TOWER_RESULT);
+        // The defeat panel; its back button leaves the level for the menu.
+        TapLive("LevelLosePanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find("LevelPanel(Clone)") != null, 1500));
     }
 
     [Fact]
@@ -130,9 +159,10 @@ public class CombatTests
         int monster = 0;
         Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
         ActorData hero = combat.m_CombatActorDatas[1], target = combat.m_CombatActorDatas[monster];
-        // The player drags the hero onto the monster: each attack goes through the virtual server, whose Lua scripts
-        // choose the target and weigh the hit: attack * 100 / (100 + defence).
-        CombatSystem.Ins.getInstanceFromUid(1).GetComponent<RoleControllerLogic>().SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(monster).gameObject);
+        // Once it is in (a second), the player drags the hero onto the monster: each attack goes through the virtual server,
+        // whose Lua scripts choose the target and weigh the hit: attack * 100 / (100 + defence).
+        GameHost.Frames(() => false, 30);
+        GameHost.Drag("Major1", "NPCForBattle" + monster);
         Assert.True(GameHost.Frames(() => target._HP < target._MaxHP, 600));
         Assert.Equal(0, (target._MaxHP - target._HP) % (hero._Attack * 100 / (100 + target._Defense)));
         // C4: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
