@@ -21,6 +21,8 @@ namespace GameServer
     {
         /// <summary>Not allowed: no such level, no level in play, no tries left.</summary>
         public const ushort Refused = 1;
+        /// <summary>The tokens a hero's revive in a level costs (the price its revive card shows).</summary>
+        public const int ReviveCost = 10;
 
         public static void Register(Server s)
         {
@@ -80,6 +82,14 @@ namespace GameServer
                     session.Player.Kills.TryGetValue(kill.target, out count);
                     session.Player.Kills[kill.target] = count + kill.count;
                 }
+                return Server.Reply(null);
+            });
+            // A dead hero revived from its card in a level: its price in tokens.
+            s.Register(NetProtocol.CP_TOWER_RELIVE, (body, session) =>
+            {
+                ItemData_Response tokens = session.Player == null ? null : Currency(session.Player, ResourceType.TOKEN);
+                if (tokens == null || !Take(tokens, ReviveCost))
+                    return Server.Error(Refused);
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_TOWER_ORDER, (body, session) =>
