@@ -71,15 +71,17 @@ public class CombatTests
         return server;
     }
 
-    /// <summary>The player drags each of the level's heroes onto each monster of its wave in turn until none is left.</summary>
-    static void ClearWave(CombatData combat)
+    /// <summary>The player drags each of the level's heroes onto each monster of its waves in turn, once it has come in (a
+    /// second, as the host waits before each move), until the level ends.</summary>
+    static void ClearWaves(CombatData combat)
     {
         int monster = 0;
-        Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
-        // The player drags once the wave is in (a second, as the host waits before each move).
-        GameHost.Frames(() => false, 30);
-        while ((monster = FirstLivingMonster(combat)) != 0)
+        while (true)
         {
+            Assert.True(GameHost.Frames(() => combat.isEnd || (monster = FirstLivingMonster(combat)) != 0, 600));
+            if (combat.isEnd)
+                return;
+            GameHost.Frames(() => false, 30);
             foreach (int hero in combat.m_PlayerActorIds)
                 GameHost.Drag("Major" + hero, "NPCForBattle" + monster);
             Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 1500));
@@ -97,9 +99,10 @@ public class CombatTests
         Assert.Equal(130000001, combat.m_LevelConfig.ID);
         int hero = combat.m_PlayerActorIds[0];
         int exp = player.Heroes.Find(h => h.herotid == hero).exptub;
-        // The player drags the hero onto the wave's monsters; the last one's death wins the level, whose result goes to the
+        // The player drags the hero onto each wave's monster; the last one's death wins the level, whose result goes to the
         // stand-in: it adds the level's experience (Exp 10) and its drop (LevelContent 130400001: item 1001).
-        ClearWave(combat);
+        ClearWaves(combat);
+        Assert.Equal(2, combat.killed);
         Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)") != null, 900));
         Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
         Assert.Equal(new List<int> { hero }, sent.list);
@@ -127,7 +130,7 @@ public class CombatTests
         // A level played that the server did not start: its result is refused.
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
-        ClearWave(combat);
+        ClearWaves(combat);
         Assert.True(GameHost.Frames(() => server.Received.Exists(r => r.Key == NetProtocol.CP_TOWER_RESULT), 600));
         GameHost.Frames(() => false, 30);
         Assert.Equal(0, combat.m_CorpsLevel);
