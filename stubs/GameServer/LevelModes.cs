@@ -644,6 +644,22 @@ namespace GameServer
             return heroes;
         }
 
+        /// <summary>Three teams, each of heroes the role holds (0: an empty place).</summary>
+        static bool OwnTeams(Player p, List<TeamData> teams)
+        {
+            if (teams.Count != 3)
+                return false;
+            foreach (TeamData team in teams)
+            {
+                foreach (int tid in new[] { team.heroid1, team.heroid2, team.heroid3, team.heroid4 })
+                {
+                    if (tid != 0 && !p.Heroes.Exists(h => h.herotid == tid))
+                        return false;
+                }
+            }
+            return true;
+        }
+
         static void RegisterColiseum(Server s, World w)
         {
             s.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) =>
@@ -662,18 +678,21 @@ namespace GameServer
                 Coliseum(w, session.Player);
                 return Server.Reply(session.Player.ColiseumAttack);
             });
+            // The editors' three teams, kept as sent while each holds heroes of the role only.
             s.Register(NetProtocol.CP_SETUP_KEEPTEAM, (body, session) =>
             {
-                if (session.Player == null || session.Player.Coliseum == null)
+                KTeamData_list teams = Server.Read<KTeamData_list>(body);
+                if (session.Player == null || session.Player.Coliseum == null || !OwnTeams(session.Player, teams.list))
                     return Server.Error(Refused);
-                session.Player.ColiseumDefence = Server.Read<KTeamData_list>(body);
+                session.Player.ColiseumDefence = teams;
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_SETUP_ATTACKTEAM, (body, session) =>
             {
-                if (session.Player == null || session.Player.Coliseum == null)
+                ATeamData_list teams = Server.Read<ATeamData_list>(body);
+                if (session.Player == null || session.Player.Coliseum == null || !OwnTeams(session.Player, teams.list))
                     return Server.Error(Refused);
-                session.Player.ColiseumAttack = Server.Read<ATeamData_list>(body);
+                session.Player.ColiseumAttack = teams;
                 return Server.Reply(null);
             });
             // Three opponents from the roles the stand-in holds (made up with generated ones), nearest in rank first.

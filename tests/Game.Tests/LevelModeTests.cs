@@ -214,7 +214,9 @@ public static class LevelModeTests
         [Fact]
         public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            Server server = GameHost.Boot();
+            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+            List<int> alerts = CoreJobs.ListenAlerts();
             // The coliseum opens at corps level 10 (its Mercenary row), as the level-up opens it.
             Singleton<SystemMG>.Ins.OpenSystemIfOpen(MaimSceneMenuType.Coliseum);
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
@@ -242,6 +244,23 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
             TapLive("BattleReportPanel(Clone)/BackBtn");
 
+            // The defence opens its editor: the first team's only hero stays (its message), the second hero goes to the
+            // second team; the confirm saves the three teams, which the panel and a new load show.
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue").GetComponent<DefenseQueuePanelLogic>().mClickDele != null));
+            GameHost.Tap("ColiseumPanel(Clone)/DefenseQueue");
+            const string keep = "DefenseQueueEditPanel(Clone)/";
+            TapLive(keep + "NextQueueBtn");
+            GameHost.Tap(keep + "Queues/Queue1");
+            GameHost.Tap(keep + "OutFight/HeroAvatarSlot1");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210100003)));
+            GameHost.Tap(keep + "NextQueueBtn");
+            GameHost.Tap(StoredHero(keep, Hero2));
+            Assert.Equal("(1/4)", GameObject.Find(keep + "Queues/Queue2/Count").GetComponent<UILabel>().text);
+            GameHost.Tap(keep + "NextQueueBtn");
+            TapLive(keep + "StartBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue/SelectHeros2/HerosLayer/HeroAvatarSlot1") != null));
+            Assert.Equal(Hero2, me.ColiseumDefence.list[1].heroid1);
+
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
             TapLive("ColiseumPanel(Clone)/ChallengeBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
@@ -251,6 +270,40 @@ public static class LevelModeTests
             TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
             Assert.Equal(first, GameHost.Sent<ChallengeLock_Request>(server, NetProtocol.CP_LOAD_CHALLENGETEAM).chgeid);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic.ContainsKey(first)));
+
+            // The challenge opens the attack editor beside the opponent's first team; the second hero goes to the third
+            // team, and the close saves the teams as the next coliseum load gives them back.
+            const string attack = "AttackQueueEditPanel(Clone)/";
+            TapLive(attack + "NextQueueBtn");
+            Assert.Equal("2", GameObject.Find(attack + "OtherPlayer/QueueIndex").GetComponent<UILabel>().text);
+            GameHost.Tap(attack + "NextQueueBtn");
+            GameHost.Tap(StoredHero(attack, Hero2));
+            TapLive(attack + "CloseBtn");
+            GameHost.Sent<ATeamData_list>(server, NetProtocol.CP_SETUP_ATTACKTEAM);
+            Assert.Equal(Hero2, me.ColiseumAttack.list[2].heroid1);
+            TapLive("ColiseumEnemyPanel(Clone)/BackBtn");
+            TapLive("ColiseumPanel(Clone)/BackBtn");
+            Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Clear();
+            TapLive("MainScene(Clone)/Scene/Coliseum");
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Count == 1));
+            Assert.Equal(Hero2, Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list[0].heroID);
+        }
+
+        const int Hero2 = 100100002;
+
+        /// <summary>The path of a hero in an editor's list of the role's heroes.</summary>
+        static string StoredHero(string editor, int heroId)
+        {
+            Transform rows = GameObject.Find(editor + "HasHeroPanel/GridLayer").transform;
+            for (int r = 0; r < rows.childCount; r++)
+            {
+                foreach (ColiseumHeroItemLogic slot in rows.GetChild(r).GetComponentsInChildren<ColiseumHeroItemLogic>())
+                {
+                    if (slot.heroId == heroId)
+                        return editor + "HasHeroPanel/GridLayer/" + rows.GetChild(r).name + "/" + slot.name;
+                }
+            }
+            return null;
         }
     }
 }

@@ -86,3 +86,5 @@ INSERT INTO "JueDou" VALUES (610000006, 1000, 8, 200, 101);
 INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
 -- What the world boss's level holds: its boss, the first monster.
 INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
+-- The coliseum's line-up editors' messages: a team keeps one hero.
+INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
