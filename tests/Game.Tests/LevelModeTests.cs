@@ -19,6 +19,23 @@ public static class LevelModeTests
         GameHost.Tap(path);
     }
 
+    const int Hero2 = 100100002;
+
+    /// <summary>The path of a hero in a line-up editor's list of the role's heroes.</summary>
+    static string StoredHero(string editor, int heroId)
+    {
+        Transform rows = GameObject.Find(editor + "HasHeroPanel/GridLayer").transform;
+        for (int r = 0; r < rows.childCount; r++)
+        {
+            foreach (HeroAvatarSlot slot in rows.GetChild(r).GetComponentsInChildren<HeroAvatarSlot>())
+            {
+                if (slot.heroId == heroId)
+                    return editor + "HasHeroPanel/GridLayer/" + rows.GetChild(r).name + "/" + slot.name;
+            }
+        }
+        return null;
+    }
+
     [Collection("Engine")]
     public class StoryLevelTests
     {
@@ -128,7 +145,8 @@ public static class LevelModeTests
         [Fact]
         public void TheExpeditionShowsItsRoadAndAFightNodeAsksForItsOpponent()
         {
-            Server server = GameHost.Boot();
+            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
             TapLive("MainScene(Clone)/Scene/Yuanzheng");
@@ -142,6 +160,23 @@ public static class LevelModeTests
             Assert.Equal(TeamType.TeamType_Yuanzheng, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
             Assert.Equal(me.Expedition.enemy_player_list[0], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
             Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, Singleton<DataCenter>.Ins.m_YuanzhengData.m_ChallengePlayer.PlayerName);
+
+            // Its line-up editor shows the opponent beside the role's team; the second hero joins it, which saves the
+            // expedition's team, and the node's next opening gives it back.
+            const string edit = "EditYuanzhengRoleQueue(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(edit + "Enemy/Name") != null));
+            Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, GameObject.Find(edit + "Enemy/Name").GetComponent<UILabel>().text);
+            Assert.Null(GameObject.Find(edit + "OutFight/HeroAvatarSlot2"));
+            GameHost.Tap(StoredHero(edit, Hero2));
+            Assert.Equal(TeamType.TEAM_TYPE_EXPEDITION, GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM).type);
+            Assert.Equal(Hero2, me.Teams[TeamType.TEAM_TYPE_EXPEDITION].sit_2);
+            TapLive(edit + "CloseBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("EditYuanzhengRoleQueue(Clone)") == null));
+            Singleton<DataCenter>.Ins.m_YuanzhengData.choosedRole.Clear();
+            GameHost.Tap(road + "Node 1");
+            Assert.True(GameHost.Frames(() => GameObject.Find(edit + "OutFight/HeroAvatarSlot2") != null
+                && GameObject.Find(edit + "OutFight/HeroAvatarSlot2").GetComponent<HeroAvatarSlot>().heroId == Hero2));
+            TapLive(edit + "CloseBtn");
 
             // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
             TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
@@ -289,21 +324,5 @@ public static class LevelModeTests
             Assert.Equal(Hero2, Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list[0].heroID);
         }
 
-        const int Hero2 = 100100002;
-
-        /// <summary>The path of a hero in an editor's list of the role's heroes.</summary>
-        static string StoredHero(string editor, int heroId)
-        {
-            Transform rows = GameObject.Find(editor + "HasHeroPanel/GridLayer").transform;
-            for (int r = 0; r < rows.childCount; r++)
-            {
-                foreach (ColiseumHeroItemLogic slot in rows.GetChild(r).GetComponentsInChildren<ColiseumHeroItemLogic>())
-                {
-                    if (slot.heroId == heroId)
-                        return editor + "HasHeroPanel/GridLayer/" + rows.GetChild(r).name + "/" + slot.name;
-                }
-            }
-            return null;
-        }
     }
 }
