@@ -82,6 +82,19 @@ public static class LevelModeTests
             GameHost.Tap(rewards + "StarRewardItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem1").transform.FindChild("HasReward").gameObject.activeSelf));
             Assert.Equal(new List<int> { 1 }, server.World.Players[GameHost.Login.loginInfo.u_id].TowerStars[130100001]);
+
+            // The floor's last level, first won (as the level's end reports it): the level select tells that the floor
+            // is cleared, the last one; a tap closes the notice.
+            GameHost.Tap("LevelFloorRewardPanel(Clone)");
+            TapLive("LevelPanel(Clone)/BtnBack");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") == null));
+            Assert.Null(GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)"));
+            Singleton<DataCenter>.Ins.m_LevelData.OnLevelFinished(130000003, 3);
+            TapLive("MainScene(Clone)/Scene/Wujinzhita");
+            Assert.True(GameHost.Frames(() => GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish") != null));
+            Assert.Equal(Localization.instance.Get("Level_end_003"), GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish").GetComponent<UILabel>().text);
+            GameHost.Tap("NewLevelFloorUnlockedInformPanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)") == null));
         }
     }
 
