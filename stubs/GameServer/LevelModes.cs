@@ -314,6 +314,35 @@ namespace GameServer
                 list.list.Sort((a, b) => a.rank.CompareTo(b.rank));
                 return Server.Reply(list);
             });
+            // The award rule's score of each group (ARENA_GROUP_TYPE 0-5): the lowest that a role in it holds; for a group with
+            // none, one more than the best of the group below.
+            s.Register(NetProtocol.CP_LOAD_ARENARULE, (body, session) =>
+            {
+                int[] need = new int[6], best = new int[6];
+                bool[] held = new bool[6];
+                foreach (Player o in w.Players.Values)
+                {
+                    int g = o.Ladder == null ? -1 : o.Ladder.group;
+                    if (g < 0 || g > 5)
+                        continue;
+                    need[g] = held[g] ? Math.Min(need[g], o.Ladder.score) : o.Ladder.score;
+                    best[g] = held[g] ? Math.Max(best[g], o.Ladder.score) : o.Ladder.score;
+                    held[g] = true;
+                }
+                for (int g = 1; g < 6; g++)
+                {
+                    if (!held[g])
+                        need[g] = best[g] = Math.Max(need[g - 1], best[g - 1]) + 1;
+                }
+                ArenaRule_Response rule = new ArenaRule_Response();
+                rule.s0 = need[0];
+                rule.s1 = need[1];
+                rule.s2 = need[2];
+                rule.s3 = need[3];
+                rule.s4 = need[4];
+                rule.s5 = need[5];
+                return Server.Reply(rule);
+            });
             // One more try, for the price of the tries bought so far.
             s.Register(NetProtocol.CP_ARENA_COUNT, (body, session) =>
             {

@@ -246,6 +246,17 @@ public static class LevelModeTests
             TapLive("ChallengePanel(Clone)/RuleBtn");
             TapLive("ChallengeRulePanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeRulePanel(Clone)") == null));
+            // The award rule lists the six groups with their day's and week's awards, the score that each asks (all roles
+            // are in the first group with none: the sixth asks five).
+            TapLive("ChallengePanel(Clone)/ChallengeAwardBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid") != null
+                && GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.childCount == 6));
+            Transform diamond = GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.GetChild(5);
+            Assert.Equal(Localization.instance.Get("Arena_Name_6"), diamond.FindChild("Group").GetComponent<UILabel>().text);
+            Assert.EndsWith("*300", diamond.FindChild("WeekItemSlot/WeekAwardLaber").GetComponent<UILabel>().text);
+            Assert.Equal("5", diamond.FindChild("Score").GetComponent<UILabel>().text);
+            TapLive("ChallengeAwardRule(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)") == null));
 
             // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
             TapLive("ChallengePanel(Clone)/ChallengeBtn");

@@ -52,7 +52,6 @@ INSERT INTO "AdvancedNew" VALUES (2, 2, '2', 0, 20, 2, 2001, 10, 0, 0, 0, 0, 0);
 CREATE TABLE "Affect" ("ID" INTEGER, "Fomular" INTEGER, "Param1" INTEGER, "Param2" INTEGER, "Param3" INTEGER, "Param4" INTEGER, "Param5" INTEGER, "Param6" INTEGER);
 
 CREATE TABLE "Arena" ("ID" INTEGER, "NameKey" TEXT, "Integral" INTEGER, "Number" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "EmailID" INTEGER, "WinRewardID1" INTEGER, "WinRewardNum1" INTEGER, "WinRewardID2" INTEGER, "WinRewardNum2" INTEGER, "LoseRewardID1" INTEGER, "LoseRewardNum1" INTEGER, "LoseRewardID2" INTEGER, "LoseRewardNum2" INTEGER, "EverydayItemID" INTEGER, "EverydayRewards" INTEGER, "WeeklyItemID" INTEGER, "WeeklyAward" INTEGER);
-INSERT INTO "Arena" VALUES (1, 'Arena_Name_1', 0, 1, 'Arena', 'Bronze', 1, 9001, 50, 0, 0, 9001, 10, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "AvatarEquipment" ("ID" INTEGER, "Name" TEXT, "AnimationName" TEXT, "ResAtalasName" TEXT, "Width" INTEGER, "Height" INTEGER);
 INSERT INTO "AvatarEquipment" VALUES (1, 'Knight', 'Knight', 'Knight', 80, 160);

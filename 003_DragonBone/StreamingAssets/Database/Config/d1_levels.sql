@@ -35,11 +35,15 @@ INSERT INTO "LevelContent" VALUES (130401003, 'Level_Name_3', 'Level_Name_3', 'B
 INSERT INTO "LevelContent" VALUES (130402001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130402002, 'Level_Name_2', 'Level_Name_2', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130402003, 'Level_Name_3', 'Level_Name_3', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
--- The challenge ladder's groups, keyed as the ladder panel keys them (410000001 + group): a win's score and rewards
--- (honour, item 120603003, which the panel counts), the cooldown between challenges.
-INSERT INTO "Arena" VALUES (410000001, 'Arena_Name_1', 10, 1, 'Arena', 'Bronze', 1, 120603003, 20, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_1', 15, 1, 'Arena', 'Bronze', 1, 120603003, 30, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_1', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 0, 0, 0, 0);
+-- The challenge ladder's six groups (ARENA_GROUP_TYPE), keyed as the ladder panel keys them (410000001 + group): a win's
+-- score and rewards (honour, item 120603003, which the panel counts), the day's and week's awards that its award rule
+-- lists; the cooldown between challenges.
+INSERT INTO "Arena" VALUES (410000001, 'Arena_Name_1', 10, 1, 'Arena', 'Bronze', 1, 120603003, 20, 0, 0, 120603003, 5, 0, 0, 120603003, 10, 120603003, 50);
+INSERT INTO "Arena" VALUES (410000002, 'Arena_Name_2', 15, 1, 'Arena', 'Bronze', 1, 120603003, 30, 0, 0, 120603003, 5, 0, 0, 120603003, 20, 120603003, 100);
+INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_3', 20, 1, 'Arena', 'Bronze', 1, 120603003, 40, 0, 0, 120603003, 5, 0, 0, 120603003, 30, 120603003, 150);
+INSERT INTO "Arena" VALUES (410000004, 'Arena_Name_4', 25, 1, 'Arena', 'Bronze', 1, 120603003, 50, 0, 0, 120603003, 5, 0, 0, 120603003, 40, 120603003, 200);
+INSERT INTO "Arena" VALUES (410000005, 'Arena_Name_5', 30, 1, 'Arena', 'Bronze', 1, 120603003, 60, 0, 0, 120603003, 5, 0, 0, 120603003, 50, 120603003, 250);
+INSERT INTO "Arena" VALUES (410000006, 'Arena_Name_6', 35, 1, 'Arena', 'Bronze', 1, 120603003, 70, 0, 0, 120603003, 5, 0, 0, 120603003, 60, 120603003, 300);
 INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
 -- The trial ground's ten levels (130004001 above) and what their panel shows of each (LevelContent: id + 400000):
