@@ -224,7 +224,7 @@ public class AttackQueueEditPanelLogic : MonoBehaviour
     }
 
     /// 当有查看属性请求广播时的处理方法
-    private void OnCheckHeroAttribute(int type)
+    protected void OnCheckHeroAttribute(int type)
     {
         Cmd.HeroIdxList_Request heroOrderList = new Cmd.HeroIdxList_Request();
         switch (type)

@@ -22,6 +22,7 @@ public class DefenseQueueEditPanelLogic : AttackQueueEditPanelLogic
     void OnDestroy()
     {
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Update_Equip_FinalSkill_UI, OnRefreshFinalSkillUi);
+        Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.On_Check_Hero_Attribute, OnCheckHeroAttribute);
 
         KTeamData_list team_list = new KTeamData_list();
         // Exactly three teams are sent with up to four heroes each. Heroes past the fourth are not

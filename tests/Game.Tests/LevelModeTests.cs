@@ -346,6 +346,19 @@ public static class LevelModeTests
             TapLive("MainScene(Clone)/Scene/Coliseum");
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Count == 1));
             Assert.Equal(Hero2, Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list[0].heroID);
+
+            // The second opponent is challenged: the editor's start, on its third team, enters the coliseum's level once (the
+            // closed defence editor asks nothing more), for one of the day's tries.
+            int second = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[1].chgeid;
+            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem2/ChallengeBtn");
+            TapLive(attack + "NextQueueBtn");
+            GameHost.Tap(attack + "NextQueueBtn");
+            TapLive(attack + "StartBtn");
+            Assert.Equal(second, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT));
+            Assert.Equal(4, me.Coliseum.count);
         }
 
     }
