@@ -31,6 +31,11 @@ namespace GameServer
             {
                 Player p = session.Player;
                 TowerResult_Request req = Server.Read<TowerResult_Request>(body);
+                if (p != null && req.expedition_result != null)
+                {
+                    Tower_Result_Response node = LevelModes.ExpeditionResult(w, p, req);
+                    return node == null ? Server.Error(Refused) : Server.Reply(node);
+                }
                 Dictionary<string, object> level = p == null ? null : Config.Row("level", p.LevelInPlay);
                 if (level == null)
                     return Server.Error(Refused);

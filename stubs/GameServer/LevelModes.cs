@@ -571,30 +571,31 @@ namespace GameServer
 
         /// <summary>
         /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
-        /// or opened (a chest, its gold from the Expedition row) is passed, and the health left of both sides is kept.
-        /// False: not the node that is next.
+        /// or opened (a chest, its gold from the Expedition row, in the reply) is passed, and the health left of both sides
+        /// is kept. Null: not the node that is next.
         /// </summary>
-        public static bool ExpeditionResult(World w, Player p, TowerResult_Request req)
+        public static Tower_Result_Response ExpeditionResult(World w, Player p, TowerResult_Request req)
         {
             Tower_Expedition_Result r = req.expedition_result;
             if (p.Expedition == null || r == null)
-                return false;
+                return null;
             int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
             if (r.toweridx != next)
-                return false;
+                return null;
+            Tower_Result_Response reply = new Tower_Result_Response();
             p.Expedition.my_hero_state.Clear();
             p.Expedition.my_hero_state.AddRange(r.my_hero);
             p.Expedition.enemy_hero_state.Clear();
             if (!r.win)
             {
                 p.Expedition.enemy_hero_state.AddRange(r.enemy_hero);
-                return true;
+                return reply;
             }
             p.Expedition.curr_toweridx = r.toweridx;
             Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
             if (chest != null)
-                Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward"));
-            return true;
+                reply.items.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward")));
+            return reply;
         }
 
         static void RegisterExpedition(Server s, World w)

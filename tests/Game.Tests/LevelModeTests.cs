@@ -193,11 +193,19 @@ public static class LevelModeTests
 
             // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
             TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
-            Assert.True(LevelModes.ExpeditionResult(server.World, me, won));
-            Assert.False(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.NotNull(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.Null(LevelModes.ExpeditionResult(server.World, me, won));
             Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng = true;
             YuanzhengPanelLogic.getYuanzhengDataAndShow(true);
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4"));
+
+            // The chest, now the current node, opens at a tap: its gold, and the road moves on; a second tap opens nothing.
+            int gold = LevelModes.Currency(me, ResourceType.GOLD).itemnum;
+            GameHost.Tap(road + "Node 2");
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "3 / 4"));
+            Assert.Equal(gold + Config.Int(Config.Row("Expedition", 130419002), "ChestReward"), LevelModes.Currency(me, ResourceType.GOLD).itemnum);
+            GameHost.Tap(road + "Node 2");
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
         }
     }
 
