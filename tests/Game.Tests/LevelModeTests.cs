@@ -118,9 +118,11 @@ public static class LevelModeTests
             Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // Won (as the level's end reports it): its gold, the next level open in the list.
+            // Won (as the level's end reports it): its score and gold on the result panel, the next level open in the list.
             Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
             Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score));
             Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
             Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
             Assert.Equal(130004001, me.Arcade.highestidx);
