@@ -314,6 +314,35 @@ namespace GameServer
                 list.list.Sort((a, b) => a.rank.CompareTo(b.rank));
                 return Server.Reply(list);
             });
+            // The award rule's score of each group (ARENA_GROUP_TYPE 0-5): the lowest that a role in it holds; for a group with
+            // none, one more than the best of the group below.
+            s.Register(NetProtocol.CP_LOAD_ARENARULE, (body, session) =>
+            {
+                int[] need = new int[6], best = new int[6];
+                bool[] held = new bool[6];
+                foreach (Player o in w.Players.Values)
+                {
+                    int g = o.Ladder == null ? -1 : o.Ladder.group;
+                    if (g < 0 || g > 5)
+                        continue;
+                    need[g] = held[g] ? Math.Min(need[g], o.Ladder.score) : o.Ladder.score;
+                    best[g] = held[g] ? Math.Max(best[g], o.Ladder.score) : o.Ladder.score;
+                    held[g] = true;
+                }
+                for (int g = 1; g < 6; g++)
+                {
+                    if (!held[g])
+                        need[g] = best[g] = Math.Max(need[g - 1], best[g - 1]) + 1;
+                }
+                ArenaRule_Response rule = new ArenaRule_Response();
+                rule.s0 = need[0];
+                rule.s1 = need[1];
+                rule.s2 = need[2];
+                rule.s3 = need[3];
+                rule.s4 = need[4];
+                rule.s5 = need[5];
+                return Server.Reply(rule);
+            });
             // One more try, for the price of the tries bought so far.
             s.Register(NetProtocol.CP_ARENA_COUNT, (body, session) =>
             {
@@ -542,30 +571,31 @@ namespace GameServer
 
         /// <summary>
         /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
-        /// or opened (a chest, its gold from the Expedition row) is passed, and the health left of both sides is kept.
-        /// False: not the node that is next.
+        /// or opened (a chest, its gold from the Expedition row, in the reply) is passed, and the health left of both sides
+        /// is kept. Null: not the node that is next.
         /// </summary>
-        public static bool ExpeditionResult(World w, Player p, TowerResult_Request req)
+        public static Tower_Result_Response ExpeditionResult(World w, Player p, TowerResult_Request req)
         {
             Tower_Expedition_Result r = req.expedition_result;
             if (p.Expedition == null || r == null)
-                return false;
+                return null;
             int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
             if (r.toweridx != next)
-                return false;
+                return null;
+            Tower_Result_Response reply = new Tower_Result_Response();
             p.Expedition.my_hero_state.Clear();
             p.Expedition.my_hero_state.AddRange(r.my_hero);
             p.Expedition.enemy_hero_state.Clear();
             if (!r.win)
             {
                 p.Expedition.enemy_hero_state.AddRange(r.enemy_hero);
-                return true;
+                return reply;
             }
             p.Expedition.curr_toweridx = r.toweridx;
             Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
             if (chest != null)
-                Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward"));
-            return true;
+                reply.items.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward")));
+            return reply;
         }
 
         static void RegisterExpedition(Server s, World w)
@@ -644,6 +674,22 @@ namespace GameServer
             return heroes;
         }
 
+        /// <summary>Three teams, each of heroes the role holds (0: an empty place).</summary>
+        static bool OwnTeams(Player p, List<TeamData> teams)
+        {
+            if (teams.Count != 3)
+                return false;
+            foreach (TeamData team in teams)
+            {
+                foreach (int tid in new[] { team.heroid1, team.heroid2, team.heroid3, team.heroid4 })
+                {
+                    if (tid != 0 && !p.Heroes.Exists(h => h.herotid == tid))
+                        return false;
+                }
+            }
+            return true;
+        }
+
         static void RegisterColiseum(Server s, World w)
         {
             s.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) =>
@@ -662,18 +708,21 @@ namespace GameServer
                 Coliseum(w, session.Player);
                 return Server.Reply(session.Player.ColiseumAttack);
             });
+            // The editors' three teams, kept as sent while each holds heroes of the role only.
             s.Register(NetProtocol.CP_SETUP_KEEPTEAM, (body, session) =>
             {
-                if (session.Player == null || session.Player.Coliseum == null)
+                KTeamData_list teams = Server.Read<KTeamData_list>(body);
+                if (session.Player == null || session.Player.Coliseum == null || !OwnTeams(session.Player, teams.list))
                     return Server.Error(Refused);
-                session.Player.ColiseumDefence = Server.Read<KTeamData_list>(body);
+                session.Player.ColiseumDefence = teams;
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_SETUP_ATTACKTEAM, (body, session) =>
             {
-                if (session.Player == null || session.Player.Coliseum == null)
+                ATeamData_list teams = Server.Read<ATeamData_list>(body);
+                if (session.Player == null || session.Player.Coliseum == null || !OwnTeams(session.Player, teams.list))
                     return Server.Error(Refused);
-                session.Player.ColiseumAttack = Server.Read<ATeamData_list>(body);
+                session.Player.ColiseumAttack = teams;
                 return Server.Reply(null);
             });
             // Three opponents from the roles the stand-in holds (made up with generated ones), nearest in rank first.

@@ -19,6 +19,23 @@ public static class LevelModeTests
         GameHost.Tap(path);
     }
 
+    const int Hero2 = 100100002;
+
+    /// <summary>The path of a hero in a line-up editor's list of the role's heroes.</summary>
+    static string StoredHero(string editor, int heroId)
+    {
+        Transform rows = GameObject.Find(editor + "HasHeroPanel/GridLayer").transform;
+        for (int r = 0; r < rows.childCount; r++)
+        {
+            foreach (HeroAvatarSlot slot in rows.GetChild(r).GetComponentsInChildren<HeroAvatarSlot>())
+            {
+                if (slot.heroId == heroId)
+                    return editor + "HasHeroPanel/GridLayer/" + rows.GetChild(r).name + "/" + slot.name;
+            }
+        }
+        return null;
+    }
+
     [Collection("Engine")]
     public class StoryLevelTests
     {
@@ -65,6 +82,19 @@ public static class LevelModeTests
             GameHost.Tap(rewards + "StarRewardItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem1").transform.FindChild("HasReward").gameObject.activeSelf));
             Assert.Equal(new List<int> { 1 }, server.World.Players[GameHost.Login.loginInfo.u_id].TowerStars[130100001]);
+
+            // The floor's last level, first won (as the level's end reports it): the level select tells that the floor
+            // is cleared, the last one; a tap closes the notice.
+            GameHost.Tap("LevelFloorRewardPanel(Clone)");
+            TapLive("LevelPanel(Clone)/BtnBack");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") == null));
+            Assert.Null(GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)"));
+            Singleton<DataCenter>.Ins.m_LevelData.OnLevelFinished(130000003, 3);
+            TapLive("MainScene(Clone)/Scene/Wujinzhita");
+            Assert.True(GameHost.Frames(() => GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish") != null));
+            Assert.Equal(Localization.instance.Get("Level_end_003"), GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish").GetComponent<UILabel>().text);
+            GameHost.Tap("NewLevelFloorUnlockedInformPanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)") == null));
         }
     }
 
@@ -88,9 +118,11 @@ public static class LevelModeTests
             Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // Won (as the level's end reports it): its gold, the next level open in the list.
+            // Won (as the level's end reports it): its score and gold on the result panel, the next level open in the list.
             Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
             Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score));
             Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
             Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
             Assert.Equal(130004001, me.Arcade.highestidx);
@@ -128,7 +160,8 @@ public static class LevelModeTests
         [Fact]
         public void TheExpeditionShowsItsRoadAndAFightNodeAsksForItsOpponent()
         {
-            Server server = GameHost.Boot();
+            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
             TapLive("MainScene(Clone)/Scene/Yuanzheng");
@@ -143,13 +176,38 @@ public static class LevelModeTests
             Assert.Equal(me.Expedition.enemy_player_list[0], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
             Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, Singleton<DataCenter>.Ins.m_YuanzhengData.m_ChallengePlayer.PlayerName);
 
+            // Its line-up editor shows the opponent beside the role's team; the second hero joins it, which saves the
+            // expedition's team, and the node's next opening gives it back.
+            const string edit = "EditYuanzhengRoleQueue(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(edit + "Enemy/Name") != null));
+            Assert.Equal(server.World.Players[me.Expedition.enemy_player_list[0]].Role.rolename, GameObject.Find(edit + "Enemy/Name").GetComponent<UILabel>().text);
+            Assert.Null(GameObject.Find(edit + "OutFight/HeroAvatarSlot2"));
+            GameHost.Tap(StoredHero(edit, Hero2));
+            Assert.Equal(TeamType.TEAM_TYPE_EXPEDITION, GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM).type);
+            Assert.Equal(Hero2, me.Teams[TeamType.TEAM_TYPE_EXPEDITION].sit_2);
+            TapLive(edit + "CloseBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("EditYuanzhengRoleQueue(Clone)") == null));
+            Singleton<DataCenter>.Ins.m_YuanzhengData.choosedRole.Clear();
+            GameHost.Tap(road + "Node 1");
+            Assert.True(GameHost.Frames(() => GameObject.Find(edit + "OutFight/HeroAvatarSlot2") != null
+                && GameObject.Find(edit + "OutFight/HeroAvatarSlot2").GetComponent<HeroAvatarSlot>().heroId == Hero2));
+            TapLive(edit + "CloseBtn");
+
             // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
             TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
-            Assert.True(LevelModes.ExpeditionResult(server.World, me, won));
-            Assert.False(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.NotNull(LevelModes.ExpeditionResult(server.World, me, won));
+            Assert.Null(LevelModes.ExpeditionResult(server.World, me, won));
             Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng = true;
             YuanzhengPanelLogic.getYuanzhengDataAndShow(true);
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4"));
+
+            // The chest, now the current node, opens at a tap: its gold, and the road moves on; a second tap opens nothing.
+            int gold = LevelModes.Currency(me, ResourceType.GOLD).itemnum;
+            GameHost.Tap(road + "Node 2");
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "3 / 4"));
+            Assert.Equal(gold + Config.Int(Config.Row("Expedition", 130419002), "ChestReward"), LevelModes.Currency(me, ResourceType.GOLD).itemnum);
+            GameHost.Tap(road + "Node 2");
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
         }
     }
 
@@ -198,6 +256,17 @@ public static class LevelModeTests
             TapLive("ChallengePanel(Clone)/RuleBtn");
             TapLive("ChallengeRulePanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeRulePanel(Clone)") == null));
+            // The award rule lists the six groups with their day's and week's awards, the score that each asks (all roles
+            // are in the first group with none: the sixth asks five).
+            TapLive("ChallengePanel(Clone)/ChallengeAwardBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid") != null
+                && GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.childCount == 6));
+            Transform diamond = GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.GetChild(5);
+            Assert.Equal(Localization.instance.Get("Arena_Name_6"), diamond.FindChild("Group").GetComponent<UILabel>().text);
+            Assert.EndsWith("*300", diamond.FindChild("WeekItemSlot/WeekAwardLaber").GetComponent<UILabel>().text);
+            Assert.Equal("5", diamond.FindChild("Score").GetComponent<UILabel>().text);
+            TapLive("ChallengeAwardRule(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)") == null));
 
             // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
             TapLive("ChallengePanel(Clone)/ChallengeBtn");
@@ -214,7 +283,9 @@ public static class LevelModeTests
         [Fact]
         public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            Server server = GameHost.Boot();
+            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+            List<int> alerts = CoreJobs.ListenAlerts();
             // The coliseum opens at corps level 10 (its Mercenary row), as the level-up opens it.
             Singleton<SystemMG>.Ins.OpenSystemIfOpen(MaimSceneMenuType.Coliseum);
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
@@ -242,6 +313,23 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
             TapLive("BattleReportPanel(Clone)/BackBtn");
 
+            // The defence opens its editor: the first team's only hero stays (its message), the second hero goes to the
+            // second team; the confirm saves the three teams, which the panel and a new load show.
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue").GetComponent<DefenseQueuePanelLogic>().mClickDele != null));
+            GameHost.Tap("ColiseumPanel(Clone)/DefenseQueue");
+            const string keep = "DefenseQueueEditPanel(Clone)/";
+            TapLive(keep + "NextQueueBtn");
+            GameHost.Tap(keep + "Queues/Queue1");
+            GameHost.Tap(keep + "OutFight/HeroAvatarSlot1");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210100003)));
+            GameHost.Tap(keep + "NextQueueBtn");
+            GameHost.Tap(StoredHero(keep, Hero2));
+            Assert.Equal("(1/4)", GameObject.Find(keep + "Queues/Queue2/Count").GetComponent<UILabel>().text);
+            GameHost.Tap(keep + "NextQueueBtn");
+            TapLive(keep + "StartBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue/SelectHeros2/HerosLayer/HeroAvatarSlot1") != null));
+            Assert.Equal(Hero2, me.ColiseumDefence.list[1].heroid1);
+
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
             TapLive("ColiseumPanel(Clone)/ChallengeBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
@@ -251,6 +339,37 @@ public static class LevelModeTests
             TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
             Assert.Equal(first, GameHost.Sent<ChallengeLock_Request>(server, NetProtocol.CP_LOAD_CHALLENGETEAM).chgeid);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic.ContainsKey(first)));
+
+            // The challenge opens the attack editor beside the opponent's first team; the second hero goes to the third
+            // team, and the close saves the teams as the next coliseum load gives them back.
+            const string attack = "AttackQueueEditPanel(Clone)/";
+            TapLive(attack + "NextQueueBtn");
+            Assert.Equal("2", GameObject.Find(attack + "OtherPlayer/QueueIndex").GetComponent<UILabel>().text);
+            GameHost.Tap(attack + "NextQueueBtn");
+            GameHost.Tap(StoredHero(attack, Hero2));
+            TapLive(attack + "CloseBtn");
+            GameHost.Sent<ATeamData_list>(server, NetProtocol.CP_SETUP_ATTACKTEAM);
+            Assert.Equal(Hero2, me.ColiseumAttack.list[2].heroid1);
+            TapLive("ColiseumEnemyPanel(Clone)/BackBtn");
+            TapLive("ColiseumPanel(Clone)/BackBtn");
+            Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Clear();
+            TapLive("MainScene(Clone)/Scene/Coliseum");
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Count == 1));
+            Assert.Equal(Hero2, Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list[0].heroID);
+
+            // The second opponent is challenged: the editor's start, on its third team, enters the coliseum's level once (the
+            // closed defence editor asks nothing more), for one of the day's tries.
+            int second = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[1].chgeid;
+            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem2/ChallengeBtn");
+            TapLive(attack + "NextQueueBtn");
+            GameHost.Tap(attack + "NextQueueBtn");
+            TapLive(attack + "StartBtn");
+            Assert.Equal(second, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT));
+            Assert.Equal(4, me.Coliseum.count);
         }
+
     }
 }
