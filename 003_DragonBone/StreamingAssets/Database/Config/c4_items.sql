@@ -17,3 +17,5 @@ INSERT INTO "DigGold" VALUES (530000003, 3, 120601001, 40);
 INSERT INTO "MercenaryExp" VALUES (1, 1, 100, 500);
 INSERT INTO "Message" VALUES (210000020, 1, 3, '', '', 'OK', 'Cancel', 0, 'Not enough tokens. Get more?');
 INSERT INTO "Message" VALUES (210100097, 2, 0, '', '', '', '', 0, 'Dug {0} gold.');
+INSERT INTO "Message" VALUES (210000050, 1, 3, '', '', 'OK', 'Cancel', 0, 'Sell {0}?');
+INSERT INTO "Message" VALUES (210000061, 1, 3, '', '', 'OK', 'Cancel', 0, 'Sell {0} with the gems in it?');
