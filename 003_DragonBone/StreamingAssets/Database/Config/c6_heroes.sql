@@ -17,4 +17,9 @@ INSERT INTO "Setting" VALUES ('Shuxing5', 'Shuxing_5');
 INSERT INTO "Localication" VALUES ('Shuxing_5', 'Life', 'Life', 'Life', 'Life', 'Life');
 -- The reform tab's message when the reform stones are too few (EquipReformLogic: 210100036).
 INSERT INTO "Message" VALUES (210100036, 1, 1, '', '', 'OK', '', 0, 'Msg_NoReformStone');
+-- The talent and strengthen tabs' messages at the hero's level (RoleSkillInforLogic: 210100059, EquipStrengthenLogic: 210100088).
+INSERT INTO "Message" VALUES (210100059, 2, 0, '', '', '', '', 0, 'A talent cannot pass the hero''s level.');
+INSERT INTO "Message" VALUES (210100088, 2, 0, '', '', '', '', 0, 'Equipment cannot be strengthened past the hero''s level.');
+-- The line-up's message when its last hero is tapped out (HeroAvatarSlot: SystemMessageId.BATTLE_SELECT_HERO_ATLEAST).
+INSERT INTO "Message" VALUES (3, 2, 0, '', '', '', '', 0, 'A line-up needs at least one hero.');
 INSERT INTO "Localication" VALUES ('Msg_NoReformStone', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones');
