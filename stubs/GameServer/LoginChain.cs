@@ -86,6 +86,14 @@ namespace GameServer
                     return Server.Error(Failed);
                 session.Uid = p.Uid;
                 session.Player = p;
+                // The 7-day login: a login on the day after the last one adds a day in a row (up to 7); a day missed starts again.
+                LoginRewardData login = p.Role == null ? null : p.Role.login_reward;
+                long today = new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
+                if (login != null && login.updatetime < today)
+                {
+                    login.logincontinuous = login.updatetime >= today - 86400 ? Math.Min(login.logincontinuous + 1, 7) : 1;
+                    login.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                }
                 Login_Response reply = new Login_Response();
                 reply.tz_minuteswest = w.TimeZoneMinutesWest;
                 return Server.Reply(reply);

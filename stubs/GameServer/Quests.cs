@@ -526,7 +526,7 @@ namespace GameServer
             return list;
         }
 
-        /// <summary>The role's VIP data; a new day clears the energy bought.</summary>
+        /// <summary>The role's VIP data; a new day clears the energy bought and the gold dug.</summary>
         static VIPData Vip(Player p)
         {
             int today = (int)new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
@@ -534,6 +534,7 @@ namespace GameServer
             {
                 p.Vip.updatetime = today;
                 p.Vip.energycount = 0;
+                p.Vip.diggoldcount = 0;
             }
             return p.Vip;
         }

@@ -4,12 +4,13 @@
 // step until Application.Quit or a frame count.
 //
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
-//          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]...
+//          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]... [--type INPUT TEXT]...
 // Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
 // GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn), in the
 // given order, once it is shown and takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the
 // same order, is a touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first
-// battle's drag of a hero to the marked spot). The screen (every shown label's path and text) is printed before each
+// battle's drag of a hero to the marked spot). Each --type, in the same order, is the keyboard's TEXT in the
+// UIInput of that name or path. The screen (every shown label's path and text) is printed before each
 // tap or drag and at the end of a run with a frame count.
 using System;
 using System.Collections.Generic;
@@ -43,6 +44,7 @@ public static class Program
                 case "--subversion": subVersion = int.Parse(next); i++; break;
                 case "--click": HostInput.s_Taps.Enqueue(new[] { next }); i++; break;
                 case "--drag": HostInput.s_Taps.Enqueue(new[] { next, i + 2 < args.Length ? args[i + 2] : null }); i += 2; break;
+                case "--type": HostInput.s_Taps.Enqueue(new[] { next, i + 2 < args.Length ? args[i + 2] : "", null }); i += 2; break;
                 default:
                     if (!int.TryParse(a, out frames))
                     {
@@ -218,9 +220,9 @@ public class HostInput : MonoBehaviour
         }
         string[] step = s_Taps.Count > 0 ? s_Taps.Peek() : null;
         GameObject target = step != null ? GameObject.Find(step[0]) : null;
-        GameObject to = step != null && step.Length > 1 ? GameObject.Find(step[1]) : null;
+        GameObject to = step != null && step.Length == 2 ? GameObject.Find(step[1]) : null;
         // An object whose collider is off (a hero the guide holds) or a disabled button takes no touch: the player waits.
-        if (target == null || (step.Length > 1 && to == null) || (target.collider != null && !target.collider.enabled)
+        if (target == null || (step.Length == 2 && to == null) || (target.collider != null && !target.collider.enabled)
             || (target.GetComponent<UIButton>() != null && !target.GetComponent<UIButton>().isEnabled))
             m_Shown.Reset();
         else if (!m_Shown.IsRunning)
@@ -228,10 +230,12 @@ public class HostInput : MonoBehaviour
         else if (m_Shown.ElapsedMilliseconds >= 1000)
         {
             s_Taps.Dequeue();
-            string what = step.Length > 1 ? "drag " + step[0] + " to " + step[1] : "tap " + step[0];
+            string what = step.Length == 3 ? "typing into " + step[0] : step.Length > 1 ? "drag " + step[0] + " to " + step[1] : "tap " + step[0];
             PrintScreen("before the " + what);
             Debug.Log("HostInput: " + what);
-            if (to == null)
+            if (step.Length == 3)
+                target.GetComponent<UIInput>().text = step[1];
+            else if (to == null)
                 UICamera.Click(target);
             else
                 m_Drag = DragTouches(target, to).GetEnumerator();
