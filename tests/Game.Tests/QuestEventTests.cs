@@ -280,7 +280,8 @@ public class QuestEventTests
     [Fact]
     public void F30_TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
     {
-        Server server = Menu();
+        // The role logged in yesterday: today's login is its second day in a row.
+        Server server = Menu((s, p) => p.Role.login_reward.updatetime -= 86400);
         // The activity bar's sign-in button, lit while a day may be signed, opens the panel on the list loaded at the menu's entry.
         string offSet = "MainScene(Clone)/BottomRight/OffSet/";
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") != null));
@@ -300,18 +301,21 @@ public class QuestEventTests
         Assert.Equal(new[] { 1, 0, 0 }, Singleton<DataCenter>.Ins.m_SignListData.list.Select(d => d.state));
         GameHost.Tap("SignInPanel(Clone)/CloseBtn");
 
-        // The 7-day login: a LoginReward row a day; the role's first day in a row is taken once, the second waits.
+        // The 7-day login: a LoginReward row a day; the role's two days in a row are taken once each, the third waits.
+        Assert.Equal(2, Role(server).Role.login_reward.logincontinuous);
         Assert.True(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite").activeSelf);
         GameHost.Tap(offSet + "BtnRunningdayLogin");
         string day = "RunningdaysLogin(Clone)/ShowView/RunningDaysLoginItem(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(day + "7") != null));
-        Assert.False(GameObject.Find(day + "2/GetRewardBtn").GetComponent<UIButton>().isEnabled);
-        Assert.Null(GameObject.Find(day + "3/GetRewardBtn"));
+        Assert.False(GameObject.Find(day + "3/GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        Assert.Null(GameObject.Find(day + "4/GetRewardBtn"));
         GameHost.Tap(day + "1/GetRewardBtn");
         Assert.True(GameHost.Frames(() => Bag(9001) == 200));
         Assert.True(GameObject.Find(day + "1/Taken").activeSelf);
         Assert.Null(GameObject.Find(day + "1/GetRewardBtn"));
         Assert.Equal(1, Role(server).Role.login_reward.reward_1);
+        GameHost.Tap(day + "2/GetRewardBtn");
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 200));
         Assert.Null(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite"));
         // Day 1 again (as a second tap would send it) is refused and pays nothing.
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 1);

@@ -197,6 +197,8 @@ public class SocialQuestTests
         UIInput input = GameObject.Find("ChatPanelPro(Clone)/Chat/Input").GetComponent<UIInput>();
         input.text = "you badword";
         TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        Assert.Equal(new[] { "That line has a word that may not be sent." }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         input.text = "hi Nell";
         TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hi Nell")));

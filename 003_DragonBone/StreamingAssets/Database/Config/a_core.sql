@@ -6,18 +6,18 @@ INSERT INTO "GameEvent" VALUES (9101, 1, 0, 5);
 INSERT INTO "Mercenary" VALUES (9101, 5, 9101, 10, 0, 'Quest_Name_1', '', 210000084, 'Quest_Name_1', '', '', '', '', 1);
 -- A shortcut to the guild (JumpSystem = PanelType.Guild 10), gated by that Mercenary row.
 INSERT INTO "JumpInterface" VALUES (9101, 10, 0, 0, 0, 9101);
--- The VIP gifts (activities 170001001-170001010, VIP level i claims gift i, Condition1), whose unclaimed state the
+-- The VIP gifts (activities 170001001-170001010, VIP level i claims gift i, Condition1; gold and 10 tokens, the two prizes the VIP panel shows), whose unclaimed state the
 -- main scene's VIP button marks on entry.
-INSERT INTO "Activity" VALUES (170001001, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 120600001, 100, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001002, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 2, 0, '', '', 120600001, 200, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001003, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 3, 0, '', '', 120600001, 300, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001004, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 4, 0, '', '', 120600001, 400, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001005, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 5, 0, '', '', 120600001, 500, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001006, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 6, 0, '', '', 120600001, 600, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001007, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 7, 0, '', '', 120600001, 700, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001008, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 8, 0, '', '', 120600001, 800, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001009, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 9, 0, '', '', 120600001, 900, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Activity" VALUES (170001010, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 10, 0, '', '', 120600001, 1000, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001001, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 120600001, 100, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001002, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 2, 0, '', '', 120600001, 200, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001003, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 3, 0, '', '', 120600001, 300, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001004, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 4, 0, '', '', 120600001, 400, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001005, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 5, 0, '', '', 120600001, 500, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001006, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 6, 0, '', '', 120600001, 600, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001007, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 7, 0, '', '', 120600001, 700, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001008, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 8, 0, '', '', 120600001, 800, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001009, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 9, 0, '', '', 120600001, 900, 120601001, 10, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170001010, 2, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 10, 0, '', '', 120600001, 1000, 120601001, 10, 0, 0, 0, 0);
 -- The coliseum (MaimSceneMenuType.Coliseum 40) opens at corps level 10 (game event LevelUpCorps, condition 10); its
 -- main-scene button refuses a lower role with message 210000121.
 INSERT INTO "GameEvent" VALUES (9102, 1, 0, 10);

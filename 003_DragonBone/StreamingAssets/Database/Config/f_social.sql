@@ -16,7 +16,7 @@ INSERT INTO "UnionStaff" VALUES (1, 2001, 10, 10, 1);
 INSERT INTO "UnionStaff" VALUES (2, 3001, 30, 30, 1);
 INSERT INTO "UnionStaff" VALUES (3, 5001, 50, 50, 1);
 -- The guild's daily energy, shown by its icon on the guild panel's activities (GuildDetailLogic).
-INSERT INTO "Item" VALUES (120604004, 'Item_Name_9002', '', 'Item', 'Energy', 0, '', 7, 3, 2, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 14);
+INSERT INTO "Item" VALUES (120604004, 'Item_Name_9002', '', 'Item', 'Energy', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 14);
 -- The main guide's cancel condition (MainGuide row 1 names GameEvent 99, which no row held: a role at corps level 2 or
 -- more, where the guide starts, could not enter the main menu, so the guild, opened at level 5, was out of reach):
 -- a corps level no role reaches, so the guide is never cut short.
