@@ -158,7 +158,7 @@ namespace GameServer
             });
         }
 
-        /// <summary>The other roles as opponents see them: their names, heroes of the main line-up and worn gear.</summary>
+        /// <summary>The other roles (the players' and the stand-in's own) as opponents see them: their names, heroes of the main line-up and worn gear.</summary>
         static void RegisterOpponents(Server s, World w)
         {
             s.Register(NetProtocol.CP_GET_ROLES, (body, session) =>
@@ -166,8 +166,8 @@ namespace GameServer
                 RoleInfo_List list = new RoleInfo_List();
                 foreach (int uid in Server.Read<RoleList_Request>(body).uids)
                 {
-                    Player o;
-                    if (!w.Players.TryGetValue(uid, out o) || o.Role == null)
+                    Player o = w.RoleOf(uid);
+                    if (o == null)
                         continue;
                     SimpleRoleInfo info = new SimpleRoleInfo();
                     info.uid = o.Uid;
@@ -181,9 +181,9 @@ namespace GameServer
             });
             s.Register(NetProtocol.CP_TEAM_HEROS, (body, session) =>
             {
-                Player o;
                 GetTeam_Request req = Server.Read<GetTeam_Request>(body);
-                if (!w.Players.TryGetValue(req.uid, out o) || o.Role == null)
+                Player o = w.RoleOf(req.uid);
+                if (o == null)
                     return Server.Error(Refused);
                 HeroList_Response list = new HeroList_Response();
                 list.list.AddRange(TeamHeroes(o, req.type));
@@ -198,8 +198,8 @@ namespace GameServer
             ItemList_Response items = new ItemList_Response();
             foreach (HeroIdx_Request hero in Server.Read<HeroIdxList_Request>(body).list)
             {
-                Player o;
-                if (w.Players.TryGetValue(hero.uid, out o))
+                Player o = w.RoleOf(hero.uid);
+                if (o != null)
                     items.list.AddRange(o.Items.FindAll(i => i.herotid != 0 && i.herotid == hero.herotid));
             }
             return Server.Reply(items);

@@ -841,6 +841,34 @@ namespace GameServer
                 logs.log_list.AddRange(session.Player.FriendLogs);
                 return Server.Reply(logs);
             });
+            // F22 friend fight: entered against a friend; its result (1 a win) is written in both friend logs (type 2, the
+            // result its val), and a win pays the fight's level (130021001) RewardGold for the FriendFightItem it uses up.
+            s.Register(NetProtocol.CP_FRIEND_PVP_ENTER, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null || !p.Friends.Contains(Server.Read<FriendPvPEnter_Request>(body).targetuid))
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(null);
+            });
+            s.Register(NetProtocol.CP_FRIEND_PVP_RESULT, (body, session) =>
+            {
+                Player p = session.Player;
+                FriendPvPResult_Request req = Server.Read<FriendPvPResult_Request>(body);
+                Player friend = w.RoleOf(req.targetuid);
+                if (p == null || p.Role == null || friend == null || !p.Friends.Contains(friend.Uid))
+                    return Server.Error(LoginChain.Failed);
+                w.FriendLog(p, friend, 2);
+                p.FriendLogs[p.FriendLogs.Count - 1].val = req.result;
+                ItemList_Response paid = new ItemList_Response();
+                int item = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FriendFightItem'");
+                int num = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FriendFightNum'");
+                if (req.result == 1 && p.Count(item) >= num)
+                {
+                    w.Take(p, p.Stack(item), num);
+                    paid.list.Add(w.Give(p, w.GoldTid, Config.Int("SELECT RewardGold FROM level WHERE ID = 130021001")));
+                }
+                return Server.Reply(paid);
+            });
         }
     }
 }
