@@ -443,7 +443,7 @@ public class LevelPanelLogic : MonoBehaviour
 			BtnStarNodes[1].SetActive(false);
 		}
 		
-		LevelContentConfig cfg1 = Singleton<ConfigMG>.Ins.m_LevelContentTable.GetConfigByKey(Singleton<DataCenter>.Ins.m_LevelData.topestLevelConfigId + 1 + 400000);
+		LevelContentConfig cfg1 = Singleton<ConfigMG>.Ins.m_LevelContentTable.GetConfigByKey((Singleton<DataCenter>.Ins.m_LevelData.topestLevelConfigId == 0 ? 130000000 : Singleton<DataCenter>.Ins.m_LevelData.topestLevelConfigId) + 1 + 400000);
 		
 		if (cfg1 != null)
 		{

@@ -88,7 +88,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// A new role: level 1, newbie step 0, the start hero alone in the normal line-up wearing the start weapon,
+        /// A new role: level 1, head icon 1, newbie step 0, the start hero alone in the normal line-up wearing the start weapon,
         /// its money items (no gold or tokens, full energy), its login-reward record (first day, nothing taken) and
         /// the challenge progress stamped now.
         /// </summary>
@@ -97,6 +97,9 @@ namespace GameServer
             p.Role = new Role_Reponse();
             p.Role.rolename = name;
             p.Role.mclevel = 1;
+            // The head icon of the first MercenaryHead row, unlocked, as the stand-in's own roles wear it.
+            p.Role.avatar = 1;
+            p.Avatars.avatar_list.Add(p.Role.avatar);
             Hero_Response hero = new Hero_Response();
             hero.uid = p.Uid;
             hero.herotid = StartHeroTid;

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player (the host): does what the player does at launch. It sets the Application folders,
 // builds the boot scene's objects that the scripts expect (Main, VersionNsLogic with its inspector values,
-// "UI Root (2D)" with its Camera) and those of the scenes loaded later (SC_Combat's), then runs frames at a fixed
+// "UI Root (2D)" with its Camera, the Localization) and those of the scenes loaded later (SC_Combat's), then runs frames at a fixed
 // step until Application.Quit or a frame count.
 //
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
@@ -116,6 +116,14 @@ public static class Program
         SetField(versionNs, "Version", version);
         SetField(versionNs, "SubVersion", subVersion);
 
+        // The scene's Localization (the project's LocalizationConfig) with LocalizationConfigScript, which hands its keys
+        // to the Localication table; kept over scene loads, as NGUI's Localization keeps itself.
+        GameObject localizationGo = new GameObject("Localization");
+        localizationGo.SetActive(false);
+        localizationGo.AddComponent<LocalizationConfig>();
+        localizationGo.AddComponent<LocalizationConfigScript>();
+        UnityEngine.Object.DontDestroyOnLoad(localizationGo);
+
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
         mainGo.AddComponent("Main");
@@ -123,6 +131,7 @@ public static class Program
             UnityEngine.Object.DontDestroyOnLoad(new GameObject("HostInput").AddComponent<HostInput>());
 
         uiRoot.SetActive(true);
+        localizationGo.SetActive(true);
         versionGo.SetActive(true);
         mainGo.SetActive(true);
         EngineLoop.SceneLoaded = BuildLoadedScene;

@@ -23,3 +23,10 @@ INSERT INTO "Activity" VALUES (170001010, 2, 0, 1, 'Activity_Title_1', '2026-01-
 INSERT INTO "GameEvent" VALUES (9102, 1, 0, 10);
 INSERT INTO "Mercenary" VALUES (9102, 10, 9102, 40, 0, 'Quest_Name_1', '', 210000121, 'Quest_Name_1', '', '', '', '', 1);
 INSERT INTO "Message" VALUES (210000121, 1, 1, '', '', 'OK', '', 0, 'Msg_SystemLocked');
+-- The two energy gifts of the day (activity type 8, hour windows 12:00-14:00 and 18:00-20:00, energy each time), which
+-- the main scene's benefit button marks.
+INSERT INTO "Activity" VALUES (170008001, 8, 1, 1, 'Activity_Title_1', '1200', '1400', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120602001, 50, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Activity" VALUES (170008002, 8, 1, 1, 'Activity_Title_1', '1800', '2000', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120602001, 50, 0, 0, 0, 0, 0, 0);
+-- The corps levels that the shipped systems open at (5: guild, 10: coliseum), with the level's experience to the next.
+INSERT INTO "MercenaryExp" VALUES (5, 5, 500, 2500);
+INSERT INTO "MercenaryExp" VALUES (10, 10, 1000, 5000);

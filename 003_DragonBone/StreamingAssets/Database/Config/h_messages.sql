@@ -13,3 +13,4 @@ INSERT INTO "Message" VALUES (210000072, 1, 4, '', '', 'OK', '', 0, 'Not enough 
 INSERT INTO "Message" VALUES (210000073, 1, 4, '', '', 'OK', '', 0, 'The guild shop could not sell that.');
 INSERT INTO "Message" VALUES (2101, 1, 4, '', '', 'OK', '', 0, 'That code is not known.');
 INSERT INTO "Message" VALUES (2102, 1, 4, '', '', 'OK', '', 0, 'That code was used already.');
+INSERT INTO "Message" VALUES (210100059, 2, 0, '', '', '', '', 0, 'A talent cannot pass the hero''s level.');
