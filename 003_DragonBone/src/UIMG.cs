@@ -184,7 +184,7 @@ public class UIMG : Singleton<UIMG>
 
         if (uiprefab == null)
         {
-            DebugEx.Error("prefab load failed");
+            DebugEx.Error("prefab load failed: {0}", uiprefabpath);
             // Callers get null when the bundle prefab can't be loaded.
             return null;
         }

@@ -175,7 +175,8 @@ public class CoreUiTests
     {
         GameHost.BootToLogin();
         AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
-        const string gold = "Msg_NoGold", net = "Msg_NetError";
+        // The messages in the words of the Localication rows of their keys (Msg_NoGold, Msg_NetError).
+        const string gold = "Not enough gold.", net = "Network error.";
 
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
         Assert.Equal(new[] { gold }, CoreJobs.Boxes());
