@@ -7,6 +7,12 @@ namespace UnityEngine
     {
         internal GameObject m_GameObject;
 
+        // As in Unity, a component made with new (on no GameObject) has no engine object behind it: it equals null.
+        internal override bool IsAlive()
+        {
+            return base.IsAlive() && m_GameObject != null;
+        }
+
         public GameObject gameObject
         {
             get { return m_GameObject; }

@@ -369,6 +369,15 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT));
             Assert.Equal(4, me.Coliseum.count);
+            // The fight runs its rounds to the end (each round's result panel counts down to the next), which reports the
+            // rounds won; the final result shows them, and its tap goes back to the coliseum, whose reports hold the fight.
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult") != null, 9000));
+            FightResult_Request result = GameHost.Sent<FightResult_Request>(server, NetProtocol.CP_PVPFIGHT_RESULT);
+            Assert.Equal(result.wincount + ":" + (3 - result.wincount), GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult").GetComponent<UILabel>().text);
+            GameHost.Tap("ArenaFinalResultPanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum") != null
+                && GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text == "4", 3000));
+            Assert.Equal(second, me.ColiseumReports.list[0].chgeid);
         }
 
     }

@@ -92,3 +92,7 @@ INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
 INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
+-- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
+-- (LevelMG.createOtherPlayer), with its hero's looks.
+INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100109002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
