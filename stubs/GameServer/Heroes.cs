@@ -222,10 +222,11 @@ namespace GameServer
                         return Server.Error(TeamInvalid);
                     seats.Add(hero);
                 }
-                if (seats.Count == 0)
+                // A mode's line-up (expedition, trial ground) may be emptied in its editor; the main one keeps a hero.
+                if (seats.Count == 0 && team.type == TeamType.TEAM_TYPE_NORMAL)
                     return Server.Error(TeamInvalid);
                 Team_Response saved = new Team_Response();
-                saved.sit_1 = seats[0];
+                saved.sit_1 = seats.Count > 0 ? seats[0] : 0;
                 saved.sit_2 = seats.Count > 1 ? seats[1] : 0;
                 saved.sit_3 = seats.Count > 2 ? seats[2] : 0;
                 saved.sit_4 = seats.Count > 3 ? seats[3] : 0;

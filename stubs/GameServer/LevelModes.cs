@@ -428,7 +428,8 @@ namespace GameServer
                 p.LadderReports.list.Insert(0, report);
                 ArenaResult_Response reply = new ArenaResult_Response();
                 reply.result = req.result;
-                reply.score = me.score;
+                // The score won by this fight (the win panel shows it beside the total), and the total.
+                reply.score = won ? Config.Int(row, "Integral") : 0;
                 reply.finalscore = me.score;
                 return Server.Reply(reply);
             });
