@@ -63,7 +63,7 @@ public class RoleData
             TalentSkillConfig talent = kv.Value.TalentSkillConfigData;
             if (talent != null && talent.AdvancedNewID != 0 && talent.AdvancedNewID <= quality && kv.Value.CurrentLevel == 0)
             {
-                kv.Value.CurrentLevel = 1;
+                _skillDatas.SetTalentSkillLevel(kv.Key, 1);
             }
         }
     }

@@ -12,7 +12,7 @@ BEGIN;
 CREATE TABLE "ActionEventFormula" ("ID" INTEGER, "CurrentEvent" TEXT, "InputEvent" TEXT, "PlayStyle" TEXT);
 
 CREATE TABLE "ActiveSkill" ("ID" INTEGER, "PrepareAction" TEXT, "PrepareEffect" TEXT, "StartAction" TEXT, "ActionDelay" INTEGER, "StartEffect" TEXT, "StartSound" INTEGER, "StartDelay" INTEGER, "FlyEffect" TEXT, "FlySpeed" INTEGER, "CameraShake" INTEGER, "HitEffect" TEXT, "HitSound" INTEGER, "HitAction" TEXT, "SelectObject" INTEGER, "Cool" INTEGER);
-INSERT INTO "ActiveSkill" VALUES (101, 'prepare', '', 'attack', 0, '', 0, 0, '', 0, 0, 'Hit', 0, 'hit', 1, 3000);
+INSERT INTO "ActiveSkill" VALUES (101, 'skills1', '0', 'skills2', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'behit', 1, 3000);
 
 CREATE TABLE "Activity" ("ID" INTEGER, "Type" INTEGER, "Repeat" INTEGER, "ShowType" INTEGER, "Title" TEXT, "BeginTime" TEXT, "Endtime" TEXT, "TimeShow" TEXT, "Message" TEXT, "ConditionWord" TEXT, "Condition1" INTEGER, "JumpUI" INTEGER, "Before" TEXT, "After" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
 INSERT INTO "Activity" VALUES (1, 1, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 9001, 100, 0, 0, 0, 0, 0, 0);
@@ -577,7 +577,7 @@ CREATE TABLE "SkillFlyEffect" ("ID" INTEGER, "Name" TEXT, "EffectName" TEXT, "He
 INSERT INTO "SkillFlyEffect" VALUES (1, 'Slash', 'SlashFly', 0, 0, 0, '0,0,0', '0,0,0');
 
 CREATE TABLE "SkillMain" ("ID" INTEGER, "Name" TEXT, "Describe" TEXT, "FightingCoefficient" INTEGER, "SkillIconAtlas" TEXT, "SkillIconName" TEXT, "SkillType" INTEGER, "SubSkillID" INTEGER, "Target" INTEGER, "Range" INTEGER, "AffectData" TEXT, "AffectUpanishadSkillID" TEXT, "DecreaseUpanishadSkillCD" TEXT);
-INSERT INTO "SkillMain" VALUES (101, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 0, 1, 100, '0', '0', '0');
+INSERT INTO "SkillMain" VALUES (101, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 10, 101, 1, 100, '2', '0', '0');
 
 CREATE TABLE "SkillPreLoad" ("ID" INTEGER, "BindEffect1" INTEGER, "BindEffect2" INTEGER, "BindEffect3" INTEGER, "FlyEffect1" INTEGER, "FlyEffect2" INTEGER);
 INSERT INTO "SkillPreLoad" VALUES (101, 1, 0, 0, 1, 0);

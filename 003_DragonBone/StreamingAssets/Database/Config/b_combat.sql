@@ -5,8 +5,9 @@ INSERT INTO "ActorExp" VALUES (110000002, 2, 200);
 INSERT INTO "ActorExp" VALUES (110000003, 3, 400);
 -- The monster: an attack type, and its Actor row (read for every actor: ActorTable).
 INSERT INTO "Actor" VALUES (100200001, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
--- The monster's AI (ActorCommon's AI key 1): no counters, skill rules or dialogue.
-INSERT INTO "MonsterAi" VALUES (1, 100200001, 0, 0, 0, 0, 0, 0, '', 0, 0, '', 0, 0, 0, 0, 0, '', '', 0, 0, 0);
+-- The actors' AI (ActorCommon's AI key 1): no counters, skill rules or dialogue; a hero takes on an enemy within 300
+-- (DefenseRange2), or within 1000 in the auto fight (DefenseRange: RoleRefreshHatred seeks only where it is set).
+INSERT INTO "MonsterAi" VALUES (1, 100200001, 0, 0, 0, 0, 0, 0, '', 0, 0, '', 0, 0, 0, 0, 0, '', '', 0, 1000, 300);
 -- The actors' default attack (ActorCommon.DefaultAttackID 1 and 2): a normal attack (SkillType 1) whose sub-skill is
 -- NormalAttack 1, its range found by the Lua function of row 1 (Skill.Slash: its target), its effect by row 2
 -- (Skill.Damage: the caster's attack against the target's defence).
