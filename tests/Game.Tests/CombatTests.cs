@@ -88,6 +88,27 @@ public class CombatTests
         }
     }
 
+    /// <summary>The player taps the hero's skill button (its talent's skill, SkillMain 101) each time it is ready while a
+    /// monster of the level's waves is in, until the level ends; each tap casts it at the hero's target.</summary>
+    static void TapSkills(CombatData combat)
+    {
+        const string button = "RoleControllerUIRoot(Clone)/LeftNode/RoleControllerNode1/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
+        ActorData hero = combat.m_CombatActorDatas[combat.m_PlayerActorIds[0]];
+        for (int taps = 0; ; taps++)
+        {
+            Assert.True(GameHost.Frames(() => combat.isEnd || GameObject.Find(button) != null && GameObject.Find(button).GetComponent<UIButton>().isEnabled
+                && ActorUtility.IsActorAlive(hero._TargetUID), 900));
+            if (combat.isEnd)
+            {
+                Assert.NotEqual(0, taps);
+                return;
+            }
+            float cast = hero._SkillCDList[0].LastSkillCastTimeStamp;
+            GameHost.Tap(button);
+            Assert.True(GameHost.Frames(() => hero._SkillCDList[0].LastSkillCastTimeStamp != cast, 300));
+        }
+    }
+
     [Fact]
     public void C6_AStoryLevelFromTheMenuIsWonByThePlayerAndItsRewardFromTheStandInShowsThenTheMenu()
     {
@@ -99,9 +120,10 @@ public class CombatTests
         Assert.Equal(130000001, combat.m_LevelConfig.ID);
         int hero = combat.m_PlayerActorIds[0];
         int exp = player.Heroes.Find(h => h.herotid == hero).exptub;
-        // The player drags the hero onto each wave's monster; the last one's death wins the level, whose result goes to the
-        // stand-in: it adds the level's experience (Exp 10) and its drop (LevelContent 130400001: item 1001).
-        ClearWaves(combat);
+        // Once the level's line is read, the HUD shows the hero's skill button; the player taps it at each wave's monster that
+        // the hero takes on; the last one's death wins the level, whose result goes to the stand-in: it adds the level's
+        // experience (Exp 10) and its drop (LevelContent 130400001: item 1001).
+        TapSkills(combat);
         Assert.Equal(2, combat.killed);
         Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)") != null, 900));
         Cmd.TowerResult_Request sent = Server.Read<Cmd.TowerResult_Request>(server.Received.FindLast(r => r.Key == NetProtocol.CP_TOWER_RESULT).Value);
@@ -172,8 +194,10 @@ public class CombatTests
         Assert.True(GameHost.Frames(() => GameObject.Find("EffectSlash") != null, 300));
         Assert.NotNull(GameObject.Find("EffectSlash").GetComponent<destroyThisTimed>());
         // C2: the monster's AI strikes back, weighed by the same rule.
+        // (The hero's health comes back by its Recover every 1.4 s, which may fall in the frame of the hit.)
         Assert.True(GameHost.Frames(() => hero._HP < hero._MaxHP, 600));
-        Assert.Equal(0, (hero._MaxHP - hero._HP) % (target._Attack * 100 / (100 + hero._Defense)));
+        int lost = hero._MaxHP - hero._HP, hit = target._Attack * 100 / (100 + hero._Defense);
+        Assert.True(lost % hit == 0 || (lost + hero._Recover) % hit == 0, lost + " lost, hits of " + hit);
         Assert.True(GameHost.Frames(() => target._State.IsState(ActorStateType.Dead), 900));
         Assert.Equal(0, combat.m_CombatActorDatas[monster]._HP);
         Assert.Equal(1, combat.killed);
