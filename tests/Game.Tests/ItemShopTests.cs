@@ -256,6 +256,7 @@ namespace ItemShop
             Cmd.MakeEquip_Request req = new Cmd.MakeEquip_Request();
             req.itemidx_1 = swords[0]; req.itemidx_2 = swords[1]; req.itemidx_3 = swords[2]; req.itemidx_4 = swords[3]; req.itemidx_5 = swords[4];
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
+            GameHost.Settle(server);
             Assert.True(GameHost.Frames(() => role.Items.Exists(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5), 3000));
             ItemData_Response made = role.Items.Find(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(made.itemidx), 3000));

@@ -275,8 +275,7 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(4, me.Ladder.count);
             // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported.
-            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1, 9000));
-            Assert.Equal(1, me.Ladder.total);
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1 && me.Ladder.total == 1, 9000));
         }
     }
 
