@@ -100,12 +100,7 @@ namespace GameServer
             // The head icon of the first MercenaryHead row, unlocked, as the stand-in's own roles wear it.
             p.Role.avatar = 1;
             p.Avatars.avatar_list.Add(p.Role.avatar);
-            Hero_Response hero = new Hero_Response();
-            hero.uid = p.Uid;
-            hero.herotid = StartHeroTid;
-            hero.herolv = 1;
-            hero.quality = 1;
-            p.Heroes.Add(hero);
+            AddHero(p, StartHeroTid);
             Team_Response team = new Team_Response();
             team.sit_1 = StartHeroTid;
             p.Teams[TeamType.TEAM_TYPE_NORMAL] = team;
