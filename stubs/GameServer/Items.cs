@@ -565,6 +565,25 @@ namespace GameServer
                 SetHole(equip, req.holeid, 0);
                 return Server.Reply(w.Give(p, gem, 1));
             });
+            // F8, BagUiScript.OnGemBagItem (the blacksmith bag's gem tip, "combine"): the Gem row's (ruleidx) gems of the
+            // stack (gemitemidx) made three at a time into its CombineOutID, as often as the gems and the CombineGold a
+            // time allow; the reply is the made gem's record with the count made, which the client takes the costs by.
+            s.Register(NetProtocol.CP_MAKEFULL_GEM, (body, session) =>
+            {
+                Player p = session.Player;
+                MakeGem_Request req = Server.Read<MakeGem_Request>(body);
+                ItemData_Response gems = p == null ? null : p.Item(req.gemitemidx);
+                int made = Config("Gem", "ID", req.ruleidx, "CombineOutID");
+                int gold = Config("Gem", "ID", req.ruleidx, "CombineGold");
+                if (gems == null || made == 0 || gems.herotid != 0 || gems.templateidx != Config("Gem", "ID", req.ruleidx, "GemID1"))
+                    return Server.Error(LoginChain.Failed);
+                int times = Math.Min(gems.itemnum / 3, gold > 0 ? p.Count(Gold) / gold : int.MaxValue);
+                if (times == 0)
+                    return Server.Error(LoginChain.Failed);
+                w.Take(p, gems, times * 3);
+                w.Pay(p, Gold, -gold * times);
+                return Server.Reply(w.Give(p, made, times));
+            });
             // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
             // allow; the reply is the made item with the count made, which the client takes the costs by.
             s.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) =>

@@ -69,20 +69,33 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 equipment: the hero panel's strengthen tab raises the worn weapon one level for stones and gold, up to the hero's level.</summary>
+    /// <summary>
+    /// F6 equipment: a stone bought in the store's consumables tab (a new role has none), then the hero panel's strengthen
+    /// tab raises the worn weapon one level for it and gold, up to the hero's level.
+    /// </summary>
     [Collection("Engine")]
     public class EquipStrengthenTests
     {
         [Fact]
-        public void StrengthenTabRaisesTheWornWeaponOnceAndNotPastTheHerosLevel()
+        public void StoneBoughtInTheStoreStrengthensTheWornWeaponOnceAndNotPastTheHerosLevel()
         {
             GameServer.Player player = null;
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                s.World.AddItem(p, GameServer.Heroes.StrengthenStone, 3, 0);
                 p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 100;
             });
+            GameHost.Tap("MainScene(Clone)/Store/Offset/StoreBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("StorePanel(Clone)/ItemTypeCheckGroup/Consume") != null));
+            GameHost.Tap("StorePanel(Clone)/ItemTypeCheckGroup/Consume");
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/ItemColumn1/BuyBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn") != null));
+            GameHost.Frames(() => false, 2);
+            GameHost.Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            GameHost.Sent<StoreItem_Request>(server, NetProtocol.CP_BUY_ITEM);
+            Assert.Equal(new[] { 1, 90 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
+            GameHost.Tap("StorePanel(Clone)/BackBtn");
             HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/EquipStrengthen");
             const string panel = "RolePanel(Clone)/RightArea/EquipStrengthenSubPanel(Clone)/Upgrade/";
@@ -93,9 +106,9 @@ namespace HeroItem
             GameHost.Tap(panel + "UpgradeBtn");
             GameHost.Sent<ItemIdx_Request>(server, NetProtocol.CP_INTENSIFY_ITEM);
             Assert.Equal(1, player.Items.Single(i => i.templateidx == 1001).level);
-            Assert.Equal(new[] { 2, 98 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
+            Assert.Equal(new[] { 0, 88 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
             Assert.EndsWith("+1[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
-            Assert.Equal(98, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+            Assert.Equal(88, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
 
             // At the hero's level (1) the tab refuses before anything is sent.
             GameHost.Tap(panel + "UpgradeBtn");

@@ -272,18 +272,20 @@ namespace ItemShop
 
         /// <summary>
         /// F8 jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
-        /// first hole shows its sapphire; the gem dropped on the bag (as BagItemSolt.OnDrop starts it) is confirmed and
-        /// comes back into the bag for twice its sell price. A gem put into a hole the blade has not is refused.
+        /// first hole shows its sapphire; the bag's gem tab combines the three rubies into a great ruby for 10 gold (the
+        /// tip's button), and the gem dropped on the bag (as BagItemSolt.OnDrop starts it) is confirmed and comes back
+        /// into the bag for twice its sell price. A gem put into a hole the blade has not is refused.
         /// </summary>
         [Fact]
         public void F8_BlacksmithPanelShowsTheGemAndUnmountsItIntoTheBag()
         {
             GameServer.Player role = null;
             int blade = 0;
-            GameHost.EnterWithRole((s, p) =>
+            Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Gold, 30);
+                s.World.Pay(p, Items.Gold, 40);
+                s.World.AddItem(p, 3001, 3, 0);
                 p.Items.RemoveAll(i => i.herotid != 0);
                 ItemData_Response worn = s.World.AddItem(p, 1006, 1, p.Heroes[0].herotid);
                 worn.hole_1 = 3002;
@@ -296,6 +298,15 @@ namespace ItemShop
             GameHost.Tap(hero);
             const string hole = "BlacksmithRolePanel(Clone)/RightArea/JewelMounting/GemSlotArea/GemSlot1";
             Assert.True(GameHost.Frames(() => GameObject.Find(hole) != null && GameObject.Find(hole).GetComponent<ClickableSlotLogic>().ItemConfigId == 3002, 3000));
+
+            Tap("BlacksmithRolePanel(Clone)/BagPanel/Tabs/Checkbox2");
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("BlacksmithRolePanel(Clone)/BagPanel/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1");
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
+            GameHost.Sent<Cmd.MakeGem_Request>(server, Net.NetProtocol.CP_MAKEFULL_GEM);
+            Assert.Equal(new[] { 0, 1, 30 }, new[] { role.Count(3001), role.Count(3003), role.Count(Items.Gold) });
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(3003) && !Bag.ContainsKey(3001), 3000));
+            Assert.Equal(30, Gold);
 
             Singleton<NotificationMG>.Ins.Broadcast<ClickableSlotLogic>(AllEvent.Gem_UnMounting_Start, GameObject.Find(hole).GetComponent<ClickableSlotLogic>());
             Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");

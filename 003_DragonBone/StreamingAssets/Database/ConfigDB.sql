@@ -150,7 +150,7 @@ CREATE TABLE "GameEvent" ("ID" INTEGER, "EventMode" INTEGER, "AdditionalID" INTE
 INSERT INTO "GameEvent" VALUES (1, 1, 0, 2);
 
 CREATE TABLE "Gem" ("ID" INTEGER, "GemID1" INTEGER, "GemID2" INTEGER, "GemID3" INTEGER, "CombineOutID" INTEGER, "CombineRate" INTEGER, "CombineGold" INTEGER);
-INSERT INTO "Gem" VALUES (1, 3001, 0, 0, 3001, 100, 10);
+INSERT INTO "Gem" VALUES (1, 3001, 0, 0, 3003, 100, 10);
 
 CREATE TABLE "GongFang" ("ID" INTEGER, "Coefficient1" INTEGER, "Coefficient2" INTEGER, "Coefficient3" INTEGER);
 INSERT INTO "GongFang" VALUES (1, 100, 100, 100);
@@ -178,7 +178,7 @@ CREATE TABLE "Item" ("ID" INTEGER, "NameKey" TEXT, "Remark" TEXT, "IconAtlas" TE
 INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 0, 1, 1, 0, 10, 0, 0, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
 INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 0, 1, 1, 0, 10, 0, 0, 4, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
 INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
-INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 3, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
+INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 1, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
 INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
 INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
 INSERT INTO "Item" VALUES (9001, 'Item_Name_9001', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 7);

@@ -2,6 +2,10 @@
 -- StoreItemType.Weapon, 4) sells the sword and the armour for gold (120600001).
 INSERT INTO "Shop" VALUES (2, 1001, 4, 120600001, 50, 1, '', '', '', '', 0);
 INSERT INTO "Shop" VALUES (3, 1002, 4, 120600001, 80, 1, '', '', '', '', 0);
+-- Its consumables tab (StoreItemType.Consume, 2): the strengthening stone and the experience potion, which a new role has
+-- none of, for gold.
+INSERT INTO "Shop" VALUES (4, 120606021, 2, 120600001, 10, 1, '', '', '', '', 0);
+INSERT INTO "Shop" VALUES (5, 120604005, 2, 120600001, 20, 1, '', '', '', '', 0);
 -- The mine (AbyssMineLogic reads rows 250000001 and 250000007): a copper dig costs 20 gold and adds 10 to the
 -- progress, a gold dig 20 tokens for 30; both find what ItemDrop row 2 drops (a ruby).
 INSERT INTO "Mine" VALUES (250000001, 120600001, 20, 10, 2);
