@@ -288,7 +288,8 @@ namespace HeroItem
 
     /// <summary>
     /// F11 growth: the hero panel's experience button opens the potions; a hero tapped with none chosen is asked for one,
-    /// with the potion chosen it rises a level (the stand-in raises it too); the quality tab then advances it for ore.
+    /// with the potion chosen it rises a level (the stand-in raises it too); the quality tab then advances it for ore, the
+    /// ore it lacks made of shards in the combine panel that the lacking ore opens (F5).
     /// </summary>
     [Collection("Engine")]
     public class HeroExpQualityTests
@@ -303,7 +304,9 @@ namespace HeroItem
                 p.Role.mclevel = 10;
                 p.Heroes[0].herolv = 9;
                 s.World.AddItem(p, 120604005, 2, 0);
-                s.World.AddItem(p, 2001, 5, 0);
+                s.World.AddItem(p, 2001, 2, 0);
+                s.World.AddItem(p, 2002, 9, 0);
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 30;
             });
             HeroItemHost.OpenFirstHero();
             GameHost.Tap("RolePanel(Clone)/LeftArea/RoleInfo/AddHeroExpBtn");
@@ -329,7 +332,18 @@ namespace HeroItem
             const string tab = "RolePanel(Clone)/RightArea/HeroQualityNewPanel(Clone)/Advance/";
             Assert.True(GameHost.Frames(() => GameObject.Find(tab + "DevourBtn") != null));
             GameHost.Frames(() => false, 5);
-            Assert.Equal("5[50b73d](5)[-]", GameObject.Find(tab + "Items/Item1/Num").GetComponent<UILabel>().text);
+            Assert.Equal("5[ff0000](2)[-]", GameObject.Find(tab + "Items/Item1/Num").GetComponent<UILabel>().text);
+            // The ore lacking: its recipe's panel makes the three more of nine shards and 30 gold.
+            GameHost.Tap(tab + "Items/Item1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("CombinePanel(Clone)/CombineAllBtn") != null));
+            GameHost.Frames(() => false, 2);
+            Assert.Equal("3[50b73d](9)[-]", GameObject.Find("CombinePanel(Clone)/Items/Item1/Num").GetComponent<UILabel>().text);
+            GameHost.Tap("CombinePanel(Clone)/CombineAllBtn");
+            Assert.True(GameHost.Sent<ItemCombine_Request>(server, NetProtocol.CP_ITEM_COMBINE).combine_all);
+            Assert.Equal(new[] { 5, 0, 0 }, new[] { player.Owned(2001), player.Owned(2002), player.Owned(HeroItemHost.Gold) });
+            Assert.Equal("3[ff0000](0)[-]", GameObject.Find("CombinePanel(Clone)/Items/Item1/Num").GetComponent<UILabel>().text);
+            GameHost.Tap("CombinePanel(Clone)/CloseBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Items/Item1/Num").GetComponent<UILabel>().text == "5[50b73d](5)[-]", 60));
             GameHost.Tap(tab + "DevourBtn");
             GameHost.Sent<HeroQualAdv_Request>(server, NetProtocol.CP_HERO_QUALADV);
             Assert.Equal(new[] { 2, 0 }, new[] { player.Heroes[0].quality, player.Owned(2001) });

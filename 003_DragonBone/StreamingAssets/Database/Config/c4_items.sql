@@ -23,3 +23,12 @@ INSERT INTO "Message" VALUES (210000020, 1, 3, '', '', 'OK', 'Cancel', 0, 'Not e
 INSERT INTO "Message" VALUES (210100097, 2, 0, '', '', '', '', 0, 'Dug {0} gold.');
 INSERT INTO "Message" VALUES (210000050, 1, 3, '', '', 'OK', 'Cancel', 0, 'Sell {0}?');
 INSERT INTO "Message" VALUES (210000061, 1, 3, '', '', 'OK', 'Cancel', 0, 'Sell {0} with the gems in it?');
+-- The combine panel (HeroAdvancedCombinePanelLogic, opened by a lacking ore in the quality or evolve tab, as the ore's
+-- CombineId names ItemCombine row 2): three ore shards and 10 gold make an ore; the shards are sold in the store's
+-- consumables tab.
+INSERT INTO "Item" VALUES (2002, 'Item_Name_2002', '', 'Item', 'Ore', 0, '', 7, 0, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
+INSERT INTO "Localication" VALUES ('Item_Name_2002', 'Ore Shard', 'Ore Shard', 'Ore Shard', 'Ore Shard', 'Ore Shard');
+INSERT INTO "ItemCombine" VALUES (2, 2001, 2002, 3, 0, 0, 0, 0, 10, 1);
+INSERT INTO "Shop" VALUES (6, 2002, 2, 120600001, 5, 1, '', '', '', '', 0);
+INSERT INTO "Localication" VALUES ('prefabs_Combine_05', 'Combine', 'Combine', 'Combine', 'Combine', 'Combine');
+INSERT INTO "Localication" VALUES ('prefabs_Combine_06', 'Combine all', 'Combine all', 'Combine all', 'Combine all', 'Combine all');
