@@ -392,7 +392,7 @@ namespace GameServer
                 reply.cdtime = p.Ladder.cdtime;
                 return Server.Reply(reply);
             });
-            // A fight's end (result 1 won): the group row's score and rewards, the ranks swapped when a better one was beaten.
+            // A fight's end (result 1 won): the group row's score won or lost and its rewards, the ranks swapped when a better one was beaten.
             s.Register(NetProtocol.CP_ARENA_RESULT, (body, session) =>
             {
                 Player p = session.Player;
@@ -404,10 +404,12 @@ namespace GameServer
                 ArenaInfo me = p.Ladder, other = Ladder(w, target);
                 Dictionary<string, object> row = Config.Row("Arena", 410000001 + me.group);
                 me.total++;
+                // A win adds the group row's score and a loss takes it off, as the win panel shows a change of either sign.
+                int change = won ? Config.Int(row, "Integral") : -Config.Int(row, "Integral");
+                me.score += change;
                 if (won)
                 {
                     me.victory++;
-                    me.score += Config.Int(row, "Integral");
                     if (other.rank < me.rank)
                     {
                         int rank = me.rank;
@@ -428,8 +430,8 @@ namespace GameServer
                 p.LadderReports.list.Insert(0, report);
                 ArenaResult_Response reply = new ArenaResult_Response();
                 reply.result = req.result;
-                // The score won by this fight (the win panel shows it beside the total), and the total.
-                reply.score = won ? Config.Int(row, "Integral") : 0;
+                // The score won or lost by this fight (the win panel shows it beside the total), and the total.
+                reply.score = change;
                 reply.finalscore = me.score;
                 return Server.Reply(reply);
             });

@@ -274,8 +274,20 @@ public static class LevelModeTests
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(4, me.Ladder.count);
-            // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported.
+            // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported: won or
+            // lost, the group row's score changes and the result panel shows; its tap goes back to the ladder with the new score.
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1 && me.Ladder.total == 1, 9000));
+            bool won = GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).result == 1;
+            Assert.Equal(won ? 10 : -10, me.Ladder.score);
+            string result = won ? "ChallengeWinPanel(Clone)" : "ChallengeLosePanel(Clone)/BackBtn";
+            Assert.True(GameHost.Frames(() => GameObject.Find(result) != null, 600));
+            Assert.Equal(won ? 10 : -10, Singleton<DataCenter>.Ins.m_CombatData.ChallangScore);
+            if (won)
+                GameHost.Tap(result);
+            else
+                TapLive(result);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Score") != null
+                && GameObject.Find("ChallengePanel(Clone)/Info/Score").GetComponent<UILabel>().text == me.Ladder.score.ToString(), 1200));
         }
     }
 
