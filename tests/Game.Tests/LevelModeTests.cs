@@ -118,13 +118,22 @@ public static class LevelModeTests
             Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // Won (as the level's end reports it): its score and gold on the result panel, the next level open in the list.
-            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
-            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            // The line-up's start enters the level, whose fight runs by itself to its end, reported won: its score and
+            // drop on the result panel, whose tap goes back to the trial ground, the next level the current one.
+            TapLive("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002, 9000));
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
-                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score));
-            Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
-            Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 1, 600));
+            // Its tap counts once the score has counted up and the items are laid out.
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Right/EnterBtn") != null
+                && Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002, 1200));
+            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ENTER_PROGRD) == 2));
+            Assert.Equal(130004002, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).templateidx);
             Assert.Equal(130004001, me.Arcade.highestidx);
         }
     }
