@@ -86,6 +86,8 @@ public class LevelWinOrLoseWorldBossLogic : LevelWinOrLoseLogic
         {
             damage = Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo.currenthp - (boss._HP > 0 ? boss._HP : 0);
         }
+        // The result panel counts up to this damage.
+        Singleton<DataCenter>.Ins.m_WorldBossData.m_iHurtValue = damage;
         Singleton<WorldBossMG>.Ins.QueryWorldBossResult(damage);
     }
 }

@@ -233,15 +233,34 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight's end reports its damage, paid in gold.
+            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight runs by itself to its
+            // end, which reports its damage, paid in gold: the result panel counts it up, and its tap goes back to the menu.
             GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
-            GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
-            Assert.Equal(700, server.World.TodaysBoss.currenthp);
+            int damage = GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS).totaldamage;
+            Assert.True(damage > 0);
+            Assert.Equal(1000 - damage, server.World.TodaysBoss.currenthp);
             Assert.Equal(500, LevelModes.Currency(me, ResourceType.GOLD).itemnum);
             Assert.Equal(1, me.BossFights.count);
+            const string result = "WorldBossResultCalculatePanel(Clone)";
+            Assert.True(GameHost.Frames(() => GameObject.Find(result + "/Items") != null && GameObject.Find(result + "/Items").transform.childCount == 1
+                && GameObject.Find(result).GetComponent<WorldBossResultCalculatePanel>().BossDamageValue == damage, 600));
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap(result);
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/Scene/WorldBoss") != null, 1200));
+
+            // Back in the panel: the day's fight used, a second one refused with its message; the ranking lists the role.
+            List<int> alerts = CoreJobs.ListenAlerts();
+            TapLive("MainScene(Clone)/Scene/WorldBoss");
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
+                && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "1/1"));
+            GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000122)));
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_WORLDBOSS));
+            GameHost.Tap("WorldBossPanel(Clone)/RankingBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossRankingPanel(Clone)/Scroll/Grid/RankingItem(Clone)/Hurt") != null));
+            Assert.Equal(damage.ToString(), GameObject.Find("WorldBossRankingPanel(Clone)/Scroll/Grid/RankingItem(Clone)/Hurt").GetComponent<UILabel>().text);
         }
     }
 

@@ -88,8 +88,16 @@ INSERT INTO "JueDou" VALUES (610000004, 50, 20, 5, 11);
 INSERT INTO "JueDou" VALUES (610000005, 100, 12, 10, 51);
 INSERT INTO "JueDou" VALUES (610000006, 1000, 8, 200, 101);
 INSERT INTO "JueDou" VALUES (610000007, 100000, 5, 1, 1001);
--- What the world boss's level holds: its boss, the first monster.
-INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 0, 0, 0, 0);
+-- What the world boss's level holds: its boss, the first monster, a goblin of the boss type (ActorCommon Type 1), which
+-- the world boss's logic gives the day's health and whose death ends the fight.
+INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Name_WorldBoss', 'Battle', 'Level', 'Forest', 1, 1, 100200101, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "ActorCommon" VALUES (100200101, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 2, 0, 1, '', 1, 0, 0, '', '1', 0, '', '', '', 0);
+INSERT INTO "Actor" VALUES (100200101, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
+-- The messages of the world boss's and the ladder's checks: no fight left today, no ranking yet, the price of one
+-- more challenge.
+INSERT INTO "Message" VALUES (210000122, 1, 4, '', '', 'OK', '', 0, 'No world boss fights are left today.');
+INSERT INTO "Message" VALUES (210300021, 1, 4, '', '', 'OK', '', 0, 'No one has fought the boss today.');
+INSERT INTO "Message" VALUES (210000075, 1, 3, '', '', 'OK', 'Cancel', 0, 'Buy one more challenge for {0} tokens?');
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
