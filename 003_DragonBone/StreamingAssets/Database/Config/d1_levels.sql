@@ -98,6 +98,8 @@ INSERT INTO "Actor" VALUES (100200101, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60
 INSERT INTO "Message" VALUES (210000122, 1, 4, '', '', 'OK', '', 0, 'No world boss fights are left today.');
 INSERT INTO "Message" VALUES (210300021, 1, 4, '', '', 'OK', '', 0, 'No one has fought the boss today.');
 INSERT INTO "Message" VALUES (210000075, 1, 3, '', '', 'OK', 'Cancel', 0, 'Buy one more challenge for {0} tokens?');
+-- The maze's: an entry inside its cooldown.
+INSERT INTO "Message" VALUES (210100084, 2, 0, '', '', '', '', 0, 'The maze opens again in a minute.');
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
