@@ -286,7 +286,7 @@ CREATE TABLE "MercenaryHead" ("ID" INTEGER, "HeadType" INTEGER, "ImageAtlas" TEX
 INSERT INTO "MercenaryHead" VALUES (1, 1, 'HeroHead', 'Knight', 1, 1, 0, 0, 0);
 
 CREATE TABLE "Message" ("ID" INTEGER, "MessageType" INTEGER, "PopupType" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "Button1" TEXT, "Button2" TEXT, "Jump" INTEGER, "MessageContent" TEXT);
-INSERT INTO "Message" VALUES (210000084, 1, 1, '', '', 'OK', '', 0, 'Msg_NoGold');
+INSERT INTO "Message" VALUES (210000084, 1, 1, '', '', 'OK', '', 0, 'Win this level before sweeping it.');
 INSERT INTO "Message" VALUES (210100121, 1, 1, '', '', 'OK', '', 0, 'Msg_NetError');
 
 CREATE TABLE "MessageBox" ("ID" INTEGER, "MsgID" TEXT, "NPCPos" INTEGER, "BoxCenterX" INTEGER, "BoxCenterY" INTEGER);
