@@ -159,7 +159,34 @@ public static class LevelModeTests
             TapLive("MazeChildPanel(Clone)/Elite");
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            Assert.Equal(1, me.Mazes[130200001].enter);
+            Assert.Equal(130007002, me.LevelInPlay);
+
+            // A goblin hunt: the player taps the hero's skill at its goblins until the hunt ends; its result (the level's
+            // gold and drop) shows on the hunt's result panel, whose tap goes back to the menu.
+            const string skill = "RoleControllerUIRoot(Clone)/LeftNode/RoleControllerNode1/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
+            Assert.True(GameHost.Frames(() =>
+            {
+                if (GameObject.Find(skill) != null && GameObject.Find(skill).GetComponent<UIButton>().isEnabled)
+                    GameHost.Tap(skill);
+                return GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items") != null
+                    && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 2;
+            }, 6000));
+            Assert.Equal(2, Singleton<DataCenter>.Ins.m_CombatData.killed);
+            Assert.Equal(1, me.StoryLevels[130007002].passnum);
+            GameHost.Frames(() => false, 60);
+            GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/Scene/BraveMaze") != null, 1200));
+
+            // The maze's one try is used: a tap on it offers a reset, for tokens that a new role lacks (its message).
+            List<int> alerts = CoreJobs.ListenAlerts();
+            TapLive("MainScene(Clone)/Scene/BraveMaze");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count") != null
+                && GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count").GetComponent<UILabel>().text == Localization.instance.Get("level_yongzhemigong_reset")));
+            GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000020)));
+            Assert.Null(GameObject.Find("MazeChildPanel(Clone)"));
         }
     }
 

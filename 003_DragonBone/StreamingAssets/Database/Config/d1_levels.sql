@@ -6,8 +6,15 @@ INSERT INTO "level" VALUES (130017001, 'Level_Name_Arena', 'Battle', 17, 1, 1, 1
 -- The world boss's level (LevelMode.WorldBoss = 16); its entry costs no energy, a fight pays its gold.
 INSERT INTO "level" VALUES (130016001, 'Level_Name_WorldBoss', 'Battle', 16, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 500, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 -- Two brave mazes, open every day of the week (OpenTime: a digit a day): the first counts every finish of its levels,
--- the third (130200003) only the won ones.
-INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', 'Level', 'Forest', '130000001,130000002,130000003', '', 10, 10, 100, 1111111, 0, '', '');
+-- the third (130200003) only the won ones. The first's three levels are goblin hunts (LevelMode.GoblinChallenge = 7)
+-- of their own, as the level's result reads the first maze's cooldown in that mode; what each holds (LevelContent).
+INSERT INTO "Brave" VALUES (130200001, 'Brave_Name_1', 'Level', 'Forest', '130007001,130007002,130007003', '', 10, 10, 100, 1111111, 0, '', '');
+INSERT INTO "level" VALUES (130007001, 'Level_Name_1', 'Battle', 7, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 100, 0, '', 10, 10, 3, 0, 1001, 1, '', '', '', '', 100, 0);
+INSERT INTO "level" VALUES (130007002, 'Level_Name_1', 'Battle', 7, 1, 2, 2, 180, 0, 0, 0, 0, 0, 0, 0, 200, 0, '', 10, 10, 3, 0, 1001, 1, '', '', '', '', 100, 0);
+INSERT INTO "level" VALUES (130007003, 'Level_Name_1', 'Battle', 7, 1, 3, 3, 180, 0, 0, 0, 0, 0, 0, 0, 300, 0, '', 10, 10, 3, 0, 1001, 1, '', '', '', '', 100, 0);
+INSERT INTO "LevelContent" VALUES (130407001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130407002, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
+INSERT INTO "LevelContent" VALUES (130407003, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "Brave" VALUES (130200003, 'Brave_Name_3', 'Level', 'Forest', '130016001,130011001,130017001', '', 10, 10, 100, 1111111, 0, '', '');
 -- A level of the trial ground (LevelMode.Arcade = 4) and one of the expedition (LevelMode.Yuanzheng = 19).
 INSERT INTO "level" VALUES (130004001, 'Level_Name_Arcade', 'Battle', 4, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
@@ -100,6 +107,10 @@ INSERT INTO "Message" VALUES (210300021, 1, 4, '', '', 'OK', '', 0, 'No one has 
 INSERT INTO "Message" VALUES (210000075, 1, 3, '', '', 'OK', 'Cancel', 0, 'Buy one more challenge for {0} tokens?');
 -- The maze's: an entry inside its cooldown.
 INSERT INTO "Message" VALUES (210100084, 2, 0, '', '', '', '', 0, 'The maze opens again in a minute.');
+-- The result panels' lines that hold a value: the world boss's damage, the trial ground's score, the ladder's opponent.
+INSERT INTO "Localication" VALUES ('TheWorldBOSS_text_006', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}');
+INSERT INTO "Localication" VALUES ('Dungeon_Text_001', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}');
+INSERT INTO "Localication" VALUES ('ArenaText_009', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}');
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
