@@ -175,11 +175,11 @@ public class CoreUiTests
     {
         GameHost.BootToLogin();
         AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
-        // The messages in the words of the Localication rows of their keys (Msg_NoGold, Msg_NetError).
-        const string gold = "Not enough gold.", net = "Network error.";
+        // The messages in their rows' words (a sweep of a level not won) or in those of the Localication row of their key (Msg_NetError).
+        const string sweep = "Win this level before sweeping it.", net = "Network error.";
 
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
-        Assert.Equal(new[] { gold }, CoreJobs.Boxes());
+        Assert.Equal(new[] { sweep }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         Assert.Empty(CoreJobs.Boxes());
 
@@ -188,7 +188,7 @@ public class CoreUiTests
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000084));
         Assert.Equal(new[] { net }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
-        Assert.Equal(new[] { gold }, CoreJobs.Boxes());
+        Assert.Equal(new[] { sweep }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
 
         // The login screen allows no second-proviso alert: it waits until a screen that does is announced.
