@@ -118,13 +118,22 @@ public static class LevelModeTests
             Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
-            // Won (as the level's end reports it): its score and gold on the result panel, the next level open in the list.
-            Singleton<ArcadeMG>.Ins.RequestArcadeResult(true, false);
-            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002));
+            // The line-up's start enters the level, whose fight runs by itself to its end, reported won: its score and
+            // drop on the result panel, whose tap goes back to the trial ground, the next level the current one.
+            TapLive("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002, 9000));
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
-                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score));
-            Singleton<ArcadeMG>.Ins.ShowArcadePanel(false);
-            Assert.True(GameHost.Frames(() => Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002));
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score
+                && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 1, 600));
+            // Its tap counts once the score has counted up and the items are laid out.
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Right/EnterBtn") != null
+                && Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002, 1200));
+            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ENTER_PROGRD) == 2));
+            Assert.Equal(130004002, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).templateidx);
             Assert.Equal(130004001, me.Arcade.highestidx);
         }
     }
@@ -150,7 +159,34 @@ public static class LevelModeTests
             TapLive("MazeChildPanel(Clone)/Elite");
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Mazes[130200001].enter);
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            Assert.Equal(1, me.Mazes[130200001].enter);
+            Assert.Equal(130007002, me.LevelInPlay);
+
+            // A goblin hunt: the player taps the hero's skill at its goblins until the hunt ends; its result (the level's
+            // gold and drop) shows on the hunt's result panel, whose tap goes back to the menu.
+            const string skill = "RoleControllerUIRoot(Clone)/LeftNode/RoleControllerNode1/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
+            Assert.True(GameHost.Frames(() =>
+            {
+                if (GameObject.Find(skill) != null && GameObject.Find(skill).GetComponent<UIButton>().isEnabled)
+                    GameHost.Tap(skill);
+                return GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items") != null
+                    && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 2;
+            }, 6000));
+            Assert.Equal(2, Singleton<DataCenter>.Ins.m_CombatData.killed);
+            Assert.Equal(1, me.StoryLevels[130007002].passnum);
+            GameHost.Frames(() => false, 60);
+            GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/Scene/BraveMaze") != null, 1200));
+
+            // The maze's one try is used: a tap on it offers a reset, for tokens that a new role lacks (its message).
+            List<int> alerts = CoreJobs.ListenAlerts();
+            TapLive("MainScene(Clone)/Scene/BraveMaze");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count") != null
+                && GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count").GetComponent<UILabel>().text == Localization.instance.Get("level_yongzhemigong_reset")));
+            GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000020)));
+            Assert.Null(GameObject.Find("MazeChildPanel(Clone)"));
         }
     }
 
@@ -224,15 +260,34 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
-            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight's end reports its damage, paid in gold.
+            // The panel's challenge opens the line-up, whose start enters the boss's level; the fight runs by itself to its
+            // end, which reports its damage, paid in gold: the result panel counts it up, and its tap goes back to the menu.
             GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Singleton<WorldBossMG>.Ins.QueryWorldBossResult(300);
-            GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS);
-            Assert.Equal(700, server.World.TodaysBoss.currenthp);
+            int damage = GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS).totaldamage;
+            Assert.True(damage > 0);
+            Assert.Equal(1000 - damage, server.World.TodaysBoss.currenthp);
             Assert.Equal(500, LevelModes.Currency(me, ResourceType.GOLD).itemnum);
             Assert.Equal(1, me.BossFights.count);
+            const string result = "WorldBossResultCalculatePanel(Clone)";
+            Assert.True(GameHost.Frames(() => GameObject.Find(result + "/Items") != null && GameObject.Find(result + "/Items").transform.childCount == 1
+                && GameObject.Find(result).GetComponent<WorldBossResultCalculatePanel>().BossDamageValue == damage, 600));
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap(result);
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/Scene/WorldBoss") != null, 1200));
+
+            // Back in the panel: the day's fight used, a second one refused with its message; the ranking lists the role.
+            List<int> alerts = CoreJobs.ListenAlerts();
+            TapLive("MainScene(Clone)/Scene/WorldBoss");
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
+                && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "1/1"));
+            GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000122)));
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_WORLDBOSS));
+            GameHost.Tap("WorldBossPanel(Clone)/RankingBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossRankingPanel(Clone)/Scroll/Grid/RankingItem(Clone)/Hurt") != null));
+            Assert.Equal(damage.ToString(), GameObject.Find("WorldBossRankingPanel(Clone)/Scroll/Grid/RankingItem(Clone)/Hurt").GetComponent<UILabel>().text);
         }
     }
 
@@ -274,8 +329,20 @@ public static class LevelModeTests
             TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(4, me.Ladder.count);
-            // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported.
+            // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported: won or
+            // lost, the group row's score changes and the result panel shows; its tap goes back to the ladder with the new score.
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1 && me.Ladder.total == 1, 9000));
+            bool won = GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).result == 1;
+            Assert.Equal(won ? 10 : -10, me.Ladder.score);
+            string result = won ? "ChallengeWinPanel(Clone)" : "ChallengeLosePanel(Clone)/BackBtn";
+            Assert.True(GameHost.Frames(() => GameObject.Find(result) != null, 600));
+            Assert.Equal(won ? 10 : -10, Singleton<DataCenter>.Ins.m_CombatData.ChallangScore);
+            if (won)
+                GameHost.Tap(result);
+            else
+                TapLive(result);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Score") != null
+                && GameObject.Find("ChallengePanel(Clone)/Info/Score").GetComponent<UILabel>().text == me.Ladder.score.ToString(), 1200));
         }
     }
 
