@@ -18,6 +18,9 @@ public class ArenaMG : Singleton<ArenaMG> {
 
     private int _challengeTargetUId;
 
+    // While a finished round's fighters are cleared off (ClearCombatField), their deaths end no round.
+    private bool _clearingField;
+
     public void InitTeamData()
     {
         ResetData();
@@ -34,6 +37,8 @@ public class ArenaMG : Singleton<ArenaMG> {
 
     public void OnActorDie(int targetid)
     {
+        if (_clearingField)
+            return;
         for (int i = m_SelfTeam[0].Count-1; i >=0; i--)
         {
             if (m_SelfTeam[0][i].heroID == targetid)
@@ -158,6 +163,7 @@ public class ArenaMG : Singleton<ArenaMG> {
 
 	void ClearCombatField()
 	{
+		_clearingField = true;
 		foreach(int id in Singleton<DataCenter>.Ins.m_CombatData.m_PlayerActorIds)
 		{
 			if(!Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.ContainsKey(id))
@@ -178,6 +184,7 @@ public class ArenaMG : Singleton<ArenaMG> {
 		}
 		Singleton<DataCenter>.Ins.m_CombatData.m_PlayerActorIds.Clear();
 		Singleton<DataCenter>.Ins.m_CombatData.otherActorIds.Clear();
+		_clearingField = false;
 	}
 
     public void OnStartNextCombat()

@@ -26,6 +26,8 @@ namespace GameServer
         public KTeamData_list ColiseumDefence = new KTeamData_list();
         public ATeamData_list ColiseumAttack = new ATeamData_list();
         public ArenaReport_List ColiseumReports = new ArenaReport_List();
+        /// <summary>The arena-type shops (CP_LOAD_ARENASHOP): the items bought from each since its last refresh, its refreshes.</summary>
+        public AshopData ModeShops;
         /// <summary>The role's fights with the world boss: their count and damage, and the day they count for.</summary>
         public WorldBossRole BossFights = new WorldBossRole();
         /// <summary>The brave mazes entered: tries, resets bought, the last entry (seconds since 1970).</summary>
@@ -57,6 +59,7 @@ namespace GameServer
             RegisterArcade(s, w);
             RegisterExpedition(s, w);
             RegisterColiseum(s, w);
+            RegisterModeShops(s, w);
             RegisterWorldBoss(s, w);
             RegisterMaze(s, w);
         }
@@ -551,6 +554,8 @@ namespace GameServer
 
         /// <summary>The expedition's first node; fights and chests follow in turn.</summary>
         public const int ExpeditionFirst = 130019001;
+        /// <summary>The expedition's currency (its chests pay it, its shop takes it) and the coliseum's (holy fire).</summary>
+        public const int ExpeditionCoin = 120603005, HolyFire = 120603004;
 
         /// <summary>A new road: nothing passed, an opponent for each fight node, as many resets used as before.</summary>
         static ExpeditionTowerInfo NewExpedition(World w, Player p, int resets)
@@ -572,8 +577,9 @@ namespace GameServer
 
         /// <summary>
         /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
-        /// or opened (a chest, its gold from the Expedition row, in the reply) is passed, and the health left of both sides
-        /// is kept. Null: not the node that is next.
+        /// or opened (a chest, its expedition currency from the Expedition row, in the reply) is passed, and the health left
+        /// of both sides is kept. A won fight's reply holds the corps and its living heroes for the win panel; a lost one's
+        /// is empty (the client then reopens the expedition). Null: not the node that is next.
         /// </summary>
         public static Tower_Result_Response ExpeditionResult(World w, Player p, TowerResult_Request req)
         {
@@ -595,7 +601,20 @@ namespace GameServer
             p.Expedition.curr_toweridx = r.toweridx;
             Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
             if (chest != null)
-                reply.items.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(chest, "ChestReward")));
+            {
+                reply.items.Add(Give(w, p, ExpeditionCoin, Config.Int(chest, "ChestReward")));
+                return reply;
+            }
+            reply.mclevel = p.Role.mclevel;
+            reply.mctub = p.Role.mctub;
+            reply.appraise = req.appraise;
+            reply.passtime = req.passtime;
+            foreach (int herotid in req.list)
+            {
+                Hero_Response hero = p.Heroes.Find(h => h.herotid == herotid);
+                if (hero != null)
+                    reply.heros.Add(new Tower_Hero_Response { herotid = herotid, level = hero.herolv, exp = hero.exptub });
+            }
             return reply;
         }
 
@@ -791,7 +810,7 @@ namespace GameServer
                         if (me.rank <= Config.Int(Config.Row("JueDou", id), "Ranking"))
                             band = Config.Row("JueDou", id);
                     }
-                    items.list.Add(Give(w, p, 120603004, Config.Int(band, "Coefficient1")));
+                    items.list.Add(Give(w, p, HolyFire, Config.Int(band, "Coefficient1")));
                 }
                 ArenaReport_Data report = new ArenaReport_Data();
                 report.chgeid = target.Uid;
@@ -824,6 +843,71 @@ namespace GameServer
                 }
                 ranking.list.Sort((a, b) => a.rank.CompareTo(b.rank));
                 return Server.Reply(ranking);
+            });
+        }
+
+        /// <summary>The role's record of the arena-type shops, made on first load.</summary>
+        static AshopData ModeShops(Player p)
+        {
+            if (p.ModeShops == null)
+            {
+                p.ModeShops = new AshopData();
+                p.ModeShops.autoupts = p.ModeShops.expedition_autoupts = p.ModeShops.juedou_autoupts = Now();
+            }
+            return p.ModeShops;
+        }
+
+        /// <summary>
+        /// A buy from a shop's table (ExpeditionShop, JuedouShop): once a row until the shop is refreshed, its price taken
+        /// in its currency; the reply holds the stack it went onto.
+        /// </summary>
+        static KeyValuePair<ushort, object> BuyShopItem(World w, Player p, string table, AShopType type, byte[] body)
+        {
+            int id = Server.Read<TemplateIdx_Request>(body).templateidx;
+            Dictionary<string, object> row = Config.Row(table, id);
+            if (p == null || p.Role == null || row == null || ModeShops(p).list.Exists(i => i.shoptid == id && i.type == type)
+                || !Take(p, p.Items.Find(i => i.templateidx == Config.Int(row, "CurrencyType") && i.herotid == 0), Config.Int(row, "Price")))
+                return Server.Error(Refused);
+            p.ModeShops.list.Add(new AshopItem { shoptid = id, type = type });
+            ItemList_Response items = new ItemList_Response();
+            items.list.Add(Give(w, p, Config.Int(row, "ItemID"), Config.Int(row, "ItemNum")));
+            return Server.Reply(items);
+        }
+
+        /// <summary>A shop refreshed by hand: its bought rows for sale again, for its currency at the cost its Setting1 rows
+        /// give (Initial + Step a refresh so far, up to Peak).</summary>
+        static KeyValuePair<ushort, object> RefreshShop(Player p, string setting, AShopType type, int currency, int refreshes)
+        {
+            int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes,
+                Config.Int(Config.Setting1(setting + "Peak"), "Value"));
+            if (p == null || p.Role == null || !Take(p, p.Items.Find(i => i.templateidx == currency && i.herotid == 0), cost))
+                return Server.Error(Refused);
+            ModeShops(p).list.RemoveAll(i => i.type == type);
+            return Server.Reply(p.ModeShops);
+        }
+
+        /// <summary>The expedition's and the coliseum's shops (the arena-type shops share their load).</summary>
+        static void RegisterModeShops(Server s, World w)
+        {
+            s.Register(NetProtocol.CP_LOAD_ARENASHOP, (body, session) =>
+                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(ModeShops(session.Player)));
+            s.Register(NetProtocol.CP_BUY_EXPEDITION_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, body));
+            s.Register(NetProtocol.CP_BUY_JUEDOU_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "JuedouShop", AShopType.ASHOP_TYPE_JUEDOU, body));
+            s.Register(NetProtocol.CP_MANUALUP_EXPEDITION_SHOP, (body, session) =>
+            {
+                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, ExpeditionCoin,
+                    session.Player == null ? 0 : ModeShops(session.Player).expedition_upcount);
+                if (reply.Key == 0)
+                    session.Player.ModeShops.expedition_upcount++;
+                return reply;
+            });
+            s.Register(NetProtocol.CP_MANUALUP_JUEDOU_SHOP, (body, session) =>
+            {
+                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "JueDouShop", AShopType.ASHOP_TYPE_JUEDOU, HolyFire,
+                    session.Player == null ? 0 : ModeShops(session.Player).juedou_upcount);
+                if (reply.Key == 0)
+                    session.Player.ModeShops.juedou_upcount++;
+                return reply;
             });
         }
 

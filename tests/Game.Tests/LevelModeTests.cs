@@ -36,6 +36,21 @@ public static class LevelModeTests
         return null;
     }
 
+    /// <summary>Runs a fight against another role's heroes, tapping the first hero's skill whenever it is ready, until one of
+    /// the result panels shows; the expedition's result.</summary>
+    static COMBATRESULT Fight(params string[] panels)
+    {
+        const string skill = "RoleControllerUIRoot(Clone)/LeftNode/RoleControllerNode1/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
+        Assert.True(GameHost.Frames(() =>
+        {
+            GameObject button = GameObject.Find(skill);
+            if (button != null && button.activeInHierarchy && UIEventListener.Get(button).onClick != null && (button.collider == null || button.collider.enabled))
+                GameHost.Tap(skill);
+            return System.Array.Exists(panels, p => GameObject.Find(p) != null);
+        }, 9000));
+        return Singleton<YuanzhengMG>.Ins.currentBattleResult();
+    }
+
     [Collection("Engine")]
     public class StoryLevelTests
     {
@@ -158,7 +173,7 @@ public static class LevelModeTests
     public class ExpeditionTests
     {
         [Fact]
-        public void TheExpeditionShowsItsRoadAndAFightNodeAsksForItsOpponent()
+        public void TheExpeditionsNodesAreFoughtAndOpenedInTurnItsResetStartsItOverAndItsShopSells()
         {
             Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
@@ -191,23 +206,69 @@ public static class LevelModeTests
             GameHost.Tap(road + "Node 1");
             Assert.True(GameHost.Frames(() => GameObject.Find(edit + "OutFight/HeroAvatarSlot2") != null
                 && GameObject.Find(edit + "OutFight/HeroAvatarSlot2").GetComponent<HeroAvatarSlot>().heroId == Hero2));
-            TapLive(edit + "CloseBtn");
 
-            // Won (as the fight's end reports it): the next node, a chest, is the current one; a wrong node is refused.
-            TowerResult_Request won = new TowerResult_Request { expedition_result = new Tower_Expedition_Result { toweridx = 130019001, win = true } };
-            Assert.NotNull(LevelModes.ExpeditionResult(server.World, me, won));
-            Assert.Null(LevelModes.ExpeditionResult(server.World, me, won));
-            Singleton<DataCenter>.Ins.m_YuanzhengData.isInYuanzheng = true;
-            YuanzhengPanelLogic.getYuanzhengDataAndShow(true);
-            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4"));
+            // The editor's start enters the node's fight, which the heroes take on with the skill button; won, its win panel
+            // (the reply holds the living heroes), whose tap goes back to the expedition: the next node, a chest, is current.
+            TapLive(edit + "StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE), 3000));
+            Assert.Equal(COMBATRESULT.Win, Fight("ArcadeResultCalculatePanel(Clone)"));
+            Assert.Equal(130019001, me.Expedition.curr_toweridx);
+            // (the panel takes its tap once its rewards are laid out)
+            GameHost.Frames(() => false, 60);
+            GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find("YuanzhengPanel(Clone)/CombatDetails") != null
+                && GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4", 3000));
 
-            // The chest, now the current node, opens at a tap: its gold, and the road moves on; a second tap opens nothing.
-            int gold = LevelModes.Currency(me, ResourceType.GOLD).itemnum;
+            // The chest opens at a tap: its award of the expedition's currency, which the panel counts, and the road moves on;
+            // the award's confirm shows the chest's panel, and a second tap on the chest opens nothing.
             GameHost.Tap(road + "Node 2");
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "3 / 4"));
-            Assert.Equal(gold + Config.Int(Config.Row("Expedition", 130419002), "ChestReward"), LevelModes.Currency(me, ResourceType.GOLD).itemnum);
+            int coins = Config.Int(Config.Row("Expedition", 130419002), "ChestReward");
+            Assert.Equal(coins, me.Count(LevelModes.ExpeditionCoin));
+            Assert.Equal(coins.ToString(), GameObject.Find("YuanzhengPanel(Clone)/YuanzhengItem").GetComponent<UILabel>().text);
+            TapLive("AwardPopBox(Clone)/ConfirmBtn");
+            TapLive("YuanzhengChestPanel(Clone)/BackBtn");
             GameHost.Tap(road + "Node 2");
-            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
+
+            // The third node is the second opponent's fight, entered as the first; its end, won or lost, comes back to the road.
+            GameHost.Tap(road + "Node 3");
+            Assert.Equal(me.Expedition.enemy_player_list[1], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
+            TapLive(edit + "StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE), 3000));
+            bool won = Fight("ArcadeResultCalculatePanel(Clone)", "LevelLosePanel(Clone)") == COMBATRESULT.Win;
+            GameHost.Frames(() => false, 60);
+            GameHost.Tap(won ? "ArcadeResultCalculatePanel(Clone)" : "LevelLosePanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find("YuanzhengPanel(Clone)/CombatDetails") != null
+                && GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == (won ? "4 / 4" : "3 / 4"), 3000));
+            Assert.Equal(won ? 130019003 : 130019002, me.Expedition.curr_toweridx);
+
+            // The reset, confirmed, starts the road over with the day's one reset used; a second finds none left (its notice).
+            List<int> alerts = CoreJobs.ListenAlerts();
+            TapLive("YuanzhengPanel(Clone)/RestartBtn");
+            Assert.Contains(210000137, alerts);
+            CoreJobs.TapBox(1);
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
+            Assert.Equal(0, me.Expedition.curr_toweridx);
+            Assert.Equal(0, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
+            GameHost.Tap("YuanzhengPanel(Clone)/RestartBtn");
+            Assert.Contains(210000138, alerts);
+            CoreJobs.TapBox(1);
+            Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_RESET_EXPEDITON));
+
+            // The exchange opens the expedition's shop with the role's currency; a buy takes its price and adds the item.
+            TapLive("YuanzhengPanel(Clone)/ExchangeBtn");
+            const string shop = "MainStorePanel(Clone)/YuanzhengStore/";
+            const string cell = shop + "Scroll/StoreItemNode/ChallengeStoreItemArea(Clone)/Offset/ItemColumn1/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(cell + "Button") != null, 3000));
+            Assert.Equal(coins.ToString(), GameObject.Find(shop + "Currency").GetComponent<UILabel>().text);
+            int price = Config.Int(Config.Row("ExpeditionShop", 501), "Price");
+            GameHost.Tap(cell + "Button");
+            Assert.True(GameHost.Frames(() => GameObject.Find(cell + "HasBuy") != null, 3000));
+            Assert.Equal(coins - price, me.Count(LevelModes.ExpeditionCoin));
+            Assert.Equal(1, me.Count(5001));
+            Assert.Equal((coins - price).ToString(), GameObject.Find(shop + "Currency").GetComponent<UILabel>().text);
         }
     }
 
@@ -314,6 +375,19 @@ public static class LevelModeTests
             TapLive("ColiseumPanel(Clone)/BattleReportBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
             TapLive("BattleReportPanel(Clone)/BackBtn");
+            // The store opens on the coliseum's shop: no holy fire yet, so a buy only tells that it is short.
+            TapLive("ColiseumPanel(Clone)/StoreBtn");
+            const string shop = "MainStorePanel(Clone)/ColiseumStore/";
+            const string cell = shop + "Scroll/StoreItemNode/ChallengeStoreItemArea(Clone)/Offset/ItemColumn1/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(cell + "Button") != null && GameHost.Count(server, NetProtocol.CP_LOAD_ARENASHOP) == 1, 3000));
+            Assert.Equal("0", GameObject.Find(shop + "Currency").GetComponent<UILabel>().text);
+            GameHost.Tap(cell + "Button");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            Assert.StartsWith("Not enough", CoreJobs.Boxes()[0]);
+            CoreJobs.TapBox(1);
+            Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_BUY_JUEDOU_SHOPITEM));
+            TapLive("MainStorePanel(Clone)/CloseBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainStorePanel(Clone)") == null));
 
             // The defence opens its editor: the first team's only hero stays (its message), the second hero goes to the
             // second team; the confirm saves the three teams, which the panel and a new load show.
@@ -373,7 +447,12 @@ public static class LevelModeTests
             Assert.Equal(4, me.Coliseum.count);
             // The fight runs its rounds to the end (each round's result panel counts down to the next), which reports the
             // rounds won; the final result shows them, and its tap goes back to the coliseum, whose reports hold the fight.
-            Assert.True(GameHost.Frames(() => GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult") != null, 9000));
+            // The first round's end clears its fighters off, which ends no other round: the next (both teams empty, the
+            // second hero's team against none) are fought to their time.
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArenaCombatResultPanel(Clone)") != null, 9000));
+            Assert.Single(Singleton<ArenaMG>.Ins.CombatResult);
+            Assert.Equal(2, Singleton<ArenaMG>.Ins.m_SelfTeam.Count);
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult") != null, 12000));
             FightResult_Request result = GameHost.Sent<FightResult_Request>(server, NetProtocol.CP_PVPFIGHT_RESULT);
             Assert.Equal(result.wincount + ":" + (3 - result.wincount), GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult").GetComponent<UILabel>().text);
             GameHost.Tap("ArenaFinalResultPanel(Clone)");

@@ -139,7 +139,7 @@ CREATE TABLE "EventBase" ("iID" INTEGER, "iType" INTEGER, "Name" TEXT, "FileName
 CREATE TABLE "Expedition" ("ID" INTEGER, "RelateLevelID" TEXT, "LevelIconAtlas" TEXT, "LevelIconName" TEXT, "ChestIconAtlas" TEXT, "ChestIconName" TEXT, "ChestReward" INTEGER, "VipChestReward" INTEGER);
 
 CREATE TABLE "ExpeditionShop" ("ID" INTEGER, "ItemID" INTEGER, "ItemNum" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER);
-INSERT INTO "ExpeditionShop" VALUES (1, 5001, 1, 1, 50);
+INSERT INTO "ExpeditionShop" VALUES (501, 5001, 1, 120603005, 50);
 
 CREATE TABLE "Fly" ("ID" INTEGER, "Times" INTEGER, "StartOffset" TEXT, "EndOffset" TEXT, "Speed" INTEGER, "Effect" TEXT, "LockTarget" INTEGER);
 
@@ -198,7 +198,7 @@ CREATE TABLE "JueDou" ("ID" INTEGER, "Ranking" INTEGER, "Coefficient1" INTEGER, 
 INSERT INTO "JueDou" VALUES (1, 1, 100, 100, 100);
 
 CREATE TABLE "JuedouShop" ("ID" INTEGER, "ItemID" INTEGER, "ItemNum" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER);
-INSERT INTO "JuedouShop" VALUES (1, 5001, 1, 1, 50);
+INSERT INTO "JuedouShop" VALUES (601, 5001, 1, 120603004, 50);
 
 CREATE TABLE "JumpInterface" ("JumpID" INTEGER, "JumpSystem" INTEGER, "Parameter1" INTEGER, "Parameter2" INTEGER, "Parameter3" INTEGER, "MercenaryID" INTEGER);
 INSERT INTO "JumpInterface" VALUES (1, 1, 130000001, 0, 0, 0);

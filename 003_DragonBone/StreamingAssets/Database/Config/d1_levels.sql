@@ -68,7 +68,7 @@ INSERT INTO "LevelContent" VALUES (130404008, 'Level_Name_Arcade', 'Level_Name_A
 INSERT INTO "LevelContent" VALUES (130404009, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 9, 100200001, 0, 0, 0, 2001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130404010, 'Level_Name_Arcade', 'Level_Name_Arcade', 'Battle', 'Level', 'Forest', 1, 10, 100200001, 0, 0, 0, 2001, 0, 0, 0);
 -- The expedition's road (130019001 above): a fight, a chest (LevelType.YuanZheng_BOSS = 20), a fight, a chest; what
--- its nodes show (LevelContent: id + 400000), and the chests' gold (Expedition: the chest's id + 400000).
+-- its nodes show (LevelContent: id + 400000), and what the chests pay (Expedition: the chest's id + 400000).
 INSERT INTO "level" VALUES (130019002, 'Level_Name_Expedition', 'Battle', 20, 1, 2, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130019003, 'Level_Name_Expedition', 'Battle', 19, 1, 3, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "level" VALUES (130019004, 'Level_Name_Expedition', 'Battle', 20, 1, 4, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
@@ -78,6 +78,13 @@ INSERT INTO "LevelContent" VALUES (130419003, 'Level_Name_Expedition', 'Level_Na
 INSERT INTO "LevelContent" VALUES (130419004, 'Level_Name_Expedition', 'Level_Name_Expedition', 'Battle', 'Level', 'Forest', 1, 4, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Expedition" VALUES (130419002, '130019002', 'Level', 'Forest', 'Level', 'Forest', 200, 400);
 INSERT INTO "Expedition" VALUES (130419004, '130019004', 'Level', 'Forest', 'Level', 'Forest', 300, 600);
+-- The expedition's currency (ResourceType.YUANZHENG_ITEM = 7) that its chests pay (ChestReward) and its shop takes.
+INSERT INTO "Item" VALUES (120603005, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 7, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+-- The expedition's reset: its confirm while the day's resets (the VIP row's Expedition) last, its notice when none is left.
+INSERT INTO "Message" VALUES (210000137, 1, 3, '', '', 'OK', 'Cancel', 0, 'Start the expedition over?');
+INSERT INTO "Message" VALUES (210000138, 1, 4, '', '', 'OK', '', 0, 'No expedition resets left today.');
+-- A mode shop's buy short of its currency (the expedition's, the coliseum's holy fire): its notice.
+INSERT INTO "Message" VALUES (210000081, 1, 4, '', '', 'OK', '', 0, 'Not enough {0}.');
 -- The coliseum's currency (holy fire, ResourceType.COLISEUM_ITEM = 6) and its rank bands (JueDou, 610000001 on: the
 -- last rank of the band; the hourly pay at its first rank, the ranks per unit less, its first rank).
 INSERT INTO "Item" VALUES (120603004, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 6, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
