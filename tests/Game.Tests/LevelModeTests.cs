@@ -346,11 +346,15 @@ public static class LevelModeTests
         [Fact]
         public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            // The coliseum opens at corps level 10 (its Mercenary row), which the stand-in's corps never reaches by play:
+            // the role is given it on the stand-in.
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                s.World.AddHero(p, Hero2);
+                p.Role.mclevel = 10;
+            });
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             List<int> alerts = CoreJobs.ListenAlerts();
-            // The coliseum opens at corps level 10 (its Mercenary row), as the level-up opens it.
-            Singleton<SystemMG>.Ins.OpenSystemIfOpen(MaimSceneMenuType.Coliseum);
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Coliseum opens it: rank, the day's tries (VIP 0), the main hero defending.
             TapLive("MainScene(Clone)/Scene/Coliseum");
