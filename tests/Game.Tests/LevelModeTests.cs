@@ -183,6 +183,10 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
             Assert.Equal(1, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
             const string road = "YuanzhengPanel(Clone)/LevelNode/LevelGrid/";
+            // Its rule opens over it, and its back closes it.
+            TapLive("YuanzhengPanel(Clone)/RulesBtn");
+            TapLive("YuanzhengRulePanel(Clone)/BackBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengRulePanel(Clone)") == null));
 
             // The third node is locked: nothing is asked. The first asks for the team, then its opponent's role and heroes.
             GameHost.Tap(road + "Node 3");
