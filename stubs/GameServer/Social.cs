@@ -26,6 +26,8 @@ namespace GameServer
         public List<int> PraiseRewardsTaken = new List<int>();
         /// <summary>The friend log (FriendReportPanel): energy taken (1) and praise (3), either way.</summary>
         public List<FriendLog> FriendLogs = new List<FriendLog>();
+        /// <summary>When the role last entered a friend fight (Unix seconds; its cooldown, FriendFightCD, runs from it).</summary>
+        public int FriendPvpTime;
         /// <summary>How many of the world's billboard lines the role was given.</summary>
         public int BillboardSeen;
         /// <summary>
@@ -712,6 +714,7 @@ namespace GameServer
                 info.praised_friend.AddRange(p.Praised);
                 info.bepraise_count = p.BePraised;
                 info.received_praise_reward_list.AddRange(p.PraiseRewardsTaken);
+                info.friend_pvp_cdtime = p.FriendPvpTime;
                 for (int i = 0; i < PraiseRewards.GetLength(0); i++)
                 {
                     FriendPraiseDropInfo drop = new FriendPraiseDropInfo();
@@ -841,13 +844,18 @@ namespace GameServer
                 logs.log_list.AddRange(session.Player.FriendLogs);
                 return Server.Reply(logs);
             });
-            // F22 friend fight: entered against a friend; its result (1 a win) is written in both friend logs (type 2, the
+            // F22 friend fight: entered against a friend (within the cooldown for FriendClearCD tokens, as the line-up's start
+            // asks the player to pay, refused when too few); its result (1 a win) is written in both friend logs (type 2, the
             // result its val), and a win pays the fight's level (130021001) RewardGold for the FriendFightItem it uses up.
             s.Register(NetProtocol.CP_FRIEND_PVP_ENTER, (body, session) =>
             {
                 Player p = session.Player;
                 if (p == null || p.Role == null || !p.Friends.Contains(Server.Read<FriendPvPEnter_Request>(body).targetuid))
                     return Server.Error(LoginChain.Failed);
+                if (World.Now() - p.FriendPvpTime < Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FriendFightCD'")
+                    && !p.Spend(w.TokenTid, Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FriendClearCD'")))
+                    return Server.Error(LoginChain.Failed);
+                p.FriendPvpTime = World.Now();
                 return Server.Reply(null);
             });
             s.Register(NetProtocol.CP_FRIEND_PVP_RESULT, (body, session) =>

@@ -66,12 +66,14 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyAndIsPraisedForGold()
+    public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyIsPraisedForGoldAndIsBeatenInAFight()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
             s.World.Give(p, s.World.GoldTid, 100);
             s.World.Give(p, s.World.EnergyTid, 10);
+            s.World.Give(p, 5001, 1);
+            p.Heroes[0].herolv = 10;
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         TapMenuItem(4);
@@ -94,6 +96,23 @@ public class SocialQuestTests
         GameServer.Player aldric = server.World.RoleNamed("Aldric");
         Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
         Assert.True(Singleton<DataCenter>.Ins.m_FriendData.isFriendHasBePraised(aldric.Uid));
+
+        // The fight: the line-up against his team (his hero at level 1, the player's at 10), fought to the win, whose panel
+        // shows the 50 gold that the voucher (FriendFightItem) paid; its tap goes back to the friends.
+        TapLive(row + "/ChallangeBtn");
+        string start = "EditYuanzhengRoleQueue(Clone)/StartBtn";
+        Assert.True(GameHost.Frames(() => GameObject.Find(start) != null && UIEventListener.Get(GameObject.Find(start)).onClick != null
+            && GameObject.Find(start).GetComponent<BoxCollider>().enabled));
+        Assert.Equal("Aldric", GameObject.Find("EditYuanzhengRoleQueue(Clone)/Enemy/Name").GetComponent<UILabel>().text);
+        GameHost.Tap(start);
+        Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeWinPanel(Clone)/Decoration/RewardItem") != null
+            && GameObject.Find("ChallengeWinPanel(Clone)/Decoration/RewardItem").transform.childCount == 1, 9000));
+        Assert.Equal(1, GameHost.Sent<FriendPvPResult_Request>(server, NetProtocol.CP_FRIEND_PVP_RESULT).result);
+        Assert.Equal(60, data.GetCurrencyNum(ResourceType.GOLD));
+        Assert.Equal(0, data.GetItemNumByConfigId(5001));
+        GameHost.Frames(() => false, 90);
+        GameHost.Tap("ChallengeWinPanel(Clone)");
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find(row + "/Name") != null));
         // The report: the stand-in's friend log, the energy taken and the praise given, in that order.
         TapLive("FriendPanel(Clone)/ReportBtn");
         string report = "FriendReportPanel(Clone)/Scroll/Grid";
@@ -103,7 +122,6 @@ public class SocialQuestTests
         TapLive("FriendReportPanel(Clone)/BackBtn");
 
         // A name that no role has: the stand-in answers 1051 and no add panel opens.
-        TapLive("FriendAddPanel(Clone)/BackBtn");
         TapLive("FriendPanel(Clone)/NameInput");
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Nobody";
         TapLive("FriendPanel(Clone)/SearchBtn");
@@ -122,8 +140,10 @@ public class SocialQuestTests
         Func<QuestCellPanelUIScript> friendQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
             .FirstOrDefault(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3003"));
         Assert.True(GameHost.Frames(() => friendQuest() != null && friendQuest().AchieveBtn.activeSelf));
+        int gold = data.GetCurrencyNum(ResourceType.GOLD);
         UICamera.Click(friendQuest().AchieveBtn);
-        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 30));
+        Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == gold + 20));
+        Assert.Equal(80, server.World.Players[GameHost.Login.loginInfo.u_id].Count(server.World.GoldTid));
         Assert.Contains(3003, server.World.Players[GameHost.Login.loginInfo.u_id].Tasks.finishs);
     }
 
