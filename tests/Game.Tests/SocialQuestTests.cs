@@ -238,8 +238,15 @@ public class SocialQuestTests
             s.World.Give(p, 2001, 3);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-        // No button of the menu calls the guild's entry (the vertical menu has no items): the test calls it.
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Guild_Clicked();
+        // No button of the menu calls the guild's entry (OnMenuItem_Guild_Clicked): the quest panel's side quest to found or
+        // join a guild takes the guild's shortcut, to the list of guilds.
+        TapMenuItem(3);
+        Func<QuestCellPanelUIScript> guildQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
+            .FirstOrDefault(c => c.QuestNameLabel.text == "Found or join a guild");
+        TapLive("QuestPanel(Clone)/Tabs/AchieveBtn");
+        Assert.True(GameHost.Frames(() => guildQuest() != null && guildQuest().transform.Find("Progress").gameObject.activeSelf));
+        GameHost.Frames(() => false, 2);
+        UICamera.Click(guildQuest().QuestBtn);
         string row = "GuildRankingPanel(Clone)/List/GuildItemNode/GuildItemArea(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(row + "/GuildNameText") != null
             && GameObject.Find(row + "/GuildNameText").GetComponent<UILabel>().text == "Dawnguard"));

@@ -42,3 +42,10 @@ INSERT INTO "Localication" VALUES ('prefabs_31_02', 'Nothing has happened yet.',
 -- F22: the friend fight's level (LevelMode.FriendChallange 21, the id the client enters), a win paying 50 gold.
 INSERT INTO "level" VALUES (130021001, 'Level_Name_Friend', 'Battle', 21, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 50, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "Localication" VALUES ('Level_Name_Friend', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight');
+-- F23: the guild's entry from the quest panel: a side quest (its own chain, SubQuest 2) to found or join a guild (event type 35,
+-- CreateOrAddGuild, which the guild's founding posts), whose go button takes the guild's shortcut (JumpInterface 9101, PanelType.Guild,
+-- open from corps level 5 as its Mercenary row says), paying 50 gold.
+INSERT INTO "SubQuest" VALUES (2, 3101);
+INSERT INTO "GameEvent" VALUES (3101, 35, 0, 1);
+INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
+INSERT INTO "Localication" VALUES ('Quest_Name_3101', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild');
