@@ -65,6 +65,19 @@ public class QuestEventTests
         GameHost.Tap(item + "4");
         Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
         Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
+        // The VIP gifts' page sends to the VIP panel (F32), which opens on VIP 1's gift, not yet to be taken; its arrows
+        // page round to VIP 10 and the tokens it needs.
+        GameHost.Tap(item + "2");
+        Assert.True(GameHost.Frames(() => Live("BenefitActivityPanel(Clone)/Contents/VIP/CheckBtn")));
+        GameHost.Tap("BenefitActivityPanel(Clone)/Contents/VIP/CheckBtn");
+        string vip = "VIPPanel(Clone)/VIPGrid/VIPDescItem(Clone)/";
+        Assert.True(GameHost.Frames(() => GameObject.Find(vip + "VIPLevel") != null && Live("VIPPanel(Clone)/LeftArrow")));
+        Assert.Equal("VIP1", GameObject.Find(vip + "VIPLevel").GetComponent<UILabel>().text);
+        Assert.False(GameObject.Find(vip + "GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        GameHost.Tap("VIPPanel(Clone)/LeftArrow");
+        Assert.True(GameHost.Frames(() => GameObject.Find(vip + "VIPLevel") != null && GameObject.Find(vip + "VIPLevel").GetComponent<UILabel>().text == "VIP10"));
+        Assert.Equal("1100", GameObject.Find(vip + "NeeddedGem").GetComponent<UILabel>().text);
+        GameHost.Tap("VIPPanel(Clone)/BackBtn");
         // An activation code, as the panel takes its reply (no screen here sends one): a code the stand-in doesn't know is
         // refused with the message of its error; a known one pays its gold once, and is refused the second time.
         ActivationCode_Request code = new ActivationCode_Request();
@@ -113,8 +126,14 @@ public class QuestEventTests
         Assert.DoesNotContain(Role(server).Activities.list, a => a.templateidx == 170000001);
     }
 
+    /// <summary>The quest panel's cell showing the quest <paramref name="id"/>.</summary>
+    static QuestCellPanelUIScript Quest(int id)
+    {
+        return Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").FirstOrDefault(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_" + id));
+    }
+
     [Fact]
-    public void F28_KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelClaimsItsBonusOnce()
+    public void F28_KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelFromTheDailyQuestClaimsItsBonusOnce()
     {
         Server server = Menu();
         AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
@@ -124,9 +143,12 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
         Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
-        // The panel, from the entry the menu's achievement item calls: the first kind tapped again opens its achievements;
-        // the finished one (achievement 2) is selected and claimed for its bonus, once.
-        Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Achievement_Clicked();
+        // The panel, from the menu: the quest panel's daily "look at the achievements" (F29, event JumpToAppointUI) goes
+        // there; the first kind tapped again opens its achievements; the finished one (achievement 2) is claimed, once.
+        GameHost.Tap(MenuItem + "3/ItemBtn");
+        GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
+        Assert.True(GameHost.Frames(() => Quest(3004) != null && Quest(3004).QuestBtn.activeSelf));
+        UICamera.Click(Quest(3004).QuestBtn);
         string kind = "AchievementPanel(Clone)/AchievementView/Node(Clone)/Item(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(kind) != null));
         GameHost.Tap(kind);
@@ -138,6 +160,11 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => !GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled));
         Assert.Equal(1, Role(server).Achieves.list.Find(a => a.templateidx == 2).isget);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_GET_ACHIEVE));
+        // Back on the quest panel, the visit has achieved the daily, which pays its 30 gold.
+        GameHost.Tap("AchievementPanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("AchievementPanel(Clone)") == null && Quest(3004) != null && Quest(3004).AchieveBtn.activeSelf));
+        UICamera.Click(Quest(3004).AchieveBtn);
+        Assert.True(GameHost.Frames(() => Role(server).Tasks.finishs.Contains(3004)));
     }
 
     [Fact]
@@ -147,13 +174,13 @@ public class QuestEventTests
         // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 3));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 5));
         QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
         Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
 
         UICamera.Click(cell.AchieveBtn);
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
-        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 2));
+        Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 4));
         Assert.Null(Singleton<QuestMG>.Ins.GetQuestData(3002));
         // The server counts it rewarded today: a second claim of it is refused and pays nothing.
         Assert.Contains(3002, Role(server).Tasks.finishs);
