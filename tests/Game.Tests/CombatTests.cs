@@ -144,6 +144,8 @@ public class CombatTests
         Assert.True(GameObject.Find(floor + "Link1/Point3").activeSelf);
         Assert.False(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002].isLocked);
         Assert.True(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000003].isLocked);
+        // F29: the win, counted as the level state ends, has achieved the daily quest on this level (PassAppointedLevel).
+        Assert.Equal(QuestState.Achieve, Singleton<QuestMG>.Ins.GetQuestData(3005)._QuestState);
     }
 
     [Fact]
