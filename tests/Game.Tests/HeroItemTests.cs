@@ -226,8 +226,14 @@ namespace HeroItem
         {
             GameServer.Player player = null;
             Server server = HeroItemHost.EnterMenu((s, p) => { player = p; s.World.AddHero(p, HeroItemHost.Hero2); });
-            // The jump that the level, arena and boss panels' line-up buttons make.
-            PanelJumpMG.Ins.JumpByPanelType(PanelType.RoleQueue, null);
+            // The line-up before a story level: the level select, the level's panel and its enter button.
+            GameHost.Tap("MainScene(Clone)/Scene/Wujinzhita");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/Node1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/Node1");
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelInforPanel(Clone)/BtnLevelEnter") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("LevelInforPanel(Clone)/BtnLevelEnter");
             Assert.True(GameHost.Frames(() => GameObject.Find("EditRoleQueue(Clone)/HasHeroPanel/GridLayer/HeroAvatarsItem(Clone)0/HeroAvatarSlot2") != null));
             GameHost.Frames(() => false, 5);
             Func<int, GameObject> seat = i => GameObject.Find("EditRoleQueue(Clone)/OutFight").transform.FindChild("HeroAvatarSlot" + i).gameObject;
