@@ -14,7 +14,9 @@ INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Tale
 INSERT INTO "Item" VALUES (120606021, 'Item_Name_120606021', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
 INSERT INTO "Localication" VALUES ('Item_Name_120606021', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone');
 -- The second hero's own fragments (Actor 100100002 in c_heroes.sql names 4002): ten hire it (HeroReword 319499002).
-INSERT INTO "Item" VALUES (4002, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100002, 0, '', '', 0, 0, 14);
+INSERT INTO "Item" VALUES (4002, 'Item_Name_4002', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100002, 0, '', '', 0, 0, 14);
+INSERT INTO "Localication" VALUES ('Item_Name_4002', 'Mage Soul', 'Mage Soul', 'Mage Soul', 'Mage Soul', 'Mage Soul');
+INSERT INTO "Localication" VALUES ('Hero_Name_2', 'Mage', 'Mage', 'Mage', 'Mage', 'Mage');
 INSERT INTO "HeroExchange" VALUES (319596502, 4002, 10, 319499002);
 -- The hero shop's "hire this hero?" box (HeroInfoItemLogic.OnEmployBtnClicked): a text box whose first button hires.
 INSERT INTO "Message" VALUES (210000005, 1, 3, '', '', 'OK', 'Cancel', 0, 'Msg_HireHero');

@@ -32,3 +32,14 @@ INSERT INTO "ItemCombine" VALUES (2, 2001, 2002, 3, 0, 0, 0, 0, 10, 1);
 INSERT INTO "Shop" VALUES (6, 2002, 2, 120600001, 5, 1, '', '', '', '', 0);
 INSERT INTO "Localication" VALUES ('prefabs_Combine_05', 'Combine', 'Combine', 'Combine', 'Combine', 'Combine');
 INSERT INTO "Localication" VALUES ('prefabs_Combine_06', 'Combine all', 'Combine all', 'Combine all', 'Combine all', 'Combine all');
+-- The item tip's kind line (ItemStaticInfoScript reads Setting "Itemtongyong" + type + subtype, a Localication key).
+INSERT INTO "Setting" VALUES ('Itemtongyong60', 'Item_Kind_Gem');
+INSERT INTO "Setting" VALUES ('Itemtongyong70', 'Item_Kind_Material');
+INSERT INTO "Setting" VALUES ('Itemtongyong71', 'Item_Kind_Material');
+INSERT INTO "Setting" VALUES ('Itemtongyong72', 'Item_Kind_Soul');
+INSERT INTO "Setting" VALUES ('Itemtongyong73', 'Item_Kind_Potion');
+INSERT INTO "Setting" VALUES ('Itemtongyong78', 'Item_Kind_Potion');
+INSERT INTO "Localication" VALUES ('Item_Kind_Gem', 'Gem', 'Gem', 'Gem', 'Gem', 'Gem');
+INSERT INTO "Localication" VALUES ('Item_Kind_Material', 'Material', 'Material', 'Material', 'Material', 'Material');
+INSERT INTO "Localication" VALUES ('Item_Kind_Soul', 'Soul', 'Soul', 'Soul', 'Soul', 'Soul');
+INSERT INTO "Localication" VALUES ('Item_Kind_Potion', 'Potion', 'Potion', 'Potion', 'Potion', 'Potion');

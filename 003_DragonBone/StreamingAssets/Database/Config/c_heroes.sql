@@ -18,3 +18,10 @@ INSERT INTO "Localication" VALUES ('Item_Name_120604005', 'Experience Potion', '
 INSERT INTO "ActorExp" VALUES (110000009, 9, 100);
 INSERT INTO "ActorExp" VALUES (110000010, 10, 1000);
 INSERT INTO "Message" VALUES (210100119, 1, 1, '', '', 'OK', '', 0, 'Choose a potion first.');
+-- The experience panel's other three potions (HeroExpPanel's Middle, Big and Super slots), 500, 1500 and 5000 experience.
+INSERT INTO "Item" VALUES (120604006, 'Item_Name_120604006', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 2, 0, 0, 1, 0, 0, 500, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 17);
+INSERT INTO "Item" VALUES (120604007, 'Item_Name_120604007', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 3, 0, 0, 1, 0, 0, 1500, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 18);
+INSERT INTO "Item" VALUES (120604008, 'Item_Name_120604008', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 4, 0, 0, 1, 0, 0, 5000, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 19);
+INSERT INTO "Localication" VALUES ('Item_Name_120604006', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion');
+INSERT INTO "Localication" VALUES ('Item_Name_120604007', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion');
+INSERT INTO "Localication" VALUES ('Item_Name_120604008', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion');
