@@ -21,6 +21,8 @@ namespace GameServer
         public ArenaReport_List LadderReports = new ArenaReport_List();
         /// <summary>The expedition (made on first load): the last node passed, the opponents of its fights, the health left.</summary>
         public ExpeditionTowerInfo Expedition;
+        /// <summary>The paid opens of the expedition's last opened chest.</summary>
+        public int ChestPaidOpens;
         /// <summary>The coliseum (made on first load): rank, tries, wins, cooldown; three defence and three attack teams.</summary>
         public ArenaPlayerData Coliseum;
         public KTeamData_list ColiseumDefence = new KTeamData_list();
@@ -579,13 +581,28 @@ namespace GameServer
         /// An expedition node's end, as CP_TOWER_RESULT reports it (its expedition_result): the current node won (a fight)
         /// or opened (a chest, its expedition currency from the Expedition row, in the reply) is passed, and the health left
         /// of both sides is kept. A won fight's reply holds the corps and its living heroes for the win panel; a lost one's
-        /// is empty (the client then reopens the expedition). Null: not the node that is next.
+        /// is empty (the client then reopens the expedition). A chest opened is opened again for tokens (diamond_open).
+        /// Null: not the node that is next, or a paid open short of tokens.
         /// </summary>
         public static Tower_Result_Response ExpeditionResult(World w, Player p, TowerResult_Request req)
         {
             Tower_Expedition_Result r = req.expedition_result;
             if (p.Expedition == null || r == null)
                 return null;
+            Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
+            if (r.diamond_open)
+            {
+                // A paid open of the chest just opened (its panel's): the tokens (ExpeditionInitial, Step more an open
+                // before, up to Peak), its VipChestReward in the expedition's currency.
+                int cost = Math.Min(Config.Int(Config.Setting1("ExpeditionInitial"), "Value") + Config.Int(Config.Setting1("ExpeditionStep"), "Value") * p.ChestPaidOpens,
+                    Config.Int(Config.Setting1("ExpeditionPeak"), "Value"));
+                if (chest == null || r.toweridx != p.Expedition.curr_toweridx || !Take(p, Currency(p, ResourceType.TOKEN), cost))
+                    return null;
+                p.ChestPaidOpens++;
+                Tower_Result_Response paid = new Tower_Result_Response();
+                paid.items.Add(Give(w, p, ExpeditionCoin, Config.Int(chest, "VipChestReward")));
+                return paid;
+            }
             int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
             if (r.toweridx != next)
                 return null;
@@ -599,7 +616,7 @@ namespace GameServer
                 return reply;
             }
             p.Expedition.curr_toweridx = r.toweridx;
-            Dictionary<string, object> chest = Config.Row("Expedition", r.toweridx + 400000);
+            p.ChestPaidOpens = 0;
             if (chest != null)
             {
                 reply.items.Add(Give(w, p, ExpeditionCoin, Config.Int(chest, "ChestReward")));
@@ -1161,18 +1178,11 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>Adds num of a template to the bag (onto an unworn stack of it); gives the stack as it now stands.</summary>
+        /// <summary>Adds num of a template to the bag (World.Give); gives the record as the client adds it to its own
+        /// (AddItemWithSrv): the stack's itemidx with the count added.</summary>
         public static ItemData_Response Give(World w, Player p, int templateidx, int num)
         {
-            foreach (ItemData_Response item in p.Items)
-            {
-                if (item.templateidx == templateidx && item.herotid == 0)
-                {
-                    item.itemnum += num;
-                    return item;
-                }
-            }
-            return w.AddItem(p, templateidx, num, 0);
+            return w.Give(p, templateidx, num);
         }
     }
 }

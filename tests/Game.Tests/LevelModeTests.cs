@@ -175,7 +175,11 @@ public static class LevelModeTests
         [Fact]
         public void TheExpeditionsNodesAreFoughtAndOpenedInTurnItsResetStartsItOverAndItsShopSells()
         {
-            Server server = GameHost.EnterWithRole((s, p) => s.World.AddHero(p, Hero2));
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                s.World.AddHero(p, Hero2);
+                s.World.Give(p, s.World.TokenTid, 10);
+            });
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
@@ -224,17 +228,23 @@ public static class LevelModeTests
                 && GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "2 / 4", 3000));
 
             // The chest opens at a tap: its award of the expedition's currency, which the panel counts, and the road moves on;
-            // the award's confirm shows the chest's panel, and a second tap on the chest opens nothing.
+            // a second tap on the chest opens nothing.
             GameHost.Tap(road + "Node 2");
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "3 / 4"));
             int coins = Config.Int(Config.Row("Expedition", 130419002), "ChestReward");
             Assert.Equal(coins, me.Count(LevelModes.ExpeditionCoin));
             Assert.Equal(coins.ToString(), GameObject.Find("YuanzhengPanel(Clone)/YuanzhengItem").GetComponent<UILabel>().text);
+            // The award's confirm shows the chest's panel, which opens it again for tokens: the cost shown, its VIP reward.
             TapLive("AwardPopBox(Clone)/ConfirmBtn");
+            TapLive("YuanzhengChestPanel(Clone)/GetAwardBtn");
+            Assert.True(GameHost.Frames(() => me.Count(LevelModes.ExpeditionCoin) > coins));
+            coins += Config.Int(Config.Row("Expedition", 130419002), "VipChestReward");
+            Assert.Equal(coins, me.Count(LevelModes.ExpeditionCoin));
+            Assert.Equal(10 - Config.Int(Config.Setting1("ExpeditionInitial"), "Value"), me.Count(server.World.TokenTid));
             TapLive("YuanzhengChestPanel(Clone)/BackBtn");
             GameHost.Tap(road + "Node 2");
             GameHost.Settle(server);
-            Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
+            Assert.Equal(3, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
 
             // The third node is the second opponent's fight, entered as the first; its end, won or lost, comes back to the road.
             GameHost.Tap(road + "Node 3");
