@@ -876,7 +876,7 @@ namespace GameServer
 
         /// <summary>
         /// A buy from a shop's table (ExpeditionShop, JuedouShop): once a row until the shop is refreshed, its price taken
-        /// in its currency; the reply holds the stack it went onto.
+        /// in its currency; the reply holds the item bought as the client adds it.
         /// </summary>
         static KeyValuePair<ushort, object> BuyShopItem(World w, Player p, string table, AShopType type, byte[] body)
         {
