@@ -79,15 +79,19 @@ INSERT INTO "LevelContent" VALUES (130419004, 'Level_Name_Expedition', 'Level_Na
 INSERT INTO "Expedition" VALUES (130419002, '130019002', 'Level', 'Forest', 'Level', 'Forest', 200, 400);
 INSERT INTO "Expedition" VALUES (130419004, '130019004', 'Level', 'Forest', 'Level', 'Forest', 300, 600);
 -- The expedition's currency (ResourceType.YUANZHENG_ITEM = 7) that its chests pay (ChestReward) and its shop takes.
-INSERT INTO "Item" VALUES (120603005, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 7, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Item" VALUES (120603005, 'Item_Name_120603005', '', 'Item', 'Gold', 0, '', 10, 7, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 -- The expedition's reset: its confirm while the day's resets (the VIP row's Expedition) last, its notice when none is left.
+-- The currencies' names, and the expedition panel's count of the day's resets left.
+INSERT INTO "Localication" VALUES ('Item_Name_120603004', 'Holy fire', 'Holy fire', 'Holy fire', 'Holy fire', 'Holy fire');
+INSERT INTO "Localication" VALUES ('Item_Name_120603005', 'Expedition coins', 'Expedition coins', 'Expedition coins', 'Expedition coins', 'Expedition coins');
+INSERT INTO "Localication" VALUES ('prefabs_Expedition_04', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}');
 INSERT INTO "Message" VALUES (210000137, 1, 3, '', '', 'OK', 'Cancel', 0, 'Start the expedition over?');
 INSERT INTO "Message" VALUES (210000138, 1, 4, '', '', 'OK', '', 0, 'No expedition resets left today.');
 -- A mode shop's buy short of its currency (the expedition's, the coliseum's holy fire): its notice.
 INSERT INTO "Message" VALUES (210000081, 1, 4, '', '', 'OK', '', 0, 'Not enough {0}.');
 -- The coliseum's currency (holy fire, ResourceType.COLISEUM_ITEM = 6) and its rank bands (JueDou, 610000001 on: the
 -- last rank of the band; the hourly pay at its first rank, the ranks per unit less, its first rank).
-INSERT INTO "Item" VALUES (120603004, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 6, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Item" VALUES (120603004, 'Item_Name_120603004', '', 'Item', 'Gold', 0, '', 10, 6, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "JueDou" VALUES (610000001, 1, 50, 1, 1);
 INSERT INTO "JueDou" VALUES (610000002, 3, 40, 1, 2);
 INSERT INTO "JueDou" VALUES (610000003, 10, 30, 1, 4);
