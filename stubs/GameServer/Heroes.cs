@@ -359,8 +359,8 @@ namespace GameServer
             s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) =>
             {
                 HeroIdx_Request req = Server.Read<HeroIdx_Request>(body);
-                Player p;
-                if (session.Player == null || !w.Players.TryGetValue(req.uid, out p))
+                Player p = w.RoleOf(req.uid);
+                if (session.Player == null || p == null)
                     return Server.Error(LoginChain.Failed);
                 ItemList_Response worn = new ItemList_Response();
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));

@@ -86,6 +86,13 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find(row) != null));
         Assert.Equal("Aldric", GameObject.Find(row + "/Name").GetComponent<UILabel>().text);
 
+        // His head shows his team: his hero, its level and stats.
+        TapLive(row + "/HeadBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
+            && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
+        Assert.Equal("1", GameObject.Find("TeamInforPanel(Clone)/TeamList/Hero1/LevlePanel/Label").GetComponent<UILabel>().text);
+        TapLive("TeamInforPanel(Clone)/BackBtn");
+
         IPlayDataController data = Singleton<GlobalMG>.Ins.m_PlayDataController;
         int energy = data.GetCurrencyNum(ResourceType.ENERGY);
         TapLive(row + "/SendEnergyBtn");
