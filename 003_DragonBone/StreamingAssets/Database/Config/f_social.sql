@@ -49,3 +49,5 @@ INSERT INTO "SubQuest" VALUES (2, 3101);
 INSERT INTO "GameEvent" VALUES (3101, 35, 0, 1);
 INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
 INSERT INTO "Localication" VALUES ('Quest_Name_3101', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild');
+-- The message of a system not yet open (Mercenary MessageID 210000121: the guild's row, the coliseum's).
+INSERT INTO "Localication" VALUES ('Msg_SystemLocked', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.');
