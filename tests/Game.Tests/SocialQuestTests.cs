@@ -63,6 +63,10 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Oldhand"));
         Assert.Equal("1", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
         Assert.Equal("Corwin", GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text);
+        // An entry shows that role's team, asked for as a team to view (not a fight's).
+        TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
+        Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
+            && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
     }
 
     [Fact]
