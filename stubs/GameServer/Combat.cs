@@ -51,19 +51,19 @@ namespace GameServer
                 t.appraise = Math.Max(t.appraise, req.appraise);
 
                 Tower_Result_Response reply = new Tower_Result_Response();
+                AddCorpsExp(p, Config.Int(level, "KingdomExp"));
                 foreach (int herotid in req.list)
                 {
                     Hero_Response hero = p.Heroes.Find(h => h.herotid == herotid);
                     if (hero == null)
                         continue;
-                    AddExp(hero, Config.Int(level, "Exp"));
+                    AddExp(hero, Config.Int(level, "Exp"), p.Role.mclevel + Config.Int(Config.Setting1("HeroLevel"), "Value"));
                     Tower_Hero_Response won = new Tower_Hero_Response();
                     won.herotid = herotid;
                     won.level = hero.herolv;
                     won.exp = hero.exptub;
                     reply.heros.Add(won);
                 }
-                p.Role.mctub += Config.Int(level, "KingdomExp");
                 reply.mclevel = p.Role.mclevel;
                 reply.mctub = p.Role.mctub;
                 reply.appraise = req.appraise;
@@ -71,10 +71,10 @@ namespace GameServer
                 reply.energynum = energy == null ? 0 : energy.itemnum;
                 Dictionary<string, object> gold = Config.Find("Item", "Type", 10, "SubType", (int)ResourceType.GOLD);
                 if (gold != null && Config.Int(level, "RewardGold") > 0)
-                    reply.items.Add(Give(w, p, Config.Int(gold, "ID"), Config.Int(level, "RewardGold")));
+                    reply.items.Add(w.Give(p, Config.Int(gold, "ID"), Config.Int(level, "RewardGold")));
                 Dictionary<string, object> content = Config.Row("LevelContent", id + 400000);
                 if (content != null && Config.Int(content, "ItemDrop1") != 0)
-                    reply.items.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                    reply.items.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
                 return Server.Reply(reply);
             });
             s.Register(NetProtocol.CP_KILL_ACTION, (body, session) =>
@@ -106,16 +106,31 @@ namespace GameServer
             });
         }
 
-        /// <summary>Experience onto a hero, its level rising by the ActorExp rows (110000000 + level: the experience of a level).</summary>
-        static void AddExp(Hero_Response hero, int exp)
+        /// <summary>Experience onto a hero, its level rising by the ActorExp rows (110000000 + level: the experience of a level)
+        /// up to <paramref name="top"/> (the corps level and the HeroLevel setting), where the rest stays.</summary>
+        static void AddExp(Hero_Response hero, int exp, int top)
         {
             hero.exptub += exp;
             Dictionary<string, object> row;
             while ((row = Config.Row("ActorExp", 110000000 + hero.herolv)) != null && Config.Int(row, "LevelExp") > 0 && hero.exptub >= Config.Int(row, "LevelExp")
-                && Config.Row("ActorExp", 110000000 + hero.herolv + 1) != null)
+                && Config.Row("ActorExp", 110000000 + hero.herolv + 1) != null && hero.herolv < top)
             {
                 hero.exptub -= Config.Int(row, "LevelExp");
                 hero.herolv++;
+            }
+        }
+
+        /// <summary>Experience onto the corps, its level rising by the MercenaryExp rows (by Level: the experience of that level) up
+        /// to the last row's level, where the rest stays.</summary>
+        static void AddCorpsExp(Player p, int exp)
+        {
+            p.Role.mctub += exp;
+            Dictionary<string, object> row;
+            while ((row = Config.Find("MercenaryExp", "Level", p.Role.mclevel)) != null && Config.Int(row, "LevelExp") > 0 && p.Role.mctub >= Config.Int(row, "LevelExp")
+                && Config.Find("MercenaryExp", "Level", p.Role.mclevel + 1) != null)
+            {
+                p.Role.mctub -= Config.Int(row, "LevelExp");
+                p.Role.mclevel++;
             }
         }
 
@@ -140,20 +155,6 @@ namespace GameServer
                 return false;
             item.itemnum -= num;
             return true;
-        }
-
-        /// <summary>Adds num of a template to the bag (onto an unworn stack of it); gives the stack as it now stands.</summary>
-        static ItemData_Response Give(World w, Player p, int templateidx, int num)
-        {
-            foreach (ItemData_Response item in p.Items)
-            {
-                if (item.templateidx == templateidx && item.herotid == 0)
-                {
-                    item.itemnum += num;
-                    return item;
-                }
-            }
-            return w.AddItem(p, templateidx, num, 0);
         }
     }
 }

@@ -112,7 +112,9 @@ public class CombatTests
     [Fact]
     public void C6_AStoryLevelFromTheMenuIsWonByThePlayerAndItsRewardFromTheStandInShowsThenTheMenu()
     {
-        Server server = GameHost.Boot();
+        // A returning role that holds gold already and whose corps is ten experience short of level 2 (MercenaryExp 1: 100).
+        Server server = GameHost.EnterWithRole((s, p) => { s.World.Give(p, s.World.GoldTid, 500); p.Role.mctub = 90; });
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
         EnterStoryLevel(server);
         GameServer.Player player = server.World.Players[GameHost.Login.loginInfo.u_id];
         Assert.Equal(130000001, player.LevelInPlay);
@@ -133,9 +135,17 @@ public class CombatTests
         Assert.Equal(1, player.StoryLevels[130000001].passnum);
         Assert.Equal(0, player.LevelInPlay);
         Assert.Contains(combat.rewardItem, i => i.templateidx == 1001);
-        // The victory panel: the hero's experience counted up and the drop laid out; a tap goes back to the menu.
+        // The level's gold (RewardGold 100) comes as the amount won, which the client adds to the 500 held; the corps'
+        // experience (KingdomExp 10) fills level 1 and raises it to 2.
+        Assert.Equal(100, combat.rewardItem.Find(i => i.templateidx == server.World.GoldTid).itemnum);
+        Assert.Equal(new[] { 2, 0 }, new[] { player.Role.mclevel, player.Role.mctub });
+        // The victory panel: the hero's experience counted up and the drop laid out, then the corps' level-up panel; a tap
+        // on each goes back to the menu, which shows the gold and the new corps level.
         Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)/Items").transform.childCount == combat.rewardItem.Count, 900));
         Assert.Equal("+10", GameObject.Find("LevelVictoryPanelV2(Clone)/Heroes/Hero1/Exp").GetComponent<UILabel>().text);
+        TapLive("MercenaryGroupLvUp(Clone)/ConfirmBtn");
+        Assert.Equal("1", GameObject.Find("MercenaryGroupLvUp(Clone)/Rows/Level/Before").GetComponent<UILabel>().text);
+        Assert.Equal("2", GameObject.Find("MercenaryGroupLvUp(Clone)/Rows/Level/After").GetComponent<UILabel>().text);
         GameHost.Tap("LevelVictoryPanelV2(Clone)");
         // Back at the menu, the level select opens again with the level passed (one star and more) and the next one open.
         const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
@@ -144,6 +154,12 @@ public class CombatTests
         Assert.True(GameObject.Find(floor + "Link1/Point3").activeSelf);
         Assert.False(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002].isLocked);
         Assert.True(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000003].isLocked);
+        // Its back button shows the menu with the new corps level and the gold held.
+        TapLive("LevelPanel(Clone)/BtnBack");
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber") != null
+            && GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text != ""));
+        Assert.Equal("2", GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text);
+        Assert.Equal("600", GameObject.Find("MainScene(Clone)/States/Gold/Label").GetComponent<UILabel>().text);
         // F29: the win, counted as the level state ends, has achieved the daily quest on this level (PassAppointedLevel).
         Assert.Equal(QuestState.Achieve, Singleton<QuestMG>.Ins.GetQuestData(3005)._QuestState);
     }

@@ -27,6 +27,14 @@ INSERT INTO "Message" VALUES (210000121, 1, 1, '', '', 'OK', '', 0, 'Msg_SystemL
 -- the main scene's benefit button marks.
 INSERT INTO "Activity" VALUES (170008001, 8, 1, 1, 'Activity_Title_1', '1200', '1400', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120602001, 50, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Activity" VALUES (170008002, 8, 1, 1, 'Activity_Title_1', '1800', '2000', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120602001, 50, 0, 0, 0, 0, 0, 0);
--- The corps levels that the shipped systems open at (5: guild, 10: coliseum), with the level's experience to the next.
+-- The corps levels up to those that the shipped systems open at (5: guild, 10: coliseum), each with the level's experience
+-- to the next and its gold dig (level 1 in c4_items.sql).
+INSERT INTO "MercenaryExp" VALUES (2, 2, 200, 1000);
+INSERT INTO "MercenaryExp" VALUES (3, 3, 300, 1500);
+INSERT INTO "MercenaryExp" VALUES (4, 4, 400, 2000);
 INSERT INTO "MercenaryExp" VALUES (5, 5, 500, 2500);
+INSERT INTO "MercenaryExp" VALUES (6, 6, 600, 3000);
+INSERT INTO "MercenaryExp" VALUES (7, 7, 700, 3500);
+INSERT INTO "MercenaryExp" VALUES (8, 8, 800, 4000);
+INSERT INTO "MercenaryExp" VALUES (9, 9, 900, 4500);
 INSERT INTO "MercenaryExp" VALUES (10, 10, 1000, 5000);

@@ -15,3 +15,7 @@ INSERT INTO "Message" VALUES (2101, 1, 4, '', '', 'OK', '', 0, 'That code is not
 INSERT INTO "Message" VALUES (2102, 1, 4, '', '', 'OK', '', 0, 'That code was used already.');
 INSERT INTO "Message" VALUES (210100109, 1, 4, '', '', 'OK', '', 0, 'That line has a word that may not be sent.');
 INSERT INTO "Message" VALUES (210100073, 1, 4, '', '', 'OK', '', 0, 'Join a guild to talk on its tab.');
+-- A skill button tapped while its skill cannot be cast (its hero dead, the skill cooling down, no target for it), and a
+-- hero at the level cap (the corps level and the HeroLevel setting) whose level's experience is full after a level.
+INSERT INTO "Message" VALUES (210100046, 2, 0, '', '', '', '', 0, 'That skill cannot be used now.');
+INSERT INTO "Message" VALUES (210100089, 2, 0, '', '', '', '', 0, 'The hero is at its level cap: raise the corps level first.');
