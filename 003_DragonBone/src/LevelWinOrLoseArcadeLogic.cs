@@ -38,6 +38,10 @@ public class LevelWinOrLoseArcadeLogic:LevelWinOrLoseLogic
 
 			StartCoroutine(StartResultCalc(false));
 			break;
+
+			// The arcade's result is its own (Leave_Level above), not the story level's.
+			case CombatEvent.Level_Last_Monster_Die:
+			break;
 		default:
 			base.OnRecvEvent (eventName, targetid, data, onfinish);
 			break;
