@@ -162,7 +162,7 @@ public class ArcadeResultCalculatePanelLogic : MonoBehaviour
             GameObject prefabItem = DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/LevelUIs/LevelVictory/LevelItemSlot", typeof(GameObject)) as GameObject;
             GameObject go = NGUITools.AddChild(RweardItemsRoot, prefabItem);
             AwardItemSlot sc = go.GetComponent<AwardItemSlot>();
-            sc.SetItemByConfig(itemData.itemidx, true, new Vector3(), itemData.itemnum);
+            sc.SetItemByConfig(itemData.templateidx, true, new Vector3(), itemData.itemnum);
             UIGrid g = RweardItemsRoot.GetComponent<UIGrid>();
             g.Reposition();
         }

@@ -2,6 +2,10 @@
 -- (500000002), each with its one sub-prayer (QidaoAll, matched by SubType) naming its draw.
 INSERT INTO "Qidao" VALUES (500000001, 'Qidao_Name_1', 'Item', 'Qidao1', 1, '', 0, 600, 120601001, 10, 0, 0, 0, 0, 'Qidao_Desc_1', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 0, 0, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, '', '', '', '', '', '', '', '', '', '');
 INSERT INTO "Qidao" VALUES (500000002, 'Qidao_Name_2', 'Item', 'Qidao2', 2, '', 0, 0, 120601001, 100, 0, 0, 0, 0, 'Qidao_Desc_2', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 5, 0, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, '', '', '', '', '', '', '', '', '', '');
+-- Their ten-fold draws, the cell's multiple button (PrayerCellUIScript: 500000005 of the first, 500000003 of the second): the same
+-- sub-prayer at ten times the price, no free draw, listed as no cell of their own (UlockVip above every VIP level).
+INSERT INTO "Qidao" VALUES (500000005, 'Qidao_Name_1', 'Item', 'Qidao1', 1, '', 99, 0, 120601001, 100, 0, 0, 0, 0, 'Qidao_Desc_1', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 0, 0, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, '', '', '', '', '', '', '', '', '', '');
+INSERT INTO "Qidao" VALUES (500000003, 'Qidao_Name_2', 'Item', 'Qidao2', 2, '', 99, 0, 120601001, 1000, 0, 0, 0, 0, 'Qidao_Desc_2', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 0, 0, 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000, 1000, '', '', '', '', '', '', '', '', '', '');
 INSERT INTO "QidaoAll" VALUES (501000001, 1, 2001, 0, 0, 502000001, 502000001, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "QidaoAll" VALUES (501000002, 2, 3001, 0, 0, 502000002, 502000002, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- Their draws (ItemDrop, rates in a hundred): three ore and a card of the start hero (6001, HeroReword 319499001); three rubies.
