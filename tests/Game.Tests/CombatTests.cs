@@ -160,6 +160,16 @@ public class CombatTests
             && GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text != ""));
         Assert.Equal("2", GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text);
         Assert.Equal("600", GameObject.Find("MainScene(Clone)/States/Gold/Label").GetComponent<UILabel>().text);
+        // Corps level 2 has started the main guide (MainGuide 1): on the menu its step shows its message and its mask around
+        // the level select's building, whose tap ends it; the role keeps the next guide (2, waiting for a later corps level).
+        Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null));
+        Assert.Equal(Localization.instance.Get("Guide_1"), GameObject.Find("TutoMsgPanel(Clone)/Text").GetComponent<UILabel>().text);
+        Assert.NotNull(GameObject.Find("BlockInputWithPierce(Clone)"));
+        TapLive("MainScene(Clone)/Scene/Wujinzhita");
+        Assert.True(GameHost.Frames(() => player.Role.newbies == 2 && GameObject.Find("TutoMsgPanel(Clone)") == null));
+        Assert.Null(GameObject.Find("BlockInputWithPierce(Clone)"));
+        Assert.Equal(2, Singleton<DataCenter>.Ins.m_GuideData._GuideID);
+        Assert.Empty(Singleton<DataCenter>.Ins.m_GuideData._SubGuides);
         // F29: the win, counted as the level state ends, has achieved the daily quest on this level (PassAppointedLevel).
         Assert.Equal(QuestState.Achieve, Singleton<QuestMG>.Ins.GetQuestData(3005)._QuestState);
     }

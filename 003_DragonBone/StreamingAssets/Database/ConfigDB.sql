@@ -70,7 +70,7 @@ CREATE TABLE "ButtonGuide" ("ID" INTEGER, "NeedMask" INTEGER, "PierceRectX" INTE
 CREATE TABLE "Cdkey" ("ID" INTEGER, "PackageType" INTEGER, "Repeat" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER, "Prize5" INTEGER, "Quantity5" INTEGER);
 
 CREATE TABLE "ClickGuide" ("ID" INTEGER, "ClickIndex" TEXT, "NeedMask" INTEGER, "LockDrag" INTEGER, "NeedEffect" INTEGER, "EffectCenterX" INTEGER, "EffectCenterY" INTEGER, "NeedArrow" INTEGER, "ArrowDir" INTEGER, "ArrowPosX" INTEGER, "ArrowPosY" INTEGER, "NeedMoveScene" INTEGER, "ScenePosX" INTEGER);
-INSERT INTO "ClickGuide" VALUES (1, '1', 1, 0, 0, 0, 0, 1, 1, 0, 0, 0, 0);
+INSERT INTO "ClickGuide" VALUES (1, 'MainScene(Clone)/Scene/Wujinzhita', 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0);
 
 CREATE TABLE "Concord" ("ID" INTEGER, "HeroID" INTEGER, "InputBox1" TEXT, "InputBox2" TEXT, "InputBox3" TEXT);
 
@@ -148,6 +148,7 @@ INSERT INTO "FriendPraise" VALUES (1, 1, '0', '1');
 
 CREATE TABLE "GameEvent" ("ID" INTEGER, "EventMode" INTEGER, "AdditionalID" INTEGER, "ConditionData" INTEGER);
 INSERT INTO "GameEvent" VALUES (1, 1, 0, 2);
+INSERT INTO "GameEvent" VALUES (2, 1, 0, 11);
 
 CREATE TABLE "Gem" ("ID" INTEGER, "GemID1" INTEGER, "GemID2" INTEGER, "GemID3" INTEGER, "CombineOutID" INTEGER, "CombineRate" INTEGER, "CombineGold" INTEGER);
 INSERT INTO "Gem" VALUES (1, 3001, 0, 0, 3003, 100, 10);
@@ -249,7 +250,7 @@ INSERT INTO "Localication" VALUES ('Shuxing_1', 'Attack', 'Attack', 'Attack', 'A
 INSERT INTO "Localication" VALUES ('Shuxing_2', 'Defense', 'Defense', 'Defense', 'Defense', 'Defense');
 INSERT INTO "Localication" VALUES ('Msg_NetError', 'Network error.', 'Network error.', 'Network error.', 'Network error.', 'Network error.');
 INSERT INTO "Localication" VALUES ('Msg_NoGold', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.');
-INSERT INTO "Localication" VALUES ('Guide_1', 'Tap to attack.', 'Tap to attack.', 'Tap to attack.', 'Tap to attack.', 'Tap to attack.');
+INSERT INTO "Localication" VALUES ('Guide_1', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.');
 INSERT INTO "Localication" VALUES ('Quest_Name_1', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road');
 INSERT INTO "Localication" VALUES ('Mail_Title_1', 'Welcome', 'Welcome', 'Welcome', 'Welcome', 'Welcome');
 INSERT INTO "Localication" VALUES ('Mail_Text_1', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.');
@@ -272,7 +273,8 @@ INSERT INTO "Mail" VALUES (1, 1, 'Mail_Text_1', 9001, 0);
 CREATE TABLE "Main" ("ID" INTEGER, "UpgradeID" TEXT, "DescribeID" INTEGER, "TriggerID" INTEGER, "TargetID" INTEGER, "AffectID" INTEGER, "LastID" INTEGER, "PreID" INTEGER, "FlyID" INTEGER, "HitID" INTEGER, "TriggerMoreID" INTEGER);
 
 CREATE TABLE "MainGuide" ("ID" INTEGER, "Type" INTEGER, "ActivaLevel" INTEGER, "DethLevel" INTEGER, "NextMainGuide" INTEGER, "StartSubGuide" INTEGER, "EndSubGuide" INTEGER);
-INSERT INTO "MainGuide" VALUES (1, 1, 1, 99, 0, 1, 1);
+INSERT INTO "MainGuide" VALUES (1, 1, 1, 0, 2, 1, 1);
+INSERT INTO "MainGuide" VALUES (2, 1, 2, 0, 0, 0, 0);
 
 CREATE TABLE "MemberPermission" ("ID" INTEGER, "MemberApproval" INTEGER, "MemberExpel" INTEGER, "MemberPromote" INTEGER, "MemberDemotion" INTEGER, "QuitGuild" INTEGER, "DismissGuild" INTEGER, "EditNotice" INTEGER, "UpgradeGuild" INTEGER, "UpgradeEvent" INTEGER, "TransferPower" INTEGER);
 INSERT INTO "MemberPermission" VALUES (1, 1, 1, 1, 1, 0, 1, 1, 1, 1, 1);
@@ -601,7 +603,7 @@ CREATE TABLE "SpecialSkill" ("ID" INTEGER, "SkillType" INTEGER, "SkillParam1" IN
 CREATE TABLE "StoryEffect" ("ID" INTEGER, "Name" TEXT, "EffectName" TEXT);
 
 CREATE TABLE "SubGuide" ("ID" INTEGER, "ActiveUI" INTEGER, "NextSubGuide" TEXT, "EndControlType" INTEGER, "EndEventID" INTEGER, "DialogueID" INTEGER, "MessageBoxID" INTEGER, "ClickGuideID" INTEGER, "SkipBox" INTEGER);
-INSERT INTO "SubGuide" VALUES (1, 1, '0', 1, 0, 0, 1, 1, 0);
+INSERT INTO "SubGuide" VALUES (1, 33, '0', 3, 0, 0, 1, 1, 0);
 
 CREATE TABLE "SubQuest" ("ID" INTEGER, "FirstQuestID" INTEGER);
 INSERT INTO "SubQuest" VALUES (1, 1);
