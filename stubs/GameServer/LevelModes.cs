@@ -104,7 +104,7 @@ namespace GameServer
                     return Server.Error(Refused);
                 claimed.Add(req.starnum);
                 ItemList_Response items = new ItemList_Response();
-                items.list.Add(Give(w, p, Config.Int(reward, "LevelStarReward" + req.starnum), Config.Int(reward, "RewardNum" + req.starnum)));
+                items.list.Add(w.Give(p, Config.Int(reward, "LevelStarReward" + req.starnum), Config.Int(reward, "RewardNum" + req.starnum)));
                 return Server.Reply(items);
             });
             // A level's tries back to none, for its reset cost in tokens.
@@ -148,9 +148,9 @@ namespace GameServer
                 reply.energynum = energy == null ? 0 : energy.itemnum;
                 Dictionary<string, object> content = Config.Row("LevelContent", req.toweridx + 400000);
                 if (content != null && Config.Int(content, "ItemDrop1") != 0)
-                    reply.items.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                    reply.items.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
                 if (Config.Int(level, "RewardGold") > 0)
-                    reply.items.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                    reply.items.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
                 return Server.Reply(reply);
             });
             s.Register(NetProtocol.CP_RESET_MOPUPTIME, (body, session) =>
@@ -424,7 +424,7 @@ namespace GameServer
                 }
                 string prefix = won ? "WinReward" : "LoseReward";
                 if (Config.Int(row, prefix + "ID1") > 0)
-                    Give(w, p, Config.Int(row, prefix + "ID1"), Config.Int(row, prefix + "Num1"));
+                    w.Give(p, Config.Int(row, prefix + "ID1"), Config.Int(row, prefix + "Num1"));
                 ArenaReport_Data report = new ArenaReport_Data();
                 report.chgeid = target.Uid;
                 report.chgename = target.Role.rolename;
@@ -525,10 +525,10 @@ namespace GameServer
                 ItemList_Response items = new ItemList_Response();
                 Dictionary<string, object> level = Config.Row("level", req.templateidx);
                 if (Config.Int(level, "RewardGold") > 0)
-                    items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                    items.list.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
                 Dictionary<string, object> content = Config.Row("LevelContent", req.templateidx + 400000);
                 if (Config.Int(content, "ItemDrop1") != 0)
-                    items.list.Add(Give(w, p, Config.Int(content, "ItemDrop1"), 1));
+                    items.list.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
                 p.Arcade.score += Config.Int(Config.Setting1("DungeonScoreBase"), "Value");
                 p.Arcade.highestidx = Math.Max(p.Arcade.highestidx, req.templateidx);
                 if (Config.Row("level", req.templateidx + 1) != null)
@@ -602,7 +602,7 @@ namespace GameServer
                     return null;
                 p.ChestPaidOpens++;
                 Tower_Result_Response paid = new Tower_Result_Response();
-                paid.items.Add(Give(w, p, ExpeditionCoin, Config.Int(chest, "VipChestReward")));
+                paid.items.Add(w.Give(p, ExpeditionCoin, Config.Int(chest, "VipChestReward")));
                 return paid;
             }
             int next = p.Expedition.curr_toweridx == 0 ? ExpeditionFirst : p.Expedition.curr_toweridx + 1;
@@ -621,7 +621,7 @@ namespace GameServer
             p.ChestPaidOpens = 0;
             if (chest != null)
             {
-                reply.items.Add(Give(w, p, ExpeditionCoin, Config.Int(chest, "ChestReward")));
+                reply.items.Add(w.Give(p, ExpeditionCoin, Config.Int(chest, "ChestReward")));
                 return reply;
             }
             reply.mclevel = p.Role.mclevel;
@@ -829,7 +829,7 @@ namespace GameServer
                         if (me.rank <= Config.Int(Config.Row("JueDou", id), "Ranking"))
                             band = Config.Row("JueDou", id);
                     }
-                    items.list.Add(Give(w, p, HolyFire, Config.Int(band, "Coefficient1")));
+                    items.list.Add(w.Give(p, HolyFire, Config.Int(band, "Coefficient1")));
                 }
                 ArenaReport_Data report = new ArenaReport_Data();
                 report.chgeid = target.Uid;
@@ -885,11 +885,11 @@ namespace GameServer
             int id = Server.Read<TemplateIdx_Request>(body).templateidx;
             Dictionary<string, object> row = Config.Row(table, id);
             if (p == null || p.Role == null || row == null || ModeShops(p).list.Exists(i => i.shoptid == id && i.type == type)
-                || !Take(p, p.Items.Find(i => i.templateidx == Config.Int(row, "CurrencyType") && i.herotid == 0), Config.Int(row, "Price")))
+                || !Take(p, p.Stack(Config.Int(row, "CurrencyType")), Config.Int(row, "Price")))
                 return Server.Error(Refused);
             p.ModeShops.list.Add(new AshopItem { shoptid = id, type = type });
             ItemList_Response items = new ItemList_Response();
-            items.list.Add(Give(w, p, Config.Int(row, "ItemID"), Config.Int(row, "ItemNum")));
+            items.list.Add(w.Give(p, Config.Int(row, "ItemID"), Config.Int(row, "ItemNum")));
             return Server.Reply(items);
         }
 
@@ -899,7 +899,7 @@ namespace GameServer
         {
             int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes,
                 Config.Int(Config.Setting1(setting + "Peak"), "Value"));
-            if (p == null || p.Role == null || !Take(p, p.Items.Find(i => i.templateidx == currency && i.herotid == 0), cost))
+            if (p == null || p.Role == null || !Take(p, p.Stack(currency), cost))
                 return Server.Error(Refused);
             ModeShops(p).list.RemoveAll(i => i.type == type);
             return Server.Reply(p.ModeShops);
@@ -1021,7 +1021,7 @@ namespace GameServer
                 w.BossDamage.TryGetValue(p.Uid, out done);
                 w.BossDamage[p.Uid] = done + damage;
                 ItemList_Response items = new ItemList_Response();
-                items.list.Add(Give(w, p, CurrencyTid(ResourceType.GOLD), Config.Int(Config.Row("level", BossLevel), "RewardGold")));
+                items.list.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(Config.Row("level", BossLevel), "RewardGold")));
                 return Server.Reply(items);
             });
         }
@@ -1178,13 +1178,6 @@ namespace GameServer
                 return false;
             item.itemnum -= num;
             return true;
-        }
-
-        /// <summary>Adds num of a template to the bag (World.Give); gives the record as the client adds it to its own
-        /// (AddItemWithSrv): the stack's itemidx with the count added.</summary>
-        public static ItemData_Response Give(World w, Player p, int templateidx, int num)
-        {
-            return w.Give(p, templateidx, num);
         }
     }
 }
