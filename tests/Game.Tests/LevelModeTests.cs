@@ -38,7 +38,7 @@ public static class LevelModeTests
 
     /// <summary>Runs a fight against another role's heroes, tapping the first hero's skill whenever it is ready, until one of
     /// the result panels shows; the expedition's result.</summary>
-    static COMBATRESULT Fight(params string[] panels)
+    internal static COMBATRESULT Fight(params string[] panels)
     {
         const string skill = "RoleControllerUIRoot(Clone)/LeftNode/RoleControllerNode1/SkillNode/SkillBtnRoot/Slot1/SkillBtn";
         Assert.True(GameHost.Frames(() =>

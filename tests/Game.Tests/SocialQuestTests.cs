@@ -116,6 +116,8 @@ public class SocialQuestTests
             && GameObject.Find(start).GetComponent<BoxCollider>().enabled));
         Assert.Equal("Aldric", GameObject.Find("EditYuanzhengRoleQueue(Clone)/Enemy/Name").GetComponent<UILabel>().text);
         GameHost.Tap(start);
+        // The player's hero fights with its skill, as a player taps it.
+        LevelModeTests.Fight("ChallengeWinPanel(Clone)", "ChallengeLosePanel(Clone)");
         Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeWinPanel(Clone)/Decoration/RewardItem") != null
             && GameObject.Find("ChallengeWinPanel(Clone)/Decoration/RewardItem").transform.childCount == 1, 9000));
         Assert.Equal(1, GameHost.Sent<FriendPvPResult_Request>(server, NetProtocol.CP_FRIEND_PVP_RESULT).result);
