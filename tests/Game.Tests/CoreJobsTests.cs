@@ -286,18 +286,19 @@ public class CoreProfileTests
         Assert.Equal(9101, DataCenter.Ins.m_NextOpendSystemData.ID);
 
         // As the level's victory screen reports the server's new corps level, experience and energy.
-        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 5, 30, 80);
+        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 2, 30, 80);
         Assert.True(GameHost.Frames(() => Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Guild), 10));
-        Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
+        Assert.True(Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.Coliseum));
+        Assert.Equal(2, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(30, DataCenter.Ins.m_PlayerData._CorpsExp);
-        // The next to open is the coliseum, at level 10.
-        Assert.Equal(9102, DataCenter.Ins.m_NextOpendSystemData.ID);
+        // No system is left to open.
+        Assert.Null(DataCenter.Ins.m_NextOpendSystemData);
         Singleton<PanelJumpMG>.Ins.JumpByConfigID(9101);
         Assert.NotNull(GameObject.Find("GuildRankingPanel(Clone)"));
 
         // A report of a lower level keeps the level.
-        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 3, 10, 80);
-        Assert.Equal(5, DataCenter.Ins.m_PlayerData._CorpsLevel);
+        NotificationMG.Ins.Broadcast<int, int, int>(AllEvent.Mercenary_Group_Lv_Up, 1, 10, 80);
+        Assert.Equal(2, DataCenter.Ins.m_PlayerData._CorpsLevel);
         Assert.Equal(10, DataCenter.Ins.m_PlayerData._CorpsExp);
     }
 }
@@ -319,7 +320,7 @@ public class CoreMainSceneTests
         // The energy as the stand-in's answer to the view's energy request gives it.
         Assert.True(GameHost.Frames(() => label("States/Energy/EnergyBarLaber").StartsWith("60/")));
 
-        // The coliseum opens at corps level 10: its button shows the system's message and opens nothing.
+        // The coliseum opens at corps level 2: its button shows the system's message and opens nothing.
         List<int> shown = CoreJobs.ListenAlerts();
         GameHost.Tap("MainScene(Clone)/Scene/Coliseum");
         Assert.True(GameHost.Frames(() => shown.Contains(210000121), 30));

@@ -434,12 +434,11 @@ public static class LevelModeTests
         [Fact]
         public void TheColiseumShowsTheRoleAndItsDefenceAndThreeOpponentsToChallenge()
         {
-            // The coliseum opens at corps level 10 (its Mercenary row), which the stand-in's corps never reaches by play:
-            // the role is given it on the stand-in.
+            // The coliseum opens at corps level 2 (its Mercenary row): the role is given it on the stand-in.
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 s.World.AddHero(p, Hero2);
-                p.Role.mclevel = 10;
+                p.Role.mclevel = 2;
             });
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             List<int> alerts = CoreJobs.ListenAlerts();

@@ -244,7 +244,7 @@ public class SocialQuestTests
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
-            p.Role.mclevel = 5;
+            p.Role.mclevel = 2;
             p.Role.viplevel = 1;
             s.World.Give(p, s.World.GoldTid, 10000);
             s.World.Give(p, s.World.TokenTid, 100);

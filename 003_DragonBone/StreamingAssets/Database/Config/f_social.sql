@@ -44,7 +44,7 @@ INSERT INTO "level" VALUES (130021001, 'Level_Name_Friend', 'Battle', 21, 1, 1, 
 INSERT INTO "Localication" VALUES ('Level_Name_Friend', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight');
 -- F23: the guild's entry from the quest panel: a side quest (its own chain, SubQuest 2) to found or join a guild (event type 35,
 -- CreateOrAddGuild, which the guild's founding posts), whose go button takes the guild's shortcut (JumpInterface 9101, PanelType.Guild,
--- open from corps level 5 as its Mercenary row says), paying 50 gold.
+-- open from corps level 2 as its Mercenary row says), paying 50 gold.
 INSERT INTO "SubQuest" VALUES (2, 3101);
 INSERT INTO "GameEvent" VALUES (3101, 35, 0, 1);
 INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
