@@ -364,15 +364,22 @@ namespace GameServer
                 reply.count = p.Ladder.count;
                 return Server.Reply(reply);
             });
-            // The opponent to fight: the role ranked next above (below, for the first), while tries are left and the cooldown is over.
+            // The opponent to fight: the role ranked next above (below, for the first) but the one fought last, while tries are left.
+            // Inside the cooldown the line-up's start has asked to pay for it (EditRoleQueue.cancelCDAndFight): its ChallengeClearCD
+            // tokens clear it.
             s.Register(NetProtocol.CP_LOAD_ARENALIST, (body, session) =>
             {
                 Player p = session.Player;
-                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value"))
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || (Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value")
+                    && !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("ChallengeClearCD"), "Value"))))
                     return Server.Error(Refused);
+                p.Ladder.cdtime = 0;
+                int last = p.LadderReports.list.Count > 0 ? p.LadderReports.list[0].chgeid : 0;
                 Player above = null, below = null;
-                foreach (Player o in Opponents(w, p, 1))
+                foreach (Player o in Opponents(w, p, 2))
                 {
+                    if (o.Uid == last)
+                        continue;
                     int r = Ladder(w, o).rank;
                     if (r < p.Ladder.rank && (above == null || r > above.Ladder.rank))
                         above = o;

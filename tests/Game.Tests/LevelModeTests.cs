@@ -377,9 +377,10 @@ public static class LevelModeTests
     public class ChallengeTests
     {
         [Fact]
-        public void TheLadderShowsTheRolesRankTriesAndGroupAndItsFightAsksForTheLadderTeam()
+        public void TheLadderShowsTheRolesRankTriesAndGroupItsFightAsksForTheLadderTeamAndAFightInTheCooldownPaysTokens()
         {
-            Server server = GameHost.Boot();
+            Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, s.World.TokenTid, 10));
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             // The main menu's Jinjichang opens it: the role's rank and tries, the group's roles by rank.
             TapLive("MainScene(Clone)/Scene/Jinjichang");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
@@ -416,15 +417,57 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1 && me.Ladder.total == 1, 9000));
             bool won = GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).result == 1;
             Assert.Equal(won ? 10 : -10, me.Ladder.score);
+            Assert.True(GameHost.Frames(() => GameObject.Find(won ? "ChallengeWinPanel(Clone)" : "ChallengeLosePanel(Clone)/BackBtn") != null, 600));
+            Assert.Equal(won ? 10 : -10, Singleton<DataCenter>.Ins.m_CombatData.ChallangScore);
+            BackToLadder(me, won);
+
+            // A second challenge, inside the cooldown (ChallengeCD): the line-up's start asks to pay for it, and its confirm pays
+            // the ChallengeClearCD tokens (the role's 10), which the stand-in takes as it gives the opponent: the role ranked next
+            // above, but the one just fought. Its result comes back to the ladder too.
+            int first = GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER).targetuid;
+            List<int> alerts = CoreJobs.ListenAlerts();
+            StartInCooldown();
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000141)));
+            GameHost.Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_ENTER) == 2 && GameHost.InState(GameState.LEVEL_STATE), 3000));
+            Assert.NotEqual(first, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ARENA_ENTER).targetuid);
+            Assert.Equal(0, me.Count(server.World.TokenTid));
+            Assert.Equal(3, me.Ladder.count);
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 2 && me.Ladder.total == 2, 9000));
+            BackToLadder(me, GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).result == 1);
+
+            // A third, in the cooldown again with no token left: the confirm offers tokens (the client's own check), and the
+            // stand-in refuses the opponent, so no try is taken.
+            alerts.Clear();
+            StartInCooldown();
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000141)));
+            GameHost.Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
+            Assert.True(GameHost.Frames(() => alerts.Contains(210000020)));
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_ARENALIST) == 3));
+            GameHost.Settle(server);
+            Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_ARENA_ENTER));
+            Assert.Equal(3, me.Ladder.count);
+        }
+
+        /// <summary>A ladder fight's result panel (the win panel's tap, the lose panel's back) back to the ladder with the new score.</summary>
+        static void BackToLadder(GameServer.Player me, bool won)
+        {
             string result = won ? "ChallengeWinPanel(Clone)" : "ChallengeLosePanel(Clone)/BackBtn";
             Assert.True(GameHost.Frames(() => GameObject.Find(result) != null, 600));
-            Assert.Equal(won ? 10 : -10, Singleton<DataCenter>.Ins.m_CombatData.ChallangScore);
             if (won)
                 GameHost.Tap(result);
             else
                 TapLive(result);
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Score") != null
                 && GameObject.Find("ChallengePanel(Clone)/Info/Score").GetComponent<UILabel>().text == me.Ladder.score.ToString(), 1200));
+        }
+
+        /// <summary>The ladder's challenge, and the line-up's start once it shows the cooldown.</summary>
+        static void StartInCooldown()
+        {
+            TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            Assert.True(GameHost.Frames(() => GameObject.Find("EditRoleQueue(Clone)/CdLabel") != null));
+            TapLive("EditRoleQueue(Clone)/StartBtn");
         }
     }
 

@@ -112,16 +112,19 @@ INSERT INTO "LevelContent" VALUES (130416001, 'Level_Name_WorldBoss', 'Level_Nam
 INSERT INTO "ActorCommon" VALUES (100200101, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 2, 0, 1, '', 1, 0, 0, '', '1', 0, '', '', '', 0);
 INSERT INTO "Actor" VALUES (100200101, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 -- The messages of the world boss's and the ladder's checks: no fight left today, no ranking yet, the price of one
--- more challenge.
+-- more challenge, a start inside the cooldown (its confirm pays the ChallengeClearCD setting's tokens).
 INSERT INTO "Message" VALUES (210000122, 1, 4, '', '', 'OK', '', 0, 'No world boss fights are left today.');
 INSERT INTO "Message" VALUES (210300021, 1, 4, '', '', 'OK', '', 0, 'No one has fought the boss today.');
 INSERT INTO "Message" VALUES (210000075, 1, 3, '', '', 'OK', 'Cancel', 0, 'Buy one more challenge for {0} tokens?');
+INSERT INTO "Message" VALUES (210000141, 1, 3, '', '', 'OK', 'Cancel', 0, 'The next challenge is cooling down. Pay tokens to fight now?');
 -- The maze's: an entry inside its cooldown.
 INSERT INTO "Message" VALUES (210100084, 2, 0, '', '', '', '', 0, 'The maze opens again in a minute.');
--- The result panels' lines that hold a value: the world boss's damage, the trial ground's score, the ladder's opponent.
+-- The result panels' lines that hold a value: the world boss's damage, the trial ground's score, the ladder's opponent;
+-- the ladder's cooldown left.
 INSERT INTO "Localication" VALUES ('TheWorldBOSS_text_006', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}');
 INSERT INTO "Localication" VALUES ('Dungeon_Text_001', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}');
 INSERT INTO "Localication" VALUES ('ArenaText_009', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}');
+INSERT INTO "Localication" VALUES ('ArenaText_015', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}');
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
