@@ -125,6 +125,10 @@ INSERT INTO "Localication" VALUES ('TheWorldBOSS_text_006', 'Damage: {0}', 'Dama
 INSERT INTO "Localication" VALUES ('Dungeon_Text_001', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}');
 INSERT INTO "Localication" VALUES ('ArenaText_009', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}');
 INSERT INTO "Localication" VALUES ('ArenaText_015', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}', 'Next challenge in {0}');
+-- The ladder's list (a role's score after this text) and its reports of the role's own challenges (the opponent, the new rank).
+INSERT INTO "Localication" VALUES ('ArenaText_014', 'Score: ', 'Score: ', 'Score: ', 'Score: ', 'Score: ');
+INSERT INTO "Localication" VALUES ('JingJiZhanBao_001', 'You beat {0}. Rank: {1}', 'You beat {0}. Rank: {1}', 'You beat {0}. Rank: {1}', 'You beat {0}. Rank: {1}', 'You beat {0}. Rank: {1}');
+INSERT INTO "Localication" VALUES ('JingJiZhanBao_002', 'You lost to {0}. Rank: {1}', 'You lost to {0}. Rank: {1}', 'You lost to {0}. Rank: {1}', 'You lost to {0}. Rank: {1}', 'You lost to {0}. Rank: {1}');
 -- The coliseum's line-up editors' messages: a team keeps one hero.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
