@@ -32,7 +32,7 @@ namespace GameServer
         public int BillboardSeen;
         /// <summary>
         /// The level board's value: the top level passed, 130399999 + it being its LevelContent id (0: none, unranked).
-        /// The stand-in's own roles have one; the level modes can set a player's.
+        /// The stand-in's own roles have one; a player's comes from its story levels passed.
         /// </summary>
         public int TopLevelNum;
     }
@@ -375,7 +375,14 @@ namespace GameServer
                 case 3:
                     return p.Role.ftcapacity;
                 case 4:
-                    return p.TopLevelNum;
+                    // A player's: its top normal story level passed (1300NNNNN), as its LevelContent id (level + 400000).
+                    int top = p.TopLevelNum;
+                    foreach (Tower_Response t in p.StoryLevels.Values)
+                    {
+                        if (t.toweridx < 130001000 && (t.appraise > 0 || t.total > 0))
+                            top = Math.Max(top, t.toweridx + 400000 - 130399999);
+                    }
+                    return top;
             }
             return 0;
         }

@@ -50,14 +50,18 @@ public class SocialQuestTests
     [Fact]
     public void F26_RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
-        Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, s.World.GoldTid, 6000));
+        Server server = GameHost.EnterWithRole((s, p) =>
+        {
+            s.World.Give(p, s.World.GoldTid, 6000);
+            LevelModes.Tower(p, 130000002).appraise = 3;
+        });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         TapMenuItem(5);
-        // The level board: the stand-in's three roles, best first; the player has passed no level and is not on it.
-        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/Third/Name") != null
-            && GameObject.Find("RankingPanel(Clone)/Third/Name").GetComponent<UILabel>().text == "Corwin"));
-        Assert.Equal("Aldric", GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text);
-        Assert.Equal("Ranking_string005", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
+        // The level board: the stand-in's three roles and the player, who has passed 1-2 as Brina has, best first.
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text == "Corwin"
+            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        Assert.Contains(GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text, new[] { "2", "3" });
 
         TapLive("RankingPanel(Clone)/Types/GoldRank");
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Oldhand"));
