@@ -11,8 +11,6 @@ namespace GameServer
     {
         /// <summary>The level entered and not yet reported (0: none).</summary>
         public int LevelInPlay;
-        /// <summary>The monsters killed, by monster id, as the kill reports count them.</summary>
-        public Dictionary<int, int> Kills = new Dictionary<int, int>();
         /// <summary>The orders of the last level played, as the anti-cheat report gives them.</summary>
         public List<TowerOrder> LastOrders = new List<TowerOrder>();
     }
@@ -81,12 +79,9 @@ namespace GameServer
             {
                 if (session.Player == null)
                     return Server.Error(Refused);
+                // The monsters killed, counted where the achievements' counters are loaded from (CP_LOAD_ACHIEVEDETAIL).
                 foreach (KillAction kill in Server.Read<KillAction_List>(body).list)
-                {
-                    int count;
-                    session.Player.Kills.TryGetValue(kill.target, out count);
-                    session.Player.Kills[kill.target] = count + kill.count;
-                }
+                    session.Player.Achieve.monsternum += kill.count;
                 return Server.Reply(null);
             });
             // A dead hero revived from its card in a level: its price in tokens.
