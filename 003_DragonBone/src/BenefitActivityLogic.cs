@@ -11,6 +11,7 @@ public class BenefitActivityLogic : MonoBehaviour
 {
     public static BenefitActivityLogic s_Instance;
 
+    public GameObject BackBtn;
     public GameObject ActivityItemLayer;
     public GameObject[] ActivityContents = new GameObject[(int)EActivityType.Count];
 
@@ -53,6 +54,7 @@ public class BenefitActivityLogic : MonoBehaviour
 
     void Start()
     {
+        UIEventListener.Get(BackBtn).onClick = OnBackBtnClicked;
         GameObject original = Singleton<InputOutputMG>.Ins.LoadResource("Prefab/UI/BenefitActivity/BenefitActivityItem");
         for (int type = (int)EActivityType.None + 1; type < (int)EActivityType.Count; ++type)
         {
@@ -75,6 +77,11 @@ public class BenefitActivityLogic : MonoBehaviour
             int type = m_Items.ContainsKey(m_InitActivityType) ? m_InitActivityType : new List<int>(m_Items.Keys)[0];
             SelectItemObject(m_Items[type].gameObject);
         }
+    }
+
+    void OnBackBtnClicked(GameObject go)
+    {
+        UiFactory.Ins.UnshowUI(gameObject, UIEffectType.None);
     }
 
     /// <summary>
