@@ -3,6 +3,7 @@ INSERT INTO "Message" VALUES (210000019, 1, 3, '', '', 'OK', 'Cancel', 0, 'Not e
 INSERT INTO "Message" VALUES (210000027, 1, 4, '', '', 'OK', '', 0, 'That name is taken.');
 INSERT INTO "Message" VALUES (210000028, 1, 4, '', '', 'OK', '', 0, 'Enter a name.');
 INSERT INTO "Message" VALUES (210000043, 1, 4, '', '', 'OK', '', 0, 'You will be logged out.');
+INSERT INTO "Message" VALUES (210000047, 1, 3, '', '', 'OK', 'Cancel', 0, 'Log out and go back to the start?');
 INSERT INTO "Message" VALUES (210000144, 1, 3, '', '', 'OK', 'Cancel', 0, 'Rename the role to {0}?');
 INSERT INTO "Message" VALUES (210100012, 2, 0, '', '', '', '', 0, 'Bought.');
 INSERT INTO "Message" VALUES (210100015, 2, 0, '', '', '', '', 0, 'Friend added.');
