@@ -91,7 +91,8 @@ public class QuestEventTests
         Assert.Equal(new[] { "That code is not known.", "That code was used already." }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         CoreJobs.TapBox(1);
-        UiFactory.Ins.UnshowUI(GameObject.Find("BenefitActivityPanel(Clone)"));
+        GameHost.Tap("BenefitActivityPanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("BenefitActivityPanel(Clone)") == null));
 
         // The activity bar's notice asks for the events; the reply opens the events panel on its first type, the new-server
         // events: corps level 1 is done and is taken once for its gold; corps level 10 is not, and the stand-in refuses it.
@@ -143,6 +144,10 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
         Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
+        // The kills a level's end reports are kept where the next run's counters are loaded from.
+        Singleton<KillCount>.Ins.SaveInfo(100200001);
+        Singleton<KillCount>.Ins.SendInfo();
+        Assert.True(GameHost.Frames(() => Role(server).Achieve.monsternum == 1));
         // The panel, from the menu: the quest panel's daily "look at the achievements" (F29, event JumpToAppointUI) goes
         // there; the first kind tapped again opens its achievements; the finished one (achievement 2) is claimed, once.
         GameHost.Tap(MenuItem + "3/ItemBtn");
@@ -256,8 +261,10 @@ public class QuestEventTests
         GameHost.Tap("BugCommitBox(Clone)/Cancelbtn");
         Assert.True(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
 
-        // The logout's confirmation, then the start again: the saved switch is read back.
-        SetPanelLogic.Logout(2);
+        // The logout asks to confirm, then the start again: the saved switch is read back.
+        GameHost.Tap("SetPanel(Clone)/LogoutBtn");
+        Assert.Equal(new[] { "Log out and go back to the start?" }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE) && SoundManager.Ins.IsPause));
         Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
         Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
