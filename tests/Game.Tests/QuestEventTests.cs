@@ -326,7 +326,7 @@ public class QuestEventTests
 
         UICamera.Click(days[0].gameObject);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") == null));
-        Assert.Equal(100, Bag(9001));
+        Assert.Equal(100, Currency(ResourceType.GOLD));
         Assert.True(days[0].HasPrized.activeSelf);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
         // Signed today: the next load has no day to sign.
@@ -344,17 +344,17 @@ public class QuestEventTests
         Assert.False(GameObject.Find(day + "3/GetRewardBtn").GetComponent<UIButton>().isEnabled);
         Assert.Null(GameObject.Find(day + "4/GetRewardBtn"));
         GameHost.Tap(day + "1/GetRewardBtn");
-        Assert.True(GameHost.Frames(() => Bag(9001) == 200));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 200));
         Assert.True(GameObject.Find(day + "1/Taken").activeSelf);
         Assert.Null(GameObject.Find(day + "1/GetRewardBtn"));
         Assert.Equal(1, Role(server).Role.login_reward.reward_1);
         GameHost.Tap(day + "2/GetRewardBtn");
-        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 200));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 400));
         Assert.Null(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite"));
         // Day 1 again (as a second tap would send it) is refused and pays nothing.
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 1);
         GameHost.Settle(server);
-        Assert.Equal(200, Bag(9001));
+        Assert.Equal(400, Currency(ResourceType.GOLD));
         GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
 
         // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
@@ -366,7 +366,7 @@ public class QuestEventTests
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ONLINEREWARD, first);
         GameHost.Settle(server);
         Assert.Null(GameObject.Find("OnlineAward(Clone)"));
-        Assert.Equal(200, Bag(9001));
+        Assert.Equal(400, Currency(ResourceType.GOLD));
         Role(server).OnlineFrom = DateTime.UtcNow.AddSeconds(-61);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Effect") != null, 2400));
         Assert.Equal(Localization.instance.Get("Reward_001"), GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text);
@@ -374,7 +374,7 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => GameObject.Find("OnlineAward(Clone)/Item1/ItemCount") != null
             && GameObject.Find("OnlineAward(Clone)/Item1/ItemCount").GetComponent<UILabel>().text == "50"));
         GameHost.Tap("OnlineAward(Clone)/AwardButton");
-        Assert.True(GameHost.Frames(() => Bag(9001) == 250));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 450));
         // The next row's ten minutes count from the award taken.
         Assert.Equal(1, Role(server).OnlineTaken);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text == "10:00"));

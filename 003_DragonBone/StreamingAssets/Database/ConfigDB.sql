@@ -258,7 +258,7 @@ INSERT INTO "Localication" VALUES ('Activity_Title_1', 'First steps', 'First ste
 INSERT INTO "Localication" VALUES ('Arena_Name_1', 'Bronze', 'Bronze', 'Bronze', 'Bronze', 'Bronze');
 
 CREATE TABLE "LoginReward" ("ID" INTEGER, "Condition" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
-INSERT INTO "LoginReward" VALUES (1, 1, 9001, 100, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LoginReward" VALUES (1, 1, 120600001, 100, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "Lua" ("ID" INTEGER, "Name" TEXT, "LuaFile" TEXT, "LuaFunc" TEXT, "LuaParam" TEXT);
 INSERT INTO "Lua" VALUES (1, 'Slash', 'Skill', 'Slash', '');
@@ -332,7 +332,7 @@ CREATE TABLE "NormalAttack" ("ID" INTEGER, "StartEffect" TEXT, "StartSound" INTE
 INSERT INTO "NormalAttack" VALUES (1, '0', 0, 0, '0', 0, 0, '1', 0, 'hit', 1);
 
 CREATE TABLE "OnlineRewards" ("ID" INTEGER, "Condition" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER);
-INSERT INTO "OnlineRewards" VALUES (1, 60, 9001, 50, 0, 0, 0, 0);
+INSERT INTO "OnlineRewards" VALUES (1, 60, 120600001, 50, 0, 0, 0, 0);
 
 CREATE TABLE "PassiveSkill" ("ID" INTEGER, "TriggerType" INTEGER, "Condition" INTEGER, "TrigerParam" INTEGER);
 
@@ -424,7 +424,7 @@ CREATE TABLE "Rule" ("ID" INTEGER, "Attribute1" INTEGER, "Probability1" INTEGER,
 CREATE TABLE "SceneBuff" ("ID" INTEGER, "NPCID" INTEGER, "LifeTime" INTEGER, "OffsetPos" TEXT, "BindTarget" INTEGER);
 
 CREATE TABLE "Scoremain" ("ID" INTEGER, "Demand" INTEGER, "Next" INTEGER, "Name" TEXT, "Type" INTEGER, "Des" TEXT, "Bonus" INTEGER, "BonusData" INTEGER, "Condition" INTEGER, "Data1" INTEGER, "Data2" INTEGER, "Data3" INTEGER, "QuestId" INTEGER);
-INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 9001, 100, 1, 130000001, 0, 0, 1);
+INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 130000001, 0, 0, 1);
 
 CREATE TABLE "Setting" ("Key" TEXT, "Value" TEXT);
 INSERT INTO "Setting" VALUES ('LoadingTime', '10');
@@ -565,7 +565,7 @@ CREATE TABLE "Shop" ("ID" INTEGER, "ItemID" INTEGER, "ItemType" INTEGER, "Curren
 INSERT INTO "Shop" VALUES (1, 1001, 1, 1, 100, 1, '', '', '', '', 0);
 
 CREATE TABLE "Sign" ("ID" INTEGER, "PropId" INTEGER, "Number" INTEGER, "VipLevel" INTEGER, "Month" INTEGER);
-INSERT INTO "Sign" VALUES (1, 9001, 100, 0, 1);
+INSERT INTO "Sign" VALUES (1, 120600001, 100, 0, 1);
 
 CREATE TABLE "SignAward" ("ID" INTEGER, "SignDays" INTEGER, "PropId1" INTEGER, "Number1" INTEGER, "PropId2" INTEGER, "Number2" INTEGER, "PropId3" INTEGER, "Number3" INTEGER);
 INSERT INTO "SignAward" VALUES (1, 5, 5001, 1, 0, 0, 0, 0);
