@@ -91,7 +91,8 @@ public class QuestEventTests
         Assert.Equal(new[] { "That code is not known.", "That code was used already." }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         CoreJobs.TapBox(1);
-        UiFactory.Ins.UnshowUI(GameObject.Find("BenefitActivityPanel(Clone)"));
+        GameHost.Tap("BenefitActivityPanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("BenefitActivityPanel(Clone)") == null));
 
         // The activity bar's notice asks for the events; the reply opens the events panel on its first type, the new-server
         // events: corps level 1 is done and is taken once for its gold; corps level 10 is not, and the stand-in refuses it.
@@ -143,6 +144,10 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => achievements.GetNotAwardAchievementNum() == 1));
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_ACHIEVE));
         Assert.Contains(Role(server).Achieves.list, a => a.templateidx == 2 && a.isget == 0);
+        // The kills a level's end reports are kept where the next run's counters are loaded from.
+        Singleton<KillCount>.Ins.SaveInfo(100200001);
+        Singleton<KillCount>.Ins.SendInfo();
+        Assert.True(GameHost.Frames(() => Role(server).Achieve.monsternum == 1));
         // The panel, from the menu: the quest panel's daily "look at the achievements" (F29, event JumpToAppointUI) goes
         // there; the first kind tapped again opens its achievements; the finished one (achievement 2) is claimed, once.
         GameHost.Tap(MenuItem + "3/ItemBtn");
@@ -256,8 +261,10 @@ public class QuestEventTests
         GameHost.Tap("BugCommitBox(Clone)/Cancelbtn");
         Assert.True(GameObject.Find("SetPanel(Clone)").GetComponent<SetPanelLogic>().BacktBtn.activeSelf);
 
-        // The logout's confirmation, then the start again: the saved switch is read back.
-        SetPanelLogic.Logout(2);
+        // The logout asks to confirm, then the start again: the saved switch is read back.
+        GameHost.Tap("SetPanel(Clone)/LogoutBtn");
+        Assert.Equal(new[] { "Log out and go back to the start?" }, CoreJobs.Boxes());
+        CoreJobs.TapBox(1);
         Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LOGIN_STATE) && SoundManager.Ins.IsPause));
         Assert.Equal("off", Singleton<GlobalMG>.Ins.m_SetController.GetSoundString());
         Singleton<GlobalMG>.Ins.m_MainScene.OnMenuItem_Settting_Clicked();
@@ -319,7 +326,7 @@ public class QuestEventTests
 
         UICamera.Click(days[0].gameObject);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnEveryDaySign/Effect") == null));
-        Assert.Equal(100, Bag(9001));
+        Assert.Equal(100, Currency(ResourceType.GOLD));
         Assert.True(days[0].HasPrized.activeSelf);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_EXTRACT_SIGN));
         // Signed today: the next load has no day to sign.
@@ -337,17 +344,17 @@ public class QuestEventTests
         Assert.False(GameObject.Find(day + "3/GetRewardBtn").GetComponent<UIButton>().isEnabled);
         Assert.Null(GameObject.Find(day + "4/GetRewardBtn"));
         GameHost.Tap(day + "1/GetRewardBtn");
-        Assert.True(GameHost.Frames(() => Bag(9001) == 200));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 200));
         Assert.True(GameObject.Find(day + "1/Taken").activeSelf);
         Assert.Null(GameObject.Find(day + "1/GetRewardBtn"));
         Assert.Equal(1, Role(server).Role.login_reward.reward_1);
         GameHost.Tap(day + "2/GetRewardBtn");
-        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 200));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 400));
         Assert.Null(GameObject.Find(offSet + "BtnRunningdayLogin/Sprite"));
         // Day 1 again (as a second tap would send it) is refused and pays nothing.
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_LOGINREWARD, 1);
         GameHost.Settle(server);
-        Assert.Equal(200, Bag(9001));
+        Assert.Equal(400, Currency(ResourceType.GOLD));
         GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
 
         // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
@@ -359,7 +366,7 @@ public class QuestEventTests
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_EXTRACT_ONLINEREWARD, first);
         GameHost.Settle(server);
         Assert.Null(GameObject.Find("OnlineAward(Clone)"));
-        Assert.Equal(200, Bag(9001));
+        Assert.Equal(400, Currency(ResourceType.GOLD));
         Role(server).OnlineFrom = DateTime.UtcNow.AddSeconds(-61);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Effect") != null, 2400));
         Assert.Equal(Localization.instance.Get("Reward_001"), GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text);
@@ -367,7 +374,7 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => GameObject.Find("OnlineAward(Clone)/Item1/ItemCount") != null
             && GameObject.Find("OnlineAward(Clone)/Item1/ItemCount").GetComponent<UILabel>().text == "50"));
         GameHost.Tap("OnlineAward(Clone)/AwardButton");
-        Assert.True(GameHost.Frames(() => Bag(9001) == 250));
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 450));
         // The next row's ten minutes count from the award taken.
         Assert.Equal(1, Role(server).OnlineTaken);
         Assert.True(GameHost.Frames(() => GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text == "10:00"));
