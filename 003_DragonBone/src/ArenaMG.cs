@@ -27,11 +27,11 @@ public class ArenaMG : Singleton<ArenaMG> {
         _challengeTargetUId = Singleton<DataCenter>.Ins.m_ColiseumData.currentTargetId;
         for (int i = 0; i < 3; i++)
         {
-            m_SelfTeam.Add(Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[i].list);
+            m_SelfTeam.Add(new List<RoleData>(Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[i].list));
         }
         for (int i = 0; i < 3; i++)
         {
-            m_EnemyTeam.Add(Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic[_challengeTargetUId].m_defenseQueues[i].list);
+            m_EnemyTeam.Add(new List<RoleData>(Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic[_challengeTargetUId].m_defenseQueues[i].list));
         }
     }
 

@@ -543,6 +543,9 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ArenaCombatResultPanel(Clone)") != null, 9000));
             Assert.Single(Singleton<ArenaMG>.Ins.CombatResult);
             Assert.Equal(2, Singleton<ArenaMG>.Ins.m_SelfTeam.Count);
+            // The round's fallen hero is taken off the fight's copy of its team: the line-up and the opponent's team keep it.
+            Assert.Single(Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[0].list);
+            Assert.Single(Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic[second].m_defenseQueues[0].list);
             Assert.True(GameHost.Frames(() => GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult") != null, 12000));
             FightResult_Request result = GameHost.Sent<FightResult_Request>(server, NetProtocol.CP_PVPFIGHT_RESULT);
             Assert.Equal(result.wincount + ":" + (3 - result.wincount), GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult").GetComponent<UILabel>().text);
@@ -550,6 +553,24 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum") != null
                 && GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text == "4", 3000));
             Assert.Equal(second, me.ColiseumReports.list[0].chgeid);
+
+            // The award's collect with none gathered (the stand-in pays each win at once) tells that there is nothing yet.
+            GameHost.Tap("ColiseumPanel(Clone)/GetAwardBtn");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            Assert.Equal("There is nothing to collect yet.", CoreJobs.Boxes()[0]);
+            CoreJobs.TapBox(1);
+
+            // Once the challenge's cooldown is over, the first opponent is entered too: a second of the day's tries.
+            ColiseumPanelLogic panel = GameObject.Find("ColiseumPanel(Clone)").GetComponent<ColiseumPanelLogic>();
+            Assert.True(GameHost.Frames(() => !panel.CDNode.activeSelf, 9000));
+            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
+            TapLive(attack + "NextQueueBtn");
+            GameHost.Tap(attack + "NextQueueBtn");
+            TapLive(attack + "StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE) && GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT) == 2));
+            Assert.Equal(first, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
+            Assert.Equal(3, me.Coliseum.count);
         }
 
     }

@@ -122,8 +122,11 @@ INSERT INTO "Message" VALUES (210100084, 2, 0, '', '', '', '', 0, 'The maze open
 INSERT INTO "Localication" VALUES ('TheWorldBOSS_text_006', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}', 'Damage: {0}');
 INSERT INTO "Localication" VALUES ('Dungeon_Text_001', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}', 'Score: {0}');
 INSERT INTO "Localication" VALUES ('ArenaText_009', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}', 'You fought {0}');
--- The coliseum's line-up editors' messages: a team keeps one hero.
+-- The coliseum's messages: a team keeps one hero; no tries left today, a challenge inside its cooldown, nothing to collect.
 INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keeps at least one hero.');
+INSERT INTO "Message" VALUES (210100114, 1, 4, '', '', 'OK', '', 0, 'No coliseum challenges are left today.');
+INSERT INTO "Message" VALUES (210100115, 1, 4, '', '', 'OK', '', 0, 'The next challenge is not ready yet.');
+INSERT INTO "Message" VALUES (210100116, 1, 4, '', '', 'OK', '', 0, 'There is nothing to collect yet.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
 -- (LevelMG.createOtherPlayer), with its hero's looks.
 INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
