@@ -701,6 +701,19 @@ namespace GameServer
             return c;
         }
 
+        static ArenaReport_Data ColiseumReport(Player other, int oldrank, int newrank, int result, int attackid)
+        {
+            ArenaReport_Data report = new ArenaReport_Data();
+            report.chgeid = other.Uid;
+            report.chgename = other.Role.rolename;
+            report.oldrank = oldrank;
+            report.newrank = newrank;
+            report.result = result;
+            report.time = Now();
+            report.attackid = attackid;
+            return report;
+        }
+
         static List<Hero_Response> DefenceHeroes(Player o, TeamData team)
         {
             List<Hero_Response> heroes = new List<Hero_Response>();
@@ -812,6 +825,7 @@ namespace GameServer
                 if (p == null || p.Coliseum == null || !w.Players.TryGetValue(req.chgeid, out target))
                     return Server.Error(Refused);
                 ArenaPlayerData me = p.Coliseum, other = Coliseum(w, target);
+                int myOld = me.rank, otherOld = other.rank;
                 me.total++;
                 ItemList_Response items = new ItemList_Response();
                 if (req.result == 1)
@@ -831,14 +845,9 @@ namespace GameServer
                     }
                     items.list.Add(w.Give(p, HolyFire, Config.Int(band, "Coefficient1")));
                 }
-                ArenaReport_Data report = new ArenaReport_Data();
-                report.chgeid = target.Uid;
-                report.chgename = target.Role.rolename;
-                report.newrank = me.rank;
-                report.result = req.result;
-                report.time = Now();
-                report.attackid = p.Uid;
-                p.ColiseumReports.list.Insert(0, report);
+                // The fight in both roles' battle reports: each names the other and its own ranks.
+                p.ColiseumReports.list.Insert(0, ColiseumReport(target, myOld, me.rank, req.result, p.Uid));
+                target.ColiseumReports.list.Insert(0, ColiseumReport(p, otherOld, other.rank, req.result, p.Uid));
                 return Server.Reply(items);
             });
             s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>

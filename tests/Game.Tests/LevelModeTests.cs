@@ -553,6 +553,13 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum") != null
                 && GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text == "4", 3000));
             Assert.Equal(second, me.ColiseumReports.list[0].chgeid);
+            // Its battle report names the opponent and the rank after it (the role holds the first: a win keeps it).
+            TapLive("ColiseumPanel(Clone)/BattleReportBtn");
+            const string report = "BattleReportPanel(Clone)/Scroll/Grid/BattleReportItem(Clone)/Desc";
+            Assert.True(GameHost.Frames(() => GameObject.Find(report) != null));
+            Assert.Equal(string.Format(Localization.instance.Get(result.result == 1 ? "JueDouZhanBao_002" : "JueDouZhanBao_003"),
+                server.World.Players[second].Role.rolename, 1), GameObject.Find(report).GetComponent<UILabel>().text);
+            TapLive("BattleReportPanel(Clone)/BackBtn");
 
             // The award's collect with none gathered (the stand-in pays each win at once) tells that there is nothing yet.
             GameHost.Tap("ColiseumPanel(Clone)/GetAwardBtn");

@@ -127,6 +127,18 @@ INSERT INTO "Message" VALUES (210100003, 1, 4, '', '', 'OK', '', 0, 'A team keep
 INSERT INTO "Message" VALUES (210100114, 1, 4, '', '', 'OK', '', 0, 'No coliseum challenges are left today.');
 INSERT INTO "Message" VALUES (210100115, 1, 4, '', '', 'OK', '', 0, 'The next challenge is not ready yet.');
 INSERT INTO "Message" VALUES (210100116, 1, 4, '', '', 'OK', '', 0, 'There is nothing to collect yet.');
+-- The coliseum's lines that hold a value: the hourly pay, the editor's and the next round's countdown, the round, and
+-- the battle reports (the other role, the rank after the fight).
+INSERT INTO "Localication" VALUES ('JueDouText_002', '{0} per hour', '{0} per hour', '{0} per hour', '{0} per hour', '{0} per hour');
+INSERT INTO "Localication" VALUES ('JueDouText_003', 'Closes in {0}', 'Closes in {0}', 'Closes in {0}', 'Closes in {0}', 'Closes in {0}');
+INSERT INTO "Localication" VALUES ('JueDouText_004', 'Next round in {0}', 'Next round in {0}', 'Next round in {0}', 'Next round in {0}', 'Next round in {0}');
+INSERT INTO "Localication" VALUES ('JueDouText_005', 'Round {0}', 'Round {0}', 'Round {0}', 'Round {0}', 'Round {0}');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_001', 'You beat {0} and took rank {1}.', 'You beat {0} and took rank {1}.', 'You beat {0} and took rank {1}.', 'You beat {0} and took rank {1}.', 'You beat {0} and took rank {1}.');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_002', 'You beat {0}; you stay at rank {1}.', 'You beat {0}; you stay at rank {1}.', 'You beat {0}; you stay at rank {1}.', 'You beat {0}; you stay at rank {1}.', 'You beat {0}; you stay at rank {1}.');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_003', 'You lost to {0}; you stay at rank {1}.', 'You lost to {0}; you stay at rank {1}.', 'You lost to {0}; you stay at rank {1}.', 'You lost to {0}; you stay at rank {1}.', 'You lost to {0}; you stay at rank {1}.');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_004', '{0} beat you; you are at rank {1}.', '{0} beat you; you are at rank {1}.', '{0} beat you; you are at rank {1}.', '{0} beat you; you are at rank {1}.', '{0} beat you; you are at rank {1}.');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_005', 'You held off {0}; you stay at rank {1}.', 'You held off {0}; you stay at rank {1}.', 'You held off {0}; you stay at rank {1}.', 'You held off {0}; you stay at rank {1}.', 'You held off {0}; you stay at rank {1}.');
+INSERT INTO "Localication" VALUES ('JueDouZhanBao_006', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
 -- (LevelMG.createOtherPlayer), with its hero's looks.
 INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
