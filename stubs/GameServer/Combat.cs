@@ -55,14 +55,8 @@ namespace GameServer
                 foreach (int herotid in req.list)
                 {
                     Hero_Response hero = p.Heroes.Find(h => h.herotid == herotid);
-                    if (hero == null)
-                        continue;
-                    AddExp(hero, Config.Int(level, "Exp"), p.Role.mclevel + Config.Int(Config.Setting1("HeroLevel"), "Value"));
-                    Tower_Hero_Response won = new Tower_Hero_Response();
-                    won.herotid = herotid;
-                    won.level = hero.herolv;
-                    won.exp = hero.exptub;
-                    reply.heros.Add(won);
+                    if (hero != null)
+                        reply.heros.Add(HeroExp(p, hero, Config.Int(level, "Exp")));
                 }
                 reply.mclevel = p.Role.mclevel;
                 reply.mctub = p.Role.mctub;
@@ -106,6 +100,18 @@ namespace GameServer
             });
         }
 
+        /// <summary>A level's experience onto a hero of the role (up to the corps level and the HeroLevel setting), as the
+        /// level's result tells it.</summary>
+        internal static Tower_Hero_Response HeroExp(Player p, Hero_Response hero, int exp)
+        {
+            AddExp(hero, exp, p.Role.mclevel + Config.Int(Config.Setting1("HeroLevel"), "Value"));
+            Tower_Hero_Response won = new Tower_Hero_Response();
+            won.herotid = hero.herotid;
+            won.level = hero.herolv;
+            won.exp = hero.exptub;
+            return won;
+        }
+
         /// <summary>Experience onto a hero, its level rising by the ActorExp rows (110000000 + level: the experience of a level)
         /// up to <paramref name="top"/> (the corps level and the HeroLevel setting), where the rest stays.</summary>
         static void AddExp(Hero_Response hero, int exp, int top)
@@ -122,7 +128,7 @@ namespace GameServer
 
         /// <summary>Experience onto the corps, its level rising by the MercenaryExp rows (by Level: the experience of that level) up
         /// to the last row's level, where the rest stays.</summary>
-        static void AddCorpsExp(Player p, int exp)
+        internal static void AddCorpsExp(Player p, int exp)
         {
             p.Role.mctub += exp;
             Dictionary<string, object> row;

@@ -120,7 +120,8 @@ namespace GameServer
                 t.reset++;
                 return Server.Reply(null);
             });
-            // A sweep of a passed level: its energy, a try, the level's drops and gold, and the cooldown of the role's VIP.
+            // A sweep of a passed level: its energy, a try, the level's corps experience and its experience onto the heroes of the
+            // main line-up (those its panel shows), its drops and gold, and the cooldown of the role's VIP.
             s.Register(NetProtocol.CP_TOWER_MOPUP, (body, session) =>
             {
                 Player p = session.Player;
@@ -141,6 +142,9 @@ namespace GameServer
                 t.total++;
                 p.MopupTime = Math.Max(p.MopupTime, now) + Config.Int(Vip(p), "GuanQiaSaoDangCD");
                 Tower_Result_Response reply = new Tower_Result_Response();
+                Combat.AddCorpsExp(p, Config.Int(level, "KingdomExp"));
+                foreach (Hero_Response hero in TeamHeroes(p, TeamType.TEAM_TYPE_NORMAL))
+                    reply.heros.Add(Combat.HeroExp(p, hero, Config.Int(level, "Exp")));
                 reply.mclevel = p.Role.mclevel;
                 reply.mctub = p.Role.mctub;
                 reply.appraise = t.appraise;

@@ -80,13 +80,23 @@ public static class LevelModeTests
             TapLive("LevelInforPanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("LevelInforPanel(Clone)") == null));
 
-            // The first is passed: its sweep waits out the progress panel, then takes its energy and a try.
+            // The first is passed: its sweep waits out the progress panel, then takes its energy and a try, and adds the
+            // level's experience (10) that its panel shows to the corps and to the main line-up's heroes, which the menu keeps.
+            GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+            List<Hero_Response> team = LevelModes.TeamHeroes(me, TeamType.TEAM_TYPE_NORMAL);
+            int corpsExp = me.Role.mctub, heroExp = team[0].exptub, heroLevel = team[0].herolv;
             GameHost.Tap(floor + "Node1");
             TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
             Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == server.World.StartEnergy - 5, 1200));
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
-            Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].StoryLevels[130001001].passnum);
+            Assert.Equal(1, me.StoryLevels[130001001].passnum);
+            Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)/Exp/Value").GetComponent<UILabel>().text == "+10"));
+            Assert.Equal(corpsExp + 10, me.Role.mctub);
+            Assert.True(team[0].herolv > heroLevel || team[0].exptub == heroExp + 10);
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_PlayerData._CorpsExp == corpsExp + 10
+                && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[team[0].herotid].exptub == team[0].exptub, 600));
+            GameHost.Tap("LevelVictoryPanelV2(Clone)");
 
             // The floor's star rewards: the first (3 stars) is claimed once, the third (9) stays locked.
             TapLive("LevelPanel(Clone)/RewardBtn");
