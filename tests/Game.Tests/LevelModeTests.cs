@@ -98,7 +98,8 @@ public static class LevelModeTests
                 && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[team[0].herotid].exptub == team[0].exptub, 600));
             GameHost.Tap("LevelVictoryPanelV2(Clone)");
 
-            // The floor's star rewards: the first (3 stars) is claimed once, the third (9) stays locked.
+            // The floor's star rewards: the first (3 stars, 100 gold to the role's gold) is claimed once, the third (9) stays locked.
+            int gold = Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD);
             TapLive("LevelPanel(Clone)/RewardBtn");
             const string rewards = "LevelFloorRewardPanel(Clone)/Scroll/Grid/";
             Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem3") != null));
@@ -106,7 +107,8 @@ public static class LevelModeTests
             Assert.True(GameObject.Find(rewards + "StarRewardItem3/Star").activeSelf);
             GameHost.Tap(rewards + "StarRewardItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem1").transform.FindChild("HasReward").gameObject.activeSelf));
-            Assert.Equal(new List<int> { 1 }, server.World.Players[GameHost.Login.loginInfo.u_id].TowerStars[130100001]);
+            Assert.Equal(new List<int> { 1 }, me.TowerStars[130100001]);
+            Assert.Equal(gold + 100, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
 
             // The floor's last level, first won (as the level's end reports it): the level select tells that the floor
             // is cleared, the last one; a tap closes the notice.

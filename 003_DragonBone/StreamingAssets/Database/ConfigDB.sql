@@ -220,7 +220,7 @@ INSERT INTO "LevelContent" VALUES (130400002, 'Level_Name_2', 'Level_Name_2', 'B
 INSERT INTO "LevelContent" VALUES (130400003, 'Level_Name_3', 'Level_Name_3', 'Battle', 'Level', 'Forest', 1, 3, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 
 CREATE TABLE "LevelReward" ("ID" INTEGER, "LevelStarNum1" INTEGER, "LevelStarReward1" INTEGER, "RewardNum1" INTEGER, "LevelStarNum2" INTEGER, "LevelStarReward2" INTEGER, "RewardNum2" INTEGER, "LevelStarNum3" INTEGER, "LevelStarReward3" INTEGER, "RewardNum3" INTEGER, "LevelStarNum4" INTEGER, "LevelStarReward4" INTEGER, "RewardNum4" INTEGER, "LevelStarNum5" INTEGER, "LevelStarReward5" INTEGER, "RewardNum5" INTEGER, "LevelStarNum6" INTEGER, "LevelStarReward6" INTEGER, "RewardNum6" INTEGER, "LevelStarNum7" INTEGER, "LevelStarReward7" INTEGER, "RewardNum7" INTEGER, "LevelStarNum8" INTEGER, "LevelStarReward8" INTEGER, "RewardNum8" INTEGER);
-INSERT INTO "LevelReward" VALUES (1, 3, 9001, 100, 6, 5001, 1, 9, 1001, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LevelReward" VALUES (1, 3, 120600001, 100, 6, 5001, 1, 9, 1001, 1, 12, 120600001, 200, 15, 5001, 2, 18, 120601001, 10, 21, 120600001, 300, 27, 1001, 1);
 
 CREATE TABLE "LivenessReward" ("ID" INTEGER, "LivenessNum" INTEGER, "RewardItemID1" INTEGER, "RewardItemNum1" INTEGER, "RewardItemID2" INTEGER, "RewardItemNum2" INTEGER, "RewardItemID3" INTEGER, "RewardItemNum3" INTEGER, "RewardItemID4" INTEGER, "RewardItemNum4" INTEGER);
 INSERT INTO "LivenessReward" VALUES (1, 20, 9001, 100, 0, 0, 0, 0, 0, 0);
