@@ -448,8 +448,6 @@ namespace GameServer
 
         /// <summary>CP_CREATE_GUILD with a name that another guild has.</summary>
         public const ushort GuildNameTaken = 1818;
-        /// <summary>What founding a guild takes (Setting1 CreateUnionVIP, CreateUnionGold, CreateUnionToken).</summary>
-        public const int CreateGuildVip = 1, CreateGuildGold = 10000, CreateGuildToken = 100;
         /// <summary>The gifts a guild takes (f_social.sql's UnionStaff rows): id, item, guild experience, contribution.</summary>
         public static readonly int[,] GuildGifts = { { 1, 2001, 10, 10 }, { 2, 3001, 30, 30 }, { 3, 5001, 50, 50 } };
 
@@ -567,15 +565,16 @@ namespace GameServer
                 string name = Server.Read<CreateGuild_Request>(body).guildname ?? string.Empty;
                 if (w.Guilds.Exists(g => g.Info.guildname == name))
                     return Server.Error(GuildNameTaken);
-                if (p == null || p.Role == null || p.Guild.guildidx != 0 || p.Role.viplevel < CreateGuildVip
+                if (p == null || p.Role == null || p.Guild.guildidx != 0 || p.Role.viplevel < Config.Int(Config.Setting1("CreateUnionVIP"), "Value")
                     || !System.Text.RegularExpressions.Regex.IsMatch(name, "^([一-龥]|[a-zA-Z0-9]){3,11}$"))
                     return Server.Error(LoginChain.Failed);
                 ItemData_Response gold = p.Items.Find(i => i.templateidx == w.GoldTid);
                 ItemData_Response token = p.Items.Find(i => i.templateidx == w.TokenTid);
-                if (gold == null || gold.itemnum < CreateGuildGold || token == null || token.itemnum < CreateGuildToken)
+                int goldCost = Config.Int(Config.Setting1("CreateUnionGold"), "Value"), tokenCost = Config.Int(Config.Setting1("CreateUnionToken"), "Value");
+                if (gold == null || gold.itemnum < goldCost || token == null || token.itemnum < tokenCost)
                     return Server.Error(LoginChain.Failed);
-                gold.itemnum -= CreateGuildGold;
-                token.itemnum -= CreateGuildToken;
+                gold.itemnum -= goldCost;
+                token.itemnum -= tokenCost;
                 return Server.Reply(w.FoundGuild(p, name).Info);
             });
             s.Register(NetProtocol.CP_LOAD_GUILDMEMBER, (body, session) =>

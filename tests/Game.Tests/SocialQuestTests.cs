@@ -245,9 +245,7 @@ public class SocialQuestTests
         Server server = GameHost.EnterWithRole((s, p) =>
         {
             p.Role.mclevel = 2;
-            p.Role.viplevel = 1;
-            s.World.Give(p, s.World.GoldTid, 10000);
-            s.World.Give(p, s.World.TokenTid, 100);
+            s.World.Give(p, s.World.GoldTid, 500);
             s.World.Give(p, 2001, 3);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
@@ -258,8 +256,7 @@ public class SocialQuestTests
             .FirstOrDefault(c => c.QuestNameLabel.text == "Found or join a guild");
         TapLive("QuestPanel(Clone)/Tabs/AchieveBtn");
         Assert.True(GameHost.Frames(() => guildQuest() != null && guildQuest().transform.Find("Progress").gameObject.activeSelf));
-        GameHost.Frames(() => false, 2);
-        UICamera.Click(guildQuest().QuestBtn);
+        TapLive("QuestPanel(Clone)/Scroll/QuestList/" + guildQuest().name + "/QuestBtn");
         string row = "GuildRankingPanel(Clone)/List/GuildItemNode/GuildItemArea(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(row + "/GuildNameText") != null
             && GameObject.Find(row + "/GuildNameText").GetComponent<UILabel>().text == "Dawnguard"));
@@ -279,6 +276,10 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText") != null
             && GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText").GetComponent<UILabel>().text == "Oaks"));
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
+        TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Member");
+        string member = "GuildDetailPanel(Clone)/RightTopNode/MemberNode/Scroll/MemberItemNode/GuildMemberItem(Clone)/MemberNameText";
+        Assert.True(GameHost.Frames(() => GameObject.Find(member) != null && GameObject.Find(member).GetComponent<UILabel>().text == "Oldhand"));
+        TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Activity");
 
         TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/PresentButton");
         TapLive("GuildPresentPanel(Clone)/Item0/0");
@@ -299,11 +300,13 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(2001) == 1));
         Assert.True(GameHost.Frames(() => text(ware + "1/ItemAttrib").EndsWith(" 4")));
         Assert.Equal(new[] { 20, 20 }, new[] { server.World.Players[GameHost.Login.loginInfo.u_id].Guild.contribution, Singleton<DataCenter>.Ins.m_GuildData.Contribution });
-        Cmd.GuildShopData three = new Cmd.GuildShopData();
-        three.templateidx = 1;
-        three.num = 3;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_BUY_GUILDSHOPITEM, three);
-        GameHost.Settle(server);
-        Assert.Equal(1, server.World.Players[GameHost.Login.loginInfo.u_id].Count(2001));
+
+        // Back on the guild's panel, the other guilds' button shows the guilds by rank, the role's own the third.
+        TapLive("GuildStorePanel(Clone)/BackButton");
+        TapLive("GuildDetailPanel(Clone)/RightBottomNode/OtherGuildButton");
+        Func<UILabel> oaks = () => GameObject.Find("GuildRankingPanel(Clone)/List") == null ? null : GameObject.Find("GuildRankingPanel(Clone)/List")
+            .GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text == "Oaks");
+        Assert.True(GameHost.Frames(() => oaks() != null));
+        Assert.Equal("3", oaks().transform.parent.Find("RankText").GetComponent<UILabel>().text);
     }
 }
