@@ -558,7 +558,7 @@ namespace GameServer
                 w.JoinGuild(g, applicant, 1);
                 return Server.Reply(Member(w, applicant));
             });
-            // Founding: a name of 3 to 11 letters or digits not taken (1818), VIP level, gold and tokens as set.
+            // Founding: a name of 3 to 11 letters or digits not taken (1818), the VIP level, gold and tokens of the CreateUnion settings.
             s.Register(NetProtocol.CP_CREATE_GUILD, (body, session) =>
             {
                 Player p = session.Player;

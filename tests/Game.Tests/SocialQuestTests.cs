@@ -288,7 +288,7 @@ public class SocialQuestTests
         Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
 
         // The shop (the activities' Item1): ore for 10 contribution, 5 today at shop level 1; the rune waits for level 2. One
-        // bought takes 10 of the role's contribution and one off today's stock; three more (30) than the 20 left are refused.
+        // bought takes 10 of the role's contribution and one off today's stock.
         TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/Item1");
         string ware = "GuildStorePanel(Clone)/Scroll/StoreItemNode/StoreItemArea(Clone)/ItemColumn";
         Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
