@@ -249,7 +249,9 @@ public class SocialQuestTests
         Server server = GameHost.EnterWithRole((s, p) =>
         {
             p.Role.mclevel = 2;
-            s.World.Give(p, s.World.GoldTid, 500);
+            p.Role.viplevel = 1;
+            s.World.Give(p, s.World.GoldTid, 10000);
+            s.World.Give(p, s.World.TokenTid, 100);
             s.World.Give(p, 2001, 3);
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));

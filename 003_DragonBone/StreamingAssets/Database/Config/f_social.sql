@@ -49,5 +49,8 @@ INSERT INTO "SubQuest" VALUES (2, 3101);
 INSERT INTO "GameEvent" VALUES (3101, 35, 0, 1);
 INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
 INSERT INTO "Localication" VALUES ('Quest_Name_3101', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild');
+-- Founding a guild takes the CreateUnionVIP level: below it, the create panel's button shows this message, whose OK opens
+-- the VIP panel (CreateGuildLogic.OnOKBtnClicked).
+INSERT INTO "Message" VALUES (210000058, 1, 3, '', '', 'OK', 'Cancel', 0, 'Founding a guild takes a higher VIP level. See the VIP levels?');
 -- The message of a system not yet open (Mercenary MessageID 210000121: the guild's row, the coliseum's).
 INSERT INTO "Localication" VALUES ('Msg_SystemLocked', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.');
