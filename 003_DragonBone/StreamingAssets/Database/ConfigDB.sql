@@ -251,6 +251,7 @@ INSERT INTO "Localication" VALUES ('Shuxing_2', 'Defense', 'Defense', 'Defense',
 INSERT INTO "Localication" VALUES ('Msg_NetError', 'Network error.', 'Network error.', 'Network error.', 'Network error.', 'Network error.');
 INSERT INTO "Localication" VALUES ('Msg_NoGold', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.');
 INSERT INTO "Localication" VALUES ('Guide_1', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.');
+INSERT INTO "Localication" VALUES ('Quest_Name_2', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top');
 INSERT INTO "Localication" VALUES ('Quest_Name_1', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road');
 INSERT INTO "Localication" VALUES ('Mail_Title_1', 'Welcome', 'Welcome', 'Welcome', 'Welcome', 'Welcome');
 INSERT INTO "Localication" VALUES ('Mail_Text_1', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.');
@@ -354,7 +355,10 @@ CREATE TABLE "QidaoSub" ("ID" INTEGER, "IconItem" INTEGER, "QidaoId" INTEGER);
 CREATE TABLE "QidaoSub2" ("ID" INTEGER, "IconItem" INTEGER, "QidaoId" INTEGER);
 
 CREATE TABLE "Quest" ("ID" INTEGER, "QuestType" INTEGER, "SubType" INTEGER, "Sort" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "QuestName" TEXT, "Describe" TEXT, "TargetDes" TEXT, "LockDes" TEXT, "NextQuestID" INTEGER, "Showtype" INTEGER, "UnlockGameEventID" INTEGER, "GameEventID" INTEGER, "RewardItem1" INTEGER, "RewardData1" INTEGER, "RewardItem2" INTEGER, "RewardData2" INTEGER, "RewardItem3" INTEGER, "RewardData3" INTEGER, "RewardItem4" INTEGER, "RewardData4" INTEGER, "JumpUI" INTEGER, "QuestQuality" INTEGER);
-INSERT INTO "Quest" VALUES (1, 1, 1, 1, 'Quest', 'Main', 'Quest_Name_1', 'Quest_Name_1', 'Quest_Name_1', '', 0, 1, 0, 1, 9001, 100, 5001, 1, 0, 0, 0, 0, 0, 1);
+INSERT INTO "Quest" VALUES (1, 1, 1, 1, 'Quest', 'Main', 'Quest_Name_1', 'Quest_Name_1', 'Quest_Name_1', '', 2, 1, 0, 1, 9001, 100, 5001, 1, 0, 0, 0, 0, 0, 1);
+-- The main chain's next quest, which a claim of quest 1 takes (QuestMain.NextQuest reads its row): its goal is the corps
+-- level that no role reaches (GameEvent 99), so the chain ends there.
+INSERT INTO "Quest" VALUES (2, 1, 1, 2, 'Quest', 'Main', 'Quest_Name_2', 'Quest_Name_2', 'Quest_Name_2', '', 0, 1, 0, 99, 120600001, 100, 0, 0, 0, 0, 0, 0, 0, 1);
 
 CREATE TABLE "RandomName" ("RandomName1" TEXT, "RandomName2" TEXT);
 INSERT INTO "RandomName" VALUES ('Brave', 'Fox');

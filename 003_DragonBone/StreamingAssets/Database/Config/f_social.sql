@@ -18,7 +18,7 @@ INSERT INTO "UnionStaff" VALUES (3, 5001, 50, 50, 1);
 -- The guild's daily energy, shown by its icon on the guild panel's activities (GuildDetailLogic).
 INSERT INTO "Item" VALUES (120604004, 'Item_Name_9002', '', 'Item', 'Energy', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 14);
 -- The main guide's cancel condition (MainGuide row 1 names GameEvent 99, which no row held: a role at corps level 2 or
--- more, where the guide starts, could not enter the main menu, so the guild, opened at level 5, was out of reach):
+-- more, where the guide starts, could not enter the main menu):
 -- a corps level no role reaches, so the guide is never cut short.
 INSERT INTO "GameEvent" VALUES (99, 1, 0, 999);
 -- The guild shop (GuildStorePanel): its levels, each the guild experience its upgrade takes, and its wares: the item, the shop
@@ -47,7 +47,9 @@ INSERT INTO "Localication" VALUES ('Level_Name_Friend', 'Friend fight', 'Friend 
 -- open from corps level 2 as its Mercenary row says), paying 50 gold.
 INSERT INTO "SubQuest" VALUES (2, 3101);
 INSERT INTO "GameEvent" VALUES (3101, 35, 0, 1);
-INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
+INSERT INTO "Quest" VALUES (3101, 2, 2, 2, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 3102, 1, 0, 3101, 120600001, 50, 0, 0, 0, 0, 0, 0, 9101, 1);
+-- Its chain's end, which its claim reads (QuestSub.NextQuest): a successor of Showtype 2 is given no record.
+INSERT INTO "Quest" VALUES (3102, 2, 2, 3, 'Quest', 'Main', 'Quest_Name_3101', 'Quest_Name_3101', 'Quest_Name_3101', '', 0, 2, 0, 99, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1);
 INSERT INTO "Localication" VALUES ('Quest_Name_3101', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild', 'Found or join a guild');
 -- Founding a guild takes the CreateUnionVIP level: below it, the create panel's button shows this message, whose OK opens
 -- the VIP panel (CreateGuildLogic.OnOKBtnClicked).
