@@ -208,6 +208,26 @@ public class QuestEventTests
         Assert.Equal(5, Role(server).Count(Token));
     }
 
+    [Fact]
+    public void F27_AClaimedMainQuestGoesOnToTheNextOfItsChain()
+    {
+        // Corps level 2 achieves the main chain's first quest; its claim takes the next one, listed and not yet achieved.
+        Server server = Menu((s, p) => p.Role.mclevel = 2);
+        GameHost.Tap("MainScene(Clone)/RightTopMenu/Menu");
+        Assert.True(GameHost.Frames(() => Live(MenuItem + "3/ItemBtn")));
+        GameHost.Tap(MenuItem + "3/ItemBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("QuestPanel(Clone)/Tabs/AchieveBtn") != null));
+        GameHost.Frames(() => false, 2);
+        GameHost.Tap("QuestPanel(Clone)/Tabs/AchieveBtn");
+        Assert.True(GameHost.Frames(() => Quest(1) != null && Quest(1).AchieveBtn.activeSelf));
+        UICamera.Click(Quest(1).AchieveBtn);
+        Assert.True(GameHost.Frames(() => Quest(1) == null && Quest(2) != null));
+        Assert.False(Quest(2).AchieveBtn.activeSelf);
+        GameHost.Settle(server);
+        Assert.Contains(1, Role(server).Tasks.finishs);
+        Assert.Contains(Role(server).Tasks.tasks, t => t.taskidx == 2);
+    }
+
     /// <summary>The prayer panel's cell showing the prayer <paramref name="id"/>.</summary>
     static PrayerCellUIScript Prayer(int id)
     {
