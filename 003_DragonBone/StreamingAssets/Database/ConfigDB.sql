@@ -610,7 +610,6 @@ CREATE TABLE "SubGuide" ("ID" INTEGER, "ActiveUI" INTEGER, "NextSubGuide" TEXT, 
 INSERT INTO "SubGuide" VALUES (1, 33, '0', 3, 0, 0, 1, 1, 0);
 
 CREATE TABLE "SubQuest" ("ID" INTEGER, "FirstQuestID" INTEGER);
-INSERT INTO "SubQuest" VALUES (1, 1);
 
 CREATE TABLE "SuitResolution" ("Resolution" INTEGER, "ActorXRate" INTEGER, "ActorYRate" INTEGER, "UIXRate" INTEGER, "UIYRate" INTEGER);
 INSERT INTO "SuitResolution" VALUES (9600640, 100, 100, 100, 100);
