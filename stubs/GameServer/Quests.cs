@@ -607,9 +607,6 @@ namespace GameServer
                 object[] row = Config.Rows("SELECT QuestType, RewardItem1, RewardData1, RewardItem2, RewardData2, RewardItem3, RewardData3, RewardItem4, RewardData4 FROM Quest WHERE ID = $0", idx.taskid)[0];
                 if (Convert.ToInt32(row[0]) == 3)
                     p.DailyCount++;
-                // The main chain's last quest rewarded, which the role's data hands the client at its next login (lasttask).
-                if (Convert.ToInt32(row[0]) == 1)
-                    p.Role.lasttask = idx.taskid;
                 for (int i = 1; i < row.Length; i += 2)
                 {
                     if (Convert.ToInt32(row[i]) != 0)
