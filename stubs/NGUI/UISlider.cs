@@ -1,5 +1,6 @@
 // Stand-in for NGUI (a locally modified 2.x), written from the game's calls: UISlider, a 0..1 bar whose foreground
-// is stretched (or filled) to the value, telling onValueChange when the value changes.
+// is stretched (or filled) to the value, telling onValueChange of each value set (the count box's typed count
+// sets it and has its change skip the mapping back, once; its add button sets the end where the bar may stand).
 using UnityEngine;
 
 public class UISlider : MonoBehaviour
@@ -18,12 +19,10 @@ public class UISlider : MonoBehaviour
         get { return mValue; }
         set
         {
-            float v = Mathf.Clamp01(value);
-            bool changed = v != mValue;
-            mValue = v;
+            mValue = Mathf.Clamp01(value);
             ShowValue();
-            if (changed && onValueChange != null)
-                onValueChange(v);
+            if (onValueChange != null)
+                onValueChange(mValue);
         }
     }
 

@@ -243,7 +243,7 @@ public class HostInput : MonoBehaviour
             PrintScreen("before the " + what);
             Debug.Log("HostInput: " + what);
             if (step.Length == 3)
-                target.GetComponent<UIInput>().text = step[1];
+                target.GetComponent<UIInput>().Type(step[1]);
             else if (to == null)
                 UICamera.Click(target);
             else

@@ -33,14 +33,25 @@ namespace ItemShop
             GameHost.Tap(path);
         }
 
+        /// <summary>The keyboard's count in the count box's input, once the box has started (its buttons' listeners set).</summary>
+        static void TypeCount(string count)
+        {
+            Assert.True(GameHost.Frames(() => GameObject.Find("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn") != null
+                && GameObject.Find("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn").GetComponent<UIEventListener>() != null));
+            GameObject.Find("BuyAndSellBoxSecondConfirm(Clone)/EnterInput").GetComponent<UIInput>().Type(count);
+        }
+
         static UILabel Label(string path)
         {
             return GameObject.Find(path).GetComponent<UILabel>();
         }
 
-        /// <summary>F5: one ore of a stack of five is used (an ore pays a gold), another sold (its price in gold).</summary>
+        /// <summary>
+        /// F5: of a stack of five ores, a count typed into the count box is used (an ore pays a gold), and its add button
+        /// (the slider's end) sells the rest (each at its price in gold).
+        /// </summary>
         [Fact]
-        public void F5_BagUsesOneOfAStackAndSellsAnother()
+        public void F5_BagUsesATypedCountOfAStackAndSellsTheRest()
         {
             GameServer.Player role = null;
             Server server = GameHost.EnterWithRole((s, p) =>
@@ -58,23 +69,26 @@ namespace ItemShop
 
             GameHost.Tap(slot);
             Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
-            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
-            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "4", 3000));
-            Assert.Equal(4, role.Count(Ore));
-            Assert.True(GameHost.Frames(() => Gold == 101, 3000));
+            TypeCount("2");
+            GameHost.Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "3", 3000));
+            Assert.Equal(3, role.Count(Ore));
+            Assert.True(GameHost.Frames(() => Gold == 102, 3000));
 
             GameHost.Tap(slot);
             Tap("ItemStaticsInfo(Clone)/GoOff/Panel/SecondBtn");
-            Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
-            Assert.True(GameHost.Frames(() => Label(slot + "/Label").text == "3", 3000));
-            Assert.Equal(3, role.Count(Ore));
-            Assert.Equal(101 + 1, role.Count(Items.Gold));
-            Assert.True(GameHost.Frames(() => Gold == 102, 3000));
+            Tap("BuyAndSellBoxSecondConfirm(Clone)/AddBtn");
+            Assert.Equal("3", Label("BuyAndSellBoxSecondConfirm(Clone)/EnterInput/Label").text);
+            GameHost.Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Gold == 105, 3000));
+            Assert.Equal(0, role.Count(Ore));
+            Assert.Equal(102 + 3, role.Count(Items.Gold));
         }
 
         /// <summary>
-        /// F33: the store's weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused. The mystery store
-        /// sells its stock for gold and rolls it anew for tokens.
+        /// F33: the store's consume tab sells two ore shards (a count typed into the count box) for 10 gold of 110; its
+        /// weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused. The mystery store sells its stock
+        /// for gold and rolls it anew for tokens.
         /// </summary>
         [Fact]
         public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
@@ -83,13 +97,25 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Gold, 100);
+                s.World.Pay(p, Items.Gold, 110);
                 s.World.Pay(p, Items.Token, 20);
             });
             Menu();
             Tap("MainScene(Clone)/Store/Offset/StoreBtn");
             const string row = "StorePanel(Clone)/Scroll/RootActorView/StoreItemArea(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn2/PriceNode/PriceCount") != null));
+            GameHost.Tap("StorePanel(Clone)/ItemTypeCheckGroup/Consume");
+            Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn3/PriceNode/PriceCount") != null));
+            Assert.Equal("5", Label(row + "ItemColumn3/PriceNode/PriceCount").text);
+            GameHost.Tap(row + "ItemColumn3/BuyBtn");
+            TypeCount("2");
+            Assert.Equal("10", Label("BuyAndSellBoxSecondConfirm(Clone)/PriceNode/PriceCount").text);
+            GameHost.Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+            Assert.True(GameHost.Frames(() => Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text == "100", 3000));
+            Assert.Equal(2, role.Count(2002));
+            GameHost.Frames(() => false, 40);
+            GameHost.Tap("StorePanel(Clone)/ItemTypeCheckGroup/Weapon");
+            Assert.True(GameHost.Frames(() => GameObject.Find(row + "ItemColumn3") == null));
             Assert.Equal("50", Label(row + "ItemColumn1/PriceNode/PriceCount").text);
             Assert.Equal("100", Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text);
 
@@ -105,7 +131,7 @@ namespace ItemShop
             GameHost.Tap(row + "ItemColumn2/BuyBtn");
             Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
             GameHost.Settle(server);
-            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
+            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_BUY_ITEM));
             Assert.Equal(50, Gold);
             Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
             CoreJobs.TapBox(2);
