@@ -495,6 +495,7 @@ public class EditRoleQueue : MonoBehaviour
 	}
 	
 	void cancelCDAndFight(){
+		if (!Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox(ResourceType.TOKEN, Singleton<ConfigMG>.Ins.m_Setting1Table.GetConfigByKey("ChallengeClearCD").Value, true)) return;
 		CommitHeroAttribute ();
 
 		isCDCounting = false;

@@ -448,15 +448,17 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 2 && me.Ladder.total == 2, 9000));
             BackToLadder(me, GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).result == 1);
 
-            // A third, in the cooldown again with no token left: the confirm offers tokens (the client's own check), and the
-            // stand-in refuses the opponent, so no try is taken.
+            // A third, in the cooldown again with no token left: the confirm offers tokens (the client's own check) and shows
+            // no purchase; no opponent is asked for, so no try is taken.
             alerts.Clear();
             StartInCooldown();
             Assert.True(GameHost.Frames(() => alerts.Contains(210000141)));
             GameHost.Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
             Assert.True(GameHost.Frames(() => alerts.Contains(210000020)));
-            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOAD_ARENALIST) == 3));
             GameHost.Settle(server);
+            Assert.DoesNotContain(210100012, alerts);
+            Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_FTCAP_HEROS));
+            Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_LOAD_ARENALIST));
             Assert.Equal(2, GameHost.Count(server, NetProtocol.CP_ARENA_ENTER));
             Assert.Equal(3, me.Ladder.count);
         }
