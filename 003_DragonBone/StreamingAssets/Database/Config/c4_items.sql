@@ -43,3 +43,5 @@ INSERT INTO "Localication" VALUES ('Item_Kind_Gem', 'Gem', 'Gem', 'Gem', 'Gem', 
 INSERT INTO "Localication" VALUES ('Item_Kind_Material', 'Material', 'Material', 'Material', 'Material', 'Material');
 INSERT INTO "Localication" VALUES ('Item_Kind_Soul', 'Soul', 'Soul', 'Soul', 'Soul', 'Soul');
 INSERT INTO "Localication" VALUES ('Item_Kind_Potion', 'Potion', 'Potion', 'Potion', 'Potion', 'Potion');
+-- The gem mounted (JewelMountingLogic.OnGemMountSrvReturnSuccess, the stand-in's answer to CP_EQUIP_GEM).
+INSERT INTO "Message" VALUES (210100016, 2, 0, '', '', '', '', 0, 'The gem is mounted.');
