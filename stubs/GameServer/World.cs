@@ -83,6 +83,10 @@ namespace GameServer
             item.itemnum = num;
             item.uid = p.Uid;
             item.herotid = herotid;
+            // A hole that the Item row does not open is -1, an open one 0 (empty), as the client's ItemData reads them.
+            item.hole_1 = Items.Config("Item", "ID", templateidx, "Hole1") == 0 ? -1 : 0;
+            item.hole_2 = Items.Config("Item", "ID", templateidx, "Hole2") == 0 ? -1 : 0;
+            item.hole_3 = Items.Config("Item", "ID", templateidx, "Hole3") == 0 ? -1 : 0;
             p.Items.Add(item);
             return item;
         }

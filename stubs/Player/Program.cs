@@ -254,12 +254,14 @@ public class HostInput : MonoBehaviour
 
     /// <summary>
     /// One finger's touches, a frame each, for a drag from one object's screen position to another's: down on the
-    /// first, moving for half a second (past RoleControllerMG's hold time), up on the second.
+    /// first, moving for half a second (past RoleControllerMG's hold time), up on the second. On a view's object (under
+    /// a UIRoot) NGUI's UICamera sends the same touch's OnPress, OnDrag, and OnDrop on the second with the first.
     /// </summary>
     public static IEnumerable<Touch[]> DragTouches(GameObject from, GameObject to)
     {
         Vector2 start = ScreenPoint(from);
         Vector2 end = ScreenPoint(to);
+        bool ui = NGUITools.FindInParents<UIRoot>(from) != null;
         int frames = Mathf.Max(2, (int)(0.5f / EngineLoop.FrameTime));
         for (int i = 0; i <= frames; i++)
         {
@@ -267,6 +269,12 @@ public class HostInput : MonoBehaviour
             t.fingerId = 0;
             t.position = start + (end - start) * ((float)i / frames);
             t.phase = i == 0 ? TouchPhase.Began : i == frames ? TouchPhase.Ended : TouchPhase.Moved;
+            if (ui && i == 0)
+                UICamera.Press(from, t.position);
+            else if (ui && i == frames)
+                UICamera.Release(to, t.position);
+            else if (ui)
+                UICamera.Drag(t.position - UICamera.currentTouch.pos);
             yield return new[] { t };
         }
     }

@@ -6,8 +6,8 @@
 // A plain prefab file holds one line per GameObject, its indentation giving its depth under the first line:
 //   Name: ComponentType, ComponentType; field=value, field=value
 // Components are added by type name, as AddComponent(string) does. A field of one of them is set to the GameObject
-// or component at a path under the root ("." the root itself), or to a plain value. "#" starts a comment line.
-// A leading "!" before a name saves that GameObject inactive.
+// or component at a path under the root ("." the root itself), or to a plain value; "tag=Name" is the GameObject's
+// tag. "#" starts a comment line. A leading "!" before a name saves that GameObject inactive.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -150,6 +150,11 @@ namespace UnityEngine
             foreach (KeyValuePair<Component, string> setting in settings)
             {
                 string name = setting.Value.Split('=')[0].Trim();
+                if (name == "tag")
+                {
+                    setting.Key.gameObject.tag = setting.Value.Split('=')[1].Trim();
+                    continue;
+                }
                 // Every component of the object that has the field gets the value, as each has its own in the inspector.
                 List<Component> owners = setting.Key.gameObject.m_Components.FindAll(c => c.GetType().GetField(name) != null);
                 if (owners.Count == 0)

@@ -273,11 +273,11 @@ namespace ItemShop
         /// <summary>
         /// F8 jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
         /// first hole shows its sapphire; the bag's gem tab combines the three rubies into a great ruby for 10 gold (the
-        /// tip's button), and the gem dropped on the bag (as BagItemSolt.OnDrop starts it) is confirmed and comes back
-        /// into the bag for twice its sell price. A gem put into a hole the blade has not is refused.
+        /// tip's button), and the gem dragged from its hole onto the bag is confirmed and comes back into the bag for twice
+        /// its sell price; dragged back onto the hole it is mounted again. A gem dragged onto a hole the blade has not is refused.
         /// </summary>
         [Fact]
-        public void F8_BlacksmithPanelShowsTheGemAndUnmountsItIntoTheBag()
+        public void F8_BlacksmithPanelShowsTheGemAndDragsUnmountAndMountIt()
         {
             GameServer.Player role = null;
             int blade = 0;
@@ -308,7 +308,9 @@ namespace ItemShop
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(3003) && !Bag.ContainsKey(3001), 3000));
             Assert.Equal(30, Gold);
 
-            Singleton<NotificationMG>.Ins.Broadcast<ClickableSlotLogic>(AllEvent.Gem_UnMounting_Start, GameObject.Find(hole).GetComponent<ClickableSlotLogic>());
+            // Dragged out of its hole onto the bag and confirmed, the gem comes back for its price.
+            const string bag = "BlacksmithRolePanel(Clone)/BagPanel/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot";
+            GameHost.Drag(hole, bag + "1");
             Tap("PopBoxOnlyMsg(Clone)/Buttons/Button1");
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(3002), 3000));
             Assert.Equal(0, role.Item(blade).hole_1);
@@ -316,14 +318,18 @@ namespace ItemShop
             Assert.Equal(20, role.Count(Items.Gold));
             Assert.False(GameObject.Find(hole).GetComponent<ClickableSlotLogic>().HasItem());
 
-            Cmd.EquipGem_Request req = new Cmd.EquipGem_Request();
-            req.equipidx = blade;
-            req.holeid = 2;
-            req.gemidx = 3002;
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.EquipGem_Request>(Net.NetProtocol.CP_EQUIP_GEM, req);
+            // Dragged from the bag onto the hole, it goes back into the blade; onto a hole the blade has not, it is refused.
+            System.Func<int, string> slotOf = gem => bag + Enumerable.Range(1, 3).First(i => GameObject.Find(bag + i).GetComponent<ClickableSlotLogic>().ItemId == gem);
+            Assert.True(GameHost.Frames(() => GameObject.Find(bag + "2").GetComponent<ClickableSlotLogic>().HasItem(), 300));
+            GameHost.Drag(slotOf(3002), hole);
+            GameHost.Sent<Cmd.EquipGem_Request>(server, Net.NetProtocol.CP_EQUIP_GEM);
+            Assert.Equal(new[] { 3002, -1, 0 }, new[] { role.Item(blade).hole_1, role.Item(blade).hole_2, role.Count(3002) });
+            Assert.True(GameHost.Frames(() => !Bag.ContainsKey(3002) && Bag[blade]._hole[0] == 3002, 3000));
+            GameHost.Drag(slotOf(3003), hole.Replace("GemSlot1", "GemSlot2"));
             GameHost.Frames(() => false, 30);
-            Assert.Equal(1, role.Count(3002));
-            Assert.Equal(0, role.Item(blade).hole_2);
+            Assert.Contains("This piece has no hole here.", GameObject.Find("MsgPanel/WarningRoot").GetComponentsInChildren<UILabel>().Select(l => l.text));
+            Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_EQUIP_GEM));
+            Assert.Equal(1, role.Count(3003));
         }
     }
 }

@@ -176,10 +176,10 @@ CREATE TABLE "IPConfig" ("Platform" TEXT, "PID" TEXT, "IPAddressLogin" TEXT, "Pl
 INSERT INTO "IPConfig" VALUES ('PlatformBaseInterface', 'origin', '127.0.0.1', 9301, '127.0.0.1', 9302, 'StreamingAssets/', 'StreamingAssets/', 'StreamingAssets/Notice/', 'support@localhost');
 
 CREATE TABLE "Item" ("ID" INTEGER, "NameKey" TEXT, "Remark" TEXT, "IconAtlas" TEXT, "IconName" TEXT, "AvatarID" INTEGER, "Occupation" TEXT, "Type" INTEGER, "SubType" INTEGER, "PackType" INTEGER, "Level" INTEGER, "Quality" INTEGER, "IfSell" INTEGER, "SellPrice" INTEGER, "Overlay" INTEGER, "Value" INTEGER, "BasicAttribute" INTEGER, "BasicValue" INTEGER, "BasicValueChange" INTEGER, "RandomMagicNum" INTEGER, "RandomMagicRule" INTEGER, "RandomMagicValue" INTEGER, "Hole1" INTEGER, "Hole2" INTEGER, "Hole3" INTEGER, "RelateID" INTEGER, "RelateSkillID" INTEGER, "SetType" TEXT, "ItemJumpID" TEXT, "ShopId" INTEGER, "CombineId" INTEGER, "Sort" INTEGER);
-INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 0, 1, 1, 0, 10, 0, 0, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 1, 0, 1);
+INSERT INTO "Item" VALUES (1001, 'Item_Name_1001', '', 'Item', 'Sword', 0, '1', 1, 0, 0, 1, 1, 0, 10, 0, 0, 3, 20, 0, 0, 0, 0, 1, 0, 0, 0, 0, '', '', 1, 0, 1);
 INSERT INTO "Item" VALUES (1002, 'Item_Name_1002', '', 'Item', 'Armor', 0, '1', 3, 0, 0, 1, 1, 0, 10, 0, 0, 4, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 2);
 INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 2, 3);
-INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 1, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 4);
+INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 1, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '1,2,3,4,5', '', 0, 0, 4);
 INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
 INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
 INSERT INTO "Item" VALUES (9001, 'Item_Name_9001', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 7);

@@ -45,3 +45,7 @@ INSERT INTO "Localication" VALUES ('Item_Kind_Soul', 'Soul', 'Soul', 'Soul', 'So
 INSERT INTO "Localication" VALUES ('Item_Kind_Potion', 'Potion', 'Potion', 'Potion', 'Potion', 'Potion');
 -- The gem mounted (JewelMountingLogic.OnGemMountSrvReturnSuccess, the stand-in's answer to CP_EQUIP_GEM).
 INSERT INTO "Message" VALUES (210100016, 2, 0, '', '', '', '', 0, 'The gem is mounted.');
+-- A gem dropped on a hole that the chosen piece does not open (JewelMountingLogic.OnGemMount, a disabled hole).
+INSERT INTO "Message" VALUES (210100110, 2, 0, '', '', '', '', 0, 'This piece has no hole here.');
+-- The question before a gem is taken out (Message 210000014's text, a Localication key), its price in gold.
+INSERT INTO "Localication" VALUES ('Msg_GemRemove', 'Take the gem out for {0} gold?', 'Take the gem out for {0} gold?', 'Take the gem out for {0} gold?', 'Take the gem out for {0} gold?', 'Take the gem out for {0} gold?');
