@@ -220,6 +220,7 @@ public class SocialQuestTests
         Send(neighbour, NetProtocol.TP_TALK_LOCAL, line);
         string html = "ChatPanelPro(Clone)/Chat/Scroll/Html";
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hello from next door")));
+        Assert.Contains("</a>: hello from next door", GameObject.Find(html).GetComponent<NGUIHTML>().html);
 
         // Her name opens the contact box; a private line to her is taken (she is connected).
         TapLive(html + "/name");

@@ -56,3 +56,12 @@ INSERT INTO "Localication" VALUES ('Quest_Name_3101', 'Found or join a guild', '
 INSERT INTO "Message" VALUES (210000058, 1, 3, '', '', 'OK', 'Cancel', 0, 'Founding a guild takes a higher VIP level. See the VIP levels?');
 -- The message of a system not yet open (Mercenary MessageID 210000121: the guild's row, the coliseum's).
 INSERT INTO "Localication" VALUES ('Msg_SystemLocked', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.', 'Not open yet: it opens at a higher corps level.');
+-- The chat's horn, that a world line uses up (ChatMsgListLogic): with none, its send offers to buy one (its ShopId, a Shop
+-- row in gold). Subtype 7, as the bag gives no use button to it.
+INSERT INTO "Item" VALUES (120609001, 'Item_Name_120609001', '', 'Item', 'Horn', 0, '', 7, 7, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 7, 0, 15);
+INSERT INTO "Shop" VALUES (7, 120609001, 2, 120600001, 10, 1, '', '', '', '', 0);
+INSERT INTO "Localication" VALUES ('Item_Name_120609001', 'Horn', 'Horn', 'Horn', 'Horn', 'Horn');
+-- The chat line's words after the sender's name (ChatMsgController.setPanelLabel), and around the addressee of a private line.
+INSERT INTO "Localication" VALUES ('prefabs_69_01', ': ', ': ', ': ', ': ', ': ');
+INSERT INTO "Localication" VALUES ('prefabs_69_02', ' to ', ' to ', ' to ', ' to ', ' to ');
+INSERT INTO "Localication" VALUES ('prefabs_69_03', ': ', ': ', ': ', ': ', ': ');
