@@ -43,3 +43,19 @@ INSERT INTO "Localication" VALUES ('Item_Kind_Gem', 'Gem', 'Gem', 'Gem', 'Gem', 
 INSERT INTO "Localication" VALUES ('Item_Kind_Material', 'Material', 'Material', 'Material', 'Material', 'Material');
 INSERT INTO "Localication" VALUES ('Item_Kind_Soul', 'Soul', 'Soul', 'Soul', 'Soul', 'Soul');
 INSERT INTO "Localication" VALUES ('Item_Kind_Potion', 'Potion', 'Potion', 'Potion', 'Potion', 'Potion');
+-- The store's wallet (StoreLogic.m_MoneyIDs, StoreBuyAndSellBox.m_MoneyIDs) beside gold, token and the holy fire: the badge
+-- (slot 0, whose count is the trial ground's score), a currency of no ResourceType (subtype 0), and the ancient coins and rune
+-- stones (slots 1 and 2), counted from the bag as the ore that their 120606 neighbours are.
+INSERT INTO "Item" VALUES (120603002, 'Item_Name_120603002', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Item" VALUES (120606005, 'Item_Name_120606005', '', 'Item', 'Ore', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
+INSERT INTO "Item" VALUES (120606006, 'Item_Name_120606006', '', 'Item', 'Ore', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 3);
+INSERT INTO "Localication" VALUES ('Item_Name_120603002', 'Badges', 'Badges', 'Badges', 'Badges', 'Badges');
+INSERT INTO "Localication" VALUES ('Item_Name_120606005', 'Ancient coins', 'Ancient coins', 'Ancient coins', 'Ancient coins', 'Ancient coins');
+INSERT INTO "Localication" VALUES ('Item_Name_120606006', 'Rune stones', 'Rune stones', 'Rune stones', 'Rune stones', 'Rune stones');
+-- The kind line of a weapon (type 1), of gold and of tokens (type 10, subtypes 1 and 2), as the star rewards' and the
+-- sign-in's tips show them.
+INSERT INTO "Setting" VALUES ('Itemtongyong10', 'Item_Kind_Weapon');
+INSERT INTO "Setting" VALUES ('Itemtongyong101', 'Item_Kind_Currency');
+INSERT INTO "Setting" VALUES ('Itemtongyong102', 'Item_Kind_Currency');
+INSERT INTO "Localication" VALUES ('Item_Kind_Weapon', 'Weapon', 'Weapon', 'Weapon', 'Weapon', 'Weapon');
+INSERT INTO "Localication" VALUES ('Item_Kind_Currency', 'Currency', 'Currency', 'Currency', 'Currency', 'Currency');
