@@ -399,6 +399,9 @@ public static class LevelModeTests
                 && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             Assert.Equal(me.Ladder.rank.ToString(), GameObject.Find("ChallengePanel(Clone)/Info/Rank").GetComponent<UILabel>().text);
+            // The reward of the first of the group above (its mail row's honour and tokens), with that group's name.
+            Assert.Equal("First of Iron:", GameObject.Find("ChallengePanel(Clone)/Rewards/FirstLabel").GetComponent<UILabel>().text);
+            Assert.Equal(new[] { "100", "20" }, System.Array.ConvertAll(GameObject.Find("ChallengePanel(Clone)/Rewards/First/Grid").GetComponentsInChildren<itemLogic>(), i => i.ItemNums.text));
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic != null
                 && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 

@@ -150,3 +150,16 @@ INSERT INTO "Localication" VALUES ('JueDouZhanBao_006', 'You held off {0}; you a
 -- (LevelMG.createOtherPlayer), with its hero's looks.
 INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
 INSERT INTO "ActorCommon" VALUES (100109002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
+-- The ladder's reward to the first of the group above the role's (ChallengePanelLogic: email row 570400002 + group), and the
+-- words that show it and a win's rewards, with the groups' names (ArenaText_00 + group + 1, ARENA_GROUP_TYPE's order).
+INSERT INTO "email" VALUES (570400002, 'Mail_Title_570400002', 'Mail_Text_570400002', 120603003, 100, 120601001, 20, 0, 0, 0, 0, 0, 0);
+INSERT INTO "Localication" VALUES ('Mail_Title_570400002', 'Ladder reward', 'Ladder reward', 'Ladder reward', 'Ladder reward', 'Ladder reward');
+INSERT INTO "Localication" VALUES ('Mail_Text_570400002', 'A reward for the first of a group.', 'A reward for the first of a group.', 'A reward for the first of a group.', 'A reward for the first of a group.', 'A reward for the first of a group.');
+INSERT INTO "Localication" VALUES ('jingjichang_002', 'First of {0}:', 'First of {0}:', 'First of {0}:', 'First of {0}:', 'First of {0}:');
+INSERT INTO "Localication" VALUES ('ArenaText_002', 'Iron', 'Iron', 'Iron', 'Iron', 'Iron');
+INSERT INTO "Localication" VALUES ('jingjichang_001', 'A win pays:', 'A win pays:', 'A win pays:', 'A win pays:', 'A win pays:');
+INSERT INTO "Localication" VALUES ('ArenaText_001', 'Bronze', 'Bronze', 'Bronze', 'Bronze', 'Bronze');
+INSERT INTO "Localication" VALUES ('ArenaText_003', 'Silver', 'Silver', 'Silver', 'Silver', 'Silver');
+INSERT INTO "Localication" VALUES ('ArenaText_004', 'Gold', 'Gold', 'Gold', 'Gold', 'Gold');
+INSERT INTO "Localication" VALUES ('ArenaText_005', 'Platinum', 'Platinum', 'Platinum', 'Platinum', 'Platinum');
+INSERT INTO "Localication" VALUES ('ArenaText_006', 'Diamond', 'Diamond', 'Diamond', 'Diamond', 'Diamond');
