@@ -189,6 +189,9 @@ namespace HeroItem
             Assert.Equal(new[] { 1, 1, 2 }, new[] { sent.tid, player.Heroes[0].tid_1, player.Heroes[0].lev_1 });
             Assert.Equal(90, player.Owned(HeroItemHost.Gold));
             Assert.Equal("Lv2", level());
+            // The talent's attribute rises a point a level, and the upgrade's effect plays on the skill's icon.
+            Assert.Equal(new[] { "2", "3" }, new[] { "CurrValue", "NextValue" }.Select(v => GameObject.Find(tab + "Infor/TalentInfor/" + v).GetComponent<UILabel>().text));
+            Assert.NotNull(GameObject.Find(tab + "Infor/SkillNode/SkillUp(Clone)"));
 
             GameHost.Tap(tab + "Infor/UpgradeBtn");
             GameHost.Settle(server);

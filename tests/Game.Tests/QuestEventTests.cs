@@ -220,10 +220,14 @@ public class QuestEventTests
         GameHost.Frames(() => false, 2);
         GameHost.Tap("QuestPanel(Clone)/Tabs/AchieveBtn");
         Assert.True(GameHost.Frames(() => Quest(1) != null && Quest(1).AchieveBtn.activeSelf));
+        int gold = Currency(ResourceType.GOLD);
         UICamera.Click(Quest(1).AchieveBtn);
         Assert.True(GameHost.Frames(() => Quest(1) == null && Quest(2) != null));
         Assert.False(Quest(2).AchieveBtn.activeSelf);
         GameHost.Settle(server);
+        // Its reward is the gold currency, which the menu's gold shows.
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == gold + 100));
+        Assert.Equal((gold + 100).ToString(), GameObject.Find("MainScene(Clone)/States/Gold/Label").GetComponent<UILabel>().text);
         Assert.Contains(1, Role(server).Tasks.finishs);
         Assert.Contains(Role(server).Tasks.tasks, t => t.taskidx == 2);
     }
@@ -361,6 +365,9 @@ public class QuestEventTests
         GameHost.Tap(offSet + "BtnRunningdayLogin");
         string day = "RunningdaysLogin(Clone)/ShowView/RunningDaysLoginItem(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(day + "7") != null));
+        // Each day fills its four prize slots.
+        Assert.Equal(new[] { 120600001, 5001, 2001, 120606021 }, Enumerable.Range(1, 4).Select(i => GameObject.Find(day + "1/item" + i).GetComponent<itemLogic>().getId()));
+        Assert.Equal("1", GameObject.Find(day + "1/item4/Nums").GetComponent<UILabel>().text);
         Assert.False(GameObject.Find(day + "3/GetRewardBtn").GetComponent<UIButton>().isEnabled);
         Assert.Null(GameObject.Find(day + "4/GetRewardBtn"));
         GameHost.Tap(day + "1/GetRewardBtn");

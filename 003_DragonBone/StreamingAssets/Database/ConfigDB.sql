@@ -259,7 +259,7 @@ INSERT INTO "Localication" VALUES ('Activity_Title_1', 'First steps', 'First ste
 INSERT INTO "Localication" VALUES ('Arena_Name_1', 'Bronze', 'Bronze', 'Bronze', 'Bronze', 'Bronze');
 
 CREATE TABLE "LoginReward" ("ID" INTEGER, "Condition" INTEGER, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
-INSERT INTO "LoginReward" VALUES (1, 1, 120600001, 100, 0, 0, 0, 0, 0, 0);
+INSERT INTO "LoginReward" VALUES (1, 1, 120600001, 100, 5001, 1, 2001, 1, 120606021, 1);
 
 CREATE TABLE "Lua" ("ID" INTEGER, "Name" TEXT, "LuaFile" TEXT, "LuaFunc" TEXT, "LuaParam" TEXT);
 INSERT INTO "Lua" VALUES (1, 'Slash', 'Skill', 'Slash', '');
@@ -355,7 +355,7 @@ CREATE TABLE "QidaoSub" ("ID" INTEGER, "IconItem" INTEGER, "QidaoId" INTEGER);
 CREATE TABLE "QidaoSub2" ("ID" INTEGER, "IconItem" INTEGER, "QidaoId" INTEGER);
 
 CREATE TABLE "Quest" ("ID" INTEGER, "QuestType" INTEGER, "SubType" INTEGER, "Sort" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "QuestName" TEXT, "Describe" TEXT, "TargetDes" TEXT, "LockDes" TEXT, "NextQuestID" INTEGER, "Showtype" INTEGER, "UnlockGameEventID" INTEGER, "GameEventID" INTEGER, "RewardItem1" INTEGER, "RewardData1" INTEGER, "RewardItem2" INTEGER, "RewardData2" INTEGER, "RewardItem3" INTEGER, "RewardData3" INTEGER, "RewardItem4" INTEGER, "RewardData4" INTEGER, "JumpUI" INTEGER, "QuestQuality" INTEGER);
-INSERT INTO "Quest" VALUES (1, 1, 1, 1, 'Quest', 'Main', 'Quest_Name_1', 'Quest_Name_1', 'Quest_Name_1', '', 2, 1, 0, 1, 9001, 100, 5001, 1, 0, 0, 0, 0, 0, 1);
+INSERT INTO "Quest" VALUES (1, 1, 1, 1, 'Quest', 'Main', 'Quest_Name_1', 'Quest_Name_1', 'Quest_Name_1', '', 2, 1, 0, 1, 120600001, 100, 5001, 1, 0, 0, 0, 0, 0, 1);
 -- The main chain's next quest, which a claim of quest 1 takes (QuestMain.NextQuest reads its row): its goal is the corps
 -- level that no role reaches (GameEvent 99), so the chain ends there.
 INSERT INTO "Quest" VALUES (2, 1, 1, 2, 'Quest', 'Main', 'Quest_Name_2', 'Quest_Name_2', 'Quest_Name_2', '', 0, 1, 0, 99, 120600001, 100, 0, 0, 0, 0, 0, 0, 0, 1);
@@ -615,7 +615,7 @@ CREATE TABLE "SuitResolution" ("Resolution" INTEGER, "ActorXRate" INTEGER, "Acto
 INSERT INTO "SuitResolution" VALUES (9600640, 100, 100, 100, 100);
 
 CREATE TABLE "TalentSkill" ("ID" INTEGER, "TalentIconAtlas" TEXT, "TalentIconName" TEXT, "Name" TEXT, "Des" TEXT, "InitAtrri" INTEGER, "Number" INTEGER, "Growing" INTEGER, "Depletion" INTEGER, "DepGrow1" INTEGER, "DepGrow2" INTEGER, "DepGrow3" INTEGER, "Skill" INTEGER, "OpenLevel" INTEGER, "AdvancedNewID" INTEGER, "AdvancedTxt" TEXT);
-INSERT INTO "TalentSkill" VALUES (1, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 101, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (1, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 101, 1, 1, '');
 
 CREATE TABLE "Target" ("ID" INTEGER, "Aim" INTEGER, "Team" INTEGER, "RangeType" INTEGER, "RangeParam" TEXT, "Warning" INTEGER);
 

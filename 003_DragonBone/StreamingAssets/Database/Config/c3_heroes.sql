@@ -2,14 +2,15 @@
 -- as HeroBagLogic and HeroItemSlot look it up).
 INSERT INTO "HeroExchange" VALUES (319596501, 4001, 10, 319499001);
 -- The heroes' four talents (ActorCommon.SkillID 2): each gives one of the skills of ActorSkill 2, as the hero panel's
--- attribute tab and skill tab show them.
+-- attribute tab and skill tab show them; each level adds a point of its attribute (Number and Growing in tenths, as the
+-- skill tab's CurrValue/NextValue count them).
 INSERT INTO "ActorSkill" VALUES (2, 101, 1, 102, 1, 103, 1, 104, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "SkillMain" VALUES (102, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 100, '0', '0', '0');
 INSERT INTO "SkillMain" VALUES (103, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 100, '0', '0', '0');
 INSERT INTO "SkillMain" VALUES (104, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Skill', 'Slash', 1, 1, 1, 100, '0', '0', '0');
-INSERT INTO "TalentSkill" VALUES (2, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 102, 1, 1, '');
-INSERT INTO "TalentSkill" VALUES (3, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 103, 5, 1, '');
-INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 2, 100, 10, 0, 0, 104, 10, 1, '');
+INSERT INTO "TalentSkill" VALUES (2, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 102, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (3, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 103, 5, 1, '');
+INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 104, 10, 1, '');
 -- The strengthening stone that the equipment's strengthening takes (EquipStrengthenLogic, with gold 120600001).
 INSERT INTO "Item" VALUES (120606021, 'Item_Name_120606021', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
 INSERT INTO "Localication" VALUES ('Item_Name_120606021', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone');

@@ -1,13 +1,14 @@
 -- F31 activities: the level gift (type 4, from corps level Condition1) and the new-server gift (type 3), each once.
 INSERT INTO "Activity" VALUES (170004001, 4, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 120600001, 150, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Activity" VALUES (170003001, 3, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120600001, 50, 0, 0, 0, 0, 0, 0);
--- F30 the 7-day login: a LoginReward row a day in a row (day 1 in ConfigDB.sql); the online awards after 1 and 10 minutes.
-INSERT INTO "LoginReward" VALUES (2, 2, 120600001, 200, 0, 0, 0, 0, 0, 0);
-INSERT INTO "LoginReward" VALUES (3, 3, 2001, 3, 0, 0, 0, 0, 0, 0);
-INSERT INTO "LoginReward" VALUES (4, 4, 120600001, 400, 0, 0, 0, 0, 0, 0);
-INSERT INTO "LoginReward" VALUES (5, 5, 120602001, 20, 0, 0, 0, 0, 0, 0);
-INSERT INTO "LoginReward" VALUES (6, 6, 120600001, 600, 0, 0, 0, 0, 0, 0);
-INSERT INTO "LoginReward" VALUES (7, 7, 120601001, 50, 2001, 5, 0, 0, 0, 0);
+-- F30 the 7-day login: a LoginReward row a day in a row (day 1 in ConfigDB.sql), four prizes each, as its day's view has
+-- four item slots that it fills from Prize1..4; the online awards after 1 and 10 minutes.
+INSERT INTO "LoginReward" VALUES (2, 2, 120600001, 200, 5001, 2, 2001, 2, 120606021, 2);
+INSERT INTO "LoginReward" VALUES (3, 3, 2001, 3, 5001, 1, 120606021, 3, 120604005, 1);
+INSERT INTO "LoginReward" VALUES (4, 4, 120600001, 400, 5001, 2, 3001, 1, 120606021, 2);
+INSERT INTO "LoginReward" VALUES (5, 5, 120602001, 20, 2001, 3, 5001, 2, 120604005, 1);
+INSERT INTO "LoginReward" VALUES (6, 6, 120600001, 600, 3001, 1, 120606021, 3, 120604005, 2);
+INSERT INTO "LoginReward" VALUES (7, 7, 120601001, 50, 2001, 5, 3001, 2, 120604006, 1);
 INSERT INTO "OnlineRewards" VALUES (2, 600, 120600001, 100, 2001, 2, 0, 0);
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_01', 'Day {0}', 'Day {0}', 'Day {0}', 'Day {0}', 'Day {0}');
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_02', 'Seven days of logins', 'Seven days of logins', 'Seven days of logins', 'Seven days of logins', 'Seven days of logins');
