@@ -95,6 +95,8 @@ namespace GameServer
         public const ushort Refused = 2;
         /// <summary>Too little of an evolve's materials (EquipEvolutionLogic checks it).</summary>
         public const ushort NotEnough = 1083;
+        /// <summary>CP_HERO_ITEMS for a hero that wears nothing (CP_HERO_ITEMS_Handler takes it as its empty list).</summary>
+        public const ushort NoItems = 1089;
         public const int ReformStone = 120606007;
         /// <summary>The EquipValue columns of a random attribute's range, by its type (AllAttributeType: attack, defense, life).</summary>
         static readonly Random Dice = new Random();
@@ -355,7 +357,7 @@ namespace GameServer
                     return Server.Error(Refused);
                 return Server.Reply(w.AddHero(p, entry[0]));
             });
-            // The equipment a role's hero wears (the role's own after a hire, or another's).
+            // The equipment a role's hero wears (the role's own after a hire, or another's); nothing worn is answered as its code.
             s.Register(NetProtocol.CP_HERO_ITEMS, (body, session) =>
             {
                 HeroIdx_Request req = Server.Read<HeroIdx_Request>(body);
@@ -364,7 +366,7 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 ItemList_Response worn = new ItemList_Response();
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
-                return Server.Reply(worn);
+                return worn.list.Count == 0 ? Server.Error(NoItems) : Server.Reply(worn);
             });
             // F12: a talent raised one level (RoleSkillInforLogic, CP_UPDATE_TALENT), or as far as its hero's level and the gold
             // allow (CP_UPFULL_TALENT, the level reached in the reply), below its hero's level, for gold.

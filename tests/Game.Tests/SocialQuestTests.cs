@@ -54,6 +54,9 @@ public class SocialQuestTests
         {
             s.World.Give(p, s.World.GoldTid, 6000);
             LevelModes.Tower(p, 130000002).appraise = 3;
+            p.Achieve.consumetoken = 50;
+            s.World.AddHero(p, 100100002);
+            p.Teams[TeamType.TEAM_TYPE_NORMAL].sit_2 = 100100002;
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
         TapMenuItem(5);
@@ -71,6 +74,17 @@ public class SocialQuestTests
         TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
         Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
             && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
+        TapLive("TeamInforPanel(Clone)/BackBtn");
+        // The player's own row (fourth of the tokens used) shows the player's team; its second hero, who wears nothing, is
+        // shown by its head.
+        TapLive("RankingPanel(Clone)/Types/ConsumedRank");
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text == "Oldhand"));
+        TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
+        Func<string> name = () => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name") == null ? "" : GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text;
+        Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_1")));
+        TapLive("TeamInforPanel(Clone)/TeamList/Hero2");
+        Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_2")));
+        Assert.Equal("120", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Atk").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -99,6 +113,7 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
             && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
         Assert.Equal("1", GameObject.Find("TeamInforPanel(Clone)/TeamList/Hero1/LevlePanel/Label").GetComponent<UILabel>().text);
+        Assert.Contains("Hero_Name_1", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text);
         TapLive("TeamInforPanel(Clone)/BackBtn");
 
         IPlayDataController data = Singleton<GlobalMG>.Ins.m_PlayDataController;
