@@ -6,8 +6,8 @@
 //   Player [frames] [--root DIR] [--persistent DIR] [--step SECONDS] [--fast]
 //          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]... [--type INPUT TEXT]...
 // Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
-// GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn), in the
-// given order, once it is shown and takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the
+// GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn; a name may
+// end in #N for the N-th of the siblings of that name, Grid/Item(Clone)#2), in the given order, once it is shown and takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the
 // same order, is a touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first
 // battle's drag of a hero to the marked spot). Each --type, in the same order, is the keyboard's TEXT in the
 // UIInput of that name or path. The screen (every shown label's path and text) is printed before each
@@ -228,8 +228,8 @@ public class HostInput : MonoBehaviour
             return;
         }
         string[] step = s_Taps.Count > 0 ? s_Taps.Peek() : null;
-        GameObject target = step != null ? GameObject.Find(step[0]) : null;
-        GameObject to = step != null && step.Length == 2 ? GameObject.Find(step[1]) : null;
+        GameObject target = step != null ? Find(null, step[0]) : null;
+        GameObject to = step != null && step.Length == 2 ? Find(null, step[1]) : null;
         // An object whose collider is off (a hero the guide holds) or a disabled button takes no touch: the player waits.
         if (target == null || (step.Length == 2 && to == null) || (target.collider != null && !target.collider.enabled)
             || (target.GetComponent<UIButton>() != null && !target.GetComponent<UIButton>().isEnabled))
@@ -250,6 +250,46 @@ public class HostInput : MonoBehaviour
                 m_Drag = DragTouches(target, to).GetEnumerator();
             m_Shown.Reset();
         }
+    }
+
+    /// <summary>
+    /// The object of a tap, drag or typing: its name or path as GameObject.Find takes it, where a name on the path may end
+    /// in #N for the N-th of the siblings of that name (Grid/Item(Clone)#2; #1 is the one that GameObject.Find takes).
+    /// </summary>
+    public static GameObject Find(Transform from, string path)
+    {
+        int mark = path.IndexOf('#');
+        if (mark < 0)
+        {
+            GameObject go = from == null ? GameObject.Find(path) : from.Find(path) == null ? null : from.Find(path).gameObject;
+            return go != null && go.activeInHierarchy ? go : null;
+        }
+        int slash = path.LastIndexOf('/', mark);
+        int end = path.IndexOf('/', mark);
+        GameObject parent = slash >= 0 ? Find(from, path.Substring(0, slash)) : from == null ? null : from.gameObject;
+        string name = path.Substring(slash + 1, mark - slash - 1);
+        int n;
+        if (parent == null || !int.TryParse(end < 0 ? path.Substring(mark + 1) : path.Substring(mark + 1, end - mark - 1), out n))
+            return null;
+        for (int i = 0; i < parent.transform.childCount; i++)
+        {
+            Transform child = parent.transform.GetChild(i);
+            if (child.name == name && --n == 0)
+                return end >= 0 ? Find(child, path.Substring(end + 1)) : child.gameObject.activeInHierarchy ? child.gameObject : null;
+        }
+        return null;
+    }
+
+    /// <summary>An object's name on a printed path, with #N where it is the N-th (N > 1) of its siblings of that name.</summary>
+    static string Named(Transform t)
+    {
+        int n = 1;
+        for (int i = 0; t.parent != null && t.parent.GetChild(i) != t; i++)
+        {
+            if (t.parent.GetChild(i).name == t.name)
+                n++;
+        }
+        return n > 1 ? t.name + "#" + n : t.name;
     }
 
     /// <summary>
@@ -286,7 +326,7 @@ public class HostInput : MonoBehaviour
 
     /// <summary>
     /// The renderer's stand-in: prints every shown label (active in the hierarchy, with text), one line each, by its
-    /// path from its view (the outermost "(Clone)" above it, or else its root), in the form GameObject.Find takes.
+    /// path from its view (the outermost "(Clone)" above it, or else its root), in the form that a tap takes.
     /// </summary>
     public static void PrintScreen(string title)
     {
@@ -297,13 +337,13 @@ public class HostInput : MonoBehaviour
             string text = System.Text.RegularExpressions.Regex.Replace(label.text, @"\[[0-9a-fA-F]{6}\]|\[-\]", "").Replace("\n", " / ").Trim();
             if (!label.enabled || text.Length == 0)
                 continue;
-            string path = label.name;
+            string path = Named(label.transform);
             string view = null;
             for (Transform t = label.transform.parent; t != null; t = t.parent)
             {
-                path = t.name + "/" + path;
                 if (t.name.EndsWith("(Clone)"))
-                    view = path;
+                    view = t.name + "/" + path;
+                path = Named(t) + "/" + path;
             }
             if (view != null)
                 path = view;

@@ -64,7 +64,7 @@ public static class GameHost
 
     public static void Tap(string path)
     {
-        UICamera.Click(GameObject.Find(path));
+        UICamera.Click(HostInput.Find(null, path));
     }
 
     /// <summary>Guest login as the player taps it, until the server list has come.</summary>

@@ -159,8 +159,11 @@ public class QuestEventTests
         GameHost.Tap(kind);
         string list = "AchievementPanel(Clone)/AchievementChildPanel/ChildNode(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(list) != null && GameObject.Find(list).transform.childCount == 2));
-        Transform cells = GameObject.Find(list).transform;
-        UICamera.Click(Enumerable.Range(0, 2).Select(i => cells.GetChild(i)).Single(c => c.FindChild("HasFinish").gameObject.activeSelf).gameObject);
+        // The two cells have one name: the second (#2, as the host takes it) is achievement 1, far from done, whose claim
+        // is off; the first (#1), the finished one sorted first, is claimed.
+        GameHost.Tap(list + "/ChildItem(Clone)#2");
+        Assert.False(GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled);
+        GameHost.Tap(list + "/ChildItem(Clone)#1");
         GameHost.Tap("AchievementPanel(Clone)/RightContent/AwardBtn");
         Assert.True(GameHost.Frames(() => !GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled));
         Assert.Equal(1, Role(server).Achieves.list.Find(a => a.templateidx == 2).isget);
