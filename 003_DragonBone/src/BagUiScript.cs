@@ -98,6 +98,10 @@ public class BagUiScript : DataUpdatePanel
         UIEventListener.Get(PageUp).onClick = OnPageUp;
         UIEventListener.Get(PageDown).onClick = OnPageDown;
 		UIEventListener.Get(CloseBtn).onClick = OnCloseBtnClick;
+		// Opened beside the hero panel (the role system), the bag hands its pieces on to that panel.
+		RoleEquipmentUiScript rolePanel = (RoleEquipmentUiScript)FindObjectOfType(typeof(RoleEquipmentUiScript));
+		if (rolePanel != null && SystemMG.Ins.GetUiSystemState() == UiSystemState.RoleSystem)
+			onItemSelected = rolePanel.AddEquipmentResource;
 		 Init();
 	}
 	#endregion

@@ -99,7 +99,8 @@ public class RoleEquipmentUiScript : DataUpdatePanel
        
 
         findResourceSlot();
-        // The bag opened beside this panel (the menu's bag, in the role system) wears what it hands on.
+        // A bag already open beside this panel (the menu's bag, in the role system) hands its pieces on
+        // to it; a bag opened later joins in its own Start.
         GameObject bag = GameObject.Find("BagPanel1(Clone)");
         if (bag != null)
             bag.GetComponent<BagUiScript>().onItemSelected = AddEquipmentResource;
@@ -768,31 +769,31 @@ public class RoleEquipmentUiScript : DataUpdatePanel
         }
     }
     /// <summary>
-    /// Uses the same type-to-slot mapping as FutureEquipMatchingPart, but writes into the chosen
-    /// role's equipment.
+    /// Uses the same type-to-slot mapping as FutureEquipMatchingPart, but writes into the shown
+    /// hero's equipment, which RefreshItemSlot reads.
     /// </summary>
     void EquipMatchingPart(int _type, int _subtype, int itemID)
     {
         switch (_type)
         {
             case 1:
-                Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[3] = itemID;
+                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[3] = itemID;
                 break;
             case 2:
-                Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[0] = itemID;
+                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[0] = itemID;
                 break;
             case 3:
-                Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[1] = itemID;
+                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[1] = itemID;
                 break;
             case 4:
-                Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[2] = itemID;
+                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[2] = itemID;
                 break;
             case 5:
-                if (_subtype == 1) Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[4] = itemID;
-                else if (_subtype == 2) Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[5] = itemID;
+                if (_subtype == 1) Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[4] = itemID;
+                else if (_subtype == 2) Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[5] = itemID;
                 break;
             case 9:
-                Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentSelectHeroIndex]._equipments[6] = itemID;
+                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentSelectHeroID]._equipments[6] = itemID;
                 break;
             default:
                 break;

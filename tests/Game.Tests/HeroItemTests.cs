@@ -395,7 +395,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, the worn one back to the bag.</summary>
+    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, which shows it, the worn one back to the bag.</summary>
     [Collection("Engine")]
     public class EquipWearTests
     {
@@ -405,9 +405,12 @@ namespace HeroItem
             GameServer.Player player = null;
             ItemData_Response spare = null;
             Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
+            // The hero panel first, then the menu's bag beside it.
+            HeroItemHost.OpenFirstHero();
+            GameHost.Frames(() => false, 30);
             GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
-            HeroItemHost.OpenFirstHero();
+            GameHost.Frames(() => false, 5);
             // The bag's equipment tab offers to wear what the hero can.
             GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
             GameHost.Frames(() => false, 5);
@@ -420,6 +423,8 @@ namespace HeroItem
             Assert.Equal(spare.itemidx, sent.onitem);
             Assert.Equal(HeroItemHost.Hero, spare.herotid);
             Assert.Equal(0, player.Items.Single(i => i.templateidx == 1001).herotid);
+            // The panel shows the worn piece at once.
+            Assert.Equal(spare.itemidx, GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/EquipSolt4").GetComponent<EquipItemSolt>().ItemId);
         }
     }
 
