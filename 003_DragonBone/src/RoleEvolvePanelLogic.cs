@@ -296,9 +296,11 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 		}
 		
 		int heroAdvancedLevel = isDone.advlv;
-		// The star is taken from the server's advlv rather than adding one locally. After that,
-		// the used materials are removed from the local inventory.
+		// The star is taken from the server's advlv rather than adding one locally, on the line-up's
+		// copy that this tab reads and on the hero that the hero panel shows. After that, the used
+		// materials are removed from the local inventory.
 		Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex].SetEvoloveStar(heroAdvancedLevel);
+		Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[isDone.herotid].SetEvoloveStar(heroAdvancedLevel);
         if (advancedConfig.AdvancedNeedItem1 != 0)
         {
             Singleton<GlobalMG>.Ins.m_PlayDataController.DeleteItemFromConfigID(advancedConfig.AdvancedNeedItem1, advancedConfig.AdvancedItemNum1);

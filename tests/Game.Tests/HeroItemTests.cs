@@ -284,6 +284,8 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find("RoleEvolveSuccessPanel(Clone)") != null));
             GameHost.Tap("RoleEvolveSuccessPanel(Clone)");
             Assert.Equal("1", star());
+            // The hero panel beside it shows the hero at its new star: the next one's ten fragments.
+            Assert.StartsWith("10", GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/StarUpBtn/UpStarExp").GetComponent<UILabel>().text);
 
             // The second star needs level 10: refused before anything is sent.
             GameHost.Tap(tab + "EvolveBtn");
