@@ -253,6 +253,19 @@ namespace HeroItem
             GameHost.Settle(server);
             Assert.Equal(sent, GameHost.Count(server, NetProtocol.CP_SET_TEAM));
             Assert.Equal(HeroItemHost.Hero, player.Teams[TeamType.CT_MAIN].sit_1);
+
+            // In again, the two heroes start the level's fight: the second one's actor and head load without a fault.
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap("HeroAvatarsItem(Clone)0/HeroAvatarSlot2");
+            GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
+            List<string> faults = new List<string>();
+            Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception || m.StartsWith("Failed Load")) faults.Add(m); };
+            Debug.logged += onLog;
+            GameHost.Tap("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            GameHost.Frames(() => false, 150);
+            Debug.logged -= onLog;
+            Assert.Empty(faults);
         }
     }
 
