@@ -256,6 +256,19 @@ namespace HeroItem
             GameHost.Settle(server);
             Assert.Equal(sent, GameHost.Count(server, NetProtocol.CP_SET_TEAM));
             Assert.Equal(HeroItemHost.Hero, player.Teams[TeamType.CT_MAIN].sit_1);
+
+            // In again, the two heroes start the level's fight: the second one's actor and head load without a fault.
+            GameHost.Frames(() => false, 30);
+            GameHost.Tap("HeroAvatarsItem(Clone)0/HeroAvatarSlot2");
+            GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM);
+            List<string> faults = new List<string>();
+            Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception || m.StartsWith("Failed Load")) faults.Add(m); };
+            Debug.logged += onLog;
+            GameHost.Tap("EditRoleQueue(Clone)/StartBtn");
+            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+            GameHost.Frames(() => false, 150);
+            Debug.logged -= onLog;
+            Assert.Empty(faults);
         }
     }
 
@@ -287,6 +300,8 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find("RoleEvolveSuccessPanel(Clone)") != null));
             GameHost.Tap("RoleEvolveSuccessPanel(Clone)");
             Assert.Equal("1", star());
+            // The hero panel beside it shows the hero at its new star: the next one's ten fragments.
+            Assert.StartsWith("10", GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/StarUpBtn/UpStarExp").GetComponent<UILabel>().text);
 
             // The second star needs level 10: refused before anything is sent.
             GameHost.Tap(tab + "EvolveBtn");
@@ -398,7 +413,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, the worn one back to the bag.</summary>
+    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, which shows it, the worn one back to the bag.</summary>
     [Collection("Engine")]
     public class EquipWearTests
     {
@@ -408,9 +423,12 @@ namespace HeroItem
             GameServer.Player player = null;
             ItemData_Response spare = null;
             Server server = HeroItemHost.EnterMenu((s, p) => { player = p; spare = s.World.AddItem(p, 1003, 1, 0); });
+            // The hero panel first, then the menu's bag beside it.
+            HeroItemHost.OpenFirstHero();
+            GameHost.Frames(() => false, 30);
             GameHost.Tap("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem2/ItemBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BagPanel1(Clone)/Tabs/Checkbox1") != null));
-            HeroItemHost.OpenFirstHero();
+            GameHost.Frames(() => false, 5);
             // The bag's equipment tab offers to wear what the hero can.
             GameHost.Tap("BagPanel1(Clone)/Tabs/Checkbox1");
             GameHost.Frames(() => false, 5);
@@ -423,6 +441,8 @@ namespace HeroItem
             Assert.Equal(spare.itemidx, sent.onitem);
             Assert.Equal(HeroItemHost.Hero, spare.herotid);
             Assert.Equal(0, player.Items.Single(i => i.templateidx == 1001).herotid);
+            // The panel shows the worn piece at once.
+            Assert.Equal(spare.itemidx, GameObject.Find("RolePanel(Clone)/LeftArea/RoleInfo/EquipSolt4").GetComponent<EquipItemSolt>().ItemId);
         }
     }
 
