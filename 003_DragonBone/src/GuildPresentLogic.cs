@@ -180,7 +180,7 @@ public class GuildPresentLogic : MonoBehaviour
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert,
                     GameAlertType.kPopWithCombatEventData,
                     MsgAlertType.kNone,
-                    new CombatEventData(210100077, iGuildExp.ToString()));
+                    new CombatEventData(210100077, iGuildExp.ToString(), false, false));
             int iContribution = 0;
             Dictionary<int, UnionStaffConfig> StaffConfigs = Singleton<ConfigMG>.Ins.m_UnionStaffTable.GetConfig();
             for (int i = 0; i < 3; i++)

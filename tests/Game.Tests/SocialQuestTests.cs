@@ -290,6 +290,9 @@ public class SocialQuestTests
         TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/PresentButton");
         TapLive("GuildPresentPanel(Clone)/Item0/0");
         TapLive("GuildPresentPanel(Clone)/PresentButton");
+        // Its gain of guild experience shows as a passing line.
+        Assert.True(GameHost.Frames(() => GameObject.Find("MsgPanel/WarningRoot").GetComponentsInChildren<MsgWarningTextScript>()
+            .Any(w => w.textlabel.text == "The guild gained 30 experience.")));
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/ContributeValue").GetComponent<UILabel>().text == "30"));
         Assert.Equal(30, server.World.Guilds.Find(g => g.Info.guildname == "Oaks").Info.guildexp);
 

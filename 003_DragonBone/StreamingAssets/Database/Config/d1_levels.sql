@@ -92,7 +92,7 @@ INSERT INTO "Item" VALUES (120603005, 'Item_Name_120603005', '', 'Item', 'Gold',
 INSERT INTO "Localication" VALUES ('Item_Name_120603004', 'Holy fire', 'Holy fire', 'Holy fire', 'Holy fire', 'Holy fire');
 INSERT INTO "Localication" VALUES ('Item_Name_120603005', 'Expedition coins', 'Expedition coins', 'Expedition coins', 'Expedition coins', 'Expedition coins');
 INSERT INTO "Localication" VALUES ('prefabs_Expedition_04', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}', 'Resets left today: {0}');
-INSERT INTO "Message" VALUES (210000137, 1, 3, '', '', 'OK', 'Cancel', 0, 'Start the expedition over?');
+INSERT INTO "Message" VALUES (210000137, 1, 3, '', '', 'OK', 'Cancel', 0, 'Reset and start again from the beginning?');
 INSERT INTO "Message" VALUES (210000138, 1, 4, '', '', 'OK', '', 0, 'No expedition resets left today.');
 -- A mode shop's buy short of its currency (the expedition's, the coliseum's holy fire): its notice.
 INSERT INTO "Message" VALUES (210000081, 1, 4, '', '', 'OK', '', 0, 'Not enough {0}.');
