@@ -317,6 +317,7 @@ public static class LevelModeTests
             List<int> alerts = CoreJobs.ListenAlerts();
             TapLive("YuanzhengPanel(Clone)/RestartBtn");
             Assert.Contains(210000137, alerts);
+            Assert.Equal(new[] { "Reset and start again from the beginning?" }, CoreJobs.Boxes());
             CoreJobs.TapBox(1);
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
             Assert.Equal(0, me.Expedition.curr_toweridx);
