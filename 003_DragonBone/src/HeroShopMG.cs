@@ -56,12 +56,9 @@ public class HeroShopMG : Singleton<HeroShopMG>
 
         byte[] protocolDataArray = (byte[])EventData.Second(_Obj);
 
-        if (protocolDataArray == null)
-        {
-            return;
-        }
-
-        HeroLock_Data item = ProtoBuf.SerializerFunc.Deserialize<HeroLock_Data>(protocolDataArray);
+        // No hero unlocked yet comes as an empty body (the empty list is not written); the locked
+        // heroes below still track their events.
+        HeroLock_Data item = protocolDataArray == null ? new HeroLock_Data() : ProtoBuf.SerializerFunc.Deserialize<HeroLock_Data>(protocolDataArray);
 
         // The server string lists unlocked shop ids like "3,7,12"; int.Parse throws on an empty
         // piece such as a trailing comma.

@@ -118,8 +118,9 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F9 recruit: the hero shop (the menu's adventure entry) offers the unlocked hero for its price; the roster hires a
-    /// hero for its fragments, once, and shows HireHeroSuccess.
+    /// F9 recruit: the hero shop (the menu's adventure entry) offers the hero whose unlock event (corps level 2) is met
+    /// for its price, and refuses it while the price is not held; the roster hires a hero for its fragments, once, and
+    /// shows HireHeroSuccess.
     /// </summary>
     [Collection("Engine")]
     public class HeroShopTests
@@ -131,7 +132,7 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                p.HeroLock.herolock = "2";
+                p.Role.mclevel = 2;
                 s.World.AddItem(p, 4001, 5, 0);
                 s.World.AddItem(p, 4002, 12, 0);
             });
@@ -142,6 +143,12 @@ namespace HeroItem
             const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
             Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            // Unlocked at the load, as the corps level meets the Mage's event, and the unlock kept on the server.
+            Assert.Equal("2", player.HeroLock.herolock);
+            GameHost.Tap(info + "HireButton");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Not enough Knight Soul." })));
+            CoreJobs.TapBox(1);
+            Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_HIRE_HERO));
             GameHost.Tap("HeroShopPanel(Clone)/BackBtn");
 
             GameHost.Tap(HeroItemHost.RoleButton);

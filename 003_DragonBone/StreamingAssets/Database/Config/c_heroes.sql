@@ -6,8 +6,10 @@ INSERT INTO "Item" VALUES (6001, 'Item_Name_6001', '', 'Item', 'Card', 0, '', 7,
 INSERT INTO "Item" VALUES (6002, 'Item_Name_6002', '', 'Item', 'Card', 0, '', 7, 15, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 11);
 INSERT INTO "HeroReword" VALUES (319499001, 1, 100100001, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
 INSERT INTO "HeroReword" VALUES (319499002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
--- The second hero in the hero shop, locked behind game event 1 until the server's unlock list names it.
-INSERT INTO "HeroShop" VALUES (2, 1, 100100002, 1, 1, 1, 5, 'Hero_Desc_2', 1, '', 4001, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1000, 100, 50, 1);
+-- The second hero in the hero shop, locked until its game event 1 (corps level 2) is met, which its entry tells.
+INSERT INTO "HeroShop" VALUES (2, 1, 100100002, 1, 1, 1, 5, 'Hero_Desc_2', 1, 'HeroShop_Unlock_2', 4001, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1000, 100, 50, 1);
+INSERT INTO "Localication" VALUES ('Hero_Desc_2', 'A spell caster.', 'A spell caster.', 'A spell caster.', 'A spell caster.', 'A spell caster.');
+INSERT INTO "Localication" VALUES ('HeroShop_Unlock_2', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.');
 -- What hiring from the hero shop gives (HeroReword keyed by the shop id + 319493000).
 INSERT INTO "HeroReword" VALUES (319493002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
 -- F11 hero experience: the first potion of HeroExpPanel (item type 7, subtype 8; BasicValue the experience a potion
