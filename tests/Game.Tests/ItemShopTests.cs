@@ -191,8 +191,8 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F35: a copper dig (free while its cooldown is over) finds the mine's ruby and adds its progress; gold digging gives
-        /// gold for tokens.
+        /// F35: a copper dig (free once its cooldown is over) finds the mine's ruby and adds its progress, and the next one,
+        /// inside the cooldown, costs the 20 gold it shows; gold digging gives gold for tokens.
         /// </summary>
         [Fact]
         public void F35_MineDigFindsItsDropAndGoldDiggingGivesGoldForTokens()
@@ -202,6 +202,9 @@ namespace ItemShop
             {
                 role = p;
                 s.World.Pay(p, Items.Token, 10);
+                s.World.Pay(p, Items.Gold, 20);
+                // The last free digs long past (the VIP 0 row's cooldowns are 600, 3600 and 86400 seconds).
+                p.Mine.gold1time = p.Mine.gold10time = p.Mine.tokentime = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 90000;
             });
             Menu();
             Tap("MainScene(Clone)/Scene/Kuangkeng");
@@ -215,6 +218,16 @@ namespace ItemShop
             Assert.Equal(10, role.Mine.element);
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
+            Assert.Equal(20, role.Count(Items.Gold));
+
+            // Inside the cooldown the copper mine shows its price and the dig pays it.
+            Assert.True(GameObject.Find("AbyssMine(Clone)/Mines/Copper/NotFree").activeSelf);
+            Assert.Equal("20", Label("AbyssMine(Clone)/Mines/Copper/NotFree/Label").text);
+            Tap("AbyssMine(Clone)/Mines/Copper/Btn");
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, Net.NetProtocol.CP_EXTRACT_MINE) == 2, 3000));
+            GameHost.Settle(server);
+            Assert.Equal(new[] { 0, 2 }, new[] { role.Count(Items.Gold), role.Count(3001) });
+            Assert.True(GameHost.Frames(() => Gold == 0, 3000));
 
             // Gold digging: the day's first try costs 10 tokens for the corps level's 500 gold; the second's 20 is more
             // than the tokens left.

@@ -652,9 +652,9 @@ INSERT INTO "UpanishadSkill" VALUES (140900102, 'Skill_Desc_101', 101, 120600001
 CREATE TABLE "Upgrade" ("ID" INTEGER, "StepType" INTEGER, "StepDataType" INTEGER, "StepData" INTEGER);
 
 CREATE TABLE "Vip" ("ID" INTEGER, "Level" INTEGER, "Crystal" INTEGER, "NeedCrystalNums" INTEGER, "Buythephysicalnumber" INTEGER, "Uppelimitoffriends" INTEGER, "Testfield" INTEGER, "TestfieldBuy" INTEGER, "Thearena" INTEGER, "Brave" INTEGER, "BraveBuy" INTEGER, "VIPgiftbag" INTEGER, "EquipAutoStrenghenOpen" INTEGER, "GemAutoSynthesisOpen" INTEGER, "DigGoldDayTime" INTEGER, "WorldBoss" INTEGER, "JueDou" INTEGER, "GuanQiaSaoDangCD" INTEGER, "Juren" INTEGER, "GeBuLin" INTEGER, "BOSSDiaoLuo" INTEGER, "Expedition" INTEGER, "YiJianSaoDang" INTEGER, "FriendPraiseNum" INTEGER, "Luckydrawforfree" INTEGER, "CoolDown1" INTEGER, "CoolDown2" INTEGER, "CoolDown3" INTEGER, "Tavernposition" INTEGER, "Gemsynthesis" INTEGER, "Removestones" INTEGER, "Refiningelements" INTEGER, "Fullscreenbroadcast" INTEGER, "Guild" INTEGER, "TrainingExpVip" INTEGER, "TrainingNumBase" INTEGER, "SaoDangTime" INTEGER, "DianGold" INTEGER);
-INSERT INTO "Vip" VALUES (320000000, 0, 0, 100, 2, 20, 1, 0, 5, 1, 0, 0, 0, 0, 3, 1, 5, 600, 0, 0, 0, 1, 0, 5, 0, 0, 0, 0, 3, 0, 0, 0, 0, 1, 0, 1, 10, 3);
-INSERT INTO "Vip" VALUES (320000001, 1, 100, 200, 3, 25, 1, 0, 5, 1, 0, 0, 0, 0, 4, 1, 5, 600, 0, 0, 0, 1, 1, 5, 0, 0, 0, 0, 3, 0, 0, 0, 0, 1, 0, 1, 10, 4);
-INSERT INTO "Vip" VALUES (320000002, 2, 200, 300, 4, 30, 1, 0, 5, 1, 0, 0, 0, 0, 5, 1, 5, 600, 0, 0, 0, 1, 1, 5, 0, 0, 0, 0, 3, 0, 0, 0, 0, 1, 0, 1, 10, 5);
+INSERT INTO "Vip" VALUES (320000000, 0, 0, 100, 2, 20, 1, 0, 5, 1, 0, 0, 0, 0, 3, 1, 5, 600, 0, 0, 0, 1, 0, 5, 0, 600, 3600, 86400, 3, 0, 0, 0, 0, 1, 0, 1, 10, 3);
+INSERT INTO "Vip" VALUES (320000001, 1, 100, 200, 3, 25, 1, 0, 5, 1, 0, 0, 0, 0, 4, 1, 5, 600, 0, 0, 0, 1, 1, 5, 0, 600, 3600, 86400, 3, 0, 0, 0, 0, 1, 0, 1, 10, 4);
+INSERT INTO "Vip" VALUES (320000002, 2, 200, 300, 4, 30, 1, 0, 5, 1, 0, 0, 0, 0, 5, 1, 5, 600, 0, 0, 0, 1, 1, 5, 0, 600, 3600, 86400, 3, 0, 0, 0, 0, 1, 0, 1, 10, 5);
 
 CREATE TABLE "Weapon" ("ID" INTEGER, "Name" TEXT, "ResAtalas" TEXT, "BoneName1" TEXT, "TextureName1" TEXT, "BoneName2" TEXT, "TextureName2" TEXT, "EffectName1" TEXT, "EffectName2" TEXT);
 INSERT INTO "Weapon" VALUES (1, 'Sword', 'Knight', 'weapon', 'Sword', '', '', '', '');
