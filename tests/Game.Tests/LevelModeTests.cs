@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Cmd;
 using GameServer;
 using Net;
@@ -69,6 +70,9 @@ public static class LevelModeTests
             const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
             Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").GetComponent<UILabel>().text == "2"));
             Assert.Equal("8/27", GameObject.Find("LevelPanel(Clone)/FloorStar/StarNums").GetComponent<UILabel>().text);
+            // Each level of each tier that it offers has the level file that the level's start loads.
+            foreach (int id in Singleton<DataCenter>.Ins.m_LevelData.levelInfos.Keys.Where(LevelData.IsStoryLevel))
+                Assert.NotNull(Singleton<InputOutputMG>.Ins.LoadLevelXml("Level/Xml/" + id + "/" + id));
 
             // The elite tier: its third level is locked, a tap opens nothing; the second is open but not passed, no sweep.
             TapLive("LevelPanel(Clone)/LevelDifficulty/LevelTypeCheckBox/Elite/CheckboxElite");
