@@ -497,11 +497,18 @@ namespace GameServer
                 }
                 return Server.Reply(hero);
             });
-            // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): taken as they are.
+            // The heroes' fighting values sent before a battle (EditRoleQueue.CommitHeroAttribute): the role's fighting
+            // capacity (the rank board's) is their sum, each hero's values weighed as RoleData weighs them (hp 0.2,
+            // attack 4, defence 1, dodge 5).
             s.Register(NetProtocol.CP_FTCAP_HEROS, (body, session) =>
             {
-                if (session.Player == null)
+                Player p = session.Player;
+                if (p == null || p.Role == null)
                     return Server.Error(LoginChain.Failed);
+                int capacity = 0;
+                foreach (HeroFtCapData hero in Server.Read<HeroFtCapList>(body).list)
+                    capacity += (int)(hero.hp * 0.2f + hero.attack * 4f + hero.defense + hero.dodge * 5f);
+                p.Role.ftcapacity = capacity;
                 return Server.Reply(null);
             });
         }

@@ -118,6 +118,8 @@ public class CombatTests
         EnterStoryLevel(server);
         GameServer.Player player = server.World.Players[GameHost.Login.loginInfo.u_id];
         Assert.Equal(130000001, player.LevelInPlay);
+        // The line-up's start sent its heroes' fighting values, which the role keeps as its fighting capacity (its board's).
+        Assert.True(player.Role.ftcapacity > 0);
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
         Assert.Equal(130000001, combat.m_LevelConfig.ID);
         int hero = combat.m_PlayerActorIds[0];
