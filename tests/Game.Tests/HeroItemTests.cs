@@ -136,6 +136,10 @@ namespace HeroItem
                 s.World.AddItem(p, 4001, 5, 0);
                 s.World.AddItem(p, 4002, 12, 0);
             });
+            // The corps level meets the Mage's unlock event as the menu loads: its pop-up names it, the unlock kept on the server.
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroUnlockPopBox(Clone)/Name") != null));
+            Assert.Equal("Mage", GameObject.Find("HeroUnlockPopBox(Clone)/Name").GetComponent<UILabel>().text);
+            Assert.Equal("2", player.HeroLock.herolock);
             GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
             GameHost.Frames(() => false, 5);
@@ -143,8 +147,6 @@ namespace HeroItem
             const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
             Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
-            // Unlocked at the load, as the corps level meets the Mage's event, and the unlock kept on the server.
-            Assert.Equal("2", player.HeroLock.herolock);
             GameHost.Tap(info + "HireButton");
             Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Not enough Knight Soul." })));
             CoreJobs.TapBox(1);
