@@ -165,6 +165,34 @@ namespace HeroItem
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
             Assert.Equal(2, HeroItemHost.Bag.Values.Single(i => i._ConfigId == 4002).itemnum);
         }
+
+        [Fact]
+        public void ShopHiresTheUnlockedHeroWhosePriceIsHeld()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Role.mclevel = 2;
+                s.World.AddItem(p, 4001, 10, 0);
+            });
+            Assert.True(GameHost.Frames(() => player.HeroLock.herolock == "2"));
+            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
+            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            Assert.Equal("10([098C2B]10[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            GameHost.Tap(info + "HireButton");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            CoreJobs.TapBox(1);
+            Assert.Equal(2, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO).templateidx);
+            Assert.NotNull(player.FindHero(HeroItemHost.Hero2));
+            Assert.Equal(0, player.Owned(4001));
+            Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
+            Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
+        }
     }
 
     /// <summary>
