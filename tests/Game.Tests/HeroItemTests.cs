@@ -118,8 +118,9 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F9 recruit: the hero shop (the menu's adventure entry) offers the unlocked hero for its price; the roster hires a
-    /// hero for its fragments, once, and shows HireHeroSuccess.
+    /// F9 recruit: the hero shop (the menu's adventure entry) offers the hero whose unlock event (corps level 2) is met
+    /// for its price, and refuses it while the price is not held; the roster hires a hero for its fragments, once, and
+    /// shows HireHeroSuccess.
     /// </summary>
     [Collection("Engine")]
     public class HeroShopTests
@@ -131,10 +132,14 @@ namespace HeroItem
             Server server = HeroItemHost.EnterMenu((s, p) =>
             {
                 player = p;
-                p.HeroLock.herolock = "2";
+                p.Role.mclevel = 2;
                 s.World.AddItem(p, 4001, 5, 0);
                 s.World.AddItem(p, 4002, 12, 0);
             });
+            // The corps level meets the Mage's unlock event as the menu loads: its pop-up names it, the unlock kept on the server.
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroUnlockPopBox(Clone)/Name") != null));
+            Assert.Equal("Mage", GameObject.Find("HeroUnlockPopBox(Clone)/Name").GetComponent<UILabel>().text);
+            Assert.Equal("2", player.HeroLock.herolock);
             GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
             GameHost.Frames(() => false, 5);
@@ -142,6 +147,10 @@ namespace HeroItem
             const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
             Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
             Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            GameHost.Tap(info + "HireButton");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Not enough Knight Soul." })));
+            CoreJobs.TapBox(1);
+            Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_HIRE_HERO));
             GameHost.Tap("HeroShopPanel(Clone)/BackBtn");
 
             GameHost.Tap(HeroItemHost.RoleButton);
@@ -155,6 +164,34 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
             Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
             Assert.Equal(2, HeroItemHost.Bag.Values.Single(i => i._ConfigId == 4002).itemnum);
+        }
+
+        [Fact]
+        public void ShopHiresTheUnlockedHeroWhosePriceIsHeld()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Role.mclevel = 2;
+                s.World.AddItem(p, 4001, 10, 0);
+            });
+            Assert.True(GameHost.Frames(() => player.HeroLock.herolock == "2"));
+            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
+            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            Assert.Equal("10([098C2B]10[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
+            GameHost.Tap(info + "HireButton");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            CoreJobs.TapBox(1);
+            Assert.Equal(2, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO).templateidx);
+            Assert.NotNull(player.FindHero(HeroItemHost.Hero2));
+            Assert.Equal(0, player.Owned(4001));
+            Assert.True(GameHost.Frames(() => GameObject.Find("HireHeroSuccess(Clone)") != null));
+            Assert.True(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(HeroItemHost.Hero2));
         }
     }
 
