@@ -185,7 +185,7 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
             Assert.Equal("10([098C2B]10[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
             GameHost.Tap(info + "HireButton");
-            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Hire this hero?" })));
             CoreJobs.TapBox(1);
             Assert.Equal(2, GameHost.Sent<CreateHero_Request>(server, NetProtocol.CP_HIRE_HERO).templateidx);
             Assert.NotNull(player.FindHero(HeroItemHost.Hero2));

@@ -21,6 +21,7 @@ INSERT INTO "Localication" VALUES ('Hero_Name_2', 'Mage', 'Mage', 'Mage', 'Mage'
 INSERT INTO "HeroExchange" VALUES (319596502, 4002, 10, 319499002);
 -- The hero shop's "hire this hero?" box (HeroInfoItemLogic.OnEmployBtnClicked): a text box whose first button hires.
 INSERT INTO "Message" VALUES (210000005, 1, 3, '', '', 'OK', 'Cancel', 0, 'Msg_HireHero');
+INSERT INTO "Localication" VALUES ('Msg_HireHero', 'Hire this hero?', 'Hire this hero?', 'Hire this hero?', 'Hire this hero?', 'Hire this hero?');
 -- The heroes' first star (ActorAdvanced keyed 100800000 + hero * 100 + star, as RoleEvolvePanelLogic counts): from star 0
 -- at level 1, for five of the hero's fragments; star 0 adds no attributes.
 INSERT INTO "ActorAdvanced" VALUES (100800100, 100100001, 1, 4001, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
