@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the combat reports and level commands (C1-C6, F37),
+// Stand-in for the game server's answers to the combat reports and level commands (the battles and the first battle),
 // each computed from the request and the role's state in the World, with the costs and rewards of the shipped config rows.
 using System;
 using System.Collections.Generic;
@@ -11,13 +11,11 @@ namespace GameServer
     {
         /// <summary>The level entered and not yet reported (0: none).</summary>
         public int LevelInPlay;
-        /// <summary>The orders of the last level played, as the anti-cheat report gives them.</summary>
-        public List<TowerOrder> LastOrders = new List<TowerOrder>();
     }
 
     public static class Combat
     {
-        /// <summary>Not allowed: no such level, no level in play, no tries left.</summary>
+        /// <summary>Not allowed: no such level, no level in play, no tries left, too little energy or tokens.</summary>
         public const ushort Refused = 1;
         /// <summary>The tokens a hero's revive in a level costs (the price its revive card shows).</summary>
         public const int ReviveCost = 10;
@@ -39,9 +37,10 @@ namespace GameServer
                 Dictionary<string, object> level = p == null ? null : Config.Row("level", p.LevelInPlay);
                 if (level == null)
                     return Server.Error(Refused);
+                ItemData_Response energy = LevelModes.Currency(p, ResourceType.ENERGY);
+                if (!p.Take(energy, Config.Int(level, "ItemNum") - (int)Math.Round(Config.Int(level, "ItemNum") * 0.3)))
+                    return Server.Error(Refused);
                 p.LevelInPlay = 0;
-                ItemData_Response energy = Currency(p, ResourceType.ENERGY);
-                Take(energy, Config.Int(level, "ItemNum") - (int)Math.Round(Config.Int(level, "ItemNum") * 0.3));
                 int id = Config.Int(level, "ID");
                 Tower_Response t = LevelModes.Tower(p, id);
                 t.passnum++;
@@ -61,9 +60,8 @@ namespace GameServer
                 reply.appraise = req.appraise;
                 reply.passtime = req.passtime;
                 reply.energynum = energy == null ? 0 : energy.itemnum;
-                Dictionary<string, object> gold = Config.Find("Item", "Type", 10, "SubType", (int)ResourceType.GOLD);
-                if (gold != null && Config.Int(level, "RewardGold") > 0)
-                    reply.items.Add(w.Give(p, Config.Int(gold, "ID"), Config.Int(level, "RewardGold")));
+                if (Config.Int(level, "RewardGold") > 0)
+                    reply.items.Add(w.Give(p, w.GoldTid, Config.Int(level, "RewardGold")));
                 Dictionary<string, object> content = Config.Row("LevelContent", id + 400000);
                 if (content != null && Config.Int(content, "ItemDrop1") != 0)
                     reply.items.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
@@ -81,8 +79,8 @@ namespace GameServer
             // A dead hero revived from its card in a level: its price in tokens.
             s.Register(NetProtocol.CP_TOWER_RELIVE, (body, session) =>
             {
-                ItemData_Response tokens = session.Player == null ? null : Currency(session.Player, ResourceType.TOKEN);
-                if (tokens == null || !Take(tokens, ReviveCost))
+                Player p = session.Player;
+                if (p == null || !p.Take(LevelModes.Currency(p, ResourceType.TOKEN), ReviveCost))
                     return Server.Error(Refused);
                 return Server.Reply(null);
             });
@@ -90,7 +88,6 @@ namespace GameServer
             {
                 if (session.Player == null)
                     return Server.Error(Refused);
-                session.Player.LastOrders.AddRange(Server.Read<TowerOrder_List>(body).list);
                 return Server.Reply(null);
             });
         }
@@ -99,7 +96,7 @@ namespace GameServer
         /// level's result tells it.</summary>
         internal static Tower_Hero_Response HeroExp(Player p, Hero_Response hero, int exp)
         {
-            AddExp(hero, exp, p.Role.mclevel + Config.Int(Config.Setting1("HeroLevel"), "Value"));
+            AddExp(p, hero, exp);
             Tower_Hero_Response won = new Tower_Hero_Response();
             won.herotid = hero.herotid;
             won.level = hero.herolv;
@@ -108,17 +105,21 @@ namespace GameServer
         }
 
         /// <summary>Experience onto a hero, its level rising by the ActorExp rows (110000000 + level: the experience of a level)
-        /// up to <paramref name="top"/> (the corps level and the HeroLevel setting), where the rest stays.</summary>
-        static void AddExp(Hero_Response hero, int exp, int top)
+        /// up to the last row and the corps level and the HeroLevel setting, where the rest stays; false (nothing given) when the
+        /// hero is at that top with its level's experience full.</summary>
+        internal static bool AddExp(Player p, Hero_Response hero, int exp)
         {
+            int top = p.Role.mclevel + Config.Int(Config.Setting1("HeroLevel"), "Value");
+            Func<int> need = () => Config.Int(Config.Row("ActorExp", 110000000 + hero.herolv), "LevelExp");
+            if (hero.herolv >= top && hero.exptub >= Math.Max(1, need()))
+                return false;
             hero.exptub += exp;
-            Dictionary<string, object> row;
-            while ((row = Config.Row("ActorExp", 110000000 + hero.herolv)) != null && Config.Int(row, "LevelExp") > 0 && hero.exptub >= Config.Int(row, "LevelExp")
-                && Config.Row("ActorExp", 110000000 + hero.herolv + 1) != null && hero.herolv < top)
+            while (need() > 0 && hero.exptub >= need() && Config.Row("ActorExp", 110000000 + hero.herolv + 1) != null && hero.herolv < top)
             {
-                hero.exptub -= Config.Int(row, "LevelExp");
+                hero.exptub -= need();
                 hero.herolv++;
             }
+            return true;
         }
 
         /// <summary>Experience onto the corps, its level rising by the MercenaryExp rows (by Level: the experience of that level) up
@@ -133,29 +134,6 @@ namespace GameServer
                 p.Role.mctub -= Config.Int(row, "LevelExp");
                 p.Role.mclevel++;
             }
-        }
-
-        /// <summary>The role's stack of a currency (an item of Type 10 with that SubType), or null.</summary>
-        static ItemData_Response Currency(Player p, ResourceType type)
-        {
-            foreach (ItemData_Response item in p.Items)
-            {
-                Dictionary<string, object> row = Config.Row("Item", item.templateidx);
-                if (row != null && Config.Int(row, "Type") == 10 && Config.Int(row, "SubType") == (int)type)
-                    return item;
-            }
-            return null;
-        }
-
-        /// <summary>Takes num from the stack; false (and nothing taken) when it holds fewer. A role with no stack pays nothing.</summary>
-        static bool Take(ItemData_Response item, int num)
-        {
-            if (item == null || num <= 0)
-                return true;
-            if (item.itemnum < num)
-                return false;
-            item.itemnum -= num;
-            return true;
         }
     }
 }

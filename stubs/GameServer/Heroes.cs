@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the heroes (F6, F9-F14),
+// Stand-in for the game server's answers to the heroes (their equipment, recruit, roster, growth, skills, line-up and class transfer),
 // each computed from the request and the role's state in the World.
 using System;
 using System.Collections.Generic;
@@ -27,17 +27,12 @@ namespace GameServer
 
     public partial class Player
     {
-        /// <summary>The final skills learned and their levels (F12, FinalSkillPanel).</summary>
+        /// <summary>The final skills learned and their levels (FinalSkillPanel).</summary>
         public RealSkill_List RealSkills = new RealSkill_List();
 
         public Hero_Response FindHero(int herotid)
         {
             return Heroes.Find(h => h.herotid == herotid);
-        }
-
-        public ItemData_Response FindItem(int itemidx)
-        {
-            return Items.Find(i => i.itemidx == itemidx);
         }
 
         /// <summary>How many of a template the bag holds (gold and stones are items too).</summary>
@@ -73,15 +68,11 @@ namespace GameServer
                 return false;
             foreach (ItemData_Response i in Items.ToArray())
             {
-                if (num == 0)
-                    break;
                 if (i.templateidx != templateidx)
                     continue;
                 int taken = Math.Min(num, i.itemnum);
-                i.itemnum -= taken;
+                Take(i, taken);
                 num -= taken;
-                if (i.itemnum == 0)
-                    Items.Remove(i);
             }
             return true;
         }
@@ -101,7 +92,6 @@ namespace GameServer
         /// <summary>The EquipValue columns of a random attribute's range, by its type (AllAttributeType: attack, defense, life).</summary>
         static readonly Random Dice = new Random();
         static readonly Dictionary<int, string> MagicRange = new Dictionary<int, string> { { 3, "Attack" }, { 4, "Defense" }, { 5, "HP" } };
-        public const int Gold = 120600001;
         public const int StrengthenStone = 120606021;
 
         /// <summary>
@@ -195,7 +185,7 @@ namespace GameServer
         public static void Register(Server s)
         {
             World w = s.World;
-            // The line-up of the type asked for, with the seats open (F13; it also ends the login chain).
+            // The line-up of the type asked for, with the seats open (it also ends the login chain).
             s.Register(NetProtocol.CP_GET_TEAM, (body, session) =>
             {
                 if (session.Player == null)
@@ -236,15 +226,15 @@ namespace GameServer
                 p.Teams[team.type] = saved;
                 return Server.Reply(null);
             });
-            // F6: an item worn or taken off (RoleEquipmentUiScript): onitem goes on the hero, downitem back to the bag.
+            // Equipment: an item worn or taken off (RoleEquipmentUiScript): onitem goes on the hero, downitem back to the bag.
             s.Register(NetProtocol.CP_WEAR_EQUIP, (body, session) =>
             {
                 Player p = session.Player;
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
                 WearItem_Request req = Server.Read<WearItem_Request>(body);
-                ItemData_Response on = p.FindItem(req.onitem);
-                ItemData_Response down = p.FindItem(req.downitem);
+                ItemData_Response on = p.Item(req.onitem);
+                ItemData_Response down = p.Item(req.downitem);
                 if (p.FindHero(req.heroidx) == null || (req.onitem != 0 && (on == null || on.herotid != 0))
                     || (req.downitem != 0 && (down == null || down.herotid != req.heroidx)))
                     return Server.Error(Refused);
@@ -254,29 +244,29 @@ namespace GameServer
                     down.herotid = 0;
                 return Server.Reply(null);
             });
-            // F6: one strengthening of an item (EquipStrengthenLogic), below its wearer's level, for stones and gold.
+            // Equipment: one strengthening of an item (EquipStrengthenLogic), below its wearer's level, for stones and gold.
             s.Register(NetProtocol.CP_INTENSIFY_ITEM, (body, session) =>
             {
                 Player p = session.Player;
                 if (p == null)
                     return Server.Error(LoginChain.Failed);
-                ItemData_Response item = p.FindItem(Server.Read<ItemIdx_Request>(body).itemidx);
+                ItemData_Response item = p.Item(Server.Read<ItemIdx_Request>(body).itemidx);
                 Hero_Response wearer = item == null ? null : p.FindHero(item.herotid);
                 int level = item == null ? 0 : item.level + 1;
                 if (wearer == null || item.level >= wearer.herolv || p.Owned(StrengthenStone) < StrengthenStones(level)
-                    || p.Owned(Gold) < StrengthenGold(level))
+                    || p.Owned(w.GoldTid) < StrengthenGold(level))
                     return Server.Error(Refused);
                 p.Spend(StrengthenStone, StrengthenStones(level));
-                p.Spend(Gold, StrengthenGold(level));
+                p.Spend(w.GoldTid, StrengthenGold(level));
                 item.level = level;
                 return Server.Reply(null);
             });
-            // F6: a piece evolved (EquipEvolutionLogic) into its EquitEvolve row's next piece for the row's three costs, keeping
+            // Equipment: a piece evolved (EquipEvolutionLogic) into its EquitEvolve row's next piece for the row's three costs, keeping
             // its wearer and strengthening; 1083 (too little) makes the tab show what is missing.
             s.Register(NetProtocol.CP_EVOLVE_ITEM, (body, session) =>
             {
                 Player p = session.Player;
-                ItemData_Response item = p == null ? null : p.FindItem(Server.Read<EquipEvolve_Request>(body).itemidx);
+                ItemData_Response item = p == null ? null : p.Item(Server.Read<EquipEvolve_Request>(body).itemidx);
                 Dictionary<string, object> row = item == null ? null : Config.Find("EquitEvolve", "EvolveBeforeItemID", item.templateidx);
                 if (row == null)
                     return Server.Error(Refused);
@@ -287,20 +277,20 @@ namespace GameServer
                 evolved.level = item.level;
                 return Server.Reply(evolved);
             });
-            // F6: a piece's random attributes rerolled (EquipReformLogic), the locked ones kept: type 1 rolls each value anew
+            // Equipment: a piece's random attributes rerolled (EquipReformLogic), the locked ones kept: type 1 rolls each value anew
             // in its EquipValue range for reform stones, type 2 raises it within the range for gold; the price is the
             // quality's Xilian (XilianValue) setting for each locked attribute and one more.
             s.Register(NetProtocol.CP_EQUIP_WASH, (body, session) =>
             {
                 Player p = session.Player;
                 EquipWash_Request req = Server.Read<EquipWash_Request>(body);
-                ItemData_Response item = p == null ? null : p.FindItem(req.itemidx);
+                ItemData_Response item = p == null ? null : p.Item(req.itemidx);
                 Dictionary<string, object> range = item == null ? null
                     : Config.Find("EquipValue", "k", Items.Config("Item", "ID", item.templateidx, "RandomMagicValue"));
                 if (range == null || req.locks.Count >= item.list.Count)
                     return Server.Error(Refused);
                 string price = (req.type == 1 ? "Xilian" : "XilianValue") + (Items.Config("Item", "ID", item.templateidx, "Quality") - 1);
-                if (!p.Spend(req.type == 1 ? ReformStone : Gold, (req.locks.Count + 1) * Config.Int(Config.Setting1(price), "Value")))
+                if (!p.Spend(req.type == 1 ? ReformStone : w.GoldTid, (req.locks.Count + 1) * Config.Int(Config.Setting1(price), "Value")))
                     return Server.Error(Refused);
                 foreach (Eqiup_MagicValue magic in item.list)
                 {
@@ -312,7 +302,7 @@ namespace GameServer
                 }
                 return Server.Reply(item);
             });
-            // F9: the hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
+            // The hero shop's unlocked entries, synced when one unlocks (HeroShopMG; the menu loads them).
             s.Register(NetProtocol.CP_SYNC_HEROLOCK, (body, session) =>
             {
                 if (session.Player == null)
@@ -320,7 +310,7 @@ namespace GameServer
                 session.Player.HeroLock = Server.Read<HeroLock_Data>(body);
                 return Server.Reply(null);
             });
-            // F9: a hire from the hero shop (its id: unlocked, paid in its item) or by a hero card in the bag (its item id).
+            // Hero recruit: a hire from the hero shop (its id: unlocked, paid in its item) or by a hero card in the bag (its item id).
             s.Register(NetProtocol.CP_HIRE_HERO, (body, session) =>
             {
                 Player p = session.Player;
@@ -345,7 +335,7 @@ namespace GameServer
                     return Server.Error(Refused);
                 return Server.Reply(w.AddHero(p, hero));
             });
-            // F10: a hero hired for its fragments (HeroItemSlot, the fragment's id).
+            // Hero roster: a hero hired for its fragments (HeroItemSlot, the fragment's id).
             s.Register(NetProtocol.CP_HIREHERO_FRAG, (body, session) =>
             {
                 Player p = session.Player;
@@ -368,7 +358,7 @@ namespace GameServer
                 worn.list.AddRange(p.Items.FindAll(i => i.herotid == req.herotid));
                 return worn.list.Count == 0 ? Server.Error(NoItems) : Server.Reply(worn);
             });
-            // F12: a talent raised one level (RoleSkillInforLogic, CP_UPDATE_TALENT), or as far as its hero's level and the gold
+            // Hero skills: a talent raised one level (RoleSkillInforLogic, CP_UPDATE_TALENT), or as far as its hero's level and the gold
             // allow (CP_UPFULL_TALENT, the level reached in the reply), below its hero's level, for gold.
             foreach (NetProtocol cmd in new[] { NetProtocol.CP_UPDATE_TALENT, NetProtocol.CP_UPFULL_TALENT })
             {
@@ -381,10 +371,10 @@ namespace GameServer
                     HeroTalentUp_Request req = Server.Read<HeroTalentUp_Request>(body);
                     Hero_Response hero = p.FindHero(req.herotid);
                     int[] talent = hero == null || req.tid <= 0 ? null : TalentOf(hero, req.tid);
-                    if (talent == null || talent[1] >= hero.herolv || p.Owned(Gold) < TalentGold(talent[1]))
+                    if (talent == null || talent[1] >= hero.herolv || p.Owned(w.GoldTid) < TalentGold(talent[1]))
                         return Server.Error(Refused);
                     int lev = talent[1];
-                    while (lev < hero.herolv && (full || lev == talent[1]) && p.Spend(Gold, TalentGold(lev)))
+                    while (lev < hero.herolv && (full || lev == talent[1]) && p.Spend(w.GoldTid, TalentGold(lev)))
                         lev++;
                     SetTalent(hero, talent[0], req.tid, lev);
                     if (!full)
@@ -394,7 +384,7 @@ namespace GameServer
                     return Server.Reply(reached);
                 });
             }
-            // F11: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
+            // Hero growth: a hero's next star (RoleEvolvePanelLogic: the ActorAdvanced row of its star), for the row's items.
             s.Register(NetProtocol.CP_HERO_ADVANCE, (body, session) =>
             {
                 Player p = session.Player;
@@ -409,7 +399,7 @@ namespace GameServer
                 hero.advlv++;
                 return Server.Reply(hero);
             });
-            // F12: every final skill (UpanishadMainSkill rows) at the level the role learned it to, 0 if not (FinalSkillPanel
+            // Hero skills: every final skill (UpanishadMainSkill rows) at the level the role learned it to, 0 if not (FinalSkillPanel
             // loads them as it opens).
             s.Register(NetProtocol.CP_LOAD_REALSKILL, (body, session) =>
             {
@@ -423,7 +413,7 @@ namespace GameServer
                 }
                 return Server.Reply(all);
             });
-            // F12: a final skill (UpanishadMainSkill row) raised a level below its MaxLevel, from its corps level, for the costs
+            // Hero skills: a final skill (UpanishadMainSkill row) raised a level below its MaxLevel, from its corps level, for the costs
             // of its UpanishadSkill row at that level ((id - 140900000) * 100 + 140900000 + level, as the panel counts).
             s.Register(NetProtocol.CP_UPGRATE_REALSKILL, (body, session) =>
             {
@@ -443,7 +433,7 @@ namespace GameServer
                     p.RealSkills.list.Add(skill);
                 return Server.Reply(skill);
             });
-            // F12: a learned final skill becomes the role's (its skillidx and skilllv at login); the client reads its own request.
+            // Hero skills: a learned final skill becomes the role's (its skillidx and skilllv at login); the client reads its own request.
             s.Register(NetProtocol.CP_EQUIPMENT_REALSKILL, (body, session) =>
             {
                 Player p = session.Player;
@@ -455,7 +445,7 @@ namespace GameServer
                 p.Role.skilllv = skill.skill_lv;
                 return Server.Reply(null);
             });
-            // F11: a hero's next quality (HeroQualityLogic: the AdvancedNew row of its quality and the row's NextID), from the
+            // Hero growth: a hero's next quality (HeroQualityLogic: the AdvancedNew row of its quality and the row's NextID), from the
             // row's hero level, for the row's items.
             s.Register(NetProtocol.CP_HERO_QUALADV, (body, session) =>
             {
@@ -468,7 +458,7 @@ namespace GameServer
                 hero.quality = Config.Int(row, "NextID");
                 return Server.Reply(hero);
             });
-            // F14: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it
+            // Class transfer: a hero at its top level changes class (TransferDetailLogic) for its class book, its weapon taken off; it
             // keeps its level, talents and seats under the new class's id.
             s.Register(NetProtocol.CP_HERO_CHANGE, (body, session) =>
             {

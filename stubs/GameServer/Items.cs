@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the profile, bag, forge, jewels, shops and mine (F3, F5, F7, F8, F33, F35),
+// Stand-in for the game server's answers to the profile, bag, forge, jewels, shops and mine,
 // each computed from the request and the role's state in the World. The server reads the same config data as the
 // client (the SQL beside the code, run into an in-memory database): prices, sell values, recipes.
 using System;
@@ -27,6 +27,21 @@ namespace GameServer
         {
             ItemData_Response stack = Stack(templateidx);
             return stack == null ? 0 : stack.itemnum;
+        }
+
+        /// <summary>Takes <paramref name="num"/> from a record of the bag; false (nothing taken) when a price is asked and the
+        /// record is missing or holds fewer. An emptied record leaves the bag, but a currency's stack (Item type 10) stays at 0,
+        /// as a new role's do.</summary>
+        public bool Take(ItemData_Response item, int num)
+        {
+            if (num <= 0)
+                return true;
+            if (item == null || item.itemnum < num)
+                return false;
+            item.itemnum -= num;
+            if (item.itemnum == 0 && Config.Int(Config.Row("Item", item.templateidx), "Type") != 10)
+                Items.Remove(item);
+            return true;
         }
     }
 
@@ -91,15 +106,7 @@ namespace GameServer
             return added;
         }
 
-        /// <summary>Takes <paramref name="num"/> from a record; an emptied one leaves the bag.</summary>
-        public void Take(Player p, ItemData_Response item, int num)
-        {
-            item.itemnum -= num;
-            if (item.itemnum <= 0)
-                p.Items.Remove(item);
-        }
-
-        /// <summary>Changes a currency (gold 120600001, token 120601001), its record made at need.</summary>
+        /// <summary>Changes a currency (GoldTid, TokenTid), its record made at need.</summary>
         public void Pay(Player p, int currency, int change)
         {
             ItemData_Response stack = p.Stack(currency) ?? AddItem(p, currency, 0, 0);
@@ -109,8 +116,6 @@ namespace GameServer
 
     public static class Items
     {
-        public const int Gold = 120600001;
-        public const int Token = 120601001;
         /// <summary>A rename to a name another role has; the client's CP_ROLE_RENAME_Handler shows its message for 1053.</summary>
         public const ushort NameTaken = 1053;
         /// <summary>A dig that found nothing; CP_EXTRACT_MINE_Handler shows its message for 1137.</summary>
@@ -128,7 +133,7 @@ namespace GameServer
         /// </summary>
         static int Purse(World w, Player p, int currency, int change)
         {
-            if (currency == Gold || currency == Token || currency == 120606005 || currency == 120606006 || currency == 120603004)
+            if (currency == w.GoldTid || currency == w.TokenTid || currency == 120606005 || currency == 120606006 || currency == 120603004)
             {
                 w.Pay(p, currency, change);
                 return p.Count(currency);
@@ -151,25 +156,6 @@ namespace GameServer
                 equip.hole_2 = gem;
             else
                 equip.hole_3 = gem;
-        }
-
-        /// <summary>
-        /// Experience onto a hero: each level's ActorExp row (110000000 + level) is the experience it takes, up to the corps
-        /// level and the HeroLevel setting, where the rest stays; false (nothing given) if the hero is there and full.
-        /// </summary>
-        static bool AddExp(Player p, Hero_Response hero, int exp)
-        {
-            int top = p.Role.mclevel + Config("Setting1", "Key", "HeroLevel", "Value");
-            Func<int> need = () => Math.Max(1, Config("ActorExp", "ID", 110000000 + hero.herolv, "LevelExp"));
-            if (hero.herolv >= top && hero.exptub >= need())
-                return false;
-            hero.exptub += exp;
-            while (hero.exptub >= need() && hero.herolv < top)
-            {
-                hero.exptub -= need();
-                hero.herolv++;
-            }
-            return true;
         }
 
         /// <summary>
@@ -199,7 +185,7 @@ namespace GameServer
         {
             World w = s.World;
 
-            // F33, MysteryStorePanelLogic: the mystery store's stock as it opens (CP_LOAD_MSHOP) or once its time is over
+            // The shops, MysteryStorePanelLogic: the mystery store's stock as it opens (CP_LOAD_MSHOP) or once its time is over
             // (CP_AUTOUP_MSHOP), rolled anew when its time is over.
             foreach (NetProtocol load in new[] { NetProtocol.CP_LOAD_MSHOP, NetProtocol.CP_AUTOUP_MSHOP })
             {
@@ -212,18 +198,18 @@ namespace GameServer
                     return Server.Reply(session.Player.Mshop);
                 });
             }
-            // F33, the refresh button: the stock rolled anew for the MysteryShopRefreshToken setting's tokens.
+            // The shops, the refresh button: the stock rolled anew for the MysteryShopRefreshToken setting's tokens.
             s.Register(NetProtocol.CP_MANUALUP_MSHOP, (body, session) =>
             {
                 Player p = session.Player;
                 int cost = Config("Setting1", "Key", "MysteryShopRefreshToken", "Value");
-                if (p == null || p.Count(Token) < cost)
+                if (p == null || p.Count(w.TokenTid) < cost)
                     return Server.Error(LoginChain.Failed);
-                w.Pay(p, Token, -cost);
+                w.Pay(p, w.TokenTid, -cost);
                 RollMshop(w, p);
                 return Server.Reply(p.Mshop);
             });
-            // F33, MysteryStorePanelLogic.OnBuyItemClick: an unbought entry of the stock (its shoptid, sent as a bare number)
+            // The shops, MysteryStorePanelLogic.OnBuyItemClick: an unbought entry of the stock (its shoptid, sent as a bare number)
             // for its MysteryShopList row's price a piece in its currency; the reply is what came into the bag.
             s.Register(NetProtocol.CP_BUY_MSHOPITEM, (body, session) =>
             {
@@ -241,7 +227,7 @@ namespace GameServer
                 bought.list.Add(w.Give(p, entry.itemtid, entry.num));
                 return Server.Reply(bought);
             });
-            // F3, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
+            // The profile, ChangeRoleNamePanel.SecondConfirm: a name no other role has (else 1053, which the client shows), for
             // the token price of this rename (Setting1 Rename1..4 by the renames so far).
             s.Register(NetProtocol.CP_ROLE_RENAME, (body, session) =>
             {
@@ -255,14 +241,14 @@ namespace GameServer
                         return Server.Error(NameTaken);
                 }
                 int cost = Config("Setting1", "Key", "Rename" + Math.Min(p.Role.rename_count + 1, 4), "Value");
-                if (p.Count(Token) < cost)
+                if (p.Count(w.TokenTid) < cost)
                     return Server.Error(LoginChain.Failed);
-                w.Pay(p, Token, -cost);
+                w.Pay(p, w.TokenTid, -cost);
                 p.Role.rename_count++;
                 p.Role.rolename = name;
                 return Server.Reply(null);
             });
-            // F3, HeadIconSlot: an unlocked head icon becomes the role's.
+            // The profile, HeadIconSlot: an unlocked head icon becomes the role's.
             s.Register(NetProtocol.CP_ROLE_CHANGE_AVATAR, (body, session) =>
             {
                 Player p = session.Player;
@@ -272,7 +258,7 @@ namespace GameServer
                 p.Role.avatar = avatar;
                 return Server.Reply(null);
             });
-            // F3, HeadIconSlot.SecondConfirmUnlockAvatar: a MercenaryHead row unlocked as HeadIconSlot judges it: a hero
+            // The profile, HeadIconSlot.SecondConfirmUnlockAvatar: a MercenaryHead row unlocked as HeadIconSlot judges it: a hero
             // icon (HeadType 1) by owning hero UlockID at quality UlockNum, a system icon by paying UlockNum of item
             // UlockID.
             s.Register(NetProtocol.CP_ROLE_UNLOCK_AVATAR, (body, session) =>
@@ -292,14 +278,14 @@ namespace GameServer
                 {
                     if (p.Count(need) < num)
                         return Server.Error(LoginChain.Failed);
-                    w.Take(p, p.Stack(need), num);
+                    p.Take(p.Stack(need), num);
                 }
                 p.Avatars.avatar_list.Add(avatar);
                 return Server.Reply(null);
             });
-            // F5, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
+            // The bag, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
             // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
-            // F11, HeroExpItemSlot.UseExpDrug: an experience potion (subtype 8) for the hero it names gives it BasicValue
+            // Hero growth, HeroExpItemSlot.UseExpDrug: an experience potion (subtype 8) for the hero it names gives it BasicValue
             // experience a potion, its level rising by the ActorExp rows up to the corps level and the HeroLevel setting,
             // as HeroExpLogic.GetHeroExpInfo counts; a hero already full is refused.
             s.Register(NetProtocol.CP_CONSUME_ITEM, (body, session) =>
@@ -311,21 +297,21 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 int subtype = Config("Item", "ID", item.templateidx, "SubType");
                 Hero_Response hero = p.FindHero(req.heroid);
-                if (req.heroid != 0 && (hero == null || subtype != 8 || !AddExp(p, hero, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"))))
+                if (req.heroid != 0 && (hero == null || subtype != 8 || !Combat.AddExp(p, hero, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"))))
                     return Server.Error(LoginChain.Failed);
-                w.Take(p, item, req.itemnum);
+                p.Take(item, req.itemnum);
                 if (Config("Item", "ID", item.templateidx, "Type") == 7)
                 {
                     if (subtype == 1)
-                        w.Pay(p, Gold, req.itemnum);
+                        w.Pay(p, w.GoldTid, req.itemnum);
                     else if (subtype == 2)
-                        w.Pay(p, Token, req.itemnum);
+                        w.Pay(p, w.TokenTid, req.itemnum);
                     else if (subtype == 9)
-                        w.Pay(p, Gold, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
+                        w.Pay(p, w.GoldTid, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
                 }
                 return Server.Reply(null);
             });
-            // F5, BagItemSolt.SellSecondConfirm: each entry names the piece by its itemidx (templateidx field) and a
+            // The bag, BagItemSolt.SellSecondConfirm: each entry names the piece by its itemidx (templateidx field) and a
             // count; an unworn one pays its SellPrice a piece in gold.
             s.Register(NetProtocol.CP_SELL_ITEM, (body, session) =>
             {
@@ -340,12 +326,12 @@ namespace GameServer
                 foreach (StoreItem_Request sold in req.item_list)
                 {
                     ItemData_Response item = p.Item(sold.templateidx);
-                    w.Pay(p, Gold, sold.itemnum * Config("Item", "ID", item.templateidx, "SellPrice"));
-                    w.Take(p, item, sold.itemnum);
+                    w.Pay(p, w.GoldTid, sold.itemnum * Config("Item", "ID", item.templateidx, "SellPrice"));
+                    p.Take(item, sold.itemnum);
                 }
                 return Server.Reply(null);
             });
-            // F33, StoreLogic.BuyItem: a Shop row bought a count of times at its price in its currency; the reply brings
+            // The shops, StoreLogic.BuyItem: a Shop row bought a count of times at its price in its currency; the reply brings
             // UnitNum of its item a time. A price the purse can't pay is refused (the client checked it before).
             s.Register(NetProtocol.CP_BUY_ITEM, (body, session) =>
             {
@@ -361,7 +347,7 @@ namespace GameServer
                 bought.list.Add(w.Give(p, item, Math.Max(1, Config("Shop", "ID", req.templateidx, "UnitNum")) * req.itemnum));
                 return Server.Reply(bought);
             });
-            // F35, AbyssMineLogic: the mine's state as the panel opens; a mine opened the first time has its digs' times
+            // The mine, AbyssMineLogic: the mine's state as the panel opens; a mine opened the first time has its digs' times
             // stamped then (an empty reply would leave the panel unfilled).
             s.Register(NetProtocol.CP_LOAD_MINES, (body, session) =>
             {
@@ -372,7 +358,7 @@ namespace GameServer
                     p.Mine.gold1time = p.Mine.gold10time = p.Mine.tokentime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 return Server.Reply(p.Mine);
             });
-            // F35, a dig: copper (count1 1), silver (count1 10) or gold (count2 1). It is free once the role's VIP row's
+            // The mine, a dig: copper (count1 1), silver (count1 10) or gold (count2 1). It is free once the role's VIP row's
             // cooldown for it has passed since the last free one, else it costs the Mine row's price (ten for silver) in
             // its currency; each dig finds the row's drop and adds its progress. A dig that finds nothing is 1137.
             s.Register(NetProtocol.CP_EXTRACT_MINE, (body, session) =>
@@ -411,7 +397,7 @@ namespace GameServer
                     return Server.Error(EmptyMine);
                 return Server.Reply(found);
             });
-            // F35, DigGoldPanelUIScript: one of the day's tries (the VIP row's DigGoldDayTime) for its DigGold row's cost,
+            // The mine, DigGoldPanelUIScript: one of the day's tries (the VIP row's DigGoldDayTime) for its DigGold row's cost,
             // giving the corps level's DigGoldBase (MercenaryExp) in gold; the reply is the gold record with its new total.
             s.Register(NetProtocol.CP_EXTRACT_DIGGOLD, (body, session) =>
             {
@@ -424,13 +410,13 @@ namespace GameServer
                 if (p.Vip.diggoldcount >= Config("Vip", "ID", 320000000 + p.Role.viplevel, "DigGoldDayTime") || item == 0 || p.Count(item) < cost)
                     return Server.Error(LoginChain.Failed);
                 w.Pay(p, item, -cost);
-                w.Pay(p, Gold, Config("MercenaryExp", "Level", p.Role.mclevel, "DigGoldBase"));
+                w.Pay(p, w.GoldTid, Config("MercenaryExp", "Level", p.Role.mclevel, "DigGoldBase"));
                 p.Vip.diggoldcount++;
                 ItemList_Response dug = new ItemList_Response();
-                dug.list.Add(p.Stack(Gold));
+                dug.list.Add(p.Stack(w.GoldTid));
                 return Server.Reply(dug);
             });
-            // F7, EquipSynthesisLogic: five unworn pieces of equipment (types 1-5, quality below 4) make one. Their
+            // The forge, EquipSynthesisLogic: five unworn pieces of equipment (types 1-5, quality below 4) make one. Their
             // qualities weigh 1, 5 or 15 each; the Equip row 230000000 + weight gives the gold and the chances of the
             // made piece's quality, which is an equipment row of that quality. The reply is the made piece.
             s.Register(NetProtocol.CP_MAKE_EQUIP, (body, session) =>
@@ -451,7 +437,7 @@ namespace GameServer
                 }
                 int row = 230000000 + weight;
                 int gold = Config("Equip", "ID", row, "CombineGold");
-                if (Config("Equip", "ID", row, "ID") == 0 || p.Count(Gold) < gold)
+                if (Config("Equip", "ID", row, "ID") == 0 || p.Count(w.GoldTid) < gold)
                     return Server.Error(LoginChain.Failed);
                 int roll = w.Dice(100), made = 0;
                 for (int q = 1; q <= 4 && made == 0; q++)
@@ -463,11 +449,11 @@ namespace GameServer
                 if (made == 0)
                     return Server.Error(LoginChain.Failed);
                 foreach (ItemData_Response item in used)
-                    w.Take(p, item, 1);
-                w.Pay(p, Gold, -gold);
+                    p.Take(item, 1);
+                w.Pay(p, w.GoldTid, -gold);
                 return Server.Reply(w.AddItem(p, made, 1, 0));
             });
-            // F7, EquipForgeLogic.AskForEquipForge: an EquipmentCreate row forged into its item. Each material the bag lacks
+            // The forge, EquipForgeLogic.AskForEquipForge: an EquipmentCreate row forged into its item. Each material the bag lacks
             // is paid in tokens at the first Shop row's price of that item, the gold (Number4) the purse lacks at a token a
             // thousand, all as the client's CalculateNeededGem counts it; the reply is the forged piece in a list.
             s.Register(NetProtocol.CP_EQUIP_CREATE, (body, session) =>
@@ -486,23 +472,23 @@ namespace GameServer
                         tokens += (need - p.Count(material)) * GameServer.Config.Int("SELECT \"Price\" FROM \"Shop\" WHERE \"ItemID\" = $0", material);
                 }
                 int gold = Config("EquipmentCreate", "ID", row, "Number4");
-                if (p.Count(Gold) < gold)
-                    tokens += (int)Math.Ceiling((gold - p.Count(Gold)) / 1000.0);
-                if (p.Count(Token) < tokens)
+                if (p.Count(w.GoldTid) < gold)
+                    tokens += (int)Math.Ceiling((gold - p.Count(w.GoldTid)) / 1000.0);
+                if (p.Count(w.TokenTid) < tokens)
                     return Server.Error(LoginChain.Failed);
                 for (int i = 1; i <= 3; i++)
                 {
                     int material = Config("EquipmentCreate", "ID", row, "Material" + i);
                     if (material != 0 && p.Count(material) > 0)
-                        w.Take(p, p.Stack(material), Math.Min(p.Count(material), Config("EquipmentCreate", "ID", row, "Number" + i)));
+                        p.Take(p.Stack(material), Math.Min(p.Count(material), Config("EquipmentCreate", "ID", row, "Number" + i)));
                 }
-                w.Pay(p, Gold, -Math.Min(gold, p.Count(Gold)));
-                w.Pay(p, Token, -tokens);
+                w.Pay(p, w.GoldTid, -Math.Min(gold, p.Count(w.GoldTid)));
+                w.Pay(p, w.TokenTid, -tokens);
                 ItemList_Response forged = new ItemList_Response();
                 forged.list.Add(w.AddItem(p, made, 1, 0));
                 return Server.Reply(forged);
             });
-            // F7, EquipBreakDownLogic: an unworn piece with no gem breaks into the materials of its Equipmentbreakdown
+            // The forge, EquipBreakDownLogic: an unworn piece with no gem breaks into the materials of its Equipmentbreakdown
             // row ((3500 + quality) * 100000 + its level's tier of ten), given in the reply's list.
             s.Register(NetProtocol.CP_EQUIP_BREAK, (body, session) =>
             {
@@ -513,7 +499,7 @@ namespace GameServer
                 int row = (3500 + Config("Item", "ID", item.templateidx, "Quality")) * 100000 + Config("Item", "ID", item.templateidx, "Level") / 10 + 1;
                 if (Config("Equipmentbreakdown", "ID", row, "ID") == 0)
                     return Server.Error(LoginChain.Failed);
-                w.Take(p, item, 1);
+                p.Take(item, 1);
                 ItemList_Response got = new ItemList_Response();
                 for (int i = 1; i <= 3; i++)
                 {
@@ -524,7 +510,7 @@ namespace GameServer
                 }
                 return Server.Reply(got);
             });
-            // F8, JewelMountingLogic.SendGemMountingRequest: a gem of the bag (gemidx) into an empty hole (holeid from 1)
+            // The jewels, JewelMountingLogic.SendGemMountingRequest: a gem of the bag (gemidx) into an empty hole (holeid from 1)
             // of a piece whose Item row has that hole, when the gem's SetType names the piece's type and no gem of the
             // same attribute sits in it. The hole holds the gem's template, as the client's _hole does.
             s.Register(NetProtocol.CP_EQUIP_GEM, (body, session) =>
@@ -545,10 +531,10 @@ namespace GameServer
                         return Server.Error(LoginChain.Failed);
                 }
                 SetHole(equip, req.holeid, gem.templateidx);
-                w.Take(p, gem, 1);
+                p.Take(gem, 1);
                 return Server.Reply(null);
             });
-            // F8, JewelMountingLogic.SendGemUnMountingRequest: the gem of a hole (holeid from 1) comes back into the bag
+            // The jewels, JewelMountingLogic.SendGemUnMountingRequest: the gem of a hole (holeid from 1) comes back into the bag
             // for twice its SellPrice in gold, less the role's VIP row's Removestones percent; the reply is the gem given.
             s.Register(NetProtocol.CP_UNEQUIP_GEM, (body, session) =>
             {
@@ -559,13 +545,13 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 int gem = Hole(equip, req.holeid);
                 int cost = (int)(Config("Item", "ID", gem, "SellPrice") * 2 * ((100 - Config("Vip", "ID", 320000000 + p.Role.viplevel, "Removestones")) / 100f));
-                if (p.Count(Gold) < cost)
+                if (p.Count(w.GoldTid) < cost)
                     return Server.Error(LoginChain.Failed);
-                w.Pay(p, Gold, -cost);
+                w.Pay(p, w.GoldTid, -cost);
                 SetHole(equip, req.holeid, 0);
                 return Server.Reply(w.Give(p, gem, 1));
             });
-            // F8, BagUiScript.OnGemBagItem (the blacksmith bag's gem tip, "combine"): the Gem row's (ruleidx) gems of the
+            // The jewels, BagUiScript.OnGemBagItem (the blacksmith bag's gem tip, "combine"): the Gem row's (ruleidx) gems of the
             // stack (gemitemidx) made three at a time into its CombineOutID, as often as the gems and the CombineGold a
             // time allow; the reply is the made gem's record with the count made, which the client takes the costs by.
             s.Register(NetProtocol.CP_MAKEFULL_GEM, (body, session) =>
@@ -577,14 +563,14 @@ namespace GameServer
                 int gold = Config("Gem", "ID", req.ruleidx, "CombineGold");
                 if (gems == null || made == 0 || gems.herotid != 0 || gems.templateidx != Config("Gem", "ID", req.ruleidx, "GemID1"))
                     return Server.Error(LoginChain.Failed);
-                int times = Math.Min(gems.itemnum / 3, gold > 0 ? p.Count(Gold) / gold : int.MaxValue);
+                int times = Math.Min(gems.itemnum / 3, gold > 0 ? p.Count(w.GoldTid) / gold : int.MaxValue);
                 if (times == 0)
                     return Server.Error(LoginChain.Failed);
-                w.Take(p, gems, times * 3);
-                w.Pay(p, Gold, -gold * times);
+                p.Take(gems, times * 3);
+                w.Pay(p, w.GoldTid, -gold * times);
                 return Server.Reply(w.Give(p, made, times));
             });
-            // F5, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
+            // The bag, HeroAdvancedCombinePanelLogic: a recipe of ItemCombine made once or as often as the materials and gold
             // allow; the reply is the made item with the count made, which the client takes the costs by.
             s.Register(NetProtocol.CP_ITEM_COMBINE, (body, session) =>
             {
@@ -596,7 +582,7 @@ namespace GameServer
                 int times = int.MaxValue;
                 int gold = Config("ItemCombine", "ID", req.combine_idx, "CombineGold");
                 if (gold > 0)
-                    times = p.Count(Gold) / gold;
+                    times = p.Count(w.GoldTid) / gold;
                 for (int i = 1; i <= 3; i++)
                 {
                     int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
@@ -611,9 +597,9 @@ namespace GameServer
                 {
                     int need = Config("ItemCombine", "ID", req.combine_idx, "ItemNum" + i);
                     if (need > 0)
-                        w.Take(p, p.Stack(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)), need * times);
+                        p.Take(p.Stack(Config("ItemCombine", "ID", req.combine_idx, "ItemID" + i)), need * times);
                 }
-                w.Pay(p, Gold, -gold * times);
+                w.Pay(p, w.GoldTid, -gold * times);
                 return Server.Reply(w.Give(p, made, times));
             });
         }

@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the level modes (F15-F21),
+// Stand-in for the game server's answers to the level modes (story levels, arcade, maze, expedition, world boss, challenge ladder, coliseum),
 // each computed from the request and the role's state in the World, with the costs and rewards of the shipped config rows.
 using System;
 using System.Collections.Generic;
@@ -113,7 +113,7 @@ namespace GameServer
                 Player p = session.Player;
                 TowerIdx_Request req = Server.Read<TowerIdx_Request>(body);
                 Dictionary<string, object> level = Config.Row("level", req.toweridx);
-                if (p == null || level == null || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(level, "ResetCost")))
+                if (p == null || level == null || !p.Take(Currency(p, ResourceType.TOKEN), Config.Int(level, "ResetCost")))
                     return Server.Error(Refused);
                 Tower_Response t = Tower(p, req.toweridx);
                 t.passnum = 0;
@@ -130,13 +130,13 @@ namespace GameServer
                 Tower_Response t;
                 if (p == null || level == null || !p.StoryLevels.TryGetValue(req.toweridx, out t) || t.appraise == 0)
                     return Server.Error(Refused);
-                int now = Now();
+                int now = World.Now();
                 if (p.MopupTime > now + Config.Int(Config.Setting1("SaoDangTotalTime"), "Value"))
                     return Server.Error(MopupCooling);
                 if (Config.Int(level, "EnterTime") > 0 && t.passnum >= Config.Int(level, "EnterTime"))
                     return Server.Error(Refused);
                 ItemData_Response energy = Currency(p, ResourceType.ENERGY);
-                if (!Take(p, energy, Config.Int(level, "ItemNum")))
+                if (!p.Take(energy, Config.Int(level, "ItemNum")))
                     return Server.Error(EnergyShort);
                 t.passnum++;
                 t.total++;
@@ -154,13 +154,13 @@ namespace GameServer
                 if (content != null && Config.Int(content, "ItemDrop1") != 0)
                     reply.items.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
                 if (Config.Int(level, "RewardGold") > 0)
-                    reply.items.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                    reply.items.Add(w.Give(p, w.GoldTid, Config.Int(level, "RewardGold")));
                 return Server.Reply(reply);
             });
             s.Register(NetProtocol.CP_RESET_MOPUPTIME, (body, session) =>
             {
                 Player p = session.Player;
-                if (p == null || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("SaoDangCleanGold"), "Value")))
+                if (p == null || !p.Take(Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("SaoDangCleanGold"), "Value")))
                     return Server.Error(Refused);
                 p.MopupTime = 0;
                 return Server.Reply(null);
@@ -360,7 +360,7 @@ namespace GameServer
                     return Server.Error(Refused);
                 int cost = Math.Min(Config.Int(Config.Setting1("BuyArenaTimeTokenBase"), "Value") + Config.Int(Config.Setting1("BuyArenaTimeTokenAdd"), "Value") * p.Ladder.buycount,
                     Config.Int(Config.Setting1("BuyArenaTimeTokenMax"), "Value"));
-                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                if (!p.Take(Currency(p, ResourceType.TOKEN), cost))
                     return Server.Error(Refused);
                 p.Ladder.count++;
                 p.Ladder.buycount++;
@@ -374,8 +374,8 @@ namespace GameServer
             s.Register(NetProtocol.CP_LOAD_ARENALIST, (body, session) =>
             {
                 Player p = session.Player;
-                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || (Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value")
-                    && !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("ChallengeClearCD"), "Value"))))
+                if (p == null || p.Ladder == null || p.Ladder.count <= 0 || (World.Now() - p.Ladder.cdtime < Config.Int(Config.Setting1("ChallengeCD"), "Value")
+                    && !p.Take(Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("ChallengeClearCD"), "Value"))))
                     return Server.Error(Refused);
                 p.Ladder.cdtime = 0;
                 int last = p.LadderReports.list.Count > 0 ? p.LadderReports.list[0].chgeid : 0;
@@ -400,7 +400,7 @@ namespace GameServer
                 if (p == null || p.Ladder == null || p.Ladder.count <= 0 || !w.Players.TryGetValue(Server.Read<ArenaEnter_Request>(body).targetuid, out target))
                     return Server.Error(Refused);
                 p.Ladder.count--;
-                p.Ladder.cdtime = Now();
+                p.Ladder.cdtime = World.Now();
                 ArenaEnter_Response reply = new ArenaEnter_Response();
                 reply.count = p.Ladder.count;
                 reply.total = p.Ladder.total;
@@ -441,7 +441,7 @@ namespace GameServer
                 report.chgename = target.Role.rolename;
                 report.newrank = me.rank;
                 report.result = req.result;
-                report.time = Now();
+                report.time = World.Now();
                 report.attackid = p.Uid;
                 p.LadderReports.list.Insert(0, report);
                 ArenaResult_Response reply = new ArenaResult_Response();
@@ -536,7 +536,7 @@ namespace GameServer
                 ItemList_Response items = new ItemList_Response();
                 Dictionary<string, object> level = Config.Row("level", req.templateidx);
                 if (Config.Int(level, "RewardGold") > 0)
-                    items.list.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(level, "RewardGold")));
+                    items.list.Add(w.Give(p, w.GoldTid, Config.Int(level, "RewardGold")));
                 Dictionary<string, object> content = Config.Row("LevelContent", req.templateidx + 400000);
                 if (Config.Int(content, "ItemDrop1") != 0)
                     items.list.Add(w.Give(p, Config.Int(content, "ItemDrop1"), 1));
@@ -559,7 +559,7 @@ namespace GameServer
             s.Register(NetProtocol.CP_BUY_RESET, (body, session) =>
             {
                 Player p = session.Player;
-                if (p == null || Arcade(p).buyreset <= 0 || !Take(p, Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("DungeonResetGold"), "Value")))
+                if (p == null || Arcade(p).buyreset <= 0 || !p.Take(Currency(p, ResourceType.TOKEN), Config.Int(Config.Setting1("DungeonResetGold"), "Value")))
                     return Server.Error(ArcadeRefused);
                 p.Arcade.buyreset--;
                 p.Arcade.templateidx = ArcadeFirst;
@@ -577,7 +577,7 @@ namespace GameServer
         {
             ExpeditionTowerInfo e = new ExpeditionTowerInfo();
             e.reset_count = resets;
-            e.update_time = Now();
+            e.update_time = World.Now();
             int fights = 0;
             for (int id = ExpeditionFirst; Config.Row("level", id) != null; id++)
             {
@@ -609,7 +609,7 @@ namespace GameServer
                 // before, up to Peak), its VipChestReward in the expedition's currency.
                 int cost = Math.Min(Config.Int(Config.Setting1("ExpeditionInitial"), "Value") + Config.Int(Config.Setting1("ExpeditionStep"), "Value") * p.ChestPaidOpens,
                     Config.Int(Config.Setting1("ExpeditionPeak"), "Value"));
-                if (chest == null || r.toweridx != p.Expedition.curr_toweridx || !Take(p, Currency(p, ResourceType.TOKEN), cost))
+                if (chest == null || r.toweridx != p.Expedition.curr_toweridx || !p.Take(Currency(p, ResourceType.TOKEN), cost))
                     return null;
                 p.ChestPaidOpens++;
                 Tower_Result_Response paid = new Tower_Result_Response();
@@ -720,7 +720,7 @@ namespace GameServer
             report.oldrank = oldrank;
             report.newrank = newrank;
             report.result = result;
-            report.time = Now();
+            report.time = World.Now();
             report.attackid = attackid;
             return report;
         }
@@ -820,10 +820,10 @@ namespace GameServer
             {
                 Player p = session.Player;
                 if (p == null || p.Coliseum == null || p.Coliseum.count <= 0 || !w.Players.ContainsKey(Server.Read<ArenaEnter_Request>(body).targetuid)
-                    || Now() - p.Coliseum.cdtime < Config.Int(Config.Setting1("JueDouTiaoZhan"), "Value"))
+                    || World.Now() - p.Coliseum.cdtime < Config.Int(Config.Setting1("JueDouTiaoZhan"), "Value"))
                     return Server.Error(Refused);
                 p.Coliseum.count--;
-                p.Coliseum.cdtime = Now();
+                p.Coliseum.cdtime = World.Now();
                 return Server.Reply(null);
             });
             // Its end (result 1: two of three rounds won): the ranks swapped when a better one was beaten, and the hour's pay
@@ -891,7 +891,7 @@ namespace GameServer
             if (p.ModeShops == null)
             {
                 p.ModeShops = new AshopData();
-                p.ModeShops.autoupts = p.ModeShops.expedition_autoupts = p.ModeShops.juedou_autoupts = Now();
+                p.ModeShops.autoupts = p.ModeShops.expedition_autoupts = p.ModeShops.juedou_autoupts = World.Now();
             }
             return p.ModeShops;
         }
@@ -905,7 +905,7 @@ namespace GameServer
             int id = Server.Read<TemplateIdx_Request>(body).templateidx;
             Dictionary<string, object> row = Config.Row(table, id);
             if (p == null || p.Role == null || row == null || ModeShops(p).list.Exists(i => i.shoptid == id && i.type == type)
-                || !Take(p, p.Stack(Config.Int(row, "CurrencyType")), Config.Int(row, "Price")))
+                || !p.Take(p.Stack(Config.Int(row, "CurrencyType")), Config.Int(row, "Price")))
                 return Server.Error(Refused);
             p.ModeShops.list.Add(new AshopItem { shoptid = id, type = type });
             ItemList_Response items = new ItemList_Response();
@@ -919,7 +919,7 @@ namespace GameServer
         {
             int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes,
                 Config.Int(Config.Setting1(setting + "Peak"), "Value"));
-            if (p == null || p.Role == null || !Take(p, p.Stack(currency), cost))
+            if (p == null || p.Role == null || !p.Take(p.Stack(currency), cost))
                 return Server.Error(Refused);
             ModeShops(p).list.RemoveAll(i => i.type == type);
             return Server.Reply(p.ModeShops);
@@ -1041,7 +1041,7 @@ namespace GameServer
                 w.BossDamage.TryGetValue(p.Uid, out done);
                 w.BossDamage[p.Uid] = done + damage;
                 ItemList_Response items = new ItemList_Response();
-                items.list.Add(w.Give(p, CurrencyTid(ResourceType.GOLD), Config.Int(Config.Row("level", BossLevel), "RewardGold")));
+                items.list.Add(w.Give(p, w.GoldTid, Config.Int(Config.Row("level", BossLevel), "RewardGold")));
                 return Server.Reply(items);
             });
         }
@@ -1096,7 +1096,7 @@ namespace GameServer
                 if (m.reset >= Config.Int(Vip(p), "BraveBuy"))
                     return Server.Error(MazeNoMoreResets);
                 int cost = Math.Min(Config.Int(brave, "ResetCost") + Config.Int(brave, "CostStep") * m.reset, Config.Int(brave, "MaxCost"));
-                if (!Take(p, Currency(p, ResourceType.TOKEN), cost))
+                if (!p.Take(Currency(p, ResourceType.TOKEN), cost))
                     return Server.Error(Refused);
                 m.reset++;
                 m.cdtime = 0;
@@ -1115,25 +1115,19 @@ namespace GameServer
                     return Server.Error(Refused);
                 int braveId = MazeOf(levelId);
                 OtherTower_Response m = braveId == 0 ? null : Maze(p, braveId);
-                if (m != null && (m.enter >= Config.Int(Vip(p), "Brave") + m.reset || Now() < m.cdtime + MazeEnterCD))
+                if (m != null && (m.enter >= Config.Int(Vip(p), "Brave") + m.reset || World.Now() < m.cdtime + MazeEnterCD))
                     return Server.Error(Refused);
                 // 30% of the energy now, as the client shows it; the rest with the won level's result (Combat).
-                if (!Take(p, Currency(p, ResourceType.ENERGY), (int)Math.Round(Config.Int(level, "ItemNum") * 0.3)))
+                if (!p.Take(Currency(p, ResourceType.ENERGY), (int)Math.Round(Config.Int(level, "ItemNum") * 0.3)))
                     return Server.Error(EnergyShort);
                 if (m != null)
                 {
                     m.enter++;
-                    m.cdtime = Now();
+                    m.cdtime = World.Now();
                 }
                 p.LevelInPlay = levelId;
-                p.LastOrders.Clear();
                 return Server.Reply(null);
             });
-        }
-
-        static int Now()
-        {
-            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         /// <summary>The level's record, made on first play.</summary>
@@ -1170,13 +1164,6 @@ namespace GameServer
             return Config.Find("Vip", "Level", p.Role.viplevel);
         }
 
-        /// <summary>The currency item (Item type 10, its subtype the ResourceType) of the config rows.</summary>
-        public static int CurrencyTid(ResourceType type)
-        {
-            Dictionary<string, object> row = Config.Find("Item", "SubType", (int)type, "Type", 10);
-            return row == null ? 0 : Config.Int(row, "ID");
-        }
-
         /// <summary>The role's stack of a currency (any template of it), or null.</summary>
         public static ItemData_Response Currency(Player p, ResourceType type)
         {
@@ -1187,17 +1174,6 @@ namespace GameServer
                     return item;
             }
             return null;
-        }
-
-        /// <summary>Takes num from the stack; false (and nothing taken) when it holds fewer.</summary>
-        public static bool Take(Player p, ItemData_Response item, int num)
-        {
-            if (num <= 0)
-                return true;
-            if (item == null || item.itemnum < num)
-                return false;
-            item.itemnum -= num;
-            return true;
         }
     }
 }

@@ -88,11 +88,11 @@ namespace GameServer
                 session.Player = p;
                 // The 7-day login: a login on the day after the last one adds a day in a row (up to 7); a day missed starts again.
                 LoginRewardData login = p.Role == null ? null : p.Role.login_reward;
-                long today = new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
-                if (login != null && login.updatetime < today)
+                int days = login == null ? 0 : DaysInRow(login.logincontinuous, login.updatetime);
+                if (days > 0)
                 {
-                    login.logincontinuous = login.updatetime >= today - 86400 ? Math.Min(login.logincontinuous + 1, 7) : 1;
-                    login.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    login.logincontinuous = Math.Min(days, 7);
+                    login.updatetime = World.Now();
                 }
                 Login_Response reply = new Login_Response();
                 reply.tz_minuteswest = w.TimeZoneMinutesWest;
@@ -151,6 +151,14 @@ namespace GameServer
             LoginAC_Response reply = new LoginAC_Response();
             reply.uid = p.Uid;
             return Server.Reply(reply);
+        }
+
+        /// <summary>A login now on a count of days logged in a row, last counted at <paramref name="last"/> (0: never): 0 when
+        /// today is counted already, else the new count (one more when the last was yesterday, else 1).</summary>
+        internal static int DaysInRow(int count, int last)
+        {
+            long today = new DateTimeOffset(DateTime.UtcNow.Date).ToUnixTimeSeconds();
+            return last >= today ? 0 : last != 0 && last >= today - 86400 ? count + 1 : 1;
         }
     }
 }

@@ -80,12 +80,11 @@ namespace GameServer
                 if (session.Player == null)
                     return Server.Error(LoginChain.Failed);
                 AchieveDetailData a = session.Player.Achieve;
-                DateTime today = DateTime.UtcNow.Date;
-                DateTime last = DateTimeOffset.FromUnixTimeSeconds(a.logintime).UtcDateTime.Date;
-                if (a.logintime == 0 || last != today)
+                int days = LoginChain.DaysInRow(a.logincontinuous, a.logintime);
+                if (days > 0)
                 {
-                    a.logincontinuous = a.logintime != 0 && last == today.AddDays(-1) ? a.logincontinuous + 1 : 1;
-                    a.logintime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                    a.logincontinuous = days;
+                    a.logintime = World.Now();
                 }
                 return Server.Reply(a);
             });

@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the quests, achievements, sign-in, activities, VIP, prayer and settings (F27-F32, F34, F38),
+// Stand-in for the game server's answers to the quests, achievements, sign-in, activities, VIP, prayer and settings,
 // each computed from the request and the role's state in the World; rewards and costs come from the shipped config rows.
 using System;
 using System.Collections.Generic;
@@ -43,7 +43,7 @@ namespace GameServer
 
         public static void Register(Server s)
         {
-            // F27 quests: the quests taken are kept until rewarded; the dailies start again each day.
+            // Quests: the quests taken are kept until rewarded; the dailies start again each day.
             s.Register(NetProtocol.CP_LOAD_DAILY, (body, session) =>
             {
                 if (session.Player == null)
@@ -108,7 +108,7 @@ namespace GameServer
                     return Server.Error(Refused);
                 return Server.Reply(null);
             });
-            // F34 prayer: a free prayer once its cooldown is over (ispay 1), else its price in its item (the VIP price
+            // Prayer: a free prayer once its cooldown is over (ispay 1), else its price in its item (the VIP price
             // when ischeck is 2), within the day's limit; it gives the drop of its sub-prayer (QidaoAll).
             s.Register(NetProtocol.CP_LOAD_BLESSING, (body, session) =>
             {
@@ -140,7 +140,7 @@ namespace GameServer
                     int price = Convert.ToInt32(qidao[0][req.ischeck == 2 && p.Role.viplevel >= 1 ? 5 : 3]);
                     if (needItem == 0 || p.Count(needItem) < price)
                         return Server.Error(Refused);
-                    s.World.Take(p, p.Stack(needItem), price);
+                    p.Take(p.Stack(needItem), price);
                 }
                 else
                     state.timestamp = now + freeCd;
@@ -160,12 +160,12 @@ namespace GameServer
                 List<object[]> reword = Config.Rows("SELECT ActorHeroID, ConsumeItemID, ConsumeItemNum FROM HeroReword WHERE ID = $0", card + 319493000);
                 if (reword.Count == 0 || p.Count(card) < 1 || !p.Heroes.Exists(h => h.herotid == Convert.ToInt32(reword[0][0])))
                     return Server.Error(Refused);
-                s.World.Take(p, p.Stack(card), 1);
+                p.Take(p.Stack(card), 1);
                 ItemList_Response fragments = new ItemList_Response();
                 fragments.list.Add(s.World.Give(p, Convert.ToInt32(reword[0][1]), Convert.ToInt32(reword[0][2])));
                 return Server.Reply(fragments);
             });
-            // F32 energy bought with tokens: BuyEnergyTokenBase plus BuyEnergyTokenAdd for each bought today, up to the
+            // Energy bought with tokens: BuyEnergyTokenBase plus BuyEnergyTokenAdd for each bought today, up to the
             // VIP level's Buythephysicalnumber a day; it gives BuyEnergy plus BuyEnergyAdd for each bought today.
             s.Register(NetProtocol.CP_LOAD_VIP, (body, session) =>
             {
@@ -188,7 +188,7 @@ namespace GameServer
                 vip.energycount++;
                 return Server.Reply(null);
             });
-            // F32 recharge: the packs bought so far (none: no purchase is ever paid); an order is written down, unpaid.
+            // Recharge: the packs bought so far (none: no purchase is ever paid); an order is written down, unpaid.
             s.Register(NetProtocol.CP_LOAD_PFMDATA, (body, session) =>
             {
                 if (session.Player == null)
@@ -210,7 +210,7 @@ namespace GameServer
                 p.Orders.Add(order);
                 return Server.Reply(order);
             });
-            // F30 sign-in: a row of Sign a day, in ID order; today's (state 2) is taken once a day and pays its prop.
+            // Sign-in: a row of Sign a day, in ID order; today's (state 2) is taken once a day and pays its prop.
             s.Register(NetProtocol.CP_LOAD_SIGN, (body, session) =>
             {
                 if (session.Player == null)
@@ -297,7 +297,7 @@ namespace GameServer
                 }
                 return Server.Reply(paid);
             });
-            // F28 achievements: those finished; the client names the ones its counters finished (a Scoremain row whose
+            // Achievements: those finished; the client names the ones its counters finished (a Scoremain row whose
             // Demand, if any, is finished), then claims a finished one once for its Bonus.
             s.Register(NetProtocol.CP_LOAD_ACHIEVES, (body, session) =>
             {
@@ -344,7 +344,7 @@ namespace GameServer
                 }
                 return Server.Reply(paid);
             });
-            // F31 activities: a gift of the Activity table once its condition holds (VIP level for type 2, corps level for
+            // Activities: a gift of the Activity table once its condition holds (VIP level for type 2, corps level for
             // type 4), a one-time one (Repeat 0) once; it is kept in the role's Activities, which the menu's load hands back.
             s.Register(NetProtocol.CP_EXTRACT_ACTIVITY, (body, session) =>
             {
@@ -377,7 +377,7 @@ namespace GameServer
                 }
                 return Server.Reply(paid);
             });
-            // F31 the events (NewActivity rows running now): each condition's count from the role's state, done (state 2) once
+            // The events (NewActivity rows running now): each condition's count from the role's state, done (state 2) once
             // every count reaches its finish value; a done one is taken once (history) for its prizes.
             s.Register(NetProtocol.CP_LOAD_NEW_ACTIVITY, (body, session) =>
             {

@@ -1,4 +1,4 @@
-// Stand-in for the game server's answers to the friends, guild, chat, mail and ranking (F22-F26),
+// Stand-in for the game server's answers to the friends, guild, chat, mail and ranking,
 // each computed from the request and the role's state in the World. The other roles that these jobs show
 // (friends, guild members, rank entries, mail senders) are roles the stand-in holds beside the players'.
 using System;
@@ -231,10 +231,8 @@ namespace GameServer
 
         /// <summary>CP_FIND_ROLE / CP_SEEK_ROLE: no such role (the client shows that the name is unknown).</summary>
         public const ushort NoRole = 1051;
-        /// <summary>CP_GET_FRIENDSENERGY before the friend's cool-down (FriendCD minutes) is over.</summary>
+        /// <summary>CP_GET_FRIENDSENERGY before the friend's cool-down (the FriendCD setting's minutes) is over.</summary>
         public const ushort EnergyNotYet = 1405;
-        /// <summary>Settings of the shipped config rows (Setting1): FriendCD minutes, FriendEnergy, FriendPraiseCost gold.</summary>
-        public const int FriendCD = 60, FriendEnergy = 2, FriendPraiseCost = 100;
         /// <summary>Energy takes a day that earn the gift (FriendPanelUIScript's count), and the gift's gold.</summary>
         public const int EnergyGiftCount = 25, EnergyGiftGold = 50, PraiseGold = 10;
         /// <summary>The praise rewards of f_social.sql's FriendPraise rows: id, praises needed, gold given.</summary>
@@ -697,7 +695,7 @@ namespace GameServer
                 }
                 for (int i = 0; i < gifts.Count; i++)
                 {
-                    w.Take(p, p.Stack(GuildGifts[rows[i], 1]), gifts[i].num);
+                    p.Take(p.Stack(GuildGifts[rows[i], 1]), gifts[i].num);
                     g.Info.guildexp += GuildGifts[rows[i], 2] * gifts[i].num;
                     p.Guild.contribution += GuildGifts[rows[i], 3] * gifts[i].num;
                 }
@@ -788,14 +786,14 @@ namespace GameServer
                 FriendEnergy_Response taken = new FriendEnergy_Response();
                 taken.uid = uid;
                 int last;
-                if (p.EnergyTaken.TryGetValue(uid, out last) && World.Now() - last < FriendCD * 60)
+                if (p.EnergyTaken.TryGetValue(uid, out last) && World.Now() - last < Config.Int(Config.Setting1("FriendCD"), "Value") * 60)
                 {
                     taken.updatetime = last;
                     return new KeyValuePair<ushort, object>(EnergyNotYet, taken);
                 }
                 taken.updatetime = p.EnergyTaken[uid] = World.Now();
                 p.EnergyCount++;
-                w.Give(p, w.EnergyTid, FriendEnergy);
+                w.Give(p, w.EnergyTid, Config.Int(Config.Setting1("FriendEnergy"), "Value"));
                 w.FriendLog(p, Role(w, uid), 1);
                 return Server.Reply(taken);
             });
@@ -815,10 +813,9 @@ namespace GameServer
             {
                 Player p = session.Player;
                 int uid = Server.Read<Praise_Request>(body).uid;
-                ItemData_Response gold = p == null ? null : p.Items.Find(i => i.templateidx == w.GoldTid);
-                if (gold == null || gold.itemnum < FriendPraiseCost || !p.Friends.Contains(uid) || p.Praised.Contains(uid))
+                if (p == null || !p.Friends.Contains(uid) || p.Praised.Contains(uid)
+                    || !p.Take(p.Stack(w.GoldTid), Config.Int(Config.Setting1("FriendPraiseCost"), "Value")))
                     return Server.Error(LoginChain.Failed);
-                gold.itemnum -= FriendPraiseCost;
                 p.Praised.Add(uid);
                 Player praised = Role(w, uid);
                 praised.BePraised++;
@@ -850,7 +847,7 @@ namespace GameServer
                 logs.log_list.AddRange(session.Player.FriendLogs);
                 return Server.Reply(logs);
             });
-            // F22 friend fight: entered against a friend (within the cooldown for FriendClearCD tokens, as the line-up's start
+            // A friend fight: entered against a friend (within the cooldown for FriendClearCD tokens, as the line-up's start
             // asks the player to pay, refused when too few); its result (1 a win) is written in both friend logs (type 2, the
             // result its val), and a win pays the fight's level (130021001) RewardGold for the FriendFightItem it uses up.
             s.Register(NetProtocol.CP_FRIEND_PVP_ENTER, (body, session) =>
@@ -878,7 +875,7 @@ namespace GameServer
                 int num = Config.Int("SELECT Value FROM Setting1 WHERE Key = 'FriendFightNum'");
                 if (req.result == 1 && p.Count(item) >= num)
                 {
-                    w.Take(p, p.Stack(item), num);
+                    p.Take(p.Stack(item), num);
                     paid.list.Add(w.Give(p, w.GoldTid, Config.Int("SELECT RewardGold FROM level WHERE ID = 130021001")));
                 }
                 return Server.Reply(paid);

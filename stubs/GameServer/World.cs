@@ -33,14 +33,14 @@ namespace GameServer
         public int Port;
         /// <summary>Minutes west of UTC, sent at logic-server login.</summary>
         public int TimeZoneMinutesWest;
-        /// <summary>The hero a new role starts with (DefaultHeroID of the shipped config data).</summary>
-        public int StartHeroTid = 100100001;
+        /// <summary>The hero a new role starts with (the DefaultHeroID setting of the shipped config data).</summary>
+        public int StartHeroTid { get { return Config.Int(Config.Setting1("DefaultHeroID"), "Value"); } }
         /// <summary>The weapon the start hero wears in a new role (a type-1 item of the shipped config data).</summary>
         public int StartWeaponTid = 1001;
         /// <summary>The money items (type 10 of the shipped config data: gold, token, energy) a new role holds.</summary>
         public int GoldTid = 120600001, TokenTid = 120601001, EnergyTid = 120602001;
         /// <summary>A new role's energy: the DefaultEnergy setting of the shipped config data.</summary>
-        public int StartEnergy = 60;
+        public int StartEnergy { get { return Config.Int(Config.Setting1("DefaultEnergy"), "Value"); } }
 
         public readonly Dictionary<int, Player> Players = new Dictionary<int, Player>();
         int m_NextUid = 10001;
@@ -114,8 +114,8 @@ namespace GameServer
             AddItem(p, EnergyTid, StartEnergy, 0);
             p.Role.login_reward = new LoginRewardData();
             p.Role.login_reward.logincontinuous = 1;
-            p.Role.login_reward.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            p.Arcade.updatetime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            p.Role.login_reward.updatetime = Now();
+            p.Arcade.updatetime = Now();
         }
     }
 }

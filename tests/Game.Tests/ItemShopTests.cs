@@ -58,7 +58,7 @@ namespace ItemShop
             {
                 role = p;
                 s.World.AddItem(p, Ore, 5, 0);
-                s.World.Pay(p, Items.Gold, 100);
+                s.World.Pay(p, s.World.GoldTid, 100);
             });
             Menu();
             Assert.Equal(100, Gold);
@@ -82,7 +82,7 @@ namespace ItemShop
             GameHost.Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
             Assert.True(GameHost.Frames(() => Gold == 105, 3000));
             Assert.Equal(0, role.Count(Ore));
-            Assert.Equal(102 + 3, role.Count(Items.Gold));
+            Assert.Equal(102 + 3, role.Count(server.World.GoldTid));
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Gold, 110);
-                s.World.Pay(p, Items.Token, 20);
+                s.World.Pay(p, s.World.GoldTid, 110);
+                s.World.Pay(p, s.World.TokenTid, 20);
             });
             Menu();
             Tap("MainScene(Clone)/Store/Offset/StoreBtn");
@@ -122,7 +122,7 @@ namespace ItemShop
             GameHost.Tap(row + "ItemColumn1/BuyBtn");
             Tap("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
             Assert.True(GameHost.Frames(() => Label("StorePanel(Clone)/ExchangeMoneyNode/Gem4/Label").text == "50", 3000));
-            Assert.Equal(50, role.Count(Items.Gold));
+            Assert.Equal(50, role.Count(server.World.GoldTid));
             Assert.Equal(1, role.Count(1001));
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 1001 && i.heroID == 0);
 
@@ -148,12 +148,12 @@ namespace ItemShop
                 GameHost.Tap(mystery + column + "/Button");
                 GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_BUY_MSHOPITEM);
             }
-            Assert.Equal(new[] { 0, 5, 5 }, new[] { role.Count(Items.Gold), role.Count(4001), role.Count(4002) });
+            Assert.Equal(new[] { 0, 5, 5 }, new[] { role.Count(server.World.GoldTid), role.Count(4001), role.Count(4002) });
             Assert.True(GameObject.Find(mystery + "ItemColumn1").transform.FindChild("HasBuy").gameObject.activeSelf);
             Assert.Equal(0, Gold);
             Tap("MainStorePanel(Clone)/Store/RefreshBtn");
             GameHost.Sent<Cmd.TemplateIdx_Request>(server, Net.NetProtocol.CP_MANUALUP_MSHOP);
-            Assert.Equal(0, role.Count(Items.Token));
+            Assert.Equal(0, role.Count(server.World.TokenTid));
             Assert.True(GameObject.Find(mystery + "ItemColumn1/Button").activeSelf);
             GameHost.Tap(mystery + "ItemColumn1/Button");
             GameHost.Settle(server);
@@ -227,8 +227,8 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Token, 10);
-                s.World.Pay(p, Items.Gold, 20);
+                s.World.Pay(p, s.World.TokenTid, 10);
+                s.World.Pay(p, s.World.GoldTid, 20);
                 // The last free digs long past (the VIP 0 row's cooldowns are 600, 3600 and 86400 seconds).
                 p.Mine.gold1time = p.Mine.gold10time = p.Mine.tokentime = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 90000;
             });
@@ -244,7 +244,7 @@ namespace ItemShop
             Assert.Equal(10, role.Mine.element);
             Assert.Equal("1%", Label("AbyssMine(Clone)/Slider/SliderLabel").text);
             Assert.Contains(Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas.Values, i => i._ConfigId == 3001 && i.itemnum == 1);
-            Assert.Equal(20, role.Count(Items.Gold));
+            Assert.Equal(20, role.Count(server.World.GoldTid));
 
             // Inside the cooldown the copper mine shows its price and the dig pays it.
             Assert.True(GameObject.Find("AbyssMine(Clone)/Mines/Copper/NotFree").activeSelf);
@@ -252,7 +252,7 @@ namespace ItemShop
             Tap("AbyssMine(Clone)/Mines/Copper/Btn");
             Assert.True(GameHost.Frames(() => GameHost.Count(server, Net.NetProtocol.CP_EXTRACT_MINE) == 2, 3000));
             GameHost.Settle(server);
-            Assert.Equal(new[] { 0, 2 }, new[] { role.Count(Items.Gold), role.Count(3001) });
+            Assert.Equal(new[] { 0, 2 }, new[] { role.Count(server.World.GoldTid), role.Count(3001) });
             Assert.True(GameHost.Frames(() => Gold == 0, 3000));
 
             // Gold digging: the day's first try costs 10 tokens for the corps level's 500 gold; the second's 20 is more
@@ -263,7 +263,7 @@ namespace ItemShop
             Assert.Equal("10", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
             Tap("DigGoldPanel(Clone)/DigGoldBtn");
             GameHost.Sent<Cmd.ItemList_Response>(server, Net.NetProtocol.CP_EXTRACT_DIGGOLD);
-            Assert.Equal(new[] { 500, 0, 1 }, new[] { role.Count(Items.Gold), role.Count(Items.Token), role.Vip.diggoldcount });
+            Assert.Equal(new[] { 500, 0, 1 }, new[] { role.Count(server.World.GoldTid), role.Count(server.World.TokenTid), role.Vip.diggoldcount });
             Assert.Equal(500, Gold);
             Assert.Equal("20", Label("DigGoldPanel(Clone)/DigGoldInfo/DiamondLabel").text);
             GameHost.Tap("DigGoldPanel(Clone)/DigGoldBtn");
@@ -286,7 +286,7 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Gold, 60);
+                s.World.Pay(p, s.World.GoldTid, 60);
                 for (int i = 0; i < 5; i++)
                     swords.Add(s.World.AddItem(p, 1001, 1, 0).itemidx);
             });
@@ -299,13 +299,13 @@ namespace ItemShop
             Assert.True(GameHost.Frames(() => role.Items.Exists(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5), 3000));
             ItemData_Response made = role.Items.Find(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(made.itemidx), 3000));
-            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.Equal(10, role.Count(server.World.GoldTid));
             Assert.DoesNotContain(role.Items, i => i.templateidx == 1001 && i.herotid == 0);
 
             BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
             GameHost.Settle(server);
             Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_MAKE_EQUIP));
-            Assert.Equal(10, role.Count(Items.Gold));
+            Assert.Equal(10, role.Count(server.World.GoldTid));
             Assert.Single(role.Items, i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
         }
 
@@ -323,7 +323,7 @@ namespace ItemShop
             Server server = GameHost.EnterWithRole((s, p) =>
             {
                 role = p;
-                s.World.Pay(p, Items.Gold, 40);
+                s.World.Pay(p, s.World.GoldTid, 40);
                 s.World.AddItem(p, 3001, 3, 0);
                 p.Items.RemoveAll(i => i.herotid != 0);
                 ItemData_Response worn = s.World.AddItem(p, 1006, 1, p.Heroes[0].herotid);
@@ -343,7 +343,7 @@ namespace ItemShop
             GameHost.Tap("BlacksmithRolePanel(Clone)/BagPanel/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1");
             Tap("ItemStaticsInfo(Clone)/GoOff/Panel/FirstBtn");
             GameHost.Sent<Cmd.MakeGem_Request>(server, Net.NetProtocol.CP_MAKEFULL_GEM);
-            Assert.Equal(new[] { 0, 1, 30 }, new[] { role.Count(3001), role.Count(3003), role.Count(Items.Gold) });
+            Assert.Equal(new[] { 0, 1, 30 }, new[] { role.Count(3001), role.Count(3003), role.Count(server.World.GoldTid) });
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(3003) && !Bag.ContainsKey(3001), 3000));
             Assert.Equal(30, Gold);
 
@@ -354,7 +354,7 @@ namespace ItemShop
             Assert.True(GameHost.Frames(() => Bag.ContainsKey(3002), 3000));
             Assert.Equal(0, role.Item(blade).hole_1);
             Assert.Equal(1, role.Count(3002));
-            Assert.Equal(20, role.Count(Items.Gold));
+            Assert.Equal(20, role.Count(server.World.GoldTid));
             Assert.False(GameObject.Find(hole).GetComponent<ClickableSlotLogic>().HasItem());
 
             // Dragged from the bag onto the hole, it goes back into the blade; onto a hole the blade has not, it is refused.
