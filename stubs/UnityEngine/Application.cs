@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         internal static string s_PersistentDataPath = "";
         internal static string s_StreamingAssetsPath = "";
-        internal static string s_LoadedLevelName = "";
 
         public static string persistentDataPath { get { return s_PersistentDataPath; } }
         public static string streamingAssetsPath { get { return s_StreamingAssetsPath; } }
@@ -17,7 +16,6 @@ namespace UnityEngine
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static string loadedLevelName { get { return s_LoadedLevelName; } }
 
         /// <summary>Scenes are not written: the load destroys what DontDestroyOnLoad does not keep, at the end of the frame.</summary>
         public static AsyncOperation LoadLevelAsync(string levelName)

@@ -469,7 +469,6 @@ namespace UnityEngine
                 if (!go.m_Destroyed && go.m_Transform.m_Parent == null && !KeptOnLoad(go))
                     DestroyNow(go);
             }
-            Application.s_LoadedLevelName = level;
             if (SceneLoaded != null)
                 SceneLoaded(level);
             if (op != null)

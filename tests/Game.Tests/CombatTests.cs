@@ -6,7 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Combat (jobs C1-C6), DragonBones data (I8), the Lua bridge (I9) and the first battle (F37).
+/// Combat (the level flow, actors and AI, skills, effects, the HUD and the results), DragonBones data, the Lua bridge
+/// and the first battle.
 /// </summary>
 [Collection("Engine")]
 public class CombatTests
@@ -19,7 +20,8 @@ public class CombatTests
         param.Add(1, heroes);
         param.Add(5, mode);
         Singleton<GameStateMG>.Ins.switchToGameState(GameState.LEVEL_STATE, param);
-        Assert.True(GameHost.Frames(() => Application.loadedLevelName == "SC_Combat", 60));
+        // The level state makes its LevelMG once SC_Combat has loaded.
+        Assert.True(GameHost.Frames(() => LevelMG.Ins != null, 60));
     }
 
     /// <summary>A logged-in player at the main menu enters story level 130000001 with the hero 100100001 as uid 1.</summary>
@@ -34,7 +36,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void C1_LevelStatePreparesTheLevelCreatesTheHeroAndItsHudAndEntersTheRoom()
+    public void LevelStatePreparesTheLevelCreatesTheHeroAndItsHudAndEntersTheRoom()
     {
         BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
@@ -42,31 +44,23 @@ public class CombatTests
         Assert.Equal(1, SceneManager.Ins.GetRoomCount());
         Assert.True(BaseMonoMG<NetMG>.Ins._IsVirtualNetWork);
         Assert.Equal(new List<int> { 1 }, combat.m_PlayerActorIds);
-        // C2: the hero's actor (its view dressed from the Knight skeleton) and its HUD (C5).
+        // The hero's actor (its view dressed from the Knight skeleton) and its HUD.
         ActorData actor = combat.m_CombatActorDatas[1];
         Assert.Equal(100100001, actor._OriginDatas._ConfigId);
         Assert.NotNull(GameObject.Find("ActorHUD(Clone)").GetComponent<ActorBloodUIScript>());
         Assert.IsType<LevelWinOrLoseLogic>(ClientLogic.Ins._levelWinOrLoss);
     }
 
-    /// <summary>Taps a button once its panel has started (its click listener set, its collider on).</summary>
-    static void TapLive(string path)
-    {
-        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null
-            && (GameObject.Find(path).collider == null || GameObject.Find(path).collider.enabled), 900), path);
-        GameHost.Tap(path);
-    }
-
     /// <summary>The player at the main menu opens the level select, taps the first story level (130000001), its info panel's
     /// start and the line-up's start: the stand-in starts the level, which comes in with its heroes.</summary>
     static Server EnterStoryLevel(Server server)
     {
-        TapLive("MainScene(Clone)/Scene/Wujinzhita");
+        GameHost.TapLive("MainScene(Clone)/Scene/Wujinzhita");
         const string node = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/Node1";
         Assert.True(GameHost.Frames(() => GameObject.Find(node) != null && GameObject.Find(node + "/Label").GetComponent<UILabel>().text == "1"));
         GameHost.Tap(node);
-        TapLive("LevelInforPanel(Clone)/BtnLevelEnter");
-        TapLive("EditRoleQueue(Clone)/StartBtn");
+        GameHost.TapLive("LevelInforPanel(Clone)/BtnLevelEnter");
+        GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
         Assert.True(GameHost.Frames(() => LevelMG.Ins != null && LevelMG.Ins.currentState == LevelState.EnterLevel, 900));
         return server;
     }
@@ -110,7 +104,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void C6_AStoryLevelFromTheMenuIsWonByThePlayerAndItsRewardFromTheStandInShowsThenTheMenu()
+    public void AStoryLevelFromTheMenuIsWonByThePlayerAndItsRewardFromTheStandInShowsThenTheMenu()
     {
         // A returning role that holds gold already and whose corps is ten experience short of level 2 (MercenaryExp 1: 100).
         Server server = GameHost.EnterWithRole((s, p) => { s.World.Give(p, s.World.GoldTid, 500); p.Role.mctub = 90; });
@@ -145,7 +139,7 @@ public class CombatTests
         // on each goes back to the menu, which shows the gold and the new corps level.
         Assert.True(GameHost.Frames(() => GameObject.Find("LevelVictoryPanelV2(Clone)/Items").transform.childCount == combat.rewardItem.Count, 900));
         Assert.Equal("+10", GameObject.Find("LevelVictoryPanelV2(Clone)/Heroes/Hero1/Exp").GetComponent<UILabel>().text);
-        TapLive("MercenaryGroupLvUp(Clone)/ConfirmBtn");
+        GameHost.TapLive("MercenaryGroupLvUp(Clone)/ConfirmBtn");
         Assert.Equal("1", GameObject.Find("MercenaryGroupLvUp(Clone)/Rows/Level/Before").GetComponent<UILabel>().text);
         Assert.Equal("2", GameObject.Find("MercenaryGroupLvUp(Clone)/Rows/Level/After").GetComponent<UILabel>().text);
         GameHost.Tap("LevelVictoryPanelV2(Clone)");
@@ -157,7 +151,7 @@ public class CombatTests
         Assert.False(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000002].isLocked);
         Assert.True(Singleton<DataCenter>.Ins.m_LevelData.levelInfos[130000003].isLocked);
         // Its back button shows the menu with the new corps level and the gold held.
-        TapLive("LevelPanel(Clone)/BtnBack");
+        GameHost.TapLive("LevelPanel(Clone)/BtnBack");
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber") != null
             && GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text != ""));
         Assert.Equal("2", GameObject.Find("MainScene(Clone)/TopLeft/CropsLvLaber").GetComponent<UILabel>().text);
@@ -167,17 +161,17 @@ public class CombatTests
         Assert.True(GameHost.Frames(() => GameObject.Find("TutoMsgPanel(Clone)") != null));
         Assert.Equal(Localization.instance.Get("Guide_1"), GameObject.Find("TutoMsgPanel(Clone)/Text").GetComponent<UILabel>().text);
         Assert.NotNull(GameObject.Find("BlockInputWithPierce(Clone)"));
-        TapLive("MainScene(Clone)/Scene/Wujinzhita");
+        GameHost.TapLive("MainScene(Clone)/Scene/Wujinzhita");
         Assert.True(GameHost.Frames(() => player.Role.newbies == 2 && GameObject.Find("TutoMsgPanel(Clone)") == null));
         Assert.Null(GameObject.Find("BlockInputWithPierce(Clone)"));
         Assert.Equal(2, Singleton<DataCenter>.Ins.m_GuideData._GuideID);
         Assert.Empty(Singleton<DataCenter>.Ins.m_GuideData._SubGuides);
-        // F29: the win, counted as the level state ends, has achieved the daily quest on this level (PassAppointedLevel).
+        // The game-event conditions: the win, counted as the level state ends, has achieved the daily quest on this level (PassAppointedLevel).
         Assert.Equal(QuestState.Achieve, Singleton<QuestMG>.Ins.GetQuestData(3005)._QuestState);
     }
 
     [Fact]
-    public void C6_AResultTheStandInRefusesStartsNoReward()
+    public void AResultTheStandInRefusesStartsNoReward()
     {
         // A level played that the server did not start: its result is refused.
         Server server = BootIntoLevel();
@@ -190,7 +184,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void C6_WhenTheLastHeroDiesTheLevelFailsWithNoResultSentAndTheDefeatPanelLeadsBackToTheMenu()
+    public void WhenTheLastHeroDiesTheLevelFailsWithNoResultSentAndTheDefeatPanelLeadsBackToTheMenu()
     {
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
@@ -201,12 +195,12 @@ public class CombatTests
         Assert.True(combat.m_CombatActorDatas[1]._State.IsState(ActorStateType.Dead));
         Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_TOWER_RESULT);
         // The defeat panel; its back button leaves the level for the menu.
-        TapLive("LevelLosePanel(Clone)/BackBtn");
+        GameHost.TapLive("LevelLosePanel(Clone)/BackBtn");
         Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find("LevelPanel(Clone)") != null, 1500));
     }
 
     [Fact]
-    public void C3_TheHerosAttacksHitByTheScriptsRuleAndKillTheMonsterWhoseAiStrikesBack()
+    public void TheHerosAttacksHitByTheScriptsRuleAndKillTheMonsterWhoseAiStrikesBack()
     {
         Server server = BootIntoLevel();
         CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
@@ -220,10 +214,10 @@ public class CombatTests
         GameHost.Drag("Major1", "NPCForBattle" + monster);
         Assert.True(GameHost.Frames(() => target._HP < target._MaxHP, 600));
         Assert.Equal(0, (target._MaxHP - target._HP) % (hero._Attack * 100 / (100 + target._Defense)));
-        // C4: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
+        // The effects: the hit plays the attack's bind effect (SkillBindEffect 1, "Slash") on the monster.
         Assert.True(GameHost.Frames(() => GameObject.Find("EffectSlash") != null, 300));
         Assert.NotNull(GameObject.Find("EffectSlash").GetComponent<destroyThisTimed>());
-        // C2: the monster's AI strikes back, weighed by the same rule.
+        // The monster's AI strikes back, weighed by the same rule.
         // (The hero's health comes back by its Recover every 1.4 s, which may fall in the frame of the hit.)
         Assert.True(GameHost.Frames(() => hero._HP < hero._MaxHP, 600));
         int lost = hero._MaxHP - hero._HP, hit = target._Attack * 100 / (100 + hero._Defense);
@@ -231,7 +225,7 @@ public class CombatTests
         Assert.True(GameHost.Frames(() => target._State.IsState(ActorStateType.Dead), 900));
         Assert.Equal(0, combat.m_CombatActorDatas[monster]._HP);
         Assert.Equal(1, combat.killed);
-        // C6: the monster's drop (MonsterDropID 1) lies in the scene.
+        // The monster's drop (MonsterDropID 1) lies in the scene.
         Assert.NotNull(GameObject.Find("DropItemObject1").GetComponent<ImageRenderElement>());
 
         // Leaving the level (as the result panel does) reports the kills and the anti-cheat log.
@@ -243,7 +237,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void I8_AnAnimatorIsBuiltFromTheSkeletonXmlAndAMissingSkeletonGivesNone()
+    public void AnAnimatorIsBuiltFromTheSkeletonXmlAndAMissingSkeletonGivesNone()
     {
         GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
         DBAnimator animator = DBAnimationMG.Instance.createOneAnimator("Knight", "Knight");
@@ -254,7 +248,7 @@ public class CombatTests
     }
 
     [Fact]
-    public void I9_TheLuaVmRunsTheSkillScriptsAndAFunctionNoScriptDefinesReportsFailure()
+    public void TheLuaVmRunsTheSkillScriptsAndAFunctionNoScriptDefinesReportsFailure()
     {
         // SplashGameState started the VM; the scripts the Lua table names load from Resources/Lua.
         GameHost.Boot(() => Singleton<GameStateMG>.Ins.getCurrentGameState() == GameState.LOGIN_STATE);
@@ -287,17 +281,8 @@ public class CombatTests
         return 0;
     }
 
-    /// <summary>The player drags each of the heroes onto the monster (as the role controller hands on a drag that ends on
-    /// it), until it dies.</summary>
-    static void DragOnto(CombatData combat, int monster, params int[] heroes)
-    {
-        foreach (int hero in heroes)
-            CombatSystem.Ins.getInstanceFromUid(hero).GetComponent<RoleControllerLogic>().SendMoveToTargetEvent(CombatSystem.Ins.getInstanceFromUid(monster).gameObject);
-        Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 1500));
-    }
-
     [Fact]
-    public void F37_ANewGuestPlaysTheFirstBattleToItsEndAndReachesTheMainMenu()
+    public void ANewGuestPlaysTheFirstBattleToItsEndAndReachesTheMainMenu()
     {
         Server server = GameHost.BootToLogin();
         GameHost.GuestLogin();

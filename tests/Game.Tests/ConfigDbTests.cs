@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Config database and tables (job I3): the databases that the build makes from the SQL beside the
+/// Config database and tables: the databases that the build makes from the SQL beside the
 /// code (StreamingAssets of this test's output, see Game.Tests.csproj), opened as the start opens them
 /// (DataBaseMG.initialize), read by the program's table loaders (the ones ConfigMG holds), and the
 /// user database written and read back through PlayerDataLocal.

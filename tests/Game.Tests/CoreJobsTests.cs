@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Area (a): login, role, profile, main scene, settings and the frame around them (platform login and IP
+/// Login, role, profile, main scene, settings and the frame around them (platform login and IP
 /// config, UI factory and alerts, player data and server time), each through the program's own panels,
 /// managers and handlers against the game server's stand-in.
 /// </summary>
@@ -38,7 +38,7 @@ static class CoreJobs
     }
 }
 
-/// <summary>F1: guest and account login, registration, server list and selection.</summary>
+/// <summary>Login: guest and account login, registration, server list and selection.</summary>
 [Collection("Engine")]
 public class CoreLoginTests
 {
@@ -120,7 +120,7 @@ public class CoreLoginTests
     }
 }
 
-/// <summary>F2: a new account gets its role, named at random, and its first hero.</summary>
+/// <summary>Role: a new account gets its role, named at random, and its first hero.</summary>
 [Collection("Engine")]
 public class CoreRoleTests
 {
@@ -148,25 +148,27 @@ public class CoreRoleTests
     }
 }
 
-/// <summary>I5: the platform parts and the login server's address from IPConfig.</summary>
+/// <summary>The platform parts and the login server's address from IPConfig.</summary>
 [Collection("Engine")]
 public class CorePlatformTests
 {
     [Fact]
     public void TheLoginServerComesFromIPConfig()
     {
-        Server server = GameHost.BootToLogin();
+        GameHost.BootToLogin();
         ThirdPlatformLoginMG platform = (ThirdPlatformLoginMG)Singleton<GlobalMG>.Ins.m_IThirdPlatformLoginMG;
+        // The platform's IPConfig row as the config database holds it (its fourth column is PlatformPortLogin).
+        List<string> row = Singleton<DataBaseMG>.Ins.ReadFullTable(DatabaseType.ConfigDB, "IPConfig").Single(r => r[0] == "PlatformBaseInterface");
 
         Assert.Equal("PlatformBaseInterface", platform.GetPlatformType());
         Assert.Equal("origin", platform.GetCurrentPid());
         Assert.Equal("127.0.0.1", platform.GetCurrentPidLoginSrv().logicServIP);
-        Assert.Equal(server.Port, platform.GetCurrentPidLoginSrv().logicServPort);
+        Assert.Equal(int.Parse(row[3]), platform.GetCurrentPidLoginSrv().logicServPort);
         Assert.Equal("StreamingAssets/Notice/", platform.GetUrlByStringType(StringType.NoticeURL));
     }
 }
 
-/// <summary>I6: screens through the UI factory, and the alert queue's rules.</summary>
+/// <summary>Screens through the UI factory, and the alert queue's rules.</summary>
 [Collection("Engine")]
 public class CoreUiTests
 {
@@ -219,7 +221,7 @@ public class CoreUiTests
     }
 }
 
-/// <summary>I7: the player's currencies and energy from the server, and the server time.</summary>
+/// <summary>The player's currencies and energy from the server, and the server time.</summary>
 [Collection("Engine")]
 public class CorePlayerDataTests
 {
@@ -274,7 +276,7 @@ public class CorePlayerDataTests
     }
 }
 
-/// <summary>F3: corps level and role rename.</summary>
+/// <summary>Profile: corps level and role rename.</summary>
 [Collection("Engine")]
 public class CoreProfileTests
 {
@@ -303,7 +305,7 @@ public class CoreProfileTests
     }
 }
 
-/// <summary>F4: entering the main scene, and the systems it opens by corps level.</summary>
+/// <summary>The main scene: entering it, and the systems it opens by corps level.</summary>
 [Collection("Engine")]
 public class CoreMainSceneTests
 {

@@ -67,6 +67,21 @@ public static class GameHost
         UICamera.Click(HostInput.Find(null, path));
     }
 
+    /// <summary>Taps a button as a player's tap would find it: shown, its scripts' Start run (two frames), its listener
+    /// (where it has one) answering the tap's press, select or click, and its collider (where it has one) on.</summary>
+    public static void TapLive(string path)
+    {
+        Assert.True(Frames(() => GameObject.Find(path) != null, 900), path);
+        Frames(() => false, 2);
+        Assert.True(Frames(() =>
+        {
+            GameObject go = GameObject.Find(path);
+            UIEventListener l = go == null ? null : go.GetComponent<UIEventListener>();
+            return go != null && (l == null || l.onPress != null || l.onSelect != null || l.onClick != null) && (go.collider == null || go.collider.enabled);
+        }, 900), path);
+        Tap(path);
+    }
+
     /// <summary>Guest login as the player taps it, until the server list has come.</summary>
     public static void GuestLogin()
     {

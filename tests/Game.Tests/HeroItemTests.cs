@@ -10,7 +10,7 @@ using Xunit;
 namespace HeroItem
 {
     /// <summary>
-    /// Area (c), heroes and items (jobs F6, F9-F14): a returning role enters the main menu against the server stand-in,
+    /// Heroes and items (equipment, recruit, roster, growth, skills, line-up and class transfer): a returning role enters the main menu against the server stand-in,
     /// which holds the role, its heroes and the bag (CP_GET_HEROS, CP_GET_TEAM, CP_LOAD_ITEM), and the player taps each
     /// job's panel open from the menu; the stand-in answers from the role's state.
     /// </summary>
@@ -46,7 +46,7 @@ namespace HeroItem
         public static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
     }
 
-    /// <summary>F10 roster: the menu's hero button opens the roster; a hero in it opens the hero panel with its attributes.</summary>
+    /// <summary>Roster: the menu's hero button opens the roster; a hero in it opens the hero panel with its attributes.</summary>
     [Collection("Engine")]
     public class HeroRosterTests
     {
@@ -70,7 +70,7 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F6 equipment: a stone bought in the store's consumables tab (a new role has none), then the hero panel's strengthen
+    /// Equipment: a stone bought in the store's consumables tab (a new role has none), then the hero panel's strengthen
     /// tab raises the worn weapon one level for it and gold, up to the hero's level.
     /// </summary>
     [Collection("Engine")]
@@ -118,7 +118,7 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F9 recruit: the hero shop (the menu's adventure entry) offers the hero whose unlock event (corps level 2) is met
+    /// Recruit: the hero shop (the menu's adventure entry) offers the hero whose unlock event (corps level 2) is met
     /// for its price, and refuses it while the price is not held; the roster hires a hero for its fragments, once, and
     /// shows HireHeroSuccess.
     /// </summary>
@@ -196,7 +196,7 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F12 skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level; the final skills
+    /// Skills: the hero panel's skill tab raises a talent a level for gold, not past the hero's level; the final skills
     /// panel teaches and wears a final skill for gold, not past what the gold pays.
     /// </summary>
     [Collection("Engine")]
@@ -257,7 +257,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F13 line-up: EditRoleQueue's heroes go in and out of the line-up, which the server keeps; the last one stays.</summary>
+    /// <summary>Line-up: EditRoleQueue's heroes go in and out of the line-up, which the server keeps; the last one stays.</summary>
     [Collection("Engine")]
     public class TeamTests
     {
@@ -309,7 +309,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F11 growth: the hero panel's star tab gives the hero its next star for the fragments it takes, not before the level it needs.</summary>
+    /// <summary>Growth: the hero panel's star tab gives the hero its next star for the fragments it takes, not before the level it needs.</summary>
     [Collection("Engine")]
     public class HeroGrowthTests
     {
@@ -348,9 +348,9 @@ namespace HeroItem
     }
 
     /// <summary>
-    /// F11 growth: the hero panel's experience button opens the potions; a hero tapped with none chosen is asked for one,
+    /// Growth: the hero panel's experience button opens the potions; a hero tapped with none chosen is asked for one,
     /// with the potion chosen it rises a level (the stand-in raises it too); the quality tab then advances it for ore, the
-    /// ore it lacks made of shards in the combine panel that the lacking ore opens (F5).
+    /// ore it lacks made of shards in the combine panel that the lacking ore opens (the bag's).
     /// </summary>
     [Collection("Engine")]
     public class HeroExpQualityTests
@@ -413,7 +413,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F14 class transfer: a hero at its top level changes class for its class book (CP_HERO_CHANGE), keeping its seat.</summary>
+    /// <summary>Class transfer: a hero at its top level changes class for its class book (CP_HERO_CHANGE), keeping its seat.</summary>
     [Collection("Engine")]
     public class TransferTests
     {
@@ -450,7 +450,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, which shows it, the worn one back to the bag.</summary>
+    /// <summary>Equipment, wear: a weapon tapped in the menu's bag goes on the hero whose panel is open, which shows it, the worn one back to the bag.</summary>
     [Collection("Engine")]
     public class EquipWearTests
     {
@@ -483,7 +483,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 evolve: the hero panel's evolve tab turns the worn sword into the next one for ore and gold, still worn.</summary>
+    /// <summary>Equipment, evolve: the hero panel's evolve tab turns the worn sword into the next one for ore and gold, still worn.</summary>
     [Collection("Engine")]
     public class EquipEvolveTests
     {
@@ -514,7 +514,7 @@ namespace HeroItem
         }
     }
 
-    /// <summary>F6 reform: the reform tab rerolls the tapped piece's random attributes for reform stones, not without them.</summary>
+    /// <summary>Equipment, reform: the reform tab rerolls the tapped piece's random attributes for reform stones, not without them.</summary>
     [Collection("Engine")]
     public class EquipReformTests
     {

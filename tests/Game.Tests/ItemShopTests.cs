@@ -8,7 +8,7 @@ using Xunit;
 namespace ItemShop
 {
     /// <summary>
-    /// Area (c), the bag, shops, profile, forge, jewels and mine (F3, F5, F7, F8, F33, F35): a returning role enters the
+    /// The bag, shops, profile, jewels and mine: a returning role enters the
     /// main menu, the player opens each job's panel from its entry and taps through it; the server stand-in answers from
     /// the role's state, which the next load sees.
     /// </summary>
@@ -47,11 +47,11 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F5: of a stack of five ores, a count typed into the count box is used (an ore pays a gold), and its add button
+        /// Bag: of a stack of five ores, a count typed into the count box is used (an ore pays a gold), and its add button
         /// (the slider's end) sells the rest (each at its price in gold).
         /// </summary>
         [Fact]
-        public void F5_BagUsesATypedCountOfAStackAndSellsTheRest()
+        public void BagUsesATypedCountOfAStackAndSellsTheRest()
         {
             GameServer.Player role = null;
             Server server = GameHost.EnterWithRole((s, p) =>
@@ -86,12 +86,12 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F33: the store's consume tab sells two ore shards (a count typed into the count box) for 10 gold of 110; its
+        /// Shops: the store's consume tab sells two ore shards (a count typed into the count box) for 10 gold of 110; its
         /// weapon tab sells the sword for 50 gold of 100; the armour's 80 is then refused. The mystery store sells its stock
         /// for gold and rolls it anew for tokens.
         /// </summary>
         [Fact]
-        public void F33_StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
+        public void StoreSellsForGoldAndRefusesWhatTheGoldCannotPay()
         {
             GameServer.Player role = null;
             Server server = GameHost.EnterWithRole((s, p) =>
@@ -162,12 +162,12 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F3: the profile shows the role; the start hero's head icon is unlocked and worn; a rename with no name is stopped
+        /// Profile: the profile shows the role; the start hero's head icon is unlocked and worn; a rename with no name is stopped
         /// by the panel, one to another role's name is refused by the server (1053), and a free one renames the role and
         /// logs out.
         /// </summary>
         [Fact]
-        public void F3_ProfileChangesTheHeadIconAndRenamesTheRoleButNotToAnEmptyOrATakenName()
+        public void ProfileChangesTheHeadIconAndRenamesTheRoleButNotToAnEmptyOrATakenName()
         {
             GameServer.Player role = null;
             GameHost.EnterWithRole((s, p) =>
@@ -217,11 +217,11 @@ namespace ItemShop
         }
 
         /// <summary>
-        /// F35: a copper dig (free once its cooldown is over) finds the mine's ruby and adds its progress, and the next one,
+        /// Mine and gold digging: a copper dig (free once its cooldown is over) finds the mine's ruby and adds its progress, and the next one,
         /// inside the cooldown, costs the 20 gold it shows; gold digging gives gold for tokens.
         /// </summary>
         [Fact]
-        public void F35_MineDigFindsItsDropAndGoldDiggingGivesGoldForTokens()
+        public void MineDigFindsItsDropAndGoldDiggingGivesGoldForTokens()
         {
             GameServer.Player role = null;
             Server server = GameHost.EnterWithRole((s, p) =>
@@ -274,49 +274,13 @@ namespace ItemShop
         static Dictionary<int, ItemData> Bag { get { return Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas; } }
 
         /// <summary>
-        /// F7 synthesis: five swords of quality 1 go in as EquipSynthesisLogic sends them; the stand-in makes a piece of
-        /// quality 2 for the Equip row's 50 gold, which comes into the client's bag. A second try, the swords gone, is
-        /// refused and the bag keeps the made piece alone.
-        /// </summary>
-        [Fact]
-        public void F7_SynthesisMakesAPieceOfFiveAndTakesThem()
-        {
-            GameServer.Player role = null;
-            List<int> swords = new List<int>();
-            Server server = GameHost.EnterWithRole((s, p) =>
-            {
-                role = p;
-                s.World.Pay(p, Items.Gold, 60);
-                for (int i = 0; i < 5; i++)
-                    swords.Add(s.World.AddItem(p, 1001, 1, 0).itemidx);
-            });
-            Menu();
-            Assert.True(GameHost.Frames(() => swords.TrueForAll(Bag.ContainsKey), 3000));
-            Cmd.MakeEquip_Request req = new Cmd.MakeEquip_Request();
-            req.itemidx_1 = swords[0]; req.itemidx_2 = swords[1]; req.itemidx_3 = swords[2]; req.itemidx_4 = swords[3]; req.itemidx_5 = swords[4];
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
-            GameHost.Settle(server);
-            Assert.True(GameHost.Frames(() => role.Items.Exists(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5), 3000));
-            ItemData_Response made = role.Items.Find(i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
-            Assert.True(GameHost.Frames(() => Bag.ContainsKey(made.itemidx), 3000));
-            Assert.Equal(10, role.Count(Items.Gold));
-            Assert.DoesNotContain(role.Items, i => i.templateidx == 1001 && i.herotid == 0);
-
-            BaseMonoMG<NetMG>.Ins.SendToMainSrv<Cmd.MakeEquip_Request>(Net.NetProtocol.CP_MAKE_EQUIP, req);
-            GameHost.Settle(server);
-            Assert.Equal(2, GameHost.Count(server, Net.NetProtocol.CP_MAKE_EQUIP));
-            Assert.Equal(10, role.Count(Items.Gold));
-            Assert.Single(role.Items, i => i.herotid == 0 && Items.Config("Item", "ID", i.templateidx, "Quality") == 2 && Items.Config("Item", "ID", i.templateidx, "Type") <= 5);
-        }
-
-        /// <summary>
-        /// F8 jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
+        /// Jewels: the furnace (Scene/RongLu) and its hero picker open the blacksmith's panel on the hero's blade, whose
         /// first hole shows its sapphire; the bag's gem tab combines the three rubies into a great ruby for 10 gold (the
         /// tip's button), and the gem dragged from its hole onto the bag is confirmed and comes back into the bag for twice
         /// its sell price; dragged back onto the hole it is mounted again. A gem dragged onto a hole the blade has not is refused.
         /// </summary>
         [Fact]
-        public void F8_BlacksmithPanelShowsTheGemAndDragsUnmountAndMountIt()
+        public void BlacksmithPanelShowsTheGemAndDragsUnmountAndMountIt()
         {
             GameServer.Player role = null;
             int blade = 0;

@@ -7,19 +7,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Area d1, the level modes (jobs F15-F21): each mode's manager or logic as its panel or button calls it, the
+/// The level modes: each mode's manager or logic as its panel or button calls it, the
 /// stand-in server's reply, and the state the program keeps; the level start is handed to the level state.
-/// One class a job: F15 story levels, F16 arcade, F17 brave maze, F18 expedition, F19 world boss, F20 challenge ladder, F21 coliseum.</summary>
+/// One class a job: story levels, arcade, brave maze, expedition, world boss, challenge ladder, coliseum.</summary>
 public static class LevelModeTests
 {
-    /// <summary>Taps a button once its panel has started (its click listener set, its collider on).</summary>
-    static void TapLive(string path)
-    {
-        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null && UIEventListener.Get(GameObject.Find(path)).onClick != null
-            && (GameObject.Find(path).collider == null || GameObject.Find(path).collider.enabled)), path);
-        GameHost.Tap(path);
-    }
-
     const int Hero2 = 100100002;
 
     /// <summary>The path of a hero in a line-up editor's list of the role's heroes.</summary>
@@ -66,7 +58,7 @@ public static class LevelModeTests
             });
             Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
             // The main menu's Wujinzhita opens it: the first floor, its stars (of 27: three levels, three tiers).
-            TapLive("MainScene(Clone)/Scene/Wujinzhita");
+            GameHost.TapLive("MainScene(Clone)/Scene/Wujinzhita");
             const string floor = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/";
             Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node2/Label") != null && GameObject.Find(floor + "Node2/Label").GetComponent<UILabel>().text == "2"));
             Assert.Equal("8/27", GameObject.Find("LevelPanel(Clone)/FloorStar/StarNums").GetComponent<UILabel>().text);
@@ -75,13 +67,13 @@ public static class LevelModeTests
                 Assert.NotNull(Singleton<InputOutputMG>.Ins.LoadLevelXml("Level/Xml/" + id + "/" + id));
 
             // The elite tier: its third level is locked, a tap opens nothing; the second is open but not passed, no sweep.
-            TapLive("LevelPanel(Clone)/LevelDifficulty/LevelTypeCheckBox/Elite/CheckboxElite");
+            GameHost.TapLive("LevelPanel(Clone)/LevelDifficulty/LevelTypeCheckBox/Elite/CheckboxElite");
             Assert.True(GameHost.Frames(() => GameObject.Find(floor + "Node1").GetComponent<LevelNodeLogic>().CurrentLevelConfigId == 130001001));
             GameHost.Tap(floor + "Node3");
             Assert.Null(GameObject.Find("LevelInforPanel(Clone)"));
             GameHost.Tap(floor + "Node2");
-            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
-            TapLive("LevelInforPanel(Clone)/BackBtn");
+            GameHost.TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            GameHost.TapLive("LevelInforPanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("LevelInforPanel(Clone)") == null));
 
             // The first is passed: its sweep waits out the progress panel, then takes its energy and a try, and adds the
@@ -90,7 +82,7 @@ public static class LevelModeTests
             List<Hero_Response> team = LevelModes.TeamHeroes(me, TeamType.TEAM_TYPE_NORMAL);
             int corpsExp = me.Role.mctub, heroExp = team[0].exptub, heroLevel = team[0].herolv;
             GameHost.Tap(floor + "Node1");
-            TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
+            GameHost.TapLive("LevelInforPanel(Clone)/BtnLevelMopup");
             Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY) == server.World.StartEnergy - 5, 1200));
             Assert.Equal("1/5", GameObject.Find("LevelInforPanel(Clone)/EnterTimes").GetComponent<UILabel>().text);
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_MOPUP));
@@ -104,7 +96,7 @@ public static class LevelModeTests
 
             // The floor's star rewards: the first (3 stars, 100 gold to the role's gold) is claimed once, the third (9) stays locked.
             int gold = Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD);
-            TapLive("LevelPanel(Clone)/RewardBtn");
+            GameHost.TapLive("LevelPanel(Clone)/RewardBtn");
             const string rewards = "LevelFloorRewardPanel(Clone)/Scroll/Grid/";
             Assert.True(GameHost.Frames(() => GameObject.Find(rewards + "StarRewardItem3") != null));
             Assert.Equal("8/27", GameObject.Find("LevelFloorRewardPanel(Clone)/StarCount").GetComponent<UILabel>().text);
@@ -117,11 +109,11 @@ public static class LevelModeTests
             // The floor's last level, first won (as the level's end reports it): the level select tells that the floor
             // is cleared, the last one; a tap closes the notice.
             GameHost.Tap("LevelFloorRewardPanel(Clone)");
-            TapLive("LevelPanel(Clone)/BtnBack");
+            GameHost.TapLive("LevelPanel(Clone)/BtnBack");
             Assert.True(GameHost.Frames(() => GameObject.Find("LevelPanel(Clone)") == null));
             Assert.Null(GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)"));
             Singleton<DataCenter>.Ins.m_LevelData.OnLevelFinished(130000003, 3);
-            TapLive("MainScene(Clone)/Scene/Wujinzhita");
+            GameHost.TapLive("MainScene(Clone)/Scene/Wujinzhita");
             Assert.True(GameHost.Frames(() => GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish") != null));
             Assert.Equal(Localization.instance.Get("Level_end_003"), GameObject.Find("NewLevelFloorUnlockedInformPanel(Clone)/Child1/Finish").GetComponent<UILabel>().text);
             GameHost.Tap("NewLevelFloorUnlockedInformPanel(Clone)");
@@ -138,14 +130,14 @@ public static class LevelModeTests
             Server server = GameHost.Boot();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Shilianchang opens it: the first level of ten.
-            TapLive("MainScene(Clone)/Scene/Shilianchang");
+            GameHost.TapLive("MainScene(Clone)/Scene/Shilianchang");
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock") != null
                 && GameObject.Find("ArcadePanel(Clone)/Left/Levels/Grid/ArcadeLevelListNode(Clone)/Level2/Lock").activeSelf));
             Assert.Equal(130004001, Singleton<ArcadeMG>.Ins._ArcadeData.templateidx);
 
             // A sweep of a level never won is refused before it is asked; the fight is entered and goes to the line-up.
-            TapLive("ArcadePanel(Clone)/Right/WipeOutBtn");
-            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            GameHost.TapLive("ArcadePanel(Clone)/Right/WipeOutBtn");
+            GameHost.TapLive("ArcadePanel(Clone)/Right/EnterBtn");
             Assert.Equal(1, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).type);
             Assert.DoesNotContain(server.Received, r => r.Key == NetProtocol.CP_ENTER_PROGRD && Server.Read<ProGrd_Request>(r.Value).type == 2);
 
@@ -155,7 +147,7 @@ public static class LevelModeTests
             List<string> thrown = new List<string>();
             System.Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
             Debug.logged += onLog;
-            TapLive("EditRoleQueue(Clone)/StartBtn");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002, 9000));
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
@@ -169,7 +161,7 @@ public static class LevelModeTests
             GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Right/EnterBtn") != null
                 && Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002, 1200));
-            TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+            GameHost.TapLive("ArcadePanel(Clone)/Right/EnterBtn");
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ENTER_PROGRD) == 2));
             Assert.Equal(130004002, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).templateidx);
             Assert.Equal(130004001, me.Arcade.highestidx);
@@ -185,7 +177,7 @@ public static class LevelModeTests
             Server server = GameHost.EnterWithRole((s, p) => LevelModes.Tower(p, 130000001).appraise = 1);
             Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
             // The main menu's BraveMaze opens it: each maze's tries of the day (one, VIP 0).
-            TapLive("MainScene(Clone)/Scene/BraveMaze");
+            GameHost.TapLive("MainScene(Clone)/Scene/BraveMaze");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count") != null
                 && GameObject.Find("MazePanel(Clone)/Items/MazeItem2/Count").GetComponent<UILabel>().text == "0/1"));
 
@@ -194,8 +186,8 @@ public static class LevelModeTests
             GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy") != null
                 && GameObject.Find("MazeChildPanel(Clone)/Elite/Maze/LabelEnergy").GetComponent<UILabel>().text == "1"));
-            TapLive("MazeChildPanel(Clone)/Elite");
-            TapLive("EditRoleQueue(Clone)/StartBtn");
+            GameHost.TapLive("MazeChildPanel(Clone)/Elite");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             Assert.Equal(1, me.Mazes[130200001].enter);
@@ -219,7 +211,7 @@ public static class LevelModeTests
 
             // The maze's one try is used: a tap on it offers a reset, for tokens that a new role lacks (its message).
             List<int> alerts = CoreJobs.ListenAlerts();
-            TapLive("MainScene(Clone)/Scene/BraveMaze");
+            GameHost.TapLive("MainScene(Clone)/Scene/BraveMaze");
             Assert.True(GameHost.Frames(() => GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count") != null
                 && GameObject.Find("MazePanel(Clone)/Items/MazeItem1/Count").GetComponent<UILabel>().text == Localization.instance.Get("level_yongzhemigong_reset")));
             GameHost.Tap("MazePanel(Clone)/Items/MazeItem1");
@@ -242,13 +234,13 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Yuanzheng opens it: four nodes, the first open, one reset left (VIP 0).
-            TapLive("MainScene(Clone)/Scene/Yuanzheng");
+            GameHost.TapLive("MainScene(Clone)/Scene/Yuanzheng");
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengPanel(Clone)/CombatDetails").GetComponent<UILabel>().text == "1 / 4"));
             Assert.Equal(1, Singleton<DataCenter>.Ins.m_YuanzhengData.leftResetCount);
             const string road = "YuanzhengPanel(Clone)/LevelNode/LevelGrid/";
             // Its rule opens over it, and its back closes it.
-            TapLive("YuanzhengPanel(Clone)/RulesBtn");
-            TapLive("YuanzhengRulePanel(Clone)/BackBtn");
+            GameHost.TapLive("YuanzhengPanel(Clone)/RulesBtn");
+            GameHost.TapLive("YuanzhengRulePanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("YuanzhengRulePanel(Clone)") == null));
 
             // The third node is locked: nothing is asked. The first asks for the team, then its opponent's role and heroes.
@@ -267,7 +259,7 @@ public static class LevelModeTests
             GameHost.Tap(StoredHero(edit, Hero2));
             Assert.Equal(TeamType.TEAM_TYPE_EXPEDITION, GameHost.Sent<Team_Response>(server, NetProtocol.CP_SET_TEAM).type);
             Assert.Equal(Hero2, me.Teams[TeamType.TEAM_TYPE_EXPEDITION].sit_2);
-            TapLive(edit + "CloseBtn");
+            GameHost.TapLive(edit + "CloseBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("EditYuanzhengRoleQueue(Clone)") == null));
             Singleton<DataCenter>.Ins.m_YuanzhengData.choosedRole.Clear();
             GameHost.Tap(road + "Node 1");
@@ -276,7 +268,7 @@ public static class LevelModeTests
 
             // The editor's start enters the node's fight, which the heroes take on with the skill button; won, its win panel
             // (the reply holds the living heroes), whose tap goes back to the expedition: the next node, a chest, is current.
-            TapLive(edit + "StartBtn");
+            GameHost.TapLive(edit + "StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE), 3000));
             Assert.Equal(COMBATRESULT.Win, Fight("ArcadeResultCalculatePanel(Clone)"));
             Assert.Equal(130019001, me.Expedition.curr_toweridx);
@@ -294,13 +286,13 @@ public static class LevelModeTests
             Assert.Equal(coins, me.Count(LevelModes.ExpeditionCoin));
             Assert.Equal(coins.ToString(), GameObject.Find("YuanzhengPanel(Clone)/YuanzhengItem").GetComponent<UILabel>().text);
             // The award's confirm shows the chest's panel, which opens it again for tokens: the cost shown, its VIP reward.
-            TapLive("AwardPopBox(Clone)/ConfirmBtn");
-            TapLive("YuanzhengChestPanel(Clone)/GetAwardBtn");
+            GameHost.TapLive("AwardPopBox(Clone)/ConfirmBtn");
+            GameHost.TapLive("YuanzhengChestPanel(Clone)/GetAwardBtn");
             Assert.True(GameHost.Frames(() => me.Count(LevelModes.ExpeditionCoin) > coins));
             coins += Config.Int(Config.Row("Expedition", 130419002), "VipChestReward");
             Assert.Equal(coins, me.Count(LevelModes.ExpeditionCoin));
             Assert.Equal(10 - Config.Int(Config.Setting1("ExpeditionInitial"), "Value"), me.Count(server.World.TokenTid));
-            TapLive("YuanzhengChestPanel(Clone)/BackBtn");
+            GameHost.TapLive("YuanzhengChestPanel(Clone)/BackBtn");
             GameHost.Tap(road + "Node 2");
             GameHost.Settle(server);
             Assert.Equal(3, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
@@ -308,7 +300,7 @@ public static class LevelModeTests
             // The third node is the second opponent's fight, entered as the first; its end, won or lost, comes back to the road.
             GameHost.Tap(road + "Node 3");
             Assert.Equal(me.Expedition.enemy_player_list[1], GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_TEAM_HEROS).uid);
-            TapLive(edit + "StartBtn");
+            GameHost.TapLive(edit + "StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE), 3000));
             bool won = Fight("ArcadeResultCalculatePanel(Clone)", "LevelLosePanel(Clone)") == COMBATRESULT.Win;
             GameHost.Frames(() => false, 60);
@@ -319,7 +311,7 @@ public static class LevelModeTests
 
             // The reset, confirmed, starts the road over with the day's one reset used; a second finds none left (its notice).
             List<int> alerts = CoreJobs.ListenAlerts();
-            TapLive("YuanzhengPanel(Clone)/RestartBtn");
+            GameHost.TapLive("YuanzhengPanel(Clone)/RestartBtn");
             Assert.Contains(210000137, alerts);
             Assert.Equal(new[] { "Reset and start again from the beginning?" }, CoreJobs.Boxes());
             CoreJobs.TapBox(1);
@@ -332,7 +324,7 @@ public static class LevelModeTests
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_TOWER_RESET_EXPEDITON));
 
             // The exchange opens the expedition's shop with the role's currency; a buy takes its price and adds the item.
-            TapLive("YuanzhengPanel(Clone)/ExchangeBtn");
+            GameHost.TapLive("YuanzhengPanel(Clone)/ExchangeBtn");
             const string shop = "MainStorePanel(Clone)/YuanzhengStore/";
             const string cell = shop + "Scroll/StoreItemNode/ChallengeStoreItemArea(Clone)/Offset/ItemColumn1/";
             Assert.True(GameHost.Frames(() => GameObject.Find(cell + "Button") != null, 3000));
@@ -355,14 +347,14 @@ public static class LevelModeTests
             Server server = GameHost.Boot();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's WorldBoss opens it: today's boss, none of the day's one fight (VIP 0) used.
-            TapLive("MainScene(Clone)/Scene/WorldBoss");
+            GameHost.TapLive("MainScene(Clone)/Scene/WorldBoss");
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "0/1"));
 
             // The panel's challenge opens the line-up, whose start enters the boss's level; the fight runs by itself to its
             // end, which reports its damage, paid in gold: the result panel counts it up, and its tap goes back to the menu.
             GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
-            TapLive("EditRoleQueue(Clone)/StartBtn");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             int damage = GameHost.Sent<BossResult_Request>(server, NetProtocol.CP_RESULT_WORLDBOSS).totaldamage;
             Assert.True(damage > 0);
@@ -378,7 +370,7 @@ public static class LevelModeTests
 
             // Back in the panel: the day's fight used, a second one refused with its message; the ranking lists the role.
             List<int> alerts = CoreJobs.ListenAlerts();
-            TapLive("MainScene(Clone)/Scene/WorldBoss");
+            GameHost.TapLive("MainScene(Clone)/Scene/WorldBoss");
             Assert.True(GameHost.Frames(() => GameObject.Find("WorldBossPanel(Clone)/Challenge") != null
                 && GameObject.Find("WorldBossPanel(Clone)/Challenge").GetComponent<UILabel>().text == "1/1"));
             GameHost.Tap("WorldBossPanel(Clone)/ChallengeBtn");
@@ -399,7 +391,7 @@ public static class LevelModeTests
             Server server = GameHost.EnterWithRole((s, p) => s.World.Give(p, s.World.TokenTid, 10));
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             // The main menu's Jinjichang opens it: the role's rank and tries, the group's roles by rank.
-            TapLive("MainScene(Clone)/Scene/Jinjichang");
+            GameHost.TapLive("MainScene(Clone)/Scene/Jinjichang");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
                 && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
@@ -411,25 +403,25 @@ public static class LevelModeTests
                 && Singleton<DataCenter>.Ins.m_ChallengeData.m_RankDic[ARENA_GROUP_TYPE.ARENA_GROUP_BRONZE].list.Count == 4));
 
             // The rule opens over it, and its back closes it.
-            TapLive("ChallengePanel(Clone)/RuleBtn");
-            TapLive("ChallengeRulePanel(Clone)/BackBtn");
+            GameHost.TapLive("ChallengePanel(Clone)/RuleBtn");
+            GameHost.TapLive("ChallengeRulePanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeRulePanel(Clone)") == null));
             // The award rule lists the six groups with their day's and week's awards, the score that each asks (all roles
             // are in the first group with none: the sixth asks five).
-            TapLive("ChallengePanel(Clone)/ChallengeAwardBtn");
+            GameHost.TapLive("ChallengePanel(Clone)/ChallengeAwardBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid") != null
                 && GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.childCount == 6));
             Transform diamond = GameObject.Find("ChallengeAwardRule(Clone)/Scroll/Grid").transform.GetChild(5);
             Assert.Equal(Localization.instance.Get("Arena_Name_6"), diamond.FindChild("Group").GetComponent<UILabel>().text);
             Assert.EndsWith("*300", diamond.FindChild("WeekItemSlot/WeekAwardLaber").GetComponent<UILabel>().text);
             Assert.Equal("5", diamond.FindChild("Score").GetComponent<UILabel>().text);
-            TapLive("ChallengeAwardRule(Clone)/BackBtn");
+            GameHost.TapLive("ChallengeAwardRule(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengeAwardRule(Clone)") == null));
 
             // The fight asks for the ladder team first; the line-up editor's start takes a try and enters the level.
-            TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("ChallengePanel(Clone)/ChallengeBtn");
             Assert.Equal(TeamType.ARENA, GameHost.Sent<GetTeam_Request>(server, NetProtocol.CP_GET_TEAM).type);
-            TapLive("EditRoleQueue(Clone)/StartBtn");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(4, me.Ladder.count);
             // After the start's count-down (its timer view) the fight runs by itself to its end, which is reported: won or
@@ -479,7 +471,7 @@ public static class LevelModeTests
             if (won)
                 GameHost.Tap(result);
             else
-                TapLive(result);
+                GameHost.TapLive(result);
             Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Score") != null
                 && GameObject.Find("ChallengePanel(Clone)/Info/Score").GetComponent<UILabel>().text == me.Ladder.score.ToString(), 1200));
         }
@@ -487,9 +479,9 @@ public static class LevelModeTests
         /// <summary>The ladder's challenge, and the line-up's start once it shows the cooldown.</summary>
         static void StartInCooldown()
         {
-            TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("ChallengePanel(Clone)/ChallengeBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("EditRoleQueue(Clone)/CdLabel") != null));
-            TapLive("EditRoleQueue(Clone)/StartBtn");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
         }
     }
 
@@ -509,7 +501,7 @@ public static class LevelModeTests
             List<int> alerts = CoreJobs.ListenAlerts();
             GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
             // The main menu's Coliseum opens it: rank, the day's tries (VIP 0), the main hero defending.
-            TapLive("MainScene(Clone)/Scene/Coliseum");
+            GameHost.TapLive("MainScene(Clone)/Scene/Coliseum");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text != ""));
             Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
             Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
@@ -517,7 +509,7 @@ public static class LevelModeTests
 
             // The ranking lists the roles in it (the role and its three opponents), the role at its rank; its back closes it.
             // The rule opens too.
-            TapLive("ColiseumPanel(Clone)/RankBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/RankBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid") != null
                 && GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.childCount == 4));
             Transform row = GameObject.Find("ColisuemRankPanel(Clone)/Scroll/Grid").transform.GetChild(me.Coliseum.rank - 1);
@@ -525,14 +517,14 @@ public static class LevelModeTests
             Assert.Equal(me.Coliseum.rank.ToString(), row.FindChild("Order").GetComponent<UILabel>().text);
             GameHost.Tap("ColisuemRankPanel(Clone)/BackBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColisuemRankPanel(Clone)") == null));
-            TapLive("ColiseumPanel(Clone)/BtnRule");
+            GameHost.TapLive("ColiseumPanel(Clone)/BtnRule");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumRulePanel(Clone)/Rule") != null));
             // The battle reports: none yet, its notice says so.
-            TapLive("ColiseumPanel(Clone)/BattleReportBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/BattleReportBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("BattleReportPanel(Clone)/Notice") != null));
-            TapLive("BattleReportPanel(Clone)/BackBtn");
+            GameHost.TapLive("BattleReportPanel(Clone)/BackBtn");
             // The store opens on the coliseum's shop: no holy fire yet, so a buy only tells that it is short.
-            TapLive("ColiseumPanel(Clone)/StoreBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/StoreBtn");
             const string shop = "MainStorePanel(Clone)/ColiseumStore/";
             const string cell = shop + "Scroll/StoreItemNode/ChallengeStoreItemArea(Clone)/Offset/ItemColumn1/";
             Assert.True(GameHost.Frames(() => GameObject.Find(cell + "Button") != null && GameHost.Count(server, NetProtocol.CP_LOAD_ARENASHOP) == 1, 3000));
@@ -542,7 +534,7 @@ public static class LevelModeTests
             Assert.StartsWith("Not enough", CoreJobs.Boxes()[0]);
             CoreJobs.TapBox(1);
             Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_BUY_JUEDOU_SHOPITEM));
-            TapLive("MainStorePanel(Clone)/CloseBtn");
+            GameHost.TapLive("MainStorePanel(Clone)/CloseBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("MainStorePanel(Clone)") == null));
 
             // The defence opens its editor: the first team's only hero stays (its message), the second hero goes to the
@@ -550,7 +542,7 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue").GetComponent<DefenseQueuePanelLogic>().mClickDele != null));
             GameHost.Tap("ColiseumPanel(Clone)/DefenseQueue");
             const string keep = "DefenseQueueEditPanel(Clone)/";
-            TapLive(keep + "NextQueueBtn");
+            GameHost.TapLive(keep + "NextQueueBtn");
             GameHost.Tap(keep + "Queues/Queue1");
             GameHost.Tap(keep + "OutFight/HeroAvatarSlot1");
             Assert.True(GameHost.Frames(() => alerts.Contains(210100003)));
@@ -558,45 +550,45 @@ public static class LevelModeTests
             GameHost.Tap(StoredHero(keep, Hero2));
             Assert.Equal("(1/4)", GameObject.Find(keep + "Queues/Queue2/Count").GetComponent<UILabel>().text);
             GameHost.Tap(keep + "NextQueueBtn");
-            TapLive(keep + "StartBtn");
+            GameHost.TapLive(keep + "StartBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/DefenseQueue/SelectHeros2/HerosLayer/HeroAvatarSlot1") != null));
             Assert.Equal(Hero2, me.ColiseumDefence.list[1].heroid1);
 
             // The opponents: three roles of the stand-in; the first's defence asked for when challenged.
-            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/ChallengeBtn");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name") != null
                 && GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem3/Name").GetComponent<UILabel>().text != ""));
             int first = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[0].chgeid;
             Assert.Equal(server.World.Players[first].Role.rolename, GameObject.Find("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/Name").GetComponent<UILabel>().text);
-            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
+            GameHost.TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
             Assert.Equal(first, GameHost.Sent<ChallengeLock_Request>(server, NetProtocol.CP_LOAD_CHALLENGETEAM).chgeid);
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_TargetColiseumDataDic.ContainsKey(first)));
 
             // The challenge opens the attack editor beside the opponent's first team; the second hero goes to the third
             // team, and the close saves the teams as the next coliseum load gives them back.
             const string attack = "AttackQueueEditPanel(Clone)/";
-            TapLive(attack + "NextQueueBtn");
+            GameHost.TapLive(attack + "NextQueueBtn");
             Assert.Equal("2", GameObject.Find(attack + "OtherPlayer/QueueIndex").GetComponent<UILabel>().text);
             GameHost.Tap(attack + "NextQueueBtn");
             GameHost.Tap(StoredHero(attack, Hero2));
-            TapLive(attack + "CloseBtn");
+            GameHost.TapLive(attack + "CloseBtn");
             GameHost.Sent<ATeamData_list>(server, NetProtocol.CP_SETUP_ATTACKTEAM);
             Assert.Equal(Hero2, me.ColiseumAttack.list[2].heroid1);
-            TapLive("ColiseumEnemyPanel(Clone)/BackBtn");
-            TapLive("ColiseumPanel(Clone)/BackBtn");
+            GameHost.TapLive("ColiseumEnemyPanel(Clone)/BackBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/BackBtn");
             Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Clear();
-            TapLive("MainScene(Clone)/Scene/Coliseum");
+            GameHost.TapLive("MainScene(Clone)/Scene/Coliseum");
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list.Count == 1));
             Assert.Equal(Hero2, Singleton<DataCenter>.Ins.m_ColiseumData.m_AttackQueues[2].list[0].heroID);
 
             // The second opponent is challenged: the editor's start, on its third team, enters the coliseum's level once (the
             // closed defence editor asks nothing more), for one of the day's tries.
             int second = Singleton<DataCenter>.Ins.m_ColiseumData.m_Challenge_list.list[1].chgeid;
-            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
-            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem2/ChallengeBtn");
-            TapLive(attack + "NextQueueBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem2/ChallengeBtn");
+            GameHost.TapLive(attack + "NextQueueBtn");
             GameHost.Tap(attack + "NextQueueBtn");
-            TapLive(attack + "StartBtn");
+            GameHost.TapLive(attack + "StartBtn");
             Assert.Equal(second, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT));
@@ -619,12 +611,12 @@ public static class LevelModeTests
                 && GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text == "4", 3000));
             Assert.Equal(second, me.ColiseumReports.list[0].chgeid);
             // Its battle report names the opponent and the rank after it (the role holds the first: a win keeps it).
-            TapLive("ColiseumPanel(Clone)/BattleReportBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/BattleReportBtn");
             const string report = "BattleReportPanel(Clone)/Scroll/Grid/BattleReportItem(Clone)/Desc";
             Assert.True(GameHost.Frames(() => GameObject.Find(report) != null));
             Assert.Equal(string.Format(Localization.instance.Get(result.result == 1 ? "JueDouZhanBao_002" : "JueDouZhanBao_003"),
                 server.World.Players[second].Role.rolename, 1), GameObject.Find(report).GetComponent<UILabel>().text);
-            TapLive("BattleReportPanel(Clone)/BackBtn");
+            GameHost.TapLive("BattleReportPanel(Clone)/BackBtn");
 
             // The award's collect with none gathered (the stand-in pays each win at once) tells that there is nothing yet.
             GameHost.Tap("ColiseumPanel(Clone)/GetAwardBtn");
@@ -635,11 +627,11 @@ public static class LevelModeTests
             // Once the challenge's cooldown is over, the first opponent is entered too: a second of the day's tries.
             ColiseumPanelLogic panel = GameObject.Find("ColiseumPanel(Clone)").GetComponent<ColiseumPanelLogic>();
             Assert.True(GameHost.Frames(() => !panel.CDNode.activeSelf, 9000));
-            TapLive("ColiseumPanel(Clone)/ChallengeBtn");
-            TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
-            TapLive(attack + "NextQueueBtn");
+            GameHost.TapLive("ColiseumPanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("ColiseumEnemyPanel(Clone)/Targets/ColiseumChallengeTargetItem1/ChallengeBtn");
+            GameHost.TapLive(attack + "NextQueueBtn");
             GameHost.Tap(attack + "NextQueueBtn");
-            TapLive(attack + "StartBtn");
+            GameHost.TapLive(attack + "StartBtn");
             Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE) && GameHost.Count(server, NetProtocol.CP_ENTER_ARENAFIGHT) == 2));
             Assert.Equal(first, GameHost.Sent<ArenaEnter_Request>(server, NetProtocol.CP_ENTER_ARENAFIGHT).targetuid);
             Assert.Equal(3, me.Coliseum.count);

@@ -5,7 +5,7 @@ using Net;
 using Xunit;
 
 /// <summary>
-/// Network and protocol (job I4): the program's own NetMG/FENNENIANet against the game server's
+/// Network and protocol: the program's own NetMG/FENNENIANet against the game server's
 /// stand-in on 127.0.0.1, frames driven by the engine loop.
 /// </summary>
 public class NetworkTests : IDisposable

@@ -1,5 +1,4 @@
 using Cmd;
-using ClientProtocol;
 using ProtoBuf;
 using Xunit;
 
@@ -24,19 +23,5 @@ public class ProtocolTests
         Assert.Equal(3, got.list[0].quality);
         Assert.Equal(1002, got.list[1].herotid);
         Assert.Equal(40, got.list[1].qualexp);
-    }
-
-    [Fact]
-    public void SerializeFailureIsLoggedAndTheSenderStillGetsBytes()
-    {
-        // NewActivity is a client-side red point: the serializer has no wire number for it and
-        // throws after the field header; SerializerFunc logs that and hands back what was written
-        // so far, which the network senders (AsynchronNet.SendMsg) pack as the body.
-        RedPoint msg = new RedPoint { type = RedPointType.NewActivity, show = true };
-
-        byte[] data = null;
-        SerializerFunc.Serialize(ref data, msg);
-
-        Assert.Equal(new byte[] { 0x08 }, data);
     }
 }

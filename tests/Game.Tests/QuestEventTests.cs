@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Quests, prayer, settings, VIP and energy, sign-in, achievements, activities (jobs F27, F34, F38, F32, F30, F28, F31):
+/// Quests, prayer, settings, VIP and energy, sign-in, achievements, activities:
 /// a returning role enters the main menu against the game server's stand-in, opens each job from its entry and acts.
 /// </summary>
 [Collection("Engine")]
@@ -52,7 +52,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F31_TheActivitiesListTheRunningTypesTheEventsPayADoneOneOnceAndTheFirstChargeStaysUnpaid()
+    public void TheActivitiesListTheRunningTypesTheEventsPayADoneOneOnceAndTheFirstChargeStaysUnpaid()
     {
         Server server = Menu();
         // The VIP gifts (VIP 0) wait; the level gift (from corps level 1) and the new-server gift may be taken.
@@ -65,7 +65,7 @@ public class QuestEventTests
         GameHost.Tap(item + "4");
         Assert.True(GameObject.Find("BenefitActivityPanel(Clone)/Contents/Level").activeSelf);
         Assert.Null(GameObject.Find("BenefitActivityPanel(Clone)/Contents/VIP"));
-        // The VIP gifts' page sends to the VIP panel (F32), which opens on VIP 1's gift, not yet to be taken; its arrows
+        // The VIP gifts' page sends to the VIP panel, which opens on VIP 1's gift, not yet to be taken; its arrows
         // page round to VIP 10 and the tokens it needs.
         GameHost.Tap(item + "2");
         Assert.True(GameHost.Frames(() => Live("BenefitActivityPanel(Clone)/Contents/VIP/CheckBtn")));
@@ -134,7 +134,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F28_KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelFromTheDailyQuestClaimsItsBonusOnce()
+    public void KillsPastTheGoalAreFinishedByTheServerAndTheAchievementPanelFromTheDailyQuestClaimsItsBonusOnce()
     {
         Server server = Menu();
         AchievementControllerMG achievements = (AchievementControllerMG)Singleton<GlobalMG>.Ins.m_AchievementController;
@@ -148,7 +148,7 @@ public class QuestEventTests
         Singleton<KillCount>.Ins.SaveInfo(100200001);
         Singleton<KillCount>.Ins.SendInfo();
         Assert.True(GameHost.Frames(() => Role(server).Achieve.monsternum == 1));
-        // The panel, from the menu: the quest panel's daily "look at the achievements" (F29, event JumpToAppointUI) goes
+        // The panel, from the menu: the quest panel's daily "look at the achievements" (a game-event condition, JumpToAppointUI) goes
         // there; the first kind tapped again opens its achievements; the finished one (achievement 2) is claimed, once.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
@@ -176,7 +176,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F27_TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
+    public void TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
         Server server = Menu();
         // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
@@ -212,7 +212,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F27_AClaimedMainQuestGoesOnToTheNextOfItsChain()
+    public void AClaimedMainQuestGoesOnToTheNextOfItsChain()
     {
         // Corps level 2 achieves the main chain's first quest; its claim takes the next one, listed and not yet achieved.
         Server server = Menu((s, p) => p.Role.mclevel = 2);
@@ -247,7 +247,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F34_TheFreePrayerGivesItsDrawAndCoolsDownAndTheOtherNeedsTokens()
+    public void TheFreePrayerGivesItsDrawAndCoolsDownAndTheOtherNeedsTokens()
     {
         Server server = Menu();
         // The menu's QiDao button asks for the blessings again; that reply opens the prayer panel.
@@ -272,7 +272,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F38_TheSoundSwitchIsSavedAndShownOffAfterALogoutAndTheBugBoxHidesTheWayBack()
+    public void TheSoundSwitchIsSavedAndShownOffAfterALogoutAndTheBugBoxHidesTheWayBack()
     {
         Menu();
         // The menu's seventh item opens the settings; the sound is on.
@@ -300,7 +300,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F32_EnergyBoughtWithTokensTakesThemOnTheServerAndTheNextPriceIsMoreThanIsLeft()
+    public void EnergyBoughtWithTokensTakesThemOnTheServerAndTheNextPriceIsMoreThanIsLeft()
     {
         Server server = Menu((s, p) => s.World.Give(p, Token, 60));
         // The menu's energy button opens the energy menu, whose second entry goes to buying energy.
@@ -323,7 +323,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F32_ARechargeTappedInTheChargeListMakesAnOrderThatStaysUnpaid()
+    public void ARechargeTappedInTheChargeListMakesAnOrderThatStaysUnpaid()
     {
         Server server = Menu();
         // The menu's token button opens the charge list: the pack of ReCharge.json.
@@ -339,7 +339,7 @@ public class QuestEventTests
     }
 
     [Fact]
-    public void F30_TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
+    public void TodaysSignInTheFirstDayInARowAndTheOnlineAwardEachPayOnceFromTheStandIn()
     {
         // The role logged in yesterday: today's login is its second day in a row.
         Server server = Menu((s, p) => p.Role.login_reward.updatetime -= 86400);

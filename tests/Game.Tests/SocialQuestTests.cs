@@ -8,47 +8,21 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Friends, guild, chat, mail, ranking, quests, achievements, event conditions, sign-in, activities, VIP and
-/// charge, training camp (jobs F22-F32, F36): the program booted by GameHost against the game server's stand-in,
+/// Friends, ranking, mail, chat and guild: the program booted by GameHost against the game server's stand-in,
 /// each job driven through the manager or handler that its panel calls.
 /// </summary>
 [Collection("Engine")]
 public class SocialQuestTests
 {
-    /// <summary>The player's currency as the server hands it out (an ItemData_Response per item, as after CP_LOAD_ITEM).</summary>
-    static void Give(int itemidx, int templateidx, int num)
-    {
-        Singleton<NotificationMG>.Ins.Broadcast<ItemData_Response>(AllEvent.Items_Load_One_With_Srv, Items(itemidx, templateidx, num).list[0]);
-    }
-
-    /// <summary>Taps a button once it shows and its scripts' Start has run, as a player's tap would find it.</summary>
-    static void TapLive(string path)
-    {
-        Assert.True(GameHost.Frames(() => GameObject.Find(path) != null), path);
-        GameHost.Frames(() => false, 2);
-        GameHost.Tap(path);
-    }
-
     /// <summary>Opens the main menu's top-right menu and taps its item <paramref name="n"/>.</summary>
     static void TapMenuItem(int n)
     {
-        TapLive("MainScene(Clone)/RightTopMenu/Menu");
-        TapLive("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem" + n + "/ItemBtn");
-    }
-
-    static ItemList_Response Items(int itemidx, int templateidx, int num)
-    {
-        ItemData_Response item = new ItemData_Response();
-        item.itemidx = itemidx;
-        item.templateidx = templateidx;
-        item.itemnum = num;
-        ItemList_Response list = new ItemList_Response();
-        list.list.Add(item);
-        return list;
+        GameHost.TapLive("MainScene(Clone)/RightTopMenu/Menu");
+        GameHost.TapLive("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem" + n + "/ItemBtn");
     }
 
     [Fact]
-    public void F26_RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
+    public void RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
@@ -66,29 +40,29 @@ public class SocialQuestTests
             && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
         Assert.Contains(GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text, new[] { "2", "3" });
 
-        TapLive("RankingPanel(Clone)/Types/GoldRank");
+        GameHost.TapLive("RankingPanel(Clone)/Types/GoldRank");
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Oldhand"));
         Assert.Equal("1", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
         Assert.Equal("Corwin", GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text);
         // An entry shows that role's team, asked for as a team to view (not a fight's).
-        TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
+        GameHost.TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
         Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
             && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
-        TapLive("TeamInforPanel(Clone)/BackBtn");
+        GameHost.TapLive("TeamInforPanel(Clone)/BackBtn");
         // The player's own row (fourth of the tokens used) shows the player's team; its second hero, who wears nothing, is
         // shown by its head.
-        TapLive("RankingPanel(Clone)/Types/ConsumedRank");
+        GameHost.TapLive("RankingPanel(Clone)/Types/ConsumedRank");
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text == "Oldhand"));
-        TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
+        GameHost.TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
         Func<string> name = () => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name") == null ? "" : GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text;
         Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_1")));
-        TapLive("TeamInforPanel(Clone)/TeamList/Hero2");
+        GameHost.TapLive("TeamInforPanel(Clone)/TeamList/Hero2");
         Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_2")));
         Assert.Equal("120", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Atk").GetComponent<UILabel>().text);
     }
 
     [Fact]
-    public void F22_FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyIsPraisedForGoldAndIsBeatenInAFight()
+    public void FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyIsPraisedForGoldAndIsBeatenInAFight()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
@@ -103,25 +77,25 @@ public class SocialQuestTests
         string added = "FriendAddPanel(Clone)/Scroll/Grid/FriendAddItem(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(added) != null));
         Assert.Equal("Aldric", GameObject.Find(added + "/Name").GetComponent<UILabel>().text);
-        TapLive(added + "/AddFriendBtn");
+        GameHost.TapLive(added + "/AddFriendBtn");
         string row = "FriendPanel(Clone)/Scroll/Grid/FriendItem(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(row) != null));
         Assert.Equal("Aldric", GameObject.Find(row + "/Name").GetComponent<UILabel>().text);
 
         // His head shows his team: his hero, its level and stats.
-        TapLive(row + "/HeadBtn");
+        GameHost.TapLive(row + "/HeadBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
             && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
         Assert.Equal("1", GameObject.Find("TeamInforPanel(Clone)/TeamList/Hero1/LevlePanel/Label").GetComponent<UILabel>().text);
         Assert.Contains("Hero_Name_1", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text);
-        TapLive("TeamInforPanel(Clone)/BackBtn");
+        GameHost.TapLive("TeamInforPanel(Clone)/BackBtn");
 
         IPlayDataController data = Singleton<GlobalMG>.Ins.m_PlayDataController;
         int energy = data.GetCurrencyNum(ResourceType.ENERGY);
-        TapLive(row + "/SendEnergyBtn");
+        GameHost.TapLive(row + "/SendEnergyBtn");
         Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.ENERGY) == energy + 2));
         // The praise costs 100 gold and brings 10 back.
-        TapLive(row + "/PraiseBtn");
+        GameHost.TapLive(row + "/PraiseBtn");
         Assert.True(GameHost.Frames(() => data.GetCurrencyNum(ResourceType.GOLD) == 10));
         GameServer.Player aldric = server.World.RoleNamed("Aldric");
         Assert.True(GameHost.Frames(() => aldric.BePraised == 1));
@@ -129,7 +103,7 @@ public class SocialQuestTests
 
         // The fight: the line-up against his team (his hero at level 1, the player's at 10), fought to the win, whose panel
         // shows the 50 gold that the voucher (FriendFightItem) paid; its tap goes back to the friends.
-        TapLive(row + "/ChallangeBtn");
+        GameHost.TapLive(row + "/ChallangeBtn");
         string start = "EditYuanzhengRoleQueue(Clone)/StartBtn";
         Assert.True(GameHost.Frames(() => GameObject.Find(start) != null && UIEventListener.Get(GameObject.Find(start)).onClick != null
             && GameObject.Find(start).GetComponent<BoxCollider>().enabled));
@@ -146,29 +120,29 @@ public class SocialQuestTests
         GameHost.Tap("ChallengeWinPanel(Clone)");
         Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find(row + "/Name") != null));
         // The report: the stand-in's friend log, the energy taken and the praise given, in that order.
-        TapLive("FriendPanel(Clone)/ReportBtn");
+        GameHost.TapLive("FriendPanel(Clone)/ReportBtn");
         string report = "FriendReportPanel(Clone)/Scroll/Grid";
         Assert.True(GameHost.Frames(() => GameObject.Find(report) != null && GameObject.Find(report).transform.childCount == 6));
         Assert.Equal(new[] { string.Format(Localization.instance.Get("Friend_008"), "Aldric"), string.Format(Localization.instance.Get("Friend_015"), "Aldric") },
             Enumerable.Range(0, 2).Select(i => GameObject.Find(report).transform.GetChild(i).GetComponent<BattleReportItemLogic>().DescLabel.text));
-        TapLive("FriendReportPanel(Clone)/BackBtn");
+        GameHost.TapLive("FriendReportPanel(Clone)/BackBtn");
 
         // A name that no role has: the stand-in answers 1051 and no add panel opens.
-        TapLive("FriendPanel(Clone)/NameInput");
+        GameHost.TapLive("FriendPanel(Clone)/NameInput");
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Nobody";
-        TapLive("FriendPanel(Clone)/SearchBtn");
+        GameHost.TapLive("FriendPanel(Clone)/SearchBtn");
         GameHost.Settle(server);
         Assert.Null(GameObject.Find(added));
         Assert.Equal(new[] { "No role has that name." }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         GameObject.Find("FriendPanel(Clone)/NameInput").GetComponent<UIInput>().text = "Brina";
-        TapLive("FriendPanel(Clone)/SearchBtn");
+        GameHost.TapLive("FriendPanel(Clone)/SearchBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(added + "/Name") != null && GameObject.Find(added + "/Name").GetComponent<UILabel>().text == "Brina"));
 
-        // F29: the friend added has achieved the daily "have a friend" (its event counted by the quests' event logic); the
+        // The game-event conditions: the friend added has achieved the daily "have a friend" (its event counted by the quests' event logic); the
         // quest panel's daily page claims its 20 gold from the stand-in.
         TapMenuItem(3);
-        TapLive("QuestPanel(Clone)/Tabs/TaskBtn");
+        GameHost.TapLive("QuestPanel(Clone)/Tabs/TaskBtn");
         Func<QuestCellPanelUIScript> friendQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
             .FirstOrDefault(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3003"));
         Assert.True(GameHost.Frames(() => friendQuest() != null && friendQuest().AchieveBtn.activeSelf));
@@ -180,7 +154,7 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void F25_MailOpensOnTheWelcomeMailWhoseTakingPaysItsGoldAndRemovesIt()
+    public void MailOpensOnTheWelcomeMailWhoseTakingPaysItsGoldAndRemovesIt()
     {
         Server server = GameHost.Boot();
         Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mEmailItemList.Count == 1));
@@ -222,11 +196,11 @@ public class SocialQuestTests
     }
 
     [Fact]
-    public void F24_ChatShowsTheLinesOfAPlayerBesideAndSendsOwnButNotAForbiddenWord()
+    public void ChatShowsTheLinesOfAPlayerBesideAndSendsOwnButNotAForbiddenWord()
     {
         Server server = GameHost.Boot();
         NetworkStream neighbour = Neighbour(server, "Nell");
-        TapLive("MainScene(Clone)/ChatBtn");
+        GameHost.TapLive("MainScene(Clone)/ChatBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find("ChatPanelPro(Clone)/Chat/SubmitBtn") != null));
 
         ChatProtocol.ChatToLocal_Request line = new ChatProtocol.ChatToLocal_Request();
@@ -238,29 +212,29 @@ public class SocialQuestTests
         Assert.Contains("</a>: hello from next door", GameObject.Find(html).GetComponent<NGUIHTML>().html);
 
         // Her name opens the contact box; a private line to her is taken (she is connected).
-        TapLive(html + "/name");
-        TapLive(html + "/ChatContactPanel(Clone)/Grid/SendMsgBtn");
+        GameHost.TapLive(html + "/name");
+        GameHost.TapLive(html + "/ChatContactPanel(Clone)/Grid/SendMsgBtn");
         GameObject.Find("ChatPanelPro(Clone)/Chat/InputPrivate").GetComponent<UIInput>().text = "psst";
-        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        GameHost.TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("psst")));
         Assert.Equal(server.World.FindByName("Nell").Uid, GameHost.Sent<ChatProtocol.ChatToRole_Request>(server, NetProtocol.TP_TALK_ROLE).uid);
 
         // Back on the public tab, a line with a word of the KeyWord table is stopped with its message; a good one goes and shows.
-        TapLive("ChatPanelPro(Clone)/Chat/Tags/Public");
+        GameHost.TapLive("ChatPanelPro(Clone)/Chat/Tags/Public");
         UIInput input = GameObject.Find("ChatPanelPro(Clone)/Chat/Input").GetComponent<UIInput>();
         input.text = "you badword";
-        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        GameHost.TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
         Assert.Equal(new[] { "That line has a word that may not be sent." }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         input.text = "hi Nell";
-        TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
+        GameHost.TapLive("ChatPanelPro(Clone)/Chat/SubmitBtn");
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hi Nell")));
         Assert.Equal("hi Nell", GameHost.Sent<ChatProtocol.ChatToLocal_Request>(server, NetProtocol.TP_TALK_LOCAL).message);
         Assert.DoesNotContain("badword", GameObject.Find(html).GetComponent<NGUIHTML>().html);
     }
 
     [Fact]
-    public void F23_GuildListLeadsToFoundingOneWhoseNameMustBeLongEnoughAndAGiftAddsContribution()
+    public void GuildListLeadsToFoundingOneWhoseNameMustBeLongEnoughAndAGiftAddsContribution()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
         {
@@ -276,36 +250,36 @@ public class SocialQuestTests
         TapMenuItem(3);
         Func<QuestCellPanelUIScript> guildQuest = () => GameObject.Find("QuestPanel(Clone)/Scroll/QuestList").GetComponentsInChildren<QuestCellPanelUIScript>()
             .FirstOrDefault(c => c.QuestNameLabel.text == "Found or join a guild");
-        TapLive("QuestPanel(Clone)/Tabs/AchieveBtn");
+        GameHost.TapLive("QuestPanel(Clone)/Tabs/AchieveBtn");
         Assert.True(GameHost.Frames(() => guildQuest() != null && guildQuest().transform.Find("Progress").gameObject.activeSelf));
-        TapLive("QuestPanel(Clone)/Scroll/QuestList/" + guildQuest().name + "/QuestBtn");
+        GameHost.TapLive("QuestPanel(Clone)/Scroll/QuestList/" + guildQuest().name + "/QuestBtn");
         string row = "GuildRankingPanel(Clone)/List/GuildItemNode/GuildItemArea(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(row + "/GuildNameText") != null
             && GameObject.Find(row + "/GuildNameText").GetComponent<UILabel>().text == "Dawnguard"));
         Assert.Equal("Aldric", GameObject.Find(row + "/ChairmanText").GetComponent<UILabel>().text);
 
-        TapLive("GuildRankingPanel(Clone)/CreateBtn");
-        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        GameHost.TapLive("GuildRankingPanel(Clone)/CreateBtn");
+        GameHost.TapLive("CreateGuildPanel(Clone)/ButtonNode");
         UIInput name = GameObject.Find("CreateGuildPanel(Clone)/CreateNode/InputText").GetComponent<UIInput>();
         name.text = "Oa";
-        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        GameHost.TapLive("CreateGuildPanel(Clone)/ButtonNode");
         GameHost.Settle(server);
         Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_CREATE_GUILD));
         Assert.Equal(new[] { "A guild name is 3 to 11 letters or digits." }, CoreJobs.Boxes());
         CoreJobs.TapBox(1);
         name.text = "Oaks";
-        TapLive("CreateGuildPanel(Clone)/ButtonNode");
+        GameHost.TapLive("CreateGuildPanel(Clone)/ButtonNode");
         Assert.True(GameHost.Frames(() => GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText") != null
             && GameObject.Find("GuildDetailPanel(Clone)/LeftTopNode/GuildNameText").GetComponent<UILabel>().text == "Oaks"));
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
-        TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Member");
+        GameHost.TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Member");
         string member = "GuildDetailPanel(Clone)/RightTopNode/MemberNode/Scroll/MemberItemNode/GuildMemberItem(Clone)/MemberNameText";
         Assert.True(GameHost.Frames(() => GameObject.Find(member) != null && GameObject.Find(member).GetComponent<UILabel>().text == "Oldhand"));
-        TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Activity");
+        GameHost.TapLive("GuildDetailPanel(Clone)/CheckGroupNode/Activity");
 
-        TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/PresentButton");
-        TapLive("GuildPresentPanel(Clone)/Item0/0");
-        TapLive("GuildPresentPanel(Clone)/PresentButton");
+        GameHost.TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/PresentButton");
+        GameHost.TapLive("GuildPresentPanel(Clone)/Item0/0");
+        GameHost.TapLive("GuildPresentPanel(Clone)/PresentButton");
         // Its gain of guild experience shows as a passing line.
         Assert.True(GameHost.Frames(() => GameObject.Find("MsgPanel/WarningRoot").GetComponentsInChildren<MsgWarningTextScript>()
             .Any(w => w.textlabel.text == "The guild gained 30 experience.")));
@@ -314,21 +288,21 @@ public class SocialQuestTests
 
         // The shop (the activities' Item1): ore for 10 contribution, 5 today at shop level 1; the rune waits for level 2. One
         // bought takes 10 of the role's contribution and one off today's stock.
-        TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/Item1");
+        GameHost.TapLive("GuildDetailPanel(Clone)/RightTopNode/ActivityNode/Item1");
         string ware = "GuildStorePanel(Clone)/Scroll/StoreItemNode/StoreItemArea(Clone)/ItemColumn";
         Func<string, string> text = path => GameObject.Find(path).GetComponent<UILabel>().text;
         Assert.True(GameHost.Frames(() => GameObject.Find(ware + "1/Button") != null && text(ware + "1/ItemAttrib").EndsWith(" 5")));
         Assert.Null(GameObject.Find(ware + "2/Button"));
         Assert.NotNull(GameObject.Find(ware + "2/UnlockLabel"));
-        TapLive(ware + "1/Button");
-        TapLive("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
+        GameHost.TapLive(ware + "1/Button");
+        GameHost.TapLive("BuyAndSellBoxSecondConfirm(Clone)/ConfirmBtn");
         Assert.True(GameHost.Frames(() => Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(2001) == 1));
         Assert.True(GameHost.Frames(() => text(ware + "1/ItemAttrib").EndsWith(" 4")));
         Assert.Equal(new[] { 20, 20 }, new[] { server.World.Players[GameHost.Login.loginInfo.u_id].Guild.contribution, Singleton<DataCenter>.Ins.m_GuildData.Contribution });
 
         // Back on the guild's panel, the other guilds' button shows the guilds by rank, the role's own the third.
-        TapLive("GuildStorePanel(Clone)/BackButton");
-        TapLive("GuildDetailPanel(Clone)/RightBottomNode/OtherGuildButton");
+        GameHost.TapLive("GuildStorePanel(Clone)/BackButton");
+        GameHost.TapLive("GuildDetailPanel(Clone)/RightBottomNode/OtherGuildButton");
         Func<UILabel> oaks = () => GameObject.Find("GuildRankingPanel(Clone)/List") == null ? null : GameObject.Find("GuildRankingPanel(Clone)/List")
             .GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text == "Oaks");
         Assert.True(GameHost.Frames(() => oaks() != null));

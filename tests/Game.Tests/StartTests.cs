@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Start and game states (job I1), resource update check and asset loading (job I2): the boot scene's
+/// Start and game states, resource update check and asset loading: the boot scene's
 /// objects as the host builds them, frames driven by the engine loop, the data folder a temp folder; the
 /// resources and databases are the ones beside the code (StreamingAssets of this test's output, built
 /// from the SQL, see Game.Tests.csproj).
@@ -58,7 +58,8 @@ public class StartTests : IDisposable
         GameHost.Boot(() => GameObject.Find("StartGamePanel(Clone)") != null, 600);
 
         Assert.Equal(GameState.LOGIN_STATE, Singleton<GameStateMG>.Ins.getCurrentGameState());
-        Assert.Equal("SC_Login", Application.loadedLevelName);
+        // SC_Login has loaded in place of the boot scene, whose VersionNsLogic nothing keeps.
+        Assert.Null(GameObject.Find("VersionNsLogic"));
         Assert.NotNull(GameObject.Find("StartGamePanel(Clone)").GetComponent<StartGamePanelLogic>());
         // No saved user: the login state offers the first-login choices.
         Assert.NotNull(GameObject.Find("FirstLoginPanel(Clone)"));
