@@ -25,7 +25,6 @@ namespace UniLua
 
     public enum LuaType
     {
-        LUA_TNONE = -1,
         LUA_TNIL,
         LUA_TBOOLEAN,
         LUA_TLIGHTUSERDATA,

@@ -1,4 +1,4 @@
--- Area (a): energy as a bag item (type 10, subtype 3 = ResourceType.ENERGY) beside the gold and token of c_items.sql,
+-- Energy as a bag item (type 10, subtype 3 = ResourceType.ENERGY) beside the gold and token of c_items.sql,
 -- under the next id of the money series (120600001 gold, 120601001 token).
 INSERT INTO "Item" VALUES (120602001, 'Item_Name_9004', '', 'Item', 'Energy', 0, '', 10, 3, 4, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 12);
 -- The guild (MaimSceneMenuType 10) opens at corps level 2: game event LevelUpCorps (EventMode 1) with condition 2.

@@ -1,4 +1,4 @@
--- Area (b), the first battle (F37): the tutorial level that TutorialExperienceGuide.PrepareLevelData enters (level
+-- The first battle: the tutorial level that TutorialExperienceGuide.PrepareLevelData enters (level
 -- 130010008, layout Resources/Level/Xml/130010008), its four heroes as the guide builds them (ActorCommon, Actor, their
 -- active skills and weapons) and the boss its guide makes cast skill 140036004. Placeholders: the heroes wear the
 -- Knight, the monsters the Goblin (AvatarEquipment 1 and 2); the weapons put no part on them ('0').

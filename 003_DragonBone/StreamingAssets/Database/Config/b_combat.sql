@@ -1,4 +1,4 @@
--- Area (b), combat.
+-- Combat.
 -- ActorExp is read by 110000000 + level (CP_TOWER_RESULT_Handler, ActorExpBarScript, UnityUtility).
 INSERT INTO "ActorExp" VALUES (110000001, 1, 100);
 INSERT INTO "ActorExp" VALUES (110000002, 2, 200);

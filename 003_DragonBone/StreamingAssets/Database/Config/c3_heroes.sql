@@ -1,4 +1,4 @@
--- Area (c), the hero screens: a hero's fragments and how many hire it (HeroExchange keyed by the fragment's id + 319592500,
+-- The hero screens: a hero's fragments and how many hire it (HeroExchange keyed by the fragment's id + 319592500,
 -- as HeroBagLogic and HeroItemSlot look it up).
 INSERT INTO "HeroExchange" VALUES (319596501, 4001, 10, 319499001);
 -- The heroes' four talents (ActorCommon.SkillID 2): each gives one of the skills of ActorSkill 2, as the hero panel's

@@ -1,4 +1,4 @@
--- Area (c), rows added for the bag, shops, forge, jewels and mine: the store's weapon tab (StoreLogic opens on
+-- Rows added for the bag, shops, forge, jewels and mine: the store's weapon tab (StoreLogic opens on
 -- StoreItemType.Weapon, 4) sells the sword and the armour for gold (120600001).
 INSERT INTO "Shop" VALUES (2, 1001, 4, 120600001, 50, 1, '', '', '', '', 0);
 INSERT INTO "Shop" VALUES (3, 1002, 4, 120600001, 80, 1, '', '', '', '', 0);
@@ -13,7 +13,7 @@ INSERT INTO "Mine" VALUES (250000007, 120601001, 20, 30, 2);
 INSERT INTO "ItemDrop" VALUES (2, 0, 1, 3001, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- A hero head icon (HeadType 1) that the start hero (100100001) unlocks from quality 1.
 INSERT INTO "MercenaryHead" VALUES (3, 1, 'HeroHead', 'Knight', 1, 1, 100100001, 1, 0);
--- F35 gold digging (DigGoldPanelUIScript): a day's tries cost tokens (DigGold keyed 530000001 + the tries so far today),
+-- The gold digging (DigGoldPanelUIScript): a day's tries cost tokens (DigGold keyed 530000001 + the tries so far today),
 -- each giving the corps level's DigGoldBase in gold (MercenaryExp of that level); the boxes it shows.
 INSERT INTO "DigGold" VALUES (530000001, 1, 120601001, 10);
 INSERT INTO "DigGold" VALUES (530000002, 2, 120601001, 20);

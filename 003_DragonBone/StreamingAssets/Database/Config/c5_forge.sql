@@ -1,4 +1,4 @@
--- Area (c), rows for the forge and the jewels (F7, F8): five pieces of quality 1 weigh 5 (EquipSynthesisLogic), whose
+-- Rows for the forge and the jewels: five pieces of quality 1 weigh 5 (EquipSynthesisLogic), whose
 -- Equip row makes a piece of quality 2 for 50 gold; a helm with two holes and a sapphire that fits any equipment.
 INSERT INTO "Equip" VALUES (230000005, 0, 100, 0, 0, 50);
 INSERT INTO "Item" VALUES (1005, 'Item_Name_1005', '', 'Item', 'Helm', 0, '1', 2, 0, 0, 1, 1, 0, 10, 0, 0, 4, 10, 0, 0, 0, 0, 1, 1, 0, 0, 0, '', '', 0, 0, 5);

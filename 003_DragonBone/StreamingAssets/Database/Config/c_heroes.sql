@@ -1,4 +1,4 @@
--- Area (c): a second hero (100100002, its ActorCommon row is in ConfigDB.sql; at its top level it may change class to
+-- The hero screens: a second hero (100100002, its ActorCommon row is in ConfigDB.sql; at its top level it may change class to
 -- 100100005 for a class book 6101) and the hero cards that hire a hero
 -- (item type 7, subtype 15; HeroReword keyed by the card's id + 319493000).
 INSERT INTO "Actor" VALUES (100100002, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 100100005, 6101, 0, 0, 0, 0);
@@ -12,7 +12,7 @@ INSERT INTO "Localication" VALUES ('Hero_Desc_2', 'A spell caster.', 'A spell ca
 INSERT INTO "Localication" VALUES ('HeroShop_Unlock_2', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.', 'Unlocks at corps level 2.');
 -- What hiring from the hero shop gives (HeroReword keyed by the shop id + 319493000).
 INSERT INTO "HeroReword" VALUES (319493002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 0, 0, 0, 0, 0);
--- F11 hero experience: the first potion of HeroExpPanel (item type 7, subtype 8; BasicValue the experience a potion
+-- The hero's experience: the first potion of HeroExpPanel (item type 7, subtype 8; BasicValue the experience a potion
 -- gives), the experience of levels 9 and 10 (ActorExp keyed 110000000 + level), and the box that asks for a potion
 -- before a hero is tapped (HeroExpItemSlot.OnHeroIconClick).
 INSERT INTO "Item" VALUES (120604005, 'Item_Name_120604005', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 1, 0, 0, 1, 0, 0, 150, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 16);

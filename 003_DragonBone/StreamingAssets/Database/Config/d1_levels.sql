@@ -1,4 +1,4 @@
--- Area d1 (level modes): the energy currency (Item type 10, subtype 3 = ResourceType.ENERGY) that a level's
+-- The level modes: the energy currency (Item type 10, subtype 3 = ResourceType.ENERGY) that a level's
 -- entry costs, and the fixed levels of the challenge ladder (130011001) and the coliseum (130017001).
 INSERT INTO "Item" VALUES (9301, 'Item_Name_9301', '', 'Item', 'Energy', 0, '', 10, 3, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
 INSERT INTO "level" VALUES (130011001, 'Level_Name_Challenge', 'Battle', 11, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);

@@ -1,4 +1,4 @@
--- F34 prayer: a free prayer with a cooldown (500000001, paid in tokens when not free) and a paid one with a daily limit
+-- The prayer: a free prayer with a cooldown (500000001, paid in tokens when not free) and a paid one with a daily limit
 -- (500000002), each with its one sub-prayer (QidaoAll, matched by SubType) naming its draw.
 INSERT INTO "Qidao" VALUES (500000001, 'Qidao_Name_1', 'Item', 'Qidao1', 1, '', 0, 600, 120601001, 10, 0, 0, 0, 0, 'Qidao_Desc_1', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 0, 0, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, '', '', '', '', '', '', '', '', '', '');
 INSERT INTO "Qidao" VALUES (500000002, 'Qidao_Name_2', 'Item', 'Qidao2', 2, '', 0, 0, 120601001, 100, 0, 0, 0, 0, 'Qidao_Desc_2', 10, 0, 'Qidao_Tip_1', 30, 0, 'Qidao_Tip_2', 50, 0, 'Qidao_Tip_3', 5, 0, 100, 100, 100, 100, 100, 100, 100, 100, 100, 100, '', '', '', '', '', '', '', '', '', '');

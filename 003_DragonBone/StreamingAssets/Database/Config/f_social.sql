@@ -1,4 +1,4 @@
--- Area (f): friends, guild, chat, mail and ranking (F22-F26).
+-- Friends, guild, chat, mail and ranking.
 -- Praise rewards (FriendPanel): a praised role takes each at 1, 3 and 5 praises (110003003's count tops the panel's bar);
 -- the server stand-in gives their gold (stubs/GameServer/Social.cs, PraiseRewards).
 INSERT INTO "FriendPraise" VALUES (110003001, 1, '0', '120600001');
@@ -39,10 +39,10 @@ INSERT INTO "Localication" VALUES ('Friend_016', 'You beat {0} in a fight.', 'Yo
 INSERT INTO "Localication" VALUES ('Friend_017', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.');
 INSERT INTO "Localication" VALUES ('prefabs_31_01', 'Friends log', 'Friends log', 'Friends log', 'Friends log', 'Friends log');
 INSERT INTO "Localication" VALUES ('prefabs_31_02', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.');
--- F22: the friend fight's level (LevelMode.FriendChallange 21, the id the client enters), a win paying 50 gold.
+-- The friend fight's level (LevelMode.FriendChallange 21, the id the client enters), a win paying 50 gold.
 INSERT INTO "level" VALUES (130021001, 'Level_Name_Friend', 'Battle', 21, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 50, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
 INSERT INTO "Localication" VALUES ('Level_Name_Friend', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight', 'Friend fight');
--- F23: the guild's entry from the quest panel: a side quest (its own chain, SubQuest 2) to found or join a guild (event type 35,
+-- The guild's entry from the quest panel: a side quest (its own chain, SubQuest 2) to found or join a guild (event type 35,
 -- CreateOrAddGuild, which the guild's founding posts), whose go button takes the guild's shortcut (JumpInterface 9101, PanelType.Guild,
 -- open from corps level 2 as its Mercenary row says), paying 50 gold.
 INSERT INTO "SubQuest" VALUES (2, 3101);

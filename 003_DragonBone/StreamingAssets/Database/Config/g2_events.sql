@@ -1,7 +1,7 @@
--- F31 activities: the level gift (type 4, from corps level Condition1) and the new-server gift (type 3), each once.
+-- The activities: the level gift (type 4, from corps level Condition1) and the new-server gift (type 3), each once.
 INSERT INTO "Activity" VALUES (170004001, 4, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 120600001, 150, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Activity" VALUES (170003001, 3, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 0, 0, '', '', 120600001, 50, 0, 0, 0, 0, 0, 0);
--- F30 the 7-day login: a LoginReward row a day in a row (day 1 in ConfigDB.sql), four prizes each, as its day's view has
+-- The 7-day login: a LoginReward row a day in a row (day 1 in ConfigDB.sql), four prizes each, as its day's view has
 -- four item slots that it fills from Prize1..4; the online awards after 1 and 10 minutes.
 INSERT INTO "LoginReward" VALUES (2, 2, 120600001, 200, 5001, 2, 2001, 2, 120606021, 2);
 INSERT INTO "LoginReward" VALUES (3, 3, 2001, 3, 5001, 1, 120606021, 3, 120604005, 1);
@@ -16,9 +16,9 @@ INSERT INTO "Localication" VALUES ('prefabs_LoginReward_03', 'Tomorrow', 'Tomorr
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_04', 'Take', 'Take', 'Take', 'Take', 'Take');
 INSERT INTO "Localication" VALUES ('prefabs_LoginReward_05', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.', 'Log in each day for its reward.');
 INSERT INTO "Localication" VALUES ('Reward_001', 'Take', 'Take', 'Take', 'Take', 'Take');
--- F31 the first charge pack (FirstChargeActivityPanel): taken only after a paid charge, so never while payments stay unpaid.
+-- The first charge pack (FirstChargeActivityPanel): taken only after a paid charge, so never while payments stay unpaid.
 INSERT INTO "Activity" VALUES (170000001, 1, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'FirstCharge_Message', 'Activity_Title_1', 1, 0, '', 'NewActivity_After', 120601001, 60, 2001, 5, 0, 0, 0, 0);
--- F31 the events of the activity bar's notice (BenefitActivityPanel1): two new-server events (title type 1, shown as rows: corps
+-- The events of the activity bar's notice (BenefitActivityPanel1): two new-server events (title type 1, shown as rows: corps
 -- level 1 and 10, event type 1), and a recharge package (title type 2: 60 tokens charged, event type 6; charges stay unpaid).
 INSERT INTO "NewActivity" VALUES (180001001, 0, 1, 1, 0, 2, 'NewActivity_Title_1', '2026-01-01 00:00:00', '2037-12-31 23:59:59', 'NewActivity_Time', 'NewActivity_Message_1', 'NewActivity_Word_1', 1, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'prefabs_NewActivity_02', 'NewActivity_After', 120600001, 100, 0, 0, 0, 0, 0, 0);
 INSERT INTO "NewActivity" VALUES (180001002, 0, 1, 1, 0, 2, 'NewActivity_Title_1', '2026-01-01 00:00:00', '2037-12-31 23:59:59', 'NewActivity_Time', 'NewActivity_Message_1', 'NewActivity_Word_2', 1, 0, 0, 0, 10, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 'prefabs_NewActivity_02', 'NewActivity_After', 120601001, 20, 0, 0, 0, 0, 0, 0);
@@ -37,5 +37,5 @@ INSERT INTO "Localication" VALUES ('prefabs_NewActivity_02', 'Not yet', 'Not yet
 INSERT INTO "Localication" VALUES ('FirstCharge_Message', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.', 'A pack for your first charge.');
 INSERT INTO "Localication" VALUES ('prefabs_14_01', 'Charge', 'Charge', 'Charge', 'Charge', 'Charge');
 INSERT INTO "Localication" VALUES ('prefabs_14_02', 'Take', 'Take', 'Take', 'Take', 'Take');
--- F31 an activation code (a Cdkey row's ID): 500 gold, once a role.
+-- An activation code (a Cdkey row's ID): 500 gold, once a role.
 INSERT INTO "Cdkey" VALUES (880001, 1, 0, 120600001, 500, 0, 0, 0, 0, 0, 0, 0, 0);
