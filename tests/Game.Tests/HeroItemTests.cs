@@ -125,6 +125,18 @@ namespace HeroItem
     [Collection("Engine")]
     public class HeroShopTests
     {
+        /// <summary>The menu's hero shop, its Mage's entry tapped until its hire button shows; gives the entry's path.</summary>
+        static string OpenMage()
+        {
+            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
+            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
+            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            return info;
+        }
+
         [Fact]
         public void ShopOffersTheUnlockedHeroAndItsFragmentsHireItOnce()
         {
@@ -140,12 +152,7 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find("HeroUnlockPopBox(Clone)/Name") != null));
             Assert.Equal("Mage", GameObject.Find("HeroUnlockPopBox(Clone)/Name").GetComponent<UILabel>().text);
             Assert.Equal("2", player.HeroLock.herolock);
-            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
-            GameHost.Frames(() => false, 5);
-            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
-            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
-            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            string info = OpenMage();
             Assert.Equal("10([B22222]5[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
             GameHost.Tap(info + "HireButton");
             Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Not enough Knight Soul." })));
@@ -177,12 +184,7 @@ namespace HeroItem
                 s.World.AddItem(p, 4001, 10, 0);
             });
             Assert.True(GameHost.Frames(() => player.HeroLock.herolock == "2"));
-            GameHost.Tap("MainScene(Clone)/Scene/BenefitActivity");
-            Assert.True(GameHost.Frames(() => GameObject.Find("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1") != null));
-            GameHost.Frames(() => false, 5);
-            GameHost.Tap("HeroShopPanel(Clone)/HeroTable/GridLayer/HeroImageItem(Clone)1");
-            const string info = "HeroShopPanel(Clone)/RootActorView/HeroInfoItem(Clone)/";
-            Assert.True(GameHost.Frames(() => GameObject.Find(info + "HireButton") != null));
+            string info = OpenMage();
             Assert.Equal("10([098C2B]10[-])", GameObject.Find(info + "NeedItemNum").GetComponent<UILabel>().text);
             GameHost.Tap(info + "HireButton");
             Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Hire this hero?" })));
