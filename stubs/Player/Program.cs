@@ -7,9 +7,10 @@
 //          [--platform NAME] [--version VERSION] [--subversion N] [--click NAME]... [--drag FROM TO]... [--type INPUT TEXT]...
 // Frames keep to the wall clock (one step each) unless --fast is given. Each --click is the player's tap on the
 // GameObject of that name or path (as GameObject.Find takes it, e.g. StartGamePanel(Clone)/StartGameBtn; a name may
-// end in #N for the N-th of the siblings of that name, Grid/Item(Clone)#2), in the given order, once it is shown and takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the
-// same order, is a touch that goes down on FROM's screen position and moves to TO's, where it lifts (the first
-// battle's drag of a hero to the marked spot). Each --type, in the same order, is the keyboard's TEXT in the
+// end in #N for the N-th of the siblings of that name, Grid/Item(Clone)#2), in the given order, once it is shown and
+// takes touches (e.g. --click VisitBtn --click StartGameBtn). Each --drag, in the same order, is a touch that goes
+// down on FROM's screen position and moves to TO's, where it lifts (the first battle's drag of a hero to the marked
+// spot). Each --type, in the same order, is the keyboard's TEXT in the
 // UIInput of that name or path. The screen (every shown label's path and text) is printed before each
 // tap or drag and at the end of a run with a frame count.
 using System;
