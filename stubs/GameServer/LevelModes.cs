@@ -756,7 +756,13 @@ namespace GameServer
         static void RegisterColiseum(Server s, World w)
         {
             s.Register(NetProtocol.CP_LOAD_ARENAROLEINFO, (body, session) =>
-                session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(Coliseum(w, session.Player)));
+            {
+                if (session.Player == null || session.Player.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                // The defence's fight capacity: the role's, as its line-up last sent it.
+                Coliseum(w, session.Player).keepavgfc = session.Player.Role.ftcapacity;
+                return Server.Reply(session.Player.Coliseum);
+            });
             s.Register(NetProtocol.CP_LOAD_ARENAROLETEAM, (body, session) =>
             {
                 if (session.Player == null || session.Player.Role == null)

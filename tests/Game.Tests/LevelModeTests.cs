@@ -496,6 +496,7 @@ public static class LevelModeTests
             {
                 s.World.AddHero(p, Hero2);
                 p.Role.mclevel = 2;
+                p.Role.ftcapacity = 1320;
             });
             Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
             List<int> alerts = CoreJobs.ListenAlerts();
@@ -505,6 +506,7 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text != ""));
             Assert.Equal(me.Coliseum.rank.ToString(), GameObject.Find("ColiseumPanel(Clone)/Info/MyRank").GetComponent<UILabel>().text);
             Assert.Equal("5", GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text);
+            Assert.Equal("1320", GameObject.Find("ColiseumPanel(Clone)/Info/FightCapty").GetComponent<UILabel>().text);
             Assert.Equal(100100001, Singleton<DataCenter>.Ins.m_ColiseumData.m_defenseQueues[0].list[0].heroID);
 
             // The ranking lists the roles in it (the role and its three opponents), the role at its rank; its back closes it.
