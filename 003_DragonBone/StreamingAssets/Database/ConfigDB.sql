@@ -615,7 +615,7 @@ CREATE TABLE "SuitResolution" ("Resolution" INTEGER, "ActorXRate" INTEGER, "Acto
 INSERT INTO "SuitResolution" VALUES (9600640, 100, 100, 100, 100);
 
 CREATE TABLE "TalentSkill" ("ID" INTEGER, "TalentIconAtlas" TEXT, "TalentIconName" TEXT, "Name" TEXT, "Des" TEXT, "InitAtrri" INTEGER, "Number" INTEGER, "Growing" INTEGER, "Depletion" INTEGER, "DepGrow1" INTEGER, "DepGrow2" INTEGER, "DepGrow3" INTEGER, "Skill" INTEGER, "OpenLevel" INTEGER, "AdvancedNewID" INTEGER, "AdvancedTxt" TEXT);
-INSERT INTO "TalentSkill" VALUES (1, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 101, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (1, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 101, 1, 1, '');
 
 CREATE TABLE "Target" ("ID" INTEGER, "Aim" INTEGER, "Team" INTEGER, "RangeType" INTEGER, "RangeParam" TEXT, "Warning" INTEGER);
 

@@ -23,3 +23,27 @@ INSERT INTO "Message" VALUES (210100088, 2, 0, '', '', '', '', 0, 'Equipment can
 -- The line-up's message when its last hero is tapped out (HeroAvatarSlot: SystemMessageId.BATTLE_SELECT_HERO_ATLEAST).
 INSERT INTO "Message" VALUES (3, 2, 0, '', '', '', '', 0, 'A line-up needs at least one hero.');
 INSERT INTO "Localication" VALUES ('Msg_NoReformStone', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones', 'Not enough reform stones');
+-- Words of the line-up editor (EditRoleQueue), the fight capacity panel and the final skills panel.
+INSERT INTO "Localication" VALUES ('prefabs_89_01', 'All', 'All', 'All', 'All', 'All');
+INSERT INTO "Localication" VALUES ('prefabs_89_02', 'Support', 'Support', 'Support', 'Support', 'Support');
+INSERT INTO "Localication" VALUES ('prefabs_89_03', 'Damage', 'Damage', 'Damage', 'Damage', 'Damage');
+INSERT INTO "Localication" VALUES ('prefabs_89_04', 'Tank', 'Tank', 'Tank', 'Tank', 'Tank');
+INSERT INTO "Localication" VALUES ('prefabs_89_05', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity');
+INSERT INTO "Localication" VALUES ('prefabs_89_06', 'Final skill', 'Final skill', 'Final skill', 'Final skill', 'Final skill');
+INSERT INTO "Localication" VALUES ('prefabs_89_07', 'Start', 'Start', 'Start', 'Start', 'Start');
+INSERT INTO "Localication" VALUES ('prefabs_06_02', 'Reset', 'Reset', 'Reset', 'Reset', 'Reset');
+INSERT INTO "Localication" VALUES ('prefabs_103_01', 'Talent level cap: ', 'Talent level cap: ', 'Talent level cap: ', 'Talent level cap: ', 'Talent level cap: ');
+INSERT INTO "Localication" VALUES ('prefabs_103_02', 'Hero level cap: ', 'Hero level cap: ', 'Hero level cap: ', 'Hero level cap: ', 'Hero level cap: ');
+INSERT INTO "Localication" VALUES ('prefabs_103_03', 'Strengthening cap: ', 'Strengthening cap: ', 'Strengthening cap: ', 'Strengthening cap: ', 'Strengthening cap: ');
+INSERT INTO "Localication" VALUES ('prefabs_103_04', 'Add stars to heroes', 'Add stars to heroes', 'Add stars to heroes', 'Add stars to heroes', 'Add stars to heroes');
+INSERT INTO "Localication" VALUES ('prefabs_103_05', 'Evolve equipment', 'Evolve equipment', 'Evolve equipment', 'Evolve equipment', 'Evolve equipment');
+INSERT INTO "Localication" VALUES ('prefabs_103_06', 'Raise your fight capacity', 'Raise your fight capacity', 'Raise your fight capacity', 'Raise your fight capacity', 'Raise your fight capacity');
+INSERT INTO "Localication" VALUES ('prefabs_103_07', 'Go', 'Go', 'Go', 'Go', 'Go');
+INSERT INTO "Localication" VALUES ('prefabs_41_01', 'Final skills', 'Final skills', 'Final skills', 'Final skills', 'Final skills');
+INSERT INTO "Localication" VALUES ('prefabs_41_02', 'Next level', 'Next level', 'Next level', 'Next level', 'Next level');
+INSERT INTO "Localication" VALUES ('prefabs_41_03', 'Effect', 'Effect', 'Effect', 'Effect', 'Effect');
+INSERT INTO "Localication" VALUES ('prefabs_41_04', 'Equip', 'Equip', 'Equip', 'Equip', 'Equip');
+INSERT INTO "Localication" VALUES ('prefabs_41_05', 'Level up', 'Level up', 'Level up', 'Level up', 'Level up');
+INSERT INTO "Localication" VALUES ('Realskill_001', 'Needs ', 'Needs ', 'Needs ', 'Needs ', 'Needs ');
+INSERT INTO "Localication" VALUES ('Realskill_002', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}');
+INSERT INTO "Localication" VALUES ('Realskill_003', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}');

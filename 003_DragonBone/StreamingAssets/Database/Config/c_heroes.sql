@@ -27,3 +27,24 @@ INSERT INTO "Item" VALUES (120604008, 'Item_Name_120604008', '', 'Item', 'Potion
 INSERT INTO "Localication" VALUES ('Item_Name_120604006', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion', 'Great Experience Potion');
 INSERT INTO "Localication" VALUES ('Item_Name_120604007', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion', 'Grand Experience Potion');
 INSERT INTO "Localication" VALUES ('Item_Name_120604008', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion', 'Supreme Experience Potion');
+-- Words of the hero storage (the roster and its filters), the hire success pop-up, the experience potion panel, and the
+-- names and descriptions of the ActorCommon heroes 3 and 4.
+INSERT INTO "Localication" VALUES ('prefabs_47_01', 'All', 'All', 'All', 'All', 'All');
+INSERT INTO "Localication" VALUES ('prefabs_47_02', 'Support', 'Support', 'Support', 'Support', 'Support');
+INSERT INTO "Localication" VALUES ('prefabs_47_03', 'Damage', 'Damage', 'Damage', 'Damage', 'Damage');
+INSERT INTO "Localication" VALUES ('prefabs_47_04', 'Tank', 'Tank', 'Tank', 'Tank', 'Tank');
+INSERT INTO "Localication" VALUES ('prefabs_46_01', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity');
+INSERT INTO "Localication" VALUES ('prefabs_46_02', 'Ready to hire', 'Ready to hire', 'Ready to hire', 'Ready to hire', 'Ready to hire');
+INSERT INTO "Localication" VALUES ('prefabs_48_01', 'See heroes', 'See heroes', 'See heroes', 'See heroes', 'See heroes');
+INSERT INTO "Localication" VALUES ('prefabs_48_02', 'OK', 'OK', 'OK', 'OK', 'OK');
+INSERT INTO "Localication" VALUES ('prefabs_48_03', 'A new hero joins you!', 'A new hero joins you!', 'A new hero joins you!', 'A new hero joins you!', 'A new hero joins you!');
+INSERT INTO "Localication" VALUES ('prefabs_48_04', 'Hero hired', 'Hero hired', 'Hero hired', 'Hero hired', 'Hero hired');
+INSERT INTO "Localication" VALUES ('prefabs_48_05', 'It becomes:', 'It becomes:', 'It becomes:', 'It becomes:', 'It becomes:');
+INSERT INTO "Localication" VALUES ('Qidao_desc_1012', 'You already have this hero.', 'You already have this hero.', 'You already have this hero.', 'You already have this hero.', 'You already have this hero.');
+INSERT INTO "Localication" VALUES ('prefabs_expdrug_01', 'Experience potions', 'Experience potions', 'Experience potions', 'Experience potions', 'Experience potions');
+INSERT INTO "Localication" VALUES ('prefabs_expdrug_02', 'Choose a potion, then tap a hero.', 'Choose a potion, then tap a hero.', 'Choose a potion, then tap a hero.', 'Choose a potion, then tap a hero.', 'Choose a potion, then tap a hero.');
+INSERT INTO "Localication" VALUES ('prefabs_expdrug_03', 'Experience full', 'Experience full', 'Experience full', 'Experience full', 'Experience full');
+INSERT INTO "Localication" VALUES ('Hero_Name_3', 'Archer', 'Archer', 'Archer', 'Archer', 'Archer');
+INSERT INTO "Localication" VALUES ('Hero_Desc_3', 'A bow fighter.', 'A bow fighter.', 'A bow fighter.', 'A bow fighter.', 'A bow fighter.');
+INSERT INTO "Localication" VALUES ('Hero_Name_4', 'Priest', 'Priest', 'Priest', 'Priest', 'Priest');
+INSERT INTO "Localication" VALUES ('Hero_Desc_4', 'A holy caster.', 'A holy caster.', 'A holy caster.', 'A holy caster.', 'A holy caster.');
