@@ -30,3 +30,7 @@ INSERT INTO "ActionEventFormula" VALUES (4, 'Actor_Action_Chase_Target', 'Actor_
 -- The first story level's opening line (its Begin trigger names it), on the talk panel with the Knight speaking.
 INSERT INTO "EventBase" VALUES (130000101, 0, '', 'Knight', 0, 0, 25, 1, -1, 0, 1000, 'Level_Dialog_1', '', '');
 INSERT INTO "Localication" VALUES ('Level_Dialog_1', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!', 'Goblins on the road. Drive them off!');
+-- The combat pause panel's buttons (the retry's cost shows beside it).
+INSERT INTO "Localication" VALUES ('prefabs_39_01', 'Quit', 'Quit', 'Quit', 'Quit', 'Quit');
+INSERT INTO "Localication" VALUES ('prefabs_39_02', 'Resume', 'Resume', 'Resume', 'Resume', 'Resume');
+INSERT INTO "Localication" VALUES ('prefabs_39_03', 'Retry', 'Retry', 'Retry', 'Retry', 'Retry');
