@@ -8,7 +8,7 @@ INSERT INTO "Localication" VALUES ('ITEM_SELL', 'Sell', 'Sell', 'Sell', 'Sell', 
 INSERT INTO "Localication" VALUES ('UI_Place', 'Place', 'Place', 'Place', 'Place', 'Place');
 INSERT INTO "Localication" VALUES ('Use', 'Use', 'Use', 'Use', 'Use', 'Use');
 INSERT INTO "Localication" VALUES ('Chat_Show', 'Show', 'Show', 'Show', 'Show', 'Show');
-INSERT INTO "Localication" VALUES ('ITEM_XIANGQIAN', 'Gems', 'Gems', 'Gems', 'Gems', 'Gems');
+INSERT INTO "Localication" VALUES ('ITEM_XIANGQIAN', 'Mount gems', 'Mount gems', 'Mount gems', 'Mount gems', 'Mount gems');
 INSERT INTO "Localication" VALUES ('ITEM_XIEXIA', 'Take off', 'Take off', 'Take off', 'Take off', 'Take off');
 INSERT INTO "Localication" VALUES ('Shop_ItemSell', 'Sell how many {0}?', 'Sell how many {0}?', 'Sell how many {0}?', 'Sell how many {0}?', 'Sell how many {0}?');
 INSERT INTO "Localication" VALUES ('Shop_ItemUse', 'Use how many {0}?', 'Use how many {0}?', 'Use how many {0}?', 'Use how many {0}?', 'Use how many {0}?');
