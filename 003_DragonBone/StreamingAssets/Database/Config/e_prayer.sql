@@ -13,3 +13,17 @@ INSERT INTO "ItemDrop" VALUES (502000001, 0, 1, 2001, 3, 3, 100, 1, 6001, 1, 1, 
 INSERT INTO "ItemDrop" VALUES (502000002, 0, 1, 3001, 3, 3, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- The prayer's place in the jump table (PanelJumpMG.JumpByConfigID; JumpSystem = PanelType.Prayer).
 INSERT INTO "JumpInterface" VALUES (360200034, 38, 0, 0, 0, 0);
+-- The prayer's words (PrayerCellUIScript, PrayerAwardUIScript; the Qidao rows' names, descriptions and tips).
+INSERT INTO "Localication" VALUES ('Qidao_Name_1', 'Ore prayer', 'Ore prayer', 'Ore prayer', 'Ore prayer', 'Ore prayer');
+INSERT INTO "Localication" VALUES ('Qidao_Desc_1', 'Iron ore and a hero card. Free every 10 minutes.', 'Iron ore and a hero card. Free every 10 minutes.', 'Iron ore and a hero card. Free every 10 minutes.', 'Iron ore and a hero card. Free every 10 minutes.', 'Iron ore and a hero card. Free every 10 minutes.');
+INSERT INTO "Localication" VALUES ('Qidao_Name_2', 'Ruby prayer', 'Ruby prayer', 'Ruby prayer', 'Ruby prayer', 'Ruby prayer');
+INSERT INTO "Localication" VALUES ('Qidao_Desc_2', 'Three rubies. Five times a day.', 'Three rubies. Five times a day.', 'Three rubies. Five times a day.', 'Three rubies. Five times a day.', 'Three rubies. Five times a day.');
+INSERT INTO "Localication" VALUES ('Qidao_Tip_1', 'Prayers to step 1: {0}', 'Prayers to step 1: {0}', 'Prayers to step 1: {0}', 'Prayers to step 1: {0}', 'Prayers to step 1: {0}');
+INSERT INTO "Localication" VALUES ('Qidao_Tip_2', 'Prayers to step 2: {0}', 'Prayers to step 2: {0}', 'Prayers to step 2: {0}', 'Prayers to step 2: {0}', 'Prayers to step 2: {0}');
+INSERT INTO "Localication" VALUES ('Qidao_Tip_3', 'Prayers to step 3: {0}', 'Prayers to step 3: {0}', 'Prayers to step 3: {0}', 'Prayers to step 3: {0}', 'Prayers to step 3: {0}');
+INSERT INTO "Localication" VALUES ('Qidao_desc_1011', ' until free', ' until free', ' until free', ' until free', ' until free');
+INSERT INTO "Localication" VALUES ('prefabs_83_01', 'Free', 'Free', 'Free', 'Free', 'Free');
+INSERT INTO "Localication" VALUES ('Button_Qidao_ChooseHero', 'Choose a hero', 'Choose a hero', 'Choose a hero', 'Choose a hero', 'Choose a hero');
+INSERT INTO "Localication" VALUES ('prefabs_82_01', 'Pray again', 'Pray again', 'Pray again', 'Pray again', 'Pray again');
+INSERT INTO "Localication" VALUES ('prefabs_82_02', 'OK', 'OK', 'OK', 'OK', 'OK');
+INSERT INTO "Localication" VALUES ('prefabs_82_03', 'You got', 'You got', 'You got', 'You got', 'You got');

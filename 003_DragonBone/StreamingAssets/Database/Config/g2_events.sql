@@ -39,3 +39,23 @@ INSERT INTO "Localication" VALUES ('prefabs_14_01', 'Charge', 'Charge', 'Charge'
 INSERT INTO "Localication" VALUES ('prefabs_14_02', 'Take', 'Take', 'Take', 'Take', 'Take');
 -- An activation code (a Cdkey row's ID): 500 gold, once a role.
 INSERT INTO "Cdkey" VALUES (880001, 1, 0, 120600001, 500, 0, 0, 0, 0, 0, 0, 0, 0);
+-- The events' notice (ActivityNoticePanelLogic), the activities' VIP and energy pages (CheckVIPActivity, ActivityChildItem),
+-- the lottery (LotteryScript) and the exchange's count (BenefitActivityExchangeLogic, also the gold digging's).
+INSERT INTO "Localication" VALUES ('prefabs_01_01', 'Events', 'Events', 'Events', 'Events', 'Events');
+INSERT INTO "Localication" VALUES ('prefabs_01_02', 'About', 'About', 'About', 'About', 'About');
+INSERT INTO "Localication" VALUES ('prefabs_01_03', 'Rewards', 'Rewards', 'Rewards', 'Rewards', 'Rewards');
+INSERT INTO "Localication" VALUES ('prefabs_01_04', 'No events now', 'No events now', 'No events now', 'No events now', 'No events now');
+INSERT INTO "Localication" VALUES ('prefabs_13_01', 'VIP gifts', 'VIP gifts', 'VIP gifts', 'VIP gifts', 'VIP gifts');
+INSERT INTO "Localication" VALUES ('prefabs_13_02', 'Gifts', 'Gifts', 'Gifts', 'Gifts', 'Gifts');
+INSERT INTO "Localication" VALUES ('prefabs_13_03', 'Each VIP level has a gift to take on the VIP panel.', 'Each VIP level has a gift to take on the VIP panel.', 'Each VIP level has a gift to take on the VIP panel.', 'Each VIP level has a gift to take on the VIP panel.', 'Each VIP level has a gift to take on the VIP panel.');
+INSERT INTO "Localication" VALUES ('prefabs_13_04', 'View', 'View', 'View', 'View', 'View');
+INSERT INTO "Localication" VALUES ('prefabs_12_01', 'Free energy at noon and at night', 'Free energy at noon and at night', 'Free energy at noon and at night', 'Free energy at noon and at night', 'Free energy at noon and at night');
+INSERT INTO "Localication" VALUES ('Activity_LuckyDraw_001', 'Free draws today: {0}', 'Free draws today: {0}', 'Free draws today: {0}', 'Free draws today: {0}', 'Free draws today: {0}');
+INSERT INTO "Localication" VALUES ('prefabs_40_05', 'Times left: {0}/{1}', 'Times left: {0}/{1}', 'Times left: {0}/{1}', 'Times left: {0}/{1}', 'Times left: {0}/{1}');
+-- The gold digging (DigGoldPanelUIScript).
+INSERT INTO "Localication" VALUES ('prefabs_40_01', 'Dig', 'Dig', 'Dig', 'Dig', 'Dig');
+INSERT INTO "Localication" VALUES ('prefabs_40_03', 'Gold digging', 'Gold digging', 'Gold digging', 'Gold digging', 'Gold digging');
+INSERT INTO "Localication" VALUES ('prefabs_40_04', 'Pay tokens to dig gold. Each dig of the day costs more.', 'Pay tokens to dig gold. Each dig of the day costs more.', 'Pay tokens to dig gold. Each dig of the day costs more.', 'Pay tokens to dig gold. Each dig of the day costs more.', 'Pay tokens to dig gold. Each dig of the day costs more.');
+INSERT INTO "Localication" VALUES ('prefabs_40_06', 'No digs left today', 'No digs left today', 'No digs left today', 'No digs left today', 'No digs left today');
+INSERT INTO "Localication" VALUES ('prefabs_40_02', 'Raise your VIP level', 'Raise your VIP level', 'Raise your VIP level', 'Raise your VIP level', 'Raise your VIP level');
+INSERT INTO "Localication" VALUES ('prefabs_40_07', 'for more digs a day', 'for more digs a day', 'for more digs a day', 'for more digs a day', 'for more digs a day');
