@@ -59,7 +59,7 @@ INSERT INTO "Localication" VALUES ('prefabs_03_02', 'OK', 'OK', 'OK', 'OK', 'OK'
 -- The VIP panel (VIPPanelLogic, VIPDescItemLogic: a level's benefits from its Vip row) and the recharge (ChargeTokenLogic,
 -- ChargeItemSlot: ReCharge.json's pack).
 INSERT INTO "Localication" VALUES ('Recharge_desc', '{0}: charge {1} more tokens to reach {2}', '{0}: charge {1} more tokens to reach {2}', '{0}: charge {1} more tokens to reach {2}', '{0}: charge {1} more tokens to reach {2}', '{0}: charge {1} more tokens to reach {2}');
-INSERT INTO "Localication" VALUES ('prefabs_29_01', 'Charge needed:', 'Charge needed:', 'Charge needed:', 'Charge needed:', 'Charge needed:');
+INSERT INTO "Localication" VALUES ('prefabs_29_01', 'Next level at:', 'Next level at:', 'Next level at:', 'Next level at:', 'Next level at:');
 INSERT INTO "Localication" VALUES ('prefabs_29_02', 'VIP benefits', 'VIP benefits', 'VIP benefits', 'VIP benefits', 'VIP benefits');
 INSERT INTO "Localication" VALUES ('prefabs_29_03', 'VIP gift', 'VIP gift', 'VIP gift', 'VIP gift', 'VIP gift');
 INSERT INTO "Localication" VALUES ('Vip_Instructions_Vip1', 'Buy energy 3 times a day, dig gold 4 times a day, up to 25 friends.', 'Buy energy 3 times a day, dig gold 4 times a day, up to 25 friends.', 'Buy energy 3 times a day, dig gold 4 times a day, up to 25 friends.', 'Buy energy 3 times a day, dig gold 4 times a day, up to 25 friends.', 'Buy energy 3 times a day, dig gold 4 times a day, up to 25 friends.');
