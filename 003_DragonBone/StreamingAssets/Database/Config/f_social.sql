@@ -65,3 +65,71 @@ INSERT INTO "Localication" VALUES ('Item_Name_120609001', 'Horn', 'Horn', 'Horn'
 INSERT INTO "Localication" VALUES ('prefabs_69_01', ': ', ': ', ': ', ': ', ': ');
 INSERT INTO "Localication" VALUES ('prefabs_69_02', ' to ', ' to ', ' to ', ' to ', ' to ');
 INSERT INTO "Localication" VALUES ('prefabs_69_03', ': ', ': ', ': ', ': ', ': ');
+-- Chat (ChatPanelPro, ChatAreaUILogic, ChatMsgListLogic, ChatMsgController): its tabs, the channel button, the lines' senders, the shown item, and the contact pop-up (ChatContactPanel).
+INSERT INTO "Localication" VALUES ('Chat_World', 'World', 'World', 'World', 'World', 'World');
+INSERT INTO "Localication" VALUES ('Chat_Public', 'Public', 'Public', 'Public', 'Public', 'Public');
+INSERT INTO "Localication" VALUES ('Guild_Guild', 'Guild', 'Guild', 'Guild', 'Guild', 'Guild');
+INSERT INTO "Localication" VALUES ('Chat_Private', 'Private', 'Private', 'Private', 'Private', 'Private');
+INSERT INTO "Localication" VALUES ('Chat_Channel', ' channel', ' channel', ' channel', ' channel', ' channel');
+INSERT INTO "Localication" VALUES ('Chat_Select', 'Pick a contact', 'Pick a contact', 'Pick a contact', 'Pick a contact', 'Pick a contact');
+INSERT INTO "Localication" VALUES ('Chat_Me', 'Me', 'Me', 'Me', 'Me', 'Me');
+INSERT INTO "Localication" VALUES ('Chat_Say', 'To {0}:', 'To {0}:', 'To {0}:', 'To {0}:', 'To {0}:');
+INSERT INTO "Localication" VALUES ('prefabs_69_04', 'me', 'me', 'me', 'me', 'me');
+INSERT INTO "Localication" VALUES ('prefabs_70_01', 'Me', 'Me', 'Me', 'Me', 'Me');
+INSERT INTO "Localication" VALUES ('Chat_notice_equit', 'Look at my {0}!', 'Look at my {0}!', 'Look at my {0}!', 'Look at my {0}!', 'Look at my {0}!');
+INSERT INTO "Localication" VALUES ('prefabs_68_01', 'View team', 'View team', 'View team', 'View team', 'View team');
+INSERT INTO "Localication" VALUES ('prefabs_68_02', 'Add friend', 'Add friend', 'Add friend', 'Add friend', 'Add friend');
+INSERT INTO "Localication" VALUES ('prefabs_68_03', 'Message', 'Message', 'Message', 'Message', 'Message');
+INSERT INTO "Localication" VALUES ('Friend_018', 'Praise', 'Praise', 'Praise', 'Praise', 'Praise');
+INSERT INTO "Localication" VALUES ('Friend_019', 'Challenge', 'Challenge', 'Challenge', 'Challenge', 'Challenge');
+-- Friends (FriendPanel, FriendAddPanel, FriendRulePanel) and a role's team (TeamInforPanel).
+INSERT INTO "Localication" VALUES ('prefabs_43_04', 'Friends', 'Friends', 'Friends', 'Friends', 'Friends');
+INSERT INTO "Localication" VALUES ('prefabs_43_05', 'Recommended', 'Recommended', 'Recommended', 'Recommended', 'Recommended');
+INSERT INTO "Localication" VALUES ('prefabs_43_06', 'Search', 'Search', 'Search', 'Search', 'Search');
+INSERT INTO "Localication" VALUES ('Friend_002', 'Remove', 'Remove', 'Remove', 'Remove', 'Remove');
+INSERT INTO "Localication" VALUES ('Friend_014', 'Done', 'Done', 'Done', 'Done', 'Done');
+INSERT INTO "Localication" VALUES ('Friend_003', 'Log', 'Log', 'Log', 'Log', 'Log');
+INSERT INTO "Localication" VALUES ('Friend_004', 'Rules', 'Rules', 'Rules', 'Rules', 'Rules');
+INSERT INTO "Localication" VALUES ('Friend_007', 'Refresh', 'Refresh', 'Refresh', 'Refresh', 'Refresh');
+INSERT INTO "Localication" VALUES ('Friend_005', 'Friends:', 'Friends:', 'Friends:', 'Friends:', 'Friends:');
+INSERT INTO "Localication" VALUES ('Friend_sendgift', 'Take energy from friends to fill the bar for a gift.', 'Take energy from friends to fill the bar for a gift.', 'Take energy from friends to fill the bar for a gift.', 'Take energy from friends to fill the bar for a gift.', 'Take energy from friends to fill the bar for a gift.');
+INSERT INTO "Localication" VALUES ('Friend_013', 'Take energy from each friend once an hour; fill the day''s bar for a gift. Praising a friend costs 100 gold, and the praises you get pay rewards.', 'Take energy from each friend once an hour; fill the day''s bar for a gift. Praising a friend costs 100 gold, and the praises you get pay rewards.', 'Take energy from each friend once an hour; fill the day''s bar for a gift. Praising a friend costs 100 gold, and the praises you get pay rewards.', 'Take energy from each friend once an hour; fill the day''s bar for a gift. Praising a friend costs 100 gold, and the praises you get pay rewards.', 'Take energy from each friend once an hour; fill the day''s bar for a gift. Praising a friend costs 100 gold, and the praises you get pay rewards.');
+INSERT INTO "Localication" VALUES ('prefabs_42_01', 'Add friends', 'Add friends', 'Add friends', 'Add friends', 'Add friends');
+INSERT INTO "Localication" VALUES ('prefabs_96_01', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity');
+-- Guild posts (GuildDataCenter.GetPostNameLocalicationString).
+INSERT INTO "Localication" VALUES ('Guild_President', 'President', 'President', 'President', 'President', 'President');
+INSERT INTO "Localication" VALUES ('Guild_Vice_President', 'Vice president', 'Vice president', 'Vice president', 'Vice president', 'Vice president');
+INSERT INTO "Localication" VALUES ('Guild_Elite', 'Elite', 'Elite', 'Elite', 'Elite', 'Elite');
+INSERT INTO "Localication" VALUES ('Guild_Member', 'Member', 'Member', 'Member', 'Member', 'Member');
+-- Mail (MailPanel, its mails and their items).
+INSERT INTO "Localication" VALUES ('prefabs_64_06', 'Mail', 'Mail', 'Mail', 'Mail', 'Mail');
+INSERT INTO "Localication" VALUES ('prefabs_64_01', 'Message:', 'Message:', 'Message:', 'Message:', 'Message:');
+INSERT INTO "Localication" VALUES ('prefabs_64_02', 'From:', 'From:', 'From:', 'From:', 'From:');
+INSERT INTO "Localication" VALUES ('prefabs_64_03', 'Subject:', 'Subject:', 'Subject:', 'Subject:', 'Subject:');
+INSERT INTO "Localication" VALUES ('prefabs_64_04', 'Claim', 'Claim', 'Claim', 'Claim', 'Claim');
+INSERT INTO "Localication" VALUES ('prefabs_64_05', 'No mail.', 'No mail.', 'No mail.', 'No mail.', 'No mail.');
+INSERT INTO "Localication" VALUES ('prefabs_64_07', 'Claim a mail''s items to clear it.', 'Claim a mail''s items to clear it.', 'Claim a mail''s items to clear it.', 'Claim a mail''s items to clear it.', 'Claim a mail''s items to clear it.');
+INSERT INTO "Localication" VALUES ('prefabs_65_01', 'Reward', 'Reward', 'Reward', 'Reward', 'Reward');
+INSERT INTO "Localication" VALUES ('Email_Title_001', 'Mail', 'Mail', 'Mail', 'Mail', 'Mail');
+-- Ranking (RankingPanel, RankingItem): its kinds, the header, the role's own rank and the load failure.
+INSERT INTO "Localication" VALUES ('item_gold_name_0001', 'Gold', 'Gold', 'Gold', 'Gold', 'Gold');
+INSERT INTO "Localication" VALUES ('Ranking_string001', 'Tokens Spent', 'Tokens Spent', 'Tokens Spent', 'Tokens Spent', 'Tokens Spent');
+INSERT INTO "Localication" VALUES ('Ranking_string002', 'Fight Capacity', 'Fight Capacity', 'Fight Capacity', 'Fight Capacity', 'Fight Capacity');
+INSERT INTO "Localication" VALUES ('Ranking_string003', 'Top Level', 'Top Level', 'Top Level', 'Top Level', 'Top Level');
+INSERT INTO "Localication" VALUES ('Ranking_string004', 'My ', 'My ', 'My ', 'My ', 'My ');
+INSERT INTO "Localication" VALUES ('Ranking_string005', 'Not ranked', 'Not ranked', 'Not ranked', 'Not ranked', 'Not ranked');
+INSERT INTO "Localication" VALUES ('prefabs_86_01', 'The ranking could not be loaded.', 'The ranking could not be loaded.', 'The ranking could not be loaded.', 'The ranking could not be loaded.', 'The ranking could not be loaded.');
+INSERT INTO "Localication" VALUES ('prefabs_86_02', 'My rank', 'My rank', 'My rank', 'My rank', 'My rank');
+INSERT INTO "Localication" VALUES ('prefabs_86_03', 'Gold', 'Gold', 'Gold', 'Gold', 'Gold');
+INSERT INTO "Localication" VALUES ('prefabs_86_05', 'Name', 'Name', 'Name', 'Name', 'Name');
+INSERT INTO "Localication" VALUES ('prefabs_86_06', 'Rank', 'Rank', 'Rank', 'Rank', 'Rank');
+INSERT INTO "Localication" VALUES ('prefabs_86_07', 'Level', 'Level', 'Level', 'Level', 'Level');
+INSERT INTO "Localication" VALUES ('prefabs_22_01', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity', 'Fight capacity');
+-- A guild member's commands (GuildPowerLogic: Guild_Button_00 and its EGuildPowerCommand plus one).
+INSERT INTO "Localication" VALUES ('Guild_Button_001', 'View', 'View', 'View', 'View', 'View');
+INSERT INTO "Localication" VALUES ('Guild_Button_002', 'Add friend', 'Add friend', 'Add friend', 'Add friend', 'Add friend');
+INSERT INTO "Localication" VALUES ('Guild_Button_003', 'Make elite', 'Make elite', 'Make elite', 'Make elite', 'Make elite');
+INSERT INTO "Localication" VALUES ('Guild_Button_004', 'Make vice president', 'Make vice president', 'Make vice president', 'Make vice president', 'Make vice president');
+INSERT INTO "Localication" VALUES ('Guild_Button_005', 'Demote to elite', 'Demote to elite', 'Demote to elite', 'Demote to elite', 'Demote to elite');
+INSERT INTO "Localication" VALUES ('Guild_Button_006', 'Demote to member', 'Demote to member', 'Demote to member', 'Demote to member', 'Demote to member');
+INSERT INTO "Localication" VALUES ('Guild_Button_007', 'Expel', 'Expel', 'Expel', 'Expel', 'Expel');
