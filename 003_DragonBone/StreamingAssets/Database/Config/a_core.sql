@@ -120,3 +120,7 @@ INSERT INTO "Localication" VALUES ('Unlock_Name_Guild', 'Guild', 'Guild', 'Guild
 INSERT INTO "Localication" VALUES ('Unlock_Name_Coliseum', 'Coliseum', 'Coliseum', 'Coliseum', 'Coliseum', 'Coliseum');
 INSERT INTO "Localication" VALUES ('TalentSkillopen_01', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.');
 INSERT INTO "Localication" VALUES ('EquipmentCreate_007', 'No items here.', 'No items here.', 'No items here.', 'No items here.', 'No items here.');
+-- The quit box (GameQuitPanel): its question and buttons.
+INSERT INTO "Localication" VALUES ('message_ui_00050', 'Quit the game?', 'Quit the game?', 'Quit the game?', 'Quit the game?', 'Quit the game?');
+INSERT INTO "Localication" VALUES ('prefabs_78_01', 'Quit', 'Quit', 'Quit', 'Quit', 'Quit');
+INSERT INTO "Localication" VALUES ('prefabs_78_02', 'Cancel', 'Cancel', 'Cancel', 'Cancel', 'Cancel');

@@ -47,3 +47,5 @@ INSERT INTO "Localication" VALUES ('prefabs_41_05', 'Level up', 'Level up', 'Lev
 INSERT INTO "Localication" VALUES ('Realskill_001', 'Needs ', 'Needs ', 'Needs ', 'Needs ', 'Needs ');
 INSERT INTO "Localication" VALUES ('Realskill_002', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}');
 INSERT INTO "Localication" VALUES ('Realskill_003', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}', 'corps level {0}');
+-- The fight capacity's change line (MsgFightChangedScript puts the change after it).
+INSERT INTO "Localication" VALUES ('prefabs_79_01', 'Fight capacity ', 'Fight capacity ', 'Fight capacity ', 'Fight capacity ', 'Fight capacity ');
