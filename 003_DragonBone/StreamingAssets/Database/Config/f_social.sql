@@ -37,7 +37,7 @@ INSERT INTO "Localication" VALUES ('Friend_012', 'You beat {0} in a fight.', 'Yo
 INSERT INTO "Localication" VALUES ('Friend_015', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.', 'You praised {0}.');
 INSERT INTO "Localication" VALUES ('Friend_016', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.', 'You beat {0} in a fight.');
 INSERT INTO "Localication" VALUES ('Friend_017', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.', '{0} beat you in a fight.');
-INSERT INTO "Localication" VALUES ('prefabs_31_01', 'Friends log', 'Friends log', 'Friends log', 'Friends log', 'Friends log');
+INSERT INTO "Localication" VALUES ('prefabs_31_01', 'Battle log', 'Battle log', 'Battle log', 'Battle log', 'Battle log');
 INSERT INTO "Localication" VALUES ('prefabs_31_02', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.', 'Nothing has happened yet.');
 -- The friend fight's level (LevelMode.FriendChallange 21, the id the client enters), a win paying 50 gold.
 INSERT INTO "level" VALUES (130021001, 'Level_Name_Friend', 'Battle', 21, 1, 1, 1, 180, 0, 0, 0, 0, 0, 0, 0, 50, 0, '', 0, 0, 3, 0, 0, 0, '', '', '', '', 0, 0);
