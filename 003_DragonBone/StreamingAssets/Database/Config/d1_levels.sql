@@ -272,6 +272,6 @@ INSERT INTO "Localication" VALUES ('prefabs_Expedition_07', 'Win each fight on t
 INSERT INTO "Localication" VALUES ('yuanzheng_004', 'Expedition chest', 'Expedition chest', 'Expedition chest', 'Expedition chest', 'Expedition chest');
 INSERT INTO "Localication" VALUES ('yuanzheng_001', 'Close', 'Close', 'Close', 'Close', 'Close');
 INSERT INTO "Localication" VALUES ('yuanzheng_002', 'Open again', 'Open again', 'Open again', 'Open again', 'Open again');
-INSERT INTO "Localication" VALUES ('ExpeditionShop_001', 'Next restock', 'Next restock', 'Next restock', 'Next restock', 'Next restock');
+INSERT INTO "Localication" VALUES ('ExpeditionShop_001', 'Restocks automatically', 'Restocks automatically', 'Restocks automatically', 'Restocks automatically', 'Restocks automatically');
 INSERT INTO "Localication" VALUES ('ExpeditionShop_002', 'Refresh cost: {0}', 'Refresh cost: {0}', 'Refresh cost: {0}', 'Refresh cost: {0}', 'Refresh cost: {0}');
 INSERT INTO "Localication" VALUES ('yuanzheng_005', 'Fallen', 'Fallen', 'Fallen', 'Fallen', 'Fallen');
