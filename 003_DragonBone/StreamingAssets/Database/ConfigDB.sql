@@ -243,6 +243,8 @@ INSERT INTO "Localication" VALUES ('Level_Name_1', 'Forest Road', 'Forest Road',
 INSERT INTO "Localication" VALUES ('Level_Name_2', 'Forest Gate', 'Forest Gate', 'Forest Gate', 'Forest Gate', 'Forest Gate');
 INSERT INTO "Localication" VALUES ('Level_Name_3', 'Forest Keep', 'Forest Keep', 'Forest Keep', 'Forest Keep', 'Forest Keep');
 INSERT INTO "Localication" VALUES ('Floor_Name_1', 'The Forest', 'The Forest', 'The Forest', 'The Forest', 'The Forest');
+INSERT INTO "Localication" VALUES ('Floor_Phase_1', 'Floor 1', 'Floor 1', 'Floor 1', 'Floor 1', 'Floor 1');
+INSERT INTO "Localication" VALUES ('Floor_Text_1', 'Three levels through the forest.', 'Three levels through the forest.', 'Three levels through the forest.', 'Three levels through the forest.', 'Three levels through the forest.');
 INSERT INTO "Localication" VALUES ('Occupation_1', 'Warrior', 'Warrior', 'Warrior', 'Warrior', 'Warrior');
 INSERT INTO "Localication" VALUES ('Quality_1', 'White', 'White', 'White', 'White', 'White');
 INSERT INTO "Localication" VALUES ('Quality_2', 'Green', 'Green', 'Green', 'Green', 'Green');
@@ -620,7 +622,7 @@ INSERT INTO "TalentSkill" VALUES (1, 'Skill', 'Strength', 'Talent_Name_1', 'Tale
 CREATE TABLE "Target" ("ID" INTEGER, "Aim" INTEGER, "Team" INTEGER, "RangeType" INTEGER, "RangeParam" TEXT, "Warning" INTEGER);
 
 CREATE TABLE "tower" ("ID" INTEGER, "TowerName" TEXT, "TowerPhase" INTEGER, "TowerSubLevel" TEXT, "TowerPhaseDesc" TEXT, "TowerBackgroundPath" TEXT, "TowerBackgroundName" TEXT, "TowerText" TEXT, "LevelRewardID" INTEGER, "LevelIconAtlas" TEXT, "LevelIconName" TEXT);
-INSERT INTO "tower" VALUES (130100001, 'Floor_Name_1', 1, '130000001,130000002,130000003', 'Floor_Name_1', 'Forest', 'Forest', 'Floor_Name_1', 1, 'Level', 'Forest');
+INSERT INTO "tower" VALUES (130100001, 'Floor_Name_1', 1, '130000001,130000002,130000003', 'Floor_Phase_1', 'Forest', 'Forest', 'Floor_Text_1', 1, 'Level', 'Forest');
 
 CREATE TABLE "Trigger" ("ID" INTEGER, "Type" INTEGER, "ConditionType" INTEGER, "Condition" INTEGER, "CastDelay" INTEGER, "CD" INTEGER);
 
