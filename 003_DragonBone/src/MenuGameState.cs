@@ -259,6 +259,8 @@ public class MenuGameState : iGameState
         Singleton<DataCenter>.Ins.m_GuildData.LoadMyGuildDataFromSrv();
         Singleton<HeroShopMG>.Ins.Init();
         Singleton<WorldBossMG>.Ins.QueryStartTime();
+        // The friends come before the quests, whose "have a friend" counts them when it is taken.
+        Singleton<GlobalMG>.Ins.m_FriendController.RefreshFriendList();
         Singleton<QuestMG>.Ins.QueryQuest();
         Singleton<QuestMG>.Ins.QueryDailyQuest();
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_LOAD_BLESSING);

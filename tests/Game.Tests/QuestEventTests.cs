@@ -178,13 +178,16 @@ public class QuestEventTests
     [Fact]
     public void TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
-        Server server = Menu();
-        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
+        // A role with a friend from an earlier run.
+        Server server = Menu((s, p) => p.Friends.Add(s.World.RoleNamed("Aldric").Uid));
+        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 and the
+        // one to have a friend achieved.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
         Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 5));
-        QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
-        Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
+        QuestCellPanelUIScript[] achieved = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Where(c => c.AchieveBtn.activeSelf).ToArray();
+        Assert.Equal(new[] { "Quest_Name_3002", "Quest_Name_3003" }.Select(k => Localization.instance.Get(k)), achieved.Select(c => c.QuestNameLabel.text).OrderBy(t => t));
+        QuestCellPanelUIScript cell = achieved.Single(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3002"));
 
         UICamera.Click(cell.AchieveBtn);
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
