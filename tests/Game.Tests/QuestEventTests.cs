@@ -390,9 +390,10 @@ public class QuestEventTests
         Assert.Equal(400, Currency(ResourceType.GOLD));
         GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
 
-        // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
-        // stand-in answers with the seconds left. Once the minute has passed on both sides, it opens and pays.
-        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59" });
+        // The online award counts down the first OnlineRewards row's minute from the menu's load (less the up to two
+        // seconds that the steps above take); asked for early, the stand-in answers with the seconds left. Once the minute
+        // has passed on both sides, it opens and pays.
+        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59", "00:58" });
         GameHost.Tap(offSet + "BtnOnlineAward");
         Cmd.OnlineReward first = new Cmd.OnlineReward();
         first.templateidx = 1;
