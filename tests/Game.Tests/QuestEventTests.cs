@@ -178,13 +178,16 @@ public class QuestEventTests
     [Fact]
     public void TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
-        Server server = Menu();
-        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 achieved.
+        // A role with a friend from an earlier run.
+        Server server = Menu((s, p) => p.Friends.Add(s.World.RoleNamed("Aldric").Uid));
+        // The menu's third item opens the quest panel; the daily page lists the dailies, the one on corps level 1 and the
+        // one to have a friend achieved.
         GameHost.Tap(MenuItem + "3/ItemBtn");
         GameHost.Tap("QuestPanel(Clone)/Tabs/TaskBtn");
         Assert.True(GameHost.Frames(() => Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Length == 5));
-        QuestCellPanelUIScript cell = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Single(c => c.AchieveBtn.activeSelf);
-        Assert.Equal(Localization.instance.Get("Quest_Name_3002"), cell.QuestNameLabel.text);
+        QuestCellPanelUIScript[] achieved = Cells<QuestCellPanelUIScript>("QuestPanel(Clone)/Scroll/QuestList").Where(c => c.AchieveBtn.activeSelf).ToArray();
+        Assert.Equal(new[] { "Quest_Name_3002", "Quest_Name_3003" }.Select(k => Localization.instance.Get(k)), achieved.Select(c => c.QuestNameLabel.text).OrderBy(t => t));
+        QuestCellPanelUIScript cell = achieved.Single(c => c.QuestNameLabel.text == Localization.instance.Get("Quest_Name_3002"));
 
         UICamera.Click(cell.AchieveBtn);
         Assert.True(GameHost.Frames(() => Currency(ResourceType.TOKEN) == 5));
@@ -387,9 +390,10 @@ public class QuestEventTests
         Assert.Equal(400, Currency(ResourceType.GOLD));
         GameHost.Tap("RunningdaysLogin(Clone)/BackBtn");
 
-        // The online award counts down the first OnlineRewards row's minute from the menu's load; asked for early, the
-        // stand-in answers with the seconds left. Once the minute has passed on both sides, it opens and pays.
-        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59" });
+        // The online award counts down the first OnlineRewards row's minute from the menu's load (less the up to two
+        // seconds that the steps above take); asked for early, the stand-in answers with the seconds left. Once the minute
+        // has passed on both sides, it opens and pays.
+        Assert.Contains(GameObject.Find(offSet + "BtnOnlineAward/Label").GetComponent<UILabel>().text, new[] { "01:00", "00:59", "00:58" });
         GameHost.Tap(offSet + "BtnOnlineAward");
         Cmd.OnlineReward first = new Cmd.OnlineReward();
         first.templateidx = 1;
