@@ -6,8 +6,9 @@
 // A plain prefab file holds one line per GameObject, its indentation giving its depth under the first line:
 //   Name: ComponentType, ComponentType; field=value, field=value
 // Components are added by type name, as AddComponent(string) does. A field of one of them is set to the GameObject
-// or component at a path under the root ("." the root itself), or to a plain value; "tag=Name" is the GameObject's
-// tag. "#" starts a comment line. A leading "!" before a name saves that GameObject inactive.
+// or component at a path under the root ("." the root itself), or to a plain value (a Vector4 as four numbers between
+// spaces); "tag=Name" is the GameObject's tag. "#" starts a comment line. A leading "!" before a name saves that
+// GameObject inactive.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -182,6 +183,11 @@ namespace UnityEngine
             }
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
                 return Activator.CreateInstance(t, Value(root, t.GetGenericArguments()[0].MakeArrayType(), value));
+            if (t == typeof(Vector4))
+            {
+                float[] v = Array.ConvertAll(value.Split(' '), s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture));
+                return new Vector4(v[0], v[1], v[2], v[3]);
+            }
             if (!typeof(Object).IsAssignableFrom(t))
                 return t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
             Transform found = value == "." ? root.transform : root.transform.Find(value);

@@ -231,6 +231,14 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find(html).GetComponent<NGUIHTML>().html.Contains("hi Nell")));
         Assert.Equal("hi Nell", GameHost.Sent<ChatProtocol.ChatToLocal_Request>(server, NetProtocol.TP_TALK_LOCAL).message);
         Assert.DoesNotContain("badword", GameObject.Find(html).GetComponent<NGUIHTML>().html);
+
+        // Her world line, for a horn, rolls across the broadcast strip.
+        lock (server.World)
+            server.World.Give(server.World.FindByName("Nell"), GameServer.Social.HornTid, 1);
+        line.message = "hear ye";
+        Send(neighbour, NetProtocol.CP_TALK_WORLD, line);
+        string roll = "WorldBroadcastPanel(Clone)/WorldMSGLabel(Clone)/text";
+        Assert.True(GameHost.Frames(() => GameObject.Find(roll) != null && GameObject.Find(roll).GetComponent<UILabel>().text == ": hear ye"));
     }
 
     [Fact]
