@@ -503,6 +503,16 @@ namespace GameServer
                 p.Role.ftcapacity = capacity;
                 return Server.Reply(null);
             });
+            // The role's fighting capacity as the menu reckons it once it changed (MainSceneUiScript.CommitFightingCapacityToSrv):
+            // kept as the one that the rank board and the role info give.
+            s.Register(NetProtocol.CP_SYNC_FTCAP, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(LoginChain.Failed);
+                p.Role.ftcapacity = Server.Read<FtCap_Request>(body).ftcap;
+                return Server.Reply(null);
+            });
         }
     }
 }

@@ -59,6 +59,27 @@ public class SocialQuestTests
         GameHost.TapLive("TeamInforPanel(Clone)/TeamList/Hero2");
         Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_2")));
         Assert.Equal("120", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Atk").GetComponent<UILabel>().text);
+
+        // The Mage taken out of the line-up changes the menu's fighting capacity, which the menu reports once shown again
+        // (CP_SYNC_FTCAP): the role keeps it, and the capacity board places the role by it.
+        GameHost.TapLive("TeamInforPanel(Clone)/BackBtn");
+        GameHost.TapLive("RankingPanel(Clone)/BackBtn");
+        GameHost.TapLive("MainScene(Clone)/Scene/Wujinzhita");
+        const string node = "LevelPanel(Clone)/LevelFloorNode/130100001(Clone)/LevelGrid/Node1";
+        Assert.True(GameHost.Frames(() => GameObject.Find(node) != null && GameObject.Find(node + "/Label").GetComponent<UILabel>().text == "1"));
+        GameHost.Tap(node);
+        GameHost.TapLive("LevelInforPanel(Clone)/BtnLevelEnter");
+        GameHost.TapLive("EditRoleQueue(Clone)/OutFight/HeroAvatarSlot2");
+        GameHost.TapLive("EditRoleQueue(Clone)/CloseBtn");
+        GameHost.TapLive("LevelInforPanel(Clone)/BackBtn");
+        GameHost.TapLive("LevelPanel(Clone)/BtnBack");
+        GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+        int capacity = Singleton<DataCenter>.Ins.m_PlayerData.fightingCapacity;
+        Assert.True(GameHost.Frames(() => me.Role.ftcapacity == capacity));
+        TapMenuItem(5);
+        GameHost.TapLive("RankingPanel(Clone)/Types/FightRank");
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == me.Role.rolename));
+        Assert.Equal("1", GameObject.Find("RankingPanel(Clone)/MyRank/RankNum").GetComponent<UILabel>().text);
     }
 
     [Fact]
