@@ -366,6 +366,7 @@ namespace HeroItem
                 player = p;
                 p.Role.mclevel = 10;
                 p.Heroes[0].herolv = 9;
+                p.Heroes[0].exptub = 900;
                 s.World.AddItem(p, 120604005, 2, 0);
                 s.World.AddItem(p, 2001, 2, 0);
                 s.World.AddItem(p, 2002, 9, 0);
@@ -376,7 +377,7 @@ namespace HeroItem
             const string hero = "HeroExpPanel(Clone)/HerosPanel/GridLayer/HeroExpItem(Clone)0/HeroItemSlot1";
             Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/ExpBar/num") != null));
             GameHost.Frames(() => false, 5);
-            Assert.Equal("0/100", GameObject.Find(hero + "/ExpBar/num").GetComponent<UILabel>().text);
+            Assert.Equal("900/1000", GameObject.Find(hero + "/ExpBar/num").GetComponent<UILabel>().text);
             GameHost.Tap(hero);
             Assert.Equal(new[] { "Choose a potion first." }, CoreJobs.Boxes());
             CoreJobs.TapBox(1);
@@ -385,7 +386,7 @@ namespace HeroItem
             GameHost.Tap(hero);
             ConsumeItem_Request sent = GameHost.Sent<ConsumeItem_Request>(server, NetProtocol.CP_CONSUME_ITEM);
             Assert.Equal(new[] { 120604005, HeroItemHost.Hero }, new[] { sent.itemidx, sent.heroid });
-            // 150 experience: level 9 takes 100, 50 stay towards level 10.
+            // 150 experience: level 9 takes the 100 it lacks of its 1000, 50 stay towards level 10.
             Assert.Equal(new[] { 10, 50, 1 }, new[] { player.Heroes[0].herolv, player.Heroes[0].exptub, player.Owned(120604005) });
             Assert.True(GameHost.Frames(() => GameObject.Find(hero + "/Degree").GetComponent<UILabel>().text == "10", 300));
             Assert.Equal("1", GameObject.Find("HeroExpPanel(Clone)/Drugs/Small/Num").GetComponent<UILabel>().text);

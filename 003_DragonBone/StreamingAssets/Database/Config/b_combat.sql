@@ -3,6 +3,11 @@
 INSERT INTO "ActorExp" VALUES (110000001, 1, 100);
 INSERT INTO "ActorExp" VALUES (110000002, 2, 200);
 INSERT INTO "ActorExp" VALUES (110000003, 3, 400);
+INSERT INTO "ActorExp" VALUES (110000004, 4, 500);
+INSERT INTO "ActorExp" VALUES (110000005, 5, 600);
+INSERT INTO "ActorExp" VALUES (110000006, 6, 700);
+INSERT INTO "ActorExp" VALUES (110000007, 7, 800);
+INSERT INTO "ActorExp" VALUES (110000008, 8, 900);
 -- The monster: an attack type, and its Actor row (read for every actor: ActorTable).
 INSERT INTO "Actor" VALUES (100200001, 0, '', '', '', '', '', '', 0, 0, 0, 0, 60, 0, 0, 0, 0, 0, 0);
 -- The actors' AI (ActorCommon's AI key 1): no counters, skill rules or dialogue; a hero takes on an enemy within 300

@@ -17,8 +17,8 @@ INSERT INTO "HeroReword" VALUES (319493002, 1, 100100002, 1, 1, 1, 4001, 10, 0, 
 -- before a hero is tapped (HeroExpItemSlot.OnHeroIconClick).
 INSERT INTO "Item" VALUES (120604005, 'Item_Name_120604005', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 1, 0, 0, 1, 0, 0, 150, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 16);
 INSERT INTO "Localication" VALUES ('Item_Name_120604005', 'Experience Potion', 'Experience Potion', 'Experience Potion', 'Experience Potion', 'Experience Potion');
-INSERT INTO "ActorExp" VALUES (110000009, 9, 100);
-INSERT INTO "ActorExp" VALUES (110000010, 10, 1000);
+INSERT INTO "ActorExp" VALUES (110000009, 9, 1000);
+INSERT INTO "ActorExp" VALUES (110000010, 10, 1100);
 INSERT INTO "Message" VALUES (210100119, 1, 1, '', '', 'OK', '', 0, 'Choose a potion first.');
 -- The experience panel's other three potions (HeroExpPanel's Middle, Big and Super slots), 500, 1500 and 5000 experience.
 INSERT INTO "Item" VALUES (120604006, 'Item_Name_120604006', '', 'Item', 'Potion', 0, '', 7, 8, 2, 1, 2, 0, 0, 1, 0, 0, 500, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 17);
