@@ -15,7 +15,6 @@ CREATE TABLE "ActiveSkill" ("ID" INTEGER, "PrepareAction" TEXT, "PrepareEffect" 
 INSERT INTO "ActiveSkill" VALUES (101, 'skills1', '0', 'skills2', 0, '0', 0, 0, '0', 0, 0, '0', 0, 'behit', 1, 3000);
 
 CREATE TABLE "Activity" ("ID" INTEGER, "Type" INTEGER, "Repeat" INTEGER, "ShowType" INTEGER, "Title" TEXT, "BeginTime" TEXT, "Endtime" TEXT, "TimeShow" TEXT, "Message" TEXT, "ConditionWord" TEXT, "Condition1" INTEGER, "JumpUI" INTEGER, "Before" TEXT, "After" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER);
-INSERT INTO "Activity" VALUES (1, 1, 0, 1, 'Activity_Title_1', '2026-01-01 00:00:00', '2099-12-31 23:59:59', 'Activity_Title_1', 'Activity_Title_1', 'Activity_Title_1', 1, 0, '', '', 9001, 100, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "Actor" ("ID" INTEGER, "ExchangeItemID" INTEGER, "ProfessionName" TEXT, "ClassText1" TEXT, "ClassText2" TEXT, "ClassText3" TEXT, "ClassText4" TEXT, "ClassText5" TEXT, "EquipType" INTEGER, "WeaponEquip1" INTEGER, "WeaponEquip2" INTEGER, "FashionType" INTEGER, "MaxLevel" INTEGER, "ClassChange1" INTEGER, "ClassChangeItem1" INTEGER, "ClassGift1" INTEGER, "ClassChange2" INTEGER, "ClassChangeItem2" INTEGER, "ClassGift2" INTEGER);
 INSERT INTO "Actor" VALUES (100100001, 4001, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 60, 0, 0, 0, 0, 0, 0);
@@ -86,7 +85,6 @@ CREATE TABLE "Describe" ("ID" INTEGER, "Name" TEXT, "Describe" TEXT, "Tips" TEXT
 CREATE TABLE "Dialogue" ("DialogueID" INTEGER, "born" TEXT, "Delay" INTEGER, "Die" TEXT, "Skill1" TEXT, "Skill2" TEXT, "Skill3" TEXT, "Skill4" TEXT, "Skill5" TEXT);
 
 CREATE TABLE "DigGold" ("ID" INTEGER, "DigGoldTime" INTEGER, "ConsumeItemID" INTEGER, "ConsumeItemNum" INTEGER);
-INSERT INTO "DigGold" VALUES (1, 1, 9001, 0);
 
 CREATE TABLE "DigGoldCrit" ("ID" INTEGER, "CritNum" INTEGER, "CritRate" INTEGER);
 
@@ -96,7 +94,6 @@ INSERT INTO "Dungeon" VALUES (1, 'Level_Name_1', 1, 0, 0, 0, 0, 0, 0, 0, 0, 100,
 CREATE TABLE "DungeonBUFF" ("ID" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "AttributeType" TEXT, "AttributeNum" INTEGER, "CostNum" INTEGER, "RelateEffect" INTEGER);
 
 CREATE TABLE "email" ("ID" INTEGER, "Title" TEXT, "Information" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER, "Prize5" INTEGER, "Quantity5" INTEGER);
-INSERT INTO "email" VALUES (1, 'Mail_Title_1', 'Mail_Text_1', 9001, 100, 0, 0, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "email_Huawei" ("ID" INTEGER, "Title" TEXT, "Information" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER, "Prize5" INTEGER, "Quantity5" INTEGER);
 
@@ -182,7 +179,6 @@ INSERT INTO "Item" VALUES (2001, 'Item_Name_2001', '', 'Item', 'Ore', 0, '', 7, 
 INSERT INTO "Item" VALUES (3001, 'Item_Name_3001', '', 'Item', 'Ruby', 0, '', 6, 0, 1, 1, 2, 0, 5, 1, 0, 1, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, '1,2,3,4,5', '', 0, 0, 4);
 INSERT INTO "Item" VALUES (4001, 'Item_Name_4001', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100001, 0, '', '', 0, 0, 5);
 INSERT INTO "Item" VALUES (5001, 'Item_Name_5001', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 6);
-INSERT INTO "Item" VALUES (9001, 'Item_Name_9001', '', 'Item', 'Gold', 0, '', 10, 0, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 7);
 
 CREATE TABLE "ItemCombine" ("ID" INTEGER, "CombineOutID" INTEGER, "ItemID1" INTEGER, "ItemNum1" INTEGER, "ItemID2" INTEGER, "ItemNum2" INTEGER, "ItemID3" INTEGER, "ItemNum3" INTEGER, "CombineGold" INTEGER, "NeedMclevel" INTEGER);
 INSERT INTO "ItemCombine" VALUES (1, 1001, 2001, 5, 0, 0, 0, 0, 100, 1);
@@ -223,7 +219,6 @@ CREATE TABLE "LevelReward" ("ID" INTEGER, "LevelStarNum1" INTEGER, "LevelStarRew
 INSERT INTO "LevelReward" VALUES (1, 3, 120600001, 100, 6, 5001, 1, 9, 1001, 1, 12, 120600001, 200, 15, 5001, 2, 18, 120601001, 10, 21, 120600001, 300, 27, 1001, 1);
 
 CREATE TABLE "LivenessReward" ("ID" INTEGER, "LivenessNum" INTEGER, "RewardItemID1" INTEGER, "RewardItemNum1" INTEGER, "RewardItemID2" INTEGER, "RewardItemNum2" INTEGER, "RewardItemID3" INTEGER, "RewardItemNum3" INTEGER, "RewardItemID4" INTEGER, "RewardItemNum4" INTEGER);
-INSERT INTO "LivenessReward" VALUES (1, 20, 9001, 100, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "Localication" ("key" TEXT, "cn" TEXT, "vn" TEXT, "en" TEXT, "sp" TEXT, "ru" TEXT);
 INSERT INTO "Localication" VALUES ('Hero_Name_1', 'Knight', 'Knight', 'Knight', 'Knight', 'Knight');
@@ -253,8 +248,6 @@ INSERT INTO "Localication" VALUES ('Msg_NoGold', 'Not enough gold.', 'Not enough
 INSERT INTO "Localication" VALUES ('Guide_1', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.');
 INSERT INTO "Localication" VALUES ('Quest_Name_2', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top');
 INSERT INTO "Localication" VALUES ('Quest_Name_1', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road');
-INSERT INTO "Localication" VALUES ('Mail_Title_1', 'Welcome', 'Welcome', 'Welcome', 'Welcome', 'Welcome');
-INSERT INTO "Localication" VALUES ('Mail_Text_1', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.', 'A gift for you.');
 INSERT INTO "Localication" VALUES ('Activity_Title_1', 'First steps', 'First steps', 'First steps', 'First steps', 'First steps');
 INSERT INTO "Localication" VALUES ('Arena_Name_1', 'Bronze', 'Bronze', 'Bronze', 'Bronze', 'Bronze');
 
@@ -269,7 +262,6 @@ CREATE TABLE "LuckyDraw" ("ID" INTEGER, "ConsumeCurrency" INTEGER, "ConsumeNum" 
 CREATE TABLE "LuckyJar" ("ID" INTEGER, "DropItem" INTEGER);
 
 CREATE TABLE "Mail" ("ID" INTEGER, "Type" INTEGER, "Message" TEXT, "ItemID" INTEGER, "ActID" INTEGER);
-INSERT INTO "Mail" VALUES (1, 1, 'Mail_Text_1', 9001, 0);
 
 CREATE TABLE "Main" ("ID" INTEGER, "UpgradeID" TEXT, "DescribeID" INTEGER, "TriggerID" INTEGER, "TargetID" INTEGER, "AffectID" INTEGER, "LastID" INTEGER, "PreID" INTEGER, "FlyID" INTEGER, "HitID" INTEGER, "TriggerMoreID" INTEGER);
 
