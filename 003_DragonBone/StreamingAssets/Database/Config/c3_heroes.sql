@@ -11,8 +11,9 @@ INSERT INTO "SkillMain" VALUES (104, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Ski
 INSERT INTO "TalentSkill" VALUES (2, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 102, 1, 1, '');
 INSERT INTO "TalentSkill" VALUES (3, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 103, 5, 1, '');
 INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Name_1', 1, 10, 10, 100, 10, 0, 0, 104, 10, 1, '');
--- The strengthening stone that the equipment's strengthening takes (EquipStrengthenLogic, with gold 120600001).
-INSERT INTO "Item" VALUES (120606021, 'Item_Name_120606021', '', 'Item', 'Ore', 0, '', 7, 1, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
+-- The strengthening stone that the equipment's strengthening takes (EquipStrengthenLogic, with gold 120600001): a material
+-- (type 7, subtype 10), for which the bag's tip offers no use (BagItemSolt), as PlayDataControllerMG.UseItem pays nothing.
+INSERT INTO "Item" VALUES (120606021, 'Item_Name_120606021', '', 'Item', 'Ore', 0, '', 7, 10, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
 INSERT INTO "Localication" VALUES ('Item_Name_120606021', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone', 'Strengthening Stone');
 -- The second hero's own fragments (Actor 100100002 in c_heroes.sql names 4002): ten hire it (HeroReword 319499002).
 INSERT INTO "Item" VALUES (4002, 'Item_Name_4002', '', 'Item', 'Soul', 0, '', 7, 2, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 100100002, 0, '', '', 0, 0, 14);

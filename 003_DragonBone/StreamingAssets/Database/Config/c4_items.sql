@@ -36,6 +36,7 @@ INSERT INTO "Localication" VALUES ('prefabs_Combine_06', 'Combine all', 'Combine
 INSERT INTO "Setting" VALUES ('Itemtongyong60', 'Item_Kind_Gem');
 INSERT INTO "Setting" VALUES ('Itemtongyong70', 'Item_Kind_Material');
 INSERT INTO "Setting" VALUES ('Itemtongyong71', 'Item_Kind_Material');
+INSERT INTO "Setting" VALUES ('Itemtongyong710', 'Item_Kind_Material');
 INSERT INTO "Setting" VALUES ('Itemtongyong72', 'Item_Kind_Soul');
 INSERT INTO "Setting" VALUES ('Itemtongyong73', 'Item_Kind_Potion');
 INSERT INTO "Setting" VALUES ('Itemtongyong78', 'Item_Kind_Potion');
