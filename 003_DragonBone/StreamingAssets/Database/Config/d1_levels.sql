@@ -51,7 +51,8 @@ INSERT INTO "Arena" VALUES (410000003, 'Arena_Name_3', 20, 1, 'Arena', 'Bronze',
 INSERT INTO "Arena" VALUES (410000004, 'Arena_Name_4', 25, 1, 'Arena', 'Bronze', 1, 120603003, 50, 0, 0, 120603003, 5, 0, 0, 120603003, 40, 120603003, 200);
 INSERT INTO "Arena" VALUES (410000005, 'Arena_Name_5', 30, 1, 'Arena', 'Bronze', 1, 120603003, 60, 0, 0, 120603003, 5, 0, 0, 120603003, 50, 120603003, 250);
 INSERT INTO "Arena" VALUES (410000006, 'Arena_Name_6', 35, 1, 'Arena', 'Bronze', 1, 120603003, 70, 0, 0, 120603003, 5, 0, 0, 120603003, 60, 120603003, 300);
-INSERT INTO "Item" VALUES (120603003, 'Item_Name_9003', '', 'Item', 'Gold', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Item" VALUES (120603003, 'Item_Name_120603003', '', 'Item', 'Gold', 0, '', 10, 5, 0, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 8);
+INSERT INTO "Localication" VALUES ('Item_Name_120603003', 'Honour', 'Honour', 'Honour', 'Honour', 'Honour');
 INSERT INTO "Setting1" VALUES ('ChallengeCD', 600);
 -- The trial ground's ten levels (130004001 above) and what their panel shows of each (LevelContent: id + 400000):
 -- the level's gold, its drop and its monster.
