@@ -3,7 +3,7 @@
 INSERT INTO "Item" VALUES (120602001, 'Item_Name_9004', '', 'Item', 'Energy', 0, '', 10, 3, 4, 0, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 12);
 -- The guild (MaimSceneMenuType 10) opens at corps level 2: game event LevelUpCorps (EventMode 1) with condition 2.
 INSERT INTO "GameEvent" VALUES (9101, 1, 0, 2);
-INSERT INTO "Mercenary" VALUES (9101, 2, 9101, 10, 0, 'Unlock_Name_Guild', '', 210000121, 'Unlock_Name_Guild', '', '', '', '', 1);
+INSERT INTO "Mercenary" VALUES (9101, 2, 9101, 10, 0, 'Unlock_Name_Guild', '', 210000121, 'Unlock_Name_Guild', '', '', 'Unlock_Desc1_Guild', 'Unlock_Desc2_Guild', 1);
 -- A shortcut to the guild (JumpSystem = PanelType.Guild 10), gated by that Mercenary row.
 INSERT INTO "JumpInterface" VALUES (9101, 10, 0, 0, 0, 9101);
 -- The VIP gifts (activities 170001001-170001010, VIP level i claims gift i, Condition1; gold and 10 tokens, the two prizes the VIP panel shows), whose unclaimed state the
@@ -21,7 +21,7 @@ INSERT INTO "Activity" VALUES (170001010, 2, 0, 1, 'Activity_Title_1', '2026-01-
 -- The coliseum (MaimSceneMenuType.Coliseum 40) opens at corps level 2 too (game event LevelUpCorps, condition 2); its
 -- main-scene button refuses a lower role with message 210000121.
 INSERT INTO "GameEvent" VALUES (9102, 1, 0, 2);
-INSERT INTO "Mercenary" VALUES (9102, 2, 9102, 40, 0, 'Unlock_Name_Coliseum', '', 210000121, 'Unlock_Name_Coliseum', '', '', '', '', 1);
+INSERT INTO "Mercenary" VALUES (9102, 2, 9102, 40, 0, 'Unlock_Name_Coliseum', '', 210000121, 'Unlock_Name_Coliseum', '', '', 'Unlock_Desc1_Coliseum', 'Unlock_Desc2_Coliseum', 1);
 INSERT INTO "Message" VALUES (210000121, 1, 1, '', '', 'OK', '', 0, 'Msg_SystemLocked');
 -- The two energy gifts of the day (activity type 8, hour windows 12:00-14:00 and 18:00-20:00, energy each time), which
 -- the main scene's benefit button marks.
@@ -111,13 +111,18 @@ INSERT INTO "Localication" VALUES ('prefabs_102_01', 'Energy', 'Energy', 'Energy
 INSERT INTO "Localication" VALUES ('PN_RechargeEnergy', 'Your energy is full.', 'Your energy is full.', 'Your energy is full.', 'Your energy is full.', 'Your energy is full.');
 INSERT INTO "Localication" VALUES ('PN_FreeEnergyNoon', 'Free energy is ready until 14:00.', 'Free energy is ready until 14:00.', 'Free energy is ready until 14:00.', 'Free energy is ready until 14:00.', 'Free energy is ready until 14:00.');
 INSERT INTO "Localication" VALUES ('PN_FreeEnergyDush', 'Free energy is ready until 20:00.', 'Free energy is ready until 20:00.', 'Free energy is ready until 20:00.', 'Free energy is ready until 20:00.', 'Free energy is ready until 20:00.');
--- The pop-ups: message box buttons, the award box, the next system to open and a talent skill opened.
+-- The pop-ups: message box buttons, the award box, the next system to open (its name, what it does, where it is entered)
+-- and a talent skill opened.
 INSERT INTO "Localication" VALUES ('prefabs_80_01', 'OK', 'OK', 'OK', 'OK', 'OK');
 INSERT INTO "Localication" VALUES ('prefabs_80_02', 'Cancel', 'Cancel', 'Cancel', 'Cancel', 'Cancel');
 INSERT INTO "Localication" VALUES ('prefabs_11_01', 'OK', 'OK', 'OK', 'OK', 'OK');
 INSERT INTO "Localication" VALUES ('Unlock_001', 'Opens at corps level {0}', 'Opens at corps level {0}', 'Opens at corps level {0}', 'Opens at corps level {0}', 'Opens at corps level {0}');
 INSERT INTO "Localication" VALUES ('Unlock_Name_Guild', 'Guild', 'Guild', 'Guild', 'Guild', 'Guild');
 INSERT INTO "Localication" VALUES ('Unlock_Name_Coliseum', 'Coliseum', 'Coliseum', 'Coliseum', 'Coliseum', 'Coliseum');
+INSERT INTO "Localication" VALUES ('Unlock_Desc1_Guild', 'Join a guild or found one; gifts to it raise its level and pay contribution for its shop.', 'Join a guild or found one; gifts to it raise its level and pay contribution for its shop.', 'Join a guild or found one; gifts to it raise its level and pay contribution for its shop.', 'Join a guild or found one; gifts to it raise its level and pay contribution for its shop.', 'Join a guild or found one; gifts to it raise its level and pay contribution for its shop.');
+INSERT INTO "Localication" VALUES ('Unlock_Desc2_Guild', 'Enter from the side quest of the quest panel.', 'Enter from the side quest of the quest panel.', 'Enter from the side quest of the quest panel.', 'Enter from the side quest of the quest panel.', 'Enter from the side quest of the quest panel.');
+INSERT INTO "Localication" VALUES ('Unlock_Desc1_Coliseum', 'Beat the three teams of other roles for a better rank, which pays holy fire every hour.', 'Beat the three teams of other roles for a better rank, which pays holy fire every hour.', 'Beat the three teams of other roles for a better rank, which pays holy fire every hour.', 'Beat the three teams of other roles for a better rank, which pays holy fire every hour.', 'Beat the three teams of other roles for a better rank, which pays holy fire every hour.');
+INSERT INTO "Localication" VALUES ('Unlock_Desc2_Coliseum', 'Enter from the coliseum on the main menu.', 'Enter from the coliseum on the main menu.', 'Enter from the coliseum on the main menu.', 'Enter from the coliseum on the main menu.', 'Enter from the coliseum on the main menu.');
 INSERT INTO "Localication" VALUES ('TalentSkillopen_01', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.', 'Talent skill {0} is now open.');
 INSERT INTO "Localication" VALUES ('EquipmentCreate_007', 'No items here.', 'No items here.', 'No items here.', 'No items here.', 'No items here.');
 -- The quit box (GameQuitPanel): its question and buttons.
