@@ -51,6 +51,19 @@ namespace GameServer
                 Player p = w.FindByName(req.deviceid) ?? w.Add(req.deviceid, string.Empty);
                 return LoggedIn(session, p);
             });
+            // The device's guest becomes the account (its role kept): a name and password in place of the device id.
+            s.Register(NetProtocol.CP_BINDING_VISITOR, (body, session) =>
+            {
+                BindingVisitor_Request req = Server.Read<BindingVisitor_Request>(body);
+                Player p = w.FindByName(req.deviceid);
+                if (p == null)
+                    return Server.Error(Failed);
+                if (w.FindByName(req.username) != null)
+                    return Server.Error(NameTaken);
+                p.UserName = req.username;
+                p.Password = req.password;
+                return LoggedIn(session, p);
+            });
             s.Register(NetProtocol.CP_PLATFORM_LOGIN, (body, session) =>
             {
                 LoginPlatform req = Server.Read<LoginPlatform>(body);

@@ -82,41 +82,58 @@ public class CoreLoginTests
         Assert.Equal(3, StartGamePanelLogic.GetCurrentSrvId());
     }
 
+    /// <summary>The keyboard's text in a panel's input, once the panel has started (its buttons' listeners set).</summary>
+    static void Type(string panel, string input, string text)
+    {
+        GameHost.TapLive(panel + "/" + input);
+        GameObject.Find(panel + "/" + input).GetComponent<UIInput>().Type(text);
+    }
+
     [Fact]
-    public void AccountLoginStopsOnAWrongPasswordAndRegistrationOnATakenName()
+    public void RegistrationStopsOnATakenNameAndAccountLoginOnAWrongPassword()
     {
         Server server = GameHost.BootToLogin();
         GameServer.Player alice = server.World.Add("alice", "secret");
-        GameHost.Login.loginInfo.useName = "alice";
-        GameHost.Login.loginInfo.password = "wrong";
+        List<int> shown = CoreJobs.ListenAlerts();
 
-        Singleton<GlobalMG>.Ins.m_LoginControl.AccountLogin();
-        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_LOGIN_AC) == 1));
-        GameHost.Frames(() => false, 30);
-        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_GET_SRVLIST));
-        Assert.Equal(0, GameHost.Login.loginInfo.u_id);
-
-        // As the registration panel sends it: the name is taken, so no login follows.
-        Register_Request taken = new Register_Request();
-        taken.username = "alice";
-        taken.password = "other";
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_REGISTER_AC, taken);
-        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_REGISTER_AC) == 1));
-        GameHost.Frames(() => false, 30);
-        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_LOGIN_AC));
+        // The first login panel's register: a taken name shows its message, and no login follows.
+        GameHost.TapLive("FirstLoginPanel(Clone)/AccountRegBtn");
+        Type("RegPanel(Clone)", "AccountInput", "alice");
+        Type("RegPanel(Clone)", "PasswordInput1", "other");
+        Type("RegPanel(Clone)", "PasswordInput2", "other");
+        GameHost.TapLive("RegPanel(Clone)/RegBtn");
+        Assert.True(GameHost.Frames(() => shown.Contains(210000004)));
+        CoreJobs.TapBox(1);
+        Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_LOGIN_AC));
 
         // A free name registers and logs straight in, and the account is saved for the next start.
-        GameHost.Login.loginInfo.useName = "bob";
-        GameHost.Login.loginInfo.password = "secret2";
-        Register_Request free = new Register_Request();
-        free.username = "bob";
-        free.password = "secret2";
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_REGISTER_AC, free);
+        Type("RegPanel(Clone)", "AccountInput", "bob");
+        Type("RegPanel(Clone)", "PasswordInput1", "secret2");
+        Type("RegPanel(Clone)", "PasswordInput2", "secret2");
+        GameHost.TapLive("RegPanel(Clone)/RegBtn");
         Assert.True(GameHost.Frames(() => GameHost.Login.srvList.Count > 0));
         Assert.Equal(server.World.FindByName("bob").Uid, GameHost.Login.loginInfo.u_id);
         Assert.NotEqual(alice.Uid, GameHost.Login.loginInfo.u_id);
         Assert.Equal("Game", LoginDataMG.getValue("LoginMode"));
-        Assert.True(GameHost.Frames(() => LoginDataMG.getValue("usename") == "bob", 10));
+        Assert.True(GameHost.Frames(() => LoginDataMG.getValue("usename") == "bob" && GameObject.Find("RegPanel(Clone)") == null, 10));
+
+        // The start panel's switch account, its account login: a wrong password shows its message and logs nobody in.
+        GameHost.TapLive("StartGamePanel(Clone)/SwtichAcountBtn");
+        GameHost.TapLive("NewMainLoginPanel(Clone)/GridLayer/AccountLoginBtn");
+        Type("LoginPanel(Clone)", "AccountInput", "bob");
+        Type("LoginPanel(Clone)", "PasswordInput", "wrong");
+        GameHost.TapLive("LoginPanel(Clone)/LoginBtn");
+        Assert.True(GameHost.Frames(() => shown.Contains(210000001)));
+        CoreJobs.TapBox(1);
+        Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_GET_SRVLIST));
+
+        // The right one logs in with the account, which the start then enters.
+        Type("LoginPanel(Clone)", "PasswordInput", "secret2");
+        GameHost.TapLive("LoginPanel(Clone)/LoginBtn");
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_SRVLIST) == 2 && GameObject.Find("LoginPanel(Clone)") == null));
+        GameHost.Tap("StartGamePanel(Clone)/StartGameBtn");
+        Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_GET_ROLE) == 1));
+        Assert.Equal(server.World.FindByName("bob").Ticket, GameHost.Login.loginInfo.ticket);
     }
 }
 
