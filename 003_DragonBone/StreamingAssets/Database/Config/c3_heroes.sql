@@ -11,6 +11,16 @@ INSERT INTO "SkillMain" VALUES (104, 'Skill_Name_101', 'Skill_Desc_101', 1, 'Ski
 INSERT INTO "TalentSkill" VALUES (2, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 102, 1, 1, '');
 INSERT INTO "TalentSkill" VALUES (3, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 103, 5, 1, '');
 INSERT INTO "TalentSkill" VALUES (4, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 104, 10, 1, '');
+-- The hero shop's skill buttons (HeroInfoItemLogic lists the TalentSkill keys that hold 1408 and the hero's two-digit
+-- number): the four skills of ActorSkill 2 for the Knight (14080101-14080104) and the Mage (14080201-14080204).
+INSERT INTO "TalentSkill" VALUES (14080101, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 101, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080102, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 102, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080103, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 103, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080104, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 104, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080201, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 101, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080202, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 102, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080203, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 103, 1, 1, '');
+INSERT INTO "TalentSkill" VALUES (14080204, 'Skill', 'Strength', 'Talent_Name_1', 'Talent_Desc_1', 1, 10, 10, 100, 10, 0, 0, 104, 1, 1, '');
 -- The strengthening stone that the equipment's strengthening takes (EquipStrengthenLogic, with gold 120600001): a material
 -- (type 7, subtype 10), for which the bag's tip offers no use (BagItemSolt), as PlayDataControllerMG.UseItem pays nothing.
 INSERT INTO "Item" VALUES (120606021, 'Item_Name_120606021', '', 'Item', 'Ore', 0, '', 7, 10, 2, 1, 1, 0, 1, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
