@@ -284,7 +284,9 @@ namespace GameServer
                 return Server.Reply(null);
             });
             // The bag, BagItemSolt.UseSecondConfirm/UseItem: the count is taken; gold and token items pay in as the client's
-            // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold).
+            // PlayDataControllerMG.UseItem counts them (type 7, subtype 1: one gold each, 2: one token, 9: BasicValue gold),
+            // as does an energy potion (5: BasicValue energy); a hero potion (3), which the client counts nothing for, gives
+            // each of the role's heroes BasicValue experience (a later start shows it, as the client reads heroes at login).
             // Hero growth, HeroExpItemSlot.UseExpDrug: an experience potion (subtype 8) for the hero it names gives it BasicValue
             // experience a potion, its level rising by the ActorExp rows up to the corps level and the HeroLevel setting,
             // as HeroExpLogic.GetHeroExpInfo counts; a hero already full is refused.
@@ -308,6 +310,10 @@ namespace GameServer
                         w.Pay(p, w.TokenTid, req.itemnum);
                     else if (subtype == 9)
                         w.Pay(p, w.GoldTid, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
+                    else if (subtype == 5)
+                        w.Pay(p, w.EnergyTid, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue"));
+                    else if (subtype == 3)
+                        p.Heroes.ForEach(h => Combat.AddExp(p, h, req.itemnum * Config("Item", "ID", item.templateidx, "BasicValue")));
                 }
                 return Server.Reply(null);
             });

@@ -8,7 +8,9 @@ INSERT INTO "Localication" VALUES ('Quest_Name_3002', 'Daily: corps level 1', 'D
 -- the energy potion whose icon that panel shows.
 INSERT INTO "ItemJump" VALUES (2, 360200042, 'Item', 'Energy', 'Level_Name_1', 1, 0);
 INSERT INTO "JumpInterface" VALUES (360200042, 42, 0, 0, 0, 0);
-INSERT INTO "Item" VALUES (120604001, 'Item_Name_9005', '', 'Item', 'Potion', 0, '', 7, 3, 2, 1, 1, 0, 1, 1, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
+-- The bag's Use of it gives 100 energy a potion (subtype 5: BasicValue energy, as PlayDataControllerMG.UseItem counts it).
+INSERT INTO "Item" VALUES (120604001, 'Item_Name_9005', '', 'Item', 'Potion', 0, '', 7, 5, 2, 1, 1, 0, 1, 1, 100, 0, 100, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 13);
+INSERT INTO "Setting" VALUES ('Itemtongyong75', 'Item_Kind_Potion');
 -- Two more days of the sign-in (Sign, after the shipped first day): five tokens, then two ore.
 INSERT INTO "Sign" VALUES (2, 120601001, 5, 0, 1);
 INSERT INTO "Sign" VALUES (3, 2001, 2, 0, 1);
