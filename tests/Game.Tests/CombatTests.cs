@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GameServer;
 using Net;
 using UnityEngine;
@@ -197,6 +198,39 @@ public class CombatTests
         // The defeat panel; its back button leaves the level for the menu.
         GameHost.TapLive("LevelLosePanel(Clone)/BackBtn");
         Assert.True(GameHost.Frames(() => GameHost.InState(GameState.MENU_STATE) && GameObject.Find("LevelPanel(Clone)") != null, 1500));
+    }
+
+    [Fact]
+    public void TheHudsPauseStopsAnArcadeFightItsResumeGoesOnAndItsQuitLeavesItLost()
+    {
+        Server server = GameHost.Boot();
+        GameServer.Player me = server.World.Players[GameHost.Login.loginInfo.u_id];
+        GameHost.TapLive("MainScene(Clone)/Scene/Shilianchang");
+        GameHost.TapLive("ArcadePanel(Clone)/Right/EnterBtn");
+        GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
+        Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+        // The fighters' health, all told (the level's combat data is made as the level loads).
+        Func<int> health = () => Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.Values.Sum(a => a._HP);
+        // Once the fight is on (a first blow struck), the HUD's pause button opens the pause, which stops the fight: no
+        // blow lands while the frames go on.
+        Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.Values.Any(a => a._HP < a._MaxHP), 900));
+        const string pause = "RoleControllerUIRoot(Clone)/PauseButton", panel = "CombatPausePanel(Clone)/";
+        GameHost.TapLive(pause);
+        Assert.True(GameHost.Frames(() => GameObject.Find(panel + "ResumeBtn") != null && Time.timeScale == 0f));
+        int paused = health();
+        GameHost.Frames(() => false, 150);
+        Assert.Equal(paused, health());
+        // Its resume closes it and the fight goes on; a second pause's quit leaves the fight lost: the arcade's loss goes
+        // to the stand-in, the level stays the current one, and the defeat panel shows.
+        GameHost.TapLive(panel + "ResumeBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("CombatPausePanel(Clone)") == null && health() != paused, 150));
+        Assert.Equal(1f, Time.timeScale);
+        GameHost.TapLive(pause);
+        GameHost.TapLive(panel + "QuitBtn");
+        Assert.Equal(2, GameHost.Sent<Cmd.ProGrd_Request>(server, NetProtocol.CP_EXTRACT_PROGRD).result);
+        Assert.True(GameHost.Frames(() => GameObject.Find("LevelLosePanel(Clone)") != null, 300));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(130004001, me.Arcade.templateidx);
     }
 
     [Fact]

@@ -28,10 +28,10 @@ INSERT INTO "ActorAttribute" VALUES (1, 10, 10, 10, 10, 100, 50, 1000, 10, 100, 
 INSERT INTO "ActorAttribute" VALUES (2, 5, 5, 5, 5, 40, 20, 400, 0, 80, 200, 0, 90, 0, 0, 0, 0, 0, 0, 0);
 
 CREATE TABLE "ActorCommon" ("ID" INTEGER, "Name" TEXT, "Describe" TEXT, "Type" INTEGER, "ImageAtlas" TEXT, "ImageIcon" TEXT, "InsetAtlas" TEXT, "Inset" TEXT, "AttackType" INTEGER, "ArmorType" INTEGER, "DefaultAttackID" INTEGER, "DefaultAvatarID" INTEGER, "AttributeID" INTEGER, "SkillID" INTEGER, "AiID" INTEGER, "Title" TEXT, "HatredWeight" INTEGER, "DeathStatus" INTEGER, "RelateActor" INTEGER, "BirthEffect" TEXT, "MonsterDropID" TEXT, "HeroRate" INTEGER, "StartLvAtlas" TEXT, "StartLv1" TEXT, "StartLv2" TEXT, "AdvancedLevelMax" INTEGER);
-INSERT INTO "ActorCommon" VALUES (100100001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100003, 'Hero_Name_3', 'Hero_Desc_3', 1, 'HeroHead', 'Archer', 'HeroInset', 'Archer', 21, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100004, 'Hero_Name_4', 'Hero_Desc_4', 1, 'HeroHead', 'Priest', 'HeroInset', 'Priest', 21, 1, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 22, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100003, 'Hero_Name_3', 'Hero_Desc_3', 1, 'HeroHead', 'Archer', 'HeroInset', 'Archer', 21, 21, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100004, 'Hero_Name_4', 'Hero_Desc_4', 1, 'HeroHead', 'Priest', 'HeroInset', 'Priest', 21, 22, 1, 1, 1, 1, 1, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
 INSERT INTO "ActorCommon" VALUES (100200001, 'Monster_Name_1', 'Monster_Name_1', 2, 'MonsterHead', 'Goblin', '', '', 20, 1, 1, 2, 2, 0, 1, '', 1, 0, 0, '', '1', 0, '', '', '', 0);
 
 CREATE TABLE "ActorExp" ("ID" INTEGER, "Level" INTEGER, "LevelExp" INTEGER);

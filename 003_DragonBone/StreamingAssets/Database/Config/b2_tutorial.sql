@@ -6,10 +6,10 @@ INSERT INTO "level" VALUES (130010008, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180
 -- The heroes' AI (row 2): the guide's auto fight (IsAutoMode) sends them at the nearest enemy (RoleRefreshHatred reads a
 -- DefenseRange); out of it, once the guide hands them back, they take on an enemy within 300 (DefenseRange2).
 INSERT INTO "MonsterAi" VALUES (2, 0, 0, 0, 0, 0, 0, 0, '', 0, 0, '', 0, 0, 0, 0, 0, '', '', 0, 1000, 300);
-INSERT INTO "ActorCommon" VALUES (100100022, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100022, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100025, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100016, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100028, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 1, 2, '', 1, 0, 0, '', '0', 100, '', '', '', 5);
 -- The boss (ActorCommon.Type 1), in the skeleton the guide preloads as m36_akasi: the guide pauses its skill's clip.
 INSERT INTO "ActorCommon" VALUES (100200036, 'Monster_Name_1', 'Monster_Name_1', 1, 'MonsterHead', 'Goblin', '', '', 20, 1, 2, 3, 3, 0, 1, '', 1, 0, 0, '', '0', 0, '', '', '', 0);
 -- It stands the guide's steps: attributes 3 (attack 60, defence 100, health 8000).

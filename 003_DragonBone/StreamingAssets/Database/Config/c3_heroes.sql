@@ -28,9 +28,15 @@ INSERT INTO "Localication" VALUES ('Msg_HireHero', 'Hire this hero?', 'Hire this
 INSERT INTO "ActorAdvanced" VALUES (100800100, 100100001, 1, 4001, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "ActorAdvanced" VALUES (100800200, 100100002, 1, 4002, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- The class the second hero may change to at its top level (Actor 100100002's ClassChange1), and the class book it takes.
-INSERT INTO "ActorCommon" VALUES (100100005, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100005, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100100005, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 22, 1, 1, 1, 2, 1, '', 1, 0, 100100005, '', '0', 100, '', '', '', 5);
 INSERT INTO "Actor" VALUES (100100005, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 90, 0, 0, 0, 0, 0, 0);
 INSERT INTO "Item" VALUES (6101, 'Item_Name_6001', '', 'Item', 'Card', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 15);
+-- The attack and defense panel's three attack kinds (GongFang keyed 600000001 normal, 600000002 piercing, 600000003
+-- magic, as AttackDeffendDesc reads them): each does its full damage (100%) to heavy, leather and cloth armour, as the
+-- fight applies no type coefficient.
+INSERT INTO "GongFang" VALUES (600000001, 100, 100, 100);
+INSERT INTO "GongFang" VALUES (600000002, 100, 100, 100);
+INSERT INTO "GongFang" VALUES (600000003, 100, 100, 100);
 -- Words of the hero panel: its info (level, experience, stars, fight capacity), attributes, attack and defense, skill and
 -- talent tab (Talent_Desc_1: a talent's description, filled with its value), quality tab and its combine panel, star tab
 -- and the quality and star pop-ups.

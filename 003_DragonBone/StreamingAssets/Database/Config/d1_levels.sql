@@ -149,8 +149,8 @@ INSERT INTO "Localication" VALUES ('JueDouZhanBao_005', 'You held off {0}; you s
 INSERT INTO "Localication" VALUES ('JueDouZhanBao_006', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.', 'You held off {0}; you are at rank {1}.');
 -- The opponents' heroes in a fight against another role (ladder, coliseum, expedition): each is its hero's id + 9000
 -- (LevelMG.createOtherPlayer), with its hero's looks.
-INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
-INSERT INTO "ActorCommon" VALUES (100109002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100109001, 'Hero_Name_1', 'Hero_Desc_1', 0, 'HeroHead', 'Knight', 'HeroInset', 'Knight', 20, 20, 1, 1, 1, 2, 1, '', 1, 0, 100100001, '', '0', 100, '', '', '', 5);
+INSERT INTO "ActorCommon" VALUES (100109002, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 22, 1, 1, 1, 2, 1, '', 1, 0, 100100002, '', '0', 100, '', '', '', 5);
 -- The ladder's reward to the first of the group above the role's (ChallengePanelLogic: email row 570400002 + group), and the
 -- words that show it and a win's rewards, with the groups' names (ArenaText_00 + group + 1, ARENA_GROUP_TYPE's order).
 INSERT INTO "email" VALUES (570400002, 'Mail_Title_570400002', 'Mail_Text_570400002', 120603003, 100, 120601001, 20, 0, 0, 0, 0, 0, 0);
