@@ -31,10 +31,18 @@ INSERT INTO "level" VALUES (130001003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180
 INSERT INTO "level" VALUES (130002001, 'Level_Name_1', 'Battle', 1, 1, 1, 1, 180, 0, 1, 1, 0, 0, 0, 0, 300, 5, '', 10, 10, 3, 10, 120602001, 5, '', '', '', '', 100, 0);
 INSERT INTO "level" VALUES (130002002, 'Level_Name_2', 'Battle', 1, 1, 2, 2, 180, 0, 1, 1, 0, 0, 0, 0, 400, 5, '', 20, 20, 3, 10, 120602001, 5, '', '', '', '', 200, 0);
 INSERT INTO "level" VALUES (130002003, 'Level_Name_3', 'Battle', 1, 1, 3, 3, 180, 0, 1, 1, 0, 0, 0, 0, 500, 5, '', 30, 30, 3, 10, 120602001, 5, '', '', '', '', 300, 0);
--- The ideal power of a corps level, keyed as its readers (the level select, the fight capacity panel) key it.
+-- The ideal power of each corps level that MercenaryExp reaches (1 to 10), keyed as its readers (the level select, the
+-- fight capacity panel) key it.
 INSERT INTO "Power" VALUES (550000001, 1, 1000);
 INSERT INTO "Power" VALUES (550000002, 2, 2000);
 INSERT INTO "Power" VALUES (550000003, 3, 3000);
+INSERT INTO "Power" VALUES (550000004, 4, 4000);
+INSERT INTO "Power" VALUES (550000005, 5, 5000);
+INSERT INTO "Power" VALUES (550000006, 6, 6000);
+INSERT INTO "Power" VALUES (550000007, 7, 7000);
+INSERT INTO "Power" VALUES (550000008, 8, 8000);
+INSERT INTO "Power" VALUES (550000009, 9, 9000);
+INSERT INTO "Power" VALUES (550000010, 10, 10000);
 -- What the level node and the level's panel show of the elite and legend tiers (LevelContent: the level's id + 400000).
 INSERT INTO "LevelContent" VALUES (130401001, 'Level_Name_1', 'Level_Name_1', 'Battle', 'Level', 'Forest', 1, 1, 100200001, 0, 0, 0, 1001, 0, 0, 0);
 INSERT INTO "LevelContent" VALUES (130401002, 'Level_Name_2', 'Level_Name_2', 'Battle', 'Level', 'Forest', 1, 2, 100200001, 0, 0, 0, 1001, 0, 0, 0);
