@@ -30,7 +30,8 @@ INSERT INTO "ActorAdvanced" VALUES (100800200, 100100002, 1, 4002, 5, 0, 0, 0, 0
 -- The class the second hero may change to at its top level (Actor 100100002's ClassChange1), and the class book it takes.
 INSERT INTO "ActorCommon" VALUES (100100005, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 1, 1, 1, 1, 2, 1, '', 1, 0, 100100005, '', '0', 100, '', '', '', 5);
 INSERT INTO "Actor" VALUES (100100005, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 90, 0, 0, 0, 0, 0, 0);
-INSERT INTO "Item" VALUES (6101, 'Item_Name_6001', '', 'Item', 'Card', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 15);
+INSERT INTO "Item" VALUES (6101, 'Item_Name_6101', '', 'Item', 'Card', 0, '', 7, 0, 2, 1, 1, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, '', '', 0, 0, 15);
+INSERT INTO "Localication" VALUES ('Item_Name_6101', 'Class Book', 'Class Book', 'Class Book', 'Class Book', 'Class Book');
 -- Words of the hero panel: its info (level, experience, stars, fight capacity), attributes, attack and defense, skill and
 -- talent tab (Talent_Desc_1: a talent's description, filled with its value), quality tab and its combine panel, star tab
 -- and the quality and star pop-ups.

@@ -57,14 +57,16 @@ INSERT INTO "Item" VALUES (120606006, 'Item_Name_120606006', '', 'Item', 'Ore', 
 INSERT INTO "Localication" VALUES ('Item_Name_120603002', 'Badges', 'Badges', 'Badges', 'Badges', 'Badges');
 INSERT INTO "Localication" VALUES ('Item_Name_120606005', 'Ancient coins', 'Ancient coins', 'Ancient coins', 'Ancient coins', 'Ancient coins');
 INSERT INTO "Localication" VALUES ('Item_Name_120606006', 'Rune stones', 'Rune stones', 'Rune stones', 'Rune stones', 'Rune stones');
--- The kind line of a weapon (type 1) and of an armour (type 3), of gold, of tokens and of the ladder's honour (type 10,
--- subtypes 1, 2 and 5), as the star rewards', the sign-in's, the bag's and the ladder's tips show them.
+-- The kind line of a weapon (type 1), a helm (type 2) and an armour (type 3), of gold, of tokens and of the ladder's honour
+-- (type 10, subtypes 1, 2 and 5), as the star rewards', the sign-in's, the bag's and the ladder's tips show them.
 INSERT INTO "Setting" VALUES ('Itemtongyong10', 'Item_Kind_Weapon');
+INSERT INTO "Setting" VALUES ('Itemtongyong20', 'Item_Kind_Helm');
 INSERT INTO "Setting" VALUES ('Itemtongyong30', 'Item_Kind_Armor');
 INSERT INTO "Setting" VALUES ('Itemtongyong101', 'Item_Kind_Currency');
 INSERT INTO "Setting" VALUES ('Itemtongyong102', 'Item_Kind_Currency');
 INSERT INTO "Setting" VALUES ('Itemtongyong105', 'Item_Kind_Currency');
 INSERT INTO "Localication" VALUES ('Item_Kind_Weapon', 'Weapon', 'Weapon', 'Weapon', 'Weapon', 'Weapon');
+INSERT INTO "Localication" VALUES ('Item_Kind_Helm', 'Helm', 'Helm', 'Helm', 'Helm', 'Helm');
 INSERT INTO "Localication" VALUES ('Item_Kind_Armor', 'Armor', 'Armor', 'Armor', 'Armor', 'Armor');
 INSERT INTO "Localication" VALUES ('Item_Kind_Currency', 'Currency', 'Currency', 'Currency', 'Currency', 'Currency');
 -- The words of the shops: the store, the mystery shop, the shops' tabs and the junk sale (StoreLogic, StoreItemSolt, MainStorePanelLogic, MysteryStorePanelLogic, MysteryStoreItemSlot, GarbageSellPanelLogic).
