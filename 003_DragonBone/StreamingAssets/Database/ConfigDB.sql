@@ -560,7 +560,7 @@ INSERT INTO "Setting1" VALUES ('JueDouShopPeak', 100);
 INSERT INTO "Setting1" VALUES ('JueDouShopStep', 10);
 
 CREATE TABLE "Shop" ("ID" INTEGER, "ItemID" INTEGER, "ItemType" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER, "UnitNum" INTEGER, "InTime" TEXT, "OutTime" TEXT, "DiscountInTime" TEXT, "DiscountOutTime" TEXT, "DiscountPrice" INTEGER);
-INSERT INTO "Shop" VALUES (1, 1001, 1, 1, 100, 1, '', '', '', '', 0);
+INSERT INTO "Shop" VALUES (1, 1001, 1, 120600001, 100, 1, '', '', '', '', 0);
 
 CREATE TABLE "Sign" ("ID" INTEGER, "PropId" INTEGER, "Number" INTEGER, "VipLevel" INTEGER, "Month" INTEGER);
 INSERT INTO "Sign" VALUES (1, 120600001, 100, 0, 1);
