@@ -422,7 +422,7 @@ CREATE TABLE "Rule" ("ID" INTEGER, "Attribute1" INTEGER, "Probability1" INTEGER,
 CREATE TABLE "SceneBuff" ("ID" INTEGER, "NPCID" INTEGER, "LifeTime" INTEGER, "OffsetPos" TEXT, "BindTarget" INTEGER);
 
 CREATE TABLE "Scoremain" ("ID" INTEGER, "Demand" INTEGER, "Next" INTEGER, "Name" TEXT, "Type" INTEGER, "Des" TEXT, "Bonus" INTEGER, "BonusData" INTEGER, "Condition" INTEGER, "Data1" INTEGER, "Data2" INTEGER, "Data3" INTEGER, "QuestId" INTEGER);
-INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 130000001, 0, 0, 1);
+INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 100, 0, 0, 1);
 
 CREATE TABLE "Setting" ("Key" TEXT, "Value" TEXT);
 INSERT INTO "Setting" VALUES ('LoadingTime', '10');
