@@ -422,7 +422,7 @@ CREATE TABLE "Rule" ("ID" INTEGER, "Attribute1" INTEGER, "Probability1" INTEGER,
 CREATE TABLE "SceneBuff" ("ID" INTEGER, "NPCID" INTEGER, "LifeTime" INTEGER, "OffsetPos" TEXT, "BindTarget" INTEGER);
 
 CREATE TABLE "Scoremain" ("ID" INTEGER, "Demand" INTEGER, "Next" INTEGER, "Name" TEXT, "Type" INTEGER, "Des" TEXT, "Bonus" INTEGER, "BonusData" INTEGER, "Condition" INTEGER, "Data1" INTEGER, "Data2" INTEGER, "Data3" INTEGER, "QuestId" INTEGER);
-INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 130000001, 0, 0, 1);
+INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 100, 0, 0, 1);
 
 CREATE TABLE "Setting" ("Key" TEXT, "Value" TEXT);
 INSERT INTO "Setting" VALUES ('LoadingTime', '10');
@@ -560,7 +560,7 @@ INSERT INTO "Setting1" VALUES ('JueDouShopPeak', 100);
 INSERT INTO "Setting1" VALUES ('JueDouShopStep', 10);
 
 CREATE TABLE "Shop" ("ID" INTEGER, "ItemID" INTEGER, "ItemType" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER, "UnitNum" INTEGER, "InTime" TEXT, "OutTime" TEXT, "DiscountInTime" TEXT, "DiscountOutTime" TEXT, "DiscountPrice" INTEGER);
-INSERT INTO "Shop" VALUES (1, 1001, 1, 1, 100, 1, '', '', '', '', 0);
+INSERT INTO "Shop" VALUES (1, 1001, 1, 120600001, 100, 1, '', '', '', '', 0);
 
 CREATE TABLE "Sign" ("ID" INTEGER, "PropId" INTEGER, "Number" INTEGER, "VipLevel" INTEGER, "Month" INTEGER);
 INSERT INTO "Sign" VALUES (1, 120600001, 100, 0, 1);
