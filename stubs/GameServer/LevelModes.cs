@@ -28,6 +28,9 @@ namespace GameServer
         public KTeamData_list ColiseumDefence = new KTeamData_list();
         public ATeamData_list ColiseumAttack = new ATeamData_list();
         public ArenaReport_List ColiseumReports = new ArenaReport_List();
+        /// <summary>Until when the coliseum's earnings (Coliseum.totalgold) are credited (seconds since 1970), and the gold-seconds
+        /// credited over the whole gold pieces.</summary>
+        public int ColiseumEarnedTo, ColiseumEarnedPart;
         /// <summary>The arena-type shops (CP_LOAD_ARENASHOP): the items bought from each since its last refresh, its refreshes.</summary>
         public AshopData ModeShops;
         /// <summary>The role's fights with the world boss: their count and damage, and the day they count for.</summary>
@@ -687,6 +690,7 @@ namespace GameServer
             o.Coliseum.uid = o.Uid;
             o.Coliseum.rank = ranked + 1;
             o.Coliseum.count = Config.Int(Vip(o), "JueDou");
+            o.ColiseumEarnedTo = World.Now();
             List<Hero_Response> heroes = TeamHeroes(o, TeamType.TEAM_TYPE_NORMAL);
             for (int i = 0; i < 3; i++)
             {
@@ -698,6 +702,31 @@ namespace GameServer
                 o.ColiseumAttack.list.Add(attack);
             }
             return o.Coliseum;
+        }
+
+        /// <summary>A coliseum rank's gold an hour, as ColiseumPanelLogic.GetEveryHourAwardCount shows it: within the first JueDou
+        /// band (610000001 to 610000006) whose Ranking holds the rank, its Coefficient1 less one for each Coefficient2 ranks past
+        /// its Coefficient3; past them, 610000007's Coefficient1.</summary>
+        static int ColiseumHourly(int rank)
+        {
+            if (rank == 0)
+                return 0;
+            for (int id = 610000001; id <= 610000006; id++)
+            {
+                Dictionary<string, object> band = Config.Row("JueDou", id);
+                if (rank <= Config.Int(band, "Ranking"))
+                    return Config.Int(band, "Coefficient1") - (rank - Config.Int(band, "Coefficient3")) / Config.Int(band, "Coefficient2");
+            }
+            return Config.Int(Config.Row("JueDou", 610000007), "Coefficient1");
+        }
+
+        /// <summary>Credits the role's coliseum earnings at its rank's hourly gold for the time since they were last credited, pro rata.</summary>
+        static void ColiseumEarn(Player o)
+        {
+            long part = (long)ColiseumHourly(o.Coliseum.rank) * (World.Now() - o.ColiseumEarnedTo) + o.ColiseumEarnedPart;
+            o.Coliseum.totalgold += (int)(part / 3600);
+            o.ColiseumEarnedPart = (int)(part % 3600);
+            o.ColiseumEarnedTo = World.Now();
         }
 
         static Cmd.ChallengeData ColiseumTarget(World w, Player o)
@@ -761,6 +790,7 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 // The defence's fight capacity: the role's, as its line-up last sent it.
                 Coliseum(w, session.Player).keepavgfc = session.Player.Role.ftcapacity;
+                ColiseumEarn(session.Player);
                 return Server.Reply(session.Player.Coliseum);
             });
             s.Register(NetProtocol.CP_LOAD_ARENAROLETEAM, (body, session) =>
@@ -843,6 +873,8 @@ namespace GameServer
                     return Server.Error(Refused);
                 ArenaPlayerData me = p.Coliseum, other = Coliseum(w, target);
                 int myOld = me.rank, otherOld = other.rank;
+                ColiseumEarn(p);
+                ColiseumEarn(target);
                 me.total++;
                 ItemList_Response items = new ItemList_Response();
                 if (req.result == 1)
@@ -866,6 +898,20 @@ namespace GameServer
                 p.ColiseumReports.list.Insert(0, ColiseumReport(target, myOld, me.rank, req.result, p.Uid));
                 target.ColiseumReports.list.Insert(0, ColiseumReport(p, otherOld, other.rank, req.result, p.Uid));
                 return Server.Reply(items);
+            });
+            // The earnings claimed (the award button, once the panel shows some): credited to now, paid in gold and cleared.
+            s.Register(NetProtocol.CP_GET_ARENAGOLD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Coliseum == null)
+                    return Server.Error(Refused);
+                ColiseumEarn(p);
+                if (p.Coliseum.totalgold <= 0)
+                    return Server.Error(Refused);
+                ItemList_Response paid = new ItemList_Response();
+                paid.list.Add(w.Give(p, w.GoldTid, p.Coliseum.totalgold));
+                p.Coliseum.totalgold = 0;
+                return Server.Reply(paid);
             });
             s.Register(NetProtocol.CP_LOAD_FIGHTRECORD, (body, session) =>
                 session.Player == null ? Server.Error(LoginChain.Failed) : Server.Reply(session.Player.ColiseumReports));

@@ -24,6 +24,8 @@ namespace GameServer
         public List<int> Praised = new List<int>();
         public int BePraised;
         public List<int> PraiseRewardsTaken = new List<int>();
+        /// <summary>The praise rewards as last dealt (null until the friends first load), each its reward row's item and count.</summary>
+        public List<FriendPraiseDropInfo> PraiseDrops;
         /// <summary>The friend log (FriendReportPanel): energy taken (1) and praise (3), either way.</summary>
         public List<FriendLog> FriendLogs = new List<FriendLog>();
         /// <summary>When the role last entered a friend fight (Unix seconds; its cooldown, FriendFightCD, runs from it).</summary>
@@ -235,8 +237,32 @@ namespace GameServer
         public const ushort EnergyNotYet = 1405;
         /// <summary>Energy takes a day that earn the gift (FriendPanelUIScript's count), and the gift's gold.</summary>
         public const int EnergyGiftCount = 25, EnergyGiftGold = 50, PraiseGold = 10;
-        /// <summary>The praise rewards of f_social.sql's FriendPraise rows: id, praises needed, gold given.</summary>
-        public static readonly int[,] PraiseRewards = { { 110003001, 1, 50 }, { 110003002, 3, 100 }, { 110003003, 5, 200 } };
+        /// <summary>The praise rewards of f_social.sql's FriendPraise rows, as the panel's three show them.</summary>
+        public static readonly int[] PraiseRewards = { 110003001, 110003002, 110003003 };
+
+        /// <summary>
+        /// The role's praise rewards, dealt at need or <paramref name="anew"/>: each row's one item of its Itemdrop's ItemDrop
+        /// row (Sole), picked at the items' rates in a hundred, DropNum to DropNumMax of it.
+        /// </summary>
+        static List<FriendPraiseDropInfo> PraiseDrops(World w, Player p, bool anew)
+        {
+            if (p.PraiseDrops != null && !anew)
+                return p.PraiseDrops;
+            p.PraiseDrops = new List<FriendPraiseDropInfo>();
+            foreach (int id in PraiseRewards)
+            {
+                Dictionary<string, object> drop = Config.Row("ItemDrop", Config.Int(Config.Row("FriendPraise", id), "Itemdrop"));
+                int roll = w.Dice(100), i = 1;
+                for (; i < 10 && roll >= Config.Int(drop, "DropRate" + i); i++)
+                    roll -= Config.Int(drop, "DropRate" + i);
+                FriendPraiseDropInfo info = new FriendPraiseDropInfo();
+                info.reward_idx = id;
+                info.itemid = Config.Int(drop, "ItemID" + i);
+                info.itemnum = Config.Int(drop, "DropNum" + i) + w.Dice(Math.Max(0, Config.Int(drop, "DropNumMax" + i) - Config.Int(drop, "DropNum" + i)) + 1);
+                p.PraiseDrops.Add(info);
+            }
+            return p.PraiseDrops;
+        }
 
         static Player Role(World w, int uid)
         {
@@ -719,14 +745,7 @@ namespace GameServer
                 info.bepraise_count = p.BePraised;
                 info.received_praise_reward_list.AddRange(p.PraiseRewardsTaken);
                 info.friend_pvp_cdtime = p.FriendPvpTime;
-                for (int i = 0; i < PraiseRewards.GetLength(0); i++)
-                {
-                    FriendPraiseDropInfo drop = new FriendPraiseDropInfo();
-                    drop.reward_idx = PraiseRewards[i, 0];
-                    drop.itemid = w.GoldTid;
-                    drop.itemnum = PraiseRewards[i, 2];
-                    info.drop_list.Add(drop);
-                }
+                info.drop_list.AddRange(PraiseDrops(w, p, false));
                 return Server.Reply(info);
             });
             // Search by name, and the recommended roles: every other role not yet a friend.
@@ -828,16 +847,22 @@ namespace GameServer
             {
                 Player p = session.Player;
                 int id = Server.Read<RecvPraiseReward_Request>(body).reward_idx;
-                for (int i = 0; p != null && i < PraiseRewards.GetLength(0); i++)
-                {
-                    if (PraiseRewards[i, 0] != id || p.BePraised < PraiseRewards[i, 1] || p.PraiseRewardsTaken.Contains(id))
-                        continue;
-                    p.PraiseRewardsTaken.Add(id);
-                    ItemList_Response got = new ItemList_Response();
-                    got.list.Add(w.Give(p, w.GoldTid, PraiseRewards[i, 2]));
-                    return Server.Reply(got);
-                }
-                return Server.Error(LoginChain.Failed);
+                FriendPraiseDropInfo drop = p == null ? null : PraiseDrops(w, p, false).Find(d => d.reward_idx == id);
+                if (drop == null || p.BePraised < Config.Int(Config.Row("FriendPraise", id), "NeedNum") || p.PraiseRewardsTaken.Contains(id))
+                    return Server.Error(LoginChain.Failed);
+                p.PraiseRewardsTaken.Add(id);
+                ItemList_Response got = new ItemList_Response();
+                got.list.Add(w.Give(p, drop.itemid, drop.itemnum));
+                return Server.Reply(got);
+            });
+            // The praise rewards dealt anew for the FriendPraiseRefresh setting's tokens (the client takes them off its count
+            // itself); the reply is the new list.
+            s.Register(NetProtocol.CP_REFRESH_PRAISE_REWARD, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || !p.Take(p.Stack(w.TokenTid), Config.Int(Config.Setting1("FriendPraiseRefresh"), "Value")))
+                    return Server.Error(LoginChain.Failed);
+                return Server.Reply(PraiseDrops(w, p, true));
             });
             s.Register(NetProtocol.CP_LOAD_FRIEND_LOG, (body, session) =>
             {

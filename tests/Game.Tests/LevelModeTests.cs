@@ -608,6 +608,8 @@ public static class LevelModeTests
             Assert.True(GameHost.Frames(() => GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult") != null, 12000));
             FightResult_Request result = GameHost.Sent<FightResult_Request>(server, NetProtocol.CP_PVPFIGHT_RESULT);
             Assert.Equal(result.wincount + ":" + (3 - result.wincount), GameObject.Find("ArenaFinalResultPanel(Clone)/FinalResult").GetComponent<UILabel>().text);
+            // An hour of the rank's earnings (50 gold at the first) is credited as the coliseum loads again.
+            me.ColiseumEarnedTo -= 3600;
             GameHost.Tap("ArenaFinalResultPanel(Clone)");
             Assert.True(GameHost.Frames(() => GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum") != null
                 && GameObject.Find("ColiseumPanel(Clone)/Info/ChallengeNum").GetComponent<UILabel>().text == "4", 3000));
@@ -620,11 +622,16 @@ public static class LevelModeTests
                 server.World.Players[second].Role.rolename, 1), GameObject.Find(report).GetComponent<UILabel>().text);
             GameHost.TapLive("BattleReportPanel(Clone)/BackBtn");
 
-            // The award's collect with none gathered (the stand-in pays each win at once) tells that there is nothing yet.
+            // The award's collect pays the earnings that the panel shows (and the seconds' since) in gold, and clears them.
+            int gathered = int.Parse(GameObject.Find("ColiseumPanel(Clone)/Info/CanGet").GetComponent<UILabel>().text);
+            Assert.True(gathered >= 50);
+            int gold = Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD);
             GameHost.Tap("ColiseumPanel(Clone)/GetAwardBtn");
-            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
-            Assert.Equal("There is nothing to collect yet.", CoreJobs.Boxes()[0]);
-            CoreJobs.TapBox(1);
+            Assert.True(GameHost.Frames(() => GameObject.Find("AwardPopBox(Clone)") != null));
+            Assert.True(Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD) >= gold + gathered);
+            Assert.Equal("0", GameObject.Find("ColiseumPanel(Clone)/Info/CanGet").GetComponent<UILabel>().text);
+            Assert.Equal(0, me.Coliseum.totalgold);
+            GameHost.TapLive("AwardPopBox(Clone)/ConfirmBtn");
 
             // Once the challenge's cooldown is over, the first opponent is entered too: a second of the day's tries.
             ColiseumPanelLogic panel = GameObject.Find("ColiseumPanel(Clone)").GetComponent<ColiseumPanelLogic>();

@@ -1,9 +1,13 @@
 -- Friends, guild, chat, mail and ranking.
 -- Praise rewards (FriendPanel): a praised role takes each at 1, 3 and 5 praises (110003003's count tops the panel's bar);
--- the server stand-in gives their gold (stubs/GameServer/Social.cs, PraiseRewards).
-INSERT INTO "FriendPraise" VALUES (110003001, 1, '0', '120600001');
-INSERT INTO "FriendPraise" VALUES (110003002, 3, '0', '120600001');
-INSERT INTO "FriendPraise" VALUES (110003003, 5, '0', '120600001');
+-- each is one item of its Itemdrop's ItemDrop row (Sole, rates in a hundred), which the server stand-in deals anew at the
+-- panel's refresh (stubs/GameServer/Social.cs, PraiseDrops): gold, or now and then tokens.
+INSERT INTO "FriendPraise" VALUES (110003001, 1, '0', '503000001');
+INSERT INTO "FriendPraise" VALUES (110003002, 3, '0', '503000002');
+INSERT INTO "FriendPraise" VALUES (110003003, 5, '0', '503000003');
+INSERT INTO "ItemDrop" VALUES (503000001, 1, 1, 120600001, 40, 60, 80, 1, 120601001, 2, 3, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "ItemDrop" VALUES (503000002, 1, 1, 120600001, 80, 120, 80, 1, 120601001, 5, 8, 20, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+INSERT INTO "ItemDrop" VALUES (503000003, 1, 1, 120600001, 150, 250, 70, 1, 120601001, 10, 15, 30, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 -- Guild posts' powers (GuildDataCenter.OwnerPower: 380100001 president ... 380100004 member): approval, expel, promote,
 -- demote, quit, dismiss, notice, upgrade the guild, upgrade its events, hand over.
 INSERT INTO "MemberPermission" VALUES (380100001, 1, 1, 1, 1, 0, 1, 1, 1, 1, 1);
