@@ -261,6 +261,31 @@ namespace GameServer
                 item.level = level;
                 return Server.Reply(null);
             });
+            // Equipment: strengthening to the top (EquipStrengthenLogic's EquipUpToTopBtn): level after level, up to the wearer's
+            // level, while the stones and gold pay for the next; the reply is the piece at its new level, from which the
+            // client counts and takes the same costs.
+            s.Register(NetProtocol.CP_INTFULL_ITEM, (body, session) =>
+            {
+                Player p = session.Player;
+                ItemData_Response item = p == null ? null : p.Item(Server.Read<ItemIdx_Request>(body).itemidx);
+                Hero_Response wearer = item == null ? null : p.FindHero(item.herotid);
+                if (wearer == null)
+                    return Server.Error(Refused);
+                int level = item.level, stones = 0, gold = 0;
+                while (level < wearer.herolv && p.Owned(StrengthenStone) >= stones + StrengthenStones(level + 1)
+                    && p.Owned(w.GoldTid) >= gold + StrengthenGold(level + 1))
+                {
+                    level++;
+                    stones += StrengthenStones(level);
+                    gold += StrengthenGold(level);
+                }
+                if (level == item.level)
+                    return Server.Error(Refused);
+                p.Spend(StrengthenStone, stones);
+                p.Spend(w.GoldTid, gold);
+                item.level = level;
+                return Server.Reply(item);
+            });
             // Equipment: a piece evolved (EquipEvolutionLogic) into its EquitEvolve row's next piece for the row's three costs, keeping
             // its wearer and strengthening; 1083 (too little) makes the tab show what is missing.
             s.Register(NetProtocol.CP_EVOLVE_ITEM, (body, session) =>

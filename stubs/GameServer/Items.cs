@@ -120,6 +120,8 @@ namespace GameServer
         public const ushort NameTaken = 1053;
         /// <summary>A dig that found nothing; CP_EXTRACT_MINE_Handler shows its message for 1137.</summary>
         public const ushort EmptyMine = 1137;
+        /// <summary>The digs' progress that the mine's award takes (AbyssMineLogic's MaxDigElementNum).</summary>
+        public const int MineAward = 900;
 
         /// <summary>A number of a config row (0: no such row), as the client's tables read it.</summary>
         public static int Config(string table, string keyColumn, object key, string column)
@@ -396,6 +398,18 @@ namespace GameServer
                 if (found.list.Count == 0)
                     return Server.Error(EmptyMine);
                 return Server.Reply(found);
+            });
+            // The mine, AbyssMineLogic.OnAwardBtnClick: with the digs' progress full (the 900 that the panel's bar counts to), the
+            // award is what the gold mine's drop finds, and the progress starts again; the reply is the items won.
+            s.Register(NetProtocol.CP_AWARD_MINE, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Mine.element < MineAward)
+                    return Server.Error(LoginChain.Failed);
+                ItemList_Response won = new ItemList_Response();
+                w.Drop(p, Config("Mine", "ID", 250000007, "DropItem"), won);
+                p.Mine.element = 0;
+                return Server.Reply(won);
             });
             // The mine, DigGoldPanelUIScript: one of the day's tries (the VIP row's DigGoldDayTime) for its DigGold row's cost,
             // giving the corps level's DigGoldBase (MercenaryExp) in gold; the reply is the gold record with its new total.

@@ -523,7 +523,9 @@ namespace GameServer
                 p.Arcade.type = req.type;
                 return Server.Reply(null);
             });
-            // A level's end (result 1 won): its gold and drop, the score, the next level.
+            // A level's end (result 1 won): its gold and drop, the score, the next level. A lost one's heroes' and enemies' health
+            // (ArcadeMG.sendCombatHPData) is kept, which the trial ground's data gives back (saveArcadeHPData); a win clears it,
+            // as the client does.
             s.Register(NetProtocol.CP_EXTRACT_PROGRD, (body, session) =>
             {
                 Player p = session.Player;
@@ -531,8 +533,14 @@ namespace GameServer
                 if (p == null || req.templateidx != Arcade(p).templateidx || p.Arcade.type == 0)
                     return Server.Error(ArcadeRefused);
                 p.Arcade.type = 0;
+                p.Arcade.my_hero_state.Clear();
+                p.Arcade.enemy_hero_state.Clear();
                 if (req.result != 1)
+                {
+                    p.Arcade.my_hero_state.AddRange(req.my_hero);
+                    p.Arcade.enemy_hero_state.AddRange(req.enemy_hero);
                     return Server.Reply(null);
+                }
                 ItemList_Response items = new ItemList_Response();
                 Dictionary<string, object> level = Config.Row("level", req.templateidx);
                 if (Config.Int(level, "RewardGold") > 0)
@@ -545,6 +553,16 @@ namespace GameServer
                 if (Config.Row("level", req.templateidx + 1) != null)
                     p.Arcade.templateidx = req.templateidx + 1;
                 return Server.Reply(items);
+            });
+            // The line-up editor's reset (ArcadeMG.resetArcadeHPRequest): the kept health cleared, every hero and enemy whole again.
+            s.Register(NetProtocol.CP_PROGRD_RESET_HERO, (body, session) =>
+            {
+                Player p = session.Player;
+                if (p == null || p.Role == null)
+                    return Server.Error(ArcadeRefused);
+                p.Arcade.my_hero_state.Clear();
+                p.Arcade.enemy_hero_state.Clear();
+                return Server.Reply(null);
             });
             // Back to the first level, for one of the day's resets.
             s.Register(NetProtocol.CP_RESET_PROGRD, (body, session) =>
