@@ -902,8 +902,23 @@ namespace GameServer
             return p.ModeShops;
         }
 
+        /// <summary>The ladder's currency (honour, which its panel and store count) and the arcade's (its store's rows and
+        /// StoreLogic's slot 0: the arcade score, which the arcade's panels count).</summary>
+        public const int Honour = 120603003, ArcadeScore = 120603002;
+
+        /// <summary>Takes a price in a shop's currency: from the arcade score, or from the currency's stack; false (nothing taken) when short.</summary>
+        static bool Pay(Player p, int currency, int price)
+        {
+            if (currency != ArcadeScore)
+                return p.Take(p.Stack(currency), price);
+            if (p.Arcade.score < price)
+                return false;
+            p.Arcade.score -= price;
+            return true;
+        }
+
         /// <summary>
-        /// A buy from a shop's table (ExpeditionShop, JuedouShop): once a row until the shop is refreshed, its price taken
+        /// A buy from a shop's table (HonourShopList, CrusadeShop, ExpeditionShop, JuedouShop): once a row until the shop is refreshed, its price taken
         /// in its currency; the reply holds the item bought as the client adds it.
         /// </summary>
         static KeyValuePair<ushort, object> BuyShopItem(World w, Player p, string table, AShopType type, byte[] body)
@@ -911,7 +926,7 @@ namespace GameServer
             int id = Server.Read<TemplateIdx_Request>(body).templateidx;
             Dictionary<string, object> row = Config.Row(table, id);
             if (p == null || p.Role == null || row == null || ModeShops(p).list.Exists(i => i.shoptid == id && i.type == type)
-                || !p.Take(p.Stack(Config.Int(row, "CurrencyType")), Config.Int(row, "Price")))
+                || !Pay(p, Config.Int(row, "CurrencyType"), Config.Int(row, "Price")))
                 return Server.Error(Refused);
             p.ModeShops.list.Add(new AshopItem { shoptid = id, type = type });
             ItemList_Response items = new ItemList_Response();
@@ -925,17 +940,35 @@ namespace GameServer
         {
             int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes,
                 Config.Int(Config.Setting1(setting + "Peak"), "Value"));
-            if (p == null || p.Role == null || !p.Take(p.Stack(currency), cost))
+            if (p == null || p.Role == null || !Pay(p, currency, cost))
                 return Server.Error(Refused);
             ModeShops(p).list.RemoveAll(i => i.type == type);
             return Server.Reply(p.ModeShops);
         }
 
-        /// <summary>The expedition's and the coliseum's shops (the arena-type shops share their load).</summary>
+        /// <summary>The ladder's, the arcade's, the expedition's and the coliseum's shops (the arena-type shops share their load).</summary>
         static void RegisterModeShops(Server s, World w)
         {
             s.Register(NetProtocol.CP_LOAD_ARENASHOP, (body, session) =>
                 session.Player == null || session.Player.Role == null ? Server.Error(LoginChain.Failed) : Server.Reply(ModeShops(session.Player)));
+            s.Register(NetProtocol.CP_BUY_ARENASHOPITEM, (body, session) => BuyShopItem(w, session.Player, "HonourShopList", AShopType.ASHOP_TYPE_ARENA, body));
+            s.Register(NetProtocol.CP_BUY_PROGRD_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "CrusadeShop", AShopType.ASHOP_TYPE_PROGRD, body));
+            s.Register(NetProtocol.CP_MANUALUP_ARENASHOP, (body, session) =>
+            {
+                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "HonourShop", AShopType.ASHOP_TYPE_ARENA, Honour,
+                    session.Player == null ? 0 : ModeShops(session.Player).upcount);
+                if (reply.Key == 0)
+                    session.Player.ModeShops.upcount++;
+                return reply;
+            });
+            s.Register(NetProtocol.CP_MANUALUP_PROGRD_SHOP, (body, session) =>
+            {
+                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "CrusadeShop", AShopType.ASHOP_TYPE_PROGRD, ArcadeScore,
+                    session.Player == null ? 0 : ModeShops(session.Player).progrd_upcount);
+                if (reply.Key == 0)
+                    session.Player.ModeShops.progrd_upcount++;
+                return reply;
+            });
             s.Register(NetProtocol.CP_BUY_EXPEDITION_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, body));
             s.Register(NetProtocol.CP_BUY_JUEDOU_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "JuedouShop", AShopType.ASHOP_TYPE_JUEDOU, body));
             s.Register(NetProtocol.CP_MANUALUP_EXPEDITION_SHOP, (body, session) =>

@@ -82,12 +82,24 @@ namespace UnityEngine
             return op;
         }
 
+        /// <summary>The file of a resource; as Unity's, its name is found whatever its case (iconatlas: IconAtlas.txt).</summary>
         static string FindFile(string pathWithoutExtension, string[] extensions)
         {
             foreach (string ext in extensions)
             {
                 if (File.Exists(pathWithoutExtension + ext))
                     return pathWithoutExtension + ext;
+            }
+            string dir = Path.GetDirectoryName(pathWithoutExtension);
+            if (!Directory.Exists(dir))
+                return null;
+            foreach (string file in Directory.GetFiles(dir))
+            {
+                foreach (string ext in extensions)
+                {
+                    if (string.Equals(Path.GetFileName(file), Path.GetFileName(pathWithoutExtension) + ext, StringComparison.OrdinalIgnoreCase))
+                        return file;
+                }
             }
             return null;
         }

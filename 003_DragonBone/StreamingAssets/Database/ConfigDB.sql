@@ -76,7 +76,7 @@ CREATE TABLE "Concord" ("ID" INTEGER, "HeroID" INTEGER, "InputBox1" TEXT, "Input
 CREATE TABLE "ConcordNumerical" ("ConcordID" INTEGER, "Mapping" INTEGER, "Rolecombination" TEXT, "Buff" INTEGER, "Addition" INTEGER, "InputBox" TEXT);
 
 CREATE TABLE "CrusadeShop" ("ID" INTEGER, "ItemID" INTEGER, "ItemNum" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER);
-INSERT INTO "CrusadeShop" VALUES (1, 5001, 1, 1, 50);
+INSERT INTO "CrusadeShop" VALUES (401, 5001, 1, 120603002, 50);
 
 CREATE TABLE "DailyQuest" ("ID" INTEGER, "QuestType" INTEGER, "QuestName" TEXT);
 
@@ -165,7 +165,7 @@ INSERT INTO "HeroShop" VALUES (1, 1, 100100001, 1, 1, 1, 5, 'Hero_Desc_1', 0, ''
 CREATE TABLE "Hit" ("ID" INTEGER, "Hit" TEXT, "Hurt" TEXT);
 
 CREATE TABLE "HonourShopList" ("ID" INTEGER, "Ulock" INTEGER, "UlockTxt" TEXT, "UlockTip" INTEGER, "ItemID" INTEGER, "ItemNum" INTEGER, "CurrencyType" INTEGER, "Price" INTEGER);
-INSERT INTO "HonourShopList" VALUES (1, 0, '', 0, 5001, 1, 1, 50);
+INSERT INTO "HonourShopList" VALUES (301, 0, '', 0, 5001, 1, 120603003, 50);
 
 CREATE TABLE "huo" ("ID" INTEGER, "HID" INTEGER, "Type" INTEGER, "Value" INTEGER, "State" INTEGER, "BeginTime" TEXT, "EndTime" TEXT, "Title" TEXT, "Repeat" INTEGER, "MailTitle" TEXT, "MailInformation" TEXT, "Prize1" INTEGER, "Quantity1" INTEGER, "Prize2" INTEGER, "Quantity2" INTEGER, "Prize3" INTEGER, "Quantity3" INTEGER, "Prize4" INTEGER, "Quantity4" INTEGER, "Prize5" INTEGER, "Quantity5" INTEGER);
 
