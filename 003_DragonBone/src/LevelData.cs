@@ -73,7 +73,7 @@ public class LevelData
     }
 
     /// <summary>
-    /// A level finished in combat: it is passed and keeps its best rank; the levels it opens are
+    /// A level won in combat: it is passed, counts a try (as the stand-in counts it) and keeps its best rank; the levels it opens are
     /// unlocked with the unlock animation.
     /// </summary>
     public void OnLevelFinished(int levelId, int rank)
@@ -87,6 +87,7 @@ public class LevelData
             info.ShouldUnlockChainAnim = true;
         info.isPassed = true;
         info.isLocked = false;
+        info.TriedTime++;
         if (rank > info.Rank)
             info.Rank = rank;
 
