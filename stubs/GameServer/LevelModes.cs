@@ -999,14 +999,19 @@ namespace GameServer
         }
 
         /// <summary>A shop refreshed by hand: its bought rows for sale again, for its currency at the cost its Setting1 rows
-        /// give (Initial + Step a refresh so far, up to Peak).</summary>
-        static KeyValuePair<ushort, object> RefreshShop(Player p, string setting, AShopType type, int currency, int refreshes)
+        /// give (Initial + Step a refresh so far, which <paramref name="refreshes"/> reads and <paramref name="counted"/> adds to,
+        /// up to Peak).</summary>
+        static KeyValuePair<ushort, object> RefreshShop(Player p, string setting, AShopType type, int currency,
+            Func<AshopData, int> refreshes, Action<AshopData> counted)
         {
-            int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes,
+            if (p == null || p.Role == null)
+                return Server.Error(Refused);
+            int cost = Math.Min(Config.Int(Config.Setting1(setting + "Initial"), "Value") + Config.Int(Config.Setting1(setting + "Step"), "Value") * refreshes(ModeShops(p)),
                 Config.Int(Config.Setting1(setting + "Peak"), "Value"));
-            if (p == null || p.Role == null || !Pay(p, currency, cost))
+            if (!Pay(p, currency, cost))
                 return Server.Error(Refused);
             ModeShops(p).list.RemoveAll(i => i.type == type);
+            counted(p.ModeShops);
             return Server.Reply(p.ModeShops);
         }
 
@@ -1018,39 +1023,15 @@ namespace GameServer
             s.Register(NetProtocol.CP_BUY_ARENASHOPITEM, (body, session) => BuyShopItem(w, session.Player, "HonourShopList", AShopType.ASHOP_TYPE_ARENA, body));
             s.Register(NetProtocol.CP_BUY_PROGRD_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "CrusadeShop", AShopType.ASHOP_TYPE_PROGRD, body));
             s.Register(NetProtocol.CP_MANUALUP_ARENASHOP, (body, session) =>
-            {
-                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "HonourShop", AShopType.ASHOP_TYPE_ARENA, Honour,
-                    session.Player == null ? 0 : ModeShops(session.Player).upcount);
-                if (reply.Key == 0)
-                    session.Player.ModeShops.upcount++;
-                return reply;
-            });
+                RefreshShop(session.Player, "HonourShop", AShopType.ASHOP_TYPE_ARENA, Honour, d => d.upcount, d => d.upcount++));
             s.Register(NetProtocol.CP_MANUALUP_PROGRD_SHOP, (body, session) =>
-            {
-                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "CrusadeShop", AShopType.ASHOP_TYPE_PROGRD, ArcadeScore,
-                    session.Player == null ? 0 : ModeShops(session.Player).progrd_upcount);
-                if (reply.Key == 0)
-                    session.Player.ModeShops.progrd_upcount++;
-                return reply;
-            });
+                RefreshShop(session.Player, "CrusadeShop", AShopType.ASHOP_TYPE_PROGRD, ArcadeScore, d => d.progrd_upcount, d => d.progrd_upcount++));
             s.Register(NetProtocol.CP_BUY_EXPEDITION_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, body));
             s.Register(NetProtocol.CP_BUY_JUEDOU_SHOPITEM, (body, session) => BuyShopItem(w, session.Player, "JuedouShop", AShopType.ASHOP_TYPE_JUEDOU, body));
             s.Register(NetProtocol.CP_MANUALUP_EXPEDITION_SHOP, (body, session) =>
-            {
-                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, ExpeditionCoin,
-                    session.Player == null ? 0 : ModeShops(session.Player).expedition_upcount);
-                if (reply.Key == 0)
-                    session.Player.ModeShops.expedition_upcount++;
-                return reply;
-            });
+                RefreshShop(session.Player, "ExpeditionShop", AShopType.ASHOP_TYPE_EXPEDITION, ExpeditionCoin, d => d.expedition_upcount, d => d.expedition_upcount++));
             s.Register(NetProtocol.CP_MANUALUP_JUEDOU_SHOP, (body, session) =>
-            {
-                KeyValuePair<ushort, object> reply = RefreshShop(session.Player, "JueDouShop", AShopType.ASHOP_TYPE_JUEDOU, HolyFire,
-                    session.Player == null ? 0 : ModeShops(session.Player).juedou_upcount);
-                if (reply.Key == 0)
-                    session.Player.ModeShops.juedou_upcount++;
-                return reply;
-            });
+                RefreshShop(session.Player, "JueDouShop", AShopType.ASHOP_TYPE_JUEDOU, HolyFire, d => d.juedou_upcount, d => d.juedou_upcount++));
         }
 
         /// <summary>All of the boss's fights used today (the role's VIP count).</summary>
