@@ -101,7 +101,7 @@ public class RoleData
         if (config == null)
             return;
 
-        _Name = config.Name;
+        _Name = Localization.instance.Get(config.Name);
         _ImageIcon = config.ImageIcon;
         _ImageAtlas = config.ImageAtlas;
         _AttackType = (HeroAttackType)config.AttackType;

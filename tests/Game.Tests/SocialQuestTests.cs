@@ -55,9 +55,9 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/List/Grid/RankingItem(Clone)/Name").GetComponent<UILabel>().text == "Oldhand"));
         GameHost.TapLive("RankingPanel(Clone)/List/Grid/RankingItem(Clone)");
         Func<string> name = () => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name") == null ? "" : GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text;
-        Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_1")));
+        Assert.True(GameHost.Frames(() => name().Contains("Knight")));
         GameHost.TapLive("TeamInforPanel(Clone)/TeamList/Hero2");
-        Assert.True(GameHost.Frames(() => name().Contains("Hero_Name_2")));
+        Assert.True(GameHost.Frames(() => name().Contains("Mage")));
         Assert.Equal("120", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Atk").GetComponent<UILabel>().text);
 
         // The Mage taken out of the line-up changes the menu's fighting capacity, which the menu reports once shown again
@@ -108,7 +108,7 @@ public class SocialQuestTests
         Assert.True(GameHost.Frames(() => GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp") != null
             && GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Hp").GetComponent<UILabel>().text != ""));
         Assert.Equal("1", GameObject.Find("TeamInforPanel(Clone)/TeamList/Hero1/LevlePanel/Label").GetComponent<UILabel>().text);
-        Assert.Contains("Hero_Name_1", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text);
+        Assert.Contains("Knight", GameObject.Find("TeamInforPanel(Clone)/HeroInfor/Name").GetComponent<UILabel>().text);
         GameHost.TapLive("TeamInforPanel(Clone)/BackBtn");
 
         IPlayDataController data = Singleton<GlobalMG>.Ins.m_PlayDataController;
