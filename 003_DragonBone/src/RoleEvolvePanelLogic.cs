@@ -71,13 +71,13 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 
 		// The currently selected hero is shown first. After that, data updates go through
 		// RefreshUi, which always re-reads the selection.
-		UpdateHeroInfo (Singleton<DataCenter>.Ins.mGameRoleSystemUiData.CurrentSelectHero);
+		UpdateHeroInfo (RolePanelScript.GetselectHeroId());
 		AddDataUpdateFunc (RefreshUi, gameObject);
     }
 	void UpdateHeroInfo(int Heroindex)
 	{
 		currentHeroindex = Heroindex;
-		if(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex].GetEvoloveStar() == MaxEvolveStar)
+		if(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex].GetEvoloveStar() == MaxEvolveStar)
 		{
 			UpdateMaxEvolveHeroInfo (Heroindex);
 		}
@@ -108,8 +108,8 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
         NotMaxRoleEvolveLayer.SetActive(false);
         MaxRoleEvolveLayer.SetActive(true);
 
-        MaxEvolveLogic.SetAttributeData(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]);
-		ActorCommonConfig roleinfo = Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._ConfigId);
+        MaxEvolveLogic.SetAttributeData(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]);
+		ActorCommonConfig roleinfo = Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._ConfigId);
 		HeroName.text = Localization.instance.Get(roleinfo.Name);
 		TexTexture texInset = Singleton<TextureAtlasMG>.Ins.getTextureByName(roleinfo.Inset,roleinfo.InsetAtlas);
 		if(texInset == null)
@@ -131,14 +131,14 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 
         // The preview copy is built fresh from config id and level at one star higher. Equipment
         // and skills are shared with the real hero so its stats match.
-        RoleData afterEvolveRole = RoleDataMG.GetRoleDataForPlayer(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._ConfigId, Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._Level);
-        afterEvolveRole._equipments = Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._equipments;
-        afterEvolveRole._skillDatas = Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._skillDatas;
-        afterEvolveRole.SetEvoloveStar(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex].GetEvoloveStar() + 1);
-        BeforeEvolveLogic.SetAttributeData(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]);
+        RoleData afterEvolveRole = RoleDataMG.GetRoleDataForPlayer(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._ConfigId, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._Level);
+        afterEvolveRole._equipments = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._equipments;
+        afterEvolveRole._skillDatas = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._skillDatas;
+        afterEvolveRole.SetEvoloveStar(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex].GetEvoloveStar() + 1);
+        BeforeEvolveLogic.SetAttributeData(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]);
         // Passing the current hero as the previous role makes the up-arrow appear only on stats
         // that strictly increase.
-        AfterEvolveLogic.SetAttributeData(afterEvolveRole, true, Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]);
+        AfterEvolveLogic.SetAttributeData(afterEvolveRole, true, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]);
 
         UpdateItemNeed(Heroindex);
     }
@@ -150,7 +150,7 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 		advancedConfig = null;
 		// A star that is a multiple of ten means the next step enters a new tier, so the button
 		// uses the other label.
-		if(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex].GetEvoloveStar() % 10 == 0)
+		if(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex].GetEvoloveStar() % 10 == 0)
 		{
 			EvolveBtn.transform.FindChild("Label").GetComponent<UILabel>().text = Localization.instance.Get("ActorAdvanced_jinjie");
 		}
@@ -158,11 +158,11 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 		{
 			EvolveBtn.transform.FindChild("Label").GetComponent<UILabel>().text = Localization.instance.Get("ActorAdvanced_shengxing");
 		}
-		int tempRoleId = Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex]._ConfigId;
+		int tempRoleId = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex]._ConfigId;
 		// The cost row key is built from the hero's config id and current star. For id 100100005
 		// at star 3, max(...)=0 and min(5,500)=5, giving 100800000+500+3 = 100800503. For
 		// 100109010 at star 7, it is 100800000+(10+500)*100+7 = 100851007.
-		int configTableId = 100800000 + (Math.Max(tempRoleId - 100109000, 0) +Math.Min(tempRoleId - 100100000, 500)) * 100 + Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[Heroindex].GetEvoloveStar();
+		int configTableId = 100800000 + (Math.Max(tempRoleId - 100109000, 0) +Math.Min(tempRoleId - 100100000, 500)) * 100 + Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[Heroindex].GetEvoloveStar();
 		if(!Singleton<ConfigMG>.Ins.m_ActorAdvancedTable.GetConfig().ContainsKey(configTableId))
 		{
 			Debug.LogError("ActorAdvancedTable is not contains key" + configTableId);
@@ -172,7 +172,7 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 
 		// The required level is red when the hero is below it and green otherwise. Colour codes
 		// use the "[RRGGBB]...[-]" markup.
-		if (Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex]._Level < advancedConfig.ActorLevelLimit)
+		if (Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex]._Level < advancedConfig.ActorLevelLimit)
 		{
 			evolveNeedLevel.text = string.Format (Localization.instance.Get ("ITEM_LV_REQUIRE"), "[FF0000]"+advancedConfig.ActorLevelLimit.ToString () + "[-]");
 		}
@@ -236,13 +236,13 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
     {
 		//弹出规则预览面板
         GameObject RoleEvolvePreviewPanel = UiFactory.Ins.ShowModalUI(UiPrefabName.RoleEvolvePreviewPanel);
-        RoleEvolvePreviewPanel.GetComponent<RoleEvolvePreviewLogic>().SetPreviewData(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex]);
+        RoleEvolvePreviewPanel.GetComponent<RoleEvolvePreviewLogic>().SetPreviewData(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex]);
     }
 	//进阶
     void OnEvolveBtnClick(GameObject obj)
     {
 		//资源不足时报错
-		if(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex]._Level < advancedConfig.ActorLevelLimit)
+		if(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex]._Level < advancedConfig.ActorLevelLimit)
 		{
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100086), null, null);
 			return;
@@ -260,7 +260,7 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 		}
 		//发送进阶
         Cmd.HeroAdvance_Request request = new Cmd.HeroAdvance_Request();
-        request.herotid = Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex].heroID;
+        request.herotid = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex].heroID;
         // The server is sent the id of the cost row that was looked up, so a refresh between
         // display and click changes which row is sent.
         request.templateidx = advancedConfig.ID;
@@ -297,9 +297,11 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
 		
 		int heroAdvancedLevel = isDone.advlv;
 		// The star is taken from the server's advlv rather than adding one locally, on the line-up's
-		// copy that this tab reads and on the hero that the hero panel shows. After that, the used
-		// materials are removed from the local inventory.
-		Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex].SetEvoloveStar(heroAdvancedLevel);
+		// copy of the hero (if it is in the line-up) and on the hero that this tab and the hero
+		// panel show. After that, the used materials are removed from the local inventory.
+		foreach (RoleData lineUpRole in Singleton<DataCenter>.Ins.m_PlayerData.choosedRole)
+			if (lineUpRole.heroID == currentHeroindex)
+				lineUpRole.SetEvoloveStar(heroAdvancedLevel);
 		Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[isDone.herotid].SetEvoloveStar(heroAdvancedLevel);
         if (advancedConfig.AdvancedNeedItem1 != 0)
         {
@@ -312,10 +314,10 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
         // Once the star is one past a multiple of ten, a new tier has started, so the success
         // popup is shown and the panel refreshes when the popup closes. Other steps refresh
         // straight away.
-        if ((Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex].GetEvoloveStar() - 1) % 10 == 0)
+        if ((Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex].GetEvoloveStar() - 1) % 10 == 0)
         {
             GameObject RoleEvolveSuccessPanel = UiFactory.Ins.ShowModalUI(UiPrefabName.RoleEvolveSuccessPanel);
-            RoleEvolveSuccessPanel.GetComponent<RoleEvolveSuccessLogic>().SetHeroEvolveData(Singleton<DataCenter>.Ins.m_PlayerData.choosedRole[currentHeroindex]);
+            RoleEvolveSuccessPanel.GetComponent<RoleEvolveSuccessLogic>().SetHeroEvolveData(Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[currentHeroindex]);
 			RoleEvolveSuccessPanel.GetComponent<RoleEvolveSuccessLogic>()._clickDele=RefreshUi;
 			Singleton<NotificationMG>.Ins.Broadcast(AllEvent.Role_Out_Fight_Refresh);
         }
@@ -326,7 +328,7 @@ public class RoleEvolvePanelLogic : DataUpdatePanel
     }
 	void RefreshUi()
 	{
-		UpdateHeroInfo (Singleton<DataCenter>.Ins.mGameRoleSystemUiData.CurrentSelectHero);
+		UpdateHeroInfo (RolePanelScript.GetselectHeroId());
 	}
 
     void OnItemButton1Click(GameObject obj)
