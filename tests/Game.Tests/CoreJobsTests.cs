@@ -194,8 +194,8 @@ public class CoreUiTests
     {
         GameHost.BootToLogin();
         AlertMsgData alerts = BaseMonoMG<AlertMsgData>.Ins;
-        // The messages in their rows' words (a sweep of a level not won) or in those of the Localication row of their key (Msg_NetError).
-        const string sweep = "Win this level before sweeping it.", net = "Network error.";
+        // The messages in their rows' words (a sweep of a level not won) or in those of the Localication row of their key (Msg_NoArcadeRank).
+        const string sweep = "Win this level before sweeping it.", net = "No one is ranked yet.";
 
         alerts.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210000084));
         Assert.Equal(new[] { sweep }, CoreJobs.Boxes());

@@ -159,8 +159,8 @@ public class QuestEventTests
         GameHost.Tap(kind);
         string list = "AchievementPanel(Clone)/AchievementChildPanel/ChildNode(Clone)";
         Assert.True(GameHost.Frames(() => GameObject.Find(list) != null && GameObject.Find(list).transform.childCount == 2));
-        // The two cells have one name: the second (#2, as the host takes it) is achievement 1, far from done, whose claim
-        // is off; the first (#1), the finished one sorted first, is claimed.
+        // The second cell (#2, as the host takes it) is achievement 1, far from done, whose claim is off; the first (#1),
+        // the finished one sorted first, is claimed.
         GameHost.Tap(list + "/ChildItem(Clone)#2");
         Assert.False(GameObject.Find("AchievementPanel(Clone)/RightContent/AwardBtn").GetComponent<UIButton>().isEnabled);
         GameHost.Tap(list + "/ChildItem(Clone)#1");

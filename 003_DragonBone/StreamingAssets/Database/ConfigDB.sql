@@ -247,6 +247,7 @@ INSERT INTO "Localication" VALUES ('Shuxing_1', 'Attack', 'Attack', 'Attack', 'A
 INSERT INTO "Localication" VALUES ('Shuxing_2', 'Defense', 'Defense', 'Defense', 'Defense', 'Defense');
 INSERT INTO "Localication" VALUES ('Msg_NetError', 'Network error.', 'Network error.', 'Network error.', 'Network error.', 'Network error.');
 INSERT INTO "Localication" VALUES ('Msg_NoGold', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.', 'Not enough gold.');
+INSERT INTO "Localication" VALUES ('Msg_NoArcadeRank', 'No one is ranked yet.', 'No one is ranked yet.', 'No one is ranked yet.', 'No one is ranked yet.', 'No one is ranked yet.');
 INSERT INTO "Localication" VALUES ('Guide_1', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.', 'Tap the tower to play the story levels.');
 INSERT INTO "Localication" VALUES ('Quest_Name_2', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top', 'Lead the corps to its top');
 INSERT INTO "Localication" VALUES ('Quest_Name_1', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road', 'Clear the forest road');
@@ -284,7 +285,7 @@ INSERT INTO "MercenaryHead" VALUES (1, 1, 'HeroHead', 'Knight', 1, 1, 0, 0, 0);
 
 CREATE TABLE "Message" ("ID" INTEGER, "MessageType" INTEGER, "PopupType" INTEGER, "IconAtlas" TEXT, "IconName" TEXT, "Button1" TEXT, "Button2" TEXT, "Jump" INTEGER, "MessageContent" TEXT);
 INSERT INTO "Message" VALUES (210000084, 1, 1, '', '', 'OK', '', 0, 'Win this level before sweeping it.');
-INSERT INTO "Message" VALUES (210100121, 1, 1, '', '', 'OK', '', 0, 'Msg_NetError');
+INSERT INTO "Message" VALUES (210100121, 1, 1, '', '', 'OK', '', 0, 'Msg_NoArcadeRank');
 
 CREATE TABLE "MessageBox" ("ID" INTEGER, "MsgID" TEXT, "NPCPos" INTEGER, "BoxCenterX" INTEGER, "BoxCenterY" INTEGER);
 INSERT INTO "MessageBox" VALUES (1, 'Guide_1', 1, 0, 0);
@@ -422,7 +423,7 @@ CREATE TABLE "Rule" ("ID" INTEGER, "Attribute1" INTEGER, "Probability1" INTEGER,
 CREATE TABLE "SceneBuff" ("ID" INTEGER, "NPCID" INTEGER, "LifeTime" INTEGER, "OffsetPos" TEXT, "BindTarget" INTEGER);
 
 CREATE TABLE "Scoremain" ("ID" INTEGER, "Demand" INTEGER, "Next" INTEGER, "Name" TEXT, "Type" INTEGER, "Des" TEXT, "Bonus" INTEGER, "BonusData" INTEGER, "Condition" INTEGER, "Data1" INTEGER, "Data2" INTEGER, "Data3" INTEGER, "QuestId" INTEGER);
-INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Quest_Name_1', 1, 'Quest_Name_1', 120600001, 100, 1, 100, 0, 0, 1);
+INSERT INTO "Scoremain" VALUES (1, 1, 0, 'Achieve_Name_1', 1, 'Achieve_Name_1', 120600001, 100, 1, 100, 0, 0, 1);
 
 CREATE TABLE "Setting" ("Key" TEXT, "Value" TEXT);
 INSERT INTO "Setting" VALUES ('LoadingTime', '10');
