@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Decides the end of a world boss fight: the boss dies, the time runs out, every hero (reserves
 /// included) is dead, or the player retreats. The damage done to the boss is then reported through
-/// WorldBossMG (CP_RESULT_WORLDBOSS), whose reply opens the result panel.
+/// WorldBossMG (CP_RESULT_WORLDBOSS), whose reply opens the result panel; the level is finished
+/// (LevelMG's FinishOneLevel) at once, and the panel's tap leaves it.
 /// </summary>
 public class LevelWinOrLoseWorldBossLogic : LevelWinOrLoseLogic
 {
@@ -52,6 +53,7 @@ public class LevelWinOrLoseWorldBossLogic : LevelWinOrLoseLogic
                 break;
             case CombatEvent.Leave_Level:
             case CombatEvent.Level_Last_Monster_Die:
+            case CombatEvent.Player_Quit_Scene:
                 break;
             default:
                 base.OnRecvEvent(eventName, targetid, data, onfinish);
@@ -89,5 +91,6 @@ public class LevelWinOrLoseWorldBossLogic : LevelWinOrLoseLogic
         // The result panel counts up to this damage.
         Singleton<DataCenter>.Ins.m_WorldBossData.m_iHurtValue = damage;
         Singleton<WorldBossMG>.Ins.QueryWorldBossResult(damage);
+        LevelMG.Ins.SwitchToLevelState(LevelState.FinishOneLevel);
     }
 }
