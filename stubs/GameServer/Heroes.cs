@@ -163,6 +163,8 @@ namespace GameServer
             { 100800101, new[] { 100100001, 1, 10, 4001, 10 } },
             { 100800102, new[] { 100100001, 2, 20, 4001, 20 } },
             { 100800200, new[] { 100100002, 0, 1, 4002, 5 } },
+            { 100800201, new[] { 100100002, 1, 10, 4002, 10 } },
+            { 100800202, new[] { 100100002, 2, 20, 4002, 20 } },
         };
 
         /// <summary>The class changes (Actor rows of the shipped config): hero -> the level it needs, the class it may

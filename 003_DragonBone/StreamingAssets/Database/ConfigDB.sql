@@ -501,7 +501,7 @@ INSERT INTO "Setting1" VALUES ('BuyEnergyAdd', 0);
 INSERT INTO "Setting1" VALUES ('BuyEnergyTokenBase', 50);
 INSERT INTO "Setting1" VALUES ('BuyEnergyTokenAdd', 10);
 INSERT INTO "Setting1" VALUES ('HeroLevel', 5);
-INSERT INTO "Setting1" VALUES ('StrengthenTheLevel', 0);
+INSERT INTO "Setting1" VALUES ('StrengthenTheLevel', 5);
 INSERT INTO "Setting1" VALUES ('Reinforcement', 10);
 INSERT INTO "Setting1" VALUES ('EquitStrengthen1', 100);
 INSERT INTO "Setting1" VALUES ('EquitStrengthen2', 10);

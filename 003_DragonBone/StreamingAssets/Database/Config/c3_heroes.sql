@@ -37,6 +37,9 @@ INSERT INTO "Localication" VALUES ('Msg_HireHero', 'Hire this hero?', 'Hire this
 -- at level 1, for five of the hero's fragments; star 0 adds no attributes.
 INSERT INTO "ActorAdvanced" VALUES (100800100, 100100001, 1, 4001, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO "ActorAdvanced" VALUES (100800200, 100100002, 1, 4002, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+-- The second hero's next two stars, as the first hero's (100800101, 100800102), for its own fragments.
+INSERT INTO "ActorAdvanced" VALUES (100800201, 100100002, 10, 4002, 10, 0, 0, 1, 1, 1, 1, 10, 5, 100, 0, 0, 0);
+INSERT INTO "ActorAdvanced" VALUES (100800202, 100100002, 20, 4002, 20, 0, 0, 2, 2, 2, 2, 20, 10, 200, 0, 0, 0);
 -- The class the second hero may change to at its top level (Actor 100100002's ClassChange1), and the class book it takes.
 INSERT INTO "ActorCommon" VALUES (100100005, 'Hero_Name_2', 'Hero_Desc_2', 1, 'HeroHead', 'Mage', 'HeroInset', 'Mage', 21, 22, 1, 1, 1, 2, 1, '', 1, 0, 100100005, '', '0', 100, '', '', '', 5);
 INSERT INTO "Actor" VALUES (100100005, 4002, 'Occupation_1', 'Occupation_1', '', '', '', '', 1, 1001, 0, 0, 90, 0, 0, 0, 0, 0, 0);
