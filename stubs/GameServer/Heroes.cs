@@ -155,18 +155,6 @@ namespace GameServer
             }
         }
 
-        /// <summary>A hero's stars (ActorAdvanced rows of the shipped config): row id -> the hero, the star it starts from,
-        /// the level it needs, the item it takes and how many.</summary>
-        public static readonly Dictionary<int, int[]> Stars = new Dictionary<int, int[]>
-        {
-            { 100800100, new[] { 100100001, 0, 1, 4001, 5 } },
-            { 100800101, new[] { 100100001, 1, 10, 4001, 10 } },
-            { 100800102, new[] { 100100001, 2, 20, 4001, 20 } },
-            { 100800200, new[] { 100100002, 0, 1, 4002, 5 } },
-            { 100800201, new[] { 100100002, 1, 10, 4002, 10 } },
-            { 100800202, new[] { 100100002, 2, 20, 4002, 20 } },
-        };
-
         /// <summary>The class changes (Actor rows of the shipped config): hero -> the level it needs, the class it may
         /// become (ClassChange1) and the book that takes (ClassChangeItem1).</summary>
         public static readonly Dictionary<int, int[]> Classes = new Dictionary<int, int[]>
@@ -419,9 +407,10 @@ namespace GameServer
                     return Server.Error(LoginChain.Failed);
                 HeroAdvance_Request req = Server.Read<HeroAdvance_Request>(body);
                 Hero_Response hero = p.FindHero(req.herotid);
-                int[] star;
-                if (hero == null || !Stars.TryGetValue(req.templateidx, out star) || star[0] != hero.herotid || star[1] != hero.advlv
-                    || hero.herolv < star[2] || !p.Spend(star[3], star[4]))
+                // The row's id ends in the star it starts from (100800000 + hero * 100 + star).
+                Dictionary<string, object> star = Config.Row("ActorAdvanced", req.templateidx);
+                if (hero == null || star == null || Config.Int(star, "ActorResource") != hero.herotid || req.templateidx % 100 != hero.advlv
+                    || hero.herolv < Config.Int(star, "ActorLevelLimit") || !p.Spend(Config.Int(star, "AdvancedNeedItem1"), Config.Int(star, "AdvancedItemNum1")))
                     return Server.Error(Refused);
                 hero.advlv++;
                 return Server.Reply(hero);
