@@ -43,11 +43,15 @@ public class AIActorStateMachine
         }
 
         // Iterates over a snapshot of the keys, because a buff Execute can add or remove buffs and
-        // change the dictionary. A key removed this frame would then throw at the indexer below.
+        // change the dictionary. A key removed this frame is skipped below.
         List<int> keyList = new List<int>(_buffStates.Keys);
         foreach (var key in keyList)
         {
-            _buffStates[key].Execute();
+            BuffGlobalState buff;
+            if (_buffStates.TryGetValue(key, out buff))
+            {
+                buff.Execute();
+            }
         }
 
         if (CurrentState != null && CurrentState.IsAutoUpdate)
@@ -95,8 +99,8 @@ public class AIActorStateMachine
     }
 
     /// <summary>
-    /// Removes the given instance first, then also removes the first remaining state of the same
-    /// type. One call can therefore remove two states.
+    /// Removes the given instance if it is registered; otherwise removes the first state of the same
+    /// type. One call removes at most one state.
     /// </summary>
     public void RemoveGlobalState(AIActorState globaState)
     {
@@ -104,6 +108,7 @@ public class AIActorStateMachine
         {
             globaState.Exit();
             _globalStates.Remove(globaState);
+            return;
         }
 
         int index = -1;
