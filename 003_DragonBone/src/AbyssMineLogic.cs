@@ -370,6 +370,7 @@ public class AbyssMineLogic : MonoBehaviour {
 		else
 		{
 			this.costGold = GoldDigNeed;
+			this.costToken = 0;
 		}
 
 		// With a cost of 0 the check passes, so free digs skip the gold requirement.
