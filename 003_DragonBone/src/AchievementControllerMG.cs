@@ -184,6 +184,7 @@ public class AchievementControllerMG : IAchievementController
         string strName = Localization.instance.Get(scoremainConfig.Name);
         GameObject go = UiFactory.Ins.ShowUI(UiPrefabName.AchievementPopBox, false, false, UIEffectType.None, true);
         go.GetComponent<AchievementPopBoxLogic>()._achieveName.text = strName;
+        go.GetComponent<AchievementPopBoxLogic>().onFinishedPlay = AchievementPopFinished;
     }
 
     /// <summary>
@@ -206,9 +207,11 @@ public class AchievementControllerMG : IAchievementController
     /// <param name="achieve_list"></param>
     public void PopFinishedAchievement(AchieveList achieve_list)
     {
+        bool wasEmpty = AchievementNoticeWaitLsit.Count < 1;
         for (int i = 0; i < achieve_list.list.Count; i++)
         {
             int achieveid = achieve_list.list[i].templateidx;
+            AchievementNoticeWaitLsit.Add(achieve_list.list[i]);
             // Only the finished flag is set here. Prized is left alone so the reward can still be
             // claimed.
             foreach (AchievementData achievementdata in achievementConditionData)
@@ -222,6 +225,10 @@ public class AchievementControllerMG : IAchievementController
 
         initCurrentShowAchievement();//重新初始化显示的成就
         initNotFinishedAchievement();//重新初始化没有完成的成就
+        if (wasEmpty)
+        {
+            createAchievementPopBox();
+        }
     }
 
     /// <summary>
