@@ -36,12 +36,13 @@ public class AchievementGoalLogic : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the first achievement of type 1; if none exists, currentData stays null and the config
-	/// lookup below fails.
+	/// Shows the first achievement of type 1; if none exists, currentData stays null and the display
+	/// is left as it was.
 	/// </summary>
 	void UpdateAchievementGoal()
 	{
 		this.mAchievementList = Singleton<GlobalMG>.Ins.m_AchievementController.GetCurrentShowAchievementData();
+		this.currentData = null;
 		foreach (var data in mAchievementList)
 		{
 			if (data.type == 1)
@@ -49,6 +50,11 @@ public class AchievementGoalLogic : MonoBehaviour
 				this.currentData = data;
 				break;
 			}
+		}
+
+		if (this.currentData == null)
+		{
+			return;
 		}
 
 		ScoremainConfig config = Singleton<ConfigMG>.Ins.m_ScoremainTable.GetConfigByKey(currentData.id);
@@ -97,6 +103,11 @@ public class AchievementGoalLogic : MonoBehaviour
 	/// </summary>
 	void OnClick()
 	{
+		if (this.currentData == null)
+		{
+			return;
+		}
+
 		if (this.currentData.hasFinished)
 		{
 			UiFactory.Ins.ShowModalUI(UiPrefabName.AchievementPanel, true, UIEffectType.SwitchIn);
