@@ -40,8 +40,8 @@ public class AchievementItemSlot : MonoBehaviour
 
 	public void SetItemData(bool b)
 	{
-		// The flag is ignored, so this always shows the finished mark.
-		HasFinish.SetActive(true);
+		// The flag decides whether the finished mark is shown.
+		HasFinish.SetActive(b);
 	}
 
 	virtual public void OnClick()
