@@ -433,7 +433,7 @@ public class AchievementPanelLogic : MonoBehaviour
                     // space for the child list.
                     if (i > SelectIndex)
                     {
-                        TweenPosition.Begin(mItems[i], 0.2f,  mItems[i].transform.localPosition - new Vector3(0,400f,0));
+                        TweenPosition.Begin(mItems[i], 0.2f,  mItems[i].transform.localPosition - bias - new Vector3(0,400f,0));
 
                     }
                 }
@@ -551,10 +551,9 @@ public class AchievementPanelLogic : MonoBehaviour
         //不同配置的结果不一样
         //各配置信息获取函数请参见ScoreMainMGReward类
         ItemConfig bonusConfig = Singleton<ConfigMG>.Ins.m_ItemTable.GetConfigByKey(config.Bonus);
-        // bonusConfig is used here before the null check below, so a missing item config throws at
-        // this point.
-        Award.text = string.Format(Localization.instance.Get("achievebonus"), Localization.instance.Get(bonusConfig.NameKey));
-        Award_count.text = OpenChestPanelLogic.ReturnStringByConfigID(config.Bonus)
+        // A missing item config leaves the award name empty.
+        Award.text = bonusConfig != null ? string.Format(Localization.instance.Get("achievebonus"), Localization.instance.Get(bonusConfig.NameKey)) : string.Empty;
+        Award_count.text = (bonusConfig != null ? OpenChestPanelLogic.ReturnStringByConfigID(config.Bonus) : string.Empty)
             + " X" + PlayerData.lessenNumber(config.BonusData);
 
         if (bonusConfig != null)
@@ -568,7 +567,7 @@ public class AchievementPanelLogic : MonoBehaviour
         }
 
 
-        int _spriteSpriteIndex = bonusConfig.Quality;
+        int _spriteSpriteIndex = bonusConfig != null ? bonusConfig.Quality : 0;
         // Quality 0 uses the quality 1 frame, so the sprite name is never "slot_0_1".
         if (_spriteSpriteIndex == 0)
             _spriteSpriteIndex = 1;
