@@ -9,6 +9,7 @@ public class ActionJumpToPos:ActionBase
 		ShadowMove,
 		Stay,
 		Down,
+		End,
 	}
 	
     private const string c_UpAction = "skills1";
@@ -51,6 +52,7 @@ public class ActionJumpToPos:ActionBase
                 break;
             case Step.Down:
                 Down();
+                m_Step = Step.End;
                 break;
             default:
                 break;
@@ -65,9 +67,11 @@ public class ActionJumpToPos:ActionBase
         _MeshObject.SetFile("shadow", "HeadIconAtlas");
         m_vCurPos = m_ActorRef._ActorDataRef._Transform.position;
         m_Shadow.transform.position = m_vCurPos;
-        // Down is tied to the end of the rise animation, so it can start before the Stay timer
-        // runs out; Down is then sent again from the Stay step.
-        SendEventToCombat(CombatEvent.Actor_View_Play_Animation, m_ActorRef._iUID, c_UpAction, new delEventFinished(Down));
+        // Down is started from the Down step once the Stay timer runs out.
+        SendEventToCombat(CombatEvent.Actor_View_Play_Animation, m_ActorRef._iUID, c_UpAction, new delEventFinished(OnUpFinished));
+    }
+    private void OnUpFinished()
+    {
     }
     private void Up()
     {
