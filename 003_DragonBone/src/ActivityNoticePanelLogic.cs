@@ -136,9 +136,12 @@ public class ActivityNoticePanelLogic : MonoBehaviour
         int m_templateidx = ProtoBuf.SerializerFunc.Deserialize<int>(MsgSend);
         Cmd.ActivityInfo reault = ProtoBuf.SerializerFunc.Deserialize<Cmd.ActivityInfo>(MsgBuffer);
         Singleton<DataCenter>.Ins.m_ActivityNoticeDatas.m_ActivityInfoDictionary[m_templateidx] = reault;
-        // Shows m_CurrentActivity, not necessarily the reply just stored. If the user picked
-        // another row meanwhile, that row's entry must exist in the cache, or this throws.
-        RefreshRightContent();
+        // Shows the reply only if it belongs to m_CurrentActivity. A reply for a row that is no
+        // longer selected is just cached.
+        if (m_CurrentActivity != null && m_CurrentActivity.templateidx == m_templateidx)
+        {
+            RefreshRightContent();
+        }
     }
 
     /// <summary>
@@ -193,6 +196,10 @@ public class ActivityNoticePanelLogic : MonoBehaviour
     /// <param name="SelectIndex"></param>
     private void OnSelectItem(int SelectIndex)
     {
+        if (Singleton<DataCenter>.Ins.m_ActivityNoticeDatas.m_ActivitySimpleList.list.Count == 0)
+        {
+            return;
+        }
         //把选中的标题数据记录下来
         m_CurrentActivity = Singleton<DataCenter>.Ins.m_ActivityNoticeDatas.m_ActivitySimpleList.list[SelectIndex];
         // Uses the cached details when present. Otherwise requests them, and the reply handler
