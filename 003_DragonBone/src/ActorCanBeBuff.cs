@@ -51,14 +51,14 @@ public class ActorCanBeBuff : ActorCanRevive {
         string _Str2;
         // An id of zero or less matches every child whose name contains "Buff".
         if (iBuffID > 0) {
-            _Str2 = iBuffID.ToString();
+            _Str2 = "MonomerBuff" + iBuffID;
         } else {
             _Str2 = "Buff";
         }
         GameObject _Go = null;
         Transform[] _Childs = _Instance.GetComponentsInChildren<Transform>();
         for (int i = 0; i < _Childs.Length; i++) {
-            if (null == _Childs[i] || !_Childs[i].name.Contains(_Str2)) {
+            if (null == _Childs[i] || !(iBuffID > 0 ? _Childs[i].name == _Str2 : _Childs[i].name.Contains(_Str2))) {
                 continue;
             }
             ActorView _ActorView = _Childs[i].GetComponent<ActorView>();
