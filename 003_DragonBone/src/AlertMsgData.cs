@@ -169,6 +169,7 @@ public class AlertMsgData : BaseMonoMG<AlertMsgData> {
                 if (IsExistSupportAlert(tData._provisoType))
                 {
                     PopGameAlert(tData);
+                    m_SecondAlertStatus = true;
                     m_SecondDataMsg.Remove(tData);
                     break;
                 }
@@ -185,6 +186,7 @@ public class AlertMsgData : BaseMonoMG<AlertMsgData> {
                 if (IsExistSupportAlert(tData._provisoType))
                 {
                     PopGameAlert(tData);
+                    m_FristAlertStatus = true;
                     m_FristDataMsg.Remove(tData);
                     break;
                 }
