@@ -75,9 +75,9 @@ public class ArcadeLevelGridViewLogic : MonoBehaviour
         {
             loopIndex++;
         }
-        // Integer division drops a trailing partial group: 25 levels give 2 pages and levels 21 to
-        // 25 get no page.
-        _LevelNodeCount = loopIndex / 10;
+        // Rounds up so a trailing partial group gets its own page: 25 levels give 3 pages and levels
+        // 21 to 25 are on the last page.
+        _LevelNodeCount = (loopIndex + 9) / 10;
         for (int index = 0; index < _LevelNodeCount; index++)
         {
             LevelNodeList.Add(NGUITools.AddChild(LevelGrid.gameObject, _Actor, true).GetComponent<ArcadeLevelListNodeLogic>());
