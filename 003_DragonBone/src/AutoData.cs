@@ -14,7 +14,7 @@ public class AutoData<T>
 		{
 			m_Ins = value;
 
-			m_Func(value);
+			if (m_Func != null) m_Func(value);
 		}
 	}
 	
