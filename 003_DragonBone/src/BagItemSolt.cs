@@ -152,7 +152,7 @@ public class BagItemSolt : ClickableSlotLogic {
             ClickableSlotLogic drag_solt = drag.GetComponent("ClickableSlotLogic") as ClickableSlotLogic;
             Singleton<NotificationMG>.Ins.Broadcast<ClickableSlotLogic>(AllEvent.Gem_UnMounting_Start, drag_solt);
             return;
-        } else if (drag.tag == "Slot" || drag.tag == "TiejianPu") {
+        } else if (drag.tag == "Slot" || drag.tag == "Equip" || drag.tag == "TiejianPu") {
             // Dragging an empty slot does nothing.
             if (!(drag.GetComponent("ClickableSlotLogic") as ClickableSlotLogic).HasItem()) {
                 return;
