@@ -1193,6 +1193,7 @@ public class BagUiScript : DataUpdatePanel
 				if(num == mBagItems[slot.ItemId].itemnum)
 				{
 					mBagItems.Remove(slot.ItemId);
+                    _mBagItemList.Remove(slot.ItemId);
                     slot.ResetItemData(false); 					
 				}
 				else
