@@ -215,7 +215,12 @@ namespace BelbeNex
                     m_bySurplusMsg = tResultBuff;
                 }
 
-                return null;
+                if (m_bySurplusMsg.Length < mc_iPkgHeadLength)
+                    return null;
+
+                _ByBuffer = m_bySurplusMsg;
+                m_bySurplusMsg = null;
+                return _ByBuffer;
             }
 
             if (m_bySurplusMsg == null)
@@ -308,14 +313,15 @@ namespace BelbeNex
                     outZStream.Write(m_byCompressBuff, 0, len);
                 }
 
-                // Result is read before Flush and finish, so only output the zlib stream has
-                // already written reaches the caller.
+                // Result is read after Flush and finish, so all output of the zlib stream
+                // reaches the caller.
+                outZStream.Flush();
+                outZStream.finish();
+
                 tResult = new byte[resultStream.Length];
                 resultStream.Seek(0, SeekOrigin.Begin);
                 resultStream.Read(tResult, 0, tResult.Length);
 
-                outZStream.Flush();
-                outZStream.finish();
                 bufferStream.Close();
                 resultStream.Close();
             }
