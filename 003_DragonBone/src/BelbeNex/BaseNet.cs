@@ -210,7 +210,7 @@ namespace BelbeNex
             if (m_Prompt.m_SendMode == NetMode.Sending)
                 return false;
 
-            if (m_TCPClient.Connected == false)
+            if (m_TCPClient == null || m_TCPClient.Connected == false)
             {
                 m_NetEvent.PostEvent(NetEventType.DisConnect, null, null, EventHandleType.InUpdate);
                 return false;
