@@ -391,11 +391,14 @@ public class BenefitActivityData : MonoBehaviour
         Cmd.ActivityData ad = new Cmd.ActivityData();
         ad.templateidx = id;
         ad.updatetime = (int)UnityUtility.GetTimeFromString(String.Empty);
-        // A known id returns early. The isget set here is on a new object that is discarded, so
-        // the stored record is not changed.
+        // A known id returns early after marking the stored record as received.
         if (IfContainsActive(id))
         {
-            ad.isget = 1;
+            foreach (Cmd.ActivityData data in DataCenter.Ins.m_EndActivetyDatas)
+            {
+                if (data.templateidx == id)
+                    data.isget = 1;
+            }
             return;
         }
 
