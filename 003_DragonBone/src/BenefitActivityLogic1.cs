@@ -190,9 +190,8 @@ public class BenefitActivityLogic1 : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Finds the right-side row whose activity id matches and refreshes it; a match nulls
-	/// gameObject and breaks, so the refresh below only runs when no row matched, using the index
-	/// past the last row.
+	/// Finds the right-side row whose activity id matches and refreshes it; nothing is refreshed
+	/// when no row matches.
 	/// </summary>
 	private void updateRightState(object _obj)
 	{
@@ -209,7 +208,6 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				BenefitActivityNewServerLogic component = gameObject.GetComponent<BenefitActivityNewServerLogic>();
 				if (component.getActivityId() == num)
 				{
-					gameObject = null;
 					break;
 				}
 			}
@@ -218,27 +216,30 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				BenefitActivityLeaderBoardLogic component2 = gameObject.GetComponent<BenefitActivityLeaderBoardLogic>();
 				if (component2.getActivityId() == num)
 				{
-					gameObject = null;
 					break;
 				}
 			}
 			else if (configById.ShowType == 4)
 			{
 				BenefitActivityExchangeLogic component3 = gameObject.GetComponent<BenefitActivityExchangeLogic>();
-				// A missing exchange component is treated like a match and stops the search.
-				if (component3 == null || component3.getActivityId() == num)
+				// A missing exchange component stops the search without a refresh.
+				if (component3 == null)
 				{
 					gameObject = null;
+					break;
+				}
+				if (component3.getActivityId() == num)
+				{
 					break;
 				}
 			}
 			num2++;
 		}
-		if (gameObject == null)
+		if (gameObject == null || num2 >= this.rightDragPanel.ItemMaxCount)
 		{
 			return;
 		}
-		this.setItemLogicInfo(configById, gameObject, num2);
+		this.setItemLogicInfo(configById, gameObject, num2 + 1);
 	}
 	public GameObject GetSelectedItemLeft()
 	{
@@ -322,8 +323,8 @@ public class BenefitActivityLogic1 : MonoBehaviour
 		case 3:
 		{
 			BenefitActivityLeaderBoardLogic component2 = obj.GetComponent<BenefitActivityLeaderBoardLogic>();
-			// index is the row number starting at 1, used directly as the ranking-list index.
-			component2.setLeaderBoardInfo(Singleton<NewActivityRankUtility>.Ins.getRankingDataByType(this.rankingType)[index], index);
+			// index is the row number starting at 1; the ranking list itself starts at 0.
+			component2.setLeaderBoardInfo(Singleton<NewActivityRankUtility>.Ins.getRankingDataByType(this.rankingType)[index - 1], index);
 			component2.setLeaderBoardActivityState(_config.PrizeList, _config.ID);
 			return;
 		}
@@ -422,6 +423,8 @@ public class BenefitActivityLogic1 : MonoBehaviour
 						flag2 |= Singleton<NewActivityMG>.Ins.canBeReward(current3);
 						break;
 					case 5:
+					default:
+						original = null;
 						break;
 					}
 					// Time, description and first jump id come from the first shown activity,
@@ -432,9 +435,9 @@ public class BenefitActivityLogic1 : MonoBehaviour
 						this.jumpId = current3.JumpUI;
 						flag = false;
 					}
-					// ShowType 5 or an unknown type leaves original unset from earlier, so only
-					// types 2 to 4 load a prefab here.
-					if (showType != 1)
+					// ShowType 5 or an unknown type clears original, so only types 2 to 4 add a
+					// row here.
+					if (showType != 1 && original != null)
 					{
 						original.transform.localPosition = new Vector3(original.transform.localPosition.x, original.transform.localPosition.y, -1f);
 						GameObject gameObject = NGUITools.AddChild(this.rightActivityView.gameObject, original, true);
@@ -572,13 +575,13 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				this.rightDragPanel.removeChild(gameObject2);
 				UnityEngine.Object.DestroyObject(gameObject2);
 			}
-			if (this.rightDragPanel.ItemMaxCount <= 1)
-			{
-				this.delTitle(configById.TitleType);
-			}
 			UnityUtility.ResetScrollListView(this.rightActivityView.gameObject, this.rightActivityView.gameObject);
 			// Row count is reduced by one after the row object is destroyed.
 			this.updateAllItems(this.rightDragPanel, this.rightDragPanel.ItemMaxCount - 1);
+			if (this.rightDragPanel.ItemMaxCount < 1)
+			{
+				this.delTitle(configById.TitleType);
+			}
 		}
 		else if (configById.ShowType == 4)
 		{
