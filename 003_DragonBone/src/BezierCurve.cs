@@ -63,15 +63,14 @@ public class BezierNodePair
 	}
 
 	/// <summary>
-	/// The handles are moved to the stored points, which are still zero here unless the fields were
-	/// set earlier.
+	/// The stored points are taken from the handles' current local positions.
 	/// </summary>
 	public BezierNodePair(GameObject nodeGO, GameObject ctrlGO)
 	{
 		NodeGo = nodeGO;
-		NodeGo.transform.localPosition = NodePt;
+		NodePt = NodeGo.transform.localPosition;
 		CtrlGO = ctrlGO;
-		CtrlGO.transform.localPosition = CtrlPt; 
+		CtrlPt = CtrlGO.transform.localPosition; 
 	}
 }
 
