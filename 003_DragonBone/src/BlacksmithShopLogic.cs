@@ -252,7 +252,10 @@ public class BlacksmithShopLogic : MonoBehaviour{
                 EquipEvolvCheckBox.isChecked = true;
                 break;
             case BlacksmithShopTagType.GemMounting:
-                EquipJewelMountingCheckBox.isChecked = true;
+                if (Singleton<SystemMG>.Ins.GetSystemIfOpen(MaimSceneMenuType.SystemGemMount, false))
+                {
+                    EquipJewelMountingCheckBox.isChecked = true;
+                }
                 break;
             case BlacksmithShopTagType.GemSynth:
                 EquipJewelSynthCheckBox.isChecked = true;
