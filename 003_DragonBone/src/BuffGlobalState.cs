@@ -452,7 +452,8 @@ public class BuffStateKnightHonor : BuffGlobalState
 
     public override void Exit()
     {
-
+        ActorData targetActorData = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[this.Actor.UID];
+        targetActorData._State.DeleteState(ActorStateType.HealingEffectBonus);
     }
 }
 
