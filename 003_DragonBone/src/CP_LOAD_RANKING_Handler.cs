@@ -56,7 +56,10 @@ public class CP_LOAD_RANKING_Handler : IBaseMsgHandler
 				else if (_sendmsg.isself == 2)
 				{
 					// Only the first entry of the reply is kept as the player's own rank.
-					Singleton<DataCenter>.Ins.mRankingData.MyselfRankList[_sendmsg.type - 1] = _msg.list[0];
+					if (_msg.list.Count > 0)
+					{
+						Singleton<DataCenter>.Ins.mRankingData.MyselfRankList[_sendmsg.type - 1] = _msg.list[0];
+					}
 		
                     Cmd.AllRanking_Request _send = new Cmd.AllRanking_Request();
 					_send.type = _sendmsg.type;
