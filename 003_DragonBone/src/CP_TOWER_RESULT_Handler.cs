@@ -117,8 +117,9 @@ public class CP_TOWER_RESULT_Handler : IBaseMsgHandler
 					Singleton<DataCenter>.Ins.m_CombatData.expBossChallange = 0;
 					foreach (var itemHero in userRe.heros)
 					{
-						// Indexes without the ContainsKey check above, so every returned hero must
-						// be in the combat data here.
+						// Heroes that were not in this combat are skipped, as above.
+						if (!Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.ContainsKey(itemHero.herotid))
+							continue;
 						if (Singleton<DataCenter>.Ins.m_CombatData.expBossChallange < Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[itemHero.herotid]._expToAdd)
 						{
 							Singleton<DataCenter>.Ins.m_CombatData.expBossChallange = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[itemHero.herotid]._expToAdd;
