@@ -54,15 +54,21 @@ public class CameraEffectControlMG : MonoBehaviour
         GrayBlockGameobject.SetActive(false);
         // The hero is always put back on Default, whatever layer it had before.
         NGUITools.SetLayer(currentHero, LayerMask.NameToLayer("Default"));
+        currentHero = null;
     }
 
     public void PlayCastSkillCameraEffect(GameObject hero)
     {
+        this.StopCoroutine("SlowSpeedPlay");
+        if (null != currentHero)
+        {
+            NGUITools.SetLayer(currentHero, LayerMask.NameToLayer("Default"));
+        }
         currentHero = hero;
         GrayBlockGameobject.SetActive(true);
         NGUITools.SetLayer(hero, LayerMask.NameToLayer("SkillSpecialCamera"));
-        // Starting by string lets StopCoroutine("SlowSpeedPlay") cancel it, and overlapping calls
-        // share currentHero.
+        // Starting by string lets StopCoroutine("SlowSpeedPlay") cancel it, so a new call replaces
+        // the previous one.
         this.StartCoroutine("SlowSpeedPlay");
     }
 
