@@ -55,7 +55,7 @@ public class ChatAreaUILogic : MonoBehaviour {
     private TalkLocalType _defaultSelectedTag = TalkLocalType.Talk_Local_Public;
     
     void Start () {
-        SetData();
+        if (_currentSelectedUID == 0) SetData();
         refreshChannelBtnLabel();
         UIEventListener.Get(ChannelOpenBtn).onClick = OnChannelBtnClicked;
         UIEventListener.Get(HornChargeBtn).onClick = OnHornChargeBtnClick;
