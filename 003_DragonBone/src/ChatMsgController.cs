@@ -189,6 +189,8 @@ public class ChatMsgController : IChatMsgController
 	public static string ConvertEncodedStrToHtml(TalkLocalType talkType,int uid,string name,string msg,int toUID,string toName)
     {
         MatchCollection maches = Regex.Matches(msg, @"<item:>(.+?)<-item>");
+        string built = "";
+        int last = 0;
         foreach (Match match in maches)
         {
             GroupCollection gc = match.Groups;
@@ -211,14 +213,16 @@ public class ChatMsgController : IChatMsgController
                     break;
             }
             string replaceString = string.Format(EquipContent, itemDatas[1],strColor, Localization.instance.Get(config.NameKey));
-            msg = msg.Replace("<item:>" + gc[1].Value + "<-item>" , replaceString);
+            built += EscapeMarkup(msg.Substring(last, match.Index - last)) + replaceString;
+            last = match.Index + match.Length;
         }
+        msg = built + EscapeMarkup(msg.Substring(last));
         msg = msg + "</p></effect>";
 
         string header;
         if (toUID == 0)
         {
-            header = string.Format(NameContent, uid, GetNameColor(uid), name);
+            header = string.Format(NameContent, uid, GetNameColor(uid), EscapeMarkup(name));
             if (talkType == TalkLocalType.Talk_Local_World)
             {
                 header += "<img src='MainUIAtlas/horn'>";
@@ -226,9 +230,15 @@ public class ChatMsgController : IChatMsgController
         }
         else
         {
-            header = string.Format(NameContentPrivate, uid, GetNameColor(uid), name, toUID, GetNameColor(toUID), toName);
+            header = string.Format(NameContentPrivate, uid, GetNameColor(uid), EscapeMarkup(name), toUID, GetNameColor(toUID), EscapeMarkup(toName));
         }
         return header + msg;
+    }
+    private static string EscapeMarkup(string s)
+    {
+        if (s == null)
+            return s;
+        return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
     }
 	public static string GetNameColor(int uid){
 		if(uid == Singleton<DataCenter>.Ins.mGameLoginLogicData.loginInfo.u_id)

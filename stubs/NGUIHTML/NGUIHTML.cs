@@ -74,7 +74,7 @@ public class NGUIHTML : MonoBehaviour
 
     static string Plain(string part)
     {
-        return Space.Replace(Tag.Replace(part, ""), " ").Trim();
+        return System.Net.WebUtility.HtmlDecode(Space.Replace(Tag.Replace(part, ""), " ").Trim());
     }
 
     GameObject AddPart(string name, string text)
