@@ -96,6 +96,12 @@ public class ClickableSlotLogic : MonoBehaviour
 	{
 		if (!HasItem()||!IsEnableDrag)
 		{
+			if (!pressed && _temptextureGO != null)
+			{
+				if (HasItem())
+					_itemTexture.gameObject.SetActive(true);
+				UnityEngine.Object.Destroy(_temptextureGO);
+			}
 			return;
 		}
 
