@@ -41,6 +41,7 @@ public class ColiseumEnemyPanelLogic : MonoBehaviour
     {
         // Expects exactly three rows named ColiseumChallengeTargetItem1 to 3 and at least three
         // entries in the challenge list.
+        index = 0;
         for (int i = 0; i < 3; ++i)
         {
             GameObject targetItem = ChallengeTargetsNode.transform.FindChild("ColiseumChallengeTargetItem" + (i + 1).ToString()).gameObject;
