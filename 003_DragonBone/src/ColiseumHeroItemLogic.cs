@@ -9,6 +9,8 @@ public class ColiseumHeroItemLogic : HeroAvatarSlot
     public OnClickedDelegate m_OnClickedDelegate;
     public UITexture QueueTexture;
     public UILabel QueueLabel;
+    private Vector3 m_TextureBaseScale;
+    private bool m_HasTextureBaseScale = false;
 
 
 	// Use this for initialization
@@ -47,8 +49,15 @@ public class ColiseumHeroItemLogic : HeroAvatarSlot
             BgTexture.transform.localScale = new Vector3(29, 29, 1);                     //設置背景圖片大小
         }
        
-        Vector3 scale = Texture.transform.localScale;
-        // Shrinks the portrait to 70% of its current scale, so every call makes it smaller again.
+        // A portrait just set is pixel-perfect, so its size is the base; without one the last base
+        // stays.
+        if (tex != null || !m_HasTextureBaseScale)
+        {
+            m_TextureBaseScale = Texture.transform.localScale;
+            m_HasTextureBaseScale = true;
+        }
+        Vector3 scale = m_TextureBaseScale;
+        // Shrinks the portrait to 70% of its original scale.
         Texture.transform.localScale = new Vector3(scale.x * 0.7f, scale.y * 0.7f, 1f);
 
         if (HeroQualitySprite != null)
@@ -93,7 +102,10 @@ public class ColiseumHeroItemLogic : HeroAvatarSlot
                 tex = Singleton<TextureAtlasMG>.Ins.getTextureByName("jiaobiao_3", "IconAtlas");
                 break;
         }
-        tex.setUITexture(QueueTexture);
+        if (tex != null)
+        {
+            tex.setUITexture(QueueTexture);
+        }
         // Shown one-based, so index 0 reads as 1.
         QueueLabel.text = (queueIndex + 1).ToString();
     }
