@@ -94,6 +94,11 @@ public class CombatRoleControllerUILogic : iCombatLogic
         getSpeedUpTimeScale();
     }
 
+    private void OnDestroy()
+    {
+        Destroy();
+    }
+
     private void Destroy()
     {
         EventMG.CombatEvent.DelFunc(CombatEvent.Skill_Cast_FinalSkill, CastFinalSkill);
@@ -263,7 +268,7 @@ public class CombatRoleControllerUILogic : iCombatLogic
                 continue;
             }
             _roleIdList.Add(iActorId);
-            ReviveBtns[i].SetData(iActorId);
+            ReviveBtns[_roleIdList.Count - 1].SetData(iActorId);
         }
     }
     /// <summary>
