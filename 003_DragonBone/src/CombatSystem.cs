@@ -153,12 +153,15 @@ public class CombatSystem : MonoBehaviour
                     createOneInstance((int)_data.m_FirstObject, (iCombatInstance)_data.m_SecondObject);
                 }
                 break;
-            // Notifies the instance before dropping it from the table; a null target throws on
-            // target.uid.
+            // Notifies the instance before dropping it from the table; a null target is
+            // ignored.
             case CombatEvent.Actor_Destroy:
                 {                    
-                    SendEventToInstance(CombatEvent.Actor_Destroy, target, 0, onFinish);
-                    _AllInstances.Remove(target.uid);
+                    if (target != null)
+                    {
+                        SendEventToInstance(CombatEvent.Actor_Destroy, target, 0, onFinish);
+                        _AllInstances.Remove(target.uid);
+                    }
                 }
                 break;
             ///ui部分
