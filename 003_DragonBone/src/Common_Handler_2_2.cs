@@ -260,6 +260,11 @@ public class CP_CREATE_ROLE_Handler : IBaseMsgHandler
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000028));
             MoreMessageSpin.Ins.Hide();
         }
+        else
+        {
+            MoreMessageSpin.Ins.Hide();
+            DebugEx.Error("CP_CREATE_ROLE return error" + _usErrorcode);
+        }
         
     }
     #endregion
@@ -322,7 +327,14 @@ public class CP_GET_HEROS_Handler : IBaseMsgHandler
         else
         {
             DebugEx.PDebug("CP_GET_HEROS" + _usErrorcode);
+            MoreMessageSpin.Ins.Hide();
+            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000120),ReturnLoginPanel);
         }
+    }
+
+    private void ReturnLoginPanel()
+    {
+        SetPanelLogic.Logout();
     }
     #endregion
 }
