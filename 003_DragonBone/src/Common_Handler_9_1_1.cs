@@ -34,9 +34,11 @@ public class CP_ENTER_LOBBY_Handler : IBaseMsgHandler
                 // Every lobby player gets the RoleData stored under key 1, so all entries share
                 // that one object.
                 RoleData _lastdata = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[1];
-                // Dictionary.Add throws if a uid is already present, which aborts the rest of the
-                // loop.
-                Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Add(_response.list[i].uid, _lastdata);
+                // A uid that is already present keeps its existing RoleData.
+                if (!Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(_response.list[i].uid))
+                {
+                    Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Add(_response.list[i].uid, _lastdata);
+                }
                 _uids[i] = _response.list[i].uid;
             }
             _lobbbyinfo.Add(2, _uids);
@@ -70,7 +72,7 @@ public class CP_ROLE_ENTER_BC_Handler : IBaseMsgHandler
         Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.Add(_enter.uid, _lastdata);
 
         ActorData _actorData = new ActorData(_lastdata);
-        Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.Add(_actorData._Uid, _actorData);
+        Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas.Add(_enter.uid, _actorData);
         Singleton<DataCenter>.Ins.m_CombatData.tempids.Add(_enter.uid);
 
         Vector3 _pos = new Vector3(_enter.x, _enter.y, 0);
