@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Security.Cryptography;
 using System.IO;
+using System.Globalization;
 
 namespace DragonBone
 {
@@ -74,11 +75,11 @@ namespace DragonBone
 			return tem;
 		}
 		/// <summary>
-		/// Parses with the current culture's number format.
+		/// Parses with the invariant culture's number format.
 		/// </summary>
 		public static float readFloatFromString(string text){
 			float tem=-1;
-			float.TryParse(text,out tem);
+			float.TryParse(text,NumberStyles.Float|NumberStyles.AllowThousands,CultureInfo.InvariantCulture,out tem);
 			return tem;
 		}
 		/// <summary>
