@@ -32,15 +32,15 @@ namespace DragonBone
 					} 
 					else if(_xmlReader.Name == "armatures")
 					{
-						// Reads one node past the opening tag, then hands over once; the break
+						// Hands over once without reading past the opening tag; the break
 						// keeps this loop from consuming anything itself.
-						while(_xmlReader.Read())
+						while(true)
 						{
 							parseArmatureInfo();
 							break;
 						}
 					}else if(_xmlReader.Name == "animations"){
-						while(_xmlReader.Read())
+						while(true)
 						{
 							parseAnimationInfos();
 							break;
