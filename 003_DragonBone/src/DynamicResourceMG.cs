@@ -160,7 +160,7 @@ public class DynamicResourceMG : MonoBehaviour
 				switch (_Reach) { 
 				case NetworkReachability.NotReachable: 
 					OnUpdateFailed ();
-					break; 
+					yield break;
 				case NetworkReachability.ReachableViaCarrierDataNetwork: 
 					updateScript.ShowWifiNotificationPrefab (this);
 					while (!isConfirmWifiDownload) {
@@ -280,7 +280,14 @@ public class DynamicResourceMG : MonoBehaviour
         DebugEx.PDebug("UpdateSubVersion url " + Asseturl);
         WWW wwwList = new WWW(Asseturl + "NewAssetBundleInfo.txt");
         yield return wwwList;
-        List<object> updateList = MiniJSON.Json.Deserialize(wwwList.text) as List<object>;
+        List<object> updateList = wwwList.error == null ? MiniJSON.Json.Deserialize(wwwList.text) as List<object> : null;
+        if (updateList == null)
+        {
+            DebugEx.Error("bundle list download error: " + wwwList.error + " url: " + Asseturl);
+            updateScript.showInstruct(4);
+            OnUpdateFailed();
+            yield break;
+        }
 
         int fileSize = 0;
         for (int j = 0; j < updateList.Count; j++)
