@@ -107,8 +107,8 @@ public class EditYuanzhengRoleQueue : MonoBehaviour
 
     void setIfConsiderHP()
     {
-        // Friend challenges ignore hero HP and show the ticket count. Expeditions and every other
-        // mode take HP into account.
+        // Friend challenges ignore hero HP and show the ticket count. Only expeditions take HP
+        // into account.
         if (DataCenter.Ins.m_FriendData.IsInFriend)
         {
             needConsiderHP = false;
@@ -121,7 +121,7 @@ public class EditYuanzhengRoleQueue : MonoBehaviour
         }
         else
         {
-            needConsiderHP = true;
+            needConsiderHP = false;
         }
     }
 
