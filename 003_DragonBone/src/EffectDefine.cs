@@ -148,6 +148,7 @@ public class StringReadStream
 				this.m_iPosition = i;
 				break;
 			}
+			this.m_iPosition = i + 1;
 		}
 		return this.m_iPosition < this.m_String.Length;
 	}
@@ -365,7 +366,7 @@ public class StringReadStream
 		}
 		int iStart = this.m_iPosition;
 		bValue = false;
-		if (this.m_iPosition + 3 < this.m_String.Length && (this.m_String[iStart] == 't' || this.m_String[iStart] == 'T' || this.m_String[iStart + 1] == 'r' || this.m_String[iStart + 1] == 'R' || this.m_String[iStart + 2] == 'u' || this.m_String[iStart + 2] == 'U' || this.m_String[iStart + 3] == 'e' || this.m_String[iStart + 3] == 'E'))
+		if (this.m_iPosition + 3 < this.m_String.Length && (this.m_String[iStart] == 't' || this.m_String[iStart] == 'T') && (this.m_String[iStart + 1] == 'r' || this.m_String[iStart + 1] == 'R') && (this.m_String[iStart + 2] == 'u' || this.m_String[iStart + 2] == 'U') && (this.m_String[iStart + 3] == 'e' || this.m_String[iStart + 3] == 'E'))
 		{
 			bValue = true;
 		}
@@ -583,10 +584,10 @@ public class TrackEmitter : EmitterParticle
 			if (this.m_ParticleRes.dwTextureAnimCycle > 0)
 			{
 				// Frame index follows the elapsed time within the cycle. For example, 250 ms into
-				// a 1000 ms cycle on a 4x4 sheet gives progress 0.25 and frame ceil(4) = 4.
+				// a 1000 ms cycle on a 4x4 sheet gives progress 0.25 and frame floor(4) = 4.
 				float fAnimProgress = (float)(iElapsed % this.m_ParticleRes.dwTextureAnimCycle) / (float)this.m_ParticleRes.dwTextureAnimCycle;
 				fAnimProgress = Mathf.Clamp(fAnimProgress, 0f, 1f);
-				particle.iTexCoordIndex = Mathf.CeilToInt(fAnimProgress * (float)(this.m_ParticleRes.iTextureColumns * this.m_ParticleRes.iTextureRows));
+				particle.iTexCoordIndex = Mathf.FloorToInt(fAnimProgress * (float)(this.m_ParticleRes.iTextureColumns * this.m_ParticleRes.iTextureRows));
 			}
 		}
 	}
