@@ -85,9 +85,9 @@ public class EmitterBaseInstance
         else
         {
             float fLerp = (float)dwTick / (float)m_dwLifeCycle;
-            // Lerp runs from the end position to the start position, so at tick 0 the position is
-            // vEmitterEndPos.
-            vPos = Vector3.Lerp(m_EmitterRes.vEmitterEndPos, m_EmitterRes.vEmitterStartPos, fLerp);
+            // Lerp runs from the start position to the end position, so at tick 0 the position is
+            // vEmitterStartPos.
+            vPos = Vector3.Lerp(m_EmitterRes.vEmitterStartPos, m_EmitterRes.vEmitterEndPos, fLerp);
             vForward = m_EmitterRes.vEmitterEndPos - m_EmitterRes.vEmitterStartPos;
             vForward.Normalize();
         }
