@@ -447,11 +447,11 @@ public class EmitterParticle : EmitterBaseInstance
 
             if (m_ParticleRes.dwTextureAnimCycle > 0)
             {
-                // The texture cell is based on age within each cycle. Ceil makes the cell 0 only
-                // at the exact start of a cycle; for example, 4 cells at t 0.3 gives cell 2.
+                // The texture cell is based on age within each cycle. Floor gives each cell an
+                // equal share of the cycle; for example, 4 cells at t 0.3 gives cell 1.
                 var t = (float)(dwOffsetTime % m_ParticleRes.dwTextureAnimCycle) / (float)m_ParticleRes.dwTextureAnimCycle;
                 t = Mathf.Clamp(t, 0, 1);
-                pParticle.iTexCoordIndex = Mathf.CeilToInt(t * (m_ParticleRes.iTextureColumns * m_ParticleRes.iTextureRows));
+                pParticle.iTexCoordIndex = Mathf.FloorToInt(t * (m_ParticleRes.iTextureColumns * m_ParticleRes.iTextureRows));
             }
 
             Vector3 vParticleXAxis = Vector3.left;
@@ -557,7 +557,7 @@ public class EmitterParticle : EmitterBaseInstance
             {
                 var t = (float)(dwOffsetTime % m_ParticleRes.dwTextureAnimCycle) / (float)m_ParticleRes.dwTextureAnimCycle;
                 t = Mathf.Clamp(t, 0, 1);
-                pParticle.iTexCoordIndex = Mathf.CeilToInt(t * (m_ParticleRes.iTextureColumns * m_ParticleRes.iTextureRows));
+                pParticle.iTexCoordIndex = Mathf.FloorToInt(t * (m_ParticleRes.iTextureColumns * m_ParticleRes.iTextureRows));
             }
 
             pParticle = pParticle.Next;
