@@ -257,6 +257,7 @@ public class EmitterPolygon : EmitterBaseInstance
         Quaternion billboardRotator = Quaternion.FromToRotation(vPolygonUp, -vWorldToCamera);
         Matrix4x4 billboardMatrix = Matrix4x4.identity;
         billboardMatrix.SetTRS(Vector3.zero, billboardRotator, Vector3.one);
+        MaterialPropertyBlock propertyBlock = new MaterialPropertyBlock();
 
         //! Matrix = WorldToCamera * localTotolWold * Parent->localtoworld * Emitter->local
         while (pPolygon != null)
@@ -267,9 +268,9 @@ public class EmitterPolygon : EmitterBaseInstance
                 continue;
             }
 
-            // The colour goes into the one shared material; it sets the colour for the DrawMesh
+            // The colour goes into a property block that is copied by the DrawMesh
             // call issued just below.
-            m_RenderMaterial.SetColor("_Diffuse", pPolygon.dwColor);
+            propertyBlock.SetColor("_Diffuse", pPolygon.dwColor);
 
             billboardRotator = Quaternion.AngleAxis(pPolygon.fAngle, pPolygon.vRotateAxis);
             polygonMatrix.SetTRS(pPolygon.vPosition, billboardRotator, pPolygon.vScale);
@@ -277,9 +278,9 @@ public class EmitterPolygon : EmitterBaseInstance
             if (m_EmitterRes.bBillboard)
                 polygonMatrix = billboardMatrix * polygonMatrix;
 
-            // parentMatrix is multiplied on the right, so it acts before the instance transform.
-            polygonMatrix = polygonMatrix * parentMatrix;
-            Graphics.DrawMesh(m_PolygonMesh, polygonMatrix, m_RenderMaterial, iLayer );
+            // parentMatrix is multiplied on the left, so it acts after the instance transform.
+            polygonMatrix = parentMatrix * polygonMatrix;
+            Graphics.DrawMesh(m_PolygonMesh, polygonMatrix, m_RenderMaterial, iLayer, null, 0, propertyBlock );
 
             pPolygon = pPolygon.Next;
         }

@@ -32,6 +32,18 @@ namespace UnityEngine
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer)
         {
         }
+
+        public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer, Camera camera, int submeshIndex, MaterialPropertyBlock properties)
+        {
+        }
+    }
+
+    /// <summary>Per-draw values that a DrawMesh call takes in place of its material's.</summary>
+    public sealed class MaterialPropertyBlock
+    {
+        public void SetColor(string name, Color value)
+        {
+        }
     }
 
     /// <summary>Rays against the enabled BoxColliders of the active scene objects (each box in its object's space).</summary>
