@@ -527,6 +527,9 @@ public class EquipEvolutionLogic : DataUpdatePanel
     void AddItem(int aItemId) {
 		// Only refreshes when the received item is one of the three current materials. This reads
 		// _equipEvolveConfig, which is set only once an upgrade view has been built.
+		if(_equipEvolveConfig == null) {
+			return;
+		}
 		if(aItemId == _equipEvolveConfig.EvolveItemID1) {
 			UpdateUI();
 		}
@@ -582,8 +585,8 @@ public class EquipEvolutionLogic : DataUpdatePanel
         if(protocolID == 1083)
         {
             // Protocol id 1083 is not dropped outright. Each configured material is re-checked
-            // with a popup, and the handler returns only when one is short. If all are enough, it
-            // falls through and applies the response like a success.
+            // with a popup, and the handler then returns without applying the response, whether
+            // or not one is short.
             if (_equipEvolveConfig.EvolveItemID1 != 0 && !Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox(ResourceType.CONSUME_ITEM, _equipEvolveConfig.EvolveItemNum1, true, _equipEvolveConfig.EvolveItemID1))
             {
                 return;
@@ -596,6 +599,7 @@ public class EquipEvolutionLogic : DataUpdatePanel
             {
                 return;
             }
+            return;
         }
         else if(protocolID != 0)
         {
