@@ -135,6 +135,7 @@ public class EquipForgeLogic : MonoBehaviour {
 		if (_Result != 0)
 		{
 			Debug.Log("equip forge server return error: " + _Result.ToString());
+			return;
 		}
 		
 		Cmd.ItemList_Response ack = ProtoBuf.SerializerFunc.Deserialize<Cmd.ItemList_Response>(_BufferData);
