@@ -204,6 +204,7 @@ public class EquipReformLogic : DataUpdatePanel {
 
     void RefreshEquipReformPriceLaber()
     {
+        if (_EquipId == 0) return;
         int quality = Singleton<DataCenter>.Ins.m_PlayerData.m_ItemDatas[_EquipId]._quality;
         int ReformStonePrice = 0;
         int TempLockCount = 0;
