@@ -18,6 +18,7 @@ public class EquipSynthesisLogic : MonoBehaviour
     private UIButton _synthesisBtn;
     private ClickableSlotLogic _productSlot;
     private List<int> _resourceList = new List<int>();
+    private int _pendingCost;
     private ClickableSlotLogic[] _resouceSlots = new ClickableSlotLogic[5];
 
     void Start()
@@ -193,9 +194,8 @@ public class EquipSynthesisLogic : MonoBehaviour
     public void OnSynthesisFinish(int newItemId)
     {
         SoundManager.Ins.PlayAudio(Singleton<ConfigMG>.Ins.m_SoundTable.GetConfigByKey(330000004).SoundPath);
-        // The cost is parsed from the label set by refreshSynthesisBtn, so the label must still
-        // hold the five-item price when the server reply arrives.
-        int cost = int.Parse(this.CombinePriceLabel.text);
+        // The cost is the price recorded when the combine request was sent.
+        int cost = _pendingCost;
         Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Player_Gold_Change, -cost);
         // Items are deleted from player data before the list is cleared, since the list is the
         // only record of what was consumed.
@@ -226,7 +226,7 @@ public class EquipSynthesisLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns every shown item to the bag but leaves _resourceList as it is.
+    /// Returns every shown item to the bag and empties _resourceList.
     /// </summary>
     public void ClearAllSlots()
     {
@@ -244,6 +244,8 @@ public class EquipSynthesisLogic : MonoBehaviour
                 slot.ResetItemData ();
             }
         }
+        _resourceList.Clear();
+        refreshSynthesisBtn();
     }
     private void refreshSynthesisBtn()
     {
@@ -269,6 +271,7 @@ public class EquipSynthesisLogic : MonoBehaviour
         if (Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, cost))
         {
             PlaySynthieseAnimation();
+            _pendingCost = cost;
 
             Cmd.MakeEquip_Request request = new Cmd.MakeEquip_Request();
             // Indexes 0 to 4 are safe only because the button is enabled just when the list holds
