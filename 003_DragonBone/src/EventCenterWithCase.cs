@@ -80,8 +80,12 @@ public class EventCenterWithCase<T>
             }
             else
             {
-                m_EventObjList[i].HandleEvent(_Event, _EventData);
-                i++;
+                IEventObject<T> _Cur = m_EventObjList[i];
+                _Cur.HandleEvent(_Event, _EventData);
+                if (i < m_EventObjList.Count && m_EventObjList[i] == _Cur)
+                {
+                    i++;
+                }
             }
         }
     }
