@@ -56,7 +56,7 @@ public class ExpandableSubList : MonoBehaviour {
     public void UnshowSubListAnim(float animDuration) {
         _expandAnimDuration = animDuration;
 
-        _moveDist = UIGridLogic.cellHeight * Mathf.Ceil(UIGridLogic.transform.childCount / 2 * 1.0f / UIGridLogic.maxPerLine);
+        _moveDist = UIGridLogic.cellHeight * Mathf.Ceil(UIGridLogic.transform.childCount * 1.0f / UIGridLogic.maxPerLine);
 
         Vector3 curPos = this.transform.localPosition;
 
