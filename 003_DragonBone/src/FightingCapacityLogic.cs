@@ -179,6 +179,6 @@ public class FightingCapacityLogic : MonoBehaviour {
 
 	private void OnCloseBtnClicked(GameObject obj) {
 		UiFactory.Ins.UnshowUI(this.gameObject, UIEffectType.None);
-		EventMG.SysEvent.PostEvent(SysEventType.UISys_DisableUI, PanelType.Log, null, EventHandleType.InUpdate);
+		EventMG.SysEvent.PostEvent(SysEventType.UISys_DisableUI, PanelType.FightCapacity, null, EventHandleType.InUpdate);
 	}
 }
