@@ -70,7 +70,7 @@ public class FileLog
         {
             log4net.Repository.ILoggerRepository LogRepository = log4net.LogManager.CreateRepository(strLogName);
             log4net.Config.BasicConfigurator.Configure(LogRepository, _Appender);
-            ((Logger)log4net.LogManager.GetLogger(strLogName)).Level = TransformLevel(_Level);
+            ((Logger)log4net.LogManager.GetLogger(strLogName, strLogName).Logger).Level = TransformLevel(_Level);
         }
     }
 
@@ -135,7 +135,7 @@ public class FileLog
         }
         else
         {
-            log4net.LogManager.GetLogger(_strName).Logger.Log(typeof(log4net.Core.LogImpl), _Level, new SystemStringFormat(CultureInfo.InvariantCulture, _strFormat, _Args), null);
+            log4net.LogManager.GetLogger(_strName, _strName).Logger.Log(typeof(log4net.Core.LogImpl), _Level, new SystemStringFormat(CultureInfo.InvariantCulture, _strFormat, _Args), null);
         }
     }
 
