@@ -17,6 +17,7 @@ public class FinalSkillCastBtn : MonoBehaviour {
 	SkillCDData m_Data;
 	UpanishadMainSkillConfig m_SkillConfig;
 	float _PublicCDDuration;
+	GameObject m_ReadyEffectObj;
 
 	#endregion
 
@@ -47,8 +48,10 @@ public class FinalSkillCastBtn : MonoBehaviour {
         tex.setUITexture(m_SkillTexture);
         m_SkillTexture.transform.localScale = new Vector3(66, 66, 0);
 
+        if(m_ReadyEffectObj != null) Destroy(m_ReadyEffectObj);
         Object prefab = DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Effect/prefab/" + m_SkillConfig.ReadySkillEffect);
         GameObject skillEffectObj = (GameObject)Instantiate(prefab, transform.position, Quaternion.identity);
+        m_ReadyEffectObj = skillEffectObj;
         skillEffectObj.transform.parent = m_ReadyEffect.transform;
         skillEffectObj.transform.localScale = Vector3.one;
         skillEffectObj.transform.localPosition = Vector3.zero + new Vector3(0, 0, -5);
