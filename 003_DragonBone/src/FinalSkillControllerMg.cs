@@ -19,6 +19,10 @@ public class FinalSkillControllerMg : iCombatLogic {
     void Destroy() {
         EventMG.CombatEvent.DelFunc(CombatEvent.Skill_Cast_Skill, CastSkill);
     }
+
+    void OnDestroy() {
+        Destroy();
+    }
 	
 	public void InitFinalSkillCDData() {
         // Both slots are created on first use, so the button and the loops here can read them
@@ -102,8 +106,12 @@ public class FinalSkillControllerMg : iCombatLogic {
 				DebugEx.Error("Super Error with SkillArray and CDArray.");
 			}
 
-            // Only the local player's ultimate id is matched, even when the caster is on team 2.
-            string finalSkillIdStr = Singleton<DataCenter>.Ins.m_PlayerData.finalSkillId.ToString();
+            // The caster's own team's ultimate id is matched.
+            bool casterIsTeam2 = Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[userIdx]._Team == 2
+                && Singleton<DataCenter>.Ins.m_ChallengeData.m_SimpleRoleInfo != null;
+            string finalSkillIdStr = casterIsTeam2
+                ? Singleton<DataCenter>.Ins.m_ChallengeData.m_SimpleRoleInfo.skillidx.ToString()
+                : Singleton<DataCenter>.Ins.m_PlayerData.finalSkillId.ToString();
             for(int idx = 0; idx < skillArray.Length; idx++) {
 				if(skillArray[idx] != finalSkillIdStr) {
 					
