@@ -231,6 +231,7 @@ public class FriendPanelUIScript : MonoBehaviour
         }
 
         _friendItemUILogicDict.Clear();
+        _friendData.Clear();
 
         GameObject firstFriendGO = null;
         foreach(KeyValuePair<int, SimpleRole> pair in Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData)
@@ -253,6 +254,7 @@ public class FriendPanelUIScript : MonoBehaviour
             go.GetComponent<FriendItemUILogic>().onFriendListUpdateDelegate = OnFriendListNeedUpdate;
 
             _friendItemUILogicDict.Add(pair.Value.uid, go.GetComponent<FriendItemUILogic>());
+            _friendData[pair.Key] = pair.Value;
 
             // Only friends without a cooldown get one from their server timestamp; the remaining
             // seconds can be negative, and Update then clamps them to 0.
@@ -529,15 +531,12 @@ public class FriendPanelUIScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Row button path; unlike GetEnergyRequest it does not check the daily maximum.
+    /// Row button path; it goes through GetEnergyRequest, which checks the daily maximum.
     /// </summary>
     private void OnFriendItemGetEnergyBtnClicked(GameObject go)
     {
-        int uid = go.GetComponent<FriendItemUILogic>().RoleInfor.uid;
-        FriendEnergy_Request r = new FriendEnergy_Request();
-        r.uid = uid;
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_GET_FRIENDSENERGY, r);
-        _friendEnergySendData[uid] = _getEnergyInterval;
+        int uid = NGUITools.FindInParents<FriendItemUILogic>(go).RoleInfor.uid;
+        GetEnergyRequest(uid);
     }
 
     private void OnGetPrizeBtnClicked(GameObject go)
@@ -726,8 +725,7 @@ public class FriendPanelUIScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The id argument is ignored; the list is stored under the currently selected uid, and an
-    /// existing entry is not replaced.
+    /// The list is stored under the uid given in id, and an existing entry is not replaced.
     /// </summary>
     void OnRecieveFriendTeamList(int id ,List<int> teamList)
     {
@@ -735,9 +733,9 @@ public class FriendPanelUIScript : MonoBehaviour
         {
             return;
         }
-        if (!Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList.ContainsKey(_currentSelectedRoleInfor.uid))
+        if (!Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList.ContainsKey(id))
         {
-            Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList.Add(_currentSelectedRoleInfor.uid, teamList);
+            Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList.Add(id, teamList);
         }
     }
 
@@ -923,7 +921,7 @@ public class FriendPanelUIScript : MonoBehaviour
         if (Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList.ContainsKey(UID))
         {
             List<int> teamList = Singleton<DataCenter>.Ins.m_FriendData.m_FriendTeamList[UID];
-            OnRecieveFriendTeamList(0, teamList);
+            OnRecieveFriendTeamList(UID, teamList);
         }
         else
         {
