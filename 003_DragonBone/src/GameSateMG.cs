@@ -155,8 +155,11 @@ public class GameStateMG : Singleton<GameStateMG>
 		if( _gameObjectHolder != null)
 		{
 			GameObject.Destroy(_gameObjectHolder);
+			_gameObjectHolder = null;
 		}
 		_currentGameState = GameState.NO_STATE;
+		_currentGameStateImplement = null;
+		initializeSingleton();
 
     }
 
