@@ -32,6 +32,7 @@ public class GuildDataCenter
     private RoleGuild_Response m_MyGuildData = null;
 
     private MemberPermissionConfig m_MyPowerConfig;
+    private int m_iMyPowerPost = 0;
 
     /// <summary>
     /// 是否已经从服务器获取了自己帮派的数据
@@ -255,10 +256,16 @@ public class GuildDataCenter
 
     public bool OwnerPower(EGuildPowerType type)
     {
-        // The permission row is looked up once and cached. Nothing shown resets it when the post
-        // changes, so it reflects the post held at the first call.
-        if( null == m_MyPowerConfig && null != m_MyGuildData )
+        // The permission row is cached for the current post and looked up again when the post
+        // changes. Without guild data no permission is granted.
+        if( null == m_MyGuildData )
         {
+            m_MyPowerConfig = null;
+        }
+        else if( null == m_MyPowerConfig || m_iMyPowerPost != m_MyGuildData.guildpost )
+        {
+            m_MyPowerConfig = null;
+            m_iMyPowerPost = m_MyGuildData.guildpost;
             int iKey = 0;
             // Posts 4, 3, 2 and 1 map to consecutive permission keys. Any other post leaves the
             // key at 0, and then no permission is granted.
