@@ -34,6 +34,7 @@ public class GuildDetailLogic : MonoBehaviour
 	UIDraggablePanelEx m_GuildCheckDraggablePanel;
  	bool m_GuildLogLoadEnd = false;
 	bool m_bWaitGuildLog = false;
+	int m_GuildLogServerCount = 0;
 
 	int[] m_ActivityItemIcon = new int[] { 120604004, 0, 0, 120601001 };
 
@@ -659,10 +660,9 @@ public class GuildDetailLogic : MonoBehaviour
 	{
 		if (!m_bWaitGuildLog) {
 			Cmd.GuildLog_Request request = new Cmd.GuildLog_Request ();
-			// The index is the local entry count, and AddGuildLog splits a wrapped entry into
-			// several rows. After a split, this count is larger than the number of server entries
-			// received.
-			request.idx = m_GuildLogs.Count;
+			// The index is the number of server entries received, not the local row count,
+			// because AddGuildLog splits a wrapped entry into several rows.
+			request.idx = m_GuildLogServerCount;
 			request.num = 10;
 			BaseMonoMG<NetMG>.Ins.SendToMainSrv (NetProtocol.CP_LOAD_GUILDLOG, request);
 			m_bWaitGuildLog = true;
@@ -710,6 +710,7 @@ public class GuildDetailLogic : MonoBehaviour
 		for (int i = 0; i < reponse_data.list.Count; ++i) {
 			AddGuildLog (reponse_data.list [i]);
 		}
+		m_GuildLogServerCount += reponse_data.list.Count;
 		int count = m_GuildLogs.Count;
 		// A page shorter than 10 marks the end. Otherwise one extra row is counted. When that row
 		// scrolls into view, its index is past the list, so DailyRecordItemDataChange asks for the
