@@ -202,8 +202,8 @@ public class GuildInstanceScript : MonoBehaviour
         uiButton.isEnabled = instanceCount > 0;
         if (uiButton.isEnabled)
         {
-            // Entry is also disabled at the maximum level, not only when no attempts remain.
-            uiButton.isEnabled = GetInstanceLevel() < GetInstanceMaxLevel();
+            // Entry also requires the current level to be within the table's maximum.
+            uiButton.isEnabled = GetInstanceLevel() <= GetInstanceMaxLevel();
         }
         Transform bg = EnterBtn.transform.Find("Background");
         if (bg != null)
