@@ -144,13 +144,14 @@ public class GuildPresentLogic : MonoBehaviour
 
             // Clamped to the owned count, so typing 50 while owning 12 sends 12.
             int iNewValue = Mathf.Min(iValue, m_ItemCountMaxs[i]);
+            m_ItemCounts[i] = 0;
             if (iNewValue > 0)
             {
                 Cmd.GuildDonate_Request subdata = new Cmd.GuildDonate_Request();
                 subdata.tid = m_PresentConfigIDs[i];
                 subdata.num = iNewValue;
                 // Kept for the reply handler, which charges these counts. A slot that sends
-                // nothing here keeps its value from an earlier donate.
+                // nothing here is stored as 0.
                 m_ItemCounts[i] = iNewValue;
                 GuildDonateData.list.Add(subdata);
             }
