@@ -357,7 +357,7 @@ public class GuildStoreLogic : MonoBehaviour
         {
 
             // 如果是升级后，需要从公会活力值中减掉 升级到当前等级所花费的公会活力值
-            UnionShopExpConfig shopConfig = GetUnionShopConfigFromLevel(GetShopLevel());
+            UnionShopExpConfig shopConfig = GetUnionShopConfigFromLevel(GetShopLevel() - 1);
             GuildDetailLogic.s_Instance.m_GuildData.guildexp -= shopConfig.UnionShopExp;
             GuildDetailLogic.s_Instance.UpdateShow();
             UpdateUpGradeButton();
