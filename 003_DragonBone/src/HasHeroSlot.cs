@@ -49,15 +49,16 @@ public class HasHeroSlot : UnityEngine.MonoBehaviour {
         Vector3 scale = Texture.transform.localScale;
         Texture.transform.localScale = new Vector3(scale.x * 0.7f, scale.y * 0.7f, 1);
 
-        if (null != HeroQualitySprite)
+        if (null != HeroQualitySprite && Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(heroID))
         {
-            // Indexes m_RoleDatas directly; unlike the check below, this needs the hero in the
-            // dictionary.
+            // Indexes m_RoleDatas only when the hero is in the dictionary.
             UnityUtility.SetHeroColourByEvolveStar(HeroQualitySprite, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[heroID].GetQuality());
         }
 
-        HeroName.text = UnityUtility.GetColourStringByQuality(Singleton<ConfigMG>.Ins.m_LocalicationTable.GetConfigByKey(ar_common_data.Name).cn,
-                                                              Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[heroID].GetQuality());
+        string heroNameText = Singleton<ConfigMG>.Ins.m_LocalicationTable.GetConfigByKey(ar_common_data.Name).cn;
+        HeroName.text = Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas.ContainsKey(heroID)
+                        ? UnityUtility.GetColourStringByQuality(heroNameText, Singleton<DataCenter>.Ins.m_PlayerData.m_RoleDatas[heroID].GetQuality())
+                        : heroNameText;
         // Role codes: 1 tank, 2 damage, 3 support; other codes leave the label unchanged.
         switch (data.heroShopConfig.HeroType)
         {
