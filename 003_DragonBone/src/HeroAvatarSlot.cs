@@ -152,7 +152,7 @@ public class HeroAvatarSlot : MonoBehaviour
         if (!outFight && isDeath)
         {
             addDeadMask(true);
-            setHeroState(HeroState.My);
+            setHeroState(isEnemy ? HeroState.Enemy : HeroState.My);
             ShowTick(false);
         }
         else
@@ -188,7 +188,7 @@ public class HeroAvatarSlot : MonoBehaviour
                null, null);
             return;
         }
-        if (storageIndx < Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList.Count)
+        if (storageIndx >= 0 && storageIndx < Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList.Count)
         {
             RoleData heroAvatarSlotData = null;
             heroAvatarSlotData = Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList[storageIndx];
@@ -447,7 +447,7 @@ public class HeroAvatarSlot : MonoBehaviour
         // This is the hero's index in the chosen team. It is -1 if the hero is not on it.
         int storageIndx = getTypeGear(false);
 
-        if (storageIndx >= Singleton<DataCenter>.Ins.choosedRole.Count)
+        if (storageIndx < 0 || storageIndx >= Singleton<DataCenter>.Ins.choosedRole.Count)
         {
             return;
         }
