@@ -511,10 +511,10 @@ public class HeroBagLogic : DataUpdatePanel
 
     private void OnRefreshShopHeroUi()
     {
-        // Rebuilding the lists creates new list objects, but HeroShopList is reset to the full
-        // list. The visible list falls back to All even when another filter is selected.
+        // Rebuilding the lists creates new list objects, so HeroShopList is pointed again at the
+        // list for the currently selected filter.
         Init();
-        UpdateAllItems();
+        UpdatecurrentSelectHeroType();
     }
 
 
