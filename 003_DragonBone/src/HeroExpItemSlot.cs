@@ -108,12 +108,12 @@ public class HeroExpItemSlot : MonoBehaviour
 		{
 			if (Time.time - m_fPressStartTime > m_fPressLeftTime)
 			{
-				// When experience is full, the state is left unchanged, so this alert repeats
-				// every frame until the press ends.
+				// When experience is full, the state is reset, so this alert shows once per press.
 				if (IsHeroExpFull())
 				{
 					Debug.Log("ResetExpDrugIconBtnState1");
 					BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100118), null, null);
+					ResetExpDrugIconBtnState();
 					return;
 				}
 				m_eHeroIconBtnState = EHeroExpDrugIconBtnState.EN_HEDIBS_PRESSING;
