@@ -116,14 +116,15 @@ public class HeroInfoItemLogic : MonoBehaviour
             int itemNum = Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(data.heroShopConfig.ConsumeItemID);
             // Cost shows as "need(have)": have is tinted red when short, green when enough, e.g.
             // 10 needed with 3 held gives "10([B22222]3[-])".
-            if (data.heroShopConfig.ConsumeItemNum > itemNum)
+            int price = data.heroShopConfig.Discount == 1 ? data.heroShopConfig.DiscountNum : data.heroShopConfig.ConsumeItemNum;
+            if (price > itemNum)
             {
-                NeedItemNum.text = data.heroShopConfig.ConsumeItemNum.ToString() +
+                NeedItemNum.text = price.ToString() +
                     "(" + "[B22222]" + itemNum.ToString() + "[-])";
             }
             else
             {
-                NeedItemNum.text = data.heroShopConfig.ConsumeItemNum.ToString() +
+                NeedItemNum.text = price.ToString() +
                     "(" + "[098C2B]" + itemNum.ToString() + "[-])";
             }
             // With no consume item there is no icon or source to show; the early return also
@@ -180,10 +181,17 @@ public class HeroInfoItemLogic : MonoBehaviour
             DestroyObject(ActorEffect);
 
         // The digits at positions 10^5..10^6 of the actor id select the kind; only kind 1 gets a
-        // model, skills and labels, so for other kinds the panel keeps the previous hero's text.
+        // model and skills; other kinds still refresh labels, stats and hire state.
         int heroKind = actHeroID / 100000 % 100;
         if (heroKind != 1)
+        {
+            activeskills.Clear();
+            SetHireBtn(data);
+            HeroName.text = Localization.instance.Get(Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey(data.heroShopConfig.ActorHeroID).Name);
+            desc.text = Localization.instance.Get(data.heroShopConfig.HeroDesc);
+            SetHeroAttribute(data);
             return;
+        }
 
         // The last two digits of the actor id build the skill prefix, e.g. id ...07 gives
         // "140807".
@@ -337,12 +345,12 @@ public class HeroInfoItemLogic : MonoBehaviour
         }
         for (int i = 0; i < skillBtns.Length; i++)
         {
-            if (obj == skillBtns[i])
+            if (obj == skillBtns[i] && i < activeskills.Count)
             {
                 selectSkillEffect = NGUITools.AddChild(obj, effect);
                 selectSkillEffect.transform.localPosition = new Vector3(64.0f, 18.0f, -50.0f);
-                // Index i must be within activeskills; clicking a button beyond the hero's skill
-                // count throws.
+                // Index i must be within activeskills; buttons beyond the hero's skill count do
+                // nothing.
                 desc.text = Localization.instance.Get(activeskills[i].SkillDesc);
                 Debug.Log("Play Skill Move" + i);
                 break;
