@@ -545,6 +545,10 @@ public class HeroQualityLogic : DataUpdatePanel
     void OnBuyItemFreshPanel()
     {
         //一样的想法，刷新重置数据即可
+        if (m_kLastAdvancedNewConfig == null)
+        {
+            return;
+        }
         SetNeedItems(m_kLastAdvancedNewConfig);
 
         //刷新界面
