@@ -293,6 +293,7 @@ public class JewelMountingLogic : MonoBehaviour
                 var price = _unmountingPrice.ToString();
                 if (!Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox(ResourceType.GOLD, _unmountingPrice, true, 0, null))
                 {
+                    _isGemUnMountAndMountDirect = false;
                     return;
                 }
                 // During a swap the player already chose to replace the gem, so skip the confirm
