@@ -334,6 +334,7 @@ public class JewelSynthesisLogic : MonoBehaviour
 	void CancelAutoGemSynthesis()
 	{
 		_isAutoUpgrading = false;
+		_isLastAutoUpgradSuccess = false;
 		AutoGemSynthBtn.transform.FindChild( "Label" ).GetComponent<UILabel>().text = Localization.Localize( "Button_Combine_Onekey" );
 		AutoGemSynthBtn.transform.FindChild( "Block" ).gameObject.SetActive( false );
 
