@@ -91,6 +91,7 @@ public class LevelInforPanelLogic : MonoBehaviour
     void OnDestroy()
     {
         EventMG.SysEvent.PostEvent(SysEventType.UISys_DisableUI, PanelType.Levelsubpanel, null, EventHandleType.InUpdate);
+        EventMG.ProtocolEvent.DelFunc(Net.NetProtocol.CP_TOWER_MOPUP, CP_ENTER_TOWER_CallBack);
     }
 
     private void OnBackBtnClicked(GameObject go)
@@ -222,13 +223,13 @@ public class LevelInforPanelLogic : MonoBehaviour
         }
 
         ushort _ErrorCode = (ushort)EventData.First(_Data);
-        // Error 11080 makes the client offer a cooldown reset. The cost text here is a fixed "30",
-        // not the configured reset cost.
+        // Error 11080 makes the client offer a cooldown reset. The cost text here is the
+        // configured reset cost.
         if (_ErrorCode == 11080)
         {
-
+            int resetCost = Singleton<ConfigMG>.Ins.m_Setting1Table.GetConfigByKey("SaoDangCleanGold").Value;
             BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopWithCombatEventData,
-            MsgAlertType.kMsgSecondAlert, new CombatEventData(210000083, "30", false, false), OnResetMopupCDConfirmed, null);
+            MsgAlertType.kMsgSecondAlert, new CombatEventData(210000083, resetCost.ToString(), false, false), OnResetMopupCDConfirmed, null);
             return;
         }
         if (_ErrorCode != 0)
