@@ -48,6 +48,7 @@ public class LevelLogic
     {
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Start_Level_Btn, OnStartOneLevel);
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Start_Challenge_Level_Btn, _OnStartChallengeLevel);
+        Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Start_Arena_Level_Btn, _OnStartArenaLevel);
         Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Select_Arcade_Level, _OnStartArcadeLevel);
         Singleton<NotificationMG>.Ins.RemoveListener<int>(AllEvent.Start_Guild_Normal_Level, _OnStartGuildNormalLevel);
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Start_World_Boss_Level_Btn, _OnStartWorldBossLevel);
