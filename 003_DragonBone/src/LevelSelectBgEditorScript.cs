@@ -49,9 +49,8 @@ public class LevelSelectBgEditorScript : MonoBehaviour {
             rootDeco = new GameObject("Root Deco");
             rootDeco.transform.parent = transform;
             rootDeco.transform.localScale = new Vector3(1f, 1f, 1f);
-            // Rebuilt decorations sit under a root offset by 512 on x, while AddOneDecoration
-            // creates its root at the origin.
-            rootDeco.transform.localPosition = new Vector3(512f, 0f, 0f);
+            // Rebuilt decorations sit under a root at the origin, as AddOneDecoration creates it.
+            rootDeco.transform.localPosition = new Vector3(0f, 0f, 0f);
             rootDeco.layer = LayerMask.NameToLayer("UILayer");
         }
         string spritename =info.spriteName;
