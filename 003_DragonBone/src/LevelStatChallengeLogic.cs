@@ -73,5 +73,6 @@ public class LevelStatChallengeLogic : LevelStatLogic
 
 	protected override void Update()
 	{
+		base.Update();
 	}
 }
