@@ -52,9 +52,13 @@ public class LevelStateArcadeLogic : LevelStatLogic
                         return false;
                     }
 
-                    // Assumes boss info is set and the actor is already in m_CombatActorDatas;
-                    // either missing throws here. Current HP comes from the boss info, so damage
+                    // Skipped when no boss info is loaded. Assumes the actor is already in m_CombatActorDatas;
+                    // if it is missing this throws. Current HP comes from the boss info, so damage
                     // from earlier fights carries over.
+                    if (Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo == null)
+                    {
+                        break;
+                    }
                     Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[targetid]._HP = Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo.currenthp;
                     Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[targetid]._MaxHP = Singleton<DataCenter>.Ins.m_WorldBossData.m_WorldBossInfo.defaulthp;
                 }
