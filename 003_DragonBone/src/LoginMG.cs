@@ -116,13 +116,15 @@ public class LoginMG : MonoBehaviour, ILoginControl
 		//保存密码数据
 		public static void SavePassword()
 		{
+		    string password = Singleton<DataCenter>.Ins.mGameLoginLogicData.isAutoLogin == "yes" ? Singleton<DataCenter>.Ins.mGameLoginLogicData.loginInfo.password : string.Empty;
 		    if (LoginDataMG.getValue("password") == string.Empty)
 		    {
-		        LoginDataMG.addValue("password", Singleton<DataCenter>.Ins.mGameLoginLogicData.loginInfo.password);
+		        if (!string.IsNullOrEmpty(password))
+		            LoginDataMG.addValue("password", password);
 		    }
 		    else
 		    {
-		        LoginDataMG.setValue("password", Singleton<DataCenter>.Ins.mGameLoginLogicData.loginInfo.password);
+		        LoginDataMG.setValue("password", password);
 		    }
 
 		    try
