@@ -255,7 +255,7 @@ public class MonsterAttackTarget : AIActorState
             if (IdleCount >= 2)
             {
                 // 重新计算仇恨值以选择目标
-                Actor.StateMachine.ChangeState(new RoleRefreshHatred());
+                Actor.StateMachine.ChangeState(new MonsterRefreshHatred());
                 return;
             }
         }
