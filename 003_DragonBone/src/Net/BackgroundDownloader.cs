@@ -153,7 +153,7 @@ namespace Net
                 WWW wwwdownload = new WWW(dbFilepath);
 
                 DownloadMG.Ins.updateScript.showInstruct(2);
-                DownloadMG.Ins.updateScript.UpdateProcess( (int)dic["size"] );
+                DownloadMG.Ins.updateScript.UpdateProcess( Convert.ToInt32(dic["size"]) );
                 while ( !wwwdownload.isDone )
                 {
                     DownloadMG.Ins.updateScript.UpdatePercent( wwwdownload.progress, 0 );
@@ -197,8 +197,8 @@ namespace Net
                 string remotecrc = (string)dic["checksum"];
                 uint crc = uint.Parse(remotecrc);
                 string remotefilename = (string)dic["filename"];
-                int currentVersion = (int)dic["version"];
-                int filesize = (int)dic["size"];
+                int currentVersion = Convert.ToInt32(dic["version"]);
+                int filesize = Convert.ToInt32(dic["size"]);
 
                 using (var www = WWW.LoadFromCacheOrDownload(DownloadMG.Ins.getUpdateResourceUrl() + suburl + "/" + remotefilename, currentVersion, crc))
                 {
@@ -222,12 +222,13 @@ namespace Net
         // Update Level
         private string rootLevel;
         private int currentid;
-        private string pathLevelRoot = Application.persistentDataPath + "/Level/Xml";
+        private string pathLevelRoot;
         public bool isLevelUpdated = false;
         public void updateLevel(int levelid)
         {
             isLevelUpdated = false;
 
+            pathLevelRoot = Application.persistentDataPath + "/Level/Xml";
             rootLevel = pathLevelRoot + "/" + levelid.ToString() + "/";
             currentid = levelid;
 
