@@ -54,10 +54,11 @@ namespace Net
             yield return sendWWW;
             CancelInvoke("_errorDuringSending");
 
-            if (updateError && sendWWW.error != null)
+            if (sendWWW.error != null)
             {
                 Debug.LogError(sendWWW.error);
                 isFinish = true;
+                updateError = true;
             }
 
             if (!updateError && sendWWW.text != string.Empty)
