@@ -38,9 +38,18 @@ namespace Net
             req.ContentType = "application/octet-stream";
             req.ContentLength = BytesDataToSend.Length;
 
-            Stream reqstrem = req.GetRequestStream();
-            reqstrem.Write(BytesDataToSend, 0, BytesDataToSend.Length);
-            reqstrem.Close();
+            try
+            {
+                Stream reqstrem = req.GetRequestStream();
+                reqstrem.Write(BytesDataToSend, 0, BytesDataToSend.Length);
+                reqstrem.Close();
+            }
+            catch
+            {
+                _Args = null;
+                _requestCallback = null;
+                throw;
+            }
 
             req.BeginGetResponse(_PostCallback, req);
         }
@@ -65,7 +74,7 @@ namespace Net
             try
             {
                 var webRequest = (HttpWebRequest)iAs.AsyncState;
-                var webResponse = (HttpWebResponse)webRequest.GetResponse();
+                var webResponse = (HttpWebResponse)webRequest.EndGetResponse(iAs);
                 var responseStream = webResponse.GetResponseStream();
                 if (_requestCallback != null)
                     _requestCallback(0, responseStream);
@@ -90,7 +99,7 @@ namespace Net
             try
             {
                 var webRequest = (HttpWebRequest)iAs.AsyncState;
-                var webResponse = (HttpWebResponse)webRequest.GetResponse();
+                var webResponse = (HttpWebResponse)webRequest.EndGetResponse(iAs);
                 var responseStream = webResponse.GetResponseStream();
                 if (_requestCallback != null)
                     _requestCallback(0, responseStream);
