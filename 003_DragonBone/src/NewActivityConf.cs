@@ -117,18 +117,27 @@ public class NewActivityConf : System.IComparable {
     public EventLogic Logic;	//逻辑类的指针
 
     /// <summary>
-    /// Only this entry's HasDone decides the result and obj is never read, so null or any other
-    /// type is accepted. A done entry returns 0 and an unfinished one returns 1, which puts done
+    /// The HasDone flags of this entry and obj decide the result; null or any other type is
+    /// accepted and sorts before this entry. Equal flags return 0, which puts done
     /// entries first in an ascending sort.
     /// </summary>
     public int CompareTo(object obj)
     {
         try
         {
+            NewActivityConf other = obj as NewActivityConf;
+            if (other == null)
+            {
+                return 1;
+            }
             int result;
-            if (HasDone == true)
+            if (HasDone == other.HasDone)
             {
                 result = 0;
+            }
+            else if (HasDone == true)
+            {
+                result = -1;
             }
             else
             {
