@@ -29,6 +29,7 @@ public class PaymentDataMG : MonoBehaviour
     public void DelDataByKey(string orderId)
     {
         DebugEx.Info("DelDataByKey : Key is "+orderId);
+        m_payJson = getJsonFileStr();
         if(!m_payJson.ContainsKey(orderId))
             return;
 
@@ -57,7 +58,7 @@ public class PaymentDataMG : MonoBehaviour
             return (string)_value;
         }
         purshaseDic.TryGetValue(key, out _value);
-        string _valueStr = (string)_value;
+        string _valueStr = _value as string ?? string.Empty;
         return _valueStr;
     }
 
@@ -101,6 +102,7 @@ public class PaymentDataMG : MonoBehaviour
     public void savePayJsonFile(string _key,Dictionary<string, System.Object> _value)
     {
         DebugEx.Info("savePayJsonFile : Key is "+_key);
+        m_payJson = getJsonFileStr();
         if (m_payJson == null)
         {
             m_payJson = new Dictionary<string, System.Object>();
