@@ -154,9 +154,9 @@ public class PlatformBaseInterface : MonoBehaviour
 		string[] _strArry = msg.Split('&');
 		foreach(var k in _strArry)
 		{
-			string[] _kStr = k.Split('=');
+			string[] _kStr = k.Split(new char[] { '=' }, 2);
 			string _key = _kStr[0];
-			string _value = _kStr[1];
+			string _value = _kStr.Length > 1 ? _kStr[1] : string.Empty;
 			_dic.Add(_key,_value);
 		}
 		return _dic;
