@@ -196,7 +196,7 @@ public class PlatformMG : MonoBehaviour
         {
             objFB = new GameObject(strFB);
 
-            m_FBBase = objDorleza.AddComponent(strFB) as PlatformBaseInterface;
+            m_FBBase = objFB.AddComponent(strFB) as PlatformBaseInterface;
             DontDestroyOnLoad(m_FBBase);
 
             objFB.transform.parent = transform;
