@@ -593,7 +593,7 @@ public class PlayDataControllerMG : IPlayDataController
     }
 
     /// <summary>
-    /// Only type 10 with subtypes 1, 2 and 4 map to gold, token and energy; everything else, other
+    /// Only type 10 with subtypes 1, 2 and 3 map to gold, token and energy; everything else, other
     /// type 10 subtypes included, is treated as an ordinary consumable.
     /// </summary>
     public ResourceType GetResourceType(int ConsumeConfigID)
@@ -608,7 +608,7 @@ public class PlayDataControllerMG : IPlayDataController
         {
             return ResourceType.TOKEN;
         }
-        else if(itemConfig.Type == 10 && itemConfig.SubType == 4)
+        else if(itemConfig.Type == 10 && itemConfig.SubType == 3)
         {
             return ResourceType.ENERGY;
         }
