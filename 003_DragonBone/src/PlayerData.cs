@@ -113,9 +113,8 @@ public class PlayerData
             }
             if (num >= 10000)
             {
-                // This branch builds a fresh string, so the hundred-million prefix gathered above
-                // is not kept.
-                lessenNum = (num / 10000).ToString() + Localization.instance.Get("GoldSymbols_01");
+                // This branch appends to the hundred-million prefix gathered above.
+                lessenNum = lessenNum + (num / 10000).ToString() + Localization.instance.Get("GoldSymbols_01");
                 if (num % 10000 != 0)
                 {
                     lessenNum = lessenNum + (num % 10000).ToString();
