@@ -98,10 +98,12 @@ public class PlayerDataLocal
 
 
     /// <summary>
-    /// Requires the cache to exist already; calling before the first load would dereference null.
+    /// Creates the cache if it does not exist yet, then reloads it from the table.
     /// </summary>
     private void RefreshConfigDataFromDB()
     {
+        if (configs == null)
+            configs = new Dictionary<string, PlayerDataConfig>();
         configs.Clear();
         loadConfigFromDB();
     }
