@@ -55,6 +55,7 @@ public class PrayerCellUIScript : MonoBehaviour
     private static List<int> m_SubKeyList = new List<int>();
 
     private int currentHeroSoulID = 0;
+    private Queue<int> m_PendingHeroSoulIDs = new Queue<int>();
 
     private int m_iMultipleID = 0;
     private int m_iPrayerOnceTotalTime = 0;
@@ -157,6 +158,8 @@ public class PrayerCellUIScript : MonoBehaviour
         if (m_iMultipleID <= 0)
             return;
         m_ClickID = m_iMultipleID;
+        setLastIsChecked(false);
+        m_LastIsFree = false;
         OnRepeatMultipleBlessing();
     }
 
@@ -471,6 +474,7 @@ public class PrayerCellUIScript : MonoBehaviour
     {
         TemplateIdx_Request request = new TemplateIdx_Request();
         request.templateidx = currentHeroSoulID;
+        m_PendingHeroSoulIDs.Enqueue(currentHeroSoulID);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv(NetProtocol.CP_CONVERT_HEROCARD, request);
     }
 
@@ -637,15 +641,15 @@ public class PrayerCellUIScript : MonoBehaviour
         #region 展现
 
         // A free draw restarts the cooldown from the config value. A paid draw removes the cost
-        // from the local item count; the single draw always removes the common price, even when
-        // the VIP price was paid.
+        // from the local item count; the single draw removes the VIP price when the VIP box was
+        // checked and the common price otherwise.
         if (m_LastIsFree)
             UpdateData(m_CurLimit + 1, m_QidaoConfig.FreeCd);
         else
         {
             UpdateCurLimit(m_CurLimit + 1);
             if (m_ClickID == m_QidaoConfig.ID)
-                GlobalMG.Ins.m_PlayDataController.DeleteItemFromConfigID(m_QidaoConfig.QidaoNeedItem, m_CommonPrice);
+                GlobalMG.Ins.m_PlayDataController.DeleteItemFromConfigID(m_QidaoConfig.QidaoNeedItem, m_LastIsChecked ? m_VipPrice : m_CommonPrice);
             else
                 GlobalMG.Ins.m_PlayDataController.DeleteItemFromConfigID(m_QidaoMultipleConfig.QidaoNeedItem, m_QidaoMultipleConfig.QidaoItemNum);
         }
@@ -689,6 +693,9 @@ public class PrayerCellUIScript : MonoBehaviour
         if (m_ClickID != m_QidaoConfig.ID && m_ClickID != m_iMultipleID)
             return;
 
+        if (m_PendingHeroSoulIDs.Count > 0)
+            currentHeroSoulID = m_PendingHeroSoulIDs.Dequeue();
+
         ushort res = (ushort)EventData.First(_obj);
         if (0 != res)
             return;
@@ -708,8 +715,8 @@ public class PrayerCellUIScript : MonoBehaviour
         string heroName = Localization.instance.Get(ConfigMG.Ins.m_ItemTable.GetConfigByKey(response.list[0].itemidx).NameKey);
         finish.GetComponent<HireHeroSuccess>().setHeroLaber(heroName + "*" + response.list[0].itemnum);
 
-        // Removes one copy of the converted hero, using the id saved by the last conversion sent.
-        // Several conversions in one reply overwrite it, so each answer uses the latest id.
+        // Removes one copy of the converted hero, using the id saved when its conversion was sent.
+        // Several conversions in one reply are answered in the order they were sent.
         GlobalMG.Ins.m_PlayDataController.DeleteItemFromConfigID(currentHeroSoulID, 1);
     }
 }
