@@ -56,16 +56,13 @@ namespace ProtoBuf
         }
 
         /// <summary>
-        /// The serialized bytes are read back as text with StreamReader's default encoding.
+        /// The serialized bytes are returned as a Base64 string.
         /// </summary>
         static public void Serialize<T>(ref string _refDestination, T _Instance)
         {
             MemoryStream mStream = new MemoryStream();
             Serialize(mStream, _Instance);
-            mStream.Seek(0, SeekOrigin.Begin);
-            StreamReader reader = new StreamReader(mStream);
-            _refDestination = reader.ReadToEnd();
-            reader.Close();
+            _refDestination = Convert.ToBase64String(mStream.ToArray());
             mStream.Close();
         }
     }
