@@ -370,6 +370,7 @@ public class QuestMG : Singleton<QuestMG>
 
         Cmd.TaskIdx idx = SerializerFunc.Deserialize<Cmd.TaskIdx>(byteArr);
         QuestData qd = Singleton<QuestMG>.Ins.GetQuestData(idx.taskid);
+        if (null == qd) { return; }
         // The quest is returned to Active and flagged for deletion through its logic rather than
         // removed from the dictionary here.
         qd._QuestState = QuestState.Active;
@@ -464,6 +465,7 @@ public class QuestMG : Singleton<QuestMG>
                 }
                 CreateQuestData(task.taskidx, task.value);
                 AcceptQuest(task.taskidx);
+                if (null == GetQuestData(task.taskidx)) { continue; }
                 if (GetQuestData(task.taskidx)._QuestConfig.QuestType == 1)
                 {
                     mainID++;
