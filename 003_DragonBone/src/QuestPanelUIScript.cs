@@ -210,18 +210,20 @@ public class QuestPanelUIScript : MonoBehaviour {
 
   /// <summary>
   /// Main quests go first. Other quests with equal state are ordered by ascending Sort, and
-  /// different states by the higher state first. Equal Sort values never return 0.
+  /// different states by the higher state first. Equal Sort values return 0.
   /// </summary>
   static int SortCompare(int aQuestID1, int aQuestID2)
   {
     QuestData data1 = Singleton<DataCenter>.Ins.m_QuestDatas[aQuestID1];
     QuestData data2 = Singleton<DataCenter>.Ins.m_QuestDatas[aQuestID2];
-    if (data1._QuestConfig.QuestType == (int)QuestMode.Main)
+    bool isMain1 = data1._QuestConfig.QuestType == (int)QuestMode.Main;
+    bool isMain2 = data2._QuestConfig.QuestType == (int)QuestMode.Main;
+    if (isMain1 && !isMain2)
       return -1;
-    if (data2._QuestConfig.QuestType == (int)QuestMode.Main)
+    if (isMain2 && !isMain1)
       return 1;
     if (data1._QuestState == data2._QuestState)
-      return (data1._QuestConfig.Sort < data2._QuestConfig.Sort) ? -1 : 1;
+      return (data1._QuestConfig.Sort < data2._QuestConfig.Sort) ? -1 : ((data1._QuestConfig.Sort > data2._QuestConfig.Sort) ? 1 : 0);
     else
       return (data1._QuestState > data2._QuestState) ? -1 : 1;
   }
