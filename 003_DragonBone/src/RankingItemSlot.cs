@@ -75,6 +75,8 @@ public class RankingItemSlot : MonoBehaviour
 		// The same table row is fetched twice. If the key is missing, GetConfigByKey's result is
 		// dereferenced directly.
 		TexTexture texture = Singleton<TextureAtlasMG>.Ins.getTextureByName(Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey (figureidx).ImageIcon + roleIdentity, Singleton<ConfigMG>.Ins.m_ActorCommonTable.GetConfigByKey (figureidx).ImageAtlas);
+		if(texture != null)
+			texture.setUITexture(HeadTexture);
 	}
 
 	void OnClick()
