@@ -243,7 +243,7 @@ public class RibbonEmitter : RibbonEmitterBase
             vXAxis = m_SegsArray[i + 1].vYAxis;
             if (m_RibbonRes.bBillboard)
             {
-                vYAxis = Vector3.Cross(vXAxis, vBillboardAxis);
+                vYAxis = Vector3.Cross(vBillboardAxis, vXAxis);
                 vYAxis.Normalize();
             }
 
