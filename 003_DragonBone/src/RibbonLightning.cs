@@ -210,7 +210,7 @@ public class RibbonLightning : RibbonEmitterBase
             }
         }
 
-        // Holds the right U edge of the current cell, set once; only the left edge moves when
+        // Holds the right U edge of the current cell; it moves along with the left edge when
         // cells change.
         float fTexCoordUStep = vCellOriginPoint.x + m_fTextureCoordUStep;
 
@@ -286,6 +286,7 @@ public class RibbonLightning : RibbonEmitterBase
                     y = iList / m_EmitterRes.iTextureColumns;
                     vCellOriginPoint.x = m_fTextureCoordUStep * x;
                     vCellOriginPoint.y = m_fTextureCoordVStep * y;
+                    fTexCoordUStep = vCellOriginPoint.x + m_fTextureCoordUStep;
                 }
                 else
                 {
