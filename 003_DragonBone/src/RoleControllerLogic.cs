@@ -107,8 +107,11 @@ public class RoleControllerLogic : iCombatLogic
 		}
 		foreach (RaycastHit hit in targets)
 		{
-			// Every hit is expected to carry iCombatInstance; a hit without it throws here.
-			int selected = hit.transform.gameObject.GetComponent<iCombatInstance>().uid;
+			// Hits without iCombatInstance are skipped.
+			iCombatInstance hitInstance = hit.transform.gameObject.GetComponent<iCombatInstance>();
+			if (hitInstance == null)
+				continue;
+			int selected = hitInstance.uid;
 			int rule = _UID;
 			// Only hits that pass CheckAndAdjustAttackTarget snap the line. The closest passing
 			// Player or Enemy wins, because the manager sorts hits by distance.
@@ -146,7 +149,10 @@ public class RoleControllerLogic : iCombatLogic
 		}
 		foreach (RaycastHit hit in targets)
 		{
-			int selected = hit.transform.gameObject.GetComponent<iCombatInstance>().uid;
+			iCombatInstance hitInstance = hit.transform.gameObject.GetComponent<iCombatInstance>();
+			if (hitInstance == null)
+				continue;
+			int selected = hitInstance.uid;
 			int rule = _UID;
 			if (SkillLogic.CheckAndAdjustAttackTarget(ref rule, ref selected))
 			{
