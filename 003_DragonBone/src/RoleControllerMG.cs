@@ -151,7 +151,7 @@ public class RoleControllerMG : iCombatMG
 						}
 					}
 				}
-				if (raycastHits.Length == 0)
+				if (!Array.Exists(raycastHits, h => h.transform.tag == "Player" || h.transform.tag == "Enemy"))
 				{
 					for (int i = 0; i < _myRole.Length; i++)
 					{
