@@ -102,6 +102,7 @@ public class RoleEvolveItemLogic : MonoBehaviour
 			return;
 		CombatInstance = new UIPlayerCreator().CreateIns (currentRole, AnimationLayer.transform);
 		CombatInstance.transform.localPosition = new Vector3 (0, 0, -5);
+		CombatInstance.transform.FindChild("Animator").localScale = new Vector3(1, 1, 1);
 	}
 	void Update () {}
 }
