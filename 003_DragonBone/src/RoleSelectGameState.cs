@@ -42,8 +42,8 @@ public class RoleSelectGameState : iGameState
             yield return null;
         }
 
-        // The unboxing cast requires addtionalInfo to be a boxed int. A null value throws here.
-        if ((int)addtionalInfo == 111)
+        // The unboxing cast runs only when addtionalInfo is a boxed int. A null value is skipped.
+        if (addtionalInfo is int && (int)addtionalInfo == 111)
         {
             GameObject go = GameObject.Find("BlackAndIntro");
             go.SetActive(false);
