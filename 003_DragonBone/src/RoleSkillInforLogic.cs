@@ -323,6 +323,7 @@ public class RoleSkillInforLogic : MonoBehaviour
     void OnRoleTalentUpgradeSrvReturnSuccess(object _Data)
     {
         UpgradeBtn.GetComponent<UIButton>().isEnabled = true;
+        AutoUpgradeBtn.GetComponent<UIButton>().isEnabled = true;
         ushort readCode = (ushort)EventData.First(_Data);
 
         if (readCode != 0)
