@@ -108,6 +108,6 @@ public class RunningdaysLogin : MonoBehaviour
         Vector3 _currentV = ShowView.transform.localPosition;
 
         float offSetWithList = 25.0f;
-        DragView.MoveRelative(new Vector3(_currentV.x, _currentV.y - _offsetX - offSetWithList, _currentV.z));
+        DragView.MoveRelative(new Vector3(0.0f, -_offsetX - offSetWithList, 0.0f));
     }
 }
