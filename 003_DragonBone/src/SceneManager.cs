@@ -405,8 +405,8 @@ public class SceneManager : iCombatLogic
 	//地图载入
     public bool LoadScene(string sceneName, int iParameter)
     {
-		//如果名称为空 那么前一次场景卸载
-		if (string.IsNullOrEmpty(m_SceneName))
+		//如果名称不为空 那么前一次场景卸载
+		if (!string.IsNullOrEmpty(m_SceneName))
 		{
 			UnloadScene();
 		}
