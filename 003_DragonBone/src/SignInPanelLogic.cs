@@ -164,9 +164,8 @@ public class SignInPanelLogic : MonoBehaviour
         m_currentSlot = slot;
         int signState = m_currentSlot.currenrSignData.state;
 
-        // Only state 2 sends a request; state 3 reaches the cost branch only if some other path
-        // sends the request.
-        if (signState == 2)
+        // State 2 (today) and state 3 (make-up sign, charged on success) send a request.
+        if (signState == 2 || signState == 3)
         {
              // 点击的是今日签到
             SendSignToSrv();
