@@ -10,19 +10,20 @@ public class SkillActiveSkillCritAccTargetHP : SkillActiveSkillNormal
 
     protected override void OnAffect()
     {
+        bool dodged = false;
         foreach (Cmd.Skill_Response.Target skillTarget in _SkillData.list)
         {
             if(!ActorUtility.IsActorAlive(skillTarget.uid))
             {
                 continue;
             }
-            // A dodge on any target ends the whole skill, so later targets in the list are not
+            // A dodge skips that target; the skill ends once the whole list has been
             // processed.
             if (skillTarget.hitstate == 1)
             {
                 ClientLogic.Ins._combatUILogic.showCombatText(skillTarget.uid, string.Empty, CombatTextType.Dodge);
-                OnFinishSkill();
-                return;
+                dodged = true;
+                continue;
             }
             if (skillTarget.hitstate == 2)
             {
@@ -54,6 +55,10 @@ public class SkillActiveSkillCritAccTargetHP : SkillActiveSkillNormal
             }
             CombatEventData cData = new CombatEventData(skillTarget.type, skillTarget.value, _SkillData.uid,skillTarget.hitstate);
             ClientLogic.Ins.SendEventToLogic(CombatEvent.Actor_Data_Property_Change, skillTarget.uid, cData);
+        }
+        if (dodged)
+        {
+            OnFinishSkill();
         }
     }
 }
