@@ -35,7 +35,7 @@ public class SkillActiveSkillMultiply : SkillActiveSkillNormal
         if (m_fRecord <= 0)
         {
             OnStartFly();
-            if (++m_LaunchTimes >= m_iSkillTimes)
+            if (m_bLaunchToggle && ++m_LaunchTimes >= m_iSkillTimes)
             {
                 m_bLaunchToggle = false;
                 OnFinishSkill();
@@ -75,6 +75,7 @@ public class SkillActiveSkillMultiply : SkillActiveSkillNormal
         }
         if (!ActorUtility.IsActorAlive(_SkillData.targetUid))
         {
+            m_bLaunchToggle = false;
             OnFinishSkill();
             return;
         }
