@@ -24,6 +24,10 @@ public class SkillActiveSkillRevive : SkillActiveSkillNormal
     /// </summary>
     protected override void OnStartAction()
     {
+        if (_SkillData.targetUid == 0)
+        {
+            return;
+        }
         if (m_ActiveSkillConfig.StartAction == "0")
         {
             OnFinishAction();
