@@ -148,14 +148,13 @@ public class SkillAttack : SkillBase
             {
                 continue;
             }
-            // A hitstate of 1 shows the dodge text and ends the skill at once, so later targets
-            // and the attacker's own trigger are skipped.
+            // A hitstate of 1 shows the dodge text and skips this target only; later targets
+            // and the attacker's own trigger still run.
             if (1 == item.hitstate)
             {//免疫，闪避飘文字
                 ClientLogic.Ins._combatUILogic.showCombatText(item.uid, string.Empty, CombatTextType.Dodge, EHeroAttackCombatTextType.EN_HACTT_Normal);
 
-                OnFinishSkill();
-                return;
+                continue;
             }
             else if (2 == item.hitstate)
             {//暴击震屏
