@@ -34,10 +34,9 @@ public class SkillFuncHitNormal : SkillFuncBase
                 // 检查对象是否存在
                 if( !ActorUtility.IsActorObjectExist(m_Info._iTarget))
                 {
-                    // Exit runs the finish callback, yet the loop continues and Exit runs again at
-                    // the end, so the callback can fire more than once.
+                    // Exit runs the finish callback and ends the hit here, so the callback fires once.
                     Exit();
-                    continue ;
+                    return ;
                 }
                 // Facing uses the main target _iTarget for every loop entry, while the effect
                 // binds to each listed target.
