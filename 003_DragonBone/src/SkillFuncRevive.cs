@@ -23,7 +23,6 @@ public class SkillFuncRevive : SkillFuncHitNormal
                     // 检查受击是否存在
                     if (!ActorUtility.IsActorObjectExist(m_Info._iTarget))
                     {
-                        Exit();
                         continue;
                     }
 
