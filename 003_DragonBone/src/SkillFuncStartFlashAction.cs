@@ -49,7 +49,7 @@ public class SkillFuncStartFlashAction : SkillFuncStartAction
 		// 如果宽度超过一个格子,那么就字边缘计算坐标
         vTargetPos += PreDecitionLogic.AttackSlotOffset(weizhi,widthSelf,widthTarget);
 
-		ActorUtility.AdjustZValue(vTargetPos, 0);
+		vTargetPos = ActorUtility.AdjustZValue(vTargetPos, 0);
         ClientLogic.Ins.SendEventToCombat(CombatEvent.Actor_View_Change_Pos, m_Info._iFrom, vTargetPos);
 		ClientLogic.Ins.SendEventToCombat(CombatEvent.Actor_View_Change_Face, m_Info._iFrom, vFirOppsite);
 		m_fTime = 0.0f;
