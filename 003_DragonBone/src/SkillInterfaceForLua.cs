@@ -248,11 +248,13 @@ public static class SkillInterfaceForLua
         dict["value"] = _target.value;
         dict["hitstate"] = _target.hitstate;
         dict["type"] = _target.type;
-        List<HybridDictionary> trigger_list = new List<HybridDictionary>();
+        HybridDictionary trigger_list = new HybridDictionary();
+        int count = 1;
         foreach (Cmd.Skill_Response.Target tar in _target.triggerlist)
         {
-            trigger_list.Add(ConvertSklllTarget(tar));
+            trigger_list.Add(count++, ConvertSklllTarget(tar));
         }
+        dict["triggerlist"] = trigger_list;
 
         return dict;
     }
