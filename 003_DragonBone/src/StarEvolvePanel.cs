@@ -55,6 +55,7 @@ public class StarEvolvePanel : MonoBehaviour
 		if (!Singleton<ConfigMG>.Ins.m_ActorAdvancedTable.GetConfig().ContainsKey(m_advancedId))
 		{
 			Debug.LogError("ActorAdvancedTable is not contains key" + m_advancedId);
+			advancedConfig = null;
 			return;
 		}
 
@@ -124,6 +125,10 @@ public class StarEvolvePanel : MonoBehaviour
 	{
 		//判断是否资源充足，不足则弹出提示框,足够则进行升级操作
 		initStarEvolve();
+		if (null == advancedConfig)
+		{
+			return;
+		}
 		// An item id of 0 means that slot needs nothing. A short item pops a prompt and stops the
 		// request.
 		if (advancedConfig.AdvancedNeedItem1 != 0 &&
