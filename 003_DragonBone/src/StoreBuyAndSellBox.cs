@@ -169,6 +169,8 @@ public class StoreBuyAndSellBox : BaseMonoMG<StoreBuyAndSellBox>
         }
         else 
         {
+            bIsMoneyEnough = (iMoneyType == 0 ? Singleton<ArcadeMG>.Ins._ArcadeData.score : Singleton<GlobalMG>.Ins.m_PlayDataController.GetItemNumByConfigId(m_LastBuyMoneyType)) >= m_LastBuySpeedMoney;
+
             int iMsg = 210100040;
             if (iMoneyType == 1)
             {
@@ -183,9 +185,10 @@ public class StoreBuyAndSellBox : BaseMonoMG<StoreBuyAndSellBox>
                 iMsg = 210100113;
             }
 
-            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)iMsg));
-
-            bIsMoneyEnough = false;
+            if (!bIsMoneyEnough)
+            {
+                BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)iMsg));
+            }
         }
 
         if(bIsMoneyEnough == true)
