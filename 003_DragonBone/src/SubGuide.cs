@@ -27,6 +27,7 @@ public class SubGuide
 
     // 特殊标记（临时）
     private bool m_LockDrag;
+    private bool m_TalkListening;
     /// <summary>
     /// True once Release has run. CreateSubGuide reuses a cached instance only when this is set,
     /// and OnChangeUI ignores panel changes while it is set.
@@ -175,10 +176,10 @@ public class SubGuide
             // it.
             Singleton<GlobalMG>.Ins.m_MainScene.SetMainSceneBoxCanDrag(true);
         }
-        else if (m_GuideDataRef._GuideConfig.EndControlType == 2 && null != m_Dialog)
+        if (m_TalkListening)
         {
-            // The talk listener is added only for type 2 with a dialog. It is also skipped when
-            // drag was locked, because this branch is an else.
+            // The talk listener is added only for type 2 with a dialog.
+            m_TalkListening = false;
             Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Tuto_Fini_One_Talk, OnFinishGuide);
         }
     }
@@ -280,9 +281,10 @@ public class SubGuide
             m_Dialog = DialogPanel.GetComponent<TutoDialog>();
             m_Dialog.DisplayTalk(Singleton<ConfigMG>.Ins.m_EventBaseTable.GetConfigByKey(DialogueID));
 
-            if (m_GuideDataRef._GuideConfig.EndControlType == 2)
+            if (m_GuideDataRef._GuideConfig.EndControlType == 2 && !m_TalkListening)
             {
                 // Type 2 ends when one dialogue talk finishes.
+                m_TalkListening = true;
                 Singleton<NotificationMG>.Ins.AddListener(AllEvent.Tuto_Fini_One_Talk, OnFinishGuide);
             }
         }
@@ -418,6 +420,11 @@ public class SubGuide
             if (null != m_Arrow)
             {
                 GameObject.Destroy(m_Arrow.gameObject);
+            }
+            if (null != m_Block)
+            {
+                GameObject.Destroy(m_Block.gameObject);
+                m_Block = null;
             }
             if (null != m_ClickData)
             {
