@@ -19,6 +19,7 @@ public class SynthesisLogic : MonoBehaviour
     private ClickableSlotLogic _productSlot;
     private List<int> _resourceList = new List<int> ();
     private ClickableSlotLogic[] _resouceSlots = new ClickableSlotLogic[5];
+    private int _pendingCost;
 
     void Start ()
     {
@@ -172,8 +173,8 @@ public class SynthesisLogic : MonoBehaviour
 
     public void OnSynthesisFinish ( int newItemId )
     {
-        // The price is read back from the label shown while five items were present.
-        int cost = int.Parse( this.CombinePriceLabel.text );
+        // The price is the one computed when the combine request was sent.
+        int cost = _pendingCost;
         Singleton<NotificationMG>.Ins.Broadcast<int> ( AllEvent.Player_Gold_Change, -cost );
         foreach ( int id in _resourceList )
         {
@@ -220,6 +221,7 @@ public class SynthesisLogic : MonoBehaviour
         Debug.Log ( cost );
         if ( Singleton<GlobalMG>.Ins.m_PlayDataController.GetResourceIsEnoughOrNotAndPopBox ( ResourceType.GOLD, cost ) )
         {
+            _pendingCost = cost;
             PlaySynthieseAnimation ();
 
             Cmd.MakeEquip_Request request = new Cmd.MakeEquip_Request ();
