@@ -16,6 +16,8 @@ public class TeamInforTeamListLogic : MonoBehaviour
     private GameObject[] _HeroHeadSelectedEffectGO = new GameObject[4];
 
     private UILabel[] _HeroLVLabel = new UILabel[4];
+    // Hero id and friend uid of each equipment request still waiting for its reply, oldest first.
+    private Queue<KeyValuePair<int, int>> _PendingEquipRequests = new Queue<KeyValuePair<int, int>>();
     void Start()
     {
         // Listeners are added in Start and removed in OnDestroy, so they stay while the object is
@@ -82,6 +84,12 @@ public class TeamInforTeamListLogic : MonoBehaviour
         // for hero data.
         if (!Singleton<DataCenter>.Ins.m_FriendData.m_TeamMemberEquipInfor.ContainsKey(_TeamMemberList[_CurrentSelectedTeamMemberIndex] + _FriendUID))
         {
+            KeyValuePair<int, int> request = new KeyValuePair<int, int>(_TeamMemberList[_CurrentSelectedTeamMemberIndex], _FriendUID);
+            if (_PendingEquipRequests.Contains(request))
+            {
+                return;
+            }
+            _PendingEquipRequests.Enqueue(request);
             Cmd.HeroIdx_Request info = new Cmd.HeroIdx_Request();
             info.herotid = _TeamMemberList[_CurrentSelectedTeamMemberIndex];
             info.uid = uid;
@@ -146,15 +154,25 @@ public class TeamInforTeamListLogic : MonoBehaviour
 
     private void OnRecieveFriendTeamMemberInfor(Cmd.ItemList_Response equipList)
     {
-        // Takes the hero as selected now, so the selection must not change while the request is
-        // pending.
-        RoleData _roleData = Singleton<DataCenter>.Ins.m_FriendData.m_FriendDetailedInfor[_TeamMemberList[_CurrentSelectedTeamMemberIndex].ToString() + _FriendUID.ToString()];
+        // Takes the hero of the oldest pending request, as replies arrive in request order.
+        int heroId = _TeamMemberList[_CurrentSelectedTeamMemberIndex];
+        int friendUID = _FriendUID;
+        if (_PendingEquipRequests.Count > 0)
+        {
+            KeyValuePair<int, int> pending = _PendingEquipRequests.Dequeue();
+            heroId = pending.Key;
+            friendUID = pending.Value;
+        }
+        RoleData _roleData = Singleton<DataCenter>.Ins.m_FriendData.m_FriendDetailedInfor[heroId.ToString() + friendUID.ToString()];
         Singleton<GlobalMG>.Ins.m_PlayDataController.InitHeroEquipment(_roleData, equipList);
 
         // Add throws on a key that is already there, so a duplicate reply for the same hero fails
         // here.
-        Singleton<DataCenter>.Ins.m_FriendData.m_TeamMemberEquipInfor.Add(_TeamMemberList[_CurrentSelectedTeamMemberIndex] + _FriendUID, equipList);
-        SetHeroSelected();
+        Singleton<DataCenter>.Ins.m_FriendData.m_TeamMemberEquipInfor.Add(heroId + friendUID, equipList);
+        if (heroId == _TeamMemberList[_CurrentSelectedTeamMemberIndex] && friendUID == _FriendUID)
+        {
+            SetHeroSelected();
+        }
     }
 
     public void SetFriendUID(int UID, int selectedTeamMenberIndx, Cmd.TeamType _type = Cmd.TeamType.DefenseTeam)
