@@ -93,12 +93,15 @@ public class TestFunc : MonoBehaviour
 
         // Callback results reach the log here on the main thread, at most one line per label per
         // frame.
-        foreach (var _Value in m_Dic)
+        lock (m_Dic)
         {
-            DebugEx.PrintInfo(_Value.Key, _Value.Value);
-        }
+            foreach (var _Value in m_Dic)
+            {
+                DebugEx.PrintInfo(_Value.Key, _Value.Value);
+            }
 
-        m_Dic.Clear();
+            m_Dic.Clear();
+        }
     }
     
     /// <summary>
@@ -204,7 +207,8 @@ public class TestFunc : MonoBehaviour
         }
         finally
         {
-            m_Dic["DNS Check"] = "Succ " + m_DNSSuccCount + ",Fail " + m_DNSFailCount + ",Delay " + m_DNSDelay + _IP;
+            lock (m_Dic)
+                m_Dic["DNS Check"] = "Succ " + m_DNSSuccCount + ",Fail " + m_DNSFailCount + ",Delay " + m_DNSDelay + _IP;
             // Back to 0 so the next Test() may start another lookup.
             m_DNSDelay = 0f;
         }
@@ -256,7 +260,8 @@ public class TestFunc : MonoBehaviour
         finally
         {
             m_LogicNetSrv.Close();
-            m_Dic["BeginConnect Login Srv IP"] = "Succ " + m_ConnLogicSuccCount + ",Fail " + m_ConnLogicFailCount + ",Delay " + m_ConnLogicServerDelay;
+            lock (m_Dic)
+                m_Dic["BeginConnect Login Srv IP"] = "Succ " + m_ConnLogicSuccCount + ",Fail " + m_ConnLogicFailCount + ",Delay " + m_ConnLogicServerDelay;
 
             m_ConnLogicServerDelay = 0f;
 
@@ -305,7 +310,8 @@ public class TestFunc : MonoBehaviour
         finally
         {
             m_LoginNetSrv.Close();
-            m_Dic["BeginConnect Login Srv"] = "Succ " + m_ConnLoginSuccCount + ",Fail " + m_ConnLoginFailCount + ",Delay " + m_ConnLoginServerDelay;
+            lock (m_Dic)
+                m_Dic["BeginConnect Login Srv"] = "Succ " + m_ConnLoginSuccCount + ",Fail " + m_ConnLoginFailCount + ",Delay " + m_ConnLoginServerDelay;
 
             m_ConnLoginServerDelay = 0f;
 
@@ -353,7 +359,8 @@ public class TestFunc : MonoBehaviour
         finally
         {
             m_NetSina.Close();
-            m_Dic["BeginConnect Sina"] = "Succ " + m_ConnSinaSuccCount + ",Fail " + m_ConnSinaFailCount + ",Delay " + m_ConnSinaDelay;
+            lock (m_Dic)
+                m_Dic["BeginConnect Sina"] = "Succ " + m_ConnSinaSuccCount + ",Fail " + m_ConnSinaFailCount + ",Delay " + m_ConnSinaDelay;
             m_ConnSinaDelay = 0f;
         }
     }
