@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -35,9 +36,9 @@ public class TouchManager : MonoBehaviour
     {
 		// The config values are fractions of the screen size. For example, 0.05 on a 1920 wide
 		// screen gives a margin of 1920 * 0.05 + 10 = 106 px on both left and right.
-		float width = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_LeftRight").Value);
-		float height1 = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_Down").Value);
-		float height2 = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_Up").Value);
+		float width = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_LeftRight").Value, CultureInfo.InvariantCulture);
+		float height1 = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_Down").Value, CultureInfo.InvariantCulture);
+		float height2 = float.Parse(ConfigMG.Ins.m_SettingTable.GetConfigByKey("Edge_Up").Value, CultureInfo.InvariantCulture);
 
 		ScreenBoundaryX = Screen.width * width + ThreshouldValue;
 		ScreenBoundaryYDown = Screen.height * height1 + ThreshouldValue;
