@@ -572,13 +572,19 @@ public class TransferDetailLogic : MonoBehaviour
 		
 		// Both roles return to idle; a candidate that does not exist (id 0) was never created, so
 		// its instance is null here.
-		DBAnimator da = m_LeftRoleInstance.transform.GetComponentInChildren<DBAnimator>();
-		da.CrossFade("run",0.3f);
-		da.CrossFade("idle",0.3f);
+		if (m_LeftRoleInstance != null)
+		{
+			DBAnimator da = m_LeftRoleInstance.transform.GetComponentInChildren<DBAnimator>();
+			da.CrossFade("run",0.3f);
+			da.CrossFade("idle",0.3f);
+		}
 		
-		DBAnimator da1 = m_RightRoleInstance.transform.GetComponentInChildren<DBAnimator>();
-		da1.CrossFade("run",0.3f);
-		da1.CrossFade("idle",0.3f);
+		if (m_RightRoleInstance != null)
+		{
+			DBAnimator da1 = m_RightRoleInstance.transform.GetComponentInChildren<DBAnimator>();
+			da1.CrossFade("run",0.3f);
+			da1.CrossFade("idle",0.3f);
+		}
 	}
 	
 	void _OnStepOutToPos()
