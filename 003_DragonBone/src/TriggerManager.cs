@@ -320,8 +320,8 @@ public class TriggerManager : iCombatLogic {
         // level, except in the listed modes, which wait for their own end logic.
         if (m_iEventIndex < 0 || m_iEventIndex >= m_TimeEvents.Length) {
             if (m_bEndlessLevel) {
-                GenProduceMonsterIndexs();
                 m_iEventIndex = 0;
+                GenProduceMonsterIndexs();
             } else {
                 if (Singleton<DataCenter>.Ins.m_CombatData.m_Mode == LevelMode.Experience ||
                     Singleton<DataCenter>.Ins.m_CombatData.m_Mode == LevelMode.Challenge ||
@@ -638,7 +638,8 @@ public class TriggerManager : iCombatLogic {
         if ( iStartWave > 0 ) {
             iStart = m_TimeEvents.Length;
             for ( int i = 0 ; i < m_TimeEvents.Length ; ++i ) {
-                stAreaTrigger trigger = FindMainlineTrigger(m_TimeEvents[i].EventName);
+                int iDelay = 0;
+                stAreaTrigger trigger = FindMainlineTrigger(ParseEventNameAndDelay(m_TimeEvents[i].EventName, ref iDelay));
                 if ( trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster ) {
                     ++iCurrentWave;
                     if ( ( iCurrentWave + 1 ) >= iStartWave ) {
@@ -656,7 +657,8 @@ public class TriggerManager : iCombatLogic {
 
         iCurrentWave = 0;
         for ( int i = iStart ; i < m_TimeEvents.Length ; ++i ) {
-            stAreaTrigger trigger = FindMainlineTrigger(m_TimeEvents[i].EventName);
+            int iDelay = 0;
+            stAreaTrigger trigger = FindMainlineTrigger(ParseEventNameAndDelay(m_TimeEvents[i].EventName, ref iDelay));
             if ( trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster ) {
                 GetProduceMonsterIDTrigger(trigger.TriggerName , ref arr2);
                 ++iCurrentWave;
@@ -890,7 +892,8 @@ public class TriggerManager : iCombatLogic {
                     // Level_Last_Monster_Die is sent only when no MainLine Player wave follows the
                     // current event.
                     for (int j = m_iEventIndex + 1; j < m_TimeEvents.Length; ++j) {
-                        stAreaTrigger trigger = FindTriggerFromName(m_TimeEvents[j].EventName, ETriggerActiveMode.MainLine);
+                        int iDelay = 0;
+                        stAreaTrigger trigger = FindTriggerFromName(ParseEventNameAndDelay(m_TimeEvents[j].EventName, ref iDelay), ETriggerActiveMode.MainLine);
                         if (trigger != null && trigger.TriggerType == ETriggerType.ProduceMonster) {
                             bIsAllRemain = false;
                             break;
