@@ -56,7 +56,8 @@ public class TweenRotationEx : MonoBehaviour
 
     public void ResetAnimation()
     {
-        // The previous angle is not reset, so a leftover value can count a turn right away.
+        // The previous angle starts from the current angle, so no turn is counted right away.
+        mLastRotationAngle = transform.rotation.eulerAngles.z;
         mIsFinish = false;
         mCurrentRotationTimes = 0;
     }
