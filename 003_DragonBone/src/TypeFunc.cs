@@ -49,7 +49,7 @@ public static class TypeFunc
     public static Vector3 ParseVector3FromString(string _StrOffset)
     {
         // A bare "0" is shorthand for the zero vector. Anything else needs at least three
-        // comma-separated numbers, read with the current culture. "1.5,0,-2" gives (1.5, 0, -2);
+        // comma-separated numbers, read with the invariant culture. "1.5,0,-2" gives (1.5, 0, -2);
         // extra parts are ignored, and fewer than three throws.
         if (_StrOffset == "0")
         {
@@ -57,7 +57,8 @@ public static class TypeFunc
         }
 
         string[] _Offset = _StrOffset.Split(',');
-        Vector3 _V3 = new Vector3(System.Convert.ToSingle(_Offset[0]), System.Convert.ToSingle(_Offset[1]), System.Convert.ToSingle(_Offset[2]));
+        System.IFormatProvider _Culture = System.Globalization.CultureInfo.InvariantCulture;
+        Vector3 _V3 = new Vector3(System.Convert.ToSingle(_Offset[0], _Culture), System.Convert.ToSingle(_Offset[1], _Culture), System.Convert.ToSingle(_Offset[2], _Culture));
         return _V3;
     }
 }
