@@ -124,15 +124,16 @@ public class UIGridExpandable : UIGrid {
     public void RefreshExpandItemPosition() {
         Vector3 curPos = _currentExpandedItem.transform.localPosition;
         int currentRowCount = Mathf.CeilToInt(SubList.UIGridLogic.transform.childCount / 2 * 1.0f / SubList.UIGridLogic.maxPerLine);
-        // Positive when rows were removed since opening, pulling upper items down;
-        // _subListRowCount itself stays unchanged.
+        // Positive when rows were removed since the last count, pulling upper items down;
+        // _subListRowCount then takes the new count.
         float movedPartOfPanel = (_subListRowCount - currentRowCount) * SubList.UIGridLogic.cellHeight;
         this._moveUpDest = _moveUpDest - movedPartOfPanel;
+        _subListRowCount = currentRowCount;
 
         foreach (GameObject child in _ItemList) {
             Vector3 pos = child.transform.localPosition;
             if (pos.y >= curPos.y) {
-                Vector3 dest = pos + new Vector3(0, movedPartOfPanel, 0);
+                Vector3 dest = pos - new Vector3(0, movedPartOfPanel, 0);
                 TweenPosition.Begin(child, ExpandAnimDuration, dest);
             }
         }
