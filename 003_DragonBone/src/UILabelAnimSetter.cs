@@ -64,12 +64,13 @@ public class UILabelAnimSetter : MonoBehaviour
 	#region PRIVATE METHODS
 	/// <summary>
 	/// The text swaps when the forward tween finishes, then the tween plays in reverse. _isStart is
-	/// never cleared here, so the reverse finish repeats this branch.
+	/// cleared here, so the reverse finish destroys the tween.
 	/// </summary>
 	private void _OnFinishPopup(UITweener tw)
 	{
 		if(_isStart)
 		{
+			_isStart = false;
 			_LabelToSet.text = _newText;
 			_tw.Play(false);
 		}
