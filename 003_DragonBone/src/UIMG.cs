@@ -318,7 +318,7 @@ public class UIMG : Singleton<UIMG>
     public Vector3 transformGameObjectPositoinToUIRoot(GameObject go)
     {
         GameObject tmpgo = go;
-        Vector3 tmppos = go.transform.localPosition;
+        Vector3 tmppos = Vector3.zero;
         checkCurrentUIRoot();
         // go must sit under the UI root. The walk stops only there, and stepping past the top of
         // the hierarchy throws.
