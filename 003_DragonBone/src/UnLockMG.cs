@@ -44,12 +44,12 @@ public class UnLockMG:Singleton<UnLockMG>
         foreach(int QuestId in _QuestIdList)
         {
             QuestConfig Config = Singleton<ConfigMG>.Ins.m_QuestTable.GetConfigByKey(QuestId);
-            // The first quest with no unlock event fires the callback and returns, so later quests
-            // in the list are not looked at.
+            // A quest with no unlock event fires the callback at once, and the loop moves on
+            // to the next quest in the list.
             if (Config.UnlockGameEventID == 0)
             {
                 _AchieveQuestUnLock(QuestId);
-                return;
+                continue;
             }
             if (!_QuestUnLockEvents.ContainsKey(Config.UnlockGameEventID))
             {
