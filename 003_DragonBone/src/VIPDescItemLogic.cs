@@ -169,9 +169,13 @@ public class VIPDescItemLogic : MonoBehaviour
         if ( BenefitActivityData.s_Instance.ActivitySubItemCount(ac.Type) > 0)
         {
             BenefitActivityData.s_Instance.SubActivitySubItemCount(ac.Type);
-            // This expects a BenefitActivityPanel clone to be open; with none open, Find returns
-            // null and this line throws.
-            GameObject.Find("BenefitActivityPanel(Clone)").GetComponent<BenefitActivityLogic>().UpdateActivityItemCount(ac.Type);            
+            // This updates a BenefitActivityPanel clone only when one is open; with none open,
+            // Find returns null and the update is skipped.
+            GameObject benefitPanel = GameObject.Find("BenefitActivityPanel(Clone)");
+            if (benefitPanel != null)
+            {
+                benefitPanel.GetComponent<BenefitActivityLogic>().UpdateActivityItemCount(ac.Type);
+            }
 
         }
     }
