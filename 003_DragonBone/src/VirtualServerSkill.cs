@@ -66,8 +66,8 @@ public class VirtualServerSkill : MonoBehaviour
 
     public virtual void PlaySkill()
     {
-        // May return null when combat data is absent; the range step then receives null.
-        int[] ActorArray = SkillStep1_SelectTarget(m_uiFromID, m_MainConfig);
+        // May return null when combat data is absent; that is treated as no candidates.
+        int[] ActorArray = SkillStep1_SelectTarget(m_uiFromID, m_MainConfig) ?? new int[0];
         // 若为自身技能---此时由释放者向服务器传递技能时传递为自身技能，即客户端传来的uiSkillID中没有传具体技能具体目标，后台在这种情况下即为自身技能加载自身，若不为自身技能则发送技能ID，通过主技能表进而得到后台需要的数据具体到人具体到技能
         ActorArray = SkillStep2_CalcActorInRange(ActorArray);
         SkillStep3_Affect(ActorArray);
@@ -211,7 +211,7 @@ public class VirtualServerSkill : MonoBehaviour
         }
 
 
-        if (_ActorArray.Length == 0)
+        if (_ActorArray == null || _ActorArray.Length == 0)
         {
             return;
         }
