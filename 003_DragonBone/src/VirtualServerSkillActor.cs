@@ -31,8 +31,8 @@ public class VirtualServerSkillActor
     }
     public Cmd.Skill_Response actorHasCastOneSkill(Cmd.Skill_Response _response)
     {
-        // Any pending death is applied before each event, so a dead actor's skills are torn down
-        // and never run again.
+        // Any pending death or removal is applied before each event, so a dead actor's skills are
+        // torn down and never run again.
         _testDead();
 
         foreach (VirtualServerSpecialSkill item in _skills)
@@ -58,6 +58,11 @@ public class VirtualServerSkillActor
     }
     private void _testDead()
     {
+        foreach (VirtualServerSpecialSkill item in _skillsToDelete)
+        {
+            _skills.Remove(item);
+        }
+        _skillsToDelete.Clear();
         if (isdead)
         {
             foreach (VirtualServerSpecialSkill item in _skills)
@@ -71,8 +76,9 @@ public class VirtualServerSkillActor
     }
     public void actorIsDied()
     {
-        // Only marks the death; cleanup waits until the next event reaches _testDead.
+        // Marks the death and tears down the actor's skills at once through _testDead.
         isdead = true;
+        _testDead();
     }
 
     public void removeSpecialSkill(int skillid)
@@ -82,7 +88,8 @@ public class VirtualServerSkillActor
             if (item.m_uiSkillID == skillid)
             {
                 // Matches are only queued here; _skills is not modified while it is being
-                // iterated.
+                // iterated. Their timers stop at once; _testDead drops them before the next event.
+                item.skillDie();
                 _skillsToDelete.Add(item);
             }
         }
