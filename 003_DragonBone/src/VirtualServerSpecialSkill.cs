@@ -83,8 +83,8 @@ public void ontrigger()
     {
         Debug.Log("start trigger!");
         _holder = VirtualServerHolder.Initialize();
-        // The first tick is delayed by one full interval.
-        _holder.registerTrigger(this, interval, interval);             
+        // The first tick is delayed by one full interval, given here in milliseconds.
+        _holder.registerTrigger(this, interval / 1000f, interval / 1000f);             
     }
 
 
@@ -109,9 +109,8 @@ public void ontrigger()
      switch (_type)
      {
          case "Interval":
-             // The interval comes in milliseconds and uses integer division, so 1500 becomes 1
-             // second and anything below 1000 becomes 0, which fires only once.
-             _startCounting(_times/1000);
+             // The interval comes in milliseconds and is converted to fractional seconds.
+             _startCounting(_times);
              break;
          case "TriggerTimes":
              break;
