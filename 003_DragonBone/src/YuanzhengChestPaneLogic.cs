@@ -111,10 +111,15 @@ public class YuanzhengChestPaneLogic : MonoBehaviour {
         UiFactory.Ins.UnshowUI(this.gameObject);
     }
 
+    void OnDestroy()
+    {
+        Singleton<NotificationMG>.Ins.RemoveListener<object>(AllEvent.On_Open_Chest_Yuan_Zheng, openYuanzhengChestSuccessful);
+    }
+
     void OnGetAwardBtnClick(GameObject obj)
     {
-        // The listener is added on every click and removed only on success, so repeated clicks
-        // before a reply register it more than once.
+        // Added once however often this is clicked, and kept until the panel is destroyed, so
+        // each reply is counted once.
         Singleton<NotificationMG>.Ins.AddListener<object>(AllEvent.On_Open_Chest_Yuan_Zheng, openYuanzhengChestSuccessful);
         TowerResult_Request request = new TowerResult_Request();
         request.appraise = 0;
@@ -133,7 +138,6 @@ public class YuanzhengChestPaneLogic : MonoBehaviour {
 
     void openYuanzhengChestSuccessful(object _obj)
     {
-        Singleton<NotificationMG>.Ins.RemoveListener<object>(AllEvent.On_Open_Chest_Yuan_Zheng, openYuanzhengChestSuccessful);
         // The amount deducted is parsed back from the label, so the label must be updated only by
         // setChestCost.
         Singleton<GlobalMG>.Ins.m_PlayDataController.DeleteItemFromConfigID(120601001, int.Parse(costLabel.text));
