@@ -463,6 +463,23 @@ public static class LevelModeTests
             Assert.Equal(3, me.Ladder.count);
         }
 
+        [Fact]
+        public void ALadderFightReportsTheSecondsItTook()
+        {
+            Server server = GameHost.EnterWithRole();
+            Assert.True(GameHost.Frames(() => Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mainscene != null));
+            GameHost.TapLive("MainScene(Clone)/Scene/Jinjichang");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ChallengePanel(Clone)/Info/Count") != null
+                && GameObject.Find("ChallengePanel(Clone)/Info/Count").GetComponent<UILabel>().text == "5"));
+            GameHost.TapLive("ChallengePanel(Clone)/ChallengeBtn");
+            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
+            // The seconds count from the end of the start's count-down; the result reports them.
+            Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ARENA_RESULT) == 1, 9000));
+            int costtime = GameHost.Sent<ArenaResult_Request>(server, NetProtocol.CP_ARENA_RESULT).costtime;
+            // The count may go on a second after the result went out, never back.
+            Assert.InRange(costtime, 1, Singleton<DataCenter>.Ins.m_CombatData.secondUsed);
+        }
+
         /// <summary>A ladder fight's result panel (the win panel's tap, the lose panel's back) back to the ladder with the new score.</summary>
         static void BackToLadder(GameServer.Player me, bool won)
         {
