@@ -176,6 +176,15 @@ public class QuestEventTests
     }
 
     [Fact]
+    public void AnAchievementTheServerFinishesIsNamedInANotice()
+    {
+        Menu();
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 11);
+        Assert.True(GameHost.Frames(() => GameObject.Find("AchievementPopBox(Clone)/Name") != null));
+        Assert.Equal(Localization.instance.Get("Achieve_Name_2"), GameObject.Find("AchievementPopBox(Clone)/Name").GetComponent<UILabel>().text);
+    }
+
+    [Fact]
     public void TheDailyPageListsTheDailiesAchievedAClaimPaysOnceAndTheFreeRefreshesRunOut()
     {
         // A role with a friend from an earlier run.
