@@ -127,6 +127,32 @@ public class QuestEventTests
         Assert.DoesNotContain(Role(server).Activities.list, a => a.templateidx == 170000001);
     }
 
+    [Fact]
+    public void AVipGiftTakenFromTheMenusVipPanelPaysOnceWithTheActivitiesPanelClosed()
+    {
+        Server server = Menu((s, p) => p.Role.viplevel = 1);
+        // The activities panel, opened and closed, counts the VIP 1 gift as waiting.
+        GameHost.Tap("MainScene(Clone)/BottomRight/OffSet/BtnBenefitActivity");
+        GameHost.TapLive("BenefitActivityPanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("BenefitActivityPanel(Clone)") == null));
+        Assert.Equal(1, BenefitActivityData.s_Instance.ActivitySubItemCount(2));
+        GameHost.TapLive("MainScene(Clone)/TopLeft/VIPBtn");
+        string vip = "VIPPanel(Clone)/VIPGrid/VIPDescItem(Clone)/";
+        Assert.True(GameHost.Frames(() => GameObject.Find(vip + "VIPLevel") != null && Live(vip + "GetRewardBtn")));
+        Assert.Equal("VIP1", GameObject.Find(vip + "VIPLevel").GetComponent<UILabel>().text);
+        // Its claim, the activities panel closed, counts the gift down without a fault.
+        var thrown = new System.Collections.Generic.List<string>();
+        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
+        Debug.logged += onLog;
+        GameHost.Tap(vip + "GetRewardBtn");
+        Debug.logged -= onLog;
+        Assert.Empty(thrown);
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 100));
+        Assert.False(GameObject.Find(vip + "GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        Assert.Contains(Role(server).Activities.list, a => a.templateidx == 170001001);
+        Assert.Equal(0, BenefitActivityData.s_Instance.ActivitySubItemCount(2));
+    }
+
     /// <summary>The quest panel's cell showing the quest <paramref name="id"/>.</summary>
     static QuestCellPanelUIScript Quest(int id)
     {
