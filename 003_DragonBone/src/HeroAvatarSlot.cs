@@ -80,6 +80,8 @@ public class HeroAvatarSlot : MonoBehaviour
         if (IconTexture != null)
         {
             IconTexture.setUITexture(Texture);
+            Vector3 txScale = Texture.transform.localScale;
+            Texture.transform.localScale = new Vector3(txScale.x * 0.7f, txScale.y * 0.7f, 1);
         }
         //背景
         TexTexture bgTexture = TextureAtlasMG.Ins.getTextureByName("button_7", "IconAtlas");
@@ -88,8 +90,6 @@ public class HeroAvatarSlot : MonoBehaviour
             bgTexture.setUITexture(BgTexture);
             BgTexture.transform.localScale = new Vector3(29f, 29f, 1);
         }
-        Vector3 txScale = Texture.transform.localScale;
-        Texture.transform.localScale = new Vector3(txScale.x * 0.7f, txScale.y * 0.7f, 1);
         //名字
         if (null != HeroNameLabel)
         {
