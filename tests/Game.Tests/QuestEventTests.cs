@@ -310,6 +310,23 @@ public class QuestEventTests
     }
 
     [Fact]
+    public void TheTenfoldPrayerAfterTheFreeOneIsPaidForInTokens()
+    {
+        Server server = Menu((s, p) => s.World.Give(p, Token, 100));
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
+        Assert.True(GameHost.Frames(() => Prayer(500000001) != null));
+        PrayerCellUIScript free = Prayer(500000001);
+        UICamera.Click(free.PrayerBtn);
+        Assert.True(GameHost.Frames(() => Bag(2001) == 3));
+        GameHost.TapLive("PrayerAwardPanel(Clone)/CloseBtn");
+
+        // The ten-fold prayer beside it is never free: it draws for its 100 tokens.
+        UICamera.Click(free.PrayerMultipleBtn);
+        Assert.True(GameHost.Frames(() => Bag(2001) == 6));
+        Assert.Equal(0, Role(server).Count(Token));
+    }
+
+    [Fact]
     public void TheSoundSwitchIsSavedAndShownOffAfterALogoutAndTheBugBoxHidesTheWayBack()
     {
         Menu();
