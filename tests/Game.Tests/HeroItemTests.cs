@@ -257,6 +257,33 @@ namespace HeroItem
             Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_UPGRATE_REALSKILL));
             Assert.Equal(new[] { "Not enough gold. Get more?" }, CoreJobs.Boxes());
         }
+
+        [Fact]
+        public void SkillTabsAutoUpgradeIsStoppedByItsButtonOnceTheFirstLevelCame()
+        {
+            GameServer.Player player = null;
+            Server server = HeroItemHost.EnterMenu((s, p) =>
+            {
+                player = p;
+                p.Items.Single(i => i.templateidx == HeroItemHost.Gold).itemnum = 1000;
+                p.Heroes[0].herolv = 5;
+            });
+            HeroItemHost.OpenFirstHero();
+            GameHost.Tap("RolePanel(Clone)/NormalLayer/Tabs/RoleSkill");
+            const string tab = "RolePanel(Clone)/RightArea/RoleSkill(Clone)/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Infor/AutoUpgradeBtn") != null));
+            GameHost.Frames(() => false, 5);
+
+            // The auto upgrade raises the talent a level at once; the button, now Stop, stops it before the next.
+            GameHost.Tap(tab + "Infor/AutoUpgradeBtn");
+            GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
+            Assert.Equal("Stop", GameObject.Find(tab + "Infor/AutoUpgradeBtn/Label").GetComponent<UILabel>().text);
+            GameHost.Tap(tab + "Infor/AutoUpgradeBtn");
+            GameHost.Frames(() => false, 120);
+            GameHost.Settle(server);
+            Assert.Equal(new[] { 1, 2 }, new[] { GameHost.Count(server, NetProtocol.CP_UPDATE_TALENT), player.Heroes[0].lev_1 });
+            Assert.Equal("Auto upgrade", GameObject.Find(tab + "Infor/AutoUpgradeBtn/Label").GetComponent<UILabel>().text);
+        }
     }
 
     /// <summary>Line-up: EditRoleQueue's heroes go in and out of the line-up, which the server keeps; the last one stays.</summary>
