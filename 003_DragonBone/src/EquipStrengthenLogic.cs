@@ -414,6 +414,7 @@ public class EquipStrengthenLogic : DataUpdatePanel {
 	private void CancelAutoUpgradeEquip()
 	{
 		_isAutoUpgrading = false;
+		_isLastAutoUpgradSuccess = false;
 		EquipAutoUpgradeBtn.transform.FindChild("Label").GetComponent<UILabel>().text = Localization.Localize("Button_Strengthen_Onekey");
 		EquipAutoUpgradeBtn.transform.FindChild("Block").gameObject.SetActive(false);
 		// Stops the repeating timer started in OnEquipAutoUpgradeBtnClicked.
