@@ -334,5 +334,58 @@ namespace ItemShop
             Assert.Equal(1, GameHost.Count(server, Net.NetProtocol.CP_EQUIP_GEM));
             Assert.Equal(1, role.Count(3003));
         }
+
+        /// <summary>
+        /// Jewels: a ruby dragged onto the blade's full hole with too little gold to take the sapphire out is refused;
+        /// once a sword is sold for the gold, the sapphire dragged onto the bag still asks first, and only it comes out.
+        /// </summary>
+        [Fact]
+        public void GemSwapRefusedForGoldLeavesNoSwapPending()
+        {
+            GameServer.Player role = null;
+            int blade = 0;
+            Server server = GameHost.EnterWithRole((s, p) =>
+            {
+                role = p;
+                s.World.Pay(p, s.World.GoldTid, 5);
+                s.World.AddItem(p, 3001, 1, 0);
+                s.World.AddItem(p, 1001, 1, 0);
+                p.Items.RemoveAll(i => i.herotid != 0);
+                ItemData_Response worn = s.World.AddItem(p, 1006, 1, p.Heroes[0].herotid);
+                worn.hole_1 = 3002;
+                blade = worn.itemidx;
+            });
+            Menu();
+            Tap("MainScene(Clone)/Scene/RongLu");
+            const string hero = "HeroItem(Clone)0/HeroItemSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hero) != null, 3000));
+            GameHost.Tap(hero);
+            const string hole = "BlacksmithRolePanel(Clone)/RightArea/JewelMounting/GemSlotArea/GemSlot1";
+            const string bag = "BlacksmithRolePanel(Clone)/BagPanel/LayerGrid/BagGrid1/EquipmentArea1/EquipmentSlot1";
+            Assert.True(GameHost.Frames(() => GameObject.Find(hole) != null && GameObject.Find(hole).GetComponent<ClickableSlotLogic>().ItemConfigId == 3002, 3000));
+            Tap("BlacksmithRolePanel(Clone)/BagPanel/Tabs/Checkbox2");
+            GameHost.Frames(() => false, 5);
+            GameHost.Drag(bag, hole);
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().SequenceEqual(new[] { "Not enough gold. Get more?" })));
+            CoreJobs.TapBox(2);
+
+            Tap("BlacksmithRolePanel(Clone)/BagPanel/Tabs/Checkbox1");
+            GameHost.Frames(() => false, 5);
+            GameHost.Tap(bag);
+            Tap("ItemStaticsInfo(Clone)/GoOff/Panel/SecondBtn");
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            CoreJobs.TapBox(1);
+            Assert.True(GameHost.Frames(() => Gold == 15, 3000));
+
+            Tap("BlacksmithRolePanel(Clone)/BagPanel/Tabs/Checkbox2");
+            GameHost.Frames(() => false, 5);
+            GameHost.Drag(hole, bag);
+            Assert.True(GameHost.Frames(() => CoreJobs.Boxes().Length == 1));
+            Assert.Equal(0, GameHost.Count(server, Net.NetProtocol.CP_UNEQUIP_GEM));
+            CoreJobs.TapBox(1);
+            Assert.True(GameHost.Frames(() => Bag.ContainsKey(3002), 3000));
+            GameHost.Settle(server);
+            Assert.Equal(new[] { 0, 1, 5 }, new[] { role.Item(blade).hole_1, role.Count(3001), role.Count(server.World.GoldTid) });
+        }
     }
 }
