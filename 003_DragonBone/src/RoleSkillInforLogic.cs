@@ -99,6 +99,7 @@ public class RoleSkillInforLogic : MonoBehaviour
     void CancelAutoUpgradeSkill()
     {
         this._isAutoUpgrading = false;
+        this._isLastAutoUpgradSuccess = false;
         AutoUpgradeBtn.transform.FindChild("Label").GetComponent<UILabel>().text = Localization.Localize("Button_SkillUp_Onekey");
         AutoUpgradeBtn.transform.FindChild("Block").gameObject.SetActive(false);
         this.CancelInvoke("AutoUpgradeSkill");
