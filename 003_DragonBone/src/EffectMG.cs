@@ -160,7 +160,8 @@ public class EffectMG : Singleton<EffectMG>
             _StrOffset = "0,0,0";
         }
         string[] _StrParam = _StrOffset.Split(new char[] { ',' });
-        Vector3 _vPosition = new Vector3(System.Convert.ToSingle(_StrParam[0]), System.Convert.ToSingle(_StrParam[1]), System.Convert.ToSingle(_StrParam[2]));
+        System.IFormatProvider _Culture = System.Globalization.CultureInfo.InvariantCulture;
+        Vector3 _vPosition = new Vector3(System.Convert.ToSingle(_StrParam[0], _Culture), System.Convert.ToSingle(_StrParam[1], _Culture), System.Convert.ToSingle(_StrParam[2], _Culture));
         return _vPosition;
     }
 
