@@ -83,19 +83,17 @@ public class TextureAtlasMG : Singleton<TextureAtlasMG>
 
             // info - rect info
             Dictionary<string, object> rectJson = texInfo["frame"] as Dictionary<string, object>;
-            // These unboxing casts need the parser to yield boxed int values; any other numeric
-            // type throws InvalidCastException.
-            newTex.startX = (int)rectJson["x"];
-            newTex.startY = (int)rectJson["y"];
-            newTex.width  = (int)rectJson["w"];
-            newTex.height = (int)rectJson["h"];
+            newTex.startX = Convert.ToInt32(rectJson["x"]);
+            newTex.startY = Convert.ToInt32(rectJson["y"]);
+            newTex.width  = Convert.ToInt32(rectJson["w"]);
+            newTex.height = Convert.ToInt32(rectJson["h"]);
             if (texInfo.ContainsKey("conerOffset"))
             {
                 Dictionary<string, object> conerJson = texInfo["conerOffset"] as Dictionary<string, object>;
                 if (conerJson != null)
                 {
-                    newTex.conerX = (int)conerJson["x"];
-                    newTex.conerY = (int)conerJson["y"];
+                    newTex.conerX = Convert.ToInt32(conerJson["x"]);
+                    newTex.conerY = Convert.ToInt32(conerJson["y"]);
                 }
             }
             else
