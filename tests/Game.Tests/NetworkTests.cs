@@ -39,4 +39,35 @@ public class NetworkTests : IDisposable
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY));
         Assert.Equal(0, updates);
     }
+
+    [Fact]
+    public void APushThatArrivesInPiecesShorterThanAHeaderIsHandledOnceWhole()
+    {
+        // The main link is up once a first heart beat has had its reply.
+        GameHost.Settle(m_Server);
+        long time = 0;
+        Callback<HeartBeat_Response> onBeat = r => time = r.srv_time;
+        Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
+        HeartBeat_Response beat = new HeartBeat_Response();
+        beat.srv_time = 1700000000;
+        byte[] body = null;
+        ProtoBuf.SerializerFunc.Serialize<object>(ref body, beat);
+        byte[] packet = new byte[Server.HeadLength + body.Length];
+        BitConverter.GetBytes((ushort)body.Length).CopyTo(packet, 0);
+        BitConverter.GetBytes((ushort)NetProtocol.CP_HEART_BEAT).CopyTo(packet, 2);
+        // The stand-in pushes a heart beat (index 0) as two writes, each shorter than the 16-byte header.
+        Session session;
+        lock (m_Server.Sessions)
+            session = m_Server.Sessions[m_Server.Sessions.Count - 1];
+        BitConverter.GetBytes(session.Id).CopyTo(packet, 8);
+        body.CopyTo(packet, Server.HeadLength);
+        lock (session.Stream)
+            session.Stream.Write(packet, 0, 10);
+        GameHost.Frames(() => false, 20);
+        lock (session.Stream)
+            session.Stream.Write(packet, 10, packet.Length - 10);
+        Assert.True(GameHost.Frames(() => time != 0, 100));
+        Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
+        Assert.Equal(1700000000, time);
+    }
 }
