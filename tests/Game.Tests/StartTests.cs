@@ -116,4 +116,29 @@ public class StartTests : IDisposable
         Assert.Equal("1.0.1", PlayerPrefs.GetString("BundleContent"));
         Assert.Equal("{\"Prefab/UI/X\":\"ui\"}", File.ReadAllText(Path.Combine(m_Persistent, "BundleContent.unity3d")));
     }
+
+    [Fact]
+    public void ANewerSubVersionWhoseBundleListIsMissingEndsTheUpdateAsFailed()
+    {
+        // The update folder lists 1.0.1, but its NewAssetBundleInfo.txt cannot be fetched.
+        string update = Path.Combine(m_Persistent, "update") + "/";
+        string resources = Path.Combine(m_Persistent, "Resources");
+        Directory.CreateDirectory(Path.Combine(update, "1.0.1"));
+        Directory.CreateDirectory(Path.Combine(resources, "ReservedResource", "Prefab", "Update"));
+        File.WriteAllText(Path.Combine(resources, "platformStr.txt"), "PlatformBaseInterface|" + update + "|" + update);
+        File.Copy(Path.Combine(m_Root, "003_DragonBone", "Resources", "ReservedResource", "Prefab", "Update", "UpdatePanel.prefab"),
+            Path.Combine(resources, "ReservedResource", "Prefab", "Update", "UpdatePanel.prefab"));
+        File.WriteAllText(Path.Combine(update, "Version.txt"), "[\"1.0.0\",\"1.0.1\"]");
+        SetPaths(resources);
+        new GameObject("UI Root (2D)");
+        PlatformMG.Ins.IntializePlatformMG();
+
+        DynamicResourceMG.Ins.SetVersionNs("Android", "1.0", 0);
+        DynamicResourceMG.Ins.StartCoroutine("CheckVersionNeedDownLoad");
+        GameHost.Frames(() => DynamicResourceMG.Ins.DownLoadFinished, 60);
+
+        Assert.False(DynamicResourceMG.Ins.DownLoadFinished);
+        Assert.Equal("更新失败", GameObject.Find("UpdatePanel(Clone)").GetComponent<UpdatePanelScript>().InstructLabel.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("SubVersion"));
+    }
 }
