@@ -31,6 +31,7 @@ public class SkillActiveSkillToMultiply : SkillActiveSkillMultiply
         }
         if (!ActorUtility.IsActorAlive(_SkillData.targetUid))
         {
+            m_bLaunchToggle = false;
             OnFinishSkill();
             return;
         }
