@@ -216,7 +216,7 @@ public static class SkillInterfaceForLua
         else
         {
             int[] self_targets = ChainedVirtualServer.Ins._SP_SelectTarget(self_uid, skill_uid);
-            int[] affected = ChainedVirtualServer.Ins.getAffectActors(skill_uid, target_type, self_targets, area_type);
+            int[] affected = ChainedVirtualServer.Ins.getAffectActors(skill_uid, target_type, self_targets, area_type) ?? new int[0];
             List<int> b = new List<int>();
             foreach (int a in affected)
             {
