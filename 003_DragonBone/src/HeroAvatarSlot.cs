@@ -80,6 +80,8 @@ public class HeroAvatarSlot : MonoBehaviour
         if (IconTexture != null)
         {
             IconTexture.setUITexture(Texture);
+            Vector3 txScale = Texture.transform.localScale;
+            Texture.transform.localScale = new Vector3(txScale.x * 0.7f, txScale.y * 0.7f, 1);
         }
         //背景
         TexTexture bgTexture = TextureAtlasMG.Ins.getTextureByName("button_7", "IconAtlas");
@@ -88,8 +90,6 @@ public class HeroAvatarSlot : MonoBehaviour
             bgTexture.setUITexture(BgTexture);
             BgTexture.transform.localScale = new Vector3(29f, 29f, 1);
         }
-        Vector3 txScale = Texture.transform.localScale;
-        Texture.transform.localScale = new Vector3(txScale.x * 0.7f, txScale.y * 0.7f, 1);
         //名字
         if (null != HeroNameLabel)
         {
@@ -152,7 +152,7 @@ public class HeroAvatarSlot : MonoBehaviour
         if (!outFight && isDeath)
         {
             addDeadMask(true);
-            setHeroState(HeroState.My);
+            setHeroState(isEnemy ? HeroState.Enemy : HeroState.My);
             ShowTick(false);
         }
         else
@@ -188,7 +188,7 @@ public class HeroAvatarSlot : MonoBehaviour
                null, null);
             return;
         }
-        if (storageIndx < Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList.Count)
+        if (storageIndx >= 0 && storageIndx < Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList.Count)
         {
             RoleData heroAvatarSlotData = null;
             heroAvatarSlotData = Singleton<DataCenter>.Ins.mGameRoleSystemUiData.mHireHeroList[storageIndx];
@@ -447,7 +447,7 @@ public class HeroAvatarSlot : MonoBehaviour
         // This is the hero's index in the chosen team. It is -1 if the hero is not on it.
         int storageIndx = getTypeGear(false);
 
-        if (storageIndx >= Singleton<DataCenter>.Ins.choosedRole.Count)
+        if (storageIndx < 0 || storageIndx >= Singleton<DataCenter>.Ins.choosedRole.Count)
         {
             return;
         }

@@ -216,7 +216,7 @@ public static class SkillInterfaceForLua
         else
         {
             int[] self_targets = ChainedVirtualServer.Ins._SP_SelectTarget(self_uid, skill_uid);
-            int[] affected = ChainedVirtualServer.Ins.getAffectActors(skill_uid, target_type, self_targets, area_type);
+            int[] affected = ChainedVirtualServer.Ins.getAffectActors(skill_uid, target_type, self_targets, area_type) ?? new int[0];
             List<int> b = new List<int>();
             foreach (int a in affected)
             {
@@ -248,11 +248,13 @@ public static class SkillInterfaceForLua
         dict["value"] = _target.value;
         dict["hitstate"] = _target.hitstate;
         dict["type"] = _target.type;
-        List<HybridDictionary> trigger_list = new List<HybridDictionary>();
+        HybridDictionary trigger_list = new HybridDictionary();
+        int count = 1;
         foreach (Cmd.Skill_Response.Target tar in _target.triggerlist)
         {
-            trigger_list.Add(ConvertSklllTarget(tar));
+            trigger_list.Add(count++, ConvertSklllTarget(tar));
         }
+        dict["triggerlist"] = trigger_list;
 
         return dict;
     }

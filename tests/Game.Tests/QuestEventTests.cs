@@ -127,6 +127,32 @@ public class QuestEventTests
         Assert.DoesNotContain(Role(server).Activities.list, a => a.templateidx == 170000001);
     }
 
+    [Fact]
+    public void AVipGiftTakenFromTheMenusVipPanelPaysOnceWithTheActivitiesPanelClosed()
+    {
+        Server server = Menu((s, p) => p.Role.viplevel = 1);
+        // The activities panel, opened and closed, counts the VIP 1 gift as waiting.
+        GameHost.Tap("MainScene(Clone)/BottomRight/OffSet/BtnBenefitActivity");
+        GameHost.TapLive("BenefitActivityPanel(Clone)/BackBtn");
+        Assert.True(GameHost.Frames(() => GameObject.Find("BenefitActivityPanel(Clone)") == null));
+        Assert.Equal(1, BenefitActivityData.s_Instance.ActivitySubItemCount(2));
+        GameHost.TapLive("MainScene(Clone)/TopLeft/VIPBtn");
+        string vip = "VIPPanel(Clone)/VIPGrid/VIPDescItem(Clone)/";
+        Assert.True(GameHost.Frames(() => GameObject.Find(vip + "VIPLevel") != null && Live(vip + "GetRewardBtn")));
+        Assert.Equal("VIP1", GameObject.Find(vip + "VIPLevel").GetComponent<UILabel>().text);
+        // Its claim, the activities panel closed, counts the gift down without a fault.
+        var thrown = new System.Collections.Generic.List<string>();
+        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
+        Debug.logged += onLog;
+        GameHost.Tap(vip + "GetRewardBtn");
+        Debug.logged -= onLog;
+        Assert.Empty(thrown);
+        Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 100));
+        Assert.False(GameObject.Find(vip + "GetRewardBtn").GetComponent<UIButton>().isEnabled);
+        Assert.Contains(Role(server).Activities.list, a => a.templateidx == 170001001);
+        Assert.Equal(0, BenefitActivityData.s_Instance.ActivitySubItemCount(2));
+    }
+
     /// <summary>The quest panel's cell showing the quest <paramref name="id"/>.</summary>
     static QuestCellPanelUIScript Quest(int id)
     {
@@ -173,6 +199,15 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => GameObject.Find("AchievementPanel(Clone)") == null && Quest(3004) != null && Quest(3004).AchieveBtn.activeSelf));
         UICamera.Click(Quest(3004).AchieveBtn);
         Assert.True(GameHost.Frames(() => Role(server).Tasks.finishs.Contains(3004)));
+    }
+
+    [Fact]
+    public void AnAchievementTheServerFinishesIsNamedInANotice()
+    {
+        Menu();
+        Singleton<NotificationMG>.Ins.Broadcast<int>(AllEvent.Achievement_Data_Store_Killed_Monster, 11);
+        Assert.True(GameHost.Frames(() => GameObject.Find("AchievementPopBox(Clone)/Name") != null));
+        Assert.Equal(Localization.instance.Get("Achieve_Name_2"), GameObject.Find("AchievementPopBox(Clone)/Name").GetComponent<UILabel>().text);
     }
 
     [Fact]
@@ -272,6 +307,23 @@ public class QuestEventTests
         UICamera.Click(Prayer(500000002).PrayerBtn);
         GameHost.Settle(server);
         Assert.Equal(1, GameHost.Count(server, NetProtocol.CP_SELF_BLESSING));
+    }
+
+    [Fact]
+    public void TheTenfoldPrayerAfterTheFreeOneIsPaidForInTokens()
+    {
+        Server server = Menu((s, p) => s.World.Give(p, Token, 100));
+        GameHost.Tap("MainScene(Clone)/Scene/QiDao");
+        Assert.True(GameHost.Frames(() => Prayer(500000001) != null));
+        PrayerCellUIScript free = Prayer(500000001);
+        UICamera.Click(free.PrayerBtn);
+        Assert.True(GameHost.Frames(() => Bag(2001) == 3));
+        GameHost.TapLive("PrayerAwardPanel(Clone)/CloseBtn");
+
+        // The ten-fold prayer beside it is never free: it draws for its 100 tokens.
+        UICamera.Click(free.PrayerMultipleBtn);
+        Assert.True(GameHost.Frames(() => Bag(2001) == 6));
+        Assert.Equal(0, Role(server).Count(Token));
     }
 
     [Fact]
