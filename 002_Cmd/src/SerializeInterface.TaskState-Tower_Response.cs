@@ -118,10 +118,10 @@ public sealed partial class SerializeInterface : TypeModel {
         // peers will decode a different team kind.
         switch (val)
         {
-            case global::Cmd.TeamType.Tower: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-            case global::Cmd.TeamType.Evil: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-            case global::Cmd.TeamType.Trials: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-            case global::Cmd.TeamType.Fairyland: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+            case global::Cmd.TeamType.Tower: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+            case global::Cmd.TeamType.Evil: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+            case global::Cmd.TeamType.Trials: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+            case global::Cmd.TeamType.Fairyland: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
             // A value outside the four named members throws here, after field 7's header has been
             // written. The writer is left part way through the message and cannot be used to
             // finish it.
@@ -280,10 +280,10 @@ public sealed partial class SerializeInterface : TypeModel {
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       switch (obj)
       {
-          case global::Cmd.TeamType.Tower: ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-          case global::Cmd.TeamType.Evil: ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-          case global::Cmd.TeamType.Trials: ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-          case global::Cmd.TeamType.Fairyland: ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+          case global::Cmd.TeamType.Tower: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+          case global::Cmd.TeamType.Evil: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+          case global::Cmd.TeamType.Trials: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+          case global::Cmd.TeamType.Fairyland: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
           default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
       }
   }

@@ -165,7 +165,7 @@ public class ArcadeStorePanelLogic : DataUpdatePanel
         Singleton<ArcadeMG>.Ins._ArcadeData.score -= m_currentMysteryStoreItemSlot.m_iPrice;
         refreshHonours();
 
-        BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)210100012), null, null);
+        BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100012), null, null);
 
         // Recording the bought template in the shop data lets the slot show it as purchased when
         // SetItemID runs again below.
@@ -331,7 +331,7 @@ public class ArcadeStorePanelLogic : DataUpdatePanel
         // whether the purchase happens.
         if (Singleton<ArcadeMG>.Ins._ArcadeData.score < personPrice)
         {
-            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)210100040), null, null);
+            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100040), null, null);
             return;
         }
 
@@ -344,7 +344,7 @@ public class ArcadeStorePanelLogic : DataUpdatePanel
     {
         if (Singleton<ArcadeMG>.Ins._ArcadeData.score < costToken)
         {
-            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)210100040), null, null);
+            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100040), null, null);
             return;
         }
 

@@ -104,7 +104,7 @@ public class FriendItemUILogic : MonoBehaviour {
     {
 		// Asks for confirmation first; the delete request goes out only from OnDelFriendComfirm.
 		BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoOneAlert, GameAlertType.kPopWithCombatEventData, MsgAlertType.kMsgSecondAlert,
-		                                             				new CombatEventData((int)210000066, string.Empty, false, false),
+		                                             				new CombatEventData(210000066, string.Empty, false, false),
 		                                                    			OnDelFriendComfirm, null);
     }
 

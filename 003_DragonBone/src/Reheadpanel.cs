@@ -270,11 +270,11 @@ public class ReheadIconPanel : DataUpdatePanel
     {
         switch (currentSelectHeroType)
         {
-            case (int)0:
+            case 0:
                 m_lstCurSelectHeadIconList = m_lstSystemHeadIconList;
                 m_lblChangeMercenaryHeadIconTitle.text = Localization.instance.Get("Rehead_004");
                 break;
-            case (int)1:
+            case 1:
                 m_lstCurSelectHeadIconList = m_lstHerosHeadIconList;
                 m_lblChangeMercenaryHeadIconTitle.text = Localization.instance.Get("Rehead_005");
                 break;

@@ -102,7 +102,7 @@ public class SetPanelLogic : MonoBehaviour
 
             Release();
 
-            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoLogoutAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData((int)210000043), ChangeScene);
+            BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoLogoutAlert, GameAlertType.kPopNormal, MsgAlertType.kMsgSecondAlert, new CombatEventData(210000043), ChangeScene);
         }
         else if (2 == msgID)
         {
