@@ -208,14 +208,14 @@ public class AwardItemSlot : UnityEngine.MonoBehaviour
 			return;
 		}
 		this.SetItemTextureInfor(configByKey.IconName, configByKey.IconAtlas);
-		int num2 = configByKey.Quality;
+		int quality = configByKey.Quality;
 		// Quality 0 is treated as 1, so the case 0 branch below is never reached and the frame
 		// becomes "slot_1_1".
-		if (num2 == 0)
+		if (quality == 0)
 		{
-			num2 = 1;
+			quality = 1;
 		}
-		switch (num2)
+		switch (quality)
 		{
 		case 0:
 			this.NameLaber.text = "[ffffff]" + Localization.instance.Get(configByKey.NameKey) + "[-]";
@@ -236,7 +236,7 @@ public class AwardItemSlot : UnityEngine.MonoBehaviour
 			this.NameLaber.text = "[C05D13]" + Localization.instance.Get(configByKey.NameKey) + "[-]";
 			break;
 		}
-		this._Ssprite.spriteName = "slot_" + num2.ToString() + "_1";
+		this._Ssprite.spriteName = "slot_" + quality.ToString() + "_1";
 		this._Ssprite.MakePixelPerfect();
 		this.SetItemNum(num);
 	}
@@ -268,16 +268,16 @@ public class AwardItemSlot : UnityEngine.MonoBehaviour
 	public void showSlot(int cfgid)
 	{
 		ItemConfig configByKey = Singleton<ConfigMG>.Ins.m_ItemTable.GetConfigByKey(cfgid);
-		int num = 0;
+		int quality = 0;
 		if (configByKey.Quality == 0)
 		{
-			num = 1;
+			quality = 1;
 		}
 		else
 		{
-			num = configByKey.Quality;
+			quality = configByKey.Quality;
 		}
-		this._Ssprite.spriteName = "slot_" + num.ToString() + "_1";
+		this._Ssprite.spriteName = "slot_" + quality.ToString() + "_1";
 	}
 
 	public void setLabel(string txt)

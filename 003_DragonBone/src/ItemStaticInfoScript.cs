@@ -219,13 +219,13 @@ public class ItemStaticInfoScript : MonoBehaviour
         {
             this.Profession.text = string.Format(Localization.instance.Get("Job_random"), string.Empty);
             ItemConfig configByKey2 = Singleton<ConfigMG>.Ins.m_ItemTable.GetConfigByKey(data._ConfigId);
-            string[] array = configByKey2.Occupation.ToString().Split(new char[]
+            string[] occupations = configByKey2.Occupation.ToString().Split(new char[]
             {
                 ','
             });
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < occupations.Length; i++)
             {
-                this.Profession.text = this.Profession.text + Localization.instance.Get(Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("Occupation" + array[i]).Value) + " ";
+                this.Profession.text = this.Profession.text + Localization.instance.Get(Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("Occupation" + occupations[i]).Value) + " ";
             }
         }
         else

@@ -68,9 +68,9 @@ public class LoadingSpin : MonoBehaviour
             }
             LoadingSpin.m_Ins = gameObject.GetComponent<LoadingSpin>();
 
-            string text2 = Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("ShowHeadNetDelay").Value;
+            string delayText = Singleton<ConfigMG>.Ins.m_SettingTable.GetConfigByKey("ShowHeadNetDelay").Value;
             // The setting is in milliseconds. For example 800 gives 0.8 seconds.
-            LoadingSpin.m_Ins.m_fWaitingBlockTime = Convert.ToSingle(text2) / 1000f;
+            LoadingSpin.m_Ins.m_fWaitingBlockTime = Convert.ToSingle(delayText) / 1000f;
             UnityEngine.Object.DontDestroyOnLoad(LoadingSpin.m_Ins);
             LoadingSpin.m_Ins.setUnNeedLoadingSpinNetCmd();
             return LoadingSpin.m_Ins;
