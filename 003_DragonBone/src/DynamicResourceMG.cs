@@ -134,14 +134,14 @@ public class DynamicResourceMG : MonoBehaviour
             if (currentBigVs > _bigVs)
             {
                 updateScript.showInstruct(3);
-                updateScript.UpdatePercent((float)1, 1, 2);
+                updateScript.UpdatePercent(1, 1, 2);
                 DebugEx.PDebug("UpdatePercent Finish 1");
                 yield return null;
             }
             else if (currentBigVs == _bigVs && currentSubVersion >= int.Parse(versionInfo[2]))
             {
                 updateScript.showInstruct(3);
-                updateScript.UpdatePercent((float)1, 1, 2);
+                updateScript.UpdatePercent(1, 1, 2);
                 DebugEx.PDebug("UpdatePercent Finish 2");
                 yield return null;
             }

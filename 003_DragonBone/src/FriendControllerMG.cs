@@ -62,7 +62,7 @@ public class FriendControllerMG : IFriendController {
 		if(Singleton<DataCenter>.Ins.m_FriendData.m_FriendSimpleData.Count >=
 		   Singleton<GlobalMG>.Ins.m_VIPController.GetVIPData(VIPDataType.MaxNumOfFriends)){
 			BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert,GameAlertType.kPopNormal,MsgAlertType.kNone,
-			                                             new CombatEventData((int)210100060),null,null);
+			                                             new CombatEventData(210100060),null,null);
 			return;
 		}
 			 
@@ -81,7 +81,7 @@ public class FriendControllerMG : IFriendController {
 		   Singleton<GlobalMG>.Ins.m_VIPController.GetVIPData(VIPDataType.MaxNumOfFriends)){
 
 			BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert,GameAlertType.kPopNormal,MsgAlertType.kNone,
-			                                             new CombatEventData((int)210100060),null,null);
+			                                             new CombatEventData(210100060),null,null);
 			return;
 		}
 		
@@ -159,7 +159,7 @@ public class FriendControllerMG : IFriendController {
 		// failure.
 		if(Singleton<DataCenter>.Ins.m_FriendData.LeftPraiseTimes() <=0){
 			BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert,GameAlertType.kPopNormal,MsgAlertType.kNone,
-			                                             new CombatEventData((int)210100125),null,null);
+			                                             new CombatEventData(210100125),null,null);
 			return;
 		}
 
@@ -272,7 +272,7 @@ public class FriendControllerMG : IFriendController {
 		}
 		
 		BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert,GameAlertType.kPopNormal,MsgAlertType.kNone,
-		                                             new CombatEventData((int)210100015),null,null);
+		                                             new CombatEventData(210100015),null,null);
 		
 		if(_friendAddSuccess != null)
 			_friendAddSuccess();

@@ -128,7 +128,7 @@ public class StoreBuyAndSellBox : BaseMonoMG<StoreBuyAndSellBox>
             Singleton<NotificationMG>.Ins.Broadcast<ItemData_Response>(AllEvent.Items_Load_One_With_Srv, iterData);
         }
 
-        BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)210100012));
+        BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(210100012));
 
     }
 
@@ -187,7 +187,7 @@ public class StoreBuyAndSellBox : BaseMonoMG<StoreBuyAndSellBox>
 
             if (!bIsMoneyEnough)
             {
-                BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData((int)iMsg));
+                BaseMonoMG<AlertMsgData>.Ins.addPopGameAlert(ProvisoAlertType.kProvisoNoneAlert, GameAlertType.kPopNormal, MsgAlertType.kNone, new CombatEventData(iMsg));
             }
         }
 
