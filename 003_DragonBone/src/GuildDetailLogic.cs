@@ -162,12 +162,12 @@ public class GuildDetailLogic : MonoBehaviour
 		UnityUtility.SetChildObjectValue(go,"PlayerText",data.username);
 		DateTime time =  UnityUtility.ConvertIntDateTime(data.applytime);
 		UnityUtility.SetChildObjectValue(go,"ApplyTime",time.ToLongTimeString());
-		GameObject obj = null;
-		UnityUtility.FindChildTraversing(go.transform , "AgreeBtn" , ref obj);
-		UIEventListener.Get(obj).onClick = OnAgreeBtnClicked;
-		GameObject obj2 = null;
-		UnityUtility.FindChildTraversing(go.transform , "IgnoreBtn" , ref obj2);
-		UIEventListener.Get(obj2).onClick = OnIgnoreBtnClicked;
+		GameObject agreeBtn = null;
+		UnityUtility.FindChildTraversing(go.transform , "AgreeBtn" , ref agreeBtn);
+		UIEventListener.Get(agreeBtn).onClick = OnAgreeBtnClicked;
+		GameObject ignoreBtn = null;
+		UnityUtility.FindChildTraversing(go.transform , "IgnoreBtn" , ref ignoreBtn);
+		UIEventListener.Get(ignoreBtn).onClick = OnIgnoreBtnClicked;
 	}
 	public void OnIgnoreBtnClicked(GameObject obj)
 	{
