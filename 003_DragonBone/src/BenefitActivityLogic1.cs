@@ -55,7 +55,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 		UIEventListener.Get(this.backBtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.onBackBtnClicked);
 		UIEventListener.Get(this.JumpBtn).onClick = new UIEventListener.VoidDelegate(this.JumpToOtherUI);
 		GameObject original = Singleton<InputOutputMG>.Ins.LoadResource("Prefab/UI/BenefitActivity/BenefitActivityItem");
-		int num = 0;
+		int leftItemCount = 0;
 		// Title types with no activities get no left entry, yet are still recorded in m_titleType.
 		foreach (int current in Singleton<NewActivityMG>.Ins.getNewActivityByTitleType())
 		{
@@ -71,12 +71,12 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				this.SetActivityItem(gameObject, current);
 				this.setActivityTitleShow(gameObject, current);
 				this.setRedPointShowByType(current, gameObject);
-				num++;
+				leftItemCount++;
 			}
 		}
 		this.leftDragPanel.EnsureVisible(5);
 		UnityUtility.ResetScrollListView(this.leftActivityView.gameObject, this.leftActivityView.gameObject);
-		this.updateAllItems(this.leftDragPanel, num);
+		this.updateAllItems(this.leftDragPanel, leftItemCount);
 		// Selecting the first entry fills the right side; with no entries the null child is
 		// ignored by SelectItemObject.
 		this.SelectItemObject(this.leftDragPanel.GetChildObject(0));
@@ -110,29 +110,29 @@ public class BenefitActivityLogic1 : MonoBehaviour
 	{
 		// Assumes the title type has at least one activity; callers only pass types with a
 		// non-empty list.
-		string text = Singleton<NewActivityMG>.Ins.getNewActivityByType(titleType)[0].Title;
-		obj.GetComponentInChildren<UILabel>().text = Localization.instance.Get(text);
+		string title = Singleton<NewActivityMG>.Ins.getNewActivityByType(titleType)[0].Title;
+		obj.GetComponentInChildren<UILabel>().text = Localization.instance.Get(title);
 	}
 	private void setActivityTimeAndDescriptionShow(NewActivityConf _config)
 	{
-		string text;
+		string message;
 		// Ranking messages go through replaceStr twice, so placeholders produced by the first pass
 		// also get replaced.
 		if (_config.ShowType == 3)
 		{
-			text = Singleton<NewActivityRankUtility>.Ins.replaceStr(_config.Message);
-			text = Singleton<NewActivityRankUtility>.Ins.replaceStr(text);
+			message = Singleton<NewActivityRankUtility>.Ins.replaceStr(_config.Message);
+			message = Singleton<NewActivityRankUtility>.Ins.replaceStr(message);
 		}
 		else
 		{
-			text = _config.Message;
+			message = _config.Message;
 		}
 		// Begin and end times are stored as strings of server seconds and must parse as int or
 		// this throws.
-		string serTimeToLocalTimeStringNotSeconds = UnityUtility.GetSerTimeToLocalTimeStringNotSeconds(int.Parse(_config.BeginTime));
-		string serTimeToLocalTimeStringNotSeconds2 = UnityUtility.GetSerTimeToLocalTimeStringNotSeconds(int.Parse(_config.EndTime));
-		this.Time.GetComponent<UILabel>().text = string.Format(Localization.instance.Get(_config.TimeShow), serTimeToLocalTimeStringNotSeconds, serTimeToLocalTimeStringNotSeconds2);
-		this.Description.GetComponent<UILabel>().text = Localization.instance.Get(text);
+		string beginTimeText = UnityUtility.GetSerTimeToLocalTimeStringNotSeconds(int.Parse(_config.BeginTime));
+		string endTimeText = UnityUtility.GetSerTimeToLocalTimeStringNotSeconds(int.Parse(_config.EndTime));
+		this.Time.GetComponent<UILabel>().text = string.Format(Localization.instance.Get(_config.TimeShow), beginTimeText, endTimeText);
+		this.Description.GetComponent<UILabel>().text = Localization.instance.Get(message);
 	}
 	private void setRedPointShowByType(int _type, GameObject obj)
 	{
@@ -195,18 +195,18 @@ public class BenefitActivityLogic1 : MonoBehaviour
 	/// </summary>
 	private void updateRightState(object _obj)
 	{
-		int num = (int)_obj;
-		int num2 = 0;
-		NewActivityConf configById = Singleton<NewActivityMG>.Ins.getConfigById(num);
+		int activityId = (int)_obj;
+		int rowIndex = 0;
+		NewActivityConf configById = Singleton<NewActivityMG>.Ins.getConfigById(activityId);
 		GameObject gameObject = null;
 		for (int i = 0; i < this.rightDragPanel.ItemMaxCount; i++)
 		{
-			// num2 moves in step with i, so rows are visited in panel order.
-			gameObject = this.rightDragPanel.GetChildObject(num2);
+			// rowIndex moves in step with i, so rows are visited in panel order.
+			gameObject = this.rightDragPanel.GetChildObject(rowIndex);
 			if (configById.ShowType == 2)
 			{
 				BenefitActivityNewServerLogic component = gameObject.GetComponent<BenefitActivityNewServerLogic>();
-				if (component.getActivityId() == num)
+				if (component.getActivityId() == activityId)
 				{
 					break;
 				}
@@ -214,7 +214,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 			else if (configById.ShowType == 3)
 			{
 				BenefitActivityLeaderBoardLogic component2 = gameObject.GetComponent<BenefitActivityLeaderBoardLogic>();
-				if (component2.getActivityId() == num)
+				if (component2.getActivityId() == activityId)
 				{
 					break;
 				}
@@ -228,18 +228,18 @@ public class BenefitActivityLogic1 : MonoBehaviour
 					gameObject = null;
 					break;
 				}
-				if (component3.getActivityId() == num)
+				if (component3.getActivityId() == activityId)
 				{
 					break;
 				}
 			}
-			num2++;
+			rowIndex++;
 		}
-		if (gameObject == null || num2 >= this.rightDragPanel.ItemMaxCount)
+		if (gameObject == null || rowIndex >= this.rightDragPanel.ItemMaxCount)
 		{
 			return;
 		}
-		this.setItemLogicInfo(configById, gameObject, num2 + 1);
+		this.setItemLogicInfo(configById, gameObject, rowIndex + 1);
 	}
 	public GameObject GetSelectedItemLeft()
 	{
@@ -280,7 +280,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 		{
 			return 0;
 		}
-		int num = 0;
+		int count = 0;
 		int childCount = parentObj.transform.childCount;
 		for (int i = 0; i < childCount; i++)
 		{
@@ -289,10 +289,10 @@ public class BenefitActivityLogic1 : MonoBehaviour
 			GameObject gameObject = parentObj.transform.FindChild(name + i).gameObject;
 			if (gameObject != null)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 	private void deleteAllChild(GameObject parentObj)
 	{
@@ -381,10 +381,10 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				}
 			}
 		}
-		bool flag = true;
-		// Row counter starts at 1, so the final row count is num - 1.
-		int num = 1;
-		bool flag2 = false;
+		bool isFirstShown = true;
+		// Row counter starts at 1, so the final row count is rowNumber - 1.
+		int rowNumber = 1;
+		bool hasClaimable = false;
 		using (List<NewActivityConf>.Enumerator enumerator = newActivityByType.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
@@ -397,7 +397,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				{
 					if (current3.HasDone && !current3.HasGetReward)
 					{
-						flag2 = true;
+						hasClaimable = true;
 					}
 					int num2 = showType;
 					switch (num2)
@@ -420,7 +420,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 						original = Singleton<InputOutputMG>.Ins.LoadResource("Prefab/UI/BenefitActivity/BenefitActivityItemExchange");
 						// Exchange activities also mark the entry when items on hand allow a
 						// claim, even before HasDone.
-						flag2 |= Singleton<NewActivityMG>.Ins.canBeReward(current3);
+						hasClaimable |= Singleton<NewActivityMG>.Ins.canBeReward(current3);
 						break;
 					case 5:
 					default:
@@ -429,11 +429,11 @@ public class BenefitActivityLogic1 : MonoBehaviour
 					}
 					// Time, description and first jump id come from the first shown activity,
 					// which is a claimable one when any exist.
-					if (flag)
+					if (isFirstShown)
 					{
 						this.setActivityTimeAndDescriptionShow(current3);
 						this.jumpId = current3.JumpUI;
-						flag = false;
+						isFirstShown = false;
 					}
 					// ShowType 5 or an unknown type clears original, so only types 2 to 4 add a
 					// row here.
@@ -441,7 +441,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 					{
 						original.transform.localPosition = new Vector3(original.transform.localPosition.x, original.transform.localPosition.y, -1f);
 						GameObject gameObject = NGUITools.AddChild(this.rightActivityView.gameObject, original, true);
-						gameObject.name += (num + 1).ToString();
+						gameObject.name += (rowNumber + 1).ToString();
 						this.rightDragPanel.AddChildGameObject(gameObject);
 						this.rightDragPanel.SetItemDataUpdate(new UIDraggablePanelExItemDataUpdateDelegate(this.NewActivityItemDataChange));
 						UIButton componentInChildren = gameObject.GetComponentInChildren<UIButton>();
@@ -450,18 +450,18 @@ public class BenefitActivityLogic1 : MonoBehaviour
 							componentInChildren.isEnabled = true;
 							componentInChildren.GetComponentInChildren<UILabel>().text = Localization.instance.Get(current3.BeforeText);
 						}
-						this.setItemLogicInfo(current3, gameObject, num);
+						this.setItemLogicInfo(current3, gameObject, rowNumber);
 						// Later rows overwrite jumpId, so the jump button follows the last row
 						// added.
 						this.jumpId = current3.JumpUI;
-						num++;
+						rowNumber++;
 					}
 				}
 			}
 		}
 		if (_leftItem != null)
 		{
-			_leftItem.setShowRedPointState(flag2);
+			_leftItem.setShowRedPointState(hasClaimable);
 		}
 		if (this.jumpId == 0)
 		{
@@ -472,7 +472,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 			this.JumpBtn.SetActive(true);
 		}
 		UnityUtility.ResetScrollListView(this.rightActivityView.gameObject, this.rightActivityView.gameObject);
-		this.updateAllItems(this.rightDragPanel, num - 1);
+		this.updateAllItems(this.rightDragPanel, rowNumber - 1);
 	}
 	private void delTitle(int _titleType)
 	{
@@ -521,22 +521,22 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				componentInChildren3.text = Localization.instance.Get(_config.AfterText);
 			}
 		}
-		int num = 1;
+		int slotNumber = 1;
 		// Up to four slots named item1 to item4; prizes beyond the slots present are dropped, and
 		// unused slots are hidden.
 		foreach (NewActivityPrize current in _config.PrizeList)
 		{
-			Transform transform = this.RechargeIconPanel.transform.FindChild("item" + num);
+			Transform transform = this.RechargeIconPanel.transform.FindChild("item" + slotNumber);
 			if (!(transform == null))
 			{
 				transform.gameObject.SetActive(true);
 				itemLogic component = transform.gameObject.GetComponent<itemLogic>();
 				ItemConfig configByKey = Singleton<ConfigMG>.Ins.m_ItemTable.GetConfigByKey(current.ItemIdx);
 				component.setIconState(configByKey, current.ItemNum);
-				num++;
+				slotNumber++;
 			}
 		}
-		for (int i = num; i <= 4; i++)
+		for (int i = slotNumber; i <= 4; i++)
 		{
 			Transform transform2 = this.RechargeIconPanel.transform.FindChild("item" + i);
 			if (!(transform2 == null))
@@ -647,9 +647,9 @@ public class BenefitActivityLogic1 : MonoBehaviour
 				BenefitActivityExchangeLogic component = childObject.GetComponent<BenefitActivityExchangeLogic>();
 				int activityId = component.getActivityId();
 				NewActivityConf configById = Singleton<NewActivityMG>.Ins.getConfigById(activityId);
-				bool flag = Singleton<NewActivityMG>.Ins.canBeReward(configById);
-				component.refreshState(flag);
-				if (flag)
+				bool canReward = Singleton<NewActivityMG>.Ins.canBeReward(configById);
+				component.refreshState(canReward);
+				if (canReward)
 				{
 					result = true;
 				}
