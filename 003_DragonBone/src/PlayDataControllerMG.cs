@@ -985,15 +985,15 @@ public class PlayDataControllerMG : IPlayDataController
 
     private bool GetBagEquipItemIsFull()
     {
-        int num = 0;
+        int bagEquipCount = 0;
         foreach (KeyValuePair<int, ItemData> current in this.m_playData.m_ItemDatas)
         {
             if (current.Value._type < 6 && current.Value.heroID == 0)
             {
-                num++;
+                bagEquipCount++;
             }
         }
-        if (num >= MaxGridNum)
+        if (bagEquipCount >= MaxGridNum)
         {
             return true;
         }
@@ -1006,19 +1006,19 @@ public class PlayDataControllerMG : IPlayDataController
     /// </summary>
     private bool GetBagEquipItemIsFull(int useNum)
     {
-        int num = 0;
+        int bagEquipCount = 0;
         foreach (KeyValuePair<int, ItemData> current in this.m_playData.m_ItemDatas)
         {
             if (current.Value._type < 6 && current.Value.heroID == 0)
             {
-                num++;
+                bagEquipCount++;
             }
         }
         if (useNum > 0)
         {
             useNum--;
         }
-        if (num + useNum >= MaxGridNum)
+        if (bagEquipCount + useNum >= MaxGridNum)
         {
             return true;
         }
@@ -1030,15 +1030,15 @@ public class PlayDataControllerMG : IPlayDataController
     /// </summary>
     private bool GetBagItemIsFullByType(int type)
     {
-        int num = 0;
+        int bagItemCount = 0;
         foreach (KeyValuePair<int, ItemData> current in this.m_playData.m_ItemDatas)
         {
             if (current.Value._type == type && current.Value.heroID == 0)
             {
-                num++;
+                bagItemCount++;
             }
         }
-        if (num >= MaxGridNum)
+        if (bagItemCount >= MaxGridNum)
         {
             return true;
         }
