@@ -377,11 +377,11 @@ public class BagItemSolt : ClickableSlotLogic {
             // popup 330 units further right than the right columns. Examples: GridID 1 gives
             // column 0 and x = 330 - 90 = 240; GridID 6 gives column 1 and x = 330; GridID 3 gives
             // column 2 and x = 90; GridID 4 gives column 3 and x = 180.
-            int nu = (GridID - 1) % 4;
-            if (nu < 2) {
-                position.x += 330 + 90 * (nu - 1);
+            int column = (GridID - 1) % 4;
+            if (column < 2) {
+                position.x += 330 + 90 * (column - 1);
             } else {
-                position.x += 90 * (nu - 1);
+                position.x += 90 * (column - 1);
             }
             itemStaticInfo.SetPosition(position);
 
