@@ -120,9 +120,9 @@ public class BagUiScript : DataUpdatePanel
 	        {
 	            // Entries are copied, so counts changed in this panel do not alter DataCenter's
 	            // item data. Lists are cleared above, so the Add calls cannot hit a duplicate key.
-	            ItemData tempdd = new ItemData(data.Value);  
-	            mBagItems.Add(tempdd._itemId, tempdd);        
-	            _mBagItemList.Add(tempdd._itemId); 
+	            ItemData itemCopy = new ItemData(data.Value);  
+	            mBagItems.Add(itemCopy._itemId, itemCopy);        
+	            _mBagItemList.Add(itemCopy._itemId); 
 	        }
 		}
 		else
@@ -131,9 +131,9 @@ public class BagUiScript : DataUpdatePanel
 	        {
 	            if (data.Value.heroID == 0)
 	            {
-					ItemData tempdd = new ItemData(data.Value);
-	                mBagItems.Add(tempdd._itemId, tempdd);
-	                _mBagItemList.Add(tempdd._itemId);                
+					ItemData itemCopy = new ItemData(data.Value);
+	                mBagItems.Add(itemCopy._itemId, itemCopy);
+	                _mBagItemList.Add(itemCopy._itemId);                
 	            }
 	        }
 		}
@@ -888,12 +888,12 @@ public class BagUiScript : DataUpdatePanel
 		// The item is marked unequipped in the player data before it is copied, so the copy lands
 		// in the bag with heroID 0.
 		DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId].heroID = 0;
-		ItemData tempdd = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
-		tempdd._itemId = itemId;
-		tempdd.itemnum = 1;
+		ItemData itemCopy = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
+		itemCopy._itemId = itemId;
+		itemCopy.itemnum = 1;
 		// The dragged slot is emptied before the item is placed in the slot with the same grid id.
 		DeleteBagItem(solt);
-		mBagItems.Add(itemId,tempdd);
+		mBagItems.Add(itemId,itemCopy);
         _mBagItemList.Add(itemId);
 
         if(packtypeIndex == _Laber_Select_Index)
@@ -1002,10 +1002,10 @@ public class BagUiScript : DataUpdatePanel
             }
         }
 
-		ItemData tempdd = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
-		tempdd._itemId = itemId;
-		tempdd.itemnum = 1;
-        mBagItems.Add(itemId,tempdd);
+		ItemData itemCopy = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
+		itemCopy._itemId = itemId;
+		itemCopy.itemnum = 1;
+        mBagItems.Add(itemId,itemCopy);
         _mBagItemList.Add(itemId);
 
         if(packtypeIndex == _Laber_Select_Index)
@@ -1116,10 +1116,10 @@ public class BagUiScript : DataUpdatePanel
             }
         }
 
-		ItemData tempdd = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
-		tempdd._itemId = itemId;
-		tempdd.itemnum = num;
-        mBagItems.Add(itemId,tempdd);
+		ItemData itemCopy = new ItemData(DataCenter.Ins.m_PlayerData.m_ItemDatas[itemId]);
+		itemCopy._itemId = itemId;
+		itemCopy.itemnum = num;
+        mBagItems.Add(itemId,itemCopy);
         _mBagItemList.Add(itemId);
 
         if(packtypeIndex == _Laber_Select_Index)
