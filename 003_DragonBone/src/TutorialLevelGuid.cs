@@ -190,8 +190,8 @@ public class TutorialLevelGuid : MonoBehaviour {
 				FindChild ("SkillNode").
 				FindChild ("SkillBtnRoot").gameObject;
 		GameObject guideObj = DynamicResourceMG.Ins.WWWLoadAssetbundlePrefab("Prefab/UI/Tutorial/SkillCastTuto") as GameObject;
-		GameObject obj1 = NGUITools.AddChild (skillNode, guideObj);
-		obj1.GetComponent<SkillCastTutoScript> ().ShowDisplay (new Vector3(0, 30, -100));
+		GameObject skillCastTuto = NGUITools.AddChild (skillNode, guideObj);
+		skillCastTuto.GetComponent<SkillCastTutoScript> ().ShowDisplay (new Vector3(0, 30, -100));
 	}
 	/// <summary>
 	/// A skill with a cooldown count above zero counts as cast; the hint is removed and the step
