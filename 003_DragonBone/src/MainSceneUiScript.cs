@@ -1389,10 +1389,10 @@ public class MainSceneUiScript : MonoBehaviour
             return;
         }
         Singleton<SystemMG>.Ins.SetUiSystemState(UiSystemState.Blacksmith);
-        GameObject obj1 = UiFactory.Ins.ShowModalUI(UiPrefabName.TieJiangPuPanel, true, UIEffectType.SwitchIn);
+        GameObject blacksmithPanel = UiFactory.Ins.ShowModalUI(UiPrefabName.TieJiangPuPanel, true, UIEffectType.SwitchIn);
 
         // Picking a hero in the smith bag goes on into the furnace with that hero.
-        obj1.GetComponent<HeroBagLogic>().mheroSlotCallback = EnterRonglu;
+        blacksmithPanel.GetComponent<HeroBagLogic>().mheroSlotCallback = EnterRonglu;
     }
 
     private void EnterRonglu(int heroID)
