@@ -399,8 +399,7 @@ public class BenefitActivityLogic1 : MonoBehaviour
 					{
 						hasClaimable = true;
 					}
-					int num2 = showType;
-					switch (num2)
+					switch (showType)
 					{
 					case 1:
 						// The recharge package replaces the right list; its id is kept static for
