@@ -155,14 +155,7 @@ public class EffectMG : Singleton<EffectMG>
     /// </summary>
     private Vector3 ParseOffset(string _StrOffset)
     {
-        if ("0" == _StrOffset)
-        {
-            _StrOffset = "0,0,0";
-        }
-        string[] _StrParam = _StrOffset.Split(new char[] { ',' });
-        System.IFormatProvider _Culture = System.Globalization.CultureInfo.InvariantCulture;
-        Vector3 _vPosition = new Vector3(System.Convert.ToSingle(_StrParam[0], _Culture), System.Convert.ToSingle(_StrParam[1], _Culture), System.Convert.ToSingle(_StrParam[2], _Culture));
-        return _vPosition;
+        return TypeFunc.ParseVector3FromString(_StrOffset);
     }
 
     /// <summary>
