@@ -27,7 +27,6 @@ public class SubGuide
 
     // 特殊标记（临时）
     private bool m_LockDrag;
-    private bool m_TalkListening;
     /// <summary>
     /// True once Release has run. CreateSubGuide reuses a cached instance only when this is set,
     /// and OnChangeUI ignores panel changes while it is set.
@@ -176,10 +175,10 @@ public class SubGuide
             // it.
             Singleton<GlobalMG>.Ins.m_MainScene.SetMainSceneBoxCanDrag(true);
         }
-        if (m_TalkListening)
+        if (m_GuideDataRef._GuideConfig.EndControlType == 2)
         {
-            // The talk listener is added only for type 2 with a dialog.
-            m_TalkListening = false;
+            // The talk listener is added only for type 2; removing it is safe when it was never
+            // added, as when drag was locked or the dialog already destroyed.
             Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Tuto_Fini_One_Talk, OnFinishGuide);
         }
     }
@@ -281,10 +280,10 @@ public class SubGuide
             m_Dialog = DialogPanel.GetComponent<TutoDialog>();
             m_Dialog.DisplayTalk(Singleton<ConfigMG>.Ins.m_EventBaseTable.GetConfigByKey(DialogueID));
 
-            if (m_GuideDataRef._GuideConfig.EndControlType == 2 && !m_TalkListening)
+            if (m_GuideDataRef._GuideConfig.EndControlType == 2)
             {
-                // Type 2 ends when one dialogue talk finishes.
-                m_TalkListening = true;
+                // Type 2 ends when one dialogue talk finishes. NotificationMG keeps one copy of a
+                // listener, so a dialog made again adds no second one.
                 Singleton<NotificationMG>.Ins.AddListener(AllEvent.Tuto_Fini_One_Talk, OnFinishGuide);
             }
         }
