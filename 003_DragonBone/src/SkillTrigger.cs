@@ -128,7 +128,7 @@ public class SkillTrigger
             }
             if (!ActorUtility.IsActorAlive(_Skill.targetUid))
             {
-                return;
+                continue;
             }
 
             BaseMonoMG<NetMG>.Ins.SendToSrv<Cmd.Skill_Request>(Net.NetProtocol.CP_ROLE_SKILL, _Skill);

@@ -299,6 +299,42 @@ public class CombatTests
         Assert.False(succeeded);
     }
 
+    /// <summary>Adds the SkillMain row <paramref name="id"/> (its range the target itself, its effect a heal) and its
+    /// PassiveSkill row (the same id) on the trigger given.</summary>
+    static void AddSkillRows(int id, SkillType type, int target, SkillTriggerType trigger)
+    {
+        SkillMainConfig row = new SkillMainConfig();
+        row.ID = row.SubSkillID = id;
+        row.SkillType = (int)type;
+        row.Target = target;
+        row.Range = 1;
+        row.AffectData = "3";
+        Singleton<ConfigMG>.Ins.m_SkillMainTable.GetConfig().Add(id, row);
+        PassiveSkillConfig passive = new PassiveSkillConfig();
+        passive.ID = id;
+        passive.TriggerType = (int)trigger;
+        Singleton<ConfigMG>.Ins.m_PassiveSkillTable.GetConfig().Add(id, passive);
+    }
+
+    [Fact]
+    public void AHitFromAnAttackerThatHasDiedStillSendsTheHerosOtherTriggeredSkills()
+    {
+        BootIntoLevel();
+        CombatData combat = Singleton<DataCenter>.Ins.m_CombatData;
+        int monster = 0;
+        Assert.True(GameHost.Frames(() => (monster = FirstMonster(combat)) != 0, 300));
+        ClientLogic.Ins.SendEventToLogic(CombatEvent.Actor_Data_Property_Change, monster, new CombatEventData(1, -combat.m_CombatActorDatas[monster]._HP, 1, 0));
+        Assert.True(GameHost.Frames(() => combat.m_CombatActorDatas[monster]._State.IsState(ActorStateType.Dead), 300));
+        // The hero's two passives on being hit: one at the attacker, one at the hero itself. The dead monster's blow lands:
+        // the first has no one to aim at, the second is still cast.
+        AddSkillRows(99001, SkillType.PassiveSkill, (int)TargetType.Being_Hit, SkillTriggerType.Be_Hit);
+        AddSkillRows(99002, SkillType.PassiveSkill, (int)TargetType.Others, SkillTriggerType.Be_Hit);
+        combat.m_CombatActorDatas[1]._SkillTrigger.AddSkill(99001);
+        combat.m_CombatActorDatas[1]._SkillTrigger.AddSkill(99002);
+        SkillLogic.TriggerSkill(SkillTriggerType.Be_Hit, 1, monster);
+        Assert.NotNull(GameObject.Find("Skill99002"));
+    }
+
     static int FirstMonster(CombatData combat)
     {
         foreach (KeyValuePair<int, ActorData> actor in combat.m_CombatActorDatas)
