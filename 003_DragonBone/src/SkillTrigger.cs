@@ -38,8 +38,9 @@ public class SkillTrigger
         SkillMainConfig _MainConfig = Singleton<ConfigMG>.Ins.m_SkillMainTable.GetConfigByKey(iSkillID);
 
         // Relies on enum order: every type from ActiveSkillNormal up to, but not including,
-        // PassiveSkill counts as active. Types outside these branches are not registered.
-        if (_MainConfig.SkillType >= (int)SkillType.ActiveSkillNormal && _MainConfig.SkillType < (int)SkillType.PassiveSkill) //主动常规技能
+        // PassiveSkill counts as active, except ActiveSpecialSkill. Types outside these branches
+        // are not registered.
+        if (_MainConfig.SkillType >= (int)SkillType.ActiveSkillNormal && _MainConfig.SkillType < (int)SkillType.PassiveSkill && _MainConfig.SkillType != (int)SkillType.ActiveSpecialSkill) //主动常规技能
         {
             _TriggerList[(int)SkillTriggerType.Active_Skill].Add(iSkillID);
         }

@@ -301,7 +301,7 @@ public class CombatTests
 
     /// <summary>Adds the SkillMain row <paramref name="id"/> (its range the target itself, its effect a heal) and its
     /// PassiveSkill row (the same id) on the trigger given.</summary>
-    static void AddSkillRows(int id, SkillType type, int target, SkillTriggerType trigger)
+    static SkillMainConfig AddSkillRows(int id, SkillType type, int target, SkillTriggerType trigger)
     {
         SkillMainConfig row = new SkillMainConfig();
         row.ID = row.SubSkillID = id;
@@ -314,6 +314,7 @@ public class CombatTests
         passive.ID = id;
         passive.TriggerType = (int)trigger;
         Singleton<ConfigMG>.Ins.m_PassiveSkillTable.GetConfig().Add(id, passive);
+        return row;
     }
 
     [Fact]
@@ -333,6 +334,23 @@ public class CombatTests
         combat.m_CombatActorDatas[1]._SkillTrigger.AddSkill(99002);
         SkillLogic.TriggerSkill(SkillTriggerType.Be_Hit, 1, monster);
         Assert.NotNull(GameObject.Find("Skill99002"));
+    }
+
+    [Fact]
+    public void AHerosSpecialSkillIsKeptForItsDeathNotCastAsAnActiveSkill()
+    {
+        GameHost.Boot();
+        // The hero's one skill is a special one (SkillType 16; its cooldown, were it cast, row 101's).
+        AddSkillRows(99016, SkillType.ActiveSpecialSkill, (int)TargetType.Self, SkillTriggerType.Actor_Die).SubSkillID = 101;
+        RoleData hero = RoleDataMG.GetRoleDataForPlayer(100100001, 1);
+        hero.heroID = 1;
+        RoleSkillData special = new RoleSkillData();
+        special.SkillId = 99016;
+        hero._skillDatas.AddEnabledActiveSkill(special);
+        EnterLevel(130000001, LevelMode.Normal, hero);
+        Assert.True(GameHost.Frames(() => LevelMG.Ins.currentState == LevelState.EnterLevel, 300));
+        // It is kept for the hero's death: the hero has no skill cooldown, from which the HUD's buttons and the auto fight cast.
+        Assert.Empty(Singleton<DataCenter>.Ins.m_CombatData.m_CombatActorDatas[1]._SkillCDList);
     }
 
     static int FirstMonster(CombatData combat)
