@@ -119,11 +119,11 @@ public class QuestDailyPanelUI : MonoBehaviour
     {
         m_Select.gameObject.SetActive(true);
         int iQuestID = (int)_Obj;
-        // When the component is disabled, only the highlight is shown. The selection and the
-        // detail panel stay unchanged until OnEnable.
+        m_iSelectQuest = iQuestID;
+        // When the component is disabled, the selection is still taken but only the highlight is
+        // shown; the detail panel shows the selection from OnEnable.
         if (enabled)
         {
-            m_iSelectQuest = iQuestID;
             // The indexer throws if the ID has no row; callers pass only IDs that are in
             // m_QuestItems.
             QuestItemUI QuestItem = m_QuestItems[m_iSelectQuest];
