@@ -392,8 +392,9 @@ public class RankPanelLogic : MonoBehaviour {
 	{
 		Notice.gameObject.SetActive (false);
 		// Cached rankings are shown at once, and a new request is sent only when the timer is at
-		// exactly 0; with no cache a request is always sent.
-		if(Singleton<DataCenter>.Ins.mRankingData.mRankList[type].Count > 0) {
+		// exactly 0; with fewer than three cached (the top three can't be shown) a request is
+		// always sent.
+		if(Singleton<DataCenter>.Ins.mRankingData.mRankList[type].Count >= 3) {
 			if(Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter == 0)
 			{
 				AllRanking_Request req = new AllRanking_Request();

@@ -83,6 +83,31 @@ public class SocialQuestTests
     }
 
     [Fact]
+    public void ABoardOfFewerThanThreeRolesShowsItsNoticeAgainWhenItIsPickedAgain()
+    {
+        // Only the player has spent tokens: that board lists one role, which the panel can't show.
+        GameHost.EnterWithRole((s, p) =>
+        {
+            s.World.Roles().ForEach(r => r.Achieve.consumetoken = 0);
+            p.Achieve.consumetoken = 50;
+        });
+        Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+        TapMenuItem(5);
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        var thrown = new System.Collections.Generic.List<string>();
+        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
+        Debug.logged += onLog;
+        foreach (string type in new[] { "ConsumedRank", "LevelRank", "ConsumedRank" })
+        {
+            GameHost.TapLive("RankingPanel(Clone)/Types/" + type);
+            Assert.True(GameHost.Frames(() => (GameObject.Find("RankingPanel(Clone)/Notice") != null) == (type == "ConsumedRank")));
+        }
+        Debug.logged -= onLog;
+        Assert.Empty(thrown);
+    }
+
+    [Fact]
     public void FriendsOpenOnTheRecommendedRolesOneIsAddedGivesEnergyIsPraisedForGoldAndIsBeatenInAFight()
     {
         Server server = GameHost.EnterWithRole((s, p) =>
