@@ -257,7 +257,9 @@ public class RankPanelLogic : MonoBehaviour {
 			DBAnimator anim = ci.transform.GetComponentInChildren<DBAnimator>();
 			anim.Play("idle");
 		}
-		// Every 10 seconds, starting after 3, one random top-three hero plays its attack sequence.
+		// Every 10 seconds, starting after 3, one random top-three hero plays its attack sequence;
+		// the repeat of an earlier refresh is cancelled first.
+		CancelInvoke ("PlayPreAttack");
 		InvokeRepeating ("PlayPreAttack", 3.0f, 10.0f);
 	}
 

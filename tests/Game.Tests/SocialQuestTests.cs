@@ -83,6 +83,35 @@ public class SocialQuestTests
     }
 
     [Fact]
+    public void TheTopThreeAttackOnceInTenSecondsHoweverOftenTheBoardIsSwitched()
+    {
+        GameHost.Boot();
+        TapMenuItem(5);
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        // Three boards shown, two seconds apart: the level board, the gold board, the level board again (from the cache).
+        foreach (string type in new[] { "GoldRank", "LevelRank" })
+        {
+            GameHost.Frames(() => false, 60);
+            GameHost.TapLive("RankingPanel(Clone)/Types/" + type);
+        }
+        // Twenty seconds: a hero's attack three seconds after the last board, and one ten seconds later.
+        int attacks = 0;
+        var was = new System.Collections.Generic.Dictionary<DBAnimator, string>();
+        GameHost.Frames(() =>
+        {
+            foreach (DBAnimator a in GameObject.Find("RankingPanel(Clone)").GetComponentsInChildren<DBAnimator>())
+            {
+                if (a.currentAnimName == "attack1" && (!was.ContainsKey(a) || was[a] != "attack1"))
+                    attacks++;
+                was[a] = a.currentAnimName;
+            }
+            return false;
+        }, 600);
+        Assert.Equal(2, attacks);
+    }
+
+    [Fact]
     public void ABoardOfFewerThanThreeRolesShowsItsNoticeAgainWhenItIsPickedAgain()
     {
         // Only the player has spent tokens: that board lists one role, which the panel can't show.
