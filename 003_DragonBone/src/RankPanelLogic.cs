@@ -393,12 +393,13 @@ public class RankPanelLogic : MonoBehaviour {
 	void SelectType(int type)
 	{
 		Notice.gameObject.SetActive (false);
-		// Cached rankings are shown at once, and a new request is sent only when the timer is at
-		// exactly 0; with fewer than three cached (the top three can't be shown) a request is
-		// always sent.
+		// Cached rankings are shown at once, and a new request is sent only once the timer has run
+		// down to 0, which starts it again; with fewer than three cached (the top three can't be
+		// shown) a request is always sent.
 		if(Singleton<DataCenter>.Ins.mRankingData.mRankList[type].Count >= 3) {
-			if(Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter == 0)
+			if(Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter <= 0)
 			{
+				Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter = 2 * 60 * 60;
 				AllRanking_Request req = new AllRanking_Request();
 				// The server's category numbering starts at 1, so local index 0 sends type 1.
 				req.type = type+1;
@@ -422,11 +423,11 @@ public class RankPanelLogic : MonoBehaviour {
 
 	void Update()
 	{
-		// The shared timer counts down and restarts at 7200 seconds (2 hours) once it passes below
-		// zero.
+		// The shared timer counts down from 7200 seconds (2 hours) and stays at zero once it passes
+		// below it, until SelectType asks for a board again.
 		Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter -= Time.deltaTime;
 		if (Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter < 0) {
-			Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter = 2 * 60 * 60;
+			Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter = 0;
 		}
 	}
 }

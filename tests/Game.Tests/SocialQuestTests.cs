@@ -83,6 +83,24 @@ public class SocialQuestTests
     }
 
     [Fact]
+    public void ACachedBoardIsAskedForAgainOnceItsTwoHoursHavePassed()
+    {
+        Server server = GameHost.Boot();
+        Func<int> asked = () => server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_RANKING && Server.Read<AllRanking_Request>(r.Value).isself == 2);
+        TapMenuItem(5);
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        // The level board picked again within its two hours is the cached one; once they have passed, it is asked for.
+        GameHost.TapLive("RankingPanel(Clone)/Types/LevelRank");
+        GameHost.Settle(server);
+        Assert.Equal(1, asked());
+        Singleton<DataCenter>.Ins.mRankingData.UpdateRankTimeCounter = 1;
+        GameHost.Frames(() => false, 60);
+        GameHost.TapLive("RankingPanel(Clone)/Types/LevelRank");
+        Assert.True(GameHost.Frames(() => asked() == 2));
+    }
+
+    [Fact]
     public void TheTopThreeAttackOnceInTenSecondsHoweverOftenTheBoardIsSwitched()
     {
         GameHost.Boot();
