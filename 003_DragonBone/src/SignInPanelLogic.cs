@@ -28,7 +28,7 @@ public class SignInPanelLogic : MonoBehaviour
     {
         UIEventListener.Get(CloseBtn).onClick = OnCloseBtnClick;
         UIEventListener.Get(RuleBtn).onClick = OnRuleBtnClick;
-        // The protocol listener is added in Start; this class never removes it.
+        // The protocol listener is added in Start and removed in OnDestroy.
         EventMG.ProtocolEvent.AddFunc(Net.NetProtocol.CP_EXTRACT_SIGN, OnSignSrvResponse);
 
         signAwardItemPrefab = Singleton<InputOutputMG>.Ins.LoadResource("Prefab/UI/Activity/SignAwardItem");
@@ -56,6 +56,11 @@ public class SignInPanelLogic : MonoBehaviour
         RefreshSignCount();
         // 设置签到界面的说明文字， 标题文字，规则按钮文字
         setPanelLabel();
+    }
+
+    void OnDestroy()
+    {
+        EventMG.ProtocolEvent.DelFunc(Net.NetProtocol.CP_EXTRACT_SIGN, OnSignSrvResponse);
     }
 
    /// <summary>
