@@ -71,9 +71,9 @@ public class RunningDaysLoginData : Singleton<RunningDaysLoginData>
     /// </summary>
     public bool isCanBeReward()
     {
-        // Logincontinuous is used as a 0-based index here, so it checks the day after the streak.
-        // A streak of 7 maps to index 7, which counts as claimed, so the result is false.
-        if (!IsGetItem(Logincontinuous))
+        // Logincontinuous counts today as day N, so today's flag is at 0-based index N - 1. A
+        // streak of 0 maps to index -1, which counts as claimed, so the result is false.
+        if (!IsGetItem(Logincontinuous - 1))
         {
             return true;
         }
