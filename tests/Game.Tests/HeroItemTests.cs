@@ -274,9 +274,10 @@ namespace HeroItem
             Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Infor/AutoUpgradeBtn") != null));
             GameHost.Frames(() => false, 5);
 
-            // The auto upgrade raises the talent a level at once; the button, now Stop, stops it before the next.
+            // The auto upgrade raises the talent a level at once; the button, now Stop, is free again with the reply and
+            // stops it before the timer's next second.
             GameHost.Tap(tab + "Infor/AutoUpgradeBtn");
-            GameHost.Sent<HeroTalentUp_Request>(server, NetProtocol.CP_UPDATE_TALENT);
+            Assert.True(GameHost.Frames(() => GameObject.Find(tab + "Infor/AutoUpgradeBtn").GetComponent<UIButton>().isEnabled));
             Assert.Equal("Stop", GameObject.Find(tab + "Infor/AutoUpgradeBtn/Label").GetComponent<UILabel>().text);
             GameHost.Tap(tab + "Infor/AutoUpgradeBtn");
             GameHost.Frames(() => false, 120);
