@@ -25,9 +25,9 @@ public class ArcadePanelLeftNodeLogic : MonoBehaviour {
         ArcadeCreditLabel.text = string.Format(Localization.Localize("Dungeon_Text_004"),Singleton<ArcadeMG>.Ins._ArcadeData.score);
         ArcadeCurrentRankLabel.text = string.Format(Localization.Localize("Dungeon_Text_005"), Singleton<ArcadeMG>.Ins._CurrentRank);
         ArcadeWorldRankBtnLabel.text = Localization.Localize("Dungeon_Text_006");
-        // Highest floor is the stored template index minus 130004000, so a templateidx of
-        // 130004012 shows floor 12.
-        TopestTowerLabel.text = string.Format(Localization.Localize("ShiLianChang_002"), Singleton<ArcadeMG>.Ins._ArcadeData.templateidx - 130004000);
+        // Highest floor is the stored highest index modulo 1000, so a highestidx of 130004012
+        // shows floor 12, and 0 (none won yet) shows 0.
+        TopestTowerLabel.text = string.Format(Localization.Localize("ShiLianChang_002"), Singleton<ArcadeMG>.Ins._ArcadeData.highestidx % 1000);
 	}
 
     /// <summary>

@@ -166,6 +166,17 @@ public static class LevelModeTests
             Assert.Equal(130004002, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).templateidx);
             Assert.Equal(130004001, me.Arcade.highestidx);
         }
+
+        [Fact]
+        public void AfterAResetTheTrialGroundShowsTheHighestLevelReached()
+        {
+            GameHost.EnterWithRole((s, p) => { p.Arcade.templateidx = 130004001; p.Arcade.highestidx = 130004005; });
+            Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
+            GameHost.TapLive("MainScene(Clone)/Scene/Shilianchang");
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Topest") != null
+                && GameObject.Find("ArcadePanel(Clone)/Left/Topest").GetComponent<UILabel>().text != "", 60));
+            Assert.Equal("Highest level: 5", GameObject.Find("ArcadePanel(Clone)/Left/Topest").GetComponent<UILabel>().text);
+        }
     }
 
     [Collection("Engine")]
