@@ -40,12 +40,13 @@ public class ArcadePanelLeftNodeLogic : MonoBehaviour {
     }
 
     /// <summary>
-    /// Refreshes score, rank and the level grid; the highest-floor label is set only in Start.
+    /// Refreshes score, rank, the highest floor and the level grid.
     /// </summary>
     public void RefreshUI()
     {
         ArcadeCreditLabel.text = string.Format(Localization.Localize("Dungeon_Text_004"), Singleton<ArcadeMG>.Ins._ArcadeData.score);
         ArcadeCurrentRankLabel.text = string.Format(Localization.Localize("Dungeon_Text_005"), Singleton<ArcadeMG>.Ins._CurrentRank);
+        TopestTowerLabel.text = string.Format(Localization.Localize("ShiLianChang_002"), Singleton<ArcadeMG>.Ins._ArcadeData.highestidx % 1000);
         
         ArcadeLevelListGrid.RefreshUI();
     }

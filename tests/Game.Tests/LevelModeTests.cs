@@ -161,6 +161,8 @@ public static class LevelModeTests
             GameHost.Tap("ArcadeResultCalculatePanel(Clone)");
             Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Right/EnterBtn") != null
                 && Singleton<ArcadeMG>.Ins._ArcadeData.templateidx == 130004002, 1200));
+            // Its highest level is the one won.
+            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadePanel(Clone)/Left/Topest").GetComponent<UILabel>().text == "Highest level: 1"));
             GameHost.TapLive("ArcadePanel(Clone)/Right/EnterBtn");
             Assert.True(GameHost.Frames(() => GameHost.Count(server, NetProtocol.CP_ENTER_PROGRD) == 2));
             Assert.Equal(130004002, GameHost.Sent<ProGrd_Request>(server, NetProtocol.CP_ENTER_PROGRD).templateidx);
