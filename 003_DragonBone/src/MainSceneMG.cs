@@ -74,8 +74,8 @@ public class MainSceneMG : IMainScene
 
     public void LoadNewbieTrainingDataWithSrv()
     { 
-        // This sends the same protocol id as LoadEmailMessageWithSrv with no body.
-        BaseMonoMG<NetMG>.Ins.SendToMainSrv<System.Object>(NetProtocol.CP_LOAD_EMAIL, null);
+        // Sent with no body, like LoadEmailMessageWithSrv.
+        BaseMonoMG<NetMG>.Ins.SendToMainSrv<System.Object>(NetProtocol.CP_LOAD_BCAMP, null);
     }
 
     public void OpenOutFightHeroGrid(int index)
