@@ -105,6 +105,7 @@ public class ItemData
     /// </summary>
     public void CalculateAttribute()
     {
+        UpdateBasicValueByStrengthenLv();
         AttributeData attribute = new AttributeData();
         // Attribute codes below 100 add a flat value. Codes of 100 and above add a percentage to
         // code % 100. Example: code 105 adds _basicValue percent to attribute 5.
@@ -131,10 +132,7 @@ public class ItemData
         {
             attribute.UpdateAttribute(_random.randomMagicType, _random.randomMagicValue);
         }
-        // The strengthen step runs after m_Attribute is set. It changes only _basicValue, so the
-        // stats built above still use the value from before this strengthening.
         m_Attribute = attribute;
-        UpdateBasicValueByStrengthenLv();
         CalculateFightingCapacity();
     }
 

@@ -103,9 +103,15 @@ namespace HeroItem
             GameHost.Frames(() => false, 5);
             Assert.EndsWith("+0[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
 
+            // With a strengthen row for the sword's level 1, its attack (20) grows by Reinforcement's 10% at once.
+            EquitStrengthenConfig row = new EquitStrengthenConfig();
+            row.ID = 420100001;
+            Singleton<ConfigMG>.Ins.m_EquitStrengthenTable.GetConfig().Add(row.ID, row);
             GameHost.Tap(panel + "UpgradeBtn");
             GameHost.Sent<ItemIdx_Request>(server, NetProtocol.CP_INTENSIFY_ITEM);
+            Singleton<ConfigMG>.Ins.m_EquitStrengthenTable.GetConfig().Remove(row.ID);
             Assert.Equal(1, player.Items.Single(i => i.templateidx == 1001).level);
+            Assert.Equal(22, HeroItemHost.Bag[player.Items.Single(i => i.templateidx == 1001).itemidx].m_Attribute._PropertiesChangeByValue[3]);
             Assert.Equal(new[] { 0, 88 }, new[] { player.Owned(GameServer.Heroes.StrengthenStone), player.Owned(HeroItemHost.Gold) });
             Assert.EndsWith("+1[-]", GameObject.Find(panel + "EquipLevel").GetComponent<UILabel>().text);
             Assert.Equal(88, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.GOLD));
