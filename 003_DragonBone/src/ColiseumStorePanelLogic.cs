@@ -317,6 +317,10 @@ public class ColiseumStorePanelLogic : DataUpdatePanel
         {
             UnityUtility.SetChildObjectValue(child, "ItemAttrib", " ");
         }
+        else
+        {
+            UnityUtility.SetChildObjectValue(child, "ItemAttrib", stringConfig.cn + " " + itemConfig.BasicValue.ToString());
+        }
 
 		UnityUtility.SetChildObjectVisible(child, "HighlightBackground", false);
 	}

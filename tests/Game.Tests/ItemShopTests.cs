@@ -162,6 +162,25 @@ namespace ItemShop
         }
 
         /// <summary>
+        /// Coliseum store (from corps level 2): a ware with a basic attribute, its shop row selling the Iron Sword, shows the
+        /// attribute and its value.
+        /// </summary>
+        [Fact]
+        public void ColiseumStoreShowsTheAttributeOfAWare()
+        {
+            GameHost.EnterWithRole((s, p) => p.Role.mclevel = 2);
+            Menu();
+            JuedouShopConfig ware = Singleton<ConfigMG>.Ins.m_JuedouShopTable.GetConfigByKey(601);
+            ware.ItemID = 1001;
+            GameHost.TapLive("MainScene(Clone)/Scene/Coliseum");
+            GameHost.TapLive("ColiseumPanel(Clone)/StoreBtn");
+            const string cell = "MainStorePanel(Clone)/ColiseumStore/Scroll/StoreItemNode/ChallengeStoreItemArea(Clone)/Offset/ItemColumn1/";
+            Assert.True(GameHost.Frames(() => GameObject.Find(cell + "ItemNameLabel") != null && Label(cell + "ItemNameLabel").text != "", 3000));
+            ware.ItemID = 5001;
+            Assert.Equal("Attack 20", Label(cell + "ItemAttrib").text);
+        }
+
+        /// <summary>
         /// Profile: the profile shows the role; the start hero's head icon is unlocked and worn; a rename with no name is stopped
         /// by the panel, one to another role's name is refused by the server (1053), and a free one renames the role and
         /// logs out.
