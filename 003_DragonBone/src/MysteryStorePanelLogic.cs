@@ -313,6 +313,10 @@ public class MysteryStorePanelLogic : MonoBehaviour
         {
             UnityUtility.SetChildObjectValue(child, "ItemAttrib", " ");
         }
+        else
+        {
+            UnityUtility.SetChildObjectValue(child, "ItemAttrib", attribText.cn + " " + itemconfig.BasicValue.ToString());
+        }
 
         //为了新手引导而添加的一个东西，本来是要做遮罩，结果无法遮罩出来一个东西，所以就只能变化亮度了
         UnityUtility.SetChildObjectVisible(child, "HighlightBackground", false);
