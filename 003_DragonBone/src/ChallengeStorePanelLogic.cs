@@ -273,6 +273,9 @@ public class ChallengeStorePanelLogic : DataUpdatePanel {
 		if(lang == null) {
 			UnityUtility.SetChildObjectValue(child, "ItemAttrib", " ");
 		}
+		else {
+			UnityUtility.SetChildObjectValue(child, "ItemAttrib", lang.cn + " " + itemConfig.BasicValue.ToString());
+		}
 		UnityUtility.SetChildObjectVisible(child, "HighlightBackground", false);
 	}
 
