@@ -271,6 +271,10 @@ public class YuanzhengStorePanelLogic : DataUpdatePanel
         {
             UnityUtility.SetChildObjectValue(child, "ItemAttrib", " ");
         }
+        else
+        {
+            UnityUtility.SetChildObjectValue(child, "ItemAttrib", BasicAttributeLoc.cn + " " + equipBaseInfo.BasicValue.ToString());
+        }
         UnityUtility.SetChildObjectVisible(child, "HighlightBackground", false);
 	}
 
