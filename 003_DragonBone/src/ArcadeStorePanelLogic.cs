@@ -319,6 +319,10 @@ public class ArcadeStorePanelLogic : DataUpdatePanel
         {
             UnityUtility.SetChildObjectValue(child, "ItemAttrib", " ");
         }
+        else
+        {
+            UnityUtility.SetChildObjectValue(child, "ItemAttrib", att_config.cn + " " + config.BasicValue.ToString());
+        }
         UnityUtility.SetChildObjectVisible(child, "HighlightBackground", false);
     }
 
