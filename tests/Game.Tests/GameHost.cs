@@ -119,6 +119,17 @@ public static class GameHost
         return server.Received.Count(r => r.Key == cmd);
     }
 
+    /// <summary>The exceptions (message and stack) that scripts threw while the steps ran.</summary>
+    public static List<string> Thrown(Action steps)
+    {
+        List<string> thrown = new List<string>();
+        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
+        Debug.logged += onLog;
+        try { steps(); }
+        finally { Debug.logged -= onLog; }
+        return thrown;
+    }
+
     /// <summary>Runs frames until the request reached the stand-in and the replies so far are handled; gives the last one sent.</summary>
     public static T Sent<T>(Server server, NetProtocol cmd) where T : new()
     {

@@ -144,17 +144,15 @@ public static class LevelModeTests
             // The line-up's start enters the level, whose fight runs by itself to its end, reported won: its score and
             // drop on the result panel, whose tap goes back to the trial ground, the next level the current one.
             // Its entry loads the whole roster's heroes and skills without a fault, and its end sends only the arcade's result.
-            List<string> thrown = new List<string>();
-            System.Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
-            Debug.logged += onLog;
-            GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
-            Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
-            Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002, 9000));
-            Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
-                && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score
-                && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 1, 600));
-            Debug.logged -= onLog;
-            Assert.Empty(thrown);
+            Assert.Empty(GameHost.Thrown(() =>
+            {
+                GameHost.TapLive("EditRoleQueue(Clone)/StartBtn");
+                Assert.True(GameHost.Frames(() => GameHost.InState(GameState.LEVEL_STATE)));
+                Assert.True(GameHost.Frames(() => me.Arcade.templateidx == 130004002, 9000));
+                Assert.True(GameHost.Frames(() => GameObject.Find("ArcadeResultCalculatePanel(Clone)") != null
+                    && GameObject.Find("ArcadeResultCalculatePanel(Clone)").GetComponent<ArcadeResultCalculatePanelLogic>().RewardScoreValue == me.Arcade.score
+                    && GameObject.Find("ArcadeResultCalculatePanel(Clone)/Items").transform.childCount == 1, 600));
+            }));
             Assert.Equal(0, GameHost.Count(server, NetProtocol.CP_TOWER_RESULT));
             // Its tap counts once the score has counted up and the items are laid out.
             GameHost.Frames(() => false, 30);

@@ -141,12 +141,7 @@ public class QuestEventTests
         Assert.True(GameHost.Frames(() => GameObject.Find(vip + "VIPLevel") != null && Live(vip + "GetRewardBtn")));
         Assert.Equal("VIP1", GameObject.Find(vip + "VIPLevel").GetComponent<UILabel>().text);
         // Its claim, the activities panel closed, counts the gift down without a fault.
-        var thrown = new System.Collections.Generic.List<string>();
-        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
-        Debug.logged += onLog;
-        GameHost.Tap(vip + "GetRewardBtn");
-        Debug.logged -= onLog;
-        Assert.Empty(thrown);
+        Assert.Empty(GameHost.Thrown(() => GameHost.Tap(vip + "GetRewardBtn")));
         Assert.True(GameHost.Frames(() => Currency(ResourceType.GOLD) == 100));
         Assert.False(GameObject.Find(vip + "GetRewardBtn").GetComponent<UIButton>().isEnabled);
         Assert.Contains(Role(server).Activities.list, a => a.templateidx == 170001001);

@@ -142,16 +142,14 @@ public class SocialQuestTests
         TapMenuItem(5);
         Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
             && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
-        var thrown = new System.Collections.Generic.List<string>();
-        Action<string, string, LogType> onLog = (m, st, t) => { if (t == LogType.Exception) thrown.Add(m + st); };
-        Debug.logged += onLog;
-        foreach (string type in new[] { "ConsumedRank", "LevelRank", "ConsumedRank" })
+        Assert.Empty(GameHost.Thrown(() =>
         {
-            GameHost.TapLive("RankingPanel(Clone)/Types/" + type);
-            Assert.True(GameHost.Frames(() => (GameObject.Find("RankingPanel(Clone)/Notice") != null) == (type == "ConsumedRank")));
-        }
-        Debug.logged -= onLog;
-        Assert.Empty(thrown);
+            foreach (string type in new[] { "ConsumedRank", "LevelRank", "ConsumedRank" })
+            {
+                GameHost.TapLive("RankingPanel(Clone)/Types/" + type);
+                Assert.True(GameHost.Frames(() => (GameObject.Find("RankingPanel(Clone)/Notice") != null) == (type == "ConsumedRank")));
+            }
+        }));
     }
 
     [Fact]
