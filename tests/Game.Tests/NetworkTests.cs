@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ClientProtocol;
 using GameServer;
 using Net;
@@ -45,8 +46,9 @@ public class NetworkTests : IDisposable
     {
         // The main link is up once a first heart beat has had its reply.
         GameHost.Settle(m_Server);
-        long time = 0;
-        Callback<HeartBeat_Response> onBeat = r => time = r.srv_time;
+        // The game's own timed heart beats may come back meanwhile, with the stand-in's clock.
+        List<long> times = new List<long>();
+        Callback<HeartBeat_Response> onBeat = r => times.Add(r.srv_time);
         Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
         HeartBeat_Response beat = new HeartBeat_Response();
         beat.srv_time = 1700000000;
@@ -61,13 +63,16 @@ public class NetworkTests : IDisposable
             session = m_Server.Sessions[m_Server.Sessions.Count - 1];
         BitConverter.GetBytes(session.Id).CopyTo(packet, 8);
         body.CopyTo(packet, Server.HeadLength);
+        // The lock holds the stand-in's own replies back until the push is whole.
         lock (session.Stream)
+        {
             session.Stream.Write(packet, 0, 10);
-        GameHost.Frames(() => false, 20);
-        lock (session.Stream)
+            GameHost.Frames(() => false, 20);
             session.Stream.Write(packet, 10, packet.Length - 10);
-        Assert.True(GameHost.Frames(() => time != 0, 100));
+        }
+        Assert.True(GameHost.Frames(() => times.Contains(1700000000), 100));
+        GameHost.Frames(() => false, 20);
         Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
-        Assert.Equal(1700000000, time);
+        Assert.Single(times, 1700000000L);
     }
 }
