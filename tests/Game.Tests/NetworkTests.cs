@@ -23,18 +23,21 @@ public class NetworkTests : IDisposable
     public void ReplyWithAnErrorNumberChangesNothingAndTheNextRequestGoesOut()
     {
         // No role is logged in yet, so the stand-in refuses the energy update with an error number.
-        int updates = 0, beats = 0;
+        int updates = 0;
         Callback onUpdate = () => updates++;
-        Callback<HeartBeat_Response> onBeat = r => beats++;
         Singleton<NotificationMG>.Ins.AddListener(AllEvent.Energy_Update, onUpdate);
-        Singleton<NotificationMG>.Ins.AddListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
 
-        // The main link sends one request at a time: the heart beat waits for the reply to the energy update.
+        // The main link sends one request at a time: the heart beat goes out once the energy update's reply is handled.
+        // (The game's own timed heart beats may go out too, so the order on the stand-in tells.)
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_HEART_BEAT, null);
-        Assert.True(GameHost.Frames(() => beats == 1));
+        Assert.True(GameHost.Frames(() =>
+        {
+            List<KeyValuePair<NetProtocol, byte[]>> received = m_Server.Received;
+            int update = received.FindIndex(r => r.Key == NetProtocol.CP_UPDATE_ENERGY);
+            return update >= 0 && received.FindLastIndex(r => r.Key == NetProtocol.CP_HEART_BEAT) > update;
+        }));
         Singleton<NotificationMG>.Ins.RemoveListener(AllEvent.Energy_Update, onUpdate);
-        Singleton<NotificationMG>.Ins.RemoveListener<HeartBeat_Response>(AllEvent.Time_Update, onBeat);
 
         Assert.Equal(1, GameHost.Count(m_Server, NetProtocol.CP_UPDATE_ENERGY));
         Assert.Equal(0, Singleton<GlobalMG>.Ins.m_PlayDataController.GetCurrencyNum(ResourceType.ENERGY));
