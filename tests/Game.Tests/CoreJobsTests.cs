@@ -286,6 +286,8 @@ public class CorePlayerDataTests
         {
             Energy_Response energy = new Energy_Response();
             energy.energynum = 9;
+            // Its time to the next point as well: at 0 the menu's countdown adds a point at once.
+            energy.energytime = server.World.EnergyRecover;
             return new KeyValuePair<ushort, object>(1602, energy);
         });
         BaseMonoMG<NetMG>.Ins.SendToMainSrv<object>(NetProtocol.CP_UPDATE_ENERGY, null);
