@@ -21,6 +21,14 @@ public class SocialQuestTests
         GameHost.TapLive("MainScene(Clone)/RightTopMenu/HorizontalMoveContent/GridLayer/menuItem" + n + "/ItemBtn");
     }
 
+    /// <summary>Opens the ranking (the menu's item 5) and waits for its level board, the stand-in's Aldric first.</summary>
+    static void OpenRankingOnTheLevelBoard()
+    {
+        TapMenuItem(5);
+        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
+            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+    }
+
     [Fact]
     public void RankingOpensOnTheLevelBoardOfTheStandInsRolesAndTheGoldBoardPlacesTheRichPlayerFirst()
     {
@@ -87,9 +95,7 @@ public class SocialQuestTests
     {
         Server server = GameHost.Boot();
         Func<int> asked = () => server.Received.Count(r => r.Key == NetProtocol.CP_LOAD_RANKING && Server.Read<AllRanking_Request>(r.Value).isself == 2);
-        TapMenuItem(5);
-        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
-            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        OpenRankingOnTheLevelBoard();
         // The level board picked again within its two hours is the cached one; once they have passed, it is asked for.
         GameHost.TapLive("RankingPanel(Clone)/Types/LevelRank");
         GameHost.Settle(server);
@@ -104,9 +110,7 @@ public class SocialQuestTests
     public void TheTopThreeAttackOnceInTenSecondsHoweverOftenTheBoardIsSwitched()
     {
         GameHost.Boot();
-        TapMenuItem(5);
-        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
-            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        OpenRankingOnTheLevelBoard();
         // Three boards shown, two seconds apart: the level board, the gold board, the level board again (from the cache).
         foreach (string type in new[] { "GoldRank", "LevelRank" })
         {
@@ -139,9 +143,7 @@ public class SocialQuestTests
             p.Achieve.consumetoken = 50;
         });
         Assert.True(GameHost.Frames(() => GameObject.Find("MainScene(Clone)") != null));
-        TapMenuItem(5);
-        Assert.True(GameHost.Frames(() => GameObject.Find("RankingPanel(Clone)/First/Name") != null
-            && GameObject.Find("RankingPanel(Clone)/First/Name").GetComponent<UILabel>().text == "Aldric"));
+        OpenRankingOnTheLevelBoard();
         Assert.Empty(GameHost.Thrown(() =>
         {
             foreach (string type in new[] { "ConsumedRank", "LevelRank", "ConsumedRank" })
